@@ -1,0 +1,16 @@
+namespace Message.Server.Game.Protocol.CZ
+{      
+		/// <summary>
+		/// Request with no fields; the message type alone carries the meaning.
+		/// </summary>
+		[System.Serializable]
+        [ProtoBuf.ProtoContract(Name = @"PKS_CZ_FINISH_ACQUISITION_TASK")]
+        public class PKS_CZ_FINISH_ACQUISITION_TASK : ProtoBuf.IExtensible
+        {
+			public PKS_CZ_FINISH_ACQUISITION_TASK() {}
+			
+			private ProtoBuf.IExtension extensionObject;
+			ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+				{ return ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+		}
+	}

@@ -1,0 +1,16 @@
+namespace Message.Server.Game.Protocol.CZ
+{      
+		/// <summary>
+		/// Request with no fields; the message type alone carries the meaning.
+		/// </summary>
+		[System.Serializable]
+        [ProtoBuf.ProtoContract(Name = @"PKS_CZ_REPARATION_SIGNING_DAILY")]
+        public class PKS_CZ_REPARATION_SIGNING_DAILY : ProtoBuf.IExtensible
+        {
+			public PKS_CZ_REPARATION_SIGNING_DAILY() {}
+			
+			private ProtoBuf.IExtension extensionObject;
+			ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+				{ return ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+		}
+	}

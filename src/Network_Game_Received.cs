@@ -1,0 +1,19 @@
+using UnityEngine;
+using Message.Server.Game.Data;
+using Mabinogi;
+using STC.Network.Serialization;
+using Message.Server.Common.Data;
+using Message.Server.Game.Protocol.ZC;
+using Util;
+using MasterServerLibClient;
+using Protocol;
+
+/// <summary>
+/// 统一处理从服务器发来的网络数据
+/// </summary>
+static public partial class NET
+{
+    static internal partial class GAME_RES
+    {
+    }
+}

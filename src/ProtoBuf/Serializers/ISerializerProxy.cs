@@ -1,0 +1,10 @@
+namespace ProtoBuf.Serializers
+{
+    /// <summary>
+    /// Exposes the serializer that actually does the work.
+    /// </summary>
+    interface ISerializerProxy
+    {
+        IProtoSerializer Serializer { get; }
+    }
+}
