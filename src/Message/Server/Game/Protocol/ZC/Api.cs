@@ -1,6 +1,4 @@
-using Engine.Utility;
 using Engine.Foundation;
-using Engine.Serialization;
 
 
 namespace Message.Server.Game.Protocol.ZC

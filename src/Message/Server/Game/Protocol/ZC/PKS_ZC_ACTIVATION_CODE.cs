@@ -1,10 +1,6 @@
 using System;
 using ProtoBuf;
-using Message.Server.Game.Factory;
-using Message.Server.Game.Protocol.Type;
-using Message.Server.Game.DataPool;
 using Message.Server.Game.Protocol;
-using Util;
 
 namespace Message.Server.Game.Protocol.ZC
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Utility.SerializeUtility;
 using ProtoBuf;
 namespace Message.Server.Game.Protocol.ZC {
 /// <summary>

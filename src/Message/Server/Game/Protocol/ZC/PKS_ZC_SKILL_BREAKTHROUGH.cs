@@ -1,5 +1,4 @@
 using System;
-using Utility.SerializeUtility;
 using ProtoBuf;
 namespace Message.Server.Game.Protocol.ZC {
 /// <summary>

@@ -1,4 +1,3 @@
-using Message.Server.Game.Model;
 using ProtoBuf;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Message.Server.Game.Model;
 using ProtoBuf;
-using Message.Client.Game.Protocol.CZ;
 
 namespace Message.Server.Game.Protocol.ZC
 {

@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using global::ProtoBuf;
+
+namespace Message.Server.Game.Protocol.CZ
+{
+	[Serializable, ProtoBuf.ProtoContract(Name="PKS_CZ_EQUIP_RESET_REFINING")]
+	public class PKS_CZ_EQUIP_RESET_REFINING : global::ProtoBuf.IExtensible
+	{
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{
+			return global::ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+		}
+	}
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using global::ProtoBuf;
+
+namespace Message.Server.Game.Protocol.ZC
+{
+	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_FAMILY_APPLY_LIST")]
+	public class PKS_ZC_FAMILY_APPLY_LIST : global::ProtoBuf.IExtensible
+	{
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{
+			return global::ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+		}
+	}
+}
