@@ -1,12 +1,9 @@
-using Logger;
 using UnityEngine;
 using System.Collections.Generic;
 using System;
 using Message.Server.Game.Protocol.ZC;
 using DataProperty;
-using UI;
-using UI_Theme;
-using NET;
+using static NET;
 
 /// <summary>
 /// Client-side state of one ability book slot: whether the book is owned, its three attributes with

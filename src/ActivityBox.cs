@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.ZC;
-using NET;
-using Protocol;
+using static NET;
 using Share;
 
 public class ActivityBox : IActivityBox

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System;
 using DataProperty;
 using Message.Server.Game.Protocol.ZC;
-using NET;
 using UnityEngine;
 
 public class ActivityManager

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using DataProperty;
 using Message.Server.Game.Protocol.CZ;
 using Message.Server.Game.Protocol.ZC;
-using NET;
+using static NET;
 using UnityEngine;
 using Util;
 

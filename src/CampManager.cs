@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using NET;
+using static NET;
 using Share;
 using UnityEngine;
 

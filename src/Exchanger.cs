@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using DataProperty;
 using Message.Server.Game.Protocol.ZC;
-using NET;
+using static NET;
 using UnityEngine;
 
 public static class Exchanger

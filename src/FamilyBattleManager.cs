@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using DataProperty;
-using NetMessage;
 using Message.Server.Game.Protocol.ZC;
-using Message.Public;
 
 public class FamilyBattleManager
 {

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using DataProperty;
 using Message.Server.Game.Protocol;
 using Message.Server.Game.Protocol.ZC;
-using AccountSystem;
-using NET;
+using static NET;
 
 /// <summary>
 /// Consecutive-day top-up pack: each item unlocks once the player's day count reaches its During

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DataProperty;
-using NET;
-using AccountSystem;
+using static NET;
 using Message.Server.Game.Protocol;
 using Message.Server.Game.Protocol.ZC;
 using System;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DataProperty;
 using UnityEngine;
-using SYSAZA;
 using MasterServerLib;
 using Message.Server.Game.Protocol.ZC;
 

@@ -1,7 +1,6 @@
 using System;
 using DataProperty;
-using Item;
-using NET;
+using static NET;
 
 /// <summary>
 /// Static state for a single daily deposit-and-reward pool; only one pool is tracked at a time, and

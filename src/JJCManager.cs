@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Security.Cryptography;
 
 using UnityEngine;
-using Message.Server.Game.Protocol.Client;
 using Message.Server.Game.Protocol.ZC;
 using Share;
 using DataProperty;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using DataProperty;
 using Message.Server.Game.Protocol.ZC;
-using NET;
+using static NET;
 
 /// <summary>
 /// One requirement parsed from a "type:sp1:sp2" entry. It is checked once against the current

@@ -5,9 +5,7 @@ using System.Linq;
 using UnityEngine;
 
 using DataProperty;
-using KTP;
 using Message.Server.Game.Protocol.ZC;
-using EffectSystem;
 using Share;
 
 public static partial class PLAYER

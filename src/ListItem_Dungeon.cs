@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Network;
-using Proto;
 using UnityEngine;
 
 public class ListItem_Dungeon : MonoBehaviour

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Network;
 using System.Collections.Generic;
 using DataProperty;
 using System.Collections;

@@ -1,6 +1,4 @@
 using System;
-using Network;
-using Logger;
 using System.Collections.Generic;
 using UnityEngine;
 

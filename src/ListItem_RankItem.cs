@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Message.Client.Protocol.CS;
 using Message.Server.Game.Protocol.ZC;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Share;
-using CostTable;
 
 /// <summary>
 /// Skill-pool list entry. Call Init once before any OnInvalidate, since every later method indexes

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Share;
-using CostTable;
 
 /// <summary>
 /// Skill-bar slot. Handles tap-to-cast, long-press to open the skill panel, drag in inventory mode,

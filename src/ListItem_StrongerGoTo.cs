@@ -1,7 +1,6 @@
 using UnityEngine;
 using DataProperty;
 using Util;
-using Logger;
 using System;
 using System.Collections.Generic;
 

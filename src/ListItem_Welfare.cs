@@ -6,13 +6,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Share;
 
-using Unit;
-using MASTER;
-using RESOURCE;
 
-using NET;
-using Message.MasterServer.Protocol.CM;
-using Message.Game.Protocol.GC;
 using Message.Server.Game.Protocol.ZC;
 using DataProperty;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.ZC;
-using NET;
 
 
 public class ListItem_WorldBossRes : MonoBehaviour {

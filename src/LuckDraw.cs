@@ -1,9 +1,8 @@
 using UnityEngine;
-using NET;
+using static NET;
 using System;
 using System.Security;
 using System.Collections.Generic;
-using Mono.Xml;
 using System.Text;
 using System.Security.Cryptography;
 using DataProperty;

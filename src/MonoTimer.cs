@@ -3,7 +3,6 @@ using System.Collections;
 using System;
 using System.Collections.Generic;
 using YunvaIM;
-using UI_Background;
 
 /// <summary>
 /// Coroutine countdown. StopTimer ends it without running onTimeOut; one instance serves one

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.ZC;
-using NET;
+using static NET;
 
 /// <summary>
 /// Static store of the player's monster cards. Unequipped cards are keyed by Uid in monsterCardDic,

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using NET;
+using static NET;
 using Message.Server.Game.Protocol.ZC;
 
 /// <summary>

@@ -1,24 +1,11 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Message.Server.Login.Protocol.CZ;
-using Message.Server.Login.Protocol.ZC;
 
-using Message.Server.Barrack.Protocol.CZ;
-using Message.Server.Barrack.Protocol.DZ;
-using Message.Server.Barrack.Protocol.ZC;
-using Message.Server.Barrack.Protocol.ZD;
 
-using Message.Server.World.Protocol.CZ;
-using Message.Server.World.Protocol.WZ;
-using Message.Server.World.Protocol.ZW;
 
 using Message.Server.Game.Protocol.CZ;
-using Message.Server.Game.Protocol.WZ;
 using Message.Server.Game.Protocol.ZC;
-using Message.Server.Game.Protocol.ZW;
-using Message.Server.Game.Protocol.ZM;
-using Message.Server.Game.Protocol.CM;
 public static partial class NET
 {
 	internal static partial class GAME_REQ

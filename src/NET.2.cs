@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Protocol;
+using static Protocol;
 using System;
 using Message.Server.Game.Protocol.CZ;
 using Message.Server.Game.Protocol.ZC;

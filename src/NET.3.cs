@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.IO;
-using Protocol;
 using Util;
 using Message.Server.Barrack.Protocol.Client;
 

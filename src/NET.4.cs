@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using MasterServerLib;
-using MasterServer;
 using System;
 using DataProperty;
 

@@ -1,6 +1,4 @@
 using Engine.Foundation;
-using Engine.Plugin;
-using Engine.Utility;
 
 /// <summary>
 /// Net.

@@ -1,12 +1,6 @@
 using UnityEngine;
-using Message.Server.Game.Data;
-using Mabinogi;
-using STC.Network.Serialization;
-using Message.Server.Common.Data;
 using Message.Server.Game.Protocol.ZC;
 using Util;
-using MasterServerLibClient;
-using Protocol;
 
 /// <summary>
 /// 统一处理从服务器发来的网络数据

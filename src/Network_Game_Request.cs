@@ -1,13 +1,7 @@
 using UnityEngine;
-using Mabinogi;
-using Message.Server.Common.Data;
 using Message.Server.Game.Protocol.CZ;
-using Message.Server.Game.Data;
 using Message.Server.Game.Protocol.ZC;
 using Util;
-using STC.Network.Serialization;
-using MasterServerLibClient;
-using Protocol;
 
 /// <summary>
 /// 处理发送到服务器的网络数据

@@ -4,12 +4,7 @@ using UnityEngine;
 
 using Share;
 using Util;
-using Result = Message.Server.Errors;
-using SP = Message.Server.Game.Protocol.SP;
-using CS = Message.Server.Game.Protocol.CS;
-using SC = Message.Server.Game.Protocol.SC;
 using DataProperty;
-using TEXT = Message.Server.Auth.Protocol.TEXT;
 
 public static partial class PLAYER
 {

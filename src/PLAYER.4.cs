@@ -1,10 +1,8 @@
-using RefreshToolSpace;
 using DataProperty;
 using Share;
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.ZC;
-using NET;
-using GAME;
+using static NET;
 
 public static partial class PLAYER
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Share;
 using Message.Server.Game.Protocol.ZC;
-using Message.Client.Game.Protocol;
-using Message.Client.Protocol.CZ;
 using System.Text;
 
 public static partial class PLAYER

@@ -1,16 +1,12 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Message.Client.Protocol.CZ;
 using Message.Server.Game.Protocol.ZC;
 using Message.Server.Game.Protocol;
 using Util;
 using Share;
 using System.Text;
 using System;
-using Message.Client.Protocol;
-using SCHAT = Message.Server.Social.Protocol;
-using Messenger;
 using System.Linq;
 using DataProperty;
 

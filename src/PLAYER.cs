@@ -5,7 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using DataProperty;
 using Share;
-using NET;
+using static NET;
 using Message.Server.Game.Protocol.ZC;
 
 public static partial class PLAYER

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using MSGCommon;
-using NET;
 using ProtoBuf;
 using UnityEngine;
 using DataProperty;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using EXCEL;
 using Message.Server.Game.Protocol.ZC;
 using Message.Server.Game.Protocol.CZ;
 

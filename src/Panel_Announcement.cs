@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using EXCEL;
 
 /// <summary>
 /// News board: a left list of announcement titles and a right scroll view showing the selected

@@ -3,7 +3,6 @@ using System;
 using Share;
 using System.Collections.Generic;
 
-using NET;
 using Message.Server.Game.Protocol.ZC;
 using DataProperty;
 using Util;

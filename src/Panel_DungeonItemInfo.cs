@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Message.Server.Game.Protocol.CS;
 using DataProperty;
 using Share;
-using PD.SDK;
 
 
 /// <summary>

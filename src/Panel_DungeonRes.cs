@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Message.Server.Game.Protocol.ZC;
 using DataProperty;
 using Share;
-using PD.SDK;
 
 
 /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using DataProperty;
 using Message.Server.Game.Protocol.CZ;
 using Message.Server.Game.Protocol.ZC;
-using Message.Vcz.Game.Actor;
 using UnityEngine;
 
 /// <summary>

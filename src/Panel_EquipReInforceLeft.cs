@@ -1,4 +1,4 @@
-using NET;
+using static NET;
 using System;
 using System.Collections;
 using System.Collections.Generic;

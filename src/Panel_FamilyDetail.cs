@@ -1,5 +1,4 @@
 using DataProperty;
-using Message.Client.Protocol.CZ;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using DataProperty;
-using Message.Client.Protocol.CZ;
 using Message.Server.Game.Protocol.ZC;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Message.Client.Protocol.CZ;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using OrangeUI;
 using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;

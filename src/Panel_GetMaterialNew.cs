@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using OrangeUI;
 
 public class Panel_GetMaterialNew : IPanel
 {

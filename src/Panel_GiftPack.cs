@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System;
-using MuGame;
 using System.Collections.Generic;
 using DataProperty;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Define;
 using DataProperty;
 using Util;
 using UnityEngine;

@@ -1,10 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using DataProperty;
-using Message.Client.Enum;
-using Message.Gsp.Enum;
 using Message.Server.Game.Protocol.ZC;
-using Network.GSPClient;
 using UnityEngine;
 
 /// <summary>

@@ -3,7 +3,6 @@ using System.Text;
 using System.Security.Cryptography;
 using DataProperty;
 using System;
-using SimpleLitJson;
 
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine; 
 
 using System.Collections.Generic; 
-using SHNS;
 
 /// <summary>
 /// 显示notice

@@ -1,12 +1,8 @@
 using System.Collections.Generic;
-using NET.GSPClient.TutorialManager;
 using DataProperty;
-using Message.Client.Enum;
-using Message.Gsp.Enum;
 using Message.Server.Game.Protocol.ZC;
 using UnityEngine;
 using Util;
-using Network.GSPClient;
 
 /// <summary>
 /// Detail popup for one card: stats, bonuses, bond text, and action buttons chosen by the caller's

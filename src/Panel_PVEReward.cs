@@ -2,8 +2,6 @@ using Share;
 using System.Collections.Generic;
 using DataProperty;
 using UnityEngine;
-using Message.Client.Defence.Protocol.CZ;
-using GameStateMachine;
 
 
 public class Panel_PVEReward : IPanel

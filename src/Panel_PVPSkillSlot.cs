@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Defines;
 
 public class Panel_PVPSkillSlot : IPanel
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Share;
 using Message.Server.Game.Protocol.ZC;
-using Defines;
 
 public class Panel_Package : IPanel
 {

@@ -1,6 +1,5 @@
 using DataProperty;
 using Message.Server.Game.Protocol.ZC;
-using NET;
 using System;
 using System.Collections;
 using System.Collections.Generic;

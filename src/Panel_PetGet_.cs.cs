@@ -2,8 +2,7 @@ using Share;
 using System.Collections.Generic;
 using DataProperty;
 using Message.Server.Game.Protocol.ZC;
-using NET;
-using TableData;
+using static NET;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,5 @@
 using Message.Server.Game.Protocol.ZC;
-using NET;
+using static NET;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;

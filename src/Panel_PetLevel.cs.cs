@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using DataProperty;
 using Message.Server.Game.Protocol.ZC;
-using NET;
-using TableData;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Att;
 
 /// <summary>
 /// Server picker: region groups on the left, servers of the selected group on the right, with a

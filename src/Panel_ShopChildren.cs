@@ -1,5 +1,4 @@
 using UnityEngine;
-using Att;
 
 /// <summary>
 /// Overlay holding the shop preview and detail sub-panels; either opener makes the overlay visible

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Message;
-using Message.Client.Share;
 using Share;
 using System;
 using Protocol = Message.Server.Game.Protocol;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using DataProperty;
 using Message.Server.Game.Protocol.ZC;
-using NET;
 using Share;
 
 /// <summary>

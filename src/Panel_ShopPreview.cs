@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using DataProperty;
 using Message.Server.Game.Protocol.ZC;
-using NET;
 using Share;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using NET;
 
 public class Panel_ShopRefreshDialog : IPanel
 {

@@ -4,8 +4,6 @@ using System.Text;
 using System.Collections;
 using System.Security.Cryptography;
 using UnityEngine;
-using MANGA;
-using UserInterface.Dialog;
 
 /// <summary>
 /// Store screen: bottom buttons pick a store, tab toggles pick a sub-store, and each choice re-runs

@@ -1,5 +1,4 @@
 using UnityEngine;
-using MANGA;
 
 /// <summary>
 /// Skill detail panel; clicking the mask or passing null info hides the content.

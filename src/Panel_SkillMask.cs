@@ -1,5 +1,4 @@
 using UnityEngine;
-using MANGA;
 
 /// <summary>
 /// Empty mask panel, registered with UI only so it can be shown and hidden.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using Share = ProtoBuf.Share;
 
 /// <summary>
 /// Detail panel for the skill "stronger" entry; one grid child per basic skill slot.

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Linq;
 using DataProperty;
-using UI;
 using Share;
 
 public class Panel_WelfareActivity : IPanel

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Util;
-using Assets.Scripts.Common.Managers;
 using YunvaIM;
 
 /// <summary>

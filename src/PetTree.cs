@@ -4,7 +4,7 @@ using System.Linq;
 using DataProperty;
 using Message.Server.Game.Protocol.CZ;
 using Message.Server.Game.Protocol.ZC;
-using NET;
+using static NET;
 using Share;
 using UnityEngine;
 

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using NPCEx;
-using Mono.Xml;
 using System.Security;
 using System.IO;
 

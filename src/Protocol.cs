@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-using NET;
+using static NET;
 using SocketShared;
 
 public class Protocol

@@ -2,12 +2,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using ResourcePattern;
 using UnityEngine;
 using System.Linq;
 using DataProperty;
 using Message.Server.Game.Protocol.ZC;
-using OffsetConvert;
 
 public class QuestManager
 {

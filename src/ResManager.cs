@@ -5,7 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using DataProperty;
 using System.Threading;
-using NET;
+using static NET;
 
 public class Asset
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using DataProperty;
-using NET;
 using Share;
 
 public class ScrollViewItem_Dungeon : MonoBehaviour {

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using DataProperty;
-using NET;
 using Share;
 
 public class ScrollViewItem_DungeonMap : MonoBehaviour

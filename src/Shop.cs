@@ -6,9 +6,6 @@ using DataProperty;
 using Share;
 using Util;
 using Message.Server.Game.Protocol.CZ;
-using WonderlandActiveProtocol;
-using Logger;
-using Mall;
 
 /// <summary>
 /// One game shop, built from a shop data row, holding its goods, currency and refresh schedule.

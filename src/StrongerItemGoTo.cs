@@ -1,5 +1,4 @@
 using UnityEngine;
-using ZALVERO;
 using System.Collections.Generic;
 using Util;
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using DataProperty;
 using Holoville.HOTween;
-using Module;
 using UnityEngine;
 
 public class TeamManager

@@ -1,7 +1,4 @@
-using Assets.Scripts.Common.Managers;
 using UnityEngine;
-using DataTable;
-using Ncl;
 using Util;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Share;
-using Cross;
 
 public class UI_DragDropSkill : UIDragDropItem
 {

@@ -2,17 +2,9 @@ using System;
 using System.Collections.Generic;
 using DataProperty;
 using System.Text;
-using Message.Gate.Protocol.GateC;
 using UnityEngine;
-using UnityEngine.UI;
-using Message.Gate.Protocol.GateCS;
-using NET;
-using Message.Gate.Protocol.GateS;
-using Message.Server.Game.Protocol.ZG;
 using Message.Server.Game.Protocol.ZC;
-using Message.Server.Game.Protocol.CG;
 using Message.Server.Game.Protocol;
-using HighlightingSystem;
 
 public class VIPManager
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Text;
-using System.Runtime.Remoting.Contexts;
 using UnityEngine;
 using System.IO;
 

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Module.Log;
-using Protocol = TCProtocolClient;
 
 public class Widget_Activity : MonoBehaviour
 {

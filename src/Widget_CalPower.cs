@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Module.Log;
 
 /// <summary>
 /// 战斗力计算界面

@@ -1,12 +1,8 @@
 using UnityEngine;
 using DataProperty;
-using DataTable;
 using System.Collections.Generic;
-using Module.Log;
 using Share;
-using Protocol = TCProtocolClient;
 using YunvaIM;
-using Cross;
 
 public class Widget_Chat : MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using DataProperty;
-using Module.Log;
 using System;
 using System.IO;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Client;
 /// <summary>
 /// Shows the top three rows of the faction honour ranking, one child object per place named "Fir",
 /// "Sec" and "Third".

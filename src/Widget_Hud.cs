@@ -1,5 +1,4 @@
 using UnityEngine;
-using Client;
 public class Widget_Hud : MonoBehaviour
 {
     private UILabel label_hp;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Client;
 public class Widget_Hud_Boss : MonoBehaviour
 {
     private UILabel label_hp;

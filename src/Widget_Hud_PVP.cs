@@ -1,5 +1,4 @@
 using UnityEngine;
-using Client;
 
 /// <summary>
 /// HUD for an arena opponent; the actor is held so the caller can tell which opponent this widget

@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using Protocol;
-using ArabicSupport;
 
 /// <summary>
 /// HUD strip shown in dungeons and camp maps: leave, family help, camp crystal and flag tasks,

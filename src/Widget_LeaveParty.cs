@@ -1,6 +1,4 @@
 using UnityEngine;
-using Protocol;
-using ArabicSupport;
 
 /// <summary>
 /// Leave button for the family party; the result panel opens on confirmation.

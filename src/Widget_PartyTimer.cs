@@ -1,11 +1,9 @@
 using System.Collections;
 using System;
 
-using M2.Google;
 using UnityEngine;
 using DataProperty;
 using MasterServerLib;
-using NET;
 using Message.Server.Game.Protocol;
 
 /// <summary>

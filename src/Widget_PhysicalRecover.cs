@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using DataProperty;
-using NET;
 using Message.Server.Game.Protocol;
 using Message.Server.Game.Protocol.ZC;
 using UnityEngine;

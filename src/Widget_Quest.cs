@@ -1,9 +1,7 @@
 using DataProperty;
-using NET;
 using Message.Server.Game.Protocol;
 using Message.Server.Game.Protocol.ZC;
 using System.Collections.Generic;
-using M2.UI;
 
 using UnityEngine;
 

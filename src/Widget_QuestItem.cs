@@ -1,10 +1,8 @@
 using System.Collections;
 
 using UnityEngine;
-using UnityEngine.Binding;
 using DataProperty;
 using System.Collections.Generic;
-using NET;
 using Message.Server.Game.Protocol;
 
 /// <summary>

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+// Something that drops in dungeons: its icon, name and the dungeons that drop it.
+public interface DropInfo
+{
+    string AtlasName { get; }
+    string IconName { get; }
+    string CNName { get; }
+    List<IAccess> DropPosition { get; }
+}

@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using DataProperty;
+
+// The ways of getting an item or currency, read from its row's "Access" column:
+// "|"-separated entries "shop:ID" (a shop) or "dungeon:ID" (a dungeon).
+public class DropInfoNew : IDropInfoNew
+{
+    private List<IAccessNew> dropActionList = new List<IAccessNew>();
+
+    public DropInfoNew(Data data)
+    {
+        if (data == null)
+            return;
+        string access = data.GetString("Access");
+        if (string.IsNullOrEmpty(access))
+            return;
+        foreach (string entry in access.Split(new char[] { '|' }, System.StringSplitOptions.RemoveEmptyEntries))
+        {
+            string[] kv = entry.Split(':');
+            if (kv.Length == 2)
+                dropActionList.Add(new AccessNew(kv[0], ZALVEROUtil.ToInt(kv[1])));
+        }
+    }
+
+    public List<IAccessNew> DropActionList
+    {
+        get { return dropActionList; }
+    }
+}

@@ -1,0 +1,5 @@
+// Shop id that Widget_Function opens the shop panel with.
+public enum ENUM_SHOP_TYPE
+{
+    normal = 1,
+}

@@ -1,0 +1,5 @@
+// Count of the fixed equipment slots (PLAYER.equipSlots).
+public enum FixedSlot
+{
+    MAX = 13,
+}

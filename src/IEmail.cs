@@ -1,0 +1,4 @@
+// stands for: IEmail
+public interface IEmail
+{
+}

@@ -1,0 +1,13 @@
+// Stands in for the missing Share.GlobalCondition: Limit ids named by function.
+namespace Share
+{
+    public static class GlobalCondition
+    {
+        public enum Enums
+        {
+            TeamBuilding114 = 114,
+            Function122 = 122,
+            Function123 = 123,
+        }
+    }
+}

@@ -1,0 +1,11 @@
+// Stands in for the missing Util.Conditions: what Verification checks a Limit row against (Actor has it).
+namespace Util
+{
+    public interface Conditions
+    {
+        int Level { get; }
+        int JobLevel { get; }
+        int Task { get; }
+        int VipLevel { get; }
+    }
+}

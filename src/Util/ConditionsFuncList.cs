@@ -1,0 +1,8 @@
+// Stands in for the missing Util.ConditionsFuncList: Limit ids of functions checked by name.
+namespace Util
+{
+    public enum ConditionsFuncList
+    {
+        FunctionFamilyDungeon = 100,
+    }
+}
