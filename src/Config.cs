@@ -1,5 +1,5 @@
 // Stands in for the missing Config: the launcher's paths, addresses, versions, words and manifests.
-// Address, Word and Servers are idspace tables (rows by Name), parsed into DataListManager.
+// Address, Word and Servers (table ServerList) are idspace tables, parsed into DataListManager.
 using System.Collections.Generic;
 using System.Xml.Linq;
 using DataProperty;
@@ -68,9 +68,25 @@ public static class Config
         return data == null ? key : data.GetString("text");
     }
 
+    /// <summary>Servers.xml is the table ServerList; its rows become ServerManager's list.</summary>
     public static void ParserServerList(string text)
     {
         DataListManager.inst.Parse("XML/Local/Servers", text);
+        ServerManager.Instance.Clear();
+        foreach (Data row in DataListManager.inst.GetDataList("ServerList").AllData.Values)
+        {
+            var item = new ServerItem
+            {
+                ID = row.ID,
+                Name = row.Name,
+                IP = row.GetString("ip"),
+                ChatServerID = row.GetInt("chat"),
+                PayServerID = row.GetInt("pay"),
+                Note = row.GetString("note"),
+                Recommand = row.GetString("recommand") == "true",
+            };
+            ServerManager.Instance.Add(item, row.GetInt("group"), row.GetString("groupName"));
+        }
     }
 
     public static void ParseLocalVersion(string text)

@@ -506,7 +506,7 @@ public static partial class NET
             if (actor != null)
             {
                 // Before removal the dungeon condition is updated with 0 and the actor's max HP.
-                actor.UpdateDungeonCondition(0, actor.Info.nature[Share.NatureType.PRO_MAX_HP]);
+                actor.UpdateDungeonCondition(0, actor.Info.nature[NatureType.PRO_MAX_HP]);
                 if (msg.isDead)
                 {
                     if (actor.AlreadyOnDead == false)
@@ -664,7 +664,7 @@ public static partial class NET
                 }
                 // hp is taken from the CAL_HP nature after the merge, so an update that carries no
                 // hp still gives the stored value.
-                int hp = actorInfo.nature[Share.NatureType.CAL_HP];
+                int hp = actorInfo.nature[NatureType.CAL_HP];
                 actorInfo.hp = hp;
 
                 Actor actor = CharacterManager.inst.GetActor(msg.InstanceId);

@@ -19,17 +19,17 @@ public interface IGoods
     string Ratio { get; }
     int CurrentCurrenciesType { get; }
     int HaveNum { get; }
-    bool IsBuy { get; }
+    bool IsBuy { get; set; }
     int Num { get; }
     int Max { get; }
     int Limit { get; }
-    int LimitCnt { get; }
+    int LimitCnt { get; set; }
     string LimitInfo { get; set; }
     int FamilyLimitLevel { get; set; }
     int ConditionID { get; }
     bool fullmoney { get; }
-    TimeSpan RestTime { get; }
-    DateTime EndTime { get; }
+    TimeSpan RestTime { get; set; }
+    DateTime EndTime { get; set; }
     List<PLAYER.RewardInfo> RewardList { get; }
     void InitGoods(IShop shop, DataProperty.Data data);
     bool CheckCoin(int count);

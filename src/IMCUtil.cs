@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 public static class IMCUtil
 {
-    public static int ToInt(object value)
+    public static int ToInt(string value)
     {
         return ZALVEROUtil.ToInt(value);
     }

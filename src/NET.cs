@@ -451,12 +451,12 @@ public static partial class NET
 		public static bool OnRecVersionInfo(System.IO.MemoryStream stream)
 		{
 			PKS_BC_CHECK_VERSION pks = m_protocol.OnMessageParse<PKS_BC_CHECK_VERSION>(stream);
-			if (pks.Result == PKS_BC_CHECK_VERSION.RESULT.PASS)
+			if (pks.Result == PKS_BC_CHECK_VERSION.RESULT.SUCCESS)
 			{
 				UI.GetPanel<Panel_Login>().VersionPass = true;
 				UI.GetPanel<Panel_Login>().Invalidate();
 			}
-			else if (pks.Result != PKS_BC_CHECK_VERSION.RESULT.PASS)
+			else if (pks.Result != PKS_BC_CHECK_VERSION.RESULT.SUCCESS)
 			{
 				ShowCheckVersion(pks.Message);
 				return false;

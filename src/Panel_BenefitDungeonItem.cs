@@ -345,7 +345,7 @@ public class Panel_BenefitDungeonItem : IPanel
     {
         // Exchange yields the price in args[2] and the amount gained in args[3]; both are read
         // after the remaining-count calculation.
-        ask = Exchanger.Exchange(Message.Server.Game.Protocol.ZC.CurrenciesType.Physical);
+        ask = Exchanger.Exchange(CurrenciesType.Physical);
 
         int count = PLAYER.CurrentActor.Info.VIPData.GetInt("PhysicalBuyFreq")
                     - PLAYER.CurrentActor.Info.currencies[CurrenciesType.PhysicalBuyFreq];

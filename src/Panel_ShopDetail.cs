@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using Message;
 using Share;
 using System;
-using Protocol = Message.Server.Game.Protocol;
+using ZC = Message.Server.Game.Protocol.ZC;
 
 
 public class Panel_ShopDetail : MonoBehaviour
@@ -384,9 +384,9 @@ public class Panel_ShopDetail : MonoBehaviour
         parentPanel.RefreshShop();
     }
 
-    void OnBuySuccess(Protocol.ZC.PKS_CC_CARD_BUY msg)
+    void OnBuySuccess(ZC.PKS_CC_CARD_BUY msg)
     {
-        if (msg.result == Protocol.ZC.PKS_CC_CARD_BUY.RESULT.SUCCESS)
+        if (msg.result == ZC.PKS_CC_CARD_BUY.RESULT.SUCCESS)
         {
             if (Panel_ShopSystem.curShop.ID == (int)SHOP.CARNIVAL)
             {
@@ -405,7 +405,7 @@ public class Panel_ShopDetail : MonoBehaviour
 
             StartCoroutine(DoBuySuccess(msg));
         }
-        else if (msg.result == Protocol.ZC.PKS_CC_CARD_BUY.RESULT.FAILED_NOTENOUGH_GOLD)
+        else if (msg.result == ZC.PKS_CC_CARD_BUY.RESULT.FAILED_NOTENOUGH_GOLD)
         {
             if (Panel_ShopSystem.curShop.ID == (int)SHOP.NORMAL || Panel_ShopSystem.curShop.ID == (int)SHOP.CARNIVAL)
             {
@@ -460,23 +460,23 @@ public class Panel_ShopDetail : MonoBehaviour
                 OnCloseBtnClick(null);
             }
         }
-        else if (msg.result == Protocol.ZC.PKS_CC_CARD_BUY.RESULT.FAILED_NOTFOUND_CARD)
+        else if (msg.result == ZC.PKS_CC_CARD_BUY.RESULT.FAILED_NOTFOUND_CARD)
         {
             UI.MessageBox(TEXT.LABEL("GoodsNotExist"));
         }
-        else if (msg.result == Protocol.ZC.PKS_CC_CARD_BUY.RESULT.FAILED_BUY_FULL)
+        else if (msg.result == ZC.PKS_CC_CARD_BUY.RESULT.FAILED_BUY_FULL)
         {
             UI.FloatingBox(TEXT.MESSAGE("CardBuyFull"), 100, default(Color), 400, "UI", "Sound/system/button_click_2");
             gameObject.SetActive(false);
         }
-        else if (msg.result == Protocol.ZC.PKS_CC_CARD_BUY.RESULT.FAILED_TIME_OUT)
+        else if (msg.result == ZC.PKS_CC_CARD_BUY.RESULT.FAILED_TIME_OUT)
         {
             UI.FloatingBox(TEXT.MESSAGE("ItemBuyTimeOut"), 100, default(Color), 400, "UI", "Sound/system/button_click_2");
             gameObject.SetActive(false);
         }
     }
 
-    Ask<Protocol.ZC.PKS_ZC_EXCHANGERESULTLIST> ask2;
+    Ask<ZC.PKS_ZC_EXCHANGERESULTLIST> ask2;
     void MessageBoxCallback(bool isYes)
     {
         if (isYes)
@@ -494,7 +494,7 @@ public class Panel_ShopDetail : MonoBehaviour
     }
 
     //钻石兑换施工图
-    void OnBuyFashionSuccess(Protocol.ZC.PKS_ZC_EXCHANGERESULTLIST msg)
+    void OnBuyFashionSuccess(ZC.PKS_ZC_EXCHANGERESULTLIST msg)
     {
         if (msg.values.Count > 0)
         {
@@ -503,7 +503,7 @@ public class Panel_ShopDetail : MonoBehaviour
     }
 
     //购买成功
-    IEnumerator DoBuySuccess(Protocol.ZC.PKS_CC_CARD_BUY msg)
+    IEnumerator DoBuySuccess(ZC.PKS_CC_CARD_BUY msg)
     {
         if (isPackFull)
         {

@@ -10,6 +10,8 @@ public class RechargeRecord
         SUCCESS = 0,  //交易成功
         FAILED = 1,   //交易失败
         PROCESSING = 2,//交易处理中
+        RECHARGE_FAIL = FAILED,
+        RECHARGE_SUCCESS = SUCCESS,
     }
     public RechargeRecord.State StateInfo;
     public string ID;

@@ -407,6 +407,7 @@ public class VIPManager
     {
         UI.ReleaseWait();
         Panel_VIP panel = UI.GetPanel<Panel_VIP>();
+        panel.UpdateRecord();
     }
 
     public void RequestNextPage()

@@ -1,4 +1,5 @@
-// Stands in for the missing ZALVEROUtil: conversions of table text and walks over collections and transforms.
+// Stands in for the missing ZALVEROUtil: conversions of table text and walks over collections and
+// transforms; ToInt and ForEach are also the extension methods text.ToInt() and items.ForEach(..).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -6,17 +7,17 @@ using UnityEngine;
 
 public static class ZALVEROUtil
 {
-    /// <summary>Text that is not a whole number gives 0.</summary>
-    public static int ToInt(object value)
+    /// <summary>Text that is not a whole number gives 0. Also called as text.ToInt().</summary>
+    public static int ToInt(this string value)
     {
         int i;
-        return int.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), NumberStyles.Integer, CultureInfo.InvariantCulture, out i) ? i : 0;
+        return int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out i) ? i : 0;
     }
 
-    public static float ToFloat(object value)
+    public static float ToFloat(this string value)
     {
         float f;
-        return float.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out f) ? f : 0f;
+        return float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out f) ? f : 0f;
     }
 
     public static T ToEnum<T>(string text)
@@ -24,7 +25,7 @@ public static class ZALVEROUtil
         return (T)Enum.Parse(typeof(T), text, true);
     }
 
-    public static void ForEach<T>(IEnumerable<T> items, Action<T> action)
+    public static void ForEach<T>(this IEnumerable<T> items, Action<T> action)
     {
         foreach (T item in items)
             action(item);

@@ -26,13 +26,12 @@ namespace DataProperty
         {
             AllData[data.ID] = data;
             mRows.Add(data);
-            if (!mByName.ContainsKey(data.Name))
-                mByName[data.Name] = data;
+            mByName.TryAdd(data.Name, data);
         }
 
         public Data GetByIndex(int index)
         {
-            return index >= 0 && index < mRows.Count ? mRows[index] : null;
+            return mRows[index];
         }
 
         /// <summary>Null for a missing row, as for Get(string).</summary>

@@ -23,14 +23,20 @@ namespace DataProperty
                 while (reader.Read())
                 {
                     if (reader.NodeType == XmlNodeType.EndElement && reader.Name == "idspace" && list != null)
-                        list = Store(list);
+                    {
+                        Store(list);
+                        list = null;
+                    }
                     if (reader.NodeType != XmlNodeType.Element)
                         continue;
                     if (reader.Name == "idspace")
                     {
                         list = new DataList(reader.GetAttribute("id"));
                         if (reader.IsEmptyElement)
-                            list = Store(list);
+                        {
+                            Store(list);
+                            list = null;
+                        }
                     }
                     else if (list != null)
                     {
@@ -49,11 +55,11 @@ namespace DataProperty
             }
         }
 
-        private DataList Store(DataList list)
+        /// <summary>A table becomes visible only once it is whole.</summary>
+        private void Store(DataList list)
         {
             lock (DataLists)
                 DataLists[list.Name] = list;
-            return null;
         }
 
         /// <summary>Null for a missing table.</summary>

@@ -19,6 +19,7 @@ namespace YunvaIM
             {
                 if (YunvaMsgBase.GetMsg(cmd, parser) == null && cmd == (uint)ProtocolEnum.IM_LOGIN_RESP) new IMLoginResp(parser);
             };
+            EventListenerManager.AddListener(ProtocolEnum.IM_NET_STATE_NOTIFY, data => YunvaGlobal.netState = ((ImNetStateNotify)data).netState);
             foreach (ProtocolEnum e in new[] { ProtocolEnum.IM_THIRD_LOGIN_RESP, ProtocolEnum.IM_CHANNEL_LOGIN_RESP, ProtocolEnum.IM_CHANNEL_MODIFY_RESP,
                 ProtocolEnum.IM_CHANNEL_SEND_MSG_RESP, ProtocolEnum.IM_CHANNEL_HISTORY_MSG_RESP, ProtocolEnum.IM_CHATFRIEND_MESSAGE_RESP,
                 ProtocolEnum.IM_CLOUDMSG_LIMIT_RESP, ProtocolEnum.IM_RECORD_STOP_RESP, ProtocolEnum.IM_RECORD_FINISHPLAY_RESP, ProtocolEnum.IM_SPEECH_STOP_RESP })

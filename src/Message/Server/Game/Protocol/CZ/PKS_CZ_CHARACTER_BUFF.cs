@@ -12,5 +12,9 @@ namespace Message.Server.Game.Protocol.CZ
 		{
 			return global::ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
 		}
+		[ProtoBuf.ProtoMember(1, IsRequired = false, Name="buff_id", DataFormat = ProtoBuf.DataFormat.TwosComplement)]
+		public int buff_id { get; set; }
+		[ProtoBuf.ProtoMember(2, IsRequired = false, Name="buff_name", DataFormat = ProtoBuf.DataFormat.Default)]
+		public string buff_name { get; set; }
 	}
 }

@@ -12,5 +12,7 @@ namespace Message.Server.Game.Protocol.CZ
 		{
 			return global::ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
 		}
+		[ProtoBuf.ProtoMember(1, IsRequired = false, Name="pose_id", DataFormat = ProtoBuf.DataFormat.TwosComplement)]
+		public int pose_id { get; set; }
 	}
 }

@@ -12,5 +12,9 @@ namespace Message.Server.Game.Protocol.CZ
 		{
 			return global::ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
 		}
+		[ProtoBuf.ProtoMember(1, IsRequired = false, Name="activebtn", DataFormat = ProtoBuf.DataFormat.TwosComplement)]
+		public int activebtn { get; set; }
+		[ProtoBuf.ProtoMember(2, IsRequired = false, Name="skillid_btn1", DataFormat = ProtoBuf.DataFormat.TwosComplement)]
+		public int skillid_btn1 { get; set; }
 	}
 }

@@ -12,5 +12,7 @@ namespace Message.Server.Game.Protocol.CZ
 		{
 			return global::ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
 		}
+		[ProtoBuf.ProtoMember(1, IsRequired = false, Name="skillid", DataFormat = ProtoBuf.DataFormat.TwosComplement)]
+		public int skillid { get; set; }
 	}
 }

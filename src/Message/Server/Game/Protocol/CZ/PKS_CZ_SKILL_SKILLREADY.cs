@@ -12,5 +12,7 @@ namespace Message.Server.Game.Protocol.CZ
 		{
 			return global::ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
 		}
+		[ProtoBuf.ProtoMember(1, IsRequired = false, Name="instance_id", DataFormat = ProtoBuf.DataFormat.TwosComplement)]
+		public int instance_id { get; set; }
 	}
 }

@@ -12,5 +12,7 @@ namespace Message.Server.Game.Protocol.CZ
 		{
 			return global::ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
 		}
+		[ProtoBuf.ProtoMember(1, IsRequired = false, Name="skillstart", DataFormat = ProtoBuf.DataFormat.TwosComplement)]
+		public int skillstart { get; set; }
 	}
 }

@@ -7,6 +7,21 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_AREA_REWARD")]
 	public class PKS_ZC_AREA_REWARD : global::ProtoBuf.IExtensible
 	{
+		[ProtoMember(1, Name="Result")]
+		public RESULT Result { get; set; }
+		[ProtoMember(2, Name="stepId")]
+		public int stepId { get; set; }
+		[ProtoMember(3, Name="boxIdx")]
+		public int boxIdx { get; set; }
+		[ProtoMember(4, Name="Rewards")]
+		public List<PKS_ZC_REWARD_ITEM> Rewards { get; } = new List<PKS_ZC_REWARD_ITEM>();
+		[ProtoContract(Name="RESULT")]
+		public enum RESULT
+		{
+			[ProtoEnum(Name="SUCCESS", Value=0)] SUCCESS = 0,
+			[ProtoEnum(Name="FAIL_NO_STAR", Value=1)] FAIL_NO_STAR = 1,
+			[ProtoEnum(Name="FAIL_TAKEN", Value=2)] FAIL_TAKEN = 2,
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

@@ -7,6 +7,17 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_BUY_TEAM_DUNGEON_COUNT")]
 	public class PKS_ZC_BUY_TEAM_DUNGEON_COUNT : global::ProtoBuf.IExtensible
 	{
+		[ProtoMember(1, Name="Result")]
+		public RESULT Result { get; set; }
+		[ProtoMember(2, Name="type")]
+		public int type { get; set; }
+		[ProtoContract(Name="RESULT")]
+		public enum RESULT
+		{
+			[ProtoEnum(Name="SUCCESS", Value=0)] SUCCESS = 0,
+			[ProtoEnum(Name="FAIL_NO_DIAMOND", Value=1)] FAIL_NO_DIAMOND = 1,
+			[ProtoEnum(Name="FAIL_BUY_LIMIT", Value=2)] FAIL_BUY_LIMIT = 2,
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

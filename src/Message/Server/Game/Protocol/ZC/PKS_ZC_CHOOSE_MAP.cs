@@ -7,6 +7,19 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_CHOOSE_MAP")]
 	public class PKS_ZC_CHOOSE_MAP : global::ProtoBuf.IExtensible
 	{
+		[ProtoMember(1, Name="Result")]
+		public RESULT Result { get; set; }
+		[ProtoMember(2, Name="mapID")]
+		public int mapID { get; set; }
+		[ProtoMember(3, Name="channelID")]
+		public int channelID { get; set; }
+		[ProtoContract(Name="RESULT")]
+		public enum RESULT
+		{
+			[ProtoEnum(Name="SUCCESS", Value=0)] SUCCESS = 0,
+			[ProtoEnum(Name="FAIL_FULL", Value=1)] FAIL_FULL = 1,
+			[ProtoEnum(Name="FAIL", Value=2)] FAIL = 2,
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

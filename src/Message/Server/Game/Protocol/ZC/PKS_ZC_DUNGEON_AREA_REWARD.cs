@@ -7,6 +7,23 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_DUNGEON_AREA_REWARD")]
 	public class PKS_ZC_DUNGEON_AREA_REWARD : global::ProtoBuf.IExtensible
 	{
+		[ProtoMember(1, Name="Result")]
+		public RESULT Result { get; set; }
+		[ProtoMember(2, Name="type")]
+		public int type { get; set; }
+		[ProtoMember(3, Name="areaId")]
+		public int areaId { get; set; }
+		[ProtoMember(4, Name="step")]
+		public int step { get; set; }
+		[ProtoMember(5, Name="Rewards")]
+		public List<PKS_ZC_REWARD_ITEM> Rewards { get; } = new List<PKS_ZC_REWARD_ITEM>();
+		[ProtoContract(Name="RESULT")]
+		public enum RESULT
+		{
+			[ProtoEnum(Name="SUCCESS", Value=0)] SUCCESS = 0,
+			[ProtoEnum(Name="FAIL_NO_STAR", Value=1)] FAIL_NO_STAR = 1,
+			[ProtoEnum(Name="FAIL_TAKEN", Value=2)] FAIL_TAKEN = 2,
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

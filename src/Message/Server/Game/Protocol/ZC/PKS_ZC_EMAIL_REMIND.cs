@@ -7,6 +7,8 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_EMAIL_REMIND")]
 	public class PKS_ZC_EMAIL_REMIND : global::ProtoBuf.IExtensible
 	{
+		[global::ProtoBuf.ProtoMember(1, Name="Count", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public int Count { get; set; }
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

@@ -7,6 +7,8 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_INTERACTION_BROADCAST")]
 	public class PKS_ZC_INTERACTION_BROADCAST : global::ProtoBuf.IExtensible
 	{
+		[ProtoMember(1, Name="interaction")]
+		public PKS_ZC_INTERACTION interaction { get; set; }
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

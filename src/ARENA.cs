@@ -1,0 +1,6 @@
+// Stands in for the missing ARENA: the instance ids of the two fighters in an arena replay.
+public static class ARENA
+{
+    public const int FirID = 1;
+    public const int SecID = 2;
+}

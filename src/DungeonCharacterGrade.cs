@@ -1,0 +1,8 @@
+// Stands in for the missing DungeonCharacterGrade: the team dungeon grades (their Stage DungeonType).
+public enum DungeonCharacterGrade
+{
+    DCG_TEAM_NORMAL_1 = 9,
+    DCG_TEAM_NORMAL_2 = 10,
+    DCG_TEAM_NORMAL_3 = 11,
+    DCG_TOWER = 23,
+}

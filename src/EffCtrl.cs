@@ -1,0 +1,6 @@
+// Stands in for the missing EffCtrl: the effect controller put on UI particle and renderer objects.
+using UnityEngine;
+
+public class EffCtrl : MonoBehaviour
+{
+}

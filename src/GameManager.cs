@@ -1,0 +1,171 @@
+// Stands in for the missing GameManager: the object of the "Title" scene that runs the network and the game's
+// sub-scenes (IFrameWork: Login, SelectCharacter, CreateCharacter, Zone), plus the timers and helpers others call on it.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class GameManager : Singleton<GameManager>
+{
+    Dictionary<string, IFrameWork> mScenes = new Dictionary<string, IFrameWork>();
+    IFrameWork mCurrent;
+    string mPending;
+
+    public string NextScene;
+    public LayerMask NGUILayers;
+    public int updateEXPPeriod = 60;
+    public int partySeconds = 1800;
+    public Dictionary<int, DateTime> familyPartyDic = new Dictionary<int, DateTime>();
+    public bool IsDiscountEnable;
+    float mAutoHuntIdle;
+
+    protected override void InitAwake()
+    {
+        DontDestroyOnLoad(gameObject);
+        SOUND.Init();
+        foreach (IFrameWork fw in new IFrameWork[] { new FrameWork_Login(), new FrameWork_SelectCharacter(), new FrameWork_CreateCharacter(), new FrameWork_Zone() })
+            mScenes.Add(fw.ID, fw);
+    }
+
+    void Start()
+    {
+        NET.Init();
+        ChangeScene("Login");
+    }
+
+    void Update()
+    {
+        float dt = Time.deltaTime;
+        NET.Process(dt);
+        if (mPending != null)
+        {
+            string id = mPending;
+            mPending = null;
+            NextScene = id;
+            if (mCurrent != null) mCurrent.OnEndScene();
+            mCurrent = mScenes[id];
+            UI.InitScene();
+            mCurrent.OnBeginScene();
+        }
+        if (mCurrent != null) mCurrent.OnProcess(dt);
+        mAutoHuntIdle += dt;
+    }
+
+    void OnApplicationQuit()
+    {
+        NET.Terminate();
+    }
+
+    public void ChangeScene(string id)
+    {
+        mPending = id;
+        NextScene = id;
+    }
+
+    public string CurrentScene()
+    {
+        return mCurrent != null ? mCurrent.ID : "None";
+    }
+
+    public void ClearSaveInfo()
+    {
+        UI.ReleaseWait();
+        PLAYER.DisableAutoHuntMode();
+    }
+
+    public void StopAutoHuntTimer()
+    {
+        mAutoHuntIdle = 0;
+    }
+
+    public void OnLoadingFinish(int instanceId)
+    {
+        PLAYER.MapTransforming = false;
+    }
+
+    public IEnumerator DoWaitCurrentActor(Action callback)
+    {
+        while (PLAYER.CurrentActor == null) yield return null;
+        callback();
+    }
+
+    public IEnumerator DoMsg(List<string[]> msgs)
+    {
+        foreach (string[] m in msgs)
+        {
+            UI.FloatingBox(m[0] + " x" + m[1], 100, default(Color), 400, "UI", "Sound/system/button_click_2");
+            yield return new WaitForSeconds(0.5f);
+        }
+    }
+
+    public IEnumerator UpdateMsgDetail(List<string[]> msgs)
+    {
+        return DoMsg(msgs);
+    }
+
+    public IEnumerator DoTradeComplete(float delay)
+    {
+        yield return new WaitForSeconds(delay);
+    }
+
+    public IEnumerator GetGoddessSuccess()
+    {
+        yield return null;
+    }
+
+    public Coroutine OnAskPVPChallenge()
+    {
+        return StartCoroutine(Friends.DoBoxTimer());
+    }
+
+    public bool CanJoinFamilyParty()
+    {
+        DateTime now = Singleton<RefreshTimer>.inst.GetSyncTime();
+        DateTime start;
+        return familyPartyDic.TryGetValue((int)now.DayOfWeek, out start) && now >= start && now <= start.AddSeconds(partySeconds);
+    }
+
+    public string GetFamilyPartyStartTime()
+    {
+        DateTime now = Singleton<RefreshTimer>.inst.GetSyncTime();
+        DateTime start;
+        return familyPartyDic.TryGetValue((int)now.DayOfWeek, out start) ? start.ToString("HH:mm") : string.Empty;
+    }
+
+    public string GetWorldBossOpenTime()
+    {
+        return string.Empty;
+    }
+
+    public void CheckShowWorldBoss() { }
+
+    public void ShowWorldBossRes()
+    {
+        if (PLAYER.teamBossResMsg == null) return;
+        UI.SetVisiblePanel<Panel_WorldBossRes>(true, false).Init(PLAYER.teamBossResMsg);
+        PLAYER.teamBossResMsg = null;
+    }
+
+    public void DungeonResPanel()
+    {
+        UI.SetVisiblePanel<Panel_DungeonResCard>(true, false);
+    }
+
+    public void CheckTeamHelp() { }
+
+    public bool ChristmasActivityCheck()
+    {
+        return false;
+    }
+
+    public void ShowDiscountPanel() { }
+
+    public void StartCountDown() { }
+
+    public void TurnOffAllAutoEff() { }
+
+    public void RemoveCampBuildQuest()
+    {
+        QuestManager.RemoveCampBuildQuest();
+    }
+}

@@ -1,0 +1,10 @@
+// Stands in for the missing ListItem_NPCHistory: one sub-quest NPC bar of Panel_NPCHistory (wired in its prefab).
+using UnityEngine;
+
+public class ListItem_NPCHistory : MonoBehaviour
+{
+    public UILabel npcName;
+    public UISprite npcIcon;
+    public UISprite icon;
+    public UISprite spriteBG;
+}

@@ -1,0 +1,13 @@
+// Stands in for the missing ListItem_NPCQuest: one quest row of Panel_NPCHistory (wired in its prefab).
+using UnityEngine;
+
+public class ListItem_NPCQuest : MonoBehaviour
+{
+    public UILabel questName;
+    public UILabel startTime;
+    public UILabel endTime;
+    public UILabel questItem;
+    public UILabel rewardGold;
+    public UILabel rewardEXP;
+    public UILabel rewardCard;
+}

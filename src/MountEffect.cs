@@ -1,0 +1,11 @@
+// Stands in for the missing MountEffect: a mount model's effects, shown in the preview.
+using UnityEngine;
+
+public class MountEffect : MonoBehaviour
+{
+    public void ShowPreviewEffect()
+    {
+        foreach (Transform child in transform)
+            child.gameObject.SetActive(true);
+    }
+}

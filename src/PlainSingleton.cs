@@ -1,0 +1,14 @@
+// Stands in for the missing PlainSingleton<T>: one plain (non-component) instance of T.
+public class PlainSingleton<T> where T : class, new()
+{
+    static T mInstance;
+
+    public static T instance
+    {
+        get
+        {
+            if (mInstance == null) mInstance = new T();
+            return mInstance;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+// Stands in for the missing ServerBattle.SkillTargetInfo: whom a skill of the client-run battle aims at.
+namespace ServerBattle
+{
+    public class SkillTargetInfo
+    {
+        public Util.TYPE targetType;
+        public int targetUid;
+    }
+}

@@ -1,0 +1,10 @@
+// Stands in for the missing State_Idle: the actor stands still (town or battle stance).
+using Util;
+
+public class State_Idle : IFsm
+{
+    protected override void Start(CharacterState prevState)
+    {
+        actor.PlayAnim(Singleton<MapManager>.inst.IsTown() ? "std" : "std_1");
+    }
+}

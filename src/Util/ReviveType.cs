@@ -1,0 +1,10 @@
+// Stands in for the missing Util.ReviveType: where a dead player comes back (PKS_CZ_REVIVE.type).
+namespace Util
+{
+    public enum ReviveType
+    {
+        HOME = 0,
+        ENTRANCE = 1,
+        FULLHP_SHOWUP = 2,
+    }
+}

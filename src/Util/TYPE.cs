@@ -1,0 +1,11 @@
+// Stands in for the missing Util.TYPE: the kind of a field object in the client-run battle.
+namespace Util
+{
+    public enum TYPE
+    {
+        CHAR,
+        MONSTER,
+        PET,
+        DERIVE,
+    }
+}

@@ -1,0 +1,42 @@
+// Stand-in for the game server's memory: accounts, characters and the tokens that carry a character into the zone.
+using System.Collections.Generic;
+using Message.Server.Barrack.Protocol.Client;
+
+namespace GameServer
+{
+    public class Account
+    {
+        public int Uid;
+        public string Id, Password;
+        public int Token;
+        public List<PKS_BC_CHARACTER_INFO> Characters = new List<PKS_BC_CHARACTER_INFO>();
+        public List<int> RecentServers = new List<int>();
+    }
+
+    public class World
+    {
+        public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>();
+        public readonly Dictionary<int, Account> Tokens = new Dictionary<int, Account>();
+        public int NextUid = 1000, NextToken = 5000;
+        public string Host = "127.0.0.1";
+        public int ZonePort = 8002, StartZone = 2;
+        public float StartX = 0.492f, StartY = 3.169f;
+
+        public Account FindByCharacter(int uid, out PKS_BC_CHARACTER_INFO info)
+        {
+            foreach (var a in Accounts.Values)
+                foreach (var c in a.Characters)
+                    if (c.uid == uid) { info = c; return a; }
+            info = null;
+            return null;
+        }
+
+        public bool NameTaken(string name)
+        {
+            foreach (var a in Accounts.Values)
+                foreach (var c in a.Characters)
+                    if (c.charName == name) return true;
+            return false;
+        }
+    }
+}

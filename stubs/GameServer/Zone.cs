@@ -1,0 +1,90 @@
+// Stand-in for the game's zone server: world and zone entry, and for every other request the reply the client registered for it.
+using System;
+using System.Collections.Generic;
+using System.Net.Sockets;
+using Message.Server.Barrack.Protocol.Client;
+using Message.Server.Game.Protocol.CZ;
+using Message.Server.Game.Protocol.ZC;
+
+namespace GameServer
+{
+    public class Zone : Session
+    {
+        // Requests whose reply has another name than PKS_ZC_<same>.
+        static readonly Dictionary<string, string> Renamed = new Dictionary<string, string>
+        {
+            { "PKS_CZ_EXCHANGE", "PKS_ZC_EXCHANGERESULTLIST" },
+            { "PKS_CZ_FAMILY_INFO", "PKS_ZC_FAMILY_LIST" },
+        };
+
+        Account account;
+        PKS_BC_CHARACTER_INFO character;
+        int instanceId;
+
+        public Zone(TcpClient c, World w) : base(c, w, "zone") { }
+
+        protected override void Handle(uint id, object req)
+        {
+            switch (req)
+            {
+                case PKS_CZ_ENTER_WORLD m: EnterWorld(m); return;
+                case PKS_CZ_OFFLINE_LOGIN m:
+                    if (World.Tokens.TryGetValue(m.token, out account)) character = account.Characters.Find(c => c.uid == m.uid);
+                    if (character != null) instanceId = character.uid;
+                    break;
+                case PKS_CZ_MOVE_ZONE m: if (character != null) Send(EnterZone(m.zone_id)); return;
+                case PKS_CZ_BACK_TO_BARRACK _:
+                    var back = (PKS_ZC_BACK_TO_BARRACK)Wire.New(typeof(PKS_ZC_BACK_TO_BARRACK));
+                    if (account != null) { back.token = World.NextToken++; World.Tokens[back.token] = account; }
+                    Send(back);
+                    return;
+            }
+            string name = req.GetType().Name;
+            if (name.StartsWith("PKS_CC_") || name.StartsWith("PKS_ZC_") || Wire.IdOf(req.GetType()) == 0x20000263 || Wire.IdOf(req.GetType()) == 0x80000888)
+            {
+                Type echo = Wire.Types[id].Find(t => t != req.GetType() && !t.Name.StartsWith("PKS_CZ_")) ?? req.GetType();
+                Reply(req, echo);
+                return;
+            }
+            if (!Renamed.TryGetValue(name, out string replyName)) replyName = name.Replace("PKS_CZ_", "PKS_ZC_");
+            if (Wire.ByName.TryGetValue(replyName, out Type reply)) Reply(req, reply);
+            else Log("   (no answer)");
+        }
+
+        void Reply(object req, Type type)
+        {
+            object r = Wire.New(type);
+            Wire.CopySameNames(req, r);
+            Send(r);
+        }
+
+        void EnterWorld(PKS_CZ_ENTER_WORLD m)
+        {
+            var w = (PKS_ZC_ENTER_WORLD)Wire.New(typeof(PKS_ZC_ENTER_WORLD));
+            w.character_uid = m.character_uid;
+            World.Tokens.TryGetValue(m.CAPTCHA, out account);
+            if (account == null || (character = account.Characters.Find(c => c.uid == m.character_uid)) == null)
+            {
+                w.result = PKS_ZC_ENTER_WORLD.RESULT.FAIL_NO_CHARACTER;
+                Send(w);
+                return;
+            }
+            instanceId = character.uid;
+            Send(w);
+            Send(EnterZone(World.StartZone));
+        }
+
+        PKS_ZC_ENTER_ZONE EnterZone(int zoneId)
+        {
+            var z = (PKS_ZC_ENTER_ZONE)Wire.New(typeof(PKS_ZC_ENTER_ZONE));
+            z.zoneID = zoneId; z.channel = 1; z.totalchannel = 1;
+            var info = z.myself.info;
+            info.uid = character.uid; info.id = instanceId; info.name = character.charName; info.jobID = character.jobID;
+            info.level = Math.Max(1, character.level); info.zoneID = zoneId; info.channel = 1;
+            info.posX = World.StartX; info.posY = World.StartY;
+            z.myself.stat.instance_id = instanceId;
+            z.myself.nature.InstanceId = instanceId;
+            return z;
+        }
+    }
+}

@@ -1,0 +1,128 @@
+// Stand-in for the Unity player, the start program: points the engine at Resources/ and a data folder, loads
+// scene 0 as Unity would, runs 30 frames a second, and does with typed lines what the screen and touch would:
+//   click PATH | type PATH TEXT | key NAME | wait SECONDS | screen [PATH] | quit
+// Usage: Player [--resources DIR] [--data DIR] [--server]   (--server also starts the game server stand-in)
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.Internal;
+
+namespace Player
+{
+    public static class Program
+    {
+        const float Frame = 1f / 30f;
+        static readonly Stopwatch clock = Stopwatch.StartNew();
+        static double nextFrame;
+
+        public static int Main(string[] args)
+        {
+            string repo = FindRepo();
+            string resources = Path.Combine(repo, "Resources");
+            string data = Path.Combine(Path.GetTempPath(), "player-" + Environment.ProcessId);
+            bool server = false;
+            for (int i = 0; i < args.Length; i++)
+            {
+                if (args[i] == "--resources" && i + 1 < args.Length) resources = args[++i];
+                else if (args[i] == "--data" && i + 1 < args.Length) data = args[++i];
+                else if (args[i] == "--server") server = true;
+            }
+            if (server) GameServer.Program.Start(new GameServer.World(), HOST.barrack_port, 8000, resources);
+
+            Start(resources, data);
+
+            var lines = new BlockingCollection<string>();
+            new Thread(() =>
+            {
+                string l;
+                while ((l = Console.ReadLine()) != null) lines.Add(l);
+                lines.CompleteAdding();
+            }) { IsBackground = true }.Start();
+
+            while (!Host.QuitRequested)
+            {
+                if (lines.TryTake(out string line))
+                {
+                    if (!Run(line.Trim())) break;
+                    Tick();
+                }
+                else if (lines.IsCompleted) break;
+                else Tick();
+            }
+            return 0;
+        }
+
+        // Sets the engine up and loads scene 0, as the host does at start.
+        public static void Start(string resources, string data)
+        {
+            Host.ResourcesFolder = resources;
+            Host.DataFolder = data;
+            Directory.CreateDirectory(data);
+            Host.Scenes.Clear();
+            Host.Scenes.AddRange(Scenes.BuildOrder);
+            Host.LevelLoaded += (name, index) => Scenes.Create(name);
+            Application.LoadLevel(0);
+            Host.Step(Frame);
+        }
+
+        // One frame, paced to 30 a second.
+        static void Tick()
+        {
+            double wait = nextFrame - clock.Elapsed.TotalSeconds;
+            if (wait > 0) Thread.Sleep(TimeSpan.FromSeconds(wait));
+            nextFrame = Math.Max(nextFrame, clock.Elapsed.TotalSeconds - Frame) + Frame;
+            Host.Step(Frame);
+        }
+
+        // Runs one typed line; false for quit.
+        public static bool Run(string line)
+        {
+            if (line.Length == 0 || line.StartsWith("#")) return true;
+            string[] p = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+            string cmd = p[0], arg = p.Length > 1 ? p[1] : null;
+            Console.WriteLine("> " + line);
+            switch (cmd)
+            {
+                case "quit":
+                    return false;
+                case "wait":
+                    double until = clock.Elapsed.TotalSeconds + double.Parse(arg ?? "1", System.Globalization.CultureInfo.InvariantCulture);
+                    while (clock.Elapsed.TotalSeconds < until && !Host.QuitRequested) Tick();
+                    break;
+                case "screen":
+                    GameObject at = arg != null ? ScreenText.Find(arg) : null;
+                    if (arg != null && at == null) Console.WriteLine("! no active object " + arg);
+                    else Console.Write(ScreenText.Show(at));
+                    break;
+                case "click":
+                    GameObject go = arg != null ? ScreenText.Find(arg) : null;
+                    if (go == null || !UICamera.Click(go)) Console.WriteLine("! cannot click " + arg);
+                    break;
+                case "type":
+                    GameObject input = arg != null ? ScreenText.Find(arg) : null;
+                    if (input == null || !UICamera.Type(input, p.Length > 2 ? p[2] : "")) Console.WriteLine("! cannot type into " + arg);
+                    break;
+                case "key":
+                    if (!Enum.TryParse(arg, true, out KeyCode key)) { Console.WriteLine("! no key " + arg); break; }
+                    Host.Key(key, true);
+                    Tick();
+                    Host.Key(key, false);
+                    break;
+                default:
+                    Console.WriteLine("! commands: click PATH, type PATH TEXT, key NAME, wait SECONDS, screen [PATH], quit");
+                    break;
+            }
+            return true;
+        }
+
+        static string FindRepo()
+        {
+            for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
+                if (File.Exists(Path.Combine(d.FullName, "Game.slnx"))) return d.FullName;
+            return Directory.GetCurrentDirectory();
+        }
+    }
+}

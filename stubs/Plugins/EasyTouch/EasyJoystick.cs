@@ -1,0 +1,23 @@
+// Stand-in for EasyJoystick (Hedgehog Team, with the game's virtualJoystick flag): while enabled,
+// its axis comes from the player's input (arrow keys or WASD held in the engine stand-in's Input).
+using UnityEngine;
+
+public class EasyJoystick : MonoBehaviour
+{
+    public bool enable = true;
+    public bool virtualJoystick;
+    public Color areaColor = Color.white;
+    public Color touchColor = Color.white;
+
+    public Vector2 JoystickAxis { get; set; }
+    public Vector2 JoystickTouch { get; set; }
+
+    void Update()
+    {
+        if (!enable) return;
+        float x = (Input.GetKey(KeyCode.RightArrow) || Input.GetKey(KeyCode.D) ? 1f : 0f) - (Input.GetKey(KeyCode.LeftArrow) || Input.GetKey(KeyCode.A) ? 1f : 0f);
+        float y = (Input.GetKey(KeyCode.UpArrow) || Input.GetKey(KeyCode.W) ? 1f : 0f) - (Input.GetKey(KeyCode.DownArrow) || Input.GetKey(KeyCode.S) ? 1f : 0f);
+        JoystickAxis = new Vector2(x, y);
+        JoystickTouch = JoystickAxis;
+    }
+}
