@@ -36,7 +36,6 @@ public static class AssetFileUtils
         }
     }
 
-    /// <summary>The bundles already decompressed in persistent storage; null before the first.</summary>
     public static Dictionary<string, VersionAssetData> GetLocalRes()
     {
         string file = Config.GetPersistentPath() + "/localRes.xml";

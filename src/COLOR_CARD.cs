@@ -5,7 +5,6 @@ public static class COLOR_CARD
 {
     private static readonly string[] QualityCodes = { "[ffffff]", "[648c5d]", "[4b83a6]", "[7c72b0]", "[b36e4a]", "[b59120]" };
 
-    /// <summary>The NGUI colour code of a quality; out-of-range qualities take the nearest one.</summary>
     public static string NQualityColor(int quality)
     {
         return QualityCodes[Mathf.Clamp(quality - 1, 0, QualityCodes.Length - 1)];

@@ -42,7 +42,6 @@ public static class Config
         DataListManager.inst.Parse("XML/Local/Address", asset.text);
     }
 
-    /// <summary>Null when the Address table has no row of that name.</summary>
     public static GameAddress GetUpdaterAddress(string name)
     {
         Data data = DataListManager.inst.GetData("Address", name);

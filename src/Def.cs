@@ -287,6 +287,7 @@ public static class SOUND_PATH
 
     public static string BtnClick1 = "Sound/system/button_click";
     public static string BtnClick2 = "Sound/system/button_click_2";
+    public static string button_click_2 = BtnClick2;
     public static string BtnClick3 = "Sound/system/button_click_3";
 	public static string BtnClick4 = "Sound/system/button_click_4";
 	public static string BtnClick5 = "Sound/system/button_click_5";

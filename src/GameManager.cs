@@ -10,6 +10,7 @@ public class GameManager : Singleton<GameManager>
     Dictionary<string, IFrameWork> mScenes = new Dictionary<string, IFrameWork>();
     IFrameWork mCurrent;
     string mPending;
+    string mLoading;
 
     public string NextScene;
     public LayerMask NGUILayers;
@@ -37,18 +38,27 @@ public class GameManager : Singleton<GameManager>
     {
         float dt = Time.deltaTime;
         NET.Process(dt);
-        if (mPending != null)
+        if (mPending != null && mLoading == null)
         {
-            string id = mPending;
+            mLoading = mPending;
             mPending = null;
-            NextScene = id;
+            NextScene = mLoading;
             if (mCurrent != null) mCurrent.OnEndScene();
-            mCurrent = mScenes[id];
-            UI.InitScene();
-            mCurrent.OnBeginScene();
+            mCurrent = null;
+            Application.LoadLevel(mLoading);
         }
         if (mCurrent != null) mCurrent.OnProcess(dt);
         mAutoHuntIdle += dt;
+    }
+
+    // Each sub-scene is a level of the same name; its framework begins once the level is loaded.
+    void OnLevelWasLoaded(int level)
+    {
+        if (mLoading == null) return;
+        mCurrent = mScenes[mLoading];
+        mLoading = null;
+        UI.InitScene();
+        mCurrent.OnBeginScene();
     }
 
     void OnApplicationQuit()

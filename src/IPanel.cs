@@ -79,7 +79,7 @@ public class IPanel : MonoBehaviour
     /// <summary>
     /// 패널 비지블 설정
     /// </summary>
-    public void SetVisible(bool isVisible, bool isForced = false)
+    public void SetVisible(bool isVisible = true, bool isForced = false)
     {
         // A repeat call with the same state does nothing unless isForced is true, which replays
         // the whole show or hide sequence.

@@ -299,7 +299,7 @@ public class InputModule : WinItem
             return;
 			
         }
-        DataList data = DataListManager.inst.GetData("ChatConfig","MaxShowCnt");
+        Data data = DataListManager.inst.GetData("ChatConfig","MaxShowCnt");
         int maxLen = data.GetInt("showCnt");
         if (str.Length > maxLen)
         {

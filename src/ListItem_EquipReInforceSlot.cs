@@ -18,7 +18,8 @@ public class ListItem_EquipReInforceSlot : MonoBehaviour
         ACTIVE,                 //active mode; player can active this stone.
         REINFORCENOLEVEL,       //reinforce mode, but player's level can't reach level required.
         REINFORCE,              //reinforce mode; players can active this stone.
-        GOT                     //got; can't active any more.
+        GOT,                    //got; can't active any more.
+        NONE,
     }
 
     private Dictionary<string, UILabel> mLabels;

@@ -701,7 +701,7 @@ public static partial class NET
             {
                 // The forge reply is applied only when the current card is a material. Otherwise a
                 // successful reply changes nothing here.
-                if (PLAYER.curCard.Type == (int)ItemType.Mat)
+                if (PLAYER.curCard.Type == (int)cardItem_Type.CARD_TYPE_MAT)
                 {
                     PLAYER.curCard.ResForge(msg);
                 }

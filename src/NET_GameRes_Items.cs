@@ -44,6 +44,33 @@ public static partial class NET
             return true;
         }
 
+        /// <summary>Announces an item that came into the bag, with its count.</summary>
+        private static void CheckShowMsg(CardInfo card)
+        {
+            CheckShowMsg(card.Name, card.pileNum);
+        }
+
+        private static void CheckShowMsg(string name, int count)
+        {
+            if (count > 0)
+                NoticeManager.Inst.ShowDailyNotice(DailyNoticeType.Card, name + ":" + count);
+        }
+
+        /// <summary>Whether the item is the prize of a red packet (a RedPacket row of its name).</summary>
+        private static bool IsRedPacket(PKS_ZC_ITEM item)
+        {
+            DataProperty.Data card = DataProperty.DataListManager.inst.GetData("Card", item.type_id);
+            DataProperty.DataList packets = DataProperty.DataListManager.inst.GetDataList("RedPacket");
+            if (card == null || packets == null)
+                return false;
+            foreach (DataProperty.Data packet in packets.AllData.Values)
+            {
+                if (packet.GetString("ItemName") == card.GetString("ItemName"))
+                    return true;
+            }
+            return false;
+        }
+
         private static bool OnPackAdd(MemoryStream stream)
         {
             PKS_ZC_ADD_INVENTORY_COUNT msg = m_protocol.OnMessageParse<PKS_ZC_ADD_INVENTORY_COUNT>(stream);

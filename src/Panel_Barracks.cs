@@ -42,7 +42,7 @@ public class Panel_Barracks : IPanel
             if (list[i].uid == PLAYER.current_character_uid) mSelected = i;
         for (int i = 0; i <= list.Count; i++)
         {
-            ListItem_CharSelectBtn slot = UI.CreateListItem<ListItem_CharSelectBtn>(mGrid);
+            ListItem_CharSelectBtn slot = UI.CreateListItem<ListItem_CharSelectBtn>(mGrid, Vector3.zero);
             PKS_BC_CHARACTER_INFO info = i < list.Count ? list[i] : null;
             slot.name = info != null ? "Char_" + info.charName : "Char_Add";
             slot.OnInit(info, i == mSelected && info != null, i, OnSlotClick, info != null ? info.exp : 0);

@@ -5,6 +5,7 @@ using UnityEngine;
 using DataProperty;
 using Message.Server.Game.Protocol.ZC;
 using Share;
+using Util;
 
 /// <summary>
 /// Shop panel that switches between shop 1 (item shop, scrolling grid) and shop 2 (fashion shop,

@@ -290,7 +290,7 @@ public class Panel_ShopPreview : MonoBehaviour
 
     private void OnBuySuccess(PKS_CC_CARD_BUY msg)
     {
-        if (msg.result == PKS_CC_CARD_BUY.RESULT.SUCCEED)
+        if (msg.result == PKS_CC_CARD_BUY.RESULT.SUCCESS)
         {
             OnRefresh();
             StartCoroutine(DoBuySuccess(msg));

@@ -670,7 +670,7 @@ public class Panel_ShopSystem : IPanel
 		// [0] and a second message value at [1].
 		ask1 = curShop.Refresh();
 	
-		var reNmae = MANGA.Shop.GetRefreshName(curShop.ID);
+		var reNmae = Shop.GetRefreshName(curShop.ID);
 
 		if (!string.IsNullOrEmpty(reNmae))
 		{
@@ -678,7 +678,7 @@ public class Panel_ShopSystem : IPanel
 
 			// Refusal happens when the refresh count reaches the VIP daily limit read from the VIP
 			// data field named for this store.
-			if (((MANGA.Shop)curShop).refreshcount >= returnMsg)
+			if (((Shop)curShop).refreshcount >= returnMsg)
 			{
 				UI.FloatingBox(TEXT.MESSAGE("RefreshTimeNotEnough"));
 				return;

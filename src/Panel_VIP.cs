@@ -329,7 +329,7 @@ public class Panel_VIP : IPanel
         // lower and upper bound the current level's experience and obtain is the part gained
         // inside it. For example, lower 100, upper 300 and obtain 50 give a slider of 0.25 and 150
         // left.
-        mManager.VIPLevel = Share.Calc.GetVIPLevelByExp(mManager.VIPExp, out lower, out upper, out obtain);
+        mManager.VIPLevel = Calc.GetVIPLevelByExp(mManager.VIPExp, out lower, out upper, out obtain);
         mLabels["VIP"].text = "VIP" + mManager.VIPLevel;
         mSlider.value = (float)obtain / (upper - lower);
         int restExp = (upper - lower)-obtain;

@@ -53,10 +53,6 @@ public class RefreshTimer : Singleton<RefreshTimer>
 
     private static readonly DateTime UnixEpoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
-    protected override void InitAwake()
-    {
-    }
-
     public DateTime GetSyncTime()
     {
         return DateTime.Now;

@@ -11,6 +11,8 @@ public class ServerItem
     }
 
     public int ID;
+    public int RealID;
+    public string OpenTime = string.Empty;
     public string IP = string.Empty;
     public string Name = string.Empty;
     public int ChatServerID;

@@ -640,7 +640,7 @@ public static class UI
     /// <summary>
     /// 특정 아이템 생성
     /// </summary>
-    public static T CreateListItem<T>(Transform group, Vector3 localPosition, UIEventListener.VoidDelegate voidDelegate = null, string specifyPath = null) where T : MonoBehaviour
+    public static T CreateListItem<T>(Transform group, Vector3 localPosition = default(Vector3), UIEventListener.VoidDelegate voidDelegate = null, string specifyPath = null) where T : MonoBehaviour
     {
         T template = null;
 

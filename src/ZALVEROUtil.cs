@@ -31,7 +31,6 @@ public static class ZALVEROUtil
             action(item);
     }
 
-    /// <summary>The first descendant (depth first) named name, else what Transform.Find gives.</summary>
     public static Transform GetChild(string name, Transform parent)
     {
         return Find(parent, t => t.name == name) ?? parent.Find(name);

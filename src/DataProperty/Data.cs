@@ -23,7 +23,6 @@ namespace DataProperty
             mColumns[column] = new Property(value);
         }
 
-        /// <summary>Null for a missing column.</summary>
         public Property Get(string column)
         {
             Property p;

@@ -34,7 +34,6 @@ namespace DataProperty
             return mRows[index];
         }
 
-        /// <summary>Null for a missing row, as for Get(string).</summary>
         public Data Get(int id)
         {
             Data d;

@@ -62,7 +62,6 @@ namespace DataProperty
                 DataLists[list.Name] = list;
         }
 
-        /// <summary>Null for a missing table.</summary>
         public DataList GetDataList(string table)
         {
             DataList list;

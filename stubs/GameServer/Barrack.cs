@@ -84,6 +84,7 @@ namespace GameServer
             {
                 r.character = new PKS_BC_CHARACTER_INFO { uid = World.NextUid++, charName = m.charName, jobID = m.jobID ?? "", level = 1, exp = 0 };
                 account.Characters.Add(r.character);
+                World.Looks[r.character.uid] = m;
             }
             if (r.character == null) r.character = new PKS_BC_CHARACTER_INFO { charName = "", jobID = "" };
             Send(r);

@@ -1,5 +1,5 @@
 // Stand-in for the game's servers on this machine: barrack and zone over TCP, the update files over HTTP.
-// Usage: GameServer [--barrack 8001] [--zone 8002] [--http 8000] [--resources DIR] [--host 127.0.0.1]
+// Usage: GameServer [--barrack 8001] [--zone 8002] [--http 8003] [--resources DIR] [--host 127.0.0.1]
 using System;
 using System.Net;
 using System.Net.Sockets;
@@ -11,7 +11,7 @@ namespace GameServer
     {
         public static void Main(string[] args)
         {
-            int barrack = 8001, http = 8000;
+            int barrack = 8001, http = 8003;
             var world = new World();
             string resources = null;
             for (int i = 0; i + 1 < args.Length; i += 2)

@@ -17,6 +17,7 @@ namespace GameServer
     {
         public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>();
         public readonly Dictionary<int, Account> Tokens = new Dictionary<int, Account>();
+        public readonly Dictionary<int, PKS_CB_CREATE_CHARACTER> Looks = new Dictionary<int, PKS_CB_CREATE_CHARACTER>();
         public int NextUid = 1000, NextToken = 5000;
         public string Host = "127.0.0.1";
         public int ZonePort = 8002, StartZone = 2;

@@ -79,6 +79,7 @@ namespace GameServer
             var z = (PKS_ZC_ENTER_ZONE)Wire.New(typeof(PKS_ZC_ENTER_ZONE));
             z.zoneID = zoneId; z.channel = 1; z.totalchannel = 1;
             var info = z.myself.info;
+            if (World.Looks.TryGetValue(character.uid, out var look)) Wire.CopySameNames(look, info);
             info.uid = character.uid; info.id = instanceId; info.name = character.charName; info.jobID = character.jobID;
             info.level = Math.Max(1, character.level); info.zoneID = zoneId; info.channel = 1;
             info.posX = World.StartX; info.posY = World.StartY;

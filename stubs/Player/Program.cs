@@ -30,7 +30,7 @@ namespace Player
                 else if (args[i] == "--data" && i + 1 < args.Length) data = args[++i];
                 else if (args[i] == "--server") server = true;
             }
-            if (server) GameServer.Program.Start(new GameServer.World(), HOST.barrack_port, 8000, resources);
+            if (server) GameServer.Program.Start(new GameServer.World(), HOST.barrack_port, 8003, resources);
 
             Start(resources, data);
 

@@ -1,12 +1,15 @@
 // Stand-in for the Unity player's scene loading: what each of the game's scenes holds (scene files are engine
 // assets that are not rebuilt), created as Unity would when the level loads.
+using System;
+using System.Reflection;
 using UnityEngine;
+using UnityEngine.Internal;
 
 namespace Player
 {
     public static class Scenes
     {
-        public static readonly string[] BuildOrder = { "Splash", "Launcher", "Title" };
+        public static readonly string[] BuildOrder = { "Splash", "Launcher", "Title", "Login", "SelectCharacter", "CreateCharacter", "Zone" };
 
         public static void Create(string scene)
         {
@@ -17,13 +20,47 @@ namespace Player
                     break;
                 case "Launcher":
                     UIRoot();
-                    new GameObject("Launcher").AddComponent("Launcher");
+                    new GameObject("Launcher").AddComponent(Host.FindType("Launcher"));
                     break;
                 case "Title":
-                    UIRoot();
-                    new GameObject("SOUND");
-                    new GameObject("GameManager").AddComponent<GameManager>();
+                    GameObject gm = new GameObject("GameManager");
+                    new GameObject("SOUND").transform.parent = gm.transform;
+                    gm.AddComponent<GameManager>();
+                    UnityEngine.Object.Instantiate(Host.BlankPrefab("ZooGameCamera")).name = "ZooGameCamera";
                     break;
+                case "CreateCharacter":
+                    UIRoot();
+                    GameObject barracks = (GameObject)UnityEngine.Object.Instantiate(Host.BlankPrefab("Barracks"));
+                    barracks.name = "Barracks";
+                    Barracks b = barracks.GetComponent<Barracks>();
+                    WireArrays(b, "BtnCreate", "BtnMale", "BtnFeMale", "HairLeft", "HairRight", "Closed", "Shazi", "Zoom");
+                    b.inputName.gameObject.AddComponent<UIInput>().label = b.inputName;
+                    break;
+                case "Login":
+                case "SelectCharacter":
+                case "Zone":
+                    UIRoot();
+                    break;
+            }
+        }
+
+        // The scene's wiring of array fields that a blank prefab leaves empty: buttonNames for the empty ones,
+        // FIELD_i children for the slots of fixed-size ones.
+        static void WireArrays(Component c, params string[] buttonNames)
+        {
+            foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+            {
+                Type e = f.FieldType.GetElementType();
+                if (e == null || !(e == typeof(GameObject) || typeof(Component).IsAssignableFrom(e))) continue;
+                Array a = (Array)f.GetValue(c);
+                if (a == null || a.Length == 0) a = Array.CreateInstance(e, buttonNames.Length);
+                for (int i = 0; i < a.Length; i++)
+                {
+                    if (a.GetValue(i) != null) continue;
+                    GameObject child = c.transform.Find(a.Length == buttonNames.Length ? buttonNames[i] : f.Name + "_" + i).gameObject;
+                    a.SetValue(e == typeof(GameObject) ? (object)child : child.GetComponent(e), i);
+                }
+                f.SetValue(c, a);
             }
         }
 

@@ -9,29 +9,19 @@ namespace UnityEngine
 {
     public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-    public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
 
     public static class Application
     {
         static string Dir(string sub) { var d = Path.GetFullPath(Path.Combine(Host.DataFolder, sub)); Directory.CreateDirectory(d); return d.Replace('\\', '/'); }
         public static string persistentDataPath => Dir("persistent");
-        public static string temporaryCachePath => Dir("cache");
         public static string dataPath => Dir("data");
         public static string streamingAssetsPath => Dir("data/assets");
         public static RuntimePlatform platform => RuntimePlatform.Android;
         public static bool isMobilePlatform => true;
-        public static bool isEditor => false;
-        public static bool isPlaying => true;
-        public static bool isLoadingLevel => false;
         public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
         public static bool runInBackground { get; set; }
-        public static int targetFrameRate { get; set; } = 30;
-        public static string version => "1.0";
-        public static string unityVersion => "4.7.2f1";
-        public static SystemLanguage systemLanguage => SystemLanguage.English;
         public static string loadedLevelName => Host.loadedLevelName;
         public static int loadedLevel => Host.loadedLevel;
-        public static int levelCount => Host.Scenes.Count;
         public static void LoadLevel(string name) => Host.RequestLevel(name);
         public static void LoadLevel(int index) => Host.RequestLevel(Host.SceneName(index));
         public static AsyncOperation LoadLevelAsync(string name) => Host.RequestLevel(name);
@@ -40,36 +30,22 @@ namespace UnityEngine
         public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
     }
 
-    public enum SystemLanguage { Chinese = 6, English = 10, Japanese = 22, Korean = 23, Unknown = 42, ChineseSimplified = 40, ChineseTraditional = 41 }
-
     public static class Screen
     {
         public static int width => Host.ScreenWidth;
         public static int height => Host.ScreenHeight;
-        public static float dpi => 160;
         public static int sleepTimeout { get; set; }
-        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
-        public static bool fullScreen { get; set; } = true;
-        public static void SetResolution(int width, int height, bool fullscreen) { }
     }
 
     public static class SleepTimeout
     {
         public const int NeverSleep = -1;
-        public const int SystemSetting = -2;
     }
 
     public static class SystemInfo
     {
         public static string deviceUniqueIdentifier => "stand-in-device-0001";
-        public static string deviceModel => "stand-in";
-        public static string deviceName => "stand-in";
-        public static string operatingSystem => Environment.OSVersion.ToString();
         public static string graphicsDeviceVersion => "OpenGL ES 2.0";
-        public static string graphicsDeviceName => "stand-in";
-        public static int systemMemorySize => 4096;
-        public static int graphicsMemorySize => 512;
-        public static int processorCount => Environment.ProcessorCount;
     }
 
     public static class PlayerPrefs
@@ -107,17 +83,12 @@ namespace UnityEngine
         public static void Save() => File.WriteAllLines(FilePath, Values.Select(p => Escape(p.Key) + "\t" + Escape(p.Value)));
         public static bool HasKey(string key) => Values.ContainsKey(key);
         public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
-        public static void DeleteAll() { Values.Clear(); Save(); }
         public static void SetString(string key, string value) => Set(key, value ?? "");
         public static string GetString(string key) => GetString(key, "");
         public static string GetString(string key, string defaultValue) => Values.TryGetValue(key, out var v) ? v : defaultValue;
         public static void SetInt(string key, int value) => Set(key, value.ToString());
         public static int GetInt(string key) => GetInt(key, 0);
         public static int GetInt(string key, int defaultValue) => Values.TryGetValue(key, out var v) && int.TryParse(v, out var r) ? r : defaultValue;
-        public static void SetFloat(string key, float value) => Set(key, value.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
-        public static float GetFloat(string key) => GetFloat(key, 0);
-        public static float GetFloat(string key, float defaultValue)
-            => Values.TryGetValue(key, out var v) && float.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var r) ? r : defaultValue;
         internal static void Reload() => values = null;
     }
 }

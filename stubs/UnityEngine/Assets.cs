@@ -41,7 +41,7 @@ namespace UnityEngine
             var dir = Path.Combine(Host.ResourcesFolder, path ?? "");
             if (!Directory.Exists(dir)) return new Object[0];
             var l = new List<Object>();
-            foreach (var f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal))
+            foreach (var f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Where(Host.IsText).OrderBy(f => f, StringComparer.Ordinal))
             {
                 var rel = Path.GetRelativePath(Host.ResourcesFolder, f).Replace('\\', '/');
                 var o = Load(rel.Substring(0, rel.Length - Path.GetExtension(rel).Length), systemTypeInstance);
@@ -89,8 +89,6 @@ namespace UnityEngine
             }
             return null;
         }
-        public Object mainAsset => entries.Count > 0 ? Load(entries.Keys.First()) : null;
-        public bool Contains(string name) => Entry(name) != null;
         public Object Load(string name) => Load(name, typeof(Object));
         public Object Load(string name, Type type)
         {
@@ -100,11 +98,9 @@ namespace UnityEngine
                 cache[key] = o = Host.MakeAsset(Path.GetFileNameWithoutExtension(key), Path.GetExtension(key), entries[key]);
             return type.IsInstanceOfType(o) ? o : null;
         }
-        public T LoadAsset<T>(string name) where T : Object => Load(name, typeof(T)) as T;
         public AssetBundleRequest LoadAsync(string name, Type type) => new AssetBundleRequest(Load(name, type));
         public Object[] LoadAll() => LoadAll(typeof(Object));
         public Object[] LoadAll(Type type) => entries.Keys.Select(k => Load(k, type)).Where(o => o != null).ToArray();
-        public string[] GetAllAssetNames() => entries.Keys.ToArray();
         public void Unload(bool unloadAllLoadedObjects)
         {
             if (unloadAllLoadedObjects) foreach (var o in cache.Values) o.destroyed = true;

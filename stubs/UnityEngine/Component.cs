@@ -16,7 +16,6 @@ namespace UnityEngine
 
         public Component GetComponent(Type type) => go?.GetComponent(type);
         public T GetComponent<T>() => go == null ? default : go.GetComponent<T>();
-        public Component GetComponent(string type) => go?.GetComponent(type);
         public T[] GetComponents<T>() => go.GetComponents<T>();
         public Component[] GetComponents(Type type) => go.GetComponents(type);
         public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
@@ -25,21 +24,16 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive) => go.GetComponentsInChildren<T>(includeInactive);
         public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => go.GetComponentsInChildren(type, includeInactive);
         public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
-        public T[] GetComponentsInParent<T>(bool includeInactive = false) => go.GetComponentsInParent<T>(includeInactive);
 
         public Collider collider => go?.collider;
         public Renderer renderer => go?.renderer;
         public Animation animation => go?.animation;
         public Camera camera => go?.camera;
-        public AudioSource audio => go?.audio;
-        public Rigidbody rigidbody => go?.rigidbody;
-        public ParticleSystem particleSystem => go?.particleSystem;
 
         public void SendMessage(string methodName) => go.SendMessage(methodName);
         public void SendMessage(string methodName, object value) => go.SendMessage(methodName, value);
         public void SendMessage(string methodName, object value, SendMessageOptions options) => go.SendMessage(methodName, value, options);
         public void SendMessage(string methodName, SendMessageOptions options) => go.SendMessage(methodName, options);
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => go.SendMessageUpwards(methodName, value, options);
         public void BroadcastMessage(string methodName) => go.BroadcastMessage(methodName);
         public void BroadcastMessage(string methodName, object value) => go.BroadcastMessage(methodName, value);
         public void BroadcastMessage(string methodName, object value, SendMessageOptions options) => go.BroadcastMessage(methodName, value, options);
@@ -59,20 +53,17 @@ namespace UnityEngine
                 if (this is MonoBehaviour mb) Host.Refresh(mb);
             }
         }
-        public bool isActiveAndEnabled => enabledFlag && go != null && go.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour
     {
         internal bool awoken, started, live;
 
-        public bool useGUILayout { get; set; } = true;
         public static void print(object message) => Debug.Log(message);
 
         public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine, null);
         public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
         public Coroutine StartCoroutine(string methodName, object value) => Host.StartCoroutine(this, methodName, value);
-        public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
         public void StopCoroutine(string methodName) => Host.StopCoroutines(this, c => c.methodName == methodName);
         public void StopCoroutine(IEnumerator routine) => Host.StopCoroutines(this, c => c.root == routine);
         public void StopCoroutine(Coroutine routine) => Host.StopCoroutines(this, c => c == routine);

@@ -32,7 +32,5 @@ namespace UnityEngine
         internal bool done;
         public virtual bool isDone => done;
         public virtual float progress => isDone ? 1 : 0;
-        public int priority { get; set; }
-        public bool allowSceneActivation { get; set; } = true;
     }
 }

@@ -137,7 +137,6 @@ namespace UnityEngine.Internal
             }
             return null;
         }
-        internal static GameObject[] FindWithTag(string tag) => objects.Where(g => !g.destroyed && g.tag == tag && g.activeInHierarchy).ToArray();
         internal static Object[] FindObjectsOfType(Type type)
         {
             var l = new List<Object>();

@@ -10,6 +10,8 @@ namespace UnityEngine.Internal
     {
         static readonly string[] textExtensions = { ".txt", ".xml", ".bytes", ".json", ".csv", ".html", ".htm", ".yaml" };
 
+        internal static bool IsText(string file) => textExtensions.Contains(Path.GetExtension(file).ToLowerInvariant());
+
         internal static string Decode(byte[] data)
         {
             if (data.Length >= 3 && data[0] == 0xEF && data[1] == 0xBB && data[2] == 0xBF) return Encoding.UTF8.GetString(data, 3, data.Length - 3);

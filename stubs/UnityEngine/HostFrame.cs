@@ -182,6 +182,9 @@ namespace UnityEngine.Internal
             Resources.Clear(); PlayerPrefs.Reload();
         }
 
+        /// <summary>What the engine does when the program ends: OnApplicationQuit to every running script.</summary>
+        public static void ApplicationQuit() => Broadcast("OnApplicationQuit");
+
         // ---- the player's other settings ----
         /// <summary>Set when the game called Application.Quit.</summary>
         public static bool QuitRequested { get; internal set; }

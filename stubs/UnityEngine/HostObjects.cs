@@ -66,6 +66,7 @@ namespace UnityEngine.Internal
         static bool SerializableType(Type t)
         {
             if (t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)) return true;
+            if (t == typeof(object)) return false;
             if (typeof(Delegate).IsAssignableFrom(t) || t.IsInterface || t.IsAbstract && !t.IsArray) return false;
             if (t.IsArray) return t.GetArrayRank() == 1 && SerializableType(t.GetElementType());
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return SerializableType(t.GetGenericArguments()[0]);
@@ -77,7 +78,7 @@ namespace UnityEngine.Internal
         {
             bool engine = from.GetType().Assembly == typeof(Host).Assembly;
             foreach (var f in Fields(from.GetType()))
-                if (engine || IsSerialized(f)) f.SetValue(to, Remap(f.GetValue(from), map, 0));
+                if (engine ? !f.IsInitOnly && !f.IsStatic : IsSerialized(f)) f.SetValue(to, Remap(f.GetValue(from), map, 0));
         }
 
         static object Remap(object v, Dictionary<object, object> map, int depth)
@@ -97,10 +98,14 @@ namespace UnityEngine.Internal
                     return nl;
             }
             var t = v.GetType();
-            if (t.IsValueType || depth > 4 || !t.IsDefined(typeof(SerializableAttribute), false)) return v;
-            var c = Activator.CreateInstance(t, true);
-            foreach (var f in Fields(t)) if (!f.IsStatic && !f.IsInitOnly && IsSerialized(f)) f.SetValue(c, Remap(f.GetValue(v), map, depth + 1));
-            return c;
+            if (t.IsValueType || depth > 4 || t.Assembly == typeof(object).Assembly || !t.IsDefined(typeof(SerializableAttribute), false)) return v;
+            try
+            {
+                var c = Activator.CreateInstance(t, true);
+                foreach (var f in Fields(t)) if (IsSerialized(f)) f.SetValue(c, Remap(f.GetValue(v), map, depth + 1));
+                return c;
+            }
+            catch (MissingMethodException) { return v; }
         }
 
         // ---- Destroy ----

@@ -45,8 +45,6 @@ namespace UnityEngine
         public static void DontDestroyOnLoad(Object target) => Host.DontDestroyOnLoad(target);
 
         public static Object FindObjectOfType(Type type) { var a = FindObjectsOfType(type); return a.Length > 0 ? a[0] : null; }
-        public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
         public static Object[] FindObjectsOfType(Type type) => Host.FindObjectsOfType(type);
-        public static T[] FindObjectsOfType<T>() where T : Object => Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o);
     }
 }

@@ -8,20 +8,15 @@ namespace UnityEngine
     {
         public static float time => Host.time;
         public static float deltaTime => Host.deltaTime;
-        public static float unscaledDeltaTime => Host.unscaledDeltaTime;
-        public static float unscaledTime => Host.unscaledTime;
         public static float realtimeSinceStartup => Host.unscaledTime;
-        public static float timeSinceLevelLoad => Host.time;
         public static float timeScale { get => Host.timeScale0; set => Host.timeScale0 = value; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float fixedTime => Host.fixedTime;
-        public static float smoothDeltaTime => Host.deltaTime;
         public static int frameCount => Host.frameCount;
     }
 
     public static class Debug
     {
-        public static bool isDebugBuild => true;
         public static void Log(object message) => Console.WriteLine(message);
         public static void Log(object message, Object context) => Console.WriteLine(message);
         public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
@@ -29,13 +24,8 @@ namespace UnityEngine
         public static void LogError(object message) => Console.WriteLine("Error: " + message);
         public static void LogError(object message, Object context) => LogError(message);
         public static void LogException(Exception exception) => Console.WriteLine("Exception: " + exception);
-        public static void LogException(Exception exception, Object context) => LogException(exception);
         public static void DrawLine(Vector3 start, Vector3 end) { }
         public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
-        public static void DrawRay(Vector3 start, Vector3 dir) { }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
-        public static void Break() { }
     }
 }

@@ -5,8 +5,6 @@ using UnityEngine.Internal;
 
 namespace UnityEngine
 {
-    public enum Space { World, Self }
-
     public class Transform : Component, IEnumerable
     {
         internal Transform par;
@@ -30,13 +28,12 @@ namespace UnityEngine
             set => lr = par == null ? value : Quaternion.Inverse(par.rotation) * value;
         }
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-        public Vector3 lossyScale => par == null ? ls : Vector3.Scale(par.lossyScale, ls);
+        internal Vector3 lossyScale => par == null ? ls : Vector3.Scale(par.lossyScale, ls);
         public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
-        public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.LookRotation(Vector3.Cross(right, value), value); }
-        public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.LookRotation(Vector3.Cross(value, Vector3.up), Vector3.Cross(Vector3.forward, value)); }
+        public Vector3 up => rotation * Vector3.up;
+        public Vector3 right => rotation * Vector3.right;
 
         public Vector3 TransformPoint(Vector3 v) { Vector3 p = lp + lr * Vector3.Scale(ls, v); return par == null ? p : par.TransformPoint(p); }
-        public Vector3 TransformPoint(float x, float y, float z) => TransformPoint(new Vector3(x, y, z));
         public Vector3 InverseTransformPoint(Vector3 w)
         {
             Vector3 p = par == null ? w : par.InverseTransformPoint(w);
@@ -45,36 +42,13 @@ namespace UnityEngine
         }
         static float Div(float a, float b) => b == 0 ? 0 : a / b;
         public Vector3 TransformDirection(Vector3 d) => rotation * d;
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
         public Vector3 TransformVector(Vector3 v) { Vector3 p = lr * Vector3.Scale(ls, v); return par == null ? p : par.TransformVector(p); }
-        public Vector3 InverseTransformVector(Vector3 v)
-        {
-            Vector3 p = Quaternion.Inverse(lr) * (par == null ? v : par.InverseTransformVector(v));
-            return new Vector3(Div(p.x, ls.x), Div(p.y, ls.y), Div(p.z, ls.z));
-        }
         public Matrix4x4 localToWorldMatrix => par == null ? Matrix4x4.TRS(lp, lr, ls) : par.localToWorldMatrix * Matrix4x4.TRS(lp, lr, ls);
-        public Matrix4x4 worldToLocalMatrix => localToWorldMatrix.inverse;
 
-        public void Translate(Vector3 v) => Translate(v, Space.Self);
-        public void Translate(Vector3 v, Space space) => position += space == Space.Self ? TransformDirection(v) : v;
-        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
-        public void Rotate(Vector3 euler) => Rotate(euler, Space.Self);
-        public void Rotate(Vector3 euler, Space space)
-        {
-            var q = Quaternion.Euler(euler);
-            if (space == Space.Self) lr = lr * q; else rotation = q * rotation;
-        }
+        public void Rotate(Vector3 euler) => lr = lr * Quaternion.Euler(euler);
         public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
         public void Rotate(Vector3 axis, float angle) => lr = lr * Quaternion.AngleAxis(angle, axis);
-        public void Rotate(Vector3 axis, float angle, Space space) { if (space == Space.Self) Rotate(axis, angle); else rotation = Quaternion.AngleAxis(angle, axis) * rotation; }
-        public void RotateAround(Vector3 point, Vector3 axis, float angle)
-        {
-            var q = Quaternion.AngleAxis(angle, axis);
-            position = point + q * (position - point);
-            rotation = q * rotation;
-        }
-        public void LookAt(Vector3 target) => LookAt(target, Vector3.up);
-        public void LookAt(Vector3 target, Vector3 worldUp) { var d = target - position; if (d.sqrMagnitude > 0) rotation = Quaternion.LookRotation(d, worldUp); }
+        public void LookAt(Vector3 target) { var d = target - position; if (d.sqrMagnitude > 0) rotation = Quaternion.LookRotation(d); }
         public void LookAt(Transform target) { if (target != null) LookAt(target.position); }
 
         public Transform parent { get => par; set => SetParent(value, true); }
@@ -96,17 +70,13 @@ namespace UnityEngine
         public Transform root { get { var t = this; while (t.par != null) t = t.par; return t; } }
         public int childCount => kids.Count;
         public Transform GetChild(int index) => kids[index];
-        public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t.par) if (t == p) return true; return false; }
         public void DetachChildren() { foreach (var k in kids.ToArray()) k.parent = null; }
-        public int GetSiblingIndex() => par == null ? 0 : par.kids.IndexOf(this);
         public void SetSiblingIndex(int index)
         {
             if (par == null) return;
             par.kids.Remove(this);
             par.kids.Insert(Mathf.Clamp(index, 0, par.kids.Count), this);
         }
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
 
         public Transform Find(string name)
         {

@@ -44,8 +44,6 @@ namespace UnityEngine
         public string url { get; }
         public bool isDone => task.IsCompleted;
         public float progress => isDone ? 1 : 0.5f;
-        public float uploadProgress => 1;
-        public int bytesDownloaded => isDone && error == null ? task.Result.Length : 0;
         public string error
         {
             get
@@ -59,13 +57,10 @@ namespace UnityEngine
         public string text => Host.Decode(bytes);
         public AssetBundle assetBundle => bundle ?? (bundle = isDone && error == null ? AssetBundle.CreateFromMemoryImmediate(task.Result) : null);
         public void Dispose() { }
-        public static string EscapeURL(string s) => Uri.EscapeDataString(s ?? "");
-        public static string UnEscapeURL(string s) => Uri.UnescapeDataString(s ?? "");
     }
 
     public sealed class Ping
     {
-        readonly DateTime started = DateTime.UtcNow;
         public Ping(string address) { ip = address; }
         public string ip { get; }
         public bool isDone => true;

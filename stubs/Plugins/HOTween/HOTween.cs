@@ -59,8 +59,12 @@ namespace Holoville.HOTween
         static object Lerp(Channel c, float k)
         {
             if (c.type == typeof(Vector3)) return Vector3.Lerp((Vector3)c.from, (Vector3)c.to, k);
-            if (c.type == typeof(Vector2)) return Vector2.Lerp((Vector2)c.from, (Vector2)c.to, k);
-            if (c.type == typeof(Color)) return Color.Lerp((Color)c.from, (Color)c.to, k);
+            if (c.type == typeof(Vector2)) return (Vector2)c.from + ((Vector2)c.to - (Vector2)c.from) * k;
+            if (c.type == typeof(Color))
+            {
+                Color a = (Color)c.from, b = (Color)c.to;
+                return new Color(a.r + (b.r - a.r) * k, a.g + (b.g - a.g) * k, a.b + (b.b - a.b) * k, a.a + (b.a - a.a) * k);
+            }
             if (c.type == typeof(float)) return Mathf.Lerp((float)c.from, (float)c.to, k);
             if (c.type == typeof(int)) return (int)Mathf.Lerp((int)c.from, (int)c.to, k);
             return k >= 1f ? c.to : c.from;

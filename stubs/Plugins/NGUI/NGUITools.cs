@@ -67,7 +67,7 @@ public static class NGUITools
         UIWidget[] ws = go.GetComponentsInChildren<UIWidget>();
         if (ws.Length == 0) return 0;
         int depth = int.MaxValue;
-        foreach (UIWidget w in ws) if (w.enabled) depth = Mathf.Min(depth, w.depth);
+        foreach (UIWidget w in ws) if (w.enabled) depth = System.Math.Min(depth, w.depth);
         return depth == int.MaxValue ? 0 : depth;
     }
 
@@ -96,18 +96,19 @@ public static class NGUIMath
     public static Bounds CalculateRelativeWidgetBounds(Transform relativeTo, Transform content)
     {
         bool any = false;
-        Bounds b = new Bounds(Vector3.zero, Vector3.zero);
+        Vector3 min = Vector3.zero, max = Vector3.zero;
         foreach (UIWidget w in content.GetComponentsInChildren<UIWidget>())
         {
             if (!w.enabled) continue;
             foreach (Vector3 c in w.worldCorners)
             {
                 Vector3 p = relativeTo.InverseTransformPoint(c);
-                if (!any) { b = new Bounds(p, Vector3.zero); any = true; }
-                else b.Encapsulate(p);
+                if (!any) { min = max = p; any = true; continue; }
+                min = new Vector3(System.Math.Min(min.x, p.x), System.Math.Min(min.y, p.y), System.Math.Min(min.z, p.z));
+                max = new Vector3(System.Math.Max(max.x, p.x), System.Math.Max(max.y, p.y), System.Math.Max(max.z, p.z));
             }
         }
-        return b;
+        return new Bounds((min + max) * 0.5f, max - min);
     }
 }
 

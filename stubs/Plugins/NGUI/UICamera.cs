@@ -1,5 +1,5 @@
 // Stand-in for NGUI's UICamera and UIEventListener. There is no screen to ray-cast: the player
-// stand-in hands a click (UICamera.Click), a typed text (UICamera.Type) or a drag and drop
+// stand-in hands a click (UICamera.Click), a typed text or popup choice (UICamera.Type) or a drag and drop
 // (UICamera.DragDrop) to an object, and they reach its scripts as NGUI's camera delivers them
 // (OnPress, OnClick, OnDrag... by SendMessage, so UIEventListener, UIButton and UIToggle react).
 using UnityEngine;
@@ -24,7 +24,7 @@ public class UICamera : MonoBehaviour
     public static BetterList<UICamera> list = new BetterList<UICamera>();
     public static MouseOrTouch currentTouch = new MouseOrTouch();
     public static int currentTouchID = -1;
-    public static Camera currentCamera;
+    static Camera mCurrentCamera;
     public static GameObject hoveredObject;
     public static GameObject selectedObject;
     public static Vector2 lastTouchPosition;
@@ -36,6 +36,12 @@ public class UICamera : MonoBehaviour
 
     public Camera cachedCamera { get { return GetComponent<Camera>(); } }
 
+    public static Camera currentCamera
+    {
+        get { return mCurrentCamera != null ? mCurrentCamera : mainCamera; }
+        set { mCurrentCamera = value; }
+    }
+
     public static Camera mainCamera
     {
         get
@@ -45,7 +51,7 @@ public class UICamera : MonoBehaviour
         }
     }
 
-    void OnEnable() { list.Add(this); if (currentCamera == null) currentCamera = cachedCamera; }
+    void OnEnable() { list.Add(this); }
     void OnDisable() { list.Remove(this); }
 
     static bool Reachable(GameObject go)
@@ -57,7 +63,6 @@ public class UICamera : MonoBehaviour
 
     static void Begin(GameObject go)
     {
-        if (currentCamera == null) currentCamera = mainCamera;
         currentTouchID = -1;
         currentTouch.current = go;
         currentTouch.pressed = go;
@@ -84,11 +89,20 @@ public class UICamera : MonoBehaviour
         return true;
     }
 
-    /// <summary>Puts text into the UIInput on go and submits it, as typing and Enter would.</summary>
+    /// <summary>Puts text into the UIInput on go and submits it, as typing and Enter would; on a UIPopupList, picks the item named text.</summary>
     public static bool Type(GameObject go, string text)
     {
-        UIInput input = go != null ? go.GetComponent<UIInput>() : null;
-        if (input == null || !go.activeInHierarchy) return false;
+        if (go == null || !go.activeInHierarchy) return false;
+        UIPopupList[] popups = go.GetComponents<UIPopupList>();
+        if (popups.Length > 0)
+        {
+            if (!popups[0].items.Contains(text)) return false;
+            Click(go);
+            popups[0].value = text;
+            return true;
+        }
+        UIInput input = go.GetComponent<UIInput>();
+        if (input == null) return false;
         Click(go);
         input.value = text;
         input.Submit();

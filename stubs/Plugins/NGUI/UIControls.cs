@@ -214,7 +214,7 @@ public class UIProgressBar : UIWidgetContainer
     {
         get
         {
-            return numberOfSteps > 1 ? Mathf.Round(mValue * (numberOfSteps - 1)) / (numberOfSteps - 1) : mValue;
+            return numberOfSteps > 1 ? (float)System.Math.Round(mValue * (numberOfSteps - 1)) / (numberOfSteps - 1) : mValue;
         }
         set
         {

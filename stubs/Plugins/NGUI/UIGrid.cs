@@ -1,6 +1,8 @@
 // Stand-in for NGUI's UIGrid and UITable: Reposition lays the (active) children out in cells in
-// their sort order, calling the overridable Sort as NGUI does.
+// their sort order, calling the overridable Sort as NGUI does (a subclass that overrides Sort
+// sorts, as its prefab's sorted flag would say).
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 
 public class UIGrid : UIWidgetContainer
@@ -117,12 +119,21 @@ public class UITable : UIWidgetContainer
                 Transform t = transform.GetChild(i);
                 if (!hideInactive || t.gameObject.activeSelf) l.Add(t);
             }
-            if (sorted) Sort(l);
+            if (sorted || sortOverridden) Sort(l);
             return l;
         }
     }
 
     protected virtual void Sort(List<Transform> list) { list.Sort(UIGrid.SortByName); }
+
+    bool sortOverridden
+    {
+        get
+        {
+            MethodInfo m = GetType().GetMethod("Sort", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(List<Transform>) }, null);
+            return m != null && m.DeclaringType != typeof(UITable);
+        }
+    }
 
     protected virtual void Start()
     {
@@ -136,38 +147,52 @@ public class UITable : UIWidgetContainer
         enabled = false;
     }
 
+    struct Box
+    {
+        public Vector3 min, max;
+        public bool set;
+        public Vector3 size { get { return max - min; } }
+        public Vector3 center { get { return (min + max) * 0.5f; } }
+        public void Add(Box b)
+        {
+            if (!set) { min = b.min; max = b.max; set = true; return; }
+            min = new Vector3(System.Math.Min(min.x, b.min.x), System.Math.Min(min.y, b.min.y), System.Math.Min(min.z, b.min.z));
+            max = new Vector3(System.Math.Max(max.x, b.max.x), System.Math.Max(max.y, b.max.y), System.Math.Max(max.z, b.max.z));
+        }
+    }
+
     public virtual void Reposition()
     {
         mReposition = false;
         List<Transform> ch = children;
         int cols = columns > 0 ? ch.Count / columns + 1 : 1;
         int rows = columns > 0 ? columns : ch.Count;
-        Bounds[,] bounds = new Bounds[cols, rows];
-        Bounds[] boundsRows = new Bounds[rows];
-        Bounds[] boundsCols = new Bounds[cols];
+        Box[,] boxes = new Box[cols, rows];
+        Box[] boxRows = new Box[rows];
+        Box[] boxCols = new Box[cols];
         int x = 0, y = 0;
         foreach (Transform t in ch)
         {
             Bounds b = NGUIMath.CalculateRelativeWidgetBounds(t);
             Vector3 s = t.localScale;
-            b.min = Vector3.Scale(b.min, s);
-            b.max = Vector3.Scale(b.max, s);
-            bounds[y, x] = b;
-            boundsRows[x].Encapsulate(b);
-            boundsCols[y].Encapsulate(b);
+            Box bx = new Box { min = Vector3.Scale(b.min, s), max = Vector3.Scale(b.max, s), set = true };
+            boxes[y, x] = bx;
+            boxRows[x].Add(bx);
+            boxCols[y].Add(bx);
             if (++x >= columns && columns > 0) { x = 0; ++y; }
         }
         x = 0; y = 0;
         float xOffset = 0f, yOffset = 0f;
         foreach (Transform t in ch)
         {
-            Bounds b = bounds[y, x], br = boundsRows[x], bc = boundsCols[y];
+            Box b = boxes[y, x], br = boxRows[x], bc = boxCols[y];
             Vector3 pos = t.localPosition;
-            pos.x = xOffset + b.extents.x - b.center.x + b.min.x - br.min.x + padding.x;
+            Vector3 ext = b.size * 0.5f, c = b.center;
+            pos.x = xOffset + ext.x - c.x + b.min.x - br.min.x + padding.x;
             if (direction == Direction.Down)
-                pos.y = -yOffset - b.extents.y - b.center.y + (b.max.y - b.min.y - bc.max.y + bc.min.y) * 0.5f - padding.y;
+                pos.y = -yOffset - ext.y - c.y + (b.max.y - b.min.y - bc.max.y + bc.min.y) * 0.5f - padding.y;
             else
-                pos.y = yOffset + b.extents.y - b.center.y - (b.max.y - b.min.y - bc.max.y + bc.min.y) * 0.5f - padding.y;
+                pos.y = yOffset + ext.y - c.y - (b.max.y - b.min.y - bc.max.y + bc.min.y) * 0.5f - padding.y;
             xOffset += br.size.x + padding.x * 2f;
             t.localPosition = pos;
             if (++x >= columns && columns > 0) { x = 0; ++y; xOffset = 0f; yOffset += bc.size.y + padding.y * 2f; }

@@ -31,7 +31,7 @@ public abstract class UITweener : MonoBehaviour
             if (mDuration != duration)
             {
                 mDuration = duration;
-                mAmountPerDelta = Mathf.Abs(duration > 0f ? 1f / duration : 1000f) * Mathf.Sign(mAmountPerDelta);
+                mAmountPerDelta = Mathf.Abs(duration > 0f ? 1f / duration : 1000f) * System.Math.Sign(mAmountPerDelta);
             }
             return mAmountPerDelta;
         }
@@ -43,7 +43,7 @@ public abstract class UITweener : MonoBehaviour
     {
         if (mDelayLeft > 0f) { mDelayLeft -= Time.deltaTime; return; }
         mFactor += amountPerDelta * Time.deltaTime;
-        if (style == Style.Loop) { if (mFactor > 1f) mFactor -= Mathf.Floor(mFactor); }
+        if (style == Style.Loop) { if (mFactor > 1f) mFactor -= (float)System.Math.Floor(mFactor); }
         else if (style == Style.PingPong)
         {
             if (mFactor > 1f) { mFactor = 1f - (mFactor - 1f); mAmountPerDelta = -mAmountPerDelta; }
@@ -208,7 +208,10 @@ public class TweenColor : UITweener
         set { foreach (UIWidget w in GetComponents<UIWidget>()) w.color = value; }
     }
 
-    protected override void OnUpdate(float factor, bool isFinished) { value = Color.Lerp(from, to, factor); }
+    protected override void OnUpdate(float factor, bool isFinished)
+    {
+        value = new Color(from.r + (to.r - from.r) * factor, from.g + (to.g - from.g) * factor, from.b + (to.b - from.b) * factor, from.a + (to.a - from.a) * factor);
+    }
     public override void SetStartToCurrentValue() { from = value; }
     public override void SetEndToCurrentValue() { to = value; }
 

@@ -1,0 +1,8 @@
+// Stands in for the missing PLAYER_SKILL_STATE: what Actor.m_is_playingskill holds.
+public enum PLAYER_SKILL_STATE
+{
+    NONE,
+    SKILL,
+    ATTACK,
+    MOUNT,
+}

@@ -1,0 +1,56 @@
+// Stands in for the missing Panel_SkillOP: the skill inventory. Its list holds the player's skills
+// (ListItem_SkillInventoryItem), its slots the equipped ones (ListItem_SkillInventorySlot), normal
+// or arena (PLAYER.SkillInventoryMode).
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Panel_SkillOP : IPanel
+{
+    public bool HideMode;
+    private Transform mListRoot;
+    private List<ListItem_SkillInventorySlot> mSlots = new List<ListItem_SkillInventorySlot>();
+    private List<ListItem_SkillInventoryItem> mItems = new List<ListItem_SkillInventoryItem>();
+
+    protected override void OnAwake()
+    {
+        UI.AddPanel<Panel_SkillOP>(this);
+        mListRoot = transform.FindChild("SkillList/Grid");
+        Transform slotRoot = transform.FindChild("SlotRoot");
+        for (int i = 0; i < PLAYER.MaxEquipSlots; ++i)
+            mSlots.Add(UI.CreateListItem<ListItem_SkillInventorySlot>(slotRoot, new Vector3(-250f + i * 100f, 0f, 0f)));
+    }
+
+    protected override void OnOpen()
+    {
+        Invalidate();
+    }
+
+    protected override void OnClose()
+    {
+        HideMode = false;
+        PLAYER.SkillInventoryMode = PLAYER.InventoryMode.Normal;
+        DisableDetailInfo();
+    }
+
+    protected override void OnInvalidate()
+    {
+        for (int i = 0; i < mSlots.Count; ++i)
+            mSlots[i].Bind(PLAYER.GetInventoryEquippedSkill(i), i + 1);
+        foreach (ListItem_SkillInventoryItem item in mItems)
+            Destroy(item.gameObject);
+        mItems.Clear();
+        int n = 0;
+        foreach (Share.SkillInfo info in PLAYER.GetBasickSkills().Values)
+        {
+            ListItem_SkillInventoryItem item = UI.CreateListItem<ListItem_SkillInventoryItem>(mListRoot, new Vector3(0f, -100f * n++, 0f));
+            item.Bind(info);
+            mItems.Add(item);
+        }
+    }
+
+    public void DisableDetailInfo()
+    {
+        UI.SetVisiblePanel<Panel_BasicSkillDetail>(false);
+        UI.SetVisiblePanel<Panel_ComboSkillDetail>(false);
+    }
+}

@@ -1,0 +1,11 @@
+// Stands in for the missing Share.SkillDescriptionParser: a skill's Desc text with {level} filled in.
+namespace Share
+{
+    public static class SkillDescriptionParser
+    {
+        public static string GetDescription(SkillInfo info)
+        {
+            return info.Description.Replace("{level}", info.Level.ToString());
+        }
+    }
+}

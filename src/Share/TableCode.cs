@@ -1,0 +1,15 @@
+namespace Share
+{
+    // Codes of the data tables' columns (Card.Type: fashion is the cash equipment).
+    public static class TableCode
+    {
+        public static class Card
+        {
+            public enum TYPE
+            {
+                CASH_EQUIP = 1,
+                EQUIP = 4,
+            }
+        }
+    }
+}
