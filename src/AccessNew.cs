@@ -1,6 +1,6 @@
+// Stands in for the code behind IAccessNew: one way of getting an item: a shop (opens the shop panel) or a dungeon (jumps there).
 using System;
 
-// One way of getting an item: a shop (opens the shop panel) or a dungeon (jumps there).
 public class AccessNew : IAccessNew
 {
     private string kind;

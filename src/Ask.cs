@@ -1,7 +1,7 @@
+// Stands in for the missing Ask: a confirmation put to the player: the prompt's values (args), whether yes is allowed, and what
 using System;
 using System.Collections.Generic;
 
-// A confirmation put to the player: the prompt's values (args), whether yes is allowed, and what
 // runs on the answer.
 public class Ask
 {

@@ -1,7 +1,7 @@
-// Card kinds (Card table column Type) of the fashion preview.
+// Stands in for the missing CARDTYPE: the ItemType (worn slot) of fashion cards that the shop preview dresses.
 public enum CARDTYPE
 {
-    HEAD = 1,
-    BODY = 2,
-    BACK = 3,
+    HEAD = 6,
+    BODY = 7,
+    BACK = 8,
 }

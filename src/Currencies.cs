@@ -1,7 +1,7 @@
+// Stands in for the missing Currencies: the player's currency counts by currency id. A read with a callback also asks to be told when
 using System;
 using System.Collections.Generic;
 
-// The player's currency counts by currency id. A read with a callback also asks to be told when
 // that currency changes.
 public class Currencies
 {

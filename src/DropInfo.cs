@@ -1,6 +1,6 @@
+// Stands in for the missing DropInfo: something that drops in dungeons: its icon, name and the dungeons that drop it.
 using System.Collections.Generic;
 
-// Something that drops in dungeons: its icon, name and the dungeons that drop it.
 public interface DropInfo
 {
     string AtlasName { get; }

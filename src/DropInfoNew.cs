@@ -1,7 +1,7 @@
+// Stands in for the missing DropInfoNew: the ways of getting an item or currency, read from its row's "Access" column:
 using System.Collections.Generic;
 using DataProperty;
 
-// The ways of getting an item or currency, read from its row's "Access" column:
 // "|"-separated entries "shop:ID" (a shop) or "dungeon:ID" (a dungeon).
 public class DropInfoNew : IDropInfoNew
 {

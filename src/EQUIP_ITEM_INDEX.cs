@@ -1,4 +1,4 @@
-// Slots of the ten-entry appearance array of a preview model.
+// Stands in for the missing EQUIP_ITEM_INDEX: slots of the ten-entry appearance array of a preview model.
 public enum EQUIP_ITEM_INDEX
 {
     WEAPON_L,
@@ -11,5 +11,4 @@ public enum EQUIP_ITEM_INDEX
     ARMOR,
     BOOTS,
     PET,
-    MAX,
 }

@@ -1,8 +1,8 @@
+// Stands in for the code behind IEmail: a notice mail of the mailbox; its text and attachments come with the read reply.
 using System;
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.ZC;
 
-// A notice mail of the mailbox; its text and attachments come with the read reply.
 public class Email : IEmail
 {
     private PKS_ZC_EMAIL_ITEM info;

@@ -1,9 +1,9 @@
+// Stands in for the code behind IEmail: a reward mail: one currency, card or pet waiting to be claimed into the bag.
 using System;
 using System.Collections.Generic;
 using DataProperty;
 using Message.Server.Game.Protocol.ZC;
 
-// A reward mail: one currency, card or pet waiting to be claimed into the bag.
 public class EmailItem : IEmail
 {
     private const int KeepDays = 30;

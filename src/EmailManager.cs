@@ -1,7 +1,7 @@
+// Stands in for the missing EmailManager: the mailbox: notice mails (fetched on open) and reward mails (sent with the world entry and
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.ZC;
 
-// The mailbox: notice mails (fetched on open) and reward mails (sent with the world entry and
 // updated by the server), their unread counts and the red dot.
 public static class EmailManager
 {

@@ -1,4 +1,4 @@
-// Count of the fixed equipment slots (PLAYER.equipSlots).
+// Stands in for the missing FixedSlot: count of the fixed equipment slots (PLAYER.equipSlots).
 public enum FixedSlot
 {
     MAX = 13,

@@ -1,18 +1,6 @@
-// Indexes of PLAYER.equipSlots; the pendant slots are optional.
+// Stands in for the missing HUMAN_EQUPMENT_SLOT: indexes of PLAYER.equipSlots (= Card ItemType); 10 to 12 hold the badges, which may stay empty.
 public enum HUMAN_EQUPMENT_SLOT
 {
-    WEAPON,
-    HEAD,
-    BODY,
-    HAND,
-    FOOT,
-    NECK,
-    RING_LEFT,
-    RING_RIGHT,
-    BACK,
-    WING,
-    PENDANT_LEFT,
-    PENDANT_RIGHT,
-    FASHION,
-    MAX,
+    PENDANT_LEFT = 10,
+    PENDANT_RIGHT = 12,
 }

@@ -1,6 +1,6 @@
+// Stands in for the missing IDropInfoNew: the ways of getting an item or currency.
 using System.Collections.Generic;
 
-// The ways of getting an item or currency.
 public interface IDropInfoNew
 {
     List<IAccessNew> DropActionList { get; }

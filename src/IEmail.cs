@@ -1,8 +1,8 @@
+// Stands in for the missing IEmail: one mail: a notice (EmailType 0, read and its attachments picked up) or a reward item
 using System;
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.ZC;
 
-// One mail: a notice (EmailType 0, read and its attachments picked up) or a reward item
 // (EmailType 1, claimed into the bag).
 public interface IEmail
 {

@@ -1,4 +1,4 @@
-// An item the player holds, counted in the bag.
+// Stands in for the missing IItems: an item the player holds, counted in the bag.
 public interface IItems : DropInfo
 {
     int ID { get; }

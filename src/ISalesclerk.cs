@@ -1,4 +1,4 @@
-// The clerk shown in a shop: portrait and greeting.
+// Stands in for the missing ISalesclerk: the clerk shown in a shop: portrait and greeting.
 public interface ISalesclerk
 {
     string Name { get; }

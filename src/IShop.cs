@@ -1,9 +1,9 @@
+// Stands in for the missing IShop: a shop: its row, goods, currency, refresh schedule and the open/refresh requests.
 using System;
 using System.Collections.Generic;
 using DataProperty;
 using Message.Server.Game.Protocol.ZC;
 
-// A shop: its row, goods, currency, refresh schedule and the open/refresh requests.
 public interface IShop
 {
     int ID { get; }

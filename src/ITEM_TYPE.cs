@@ -1,7 +1,7 @@
-// Item kinds (Card table column ItemType) read by the item detail.
+// Stands in for the missing ITEM_TYPE: item kinds (Card table column ItemType) whose icons the equipment list draws smaller.
 public enum ITEM_TYPE
 {
-    NATURE = 1,
-    ELEMENT = 2,
-    RACE = 3,
+    NATURE = 31,
+    ELEMENT = 32,
+    RACE = 33,
 }

@@ -1,3 +1,4 @@
+// Stands in for the missing ListItem_EquipBaptize.
 using System.Collections.Generic;
 using Share;
 using UnityEngine;

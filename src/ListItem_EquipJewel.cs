@@ -1,3 +1,4 @@
+// Stands in for the missing ListItem_EquipJewel.
 using Share;
 using UnityEngine;
 

@@ -1,3 +1,4 @@
+// Stands in for the missing ListItem_EquipReInforceItem.
 using Share;
 using UnityEngine;
 

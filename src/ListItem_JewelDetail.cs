@@ -1,3 +1,4 @@
+// Stands in for the missing ListItem_JewelDetail.
 using Share;
 using UnityEngine;
 

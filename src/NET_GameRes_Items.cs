@@ -1,10 +1,10 @@
+// Stands in for the missing NET.GAME_RES reply handlers of the bag, equipment, currency, VIP and mail jobs.
 using System.Collections.Generic;
 using System.IO;
 using Message.Server.Game.Protocol.ZC;
 using Share;
 using UnityEngine;
 
-// Reply handlers of the bag, equipment, currency, VIP and mail jobs.
 public static partial class NET
 {
     internal static partial class GAME_RES

@@ -297,7 +297,12 @@ public static partial class NET
         #region wonderland
         private static bool OnWonderLandState(MemoryStream stream)
         {
-            PLAYER.UpdateWonderLand(m_protocol.OnMessageParse<PKS_ZC_WONDERLAND_STATE>(stream));
+            PKS_ZC_WONDERLAND_STATE msg = m_protocol.OnMessageParse<PKS_ZC_WONDERLAND_STATE>(stream);
+            PLAYER.UpdateWonderLand(msg);
+            PLAYER.SetPrayMonsterInfo(msg.PraySlots);
+            Panel_WonderLandPray pray = UI.GetPanelExist<Panel_WonderLandPray>();
+            if (pray != null)
+                pray.OnPray(msg.PrayMapId, msg.PrayDegree);
             if (UI.IsPanelVisible<Panel_WonderLandMap>())
                 UI.GetPanel<Panel_WonderLandMap>().Invalidate();
             return true;

@@ -1,4 +1,4 @@
-// A needed count of one material.
+// Stands in for the missing NeedMaterial: a needed count of one material.
 public class NeedMaterial : INeedMaterial
 {
     private int needCount;
@@ -19,6 +19,15 @@ public class NeedMaterial : INeedMaterial
     {
         get { return needCount; }
         set { needCount = value; }
+    }
+
+    public bool CanCombine
+    {
+        get
+        {
+            Share.CardInfo card = material as Share.CardInfo;
+            return card != null && card.CanCombine;
+        }
     }
 
     public int CurrentCount

@@ -716,7 +716,7 @@ public static partial class PLAYER
                 {
                     if (info.Type_id == mounts.TypeId)
                     {
-                        info.IsEquip = mounts.EquipIndex == -1 ? false : true;
+                        info.IsEquip = mounts.EquipIndex == -1 ? 0 : 1;
                         info.Level = mounts.Level;
                         break;
                     }

@@ -1,10 +1,10 @@
+// Stands in for the missing PLAYER members of the bag, equipment and shop jobs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using DataProperty;
 using Share;
 
-// PLAYER members of the bag, equipment and shop jobs.
 public static partial class PLAYER
 {
     public static event EventHandler<EquipEventArgs> EquipItemChanged;

@@ -1,3 +1,4 @@
+// Stands in for the missing Panel_BuyCoin.
 using Message.Server.Game.Protocol.ZC;
 using UnityEngine;
 

@@ -1,3 +1,4 @@
+// Stands in for the missing Panel_CombineItem.
 using System;
 using UnityEngine;
 

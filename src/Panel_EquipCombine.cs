@@ -1,3 +1,4 @@
+// Stands in for the missing Panel_EquipCombine.
 using System.Collections.Generic;
 using Share;
 using UnityEngine;

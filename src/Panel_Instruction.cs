@@ -1,3 +1,4 @@
+// Stands in for the missing Panel_Instruction.
 using UnityEngine;
 
 /// <summary>A help page: a title and its text, closed by a click anywhere.</summary>

@@ -1,3 +1,4 @@
+// Stands in for the missing Panel_ItemDetail.
 using Share;
 using UnityEngine;
 
@@ -32,11 +33,18 @@ public class Panel_ItemDetail : IPanel
 
     public void Init(ListItem_ItemNew item, Vector2 dir, bool showDetailBtns = true, bool isBattle = false, IPanel srcPanel = null)
     {
-        Init(item.CardInfo, dir, srcPanel);
+        Bind(item.CardInfo, srcPanel);
         btns.SetActive(showDetailBtns && item.inPackage && !isBattle);
     }
 
-    public void Init(CardInfo card, Vector2 dir, IPanel srcPanel)
+    /// <summary>Shows a card that is not in the bag, at a place of the screen.</summary>
+    public void Init(CardInfo card, Vector3 localPosition, IPanel srcPanel)
+    {
+        transform.localPosition = localPosition;
+        Bind(card, srcPanel);
+    }
+
+    private void Bind(CardInfo card, IPanel srcPanel)
     {
         this.card = card;
         this.srcPanel = srcPanel;

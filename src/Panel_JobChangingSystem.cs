@@ -1,6 +1,28 @@
-// Stands in for the missing Panel_JobChangingSystem: the job line overview.
+// Stands in for the missing Panel_JobChangingSystem: the whole job line of the current branch
+// beside the character panel, the current job marked.
 using UnityEngine;
 
 public class Panel_JobChangingSystem : IPanel
 {
+    private UILabel mList;
+
+    protected override void OnAwake()
+    {
+        UI.AddPanel<Panel_JobChangingSystem>(this);
+        mList = transform.FindChild("Label_List").GetComponent<UILabel>();
+    }
+
+    protected override void OnOpen()
+    {
+        JobChangingManager.Init();
+        Invalidate();
+    }
+
+    protected override void OnInvalidate()
+    {
+        string text = string.Empty;
+        foreach (JobChangingInfo info in JobChangingManager.CurList)
+            text += (info.IsPlayerCurJob ? "> " : "  ") + info.JobName + "\n";
+        mList.text = text;
+    }
 }

@@ -1,3 +1,4 @@
+// Stands in for the missing Panel_PackageNew.
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.ZC;
 using Share;

@@ -1,3 +1,4 @@
+// Stands in for the missing Panel_ResourceDetail.
 using UnityEngine;
 
 /// <summary>Tooltip of a currency: its name and what it is for.</summary>

@@ -1,3 +1,4 @@
+// Stands in for the missing Panel_UseItem.
 using System;
 using Message.Server.Game.Protocol.ZC;
 using Share;

@@ -1,6 +1,18 @@
-// Stands in for the missing PlayerJoystick: the player's virtual joystick.
+// Stands in for the missing PlayerJoystick: on the VirtualJoystick object, it turns the joystick's
+// axis (PLAYER.Joystick) into moves of the player a short step ahead.
 using UnityEngine;
 
 public class PlayerJoystick : MonoBehaviour
 {
+    public float StepDistance = 2f;
+
+    void Update()
+    {
+        EasyJoystick joy = PLAYER.Joystick;
+        Actor me = PLAYER.CurrentActor;
+        if (joy == null || !joy.enable || me == null || me.IsDead || joy.JoystickAxis == Vector2.zero)
+            return;
+        Vector3 dir = new Vector3(joy.JoystickAxis.x, 0f, joy.JoystickAxis.y).normalized;
+        NET.GAME_REQ.Move(me.View_Pos + dir * StepDistance);
+    }
 }

@@ -1,4 +1,4 @@
-// Slots of the ten-entry appearance array of a shown character.
+// Stands in for the missing SLOT: slots of the ten-entry appearance array of a shown character.
 public enum SLOT
 {
     WEAPON,
@@ -8,5 +8,4 @@ public enum SLOT
     FASION_TOP,
     FASION_CLOTH,
     FASION_BOTTOM,
-    MAX,
 }

@@ -1,6 +1,6 @@
+// Stands in for the missing Transform.ChangeLayersRecursively extension.
 using UnityEngine;
 
-// Transform helpers written as extension methods.
 public static class TransformExtension
 {
     public static void ChangeLayersRecursively(this Transform transform, string layerName)

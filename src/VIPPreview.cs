@@ -1,6 +1,6 @@
+// Stands in for the missing VIPPreview: the privileges view of Panel_VIP: one VIP level's privileges and its level reward, stepped
 using UnityEngine;
 
-// The privileges view of Panel_VIP: one VIP level's privileges and its level reward, stepped
 // with the arrows; the reward is claimed once the player's VIP level reaches it.
 public class VIPPreview : MonoBehaviour
 {

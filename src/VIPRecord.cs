@@ -1,7 +1,7 @@
+// Stands in for the missing VIPRecord: the recharge history view of Panel_VIP: the fetched records, newest first, with a button for
 using System.Linq;
 using UnityEngine;
 
-// The recharge history view of Panel_VIP: the fetched records, newest first, with a button for
 // the next page and one to delete a record.
 public class VIPRecord : MonoBehaviour
 {

@@ -1,6 +1,6 @@
+// Stands in for the missing TableCode: codes of the data tables' columns (Card.Type: fashion is the cash equipment).
 namespace Share
 {
-    // Codes of the data tables' columns (Card.Type: fashion is the cash equipment).
     public static class TableCode
     {
         public static class Card

@@ -1,6 +1,6 @@
+// Stands in for the missing cardItem_Type: card table column Type: 2 is material, 4 worn equipment.
 namespace Share
 {
-    // Card table column Type: 2 is material, 4 worn equipment.
     public enum cardItem_Type
     {
         CARD_TYPE_MAT = 2,

@@ -1,8 +1,8 @@
+// Stands in for the missing Parse: parsers of the tables' list columns.
 using System.Collections.Generic;
 
 namespace Util
 {
-    // Parsers of the tables' list columns.
     public static class Parse
     {
         /// <summary>"1:10|2:20" as the pairs (1,10), (2,20), in order.</summary>

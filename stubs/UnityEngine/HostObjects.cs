@@ -26,6 +26,7 @@ namespace UnityEngine.Internal
             foreach (var pair in map.ToArray())
                 if (pair.Key is Component a && !(a is Transform)) CopyFields(a, (Component)pair.Value, map);
             root.name = src.name + "(Clone)";
+            if (src.tr.par != null) { root.tr.position = src.tr.position; root.tr.rotation = src.tr.rotation; }
             if (position.HasValue) root.tr.position = position.Value;
             if (rotation.HasValue) root.tr.rotation = rotation.Value;
             RefreshTree(root);
@@ -61,7 +62,7 @@ namespace UnityEngine.Internal
         }
 
         internal static bool IsSerialized(FieldInfo f)
-            => !f.IsInitOnly && !f.IsNotSerialized && !f.IsLiteral && (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && SerializableType(f.FieldType);
+            => !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) && !f.IsLiteral && (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && SerializableType(f.FieldType);
 
         static bool SerializableType(Type t)
         {

@@ -9,7 +9,7 @@ namespace UnityEngine
 {
     public sealed class WWW : IDisposable
     {
-        static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
+        static readonly HttpClient http = new HttpClient(new HttpClientHandler { UseProxy = false }) { Timeout = TimeSpan.FromSeconds(30) };
         readonly Task<byte[]> task;
         AssetBundle bundle;
 

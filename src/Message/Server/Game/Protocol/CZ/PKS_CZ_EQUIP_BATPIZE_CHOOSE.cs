@@ -7,6 +7,12 @@ namespace Message.Server.Game.Protocol.CZ
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_CZ_EQUIP_BATPIZE_CHOOSE")]
 	public class PKS_CZ_EQUIP_BATPIZE_CHOOSE : global::ProtoBuf.IExtensible
 	{
+		[global::ProtoBuf.ProtoMember(1, Name="ItemUid", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public ulong ItemUid { get; set; }
+		[global::ProtoBuf.ProtoMember(2, Name="grade", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public int grade { get; set; }
+		[global::ProtoBuf.ProtoMember(3, Name="num", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public int num { get; set; }
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

@@ -12,5 +12,9 @@ namespace Message.Server.Game.Protocol.ZC
 		{
 			return global::ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
 		}
+		[ProtoBuf.ProtoMember(1, IsRequired = false, Name="InstanceId", DataFormat = ProtoBuf.DataFormat.TwosComplement)]
+		public int InstanceId { get; set; }
+		[ProtoBuf.ProtoMember(2, IsRequired = false, Name="TItleId", DataFormat = ProtoBuf.DataFormat.TwosComplement)]
+		public int TItleId { get; set; }
 	}
 }

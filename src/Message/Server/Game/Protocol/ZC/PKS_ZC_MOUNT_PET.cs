@@ -31,6 +31,27 @@ namespace Message.Server.Game.Protocol.ZC
 			get { return this._EquipIndex; }
 			set { this._EquipIndex = value; }
 		}
+		private ulong _Uid;
+		[global::ProtoBuf.ProtoMember(4, IsRequired=true, Name="Uid", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public ulong Uid
+		{
+			get { return this._Uid; }
+			set { this._Uid = value; }
+		}
+		private int _InstanceId;
+		[global::ProtoBuf.ProtoMember(5, IsRequired=true, Name="InstanceId", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public int InstanceId
+		{
+			get { return this._InstanceId; }
+			set { this._InstanceId = value; }
+		}
+		private int _IsExist;
+		[global::ProtoBuf.ProtoMember(6, IsRequired=true, Name="IsExist", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public int IsExist
+		{
+			get { return this._IsExist; }
+			set { this._IsExist = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

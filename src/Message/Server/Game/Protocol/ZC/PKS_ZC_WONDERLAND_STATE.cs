@@ -17,6 +17,8 @@ namespace Message.Server.Game.Protocol.ZC
 		public int PrayMapId { get; set; }
 		[ProtoMember(5, Name="PrayDegree")]
 		public int PrayDegree { get; set; }
+		[ProtoMember(6, Name="PraySlots")]
+		public string PraySlots { get; set; } = string.Empty;
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

@@ -1,0 +1,37 @@
+// Stands in for the missing Panel_ArenaResult: win or loss of an arena fight; confirming ends the fight
+// and goes back to the arena when the fight came from it.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Panel_ArenaResult : IPanel
+{
+    private Dictionary<string, UILabel> mLabels;
+    private bool mBackToArena;
+
+    protected override void OnAwake()
+    {
+        UI.AddPanel<Panel_ArenaResult>(this);
+        mLabels = UI.GetUIElement<UILabel>(transform);
+        UIEventListener.Get(transform.Find("Confirm").gameObject).onClick = OnConfirmClick;
+    }
+
+    public void Init(bool isWin, bool backToArena)
+    {
+        mBackToArena = backToArena;
+        mLabels["Result"].text = TEXT.LABEL(isWin ? "ArenaWin" : "ArenaLose");
+        mLabels["Rank"].text = PLAYER.rank.ToString();
+    }
+
+    void OnConfirmClick(GameObject go)
+    {
+        SetVisible(false);
+        JJCManager jjc = Singleton<JJCManager>.inst;
+        jjc.OnEndScene();
+        jjc.isJJC = false;
+        if (mBackToArena)
+        {
+            NET.GAME_REQ.Request_OpenArenaPanel();
+            UI.Wait(true, null);
+        }
+    }
+}

@@ -1,0 +1,87 @@
+// Stands in for the missing Panel_ChatAbove: the channel chat window (tabs, one view a channel, input).
+using System;
+using UnityEngine;
+
+public class Panel_ChatAbove : IPanel
+{
+    // The view of a channel that has no view class of its own (System, Notice, Team, Family, Map).
+    public class Channel : BaseChannel
+    {
+        public DEF_CHAT.Type Type;
+
+        protected override void OnInit()
+        {
+            mChannelInfo = ChatManager.Inst.Dic[Type];
+            base.OnInit();
+        }
+    }
+
+    public Action<bool> AutoPlayCB;
+    public bool HideNonFriendMsg = false;
+    ChatTabAll mTabs;
+    InputModule mInput;
+    UIToggle mAutoPlay;
+
+    protected override void OnAwake()
+    {
+        UI.AddPanel<Panel_ChatAbove>(this);
+        mInput = transform.Find("InputModule").GetComponent<InputModule>();
+        ChatManager.Inst.Input = mInput;
+        mInput.Init();
+
+        Transform tabs = transform.Find("Tabs");
+        // The tab bar needs one child a channel (Camp..All), each with Select, UnSelect and Sprite_Red.
+        for (int i = tabs.childCount; i <= (int)DEF_CHAT.Type.All; i++)
+        {
+            Transform tab = new GameObject(((DEF_CHAT.Type)i).ToString()).transform;
+            tab.parent = tabs;
+            foreach (string child in new[] { "Select", "UnSelect", "Sprite_Red" })
+                new GameObject(child).transform.parent = tab;
+            tab.gameObject.AddComponent<ChatTab>();
+        }
+        mTabs = tabs.GetComponent<ChatTabAll>();
+        if (mTabs == null) mTabs = tabs.gameObject.AddComponent<ChatTabAll>();
+
+        for (int i = 0; i <= (int)DEF_CHAT.Type.All; i++)
+        {
+            DEF_CHAT.Type type = (DEF_CHAT.Type)i;
+            GameObject go = transform.Find("Channel_" + type).gameObject;
+            MsgView view;
+            if (type == DEF_CHAT.Type.Camp) view = go.GetComponent<CampChannel>() ?? go.AddComponent<CampChannel>();
+            else if (type == DEF_CHAT.Type.All) view = go.GetComponent<AllChannel>() ?? go.AddComponent<AllChannel>();
+            else
+            {
+                Channel channel = go.GetComponent<Channel>() ?? go.AddComponent<Channel>();
+                channel.Type = type;
+                view = channel;
+            }
+            ChatManager.Inst.Dic[type].View = view;
+            view.Init();
+        }
+
+        mAutoPlay = transform.Find("Toggle_AutoPlay").GetComponent<UIToggle>();
+        EventDelegate.Add(mAutoPlay.onChange, OnAutoPlayChange);
+        UIEventListener.Get(transform.Find("Toggle_HideNonFriend").gameObject).onClick = go => { HideNonFriendMsg = !HideNonFriendMsg; };
+        UIEventListener.Get(transform.Find("Sprite_Close").gameObject).onClick = go => { SetVisible(false); };
+    }
+
+    void OnAutoPlayChange()
+    {
+        ChatManager.Inst.CurChannel.AutoPlayVoice = mAutoPlay.value;
+        if (AutoPlayCB != null) AutoPlayCB(mAutoPlay.value);
+    }
+
+    public void Show(bool visible, DEF_CHAT.Type type)
+    {
+        SetVisible(visible);
+        if (!visible) return;
+        if (ChatManager.Inst.CurType == type) ChatManager.Inst.CurType = type;
+        else mTabs.SelectTab(type);
+    }
+
+    protected override void OnClose()
+    {
+        VoiceItem.StopCurrent();
+        ChatManager.Inst.HideEmoticon();
+    }
+}

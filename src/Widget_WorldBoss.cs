@@ -1,0 +1,8 @@
+// Stands in for the missing Widget_WorldBoss: the world boss countdown; a panel that shows the time sets OnRefreshTimer.
+using System;
+using UnityEngine;
+
+public class Widget_WorldBoss : MonoBehaviour
+{
+    public static Action<string> OnRefreshTimer;
+}
