@@ -49,6 +49,7 @@ public class DungeonInfo : IAccess
         PLAYER.GetVicitoryContitionList(VictoryCondition, data);
     }
 
+    public int OpenLevel { get { return LevelReq; } }
     public string Name { get { return DungeonData.Name; } }
     public string CNName { get { return Name; } }
     public string Altas { get { return DungeonData.GetString("Altas"); } }

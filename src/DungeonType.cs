@@ -9,8 +9,10 @@ public enum DungeonType
     TeamNormal1 = 9,
     TeamNormal2 = 10,
     TeamNormal3 = 11,
-    FamilyDungeon = 13,
+    FamilyParty = 13,
     TeamGuard = 14,
     PVEExp = 19,
+    FamilyDungeon = 21,
+    TeamBoss = 22,
     Tower = 23,
 }

@@ -652,7 +652,7 @@ public static partial class NET
             if (msg == null)
                 return ;
             var actorInfo = CharacterManager.inst.GetActorInfo(msg.InstanceId);
-            if (actorInfo != null && msg.result == PKS_ZC_NATURELIST.RESULT.SUCCESS)
+            if (actorInfo != null && msg.result == PKS_ZC_NATURELIST.Result.success)
             {
                 // An empty list returns early, so hp and death state stay as they were.
                 if (msg.list.Count <= 0)

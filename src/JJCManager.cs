@@ -152,6 +152,14 @@ public partial class JJCManager : Singleton<JJCManager>
 	}
 
 	int initIdx;
+
+	// The arena map; the map prefab carries the AnimClipPath of the fighters' PVP animations.
+	private IEnumerator AddMap()
+	{
+		mapGO = OBJ.CreateObject("Map/d_arena_01", null, false);
+		mapGO.name = "d_arena_01";
+		yield return null;
+	}
 	
 	/// <summary>        
 	/// 动态创建玩家
@@ -844,7 +852,8 @@ public partial class JJCManager : Singleton<JJCManager>
 				deriveInfo.instance_id = deriveModelID_9;
 				// Summons get int.MaxValue HP and life, so damage from the script never kills
 				// them; case "12" removes them instead.
-				deriveInfo.hp_max = deriveInfo.hp = deriveInfo.life = int.MaxValue;
+				deriveInfo.hp_max = deriveInfo.hp = int.MaxValue;
+				deriveInfo.life = int.MaxValue;
 				deriveInfo.pos = new PKS_ZC_VEC2();
 
 				//调整将要释放技能的位置

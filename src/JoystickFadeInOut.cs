@@ -6,6 +6,8 @@ using UnityEngine;
 /// </summary>
 public class JoystickFadeInOut : MonoBehaviour 
 {
+    public const int FADEIN = 1;
+    public const int FADEOUT = 2;
     float mFadeTime;
     public int Mode;
 	// Use this for initialization

@@ -540,6 +540,36 @@ public static partial class NET
             Singleton<JJCManager>.inst.Init(mArenaWin, new List<int> { info1.id, info2.id }, new List<string> { msg.script1, msg.script2 });
             return true;
         }
+
+        /// <summary>One fighter of a replay: "uid,name,jobID,level,hairId,hairColorId,eyeId,weaponBL,weaponBR,headTopId,
+        /// headMiddleId,headBottomId,mountId,rootId,hp". The first fighter is ARENA.FirID, the second ARENA.SecID;
+        /// isSelfBlue tells the player's side (the first is blue).</summary>
+        static Actor_Info ParseReplyCharacterInfo(string text, bool isBlue, out bool isSelfBlue)
+        {
+            string[] f = (text ?? string.Empty).Split(',');
+            System.Func<int, int> at = i => i < f.Length ? ZALVEROUtil.ToInt(f[i]) : 0;
+            Actor_Info info = new Actor_Info();
+            info.id = isBlue ? ARENA.FirID : ARENA.SecID;
+            info.uid = at(0);
+            info.name = f.Length > 1 ? f[1] : string.Empty;
+            info.jobID = f.Length > 2 ? f[2] : string.Empty;
+            info.level = at(3);
+            info.hairId = at(4);
+            info.hairColorId = at(5);
+            info.eyeId = at(6);
+            info.weaponBL = at(7);
+            info.weaponBR = at(8);
+            info.headTopId = at(9);
+            info.headMiddleId = at(10);
+            info.headBottomId = at(11);
+            info.mountId = at(12);
+            info.rootId = at(13);
+            info.hp = at(14);
+            info.isPc = true;
+            bool mine = PLAYER.CurrentActorInfo != null && info.uid == PLAYER.CurrentActorInfo.uid;
+            isSelfBlue = mine ? isBlue : !isBlue;
+            return info;
+        }
         #endregion
     }
 }

@@ -14,6 +14,7 @@ public static partial class PLAYER
     {
         Normal = 0,
         JJC = 1,
+        Whole = 2,
     }
 
     // 加载祈祷怪物信息
@@ -133,7 +134,8 @@ public static partial class PLAYER
         WonderLand = 2,
         Arena = 3,
         Runfor = 4,
-        TeamBoss = 5
+        TeamBoss = 5,
+        BattleData = 6
     }
 
     public delegate void LevelUpCB();

@@ -25,7 +25,10 @@ public static partial class PLAYER
         {
             string npc = quest.data.GetString("complete_trigger");
             if (string.IsNullOrEmpty(npc))
+            {
+                quest.isCommit = true;
                 NET.GAME_REQ.QuestComplete(quest.ID);
+            }
             else
                 NET.GAME_REQ.Request_AutoPathFinding(npc, 1);
             return;
@@ -190,6 +193,78 @@ public static partial class PLAYER
         int id = DungeonResMode == DungeonMode.WonderLand && CurWLDungeonInfo != null ? CurWLDungeonInfo.ID : CurDungeonInfo != null ? CurDungeonInfo.ID : 0;
         SetDungeonEnd();
         NET.GAME_REQ.Request_DungeonLeave(id, DungeonUid);
+    }
+    #endregion
+
+    #region dungeon conditions
+    public static Dictionary<VictoryCondition, ConditionRes> CurVictoryCondtion { get { return mVictoryConditionPassed; } }
+
+    /// <summary>The victory conditions of the dungeon entered, none reached yet (Res 1).</summary>
+    private static void InitVictoryCondition()
+    {
+        mVictoryConditionPassed.Clear();
+        mKilledMonsterList.Clear();
+        KilledMonsterInDungeon.Clear();
+        DungeonStartTime = Singleton<RefreshTimer>.inst.GetSyncTime();
+        List<VictoryCondition> list = DungeonModeInfo == DungeonMode.WonderLand && CurWLDungeonInfo != null ? CurWLDungeonInfo.VictoryCondition
+            : CurDungeonInfo != null ? CurDungeonInfo.VictoryCondition : null;
+        if (list == null)
+            return;
+        foreach (VictoryCondition vc in list)
+        {
+            vc.CurParam = vc.Type == VictoryConditionType.Killl ? 0 : 100;
+            mVictoryConditionPassed[vc] = new ConditionRes();
+        }
+    }
+
+    /// <summary>In a dungeon run on the client: once every condition is reached (kills made, the target's hp down
+    /// to its percent, survived for the time) the dungeon ends and the server is told.</summary>
+    public static void CheckVictoryCondition()
+    {
+        if (!IsDungeonOnClient || mVictoryConditionPassed.Count == 0)
+            return;
+        float secs = (float)(Singleton<RefreshTimer>.inst.GetSyncTime() - DungeonStartTime).TotalSeconds;
+        foreach (KeyValuePair<VictoryCondition, ConditionRes> pair in mVictoryConditionPassed)
+        {
+            VictoryCondition vc = pair.Key;
+            bool done = vc.Type == VictoryConditionType.Killl ? vc.CurParam >= vc.Param
+                : vc.Type == VictoryConditionType.Damage ? vc.CurParam <= vc.Param
+                : vc.LimitTime && secs >= vc.Time && vc.CurParam > 0;
+            pair.Value.Res = done ? 0 : 1;
+            if (!done)
+                return;
+        }
+        SendDungeonEnd();
+        SetDungeonEnd();
+    }
+
+    /// <summary>A monster died in a limit area: one fewer holds it; at none the area opens.</summary>
+    public static void UpdateLimitAreaMonsterCnt(Actor actor, MapManager.LimitArea limit)
+    {
+        if (!actor.Info.IsMonster || UnityEngine.Vector3.Distance(actor.transform.position, limit.Center) > limit.Radius)
+            return;
+        limit.MonsterCount--;
+        if (limit.MonsterCount <= 0)
+            Singleton<MapManager>.inst.LimitList.Remove(limit);
+    }
+
+    public static void ResetPVEReward()
+    {
+        PVERewards.Clear();
+        PVEGolds = 0;
+        PVEExp = 0;
+    }
+
+    public static bool IsWorldBossDungeon(int teamType)
+    {
+        DungeonInfo info = GetTeamDungeon(teamType);
+        return info != null && info.DungeonType == (int)DungeonType.TeamBoss;
+    }
+
+    public static bool IsTeamGuardDungeon(int teamType)
+    {
+        DungeonInfo info = GetTeamDungeon(teamType);
+        return info != null && info.DungeonType == (int)DungeonType.TeamGuard;
     }
     #endregion
 

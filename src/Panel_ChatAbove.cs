@@ -79,6 +79,23 @@ public class Panel_ChatAbove : IPanel
         else mTabs.SelectTab(type);
     }
 
+    // Private chat with a friend picked outside the chat window.
+    public void SetTargetFriend(YunvaIM.ChatPlayer player)
+    {
+        PersonChat chat = new PersonChat();
+        chat.Uid = int.Parse(player.GameUID);
+        chat.Name = player.NickName;
+        chat.Level = int.Parse(player.Level);
+        chat.Hud = player.HeadIcon;
+        chat.IsOnline = true;
+        chat.IsKnown = Friends.GetFriend(chat.Uid) != null;
+        chat.TimeStamp = DateTime.Now;
+        ChatManager.Inst.UpdateChatter(chat);
+        SetVisible(false);
+        UI.GetPanel<Panel_ChatPerson>().SetVisible(true);
+        ChatManager.Inst.ChangeChatter(chat.Uid);
+    }
+
     protected override void OnClose()
     {
         VoiceItem.StopCurrent();

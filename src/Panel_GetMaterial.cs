@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;
-using MuGame;
 using DataProperty;
 using Message.Server.Game.Protocol.ZC;
 using Message.Server.Game.Protocol.CZ;
@@ -156,7 +155,7 @@ public class Panel_GetMaterial : IPanel
 
     private void UpdateWay2()
     {
-        bool isOpen = MuGame.Util.Verification.Verify(VerifyStopType.PetGetMoney_xiaoyaoguSweep, PLAYER.CurrentActor);
+        bool isOpen = Util.Verification.Verify(VerifyStopType.PetGetMoney_xiaoyaoguSweep, PLAYER.CurrentActor);
         mSprites["Way2"].spriteName = isOpen ? "yellowbtn" : "Btn_Gray";
         mSprites["Way2"].transform.collider.enabled = isOpen;
 
@@ -337,7 +336,7 @@ public class Panel_GetMaterial : IPanel
     CurrenciesType myCoinType;
     void OnWay1BtnClick(GameObject go)
     {
-        bool ret = MuGame.Util.Verification.Verify(VerifyStopType.PetGetMoney_GiveMoney, PLAYER.CurrentActor);
+        bool ret = Util.Verification.Verify(VerifyStopType.PetGetMoney_GiveMoney, PLAYER.CurrentActor);
 
         if (ret)
         {
@@ -353,7 +352,7 @@ public class Panel_GetMaterial : IPanel
 
     private void OnWay2BtnClick(GameObject go)
     {
-        bool ret = MuGame.Util.Verification.Verify(VerifyStopType.PetGetMoney_xiaoyaoguSweep, PLAYER.CurrentActor);
+        bool ret = Util.Verification.Verify(VerifyStopType.PetGetMoney_xiaoyaoguSweep, PLAYER.CurrentActor);
         if (ret)
         {
             Panel_WonderLandMap mMyWonderLandMap = UI.GetPanel<Panel_WonderLandMap>();

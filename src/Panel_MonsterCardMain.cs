@@ -302,7 +302,7 @@ public class Panel_MonsterCardMain : IPanel
     private void OnEquipAll(PKS_ZC_MONSTERCARD_EQUIP msg)
     {
         print(msg.Result.ToString());
-        if (msg.Result == PKS_ZC_MONSTERCARD_EQUIP.RESULT.Success)
+        if (msg.Result == PKS_ZC_MONSTERCARD_EQUIP.RESULT.SUCCESS)
         {
             Init(nowType);
             SOUND.PlaySound(SOUND_PATH.Card_Equip);
@@ -343,7 +343,7 @@ public class Panel_MonsterCardMain : IPanel
 
     private void OnUnequip(PKS_ZC_MONSTERCARD_UNEQUIP msg)
     {
-        if (msg.Result == PKS_ZC_MONSTERCARD_UNEQUIP.RESULT.Success)
+        if (msg.Result == PKS_ZC_MONSTERCARD_UNEQUIP.RESULT.SUCCESS)
         {
             Init(nowType);
             SOUND.PlaySound("Sound/system/pickup");
@@ -460,7 +460,7 @@ public class Panel_MonsterCardMain : IPanel
     private void OnEquip(PKS_ZC_MONSTERCARD_EQUIP msg)
     {
         print(msg.Result.ToString());
-        if (msg.Result == PKS_ZC_MONSTERCARD_EQUIP.RESULT.Success)
+        if (msg.Result == PKS_ZC_MONSTERCARD_EQUIP.RESULT.SUCCESS)
         {
             Init(nowType);
             SOUND.PlaySound(SOUND_PATH.Card_Equip);

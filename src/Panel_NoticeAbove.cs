@@ -137,7 +137,7 @@ public class Panel_NoticeAbove:IPanel
                 mCachedCamp.Clear(); 
 			    noticeList.RemoveAt(0); 
 		    }
-		    else if(curNotice.status == NoticeInfo.State.Hold)
+		    else if(curNotice.status == NoticeInfo.State.Start)
 		        InitPos();
 		    else if(curNotice.status == NoticeInfo.State.Process)
 		        StartCoroutine(MoveToLeft());

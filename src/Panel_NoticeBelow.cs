@@ -42,7 +42,7 @@ public class Panel_NoticeBelow:IPanel
 		        mWidget.gameObject.SetActive(false);
 			    noticeList.RemoveAt(0); 
 		    }
-		    else if(curNotice.status == NoticeInfo.State.Hold) 
+		    else if(curNotice.status == NoticeInfo.State.Start) 
 		        InitPos(); 
 		    else if(curNotice.status == NoticeInfo.State.Process)
 		        CheckHide();  

@@ -379,7 +379,7 @@ public class Panel_PetGet : MonoBehaviour
     {
         // On success, the material panel and the preview are removed before the unlock effect
         // plays.
-        if (msg.result == PKS_ZC_PetBuy.RESULT.SUCCEED)
+        if (msg.result == PKS_ZC_PetBuy.RESULT.SUCCESS)
         {
             CloseGetMatPanel();
 

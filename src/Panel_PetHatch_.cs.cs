@@ -179,7 +179,7 @@ public class Panel_PetHatch : MonoBehaviour
 
     private void OnHatched(PKS_ZC_PetHatch msg)
     {
-        if (msg.result == PKS_ZC_PetHatch.RESULT.SUCCEED)
+        if (msg.result == PKS_ZC_PetHatch.RESULT.SUCCESS)
         {
             isHuanHuaOK = true;
             PlayGetEff();

@@ -13,6 +13,8 @@ public class Quest
     public bool IsComplete;
     public bool Pressed;
     public bool WrapPressed;
+    /// <summary>Turned in, waiting for the server to take it away.</summary>
+    public bool isCommit;
     public PKS_ZC_QUEST_DAILY Daily;
     public List<PLAYER.RewardInfo> RewardList = new List<PLAYER.RewardInfo>();
 

@@ -100,7 +100,7 @@ public class QuestManager
 
         //做一些叉掉面板或者副本后可以解除自动循环任务的面板
         if(UI.GetPanel<Panel_MenuUnLock>().IsVisible() ||
-            PLAYER.DungeonModeInfo != DungeonMode.None ||
+            PLAYER.DungeonModeInfo != PLAYER.DungeonMode.None ||
             UI.IsPanelVisible<Panel_GiftPack>() ||
             UI.IsPanelVisible<Panel_Popup>())
         {
@@ -298,7 +298,7 @@ public class QuestManager
                 questDic.Add(quest.ID, quest);
                 campBuildQuest = quest;
                 //每日提示
-                NoticeManager.Inst.ShowDailyNotice(DailyNoticeType.CampMission);
+                NoticeManager.Inst.ShowDailyNotice(DailyNoticeType.CampMission, string.Empty);
                 ReflushQuestUI();
             }
         }

@@ -1,4 +1,5 @@
 using DataProperty;
+using Util;
 using UnityEngine;
 
 /// <summary>

@@ -348,7 +348,7 @@ public class TeamManager
     }
 
     //teamID 请求加入类型，0：快速加入 > 0：直接加入
-    public static void AskJoinTeam(int teamID, int memberUid, bool isHelp, int sceneID)
+    public static void AskJoinTeam(int teamID, int memberUid, bool isHelp, int sceneID = 0)
     {
         // helpFlag is stored before the checks, so it is set even when a check fails and no
         // request is sent.

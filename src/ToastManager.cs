@@ -28,7 +28,7 @@ public class ToastManager : ChatSingleton<ToastManager>
         toastCache.Add(Toast.FinishRecord, finish);
     }
 
-    public void Show(Transform anchor, Toast toast, string msg, float timeOut, Action onTimeOut)
+    public void Show(Transform anchor, Toast toast, string msg, float timeOut, Action onTimeOut = null)
     { 
         GameObject go;
 
@@ -39,7 +39,7 @@ public class ToastManager : ChatSingleton<ToastManager>
         }
 
         //需要先隐藏掉老对象
-        if (lastToast != Toast.Null)
+        if (lastToast != Toast.None)
         {
             // The old toast's timer is stopped too, so its timeout callback cannot hide the new
             // toast.

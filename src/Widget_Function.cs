@@ -449,7 +449,7 @@ public class Widget_Function : MonoBehaviour
             mSprites["Mount"].gameObject.SetActive(true);
             mSprites["Mount"].transform.FindChild("tip").GetComponent<UISprite>().spriteName = "main_img_xyzq";
         }
-        else if (PLAYER.GiftMountGot == PLAYER.GiftMountMode.UnLock)
+        else if (PLAYER.GiftMountGot == PLAYER.GiftMountMode.Unlock)
         {
             mSprites["Mount"].gameObject.SetActive(true);
             mSprites["Mount"].transform.FindChild("tip").GetComponent<UISprite>().spriteName = "main_img_djlq";
@@ -460,7 +460,7 @@ public class Widget_Function : MonoBehaviour
             mSprites["Mount"].spriteName = "main_btn_box1";
             mSprites["Mount"].transform.FindChild("tip").GetComponent<UISprite>().spriteName = "main_img_xyzq";
         }
-        else if (PLAYER.GiftPetGot == PLAYER.GiftMountMode.UnLock)
+        else if (PLAYER.GiftPetGot == PLAYER.GiftMountMode.Unlock)
         {
             mSprites["Mount"].gameObject.SetActive(true);
             mSprites["Mount"].spriteName = "main_btn_box1";
@@ -627,7 +627,7 @@ public class Widget_Function : MonoBehaviour
             panel.GiftMountMode = 1;
             panel.SetVisible(true, true);
         }
-        else if (PLAYER.GiftMountGot == PLAYER.GiftMountMode.UnLock || PLAYER.GiftPetGot == PLAYER.GiftMountMode.UnLock)
+        else if (PLAYER.GiftMountGot == PLAYER.GiftMountMode.Unlock || PLAYER.GiftPetGot == PLAYER.GiftMountMode.Unlock)
         {
             NET.GAME_REQ.Request_GetMount();
         }

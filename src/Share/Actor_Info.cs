@@ -109,7 +109,7 @@ namespace Share
         public int SavedMountID = -1;
         public float lookAngle, initAngle, OringinLookAngle;
         public float radius;
-        public float life, elapsed_life;
+        public double life, elapsed_life;
         public string hudIcon = string.Empty;
         public string atlasName = string.Empty;
         public string atksound = string.Empty;
@@ -120,7 +120,8 @@ namespace Share
         public bool isPc, isPet, isAPC, isBoss, isDerive, isWeddingModel, IsWorldBoss;
         public bool isCanHit = true;
         public bool IsMonster, IsTrigger, IsGoods, IsFlag;
-        public bool IsBorn, IsFlying, IsMounting, IsObserver, IsDizzy, IsAutoHunt, PlaySkillStatus;
+        public bool IsBorn, IsFlying, IsMounting, IsObserver, IsDizzy, IsAutoHunt;
+        public int PlaySkillStatus = -1;
         public QuestWrapStatus WrapInfo = QuestWrapStatus.None;
         public PKS_ZC_CHARACTER_SKILL SavedSkillMsg;
         public Nature nature = new Nature();
@@ -163,7 +164,7 @@ namespace Share
         public string GetSex(string jobID)
         {
             Data d = JobData(jobID);
-            return d != null && d.GetString("Gender") == "W" ? "W" : "M";
+            return d != null && d.GetString("Gender").ToUpper() == "W" ? "W" : "M";
         }
 
         public string GetJob(string jobID)

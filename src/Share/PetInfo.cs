@@ -92,7 +92,7 @@ namespace Share
                 switch (kvp.Key)
                 {
                     case 0: return true;
-                    case 1: return PLAYER.CurrentActorInfo.vipLevel >= kvp.Value;
+                    case 1: return PLAYER.CurrentActorInfo.VIPData != null && PLAYER.CurrentActorInfo.VIPData.ID >= kvp.Value;
                     case 2: return CampManager.IsCampLeader;
                     default:
                         if (kvp.Key < 100)
@@ -174,6 +174,7 @@ namespace Share
         }
         public void OpenPet(Callback_Request<PKS_ZC_PetBuy> callback = null)
         {
+            PLAYER.curPetInfo = this;
             NET.GAME_REQ.Request_OpenPet(ID);
             callbackBuy = callback;
         }
@@ -187,6 +188,7 @@ namespace Share
         }
         public void Illusion(Callback_Request<PKS_ZC_PetHatch> callback = null)
         {
+            PLAYER.curPetInfo = this;
             NET.GAME_REQ.Request_IllusionPet(ID);
             callbackHatch = callback;
         }

@@ -143,6 +143,8 @@ namespace YunvaIM
         Daily_Normal = 5,
 
         Daily_Show = 6,
+
+        Net = 7,
     }
 
     /// <summary>

@@ -1,7 +1,10 @@
-// Stand-in for the Yunva IM SDK's ChatSingleton<T>: a plain lazily created singleton; Init runs once on creation.
+// Stand-in for the Yunva IM SDK's ChatSingleton<T>: a lazily created MonoBehaviour singleton on its own
+// kept object (its users start coroutines); Init runs once on creation.
+using UnityEngine;
+
 namespace YunvaIM
 {
-    public class ChatSingleton<T> where T : class, new()
+    public class ChatSingleton<T> : MonoBehaviour where T : ChatSingleton<T>
     {
         static T mInstance;
 
@@ -11,9 +14,10 @@ namespace YunvaIM
             {
                 if (mInstance == null)
                 {
-                    mInstance = new T();
-                    ChatSingleton<T> s = mInstance as ChatSingleton<T>;
-                    if (s != null) s.Init();
+                    GameObject go = new GameObject(typeof(T).Name);
+                    DontDestroyOnLoad(go);
+                    mInstance = go.AddComponent<T>();
+                    mInstance.Init();
                 }
                 return mInstance;
             }

@@ -7,6 +7,8 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_ACCUMULATE_DIAMOND_REWARD")]
 	public class PKS_ZC_ACCUMULATE_DIAMOND_REWARD : global::ProtoBuf.IExtensible
 	{
+		[global::ProtoBuf.ProtoMember(1, Name="Result", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public int Result { get; set; }
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

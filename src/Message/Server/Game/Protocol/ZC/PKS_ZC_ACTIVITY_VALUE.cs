@@ -5,7 +5,7 @@ using global::ProtoBuf;
 namespace Message.Server.Game.Protocol.ZC
 {
 	/// <summary>
-	/// The character's activity value of the day.
+	/// The character's activity value of the day and the state of its five boxes (BoxState, '0' unclaimed per box).
 	/// </summary>
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_ACTIVITY_VALUE")]
 	public class PKS_ZC_ACTIVITY_VALUE : global::ProtoBuf.IExtensible
@@ -16,6 +16,14 @@ namespace Message.Server.Game.Protocol.ZC
 		{
 			get { return this._ActivityValue; }
 			set { this._ActivityValue = value; }
+		}
+		private string _BoxState = "";
+		[global::ProtoBuf.ProtoMember(2, IsRequired=false, Name="BoxState", DataFormat=global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string BoxState
+		{
+			get { return this._BoxState; }
+			set { this._BoxState = value; }
 		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

@@ -7,6 +7,18 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_ADD_DEALNUM")]
 	public class PKS_ZC_ADD_DEALNUM : global::ProtoBuf.IExtensible
 	{
+		[ProtoMember(1, Name="Result")]
+		public RESULT Result { get; set; }
+		[ProtoMember(2, Name="DealNum")]
+		public int DealNum { get; set; }
+		[ProtoContract(Name="RESULT")]
+		public enum RESULT
+		{
+			[ProtoEnum(Name="SUCCESS", Value=0)] SUCCESS = 0,
+			[ProtoEnum(Name="FAIL_NO_DIAMOND", Value=1)] FAIL_NO_DIAMOND = 1,
+			[ProtoEnum(Name="FAIL_NO_TIMES", Value=2)] FAIL_NO_TIMES = 2,
+			[ProtoEnum(Name="FAIL", Value=3)] FAIL = 3,
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

@@ -7,6 +7,20 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_ANSWER_JOIN_TEAM")]
 	public class PKS_ZC_ANSWER_JOIN_TEAM : global::ProtoBuf.IExtensible
 	{
+		private int _result;
+		[global::ProtoBuf.ProtoMember(1, IsRequired=true, Name="result", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public int result
+		{
+			get { return this._result; }
+			set { this._result = value; }
+		}
+		private string _applyName;
+		[global::ProtoBuf.ProtoMember(2, IsRequired=true, Name="applyName", DataFormat=global::ProtoBuf.DataFormat.Default)]
+		public string applyName
+		{
+			get { return this._applyName; }
+			set { this._applyName = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

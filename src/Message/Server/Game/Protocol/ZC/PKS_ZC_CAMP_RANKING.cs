@@ -7,6 +7,10 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_CAMP_RANKING")]
 	public class PKS_ZC_CAMP_RANKING : global::ProtoBuf.IExtensible
 	{
+		[ProtoMember(1, Name="CampId")]
+		public int CampId { get; set; }
+		[ProtoMember(2, Name="PcList")]
+		public List<PKS_ZC_CAMP_CANDIDATES> PcList { get; set; } = new List<PKS_ZC_CAMP_CANDIDATES>();
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

@@ -7,6 +7,16 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_CAMP_RUNFOR")]
 	public class PKS_ZC_CAMP_RUNFOR : global::ProtoBuf.IExtensible
 	{
+		[ProtoMember(1, Name="Result")]
+		public RESULT Result { get; set; }
+		[ProtoContract(Name="RESULT")]
+		public enum RESULT
+		{
+			[ProtoEnum(Name="SUCCESS", Value=0)] SUCCESS = 0,
+			[ProtoEnum(Name="LEVEL_ERROR", Value=1)] LEVEL_ERROR = 1,
+			[ProtoEnum(Name="NO_TIMES", Value=2)] NO_TIMES = 2,
+			[ProtoEnum(Name="FAIL", Value=3)] FAIL = 3,
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

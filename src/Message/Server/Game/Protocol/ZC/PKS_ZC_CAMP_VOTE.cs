@@ -7,6 +7,19 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_CAMP_VOTE")]
 	public class PKS_ZC_CAMP_VOTE : global::ProtoBuf.IExtensible
 	{
+		[ProtoMember(1, Name="Result")]
+		public RESULT Result { get; set; }
+		[ProtoMember(2, Name="PcUid")]
+		public int PcUid { get; set; }
+		[ProtoMember(3, Name="VoteCnt")]
+		public int VoteCnt { get; set; }
+		[ProtoContract(Name="RESULT")]
+		public enum RESULT
+		{
+			[ProtoEnum(Name="SUCCESS", Value=0)] SUCCESS = 0,
+			[ProtoEnum(Name="NO_TIMES", Value=1)] NO_TIMES = 1,
+			[ProtoEnum(Name="FAIL", Value=2)] FAIL = 2,
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

@@ -12,5 +12,11 @@ namespace Message.Server.Game.Protocol.ZC
 		{
 			return global::ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
 		}
+		[ProtoBuf.ProtoMember(1, IsRequired = false, Name="result", DataFormat = ProtoBuf.DataFormat.TwosComplement)]
+		public int result { get; set; }
+		[ProtoBuf.ProtoMember(2, IsRequired = false, Name="name", DataFormat = ProtoBuf.DataFormat.Default)]
+		public string name { get; set; }
+		[ProtoBuf.ProtoMember(3, IsRequired = false, Name="costDiamond", DataFormat = ProtoBuf.DataFormat.TwosComplement)]
+		public int costDiamond { get; set; }
 	}
 }

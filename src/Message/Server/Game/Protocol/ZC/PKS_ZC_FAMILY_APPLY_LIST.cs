@@ -7,6 +7,10 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_FAMILY_APPLY_LIST")]
 	public class PKS_ZC_FAMILY_APPLY_LIST : global::ProtoBuf.IExtensible
 	{
+		[ProtoMember(1, Name="page")]
+		public int page { get; set; }
+		[ProtoMember(2, Name="list")]
+		public List<PKS_ZC_FAMILY_APPLICATION_INFO> list { get; set; } = new List<PKS_ZC_FAMILY_APPLICATION_INFO>();
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

@@ -7,6 +7,12 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_FAMILY_BLESS")]
 	public class PKS_ZC_FAMILY_BLESS : global::ProtoBuf.IExtensible
 	{
+		[ProtoMember(1, Name="result")]
+		public int result { get; set; }
+		[ProtoMember(2, Name="contribution")]
+		public int contribution { get; set; }
+		[ProtoMember(3, Name="extReward")]
+		public int extReward { get; set; }
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

@@ -7,6 +7,12 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_FAMILY_RANK")]
 	public class PKS_ZC_FAMILY_RANK : global::ProtoBuf.IExtensible
 	{
+		[ProtoMember(1, Name="type")]
+		public int type { get; set; }
+		[ProtoMember(2, Name="list")]
+		public List<PKS_ZC_FAMILY_SIMPLE_INFO> list { get; set; } = new List<PKS_ZC_FAMILY_SIMPLE_INFO>();
+		[ProtoMember(3, Name="myFamily")]
+		public PKS_ZC_FAMILY_SIMPLE_INFO myFamily { get; set; }
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

@@ -7,6 +7,28 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_GET_LEGEND_MOUNTS")]
 	public class PKS_ZC_GET_LEGEND_MOUNTS : global::ProtoBuf.IExtensible
 	{
+		[global::ProtoBuf.ProtoContract(Name="RESULT")]
+		public enum RESULT
+		{
+			[global::ProtoBuf.ProtoEnum(Name="SUCCEED", Value=0)]
+			SUCCEED = 0,
+			[global::ProtoBuf.ProtoEnum(Name="FAIL", Value=1)]
+			FAIL = 1
+		}
+		private PKS_ZC_GET_LEGEND_MOUNTS.RESULT _Result;
+		[global::ProtoBuf.ProtoMember(1, IsRequired=true, Name="Result", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public PKS_ZC_GET_LEGEND_MOUNTS.RESULT Result
+		{
+			get { return this._Result; }
+			set { this._Result = value; }
+		}
+		private int _TypeId;
+		[global::ProtoBuf.ProtoMember(2, IsRequired=true, Name="TypeId", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public int TypeId
+		{
+			get { return this._TypeId; }
+			set { this._TypeId = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

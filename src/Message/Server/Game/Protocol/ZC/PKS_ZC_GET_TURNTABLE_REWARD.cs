@@ -7,6 +7,12 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_GET_TURNTABLE_REWARD")]
 	public class PKS_ZC_GET_TURNTABLE_REWARD : global::ProtoBuf.IExtensible
 	{
+		[global::ProtoBuf.ProtoMember(1, Name="Result", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public int Result { get; set; }
+		[global::ProtoBuf.ProtoMember(2, Name="Group", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public int Group { get; set; }
+		[global::ProtoBuf.ProtoMember(3, Name="Id", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public int Id { get; set; }
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

@@ -7,6 +7,10 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_JOIN_FAMILY")]
 	public class PKS_ZC_JOIN_FAMILY : global::ProtoBuf.IExtensible
 	{
+		[ProtoMember(1, Name="result")]
+		public int result { get; set; }
+		[ProtoMember(2, Name="fid")]
+		public int fid { get; set; }
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

@@ -12,5 +12,7 @@ namespace Message.Server.Game.Protocol.ZC
 		{
 			return global::ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
 		}
+		[ProtoBuf.ProtoMember(1, IsRequired = false, Name="InstanceId", DataFormat = ProtoBuf.DataFormat.TwosComplement)]
+		public int InstanceId { get; set; }
 	}
 }

@@ -12,5 +12,7 @@ namespace Message.Server.Game.Protocol.ZC
 		{
 			return global::ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
 		}
+		[ProtoBuf.ProtoMember(1, Name="npcList", DataFormat = ProtoBuf.DataFormat.Default)]
+		public List<PKS_ZC_NPC_INFO> npcList { get; } = new List<PKS_ZC_NPC_INFO>();
 	}
 }

@@ -12,5 +12,7 @@ namespace Message.Server.Game.Protocol.ZC
 		{
 			return global::ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
 		}
+		[ProtoBuf.ProtoMember(1, Name="npcList", DataFormat = ProtoBuf.DataFormat.TwosComplement)]
+		public List<int> npcList { get; } = new List<int>();
 	}
 }

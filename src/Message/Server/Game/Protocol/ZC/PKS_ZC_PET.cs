@@ -31,6 +31,48 @@ namespace Message.Server.Game.Protocol.ZC
 			get { return this._Exp; }
 			set { this._Exp = value; }
 		}
+		private ulong _Uid;
+		[global::ProtoBuf.ProtoMember(4, IsRequired=true, Name="Uid", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public ulong Uid
+		{
+			get { return this._Uid; }
+			set { this._Uid = value; }
+		}
+		private int _Stars;
+		[global::ProtoBuf.ProtoMember(5, IsRequired=true, Name="Stars", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public int Stars
+		{
+			get { return this._Stars; }
+			set { this._Stars = value; }
+		}
+		private int _EquipIndex;
+		[global::ProtoBuf.ProtoMember(6, IsRequired=true, Name="EquipIndex", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public int EquipIndex
+		{
+			get { return this._EquipIndex; }
+			set { this._EquipIndex = value; }
+		}
+		private int _PieceCount;
+		[global::ProtoBuf.ProtoMember(7, IsRequired=true, Name="PieceCount", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public int PieceCount
+		{
+			get { return this._PieceCount; }
+			set { this._PieceCount = value; }
+		}
+		private int _ReinforceExp;
+		[global::ProtoBuf.ProtoMember(8, IsRequired=true, Name="ReinforceExp", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public int ReinforceExp
+		{
+			get { return this._ReinforceExp; }
+			set { this._ReinforceExp = value; }
+		}
+		private string _DeadTime;
+		[global::ProtoBuf.ProtoMember(9, IsRequired=true, Name="DeadTime", DataFormat=global::ProtoBuf.DataFormat.Default)]
+		public string DeadTime
+		{
+			get { return this._DeadTime; }
+			set { this._DeadTime = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

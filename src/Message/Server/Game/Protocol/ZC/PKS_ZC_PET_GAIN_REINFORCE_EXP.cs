@@ -7,6 +7,35 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_PET_GAIN_REINFORCE_EXP")]
 	public class PKS_ZC_PET_GAIN_REINFORCE_EXP : global::ProtoBuf.IExtensible
 	{
+		[global::ProtoBuf.ProtoContract(Name="RESULT")]
+		public enum RESULT
+		{
+			[global::ProtoBuf.ProtoEnum(Name="SUCCEED", Value=0)]
+			SUCCEED = 0,
+			[global::ProtoBuf.ProtoEnum(Name="FAIL", Value=1)]
+			FAIL = 1
+		}
+		private PKS_ZC_PET_GAIN_REINFORCE_EXP.RESULT _Result;
+		[global::ProtoBuf.ProtoMember(1, IsRequired=true, Name="Result", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public PKS_ZC_PET_GAIN_REINFORCE_EXP.RESULT Result
+		{
+			get { return this._Result; }
+			set { this._Result = value; }
+		}
+		private int _TypeId;
+		[global::ProtoBuf.ProtoMember(2, IsRequired=true, Name="TypeId", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public int TypeId
+		{
+			get { return this._TypeId; }
+			set { this._TypeId = value; }
+		}
+		private PKS_ZC_PET _Pet = null;
+		[global::ProtoBuf.ProtoMember(3, IsRequired=false, Name="Pet", DataFormat=global::ProtoBuf.DataFormat.Default)]
+		public PKS_ZC_PET Pet
+		{
+			get { return this._Pet; }
+			set { this._Pet = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

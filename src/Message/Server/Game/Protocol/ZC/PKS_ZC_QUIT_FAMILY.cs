@@ -7,6 +7,8 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_QUIT_FAMILY")]
 	public class PKS_ZC_QUIT_FAMILY : global::ProtoBuf.IExtensible
 	{
+		[ProtoMember(1, Name="result")]
+		public int result { get; set; }
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

@@ -7,6 +7,10 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_TAVERN_INFO")]
 	public class PKS_ZC_TAVERN_INFO : global::ProtoBuf.IExtensible
 	{
+		[ProtoMember(1, Name="DealNum")]
+		public int DealNum { get; set; }
+		[ProtoMember(2, Name="HunterId")]
+		public int HunterId { get; set; }
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

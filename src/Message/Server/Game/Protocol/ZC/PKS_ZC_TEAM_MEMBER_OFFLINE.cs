@@ -7,6 +7,20 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_TEAM_MEMBER_OFFLINE")]
 	public class PKS_ZC_TEAM_MEMBER_OFFLINE : global::ProtoBuf.IExtensible
 	{
+		private int _memberUid;
+		[global::ProtoBuf.ProtoMember(1, IsRequired=true, Name="memberUid", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public int memberUid
+		{
+			get { return this._memberUid; }
+			set { this._memberUid = value; }
+		}
+		private int _captainUid;
+		[global::ProtoBuf.ProtoMember(2, IsRequired=true, Name="captainUid", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public int captainUid
+		{
+			get { return this._captainUid; }
+			set { this._captainUid = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

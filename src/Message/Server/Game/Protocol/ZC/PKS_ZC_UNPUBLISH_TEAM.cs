@@ -7,6 +7,13 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_UNPUBLISH_TEAM")]
 	public class PKS_ZC_UNPUBLISH_TEAM : global::ProtoBuf.IExtensible
 	{
+		private int _result;
+		[global::ProtoBuf.ProtoMember(1, IsRequired=true, Name="result", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public int result
+		{
+			get { return this._result; }
+			set { this._result = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

@@ -7,6 +7,18 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_UPDATE_PET_LIST")]
 	public class PKS_ZC_UPDATE_PET_LIST : global::ProtoBuf.IExtensible
 	{
+		private readonly List<PKS_ZC_PET> _Pets = new List<PKS_ZC_PET>();
+		[global::ProtoBuf.ProtoMember(1, Name="Pets", DataFormat=global::ProtoBuf.DataFormat.Default)]
+		public List<PKS_ZC_PET> Pets
+		{
+			get { return this._Pets; }
+		}
+		private readonly List<PKS_ZC_PET> _Pieces = new List<PKS_ZC_PET>();
+		[global::ProtoBuf.ProtoMember(2, Name="Pieces", DataFormat=global::ProtoBuf.DataFormat.Default)]
+		public List<PKS_ZC_PET> Pieces
+		{
+			get { return this._Pieces; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

@@ -1,0 +1,5 @@
+// Stands in for the missing EventCategory: Activity table rows that the code names.
+public enum EventCategory
+{
+    TeamBossDungeon = 2,
+}

@@ -1,0 +1,6 @@
+// Stands in for the missing eCharacterSex: what Actor.GetPlayerSex returns.
+public enum eCharacterSex
+{
+    Male = 1,
+    Famale = 2,
+}
