@@ -1,4 +1,5 @@
-// Stands in for the missing BattleAssistManager: remembers which camp-battle assist loop runs and its next step.
+// Stands in for the missing BattleAssistManager: the camp-battle assist loop (collect crystals, plant flags)
+// and which step runs next; the zone and quest code reset or advance it.
 using System;
 
 public class BattleAssistManager
@@ -17,6 +18,8 @@ public class BattleAssistManager
     }
 
     public State CurState = State.None;
+    public State NormalState = State.None;
+    public bool AutoNPCInPVP2 = false;
     Action mStep;
 
     public void Start(State state, Action step)
@@ -24,4 +27,25 @@ public class BattleAssistManager
         CurState = state;
         mStep = step;
     }
+
+    public void SetCurState(State state)
+    {
+        CurState = state;
+        if (state == State.None) mStep = null;
+    }
+
+    public void NormalSetState(State state)
+    {
+        NormalState = state;
+    }
+
+    // Runs the loop's next step once the previous one (a collect or a build) has finished.
+    public void DoNext()
+    {
+        if (CurState != State.None && mStep != null) mStep();
+    }
+
+    public void CheckShowCollect() { }
+
+    public void UpdateAutoPathEffect() { }
 }

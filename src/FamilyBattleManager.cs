@@ -1293,6 +1293,8 @@ public class FamilyBattleManager
         SemiProcess,
         FinalPrepare,
         FinalEnter,
-        FinalProcess
+        FinalProcess,
+        FinalCheck,
+        Over
     }
 }

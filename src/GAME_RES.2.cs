@@ -4,6 +4,7 @@ using System;
 using Message.Server.Game.Protocol.CZ;
 using Message.Server.Game.Protocol.ZC;
 using Share;
+using Util;
 using System.Linq;
 
 using System.Collections.Generic;

@@ -251,6 +251,7 @@ public class GiftPack11 : GiftPack
     public enum State
     {
         None = 0,
+        CanNotBuy = None,
         CanBuy,
         Obtained,
     }

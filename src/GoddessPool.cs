@@ -343,7 +343,7 @@ public class GoddessPool
     /// </summary>
     public static void OnGet(Message.Server.Game.Protocol.ZC.PKS_ZC_GET_GODDESS_POOL msg)
     {
-        if (msg.Result == Message.Server.Game.Protocol.ZCDefine.ErrorCode.SUCCESS)
+        if (msg.Result == Message.Server.Game.Protocol.ZC.PKS_ZC_GET_GODDESS_POOL.RESULT.SUCCESS)
         {
             if (state == 0)
             {

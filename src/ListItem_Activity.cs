@@ -207,7 +207,7 @@ public class ListItem_Activity : MonoBehaviour
             }
             else if(ask.CanBeTrue)
             {
-                UI.TradeCompleteBox(TRADE_TYPE.BuySuccess, depth: 100, color: COLOR.LightGreenColor, spriteName: "img_01", soundPath: SOUND_PATH.BuySuccess);
+                UI.TradeCompleteBox(TRADE_TYPE.BuySuccess, 100, COLOR.LightGreenColor, "img_01", SOUND_PATH.BuySuccess);
                 ask.callback(isYes, null);
             }
             else

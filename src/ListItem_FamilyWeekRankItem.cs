@@ -1,4 +1,5 @@
 using UnityEngine;
+using Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;

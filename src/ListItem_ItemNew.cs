@@ -353,7 +353,7 @@ public class ListItem_ItemNew : MonoBehaviour
 		UIAdapterUtil.SetParticleEffectAdapter(gameObject);
 	}
 
-	public void Init(PetInfo petInfo, int count)
+	public void Init(PetInfo petInfo, int count = 0)
 	{
 		this.mPetInfo = petInfo;
 		// Every child widget is hidden first, then only the ones this view needs are turned back

@@ -1,4 +1,5 @@
-// Stands in for the missing ListItem_Quest2: one camp daily quest row in Panel_QuestDetail, with its stars and a button to go.
+// Stands in for the missing ListItem_Quest2: one camp daily quest row in Panel_QuestDetail, with its stars (which can be
+// drawn again) and a button to go.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -22,6 +23,7 @@ public class ListItem_Quest2 : MonoBehaviour
         mLabels["Stars"].text = quest.Daily != null ? quest.Daily.Stars.ToString() : "0";
         mSprites["Complete"].enabled = quest.IsComplete;
         UIEventListener.Get(mSprites["Go"].gameObject).onClick = OnGoClick;
+        UIEventListener.Get(mSprites["Refresh"].gameObject).onClick = go => NET.GAME_REQ.Request_RefreshDailyQuestStars(quest.ID);
     }
 
     void OnGoClick(GameObject go)

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Share;
+using Util;
 
 /// <summary>
 /// Skill-bar slot. Handles tap-to-cast, long-press to open the skill panel, drag in inventory mode,

@@ -329,7 +329,7 @@ public static partial class NET
         /// Sends count as BuyNum together with both the isDiamond and isFree flags. All three
         /// values are passed on as given; no combination is checked here.
         /// </summary>
-        public static void Request_PetTreasure(int count, bool isDiamond, bool isFree)
+        public static void Request_PetTreasure(int count, bool isDiamond, bool isFree = false)
         {
             PKS_CZ_PET_TREASURE petTreasure = new PKS_CZ_PET_TREASURE();
             petTreasure.BuyNum = count;

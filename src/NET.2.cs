@@ -102,7 +102,7 @@ public static partial class NET {
         /// </summary>
         /// <param name="zone_id"></param>
         /// <param name="gate_id"></param>
-		public static void MoveZone(int zone_id, int gate_id)
+		public static void MoveZone(int zone_id, int gate_id = 0)
 		{
 			PKS_CZ_MOVE_ZONE sndMsg = new PKS_CZ_MOVE_ZONE();
 			sndMsg.zone_id = zone_id;

@@ -472,7 +472,7 @@ public static partial class NET
             {
                 // The buff list also accumulates each updated sort, so UpdateBuffsInfo receives
                 // them all after every per-buff update.
-                fbmgr.buffInfo[ret.Buffs[i].sort].RestTime = ret.Buffs[i].time;
+                fbmgr.buffInfo[ret.Buffs[i].sort].RestTime = (float)ret.Buffs[i].time;
                 fbmgr.UpdateBuffInfo(ret.Buffs[i].sort);
                 list.Add(ret.Buffs[i].sort);
             }
@@ -487,7 +487,7 @@ public static partial class NET
             var ret = m_protocol.OnMessageParse<PKS_ZC_ADD_FAMILY_WAR_BUFF>(stream);
             var fbmgr = FamilyBattleManager.inst;
             // Indexing buffInfo by an unknown sort throws.
-            fbmgr.buffInfo[ret.sort].RestTime = ret.time;
+            fbmgr.buffInfo[ret.sort].RestTime = (float)ret.time;
             fbmgr.UpdateBuffInfo(ret.sort);
 
             return true;

@@ -117,7 +117,7 @@ public static partial class NET
 		PKS_ZC_JJC_ENABLE pks_zc_jjc_enable = m_protocol.OnMessageParse<PKS_ZC_JJC_ENABLE>(stream);
 
 		//ok
-		if (pks_zc_jjc_enable.result == PKS_ZC_JJC_ENABLE.Result.OK)
+		if (pks_zc_jjc_enable.result == PKS_ZC_JJC_ENABLE.RESULT.SUCCESS)
 		{
 			PLAYER.rank = pks_zc_jjc_enable.Rank;
 			GAME_REQ.Request_OpenArenaPanel();

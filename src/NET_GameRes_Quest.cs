@@ -139,7 +139,9 @@ public static partial class NET
             PLAYER.DungeonResMode = PLAYER.DungeonModeInfo;
             PLAYER.IsInDungeon = true;
             PLAYER.ResetDungeon();
-            UI.SetVisiblePanel<Panel_DungeonEntry>(false);
+            Panel_DungeonEntry entry = UI.GetPanelExist<Panel_DungeonEntry>();
+            if (entry != null)
+                entry.SetVisible(false);
             return true;
         }
 
@@ -236,7 +238,9 @@ public static partial class NET
                 info.CurrentNumber = msg.Number;
                 info.ResetNum = msg.ResetNum;
             }
-            UI.GetPanel<Panel_DungeonEntry>().Invalidate();
+            Panel_DungeonEntry panel = UI.GetPanelExist<Panel_DungeonEntry>();
+            if (panel != null)
+                panel.Invalidate();
             return true;
         }
 
@@ -318,7 +322,9 @@ public static partial class NET
                 return true;
             }
             PLAYER.WonderLandEnterNumber = msg.Number;
-            UI.GetPanel<Panel_WonderLandStage>().Invalidate();
+            Panel_WonderLandStage stage = UI.GetPanelExist<Panel_WonderLandStage>();
+            if (stage != null)
+                stage.Invalidate();
             return true;
         }
 
@@ -520,7 +526,6 @@ public static partial class NET
                 return true;
             }
             PLAYER.challengeCnt = System.Math.Max(0, PLAYER.challengeCnt - 1);
-            PLAYER.IsFromArena = true;
             mArenaWin = msg.isWin == 1;
             return true;
         }

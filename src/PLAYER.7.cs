@@ -476,6 +476,7 @@ public static partial class PLAYER
         Lock    = -1, //未得到
         Unlock  = 0, //已得到可以领取
         Got     = 1, //已经领取
+        Got_No  = 2,
     }
     #endregion
     #region reshresh benefit btn

@@ -274,6 +274,7 @@ public static partial class PLAYER
     {
         WLMap.Clear();
         mWLDungeonInfo.Clear();
+        ProcessingWLInfo = null;
         DataList maps = DataListManager.inst.GetDataList("WonderLandMap");
         for (int i = 0; maps != null && i < maps.Count; i++)
             WLMap[i] = new WonderLandMap(maps.GetByIndex(i));

@@ -151,4 +151,29 @@ public static partial class PLAYER
         panel.CurMin = minutes;
         panel.SetVisible(true);
     }
+
+    // Whether the function behind panel `panelID` (table FunctionPanel: Name = panel class,
+    // OpenLevel, TaskId) is open; if not, the level and quest that open it.
+    public static bool CheckResponseFunctionOpen(int panelID, ref int level, ref int taskID)
+    {
+        Data data = DataListManager.inst.GetData("FunctionPanel", panelID);
+        if (data == null)
+            return true;
+        level = data.GetInt("OpenLevel");
+        taskID = data.GetInt("TaskId");
+        return CurrentActorInfo == null || CurrentActorInfo.level >= level;
+    }
+
+    // Opens the panel of the function `panelID` (table FunctionPanel) and returns it.
+    public static IPanel OpenPanel(int panelID)
+    {
+        Data data = DataListManager.inst.GetData("FunctionPanel", panelID);
+        Type type = data != null ? Type.GetType(data.Name) : null;
+        if (type == null)
+            return null;
+        IPanel panel = typeof(UI).GetMethod("GetPanel", Type.EmptyTypes).MakeGenericMethod(type).Invoke(null, null) as IPanel;
+        if (panel != null)
+            panel.SetVisible(true);
+        return panel;
+    }
 }

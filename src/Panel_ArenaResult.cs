@@ -28,6 +28,7 @@ public class Panel_ArenaResult : IPanel
         JJCManager jjc = Singleton<JJCManager>.inst;
         jjc.OnEndScene();
         jjc.isJJC = false;
+        NET.GAME_REQ.Request_ChallengeFinish();
         if (mBackToArena)
         {
             NET.GAME_REQ.Request_OpenArenaPanel();

@@ -11,8 +11,17 @@ public class Panel_BattleEntry : IPanel
     {
         UI.AddPanel<Panel_BattleEntry>(this);
         mLabels = UI.GetUIElement<UILabel>(transform);
-        UIEventListener.Get(transform.Find("Arena").gameObject).onClick = go => PLAYER.CheckEnableJJC();
+        UIEventListener.Get(transform.Find("Arena").gameObject).onClick = OnArenaClick;
         UIEventListener.Get(transform.Find("Close").gameObject).onClick = go => SetVisible(false);
+    }
+
+    /// <summary>The server confirms the arena (PKS_ZC_JJC_ENABLE), then it opens.</summary>
+    void OnArenaClick(GameObject go)
+    {
+        if (PLAYER.IsJJCOpen())
+            NET.GAME_REQ.Request_JJCEnable();
+        else
+            UI.FloatingBox(TEXT.MESSAGE("ArenaNotOpen"));
     }
 
     protected override void OnOpen()

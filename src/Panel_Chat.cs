@@ -17,7 +17,13 @@ public class Panel_Chat : IPanel
     protected override void OnAwake()
     {
         UI.AddPanel<Panel_Chat>(this);
-        mWidget = transform.Find("Widget_Chat").GetComponent<Widget_Chat>();
+        Transform w = transform.Find("Widget_Chat");
+        // The parts Widget_Chat looks up by name when it wakes.
+        foreach (string part in new[] { "Sprite_Person", "Sprite_Direct", "Sprite_BG" }) w.Find(part).GetComponent<UISprite>();
+        w.Find("Sprite_Person/Label_Num").GetComponent<UILabel>();
+        w.Find("ScrollView").GetComponent<UIPanel>();
+        w.Find("ScrollView/Table").GetComponent<UITable>();
+        mWidget = w.GetComponent<Widget_Chat>();
         mWidget.OnInit();
         mFamily = transform.Find("Widget_Family").gameObject;
         mTip = transform.Find("Label_Tip").GetComponent<UILabel>();

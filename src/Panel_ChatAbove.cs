@@ -75,8 +75,7 @@ public class Panel_ChatAbove : IPanel
     {
         SetVisible(visible);
         if (!visible) return;
-        if (ChatManager.Inst.CurType == type) ChatManager.Inst.CurType = type;
-        else mTabs.SelectTab(type);
+        mTabs.SelectTab(type);
     }
 
     // Private chat with a friend picked outside the chat window.

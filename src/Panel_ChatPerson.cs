@@ -30,6 +30,7 @@ public class Panel_ChatPerson : IPanel
     {
         PersonChat chat = ChatManager.Inst.CurPerson ?? ChatManager.Inst.GetNewestChatter();
         if (chat != null) ChatManager.Inst.ChangeChatter(chat.Uid);
+        NET.GAME_REQ.Request_FriendReflushOnline(PLAYER.CurrentActorInfo.uid, ChatManager.Inst.GetChatterList());
     }
 
     protected override void OnClose()

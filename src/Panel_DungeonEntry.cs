@@ -1,5 +1,5 @@
 // Stands in for the missing Panel_DungeonEntry: one dungeon (ID) with its stars and entries left; enter it,
-// sweep a passed one (once or ten times, the results listed), or buy its entries again.
+// sweep a passed one (once or ten times, the results listed), buy its entries again or stamina.
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.CZ;
 using Message.Server.Game.Protocol.ZC;
@@ -23,6 +23,7 @@ public class Panel_DungeonEntry : IPanel
         UIEventListener.Get(mSprites["Raid1"].gameObject).onClick = go => Raid(1);
         UIEventListener.Get(mSprites["Raid10"].gameObject).onClick = go => Raid(10);
         UIEventListener.Get(mSprites["Reset"].gameObject).onClick = go => NET.GAME_REQ.Request_DungeonResetEnterNum(ID);
+        UIEventListener.Get(mSprites["Stamina"].gameObject).onClick = go => NET.GAME_REQ.Request_DungeonStamina(ID);
     }
 
     private DungeonInfo Info { get { return PLAYER.GetDungeonInfo(ID); } }

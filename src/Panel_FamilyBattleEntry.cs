@@ -473,7 +473,7 @@ public class Panel_FamilyBattleEntry : IPanel
             else
             {
                 oldwinner.gameObject.SetActive(false);
-                UI.FloatingBox(TEXT.MESSAGE("ChampionIsNull"), 100, new Color(), 400.0f, "UI", "Sound/system/button_click_2");
+                UI.FloatingBox(TEXT.MESSAGE("ChampionIsNull"), 100, new Color(), 400, "UI", "Sound/system/button_click_2");
             }
         }
         else

@@ -232,13 +232,13 @@ public class Panel_MonsterCardMain : IPanel
 
     private void OnClickBack(GameObject go)
     {
-        SetVisible(bShow: false);
+        SetVisible(false);
         CloseEvent?.Invoke();
     }
 
     private void OnClickCard1(GameObject go)
     {
-        Panel_OgreDetail panel_OgreDetail = UI.SetVisiblePanel<Panel_OgreDetail>(bShow: true);
+        Panel_OgreDetail panel_OgreDetail = UI.SetVisiblePanel<Panel_OgreDetail>(true);
         IMonsterCard_ItemInfo mOgreCard = go.GetComponent<ListItem_OgreCard>().mOgreCard;
         // Detail button type 1 is for an unequipped card and type 2 for an equipped one. Both use
         // 5 when no upgrade is needed.
@@ -252,7 +252,7 @@ public class Panel_MonsterCardMain : IPanel
 
     private void OnClickCard2(GameObject go)
     {
-        Panel_OgreDetail panel_OgreDetail = UI.SetVisiblePanel<Panel_OgreDetail>(bShow: true);
+        Panel_OgreDetail panel_OgreDetail = UI.SetVisiblePanel<Panel_OgreDetail>(true);
         IMonsterCard_ItemInfo mOgreCard = go.GetComponent<ListItem_OgreCard>().mOgreCard;
         int btnType = ((!mOgreCard.NeedUpgrade) ? 5 : 2);
         panel_OgreDetail.Init(mOgreCard, btnType);
@@ -274,12 +274,12 @@ public class Panel_MonsterCardMain : IPanel
 
     private void OnClickHandBook(GameObject go)
     {
-        UI.SetVisiblePanel<Panel_HandBook>(bShow: true);
+        UI.SetVisiblePanel<Panel_HandBook>(true);
     }
 
     private void OnClickAgree(GameObject go)
     {
-        UI.SetVisiblePanel<Panel_Agreement>(bShow: true);
+        UI.SetVisiblePanel<Panel_Agreement>(true);
     }
 
     private void OnClickAllEquip(GameObject go)

@@ -51,7 +51,7 @@ public class Panel_PetGet : MonoBehaviour
 
         // 刷新显示模型
         DestroyImmediate(petObj);
-        petObj = ZooUtil.MakePreviewPet(controlData.Name, previewRoot);
+        petObj = ZooUtil.MakePreviewPet(controlData.Name, previewRoot, true);
         petObj.transform.localPosition = new Vector3(0, -66.1f);
         petObj.transform.localScale = Vector3.one * 240;
         // The -145 degree turn goes on the preview root (the model's parent), not on the model
@@ -272,7 +272,7 @@ public class Panel_PetGet : MonoBehaviour
 
     private void OnCloseBtnClick(GameObject go)
     {
-        Share.PLAYER.RefreshCurrenciesTask -= OnRefreshCurrencies;
+        PLAYER.RefreshCurrenciesTask -= OnRefreshCurrencies;
         DestroyImmediate(petObj);
         gameObject.SetActive(false);
         UI.SetVisiblePanel<Panel_GetMaterial>(false);

@@ -42,14 +42,14 @@ public class Panel_PetHatch : MonoBehaviour
 
         var controlData = DataListManager.inst.GetData("Pet", prevPet.Type_id);
         DestroyImmediate(leftPetObj);
-        leftPetObj = ZooUtil.MakePreviewPet(controlData.Name, leftPreviewRoot);
+        leftPetObj = ZooUtil.MakePreviewPet(controlData.Name, leftPreviewRoot, true);
         leftPetObj.transform.localPosition = new Vector3(0, -72);
         leftPetObj.transform.localScale = Vector3.one * 240;
         leftPetObj.transform.parent.localRotation = Quaternion.Euler(0, -145, 0);
 
         controlData = DataListManager.inst.GetData("Pet", curPet.Type_id);
         DestroyImmediate(rightPetObj);
-        rightPetObj = ZooUtil.MakePreviewPet(controlData.Name, rightPreviewRoot);
+        rightPetObj = ZooUtil.MakePreviewPet(controlData.Name, rightPreviewRoot, true);
         rightPetObj.transform.localPosition = new Vector3(0, -72);
         rightPetObj.transform.localScale = Vector3.one * 240;
         rightPetObj.transform.parent.localRotation = Quaternion.Euler(0, -145, 0);

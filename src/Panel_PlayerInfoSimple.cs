@@ -101,15 +101,14 @@ public class Panel_PlayerInfoSimple : IPanel
 
     public void Invalidate_Buff() { isInvalidateBuff = true; }
 
+    // PLAYER.BindExp has put the current level's exp range into exp_min..exp_max.
     public void Invalidate_ExpBar()
     {
-        Share.Actor_Info me = PLAYER.CurrentActorInfo;
-        if (me == null)
+        if (PLAYER.CurrentActorInfo == null)
             return;
-        int exp, maxExp;
-        me.stat.TryGetValue("Exp", out exp);
-        me.stat.TryGetValue("MaxExp", out maxExp);
-        expBar.value = maxExp > 0 ? Mathf.Clamp01((float)exp / maxExp) : 0f;
+        int range = PLAYER.exp_max - PLAYER.exp_min;
+        int exp = PLAYER.Currrencise[CurrenciesType.Exp] - PLAYER.exp_min;
+        expBar.value = range > 0 ? Mathf.Clamp01((float)exp / range) : 0f;
     }
 
     public void Invalidate_Quest() { quest.OnInvalidate(); }

@@ -48,6 +48,17 @@ public class Panel_Ranks : IPanel
             mCur.Refresh();
     }
 
+    // Opens the tree at child `child` of top entry `top`, showing grid `grid`.
+    public void SetSelect(string top, string child, string grid)
+    {
+        if (mTops.Count == 0)
+            Build();
+        foreach (ListItem_RankTop item in mTops)
+            if (item.Info.Name == top)
+                item.Select(child);
+        OnNodeClick(top, child, grid);
+    }
+
     void Build()
     {
         foreach (ListItem_RankTop top in mTops)

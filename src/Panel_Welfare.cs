@@ -1,11 +1,12 @@
 // The project's Panel_Welfare (missing from the tree): the welfare window with four tabs,
-// 1 seven-day gifts, 2 monthly sign-in, 3 level rewards, 4 online rewards.
+// 1 seven-day gifts, 2 monthly sign-in, 3 level rewards, 4 online rewards, 5 red-packet wall.
 using UnityEngine;
 
 public class Panel_Welfare : IPanel
 {
     private Transform mGrid;
     private Transform mSignGrid;
+    private Transform mRedGrid;
     private int mTab = 1;
 
     protected override void OnAwake()
@@ -13,7 +14,9 @@ public class Panel_Welfare : IPanel
         UI.AddPanel<Panel_Welfare>(this);
         mGrid = transform.Find("ScrollView/Grid");
         mSignGrid = transform.Find("SignView/Grid");
-        for (int i = 1; i <= 4; i++)
+        mRedGrid = transform.Find("RedPackView/Grid");
+        UIEventListener.Get(transform.Find("RedPackView/Sprite_Reset").gameObject).onClick = OnResetClick;
+        for (int i = 1; i <= 5; i++)
             UIEventListener.Get(transform.Find("Tabs/Sprite_Tab" + i).gameObject).onClick = OnTabClick;
         UIEventListener.Get(transform.Find("Sprite_Close").gameObject).onClick = OnCloseClick;
     }
@@ -50,8 +53,11 @@ public class Panel_Welfare : IPanel
             DestroyImmediate(mGrid.GetChild(0).gameObject);
         while (mSignGrid.childCount > 0)
             DestroyImmediate(mSignGrid.GetChild(0).gameObject);
-        mGrid.parent.gameObject.SetActive(tab != 2);
+        while (mRedGrid.childCount > 0)
+            DestroyImmediate(mRedGrid.GetChild(0).gameObject);
+        mGrid.parent.gameObject.SetActive(tab != 2 && tab != 5);
         mSignGrid.parent.gameObject.SetActive(tab == 2);
+        mRedGrid.parent.gameObject.SetActive(tab == 5);
         if (tab == 1)
             foreach (Welfare7Days w in PLAYER.reward7DaysList)
                 UI.CreateListItem<ListItem_Welfare>(mGrid).Init(w);
@@ -61,12 +67,20 @@ public class Panel_Welfare : IPanel
         else if (tab == 3)
             foreach (WelfareLevel w in PLAYER.rewardLevelList)
                 UI.CreateListItem<ListItem_Welfare>(mGrid).Init(w);
-        else
+        else if (tab == 4)
             foreach (WelfareOnline w in PLAYER.rewardOnlineList)
                 UI.CreateListItem<ListItem_Welfare>(mGrid).Init(w);
-        UIGrid grid = (tab == 2 ? mSignGrid : mGrid).GetComponent<UIGrid>();
+        else
+            foreach (RedPack p in RedPackManager.packList)
+                UI.CreateListItem<ListItem_RedPack>(mRedGrid).Init(p);
+        UIGrid grid = (tab == 2 ? mSignGrid : tab == 5 ? mRedGrid : mGrid).GetComponent<UIGrid>();
         if (grid != null)
             grid.Reposition();
+    }
+
+    void OnResetClick(GameObject go)
+    {
+        RedPackManager.Reset();
     }
 
     void OnCloseClick(GameObject go)

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using DataProperty;
 using Share;
+using Util;
 using System;
 
 

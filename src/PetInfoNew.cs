@@ -35,6 +35,8 @@ public class PetInfoNew : IGoods, PetBoxReward
         Stars = stars;
         EquipIndex = -1;
         CurrentCount = 1;
+        if (data == null)
+            return;
         Name = data.GetString("PetName");
         AtlasName = data.GetString("AtlasName");
         IconName = data.GetString("IconName");

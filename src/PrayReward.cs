@@ -14,8 +14,8 @@ public class PrayReward
         foreach (string r in data.GetString("Reward").Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
         {
             PLAYER.RewardInfo info = PLAYER.ParseReward(r);
-            info.Num = info.MinNum.ToString();
-            RewardList[info.Type] = info;
+            if (info != null)
+                RewardList[info.Type] = info;
         }
     }
 }

@@ -26,8 +26,8 @@ public class Quest
         foreach (string r in data.GetString("reward").Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
         {
             PLAYER.RewardInfo info = PLAYER.ParseReward(r);
-            info.Num = info.MinNum.ToString();
-            RewardList.Add(info);
+            if (info != null)
+                RewardList.Add(info);
         }
         Update(msg);
     }

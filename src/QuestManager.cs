@@ -6,6 +6,7 @@ using UnityEngine;
 using System.Linq;
 using DataProperty;
 using Message.Server.Game.Protocol.ZC;
+using Util;
 
 public class QuestManager
 {

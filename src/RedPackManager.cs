@@ -1,6 +1,6 @@
 // The project's RedPackManager (missing from the tree): the red-packet wall from PKS_ZC_REDPACKET_WALL.
 // OpenInfo lists the star of each packet on the wall, comma-separated, 0 for a closed one.
-// Opens a day: the VIP row's RedPacketCount; an open costs WelfareConfig.RedPackCost diamonds times
+// Opens a day: WelfareConfig.RedPackDaily plus the VIP level; an open costs WelfareConfig.RedPackCost diamonds times
 // the packets already open on the wall (the first is free).
 using System.Collections.Generic;
 using DataProperty;
@@ -21,8 +21,8 @@ public static class RedPackManager
     {
         get
         {
-            Data vip = DataListManager.inst.GetData("VIP", VIPManager.Inst.VIPLevel);
-            int max = vip != null ? vip.GetInt("RedPacketCount") : 0;
+            Data cfg = DataListManager.inst.GetData("WelfareConfig", 1);
+            int max = cfg != null ? cfg.GetInt("RedPackDaily") + VIPManager.Inst.VIPLevel : 0;
             return DaylyCount < max && OpenedCount < PackCount;
         }
     }
@@ -67,5 +67,6 @@ public static class RedPackManager
         ResetCount++;
         foreach (RedPack pack in packList)
             pack.star = 0;
+        PLAYER.InvalidateWelfarePanel();
     }
 }

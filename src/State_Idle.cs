@@ -5,6 +5,6 @@ public class State_Idle : IFsm
 {
     protected override void Start(CharacterState prevState)
     {
-        actor.PlayAnim(Singleton<MapManager>.inst.IsTown() ? "std" : "std_1");
+        actor.PlayAnim(Singleton<MapManager>.inst.IsTown() ? "std" : "astd");
     }
 }

@@ -1,5 +1,6 @@
 // Stands in for the missing State_Wrap: the teleport. Start: the local player vanishes and asks
-// for the zone in PLAYER.WrapToWorldMapIndex; Process: the actor arrives in the new zone.
+// for the zone in PLAYER.WrapToWorldMapIndex (and stands again if no zone came in 10 s);
+// Process: the actor arrives in the new zone.
 using Share;
 using Util;
 
@@ -16,6 +17,11 @@ public class State_Wrap : IFsm
 
     protected override void Update(float deltaTime)
     {
+        if (m_sent && ElapsedTime > WrapTime + 10f && actor.Info.WrapInfo == Actor_Info.QuestWrapStatus.Process)
+        {
+            actor.Info.WrapInfo = Actor_Info.QuestWrapStatus.None;
+            actor.CheckNextAfterWrap();
+        }
         if (ElapsedTime < WrapTime || m_sent)
             return;
         m_sent = true;

@@ -44,11 +44,28 @@ public class StrongerManager
     {
         UpdateEquipInfo();
         UpdatePetInfo();
+        UpdateSkillInfo();
+    }
+
+    // Skill levels of the basic skill slots against each skill condition.
+    public void UpdateSkillInfo()
+    {
         StrongerInfo skill;
-        if (Dic.TryGetValue("skill", out skill))
+        if (!Dic.TryGetValue("skill", out skill))
+            return;
+        foreach (StrongerItemInfo item in skill.Items.Values)
         {
-            foreach (StrongerItemInfo item in skill.Items.Values)
-                item.Update(level >= item.Min ? item.MinNum : 0, level >= item.Perfect ? item.PerfectNum : 0, level);
+            int minCount = 0, perfectCount = 0, curMin = int.MaxValue;
+            for (int i = 0; i < PLAYER.MaxEquipSlots; i++)
+            {
+                SkillInfo info = PLAYER.GetBasicSkillInfoBySlot(i);
+                if (info == null || info.IsLocked)
+                    continue;
+                if (info.Level >= item.Min) minCount++;
+                if (info.Level >= item.Perfect) perfectCount++;
+                if (info.Level < curMin) curMin = info.Level;
+            }
+            item.Update(minCount, perfectCount, curMin == int.MaxValue ? 0 : curMin);
         }
     }
 

@@ -138,7 +138,7 @@ public class Widget_Action_new : UnityEngine.MonoBehaviour {
 		// outside PVP.
 		for(int i = 0; i < PLAYER.m_pet_list.Count; i++)
 		{
-			if(!PLAYER.m_pet_list[i].IsAlive && PLAYER.DungeonModeInfo == PVPMode.None)
+			if(!PLAYER.m_pet_list[i].IsAlive && PLAYER.DungeonModeInfo == PLAYER.DungeonMode.None)
 			{
 				if(m_button_petdie.gameObject.activeSelf == false)
 				{
@@ -802,7 +802,7 @@ public class Widget_Action_new : UnityEngine.MonoBehaviour {
 	
 	public void OnButton_PetDie()
 	{
-		if(PLAYER.DungeonModeInfo != PVPMode.None)
+		if(PLAYER.DungeonModeInfo != PLAYER.DungeonMode.None)
 		{
 			UI.FloatingBox(TEXT.MESSAGE("NotOpenPet"));
 			return;

@@ -92,7 +92,7 @@ public class Widget_Hud_Player : MonoBehaviour
 
         // The && binds tighter than the ||, so any non-default PVP type hides the event sprite
         // even when the dungeon mode is none.
-        if (sprite_event.gameObject != null && PLAYER.DungeonResMode != DungeonResMode.DRM_NONE || Singleton<MapManager>.inst.PVPType != default(Util.PVPType))
+        if (sprite_event.gameObject != null && PLAYER.DungeonResMode != PLAYER.DungeonMode.None || Singleton<MapManager>.inst.PVPType != default(Util.PVPType))
         {
             sprite_event.enabled = false;
         }

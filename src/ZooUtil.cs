@@ -53,7 +53,7 @@ public class ZooUtil
     /// infoId needs at least 10 entries, read in order as hair, hair color, eye, weapon BL, weapon
     /// BR, head top, middle and bottom, mount, and root.
     /// </summary>
-    public static GameObject MakePreviewCharacter(string type, int[] infoId, Transform root, bool isPreviewModel)
+    public static GameObject MakePreviewCharacter(string type, int[] infoId, Transform root, bool isPreviewModel = false)
     {
 
         GameObject obj = Singleton<ResManager>.inst.ResLoad("Character/BasePrefab/Character", typeof(GameObject)) as GameObject;

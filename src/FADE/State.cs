@@ -33,6 +33,11 @@ namespace FADE
             callback(0);
         }
 
+        public bool IsShow()
+        {
+            return mStep == STEP.Show;
+        }
+
         public void Process(float deltaTime)
         {
             if (mStep != STEP.FadeIn && mStep != STEP.FadeOut) return;

@@ -117,15 +117,18 @@ namespace Share
         public MarkType mark;
         public Vec2 cPos = new Vec2();
         public Vec2 dPos = new Vec2();
-        public bool isPc, isPet, isAPC, isBoss, isDerive, isWeddingModel, IsWorldBoss;
+        public bool isPc, isPet, isAPC, isBoss, isDerive, IsWorldBoss;
         public bool isCanHit = true;
-        public bool IsMonster, IsTrigger, IsGoods, IsFlag;
-        public bool IsBorn, IsFlying, IsMounting, IsObserver, IsDizzy, IsAutoHunt;
+        public bool IsTrigger, IsGoods, IsFlag;
+        public bool IsBorn, IsFlying, IsMounting, IsObserver, IsAutoHunt;
+        public bool IsMonster { get { return type == ActorType.MONSTER; } }
+        public bool isWeddingModel { get { return type == ActorType.WEDDINGCHAR; } }
+        public bool IsDizzy { get { return buffs.Exists(b => b.Info.GetString("Type") == "FC"); } }
         public int PlaySkillStatus = -1;
         public QuestWrapStatus WrapInfo = QuestWrapStatus.None;
         public PKS_ZC_CHARACTER_SKILL SavedSkillMsg;
         public Nature nature = new Nature();
-        public Dictionary<string, int> stat = new Dictionary<string, int>();
+        public ZooStat stat = new ZooStat();
         public Currencies currencies = new Currencies();
         public List<int> questList = new List<int>();
         public List<ulong> fightMountIDList = new List<ulong>();

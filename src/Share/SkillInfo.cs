@@ -53,7 +53,7 @@ namespace Share
         public int UpgradeNeedNum { get { return Int("UpgradeNeedNum"); } }
         public bool IsUltimate { get { return Int("IsUltimate") == 1; } }
         public bool IsMedicine { get { return Str("SkillType") == "Medicine"; } }
-        public bool IsEquipped { get { return PLAYER.CheckInventorySkillEquipped(skillID); } }
+        public bool IsEquipped { get { return Slot >= 0 && Slot < PLAYER.MaxEquipSlots; } }
 
         public static bool IsComboSkill(int id)
         {

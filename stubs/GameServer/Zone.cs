@@ -23,8 +23,17 @@ namespace GameServer
 
         public Zone(TcpClient c, World w) : base(c, w, "zone") { }
 
+        QuestArea quests;
+        WorldArea world;
+        WelfareArea welfare;
+        PetArea pets;
+
         protected override void Handle(uint id, object req)
         {
+            if (character != null && (quests ??= new QuestArea(Send, EnterZone, () => World.StartZone)).Handle(req)) return;
+            if (character != null && (world ??= new WorldArea(Send, () => instanceId, () => EnterZone(World.StartZone).myself.info, j => character.jobID = j)).Handle(req)) return;
+            if (character != null && (welfare ??= new WelfareArea(Send, () => character.level)).Handle(req)) return;
+            if (character != null && (pets ??= new PetArea(Send, () => Math.Max(1, character.level))).Handle(req)) return;
             switch (req)
             {
                 case PKS_CZ_ENTER_WORLD m: EnterWorld(m); return;

@@ -7,6 +7,8 @@ namespace Message.Server.Game.Protocol.CZ
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_CZ_LOVER_SEND_FIREWORKS")]
 	public class PKS_CZ_LOVER_SEND_FIREWORKS : global::ProtoBuf.IExtensible
 	{
+		[ProtoMember(1, Name="SelectIndex")]
+		public int SelectIndex { get; set; }
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

@@ -7,6 +7,8 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_CAMPBATTLE_AREA_RESULT")]
 	public class PKS_ZC_CAMPBATTLE_AREA_RESULT : global::ProtoBuf.IExtensible
 	{
+		[ProtoMember(1, Name="winner")]
+		public int winner { get; set; }
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

@@ -7,6 +7,10 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_FAMILY_DUNGEON_FIRST_WIN_LIST")]
 	public class PKS_ZC_FAMILY_DUNGEON_FIRST_WIN_LIST : global::ProtoBuf.IExtensible
 	{
+		[ProtoMember(1, Name="DungeonId")]
+		public int DungeonId { get; set; }
+		[ProtoMember(2, Name="Infos")]
+		public List<PKS_ZC_FAMILY_DUNGEON_FIRST_WIN> Infos { get; set; } = new List<PKS_ZC_FAMILY_DUNGEON_FIRST_WIN>();
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

@@ -7,6 +7,14 @@ namespace Message.Server.Game.Protocol.ZC
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_ZC_FAMILY_SINGLE_DAMAGE")]
 	public class PKS_ZC_FAMILY_SINGLE_DAMAGE : global::ProtoBuf.IExtensible
 	{
+		[ProtoMember(1, Name="uid")]
+		public int uid { get; set; }
+		[ProtoMember(2, Name="name")]
+		public string name { get; set; }
+		[ProtoMember(3, Name="job")]
+		public int job { get; set; }
+		[ProtoMember(4, Name="singleDamage")]
+		public ulong singleDamage { get; set; }
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

@@ -58,7 +58,9 @@ namespace Message.Server.Game.Protocol.ZC
             LOVERMATERIALNOTENOUGH = 7,
             
             [global::ProtoBuf.ProtoEnum(Name=@"NOTMEETLOVERCONDITION", Value=8)]
-            NOTMEETLOVERCONDITION = 8
+            NOTMEETLOVERCONDITION = 8,
+            [global::ProtoBuf.ProtoEnum(Name=@"OTHER", Value=9)]
+            OTHER = 9
         }
         
         [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"FailCode", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]

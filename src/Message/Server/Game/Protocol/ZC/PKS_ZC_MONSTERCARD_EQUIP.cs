@@ -13,7 +13,9 @@ namespace Message.Server.Game.Protocol.ZC
 			[global::ProtoBuf.ProtoEnum(Name="SUCCESS", Value=0)]
 			SUCCESS = 0,
 			[global::ProtoBuf.ProtoEnum(Name="FAIL", Value=1)]
-			FAIL = 1
+			FAIL = 1,
+			[global::ProtoBuf.ProtoEnum(Name="SameOne", Value=2)]
+			SameOne = 2
 		}
 		private PKS_ZC_MONSTERCARD_EQUIP.RESULT _Result;
 		[global::ProtoBuf.ProtoMember(1, IsRequired=true, Name="Result", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]

@@ -19,7 +19,7 @@ namespace Message.Server.Game.Protocol.ZC
 			[ProtoMember(3, Name="level")]
 			public int level { get; set; }
 			[ProtoMember(4, Name="jobId")]
-			public int jobId { get; set; }
+			public string jobId { get; set; }
 			[ProtoMember(5, Name="prestige")]
 			public int prestige { get; set; }
 			[ProtoMember(6, Name="dummyBLWeapon")]

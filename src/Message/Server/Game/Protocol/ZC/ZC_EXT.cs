@@ -780,6 +780,14 @@ namespace Message.Server.Game.Protocol.ZC
         /// <summary>
         /// A pair of item id and quantity. Both are required, so a zero quantity is still sent.
         /// </summary>
+        [ProtoContract(Name = @"RESULT")]
+        public enum RESULT
+        {
+            [ProtoEnum(Name = @"SUCCESS", Value = 0)] SUCCESS = 0,
+            [ProtoEnum(Name = @"ALREADY_TAKEN", Value = 1)] ALREADY_TAKEN = 1,
+            [ProtoEnum(Name = @"NO_RANK", Value = 2)] NO_RANK = 2,
+        }
+
         [Serializable, ProtoContract(Name = @"RewardItem")]
         public class RewardItem : global::ProtoBuf.IExtensible
         {

@@ -1,0 +1,13 @@
+// Stands in for the missing ListItem_CampRank: one row of the camp leaderboard in Panel_RankList, shown as a ListItem_CampRankRes row.
+using UnityEngine;
+
+public class ListItem_CampRank : MonoBehaviour
+{
+    public void Init(CampCelebrity celebrity)
+    {
+        ListItem_CampRankRes res = GetComponent<ListItem_CampRankRes>();
+        if (res == null)
+            res = gameObject.AddComponent<ListItem_CampRankRes>();
+        res.Init(celebrity);
+    }
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// A held pet in the pet list: icon, level, stars, deployed mark; a click opens its detail.
+/// </summary>
+public class ListItem_Pet : MonoBehaviour
+{
+    public PetInfoNew petInfo;
+
+    public void Init(PetInfoNew petInfo)
+    {
+        this.petInfo = petInfo;
+        Dictionary<string, UILabel> mLabels = UI.GetUIElement<UILabel>(transform);
+        Dictionary<string, UISprite> mSprites = UI.GetUIElement<UISprite>(transform);
+        UI.UpdateItemIconSprite(mSprites["Icon"], petInfo.AtlasName, petInfo.IconName);
+        mSprites["Border"].spriteName = petInfo.QualityBorder;
+        mSprites["Tag"].enabled = petInfo.IsEquip;
+        mLabels["Name"].text = petInfo.Name_CN;
+        mLabels["Name"].color = petInfo.QualityColor;
+        mLabels["Level"].text = "Lv." + petInfo.Level;
+        mLabels["Score"].text = petInfo.Score.ToString();
+        UIEventListener.Get(gameObject).onClick = OnClick;
+    }
+
+    private void OnClick(GameObject go)
+    {
+        SOUND.PlaySound(SOUND_PATH.BtnClick1);
+        Panel_PetDetail panel = UI.GetPanel<Panel_PetDetail>();
+        panel.Init(petInfo, 0);
+        panel.SetVisible(true);
+        UI.GetPanel<Panel_Pet>().SetVisible(false);
+    }
+}

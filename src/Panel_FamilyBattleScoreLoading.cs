@@ -1,0 +1,8 @@
+// Stands in for the missing Panel_FamilyBattleScoreLoading: the bar shown while the player scores at the family war's centre point.
+public class Panel_FamilyBattleScoreLoading : IPanel
+{
+    protected override void OnAwake()
+    {
+        UI.AddPanel<Panel_FamilyBattleScoreLoading>(this);
+    }
+}

@@ -1,0 +1,188 @@
+// Stand-in for the game server's pets, mounts and monster cards: the answers that keep state between
+// requests (the pet list and its levels, stars, rebirths and slots; owned mounts; cards and their
+// slots). Rows mirror Resources/XML/Server (Pet, PetLevel, PetMounts, MonsterCard). Draws that cost
+// diamonds are refused; only free draws are given.
+using System;
+using System.Collections.Generic;
+using Message.Server.Game.Protocol.CZ;
+using Message.Server.Game.Protocol.ZC;
+
+namespace GameServer
+{
+    public class PetArea
+    {
+        // Pet id: max stars, rebirth form.
+        static readonly Dictionary<int, int[]> Pets = new Dictionary<int, int[]>
+        {
+            { 40012101, new[] { 5, 40012102 } }, { 40012102, new[] { 10, 0 } }, { 40021108, new[] { 5, 0 } },
+        };
+        static readonly int[] LevelExp = { 100, 200, 400, 800, 1600 };
+        const int PetExpPerItem = 50;
+
+        readonly Action<object> send;
+        readonly Func<int> level;
+        readonly List<PKS_ZC_PET> pets = new List<PKS_ZC_PET>
+        {
+            new PKS_ZC_PET { Uid = 1, TypeId = 40012101, Level = 1, Stars = 1, EquipIndex = 0, DeadTime = "" },
+            new PKS_ZC_PET { Uid = 2, TypeId = 40021108, Level = 1, Stars = 1, EquipIndex = -1, DeadTime = "" },
+            new PKS_ZC_PET { Uid = 3, TypeId = 40012101, Level = 1, Stars = 1, EquipIndex = -1, DeadTime = "" },
+        };
+        readonly PKS_ZC_PET piece = new PKS_ZC_PET { Uid = 10, TypeId = 40012201, Level = 1, Stars = 1, EquipIndex = -1, PieceCount = 10, DeadTime = "" };
+        readonly List<PKS_ZC_MOUNT_PET> mounts = new List<PKS_ZC_MOUNT_PET> { new PKS_ZC_MOUNT_PET { TypeId = 50027099, Level = 1, EquipIndex = -1, Uid = 100, InstanceId = 100 } };
+        readonly List<PKS_ZC_MONSTERCARD_ITEM> cards = new List<PKS_ZC_MONSTERCARD_ITEM>
+        {
+            new PKS_ZC_MONSTERCARD_ITEM { CardUid = 1, CardId = 1001, CardSlot = -1 },
+            new PKS_ZC_MONSTERCARD_ITEM { CardUid = 2, CardId = 1003, CardSlot = -1 },
+        };
+        ulong nextUid = 20;
+        int fruitFree = 4;
+        bool loaded;
+
+        public PetArea(Action<object> send, Func<int> level)
+        {
+            this.send = send; this.level = level;
+        }
+
+        static string Now() { return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); }
+
+        PKS_ZC_PET Find(ulong uid) { return pets.Find(p => p.Uid == uid); }
+
+        /// <summary>True when the request is answered here.</summary>
+        public bool Handle(object req)
+        {
+            switch (req)
+            {
+                case PKS_CZ_MAP_LOADING_DONE _:
+                    if (loaded) return false;
+                    loaded = true;
+                    var list = new PKS_ZC_PET_LIST { FruitFreeNum = fruitFree, FruitNum = 0, CrystalNum = 0, CrystalTenNum = -1, FruitTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 3600, CrystalTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 90000 };
+                    list.Pets.AddRange(pets); list.Pieces.Add(piece); list.Mounts.AddRange(mounts);
+                    send(list);
+                    var info = new PKS_ZC_MONSTERCARD_INFO();
+                    info.CardList.AddRange(cards.FindAll(c => c.CardSlot < 0));
+                    info.EquipList.AddRange(cards.FindAll(c => c.CardSlot >= 0));
+                    send(info);
+                    return false;
+                case PKS_CZ_PET_FIGHTING m: Fighting(m); return true;
+                case PKS_CZ_PET_GAIN_EXP m: GainExp(m); return true;
+                case PKS_CZ_PET_RAISE_STAR m:
+                {
+                    var pet = Find(m.Uid);
+                    bool ok = pet != null && pet.Stars < Pets[pet.TypeId][0];
+                    if (ok) pet.Stars++;
+                    send(new PKS_ZC_PET_RAISE_STAR { Result = ok ? PKS_ZC_PET_RAISE_STAR.RESULT.SUCCEED : PKS_ZC_PET_RAISE_STAR.RESULT.FAIL, Pet = pet });
+                    return true;
+                }
+                case PKS_CZ_PET_REINCARNATION m:
+                {
+                    var pet = Find(m.Uid);
+                    bool ok = pet != null && Pets[pet.TypeId][1] != 0 && pet.Stars >= Pets[pet.TypeId][0];
+                    if (ok) { pet.TypeId = Pets[pet.TypeId][1]; pet.Stars = 1; }
+                    send(new PKS_ZC_PET_REINCARNATION { Result = ok ? PKS_ZC_PET_REINCARNATION.RESULT.SUCCEED : PKS_ZC_PET_REINCARNATION.RESULT.FAIL, Pet = pet });
+                    return true;
+                }
+                case PKS_CZ_PET_ACTIVATION m:
+                {
+                    bool ok = m.Uid == piece.Uid && piece.PieceCount >= 10;
+                    if (ok)
+                    {
+                        piece.PieceCount -= 10;
+                        var pet = new PKS_ZC_PET { Uid = nextUid++, TypeId = 40012101, Level = 1, Stars = 1, EquipIndex = -1, DeadTime = "" };
+                        pets.Add(pet);
+                        var update = new PKS_ZC_UPDATE_PET_LIST();
+                        update.Pets.Add(pet); update.Pieces.Add(piece);
+                        send(update);
+                    }
+                    send(new PKS_ZC_PET_ACTIVATION { Result = ok ? PKS_ZC_PET_ACTIVATION.RESULT.SUCCEED : PKS_ZC_PET_ACTIVATION.RESULT.FAIL, Uid = m.Uid });
+                    return true;
+                }
+                case PKS_CZ_PET_TREASURE m:
+                {
+                    var r = new PKS_ZC_PET_TREASURE { FruitTime = Now(), CrystalTime = Now() };
+                    if (!m.IsFree || fruitFree <= 0) { r.Result = PKS_ZC_PET_TREASURE.RESULT.FAIL; r.FruitFreeNum = fruitFree; send(r); return true; }
+                    r.FruitFreeNum = --fruitFree;
+                    r.TypeIds.Add(40021108); r.Nums.Add(1);
+                    var pet = new PKS_ZC_PET { Uid = nextUid++, TypeId = 40021108, Level = 1, Stars = 1, EquipIndex = -1, DeadTime = "" };
+                    pets.Add(pet);
+                    var update = new PKS_ZC_UPDATE_PET_LIST();
+                    update.Pets.Add(pet);
+                    send(update);
+                    send(r);
+                    return true;
+                }
+                case PKS_CZ_ACTIVATE_MOUNTS m:
+                {
+                    var mount = new PKS_ZC_MOUNT_PET { TypeId = m.TypeId, Level = 1, EquipIndex = -1, Uid = nextUid++ };
+                    mount.InstanceId = (int)mount.Uid;
+                    mounts.Add(mount);
+                    send(new PKS_ZC_ACTIVATE_MOUNTS { Result = PKS_ZC_ACTIVATE_MOUNTS.RESULT.SUCCEED, TypeId = m.TypeId });
+                    var update = new PKS_ZC_UPDATE_MOUNT_PET_LIST();
+                    update.Pets.Add(mount);
+                    send(update);
+                    return true;
+                }
+                case PKS_CZ_MONSTERCARD_EQUIP m: EquipCards(m); return true;
+                case PKS_CZ_MONSTERCARD_UNEQUIP m:
+                {
+                    var card = cards.Find(c => c.CardUid == m.CardUid && c.CardSlot >= 0);
+                    var update = new PKS_ZC_MONSTERCARD_UPDATE();
+                    if (card != null) { card.CardSlot = -1; update.EquipRemoveList.Add(card.CardUid); update.CardList.Add(card); }
+                    send(update);
+                    send(new PKS_ZC_MONSTERCARD_UNEQUIP { Result = card != null ? PKS_ZC_MONSTERCARD_UNEQUIP.RESULT.SUCCESS : PKS_ZC_MONSTERCARD_UNEQUIP.RESULT.FAIL });
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>Three slots at most; deploying takes the first free one.</summary>
+        void Fighting(PKS_CZ_PET_FIGHTING m)
+        {
+            var pet = Find(m.Uid);
+            int slot = -1;
+            if (pet != null && m.IsFighting)
+                for (int i = 0; i < 3 && slot < 0; i++)
+                    if (!pets.Exists(p => p.EquipIndex == i)) slot = i;
+            bool ok = pet != null && (!m.IsFighting || slot >= 0);
+            if (ok) pet.EquipIndex = m.IsFighting ? slot : -1;
+            send(new PKS_ZC_PET_FIGHTING { Result = ok ? PKS_ZC_PET_FIGHTING.RESULT.SUCCEED : PKS_ZC_PET_FIGHTING.RESULT.FAIL, Uid = m.Uid, IsFighting = m.IsFighting });
+        }
+
+        /// <summary>Each item gives PetExpPerItem; a pet never passes the character's level.</summary>
+        void GainExp(PKS_CZ_PET_GAIN_EXP m)
+        {
+            var pet = Find(m.Uid);
+            bool ok = pet != null && pet.Level < level();
+            if (ok)
+            {
+                pet.Exp += PetExpPerItem * Math.Max(m.ItemNum, 1);
+                while (pet.Level < level() && pet.Level <= LevelExp.Length && pet.Exp >= LevelExp[pet.Level - 1])
+                {
+                    pet.Exp -= LevelExp[pet.Level - 1];
+                    pet.Level++;
+                }
+            }
+            send(new PKS_ZC_PET_GAIN_EXP { Result = ok ? PKS_ZC_PET_GAIN_EXP.RESULT.SUCCEED : PKS_ZC_PET_GAIN_EXP.RESULT.FAIL, Pet = pet });
+        }
+
+        /// <summary>Card i goes to slot i (0..5); a card already in a slot leaves it, a card in the wanted slot goes back to the bag.</summary>
+        void EquipCards(PKS_CZ_MONSTERCARD_EQUIP m)
+        {
+            var update = new PKS_ZC_MONSTERCARD_UPDATE();
+            bool ok = m.CardUids.Count > 0 && m.CardUids.Count == m.CardSlots.Count;
+            for (int i = 0; ok && i < m.CardUids.Count; i++)
+            {
+                var card = cards.Find(c => c.CardUid == m.CardUids[i]);
+                int slot = m.CardSlots[i];
+                if (card == null || slot < 0 || slot > 5) { ok = false; break; }
+                var old = cards.Find(c => c.CardSlot == slot && c != card);
+                if (old != null) { old.CardSlot = -1; update.EquipRemoveList.Add(old.CardUid); update.CardList.Add(old); }
+                card.CardSlot = slot;
+                update.CardRemoveList.Add(card.CardUid);
+                update.EquipList.Add(card);
+            }
+            if (ok) send(update);
+            send(new PKS_ZC_MONSTERCARD_EQUIP { Result = ok ? PKS_ZC_MONSTERCARD_EQUIP.RESULT.SUCCESS : PKS_ZC_MONSTERCARD_EQUIP.RESULT.FAIL });
+        }
+    }
+}

@@ -1,0 +1,178 @@
+// Stand-in for the game server's quests, dungeons and arena: the answers that keep state between requests
+// (the quests held and their progress, the dungeon entered and its stars, the arena rank). Rows mirror Resources/XML/Server.
+using System;
+using System.Collections.Generic;
+using Message.Server.Game.Protocol.CZ;
+using Message.Server.Game.Protocol.ZC;
+
+namespace GameServer
+{
+    public class QuestArea
+    {
+        // quest id -> Tag, target of a TRIGGER quest (reached by walking to it), the quest that follows
+        static readonly Dictionary<int, (int tag, string trigger, int next)> Quests = new Dictionary<int, (int, string, int)>
+        {
+            { 10001, (1, "Elder", 10002) }, { 10002, (1, null, 0) }, { 20001, (2, null, 0) }, { 30001, (7, null, 0) },
+        };
+        // dungeon id -> its zone (Stage Scene)
+        static readonly Dictionary<int, int> Scenes = new Dictionary<int, int>
+        {
+            { 1001, 2001 }, { 1002, 2002 }, { 1003, 2003 }, { 2001, 2001 }, { 2002, 2002 }, { 6001, 2101 }, { 7001, 2102 },
+            { 8001, 2103 }, { 9001, 2201 }, { 23001, 2301 }, { 22001, 3 }, { 5001, 3001 }, { 5002, 3002 }, { 5003, 3003 },
+        };
+
+        readonly Action<object> send;
+        readonly Func<int, object> enterZone;
+        readonly Func<int> startZone;
+        readonly Dictionary<int, PKS_ZC_QUEST> held = new Dictionary<int, PKS_ZC_QUEST>();
+        readonly Dictionary<int, int> stars = new Dictionary<int, int>();
+        bool loaded;
+        int dungeon, dungeonUid = 1, rank = 100;
+
+        public QuestArea(Action<object> send, Func<int, object> enterZone, Func<int> startZone)
+        {
+            this.send = m => send(Fill(m, 0)); this.enterZone = enterZone; this.startZone = startZone;
+        }
+
+        // Strings "" and nested messages present, as the client reads a reply (see Wire.New).
+        static object Fill(object o, int depth)
+        {
+            foreach (var p in o.GetType().GetProperties())
+            {
+                if (p.GetIndexParameters().Length > 0 || depth > 4) continue;
+                object v = p.GetValue(o);
+                if (v == null && p.CanWrite && p.PropertyType == typeof(string)) p.SetValue(o, "");
+                else if (v == null && p.CanWrite && typeof(ProtoBuf.IExtensible).IsAssignableFrom(p.PropertyType)) p.SetValue(o, Wire.New(p.PropertyType, depth + 1));
+                else if (v is ProtoBuf.IExtensible) Fill(v, depth + 1);
+                else if (v is System.Collections.IList list)
+                    foreach (object e in list) if (e is ProtoBuf.IExtensible) Fill(e, depth + 1);
+            }
+            return o;
+        }
+
+        static PKS_ZC_QUEST Quest(int id, bool done = false)
+        {
+            var q = new PKS_ZC_QUEST { quest_id = id, Tag = Quests[id].tag, is_complete = done, complete_count = done ? 1 : 0 };
+            if (q.Tag == 7) q.Daily = new PKS_ZC_QUEST_DAILY { Stars = 3 };
+            return q;
+        }
+
+        /// <summary>True when the request is answered here.</summary>
+        public bool Handle(object req)
+        {
+            switch (req)
+            {
+                case PKS_CZ_MAP_LOADING_DONE _:
+                    if (loaded) return false;
+                    loaded = true;
+                    var list = new PKS_ZC_QUEST_LIST();
+                    foreach (int id in new[] { 10001, 20001, 30001 }) held[id] = Quest(id);
+                    list.MainList.Add(held[10001]); list.BranchList.Add(held[20001]); list.CampDailyList.Add(held[30001]);
+                    send(list);
+                    var ws = new PKS_ZC_WONDERLAND_STATE { EnterNumber = 5 };
+                    ws.Stages.Add(new PKS_ZC_WONDERLAND_STAGE { StageId = 5001 });
+                    send(ws);
+                    return false;
+                case PKS_CZ_CHARACTER_AUTOPATHFINDING m:
+                    foreach (var q in held.Values)
+                        if (!q.is_complete && Quests[q.quest_id].trigger == m.targetName)
+                            send(held[q.quest_id] = Quest(q.quest_id, true));
+                    return false;
+                case PKS_CZ_QUEST_COMPLETE m:
+                    if (!held.TryGetValue(m.quest_id, out var done) || !done.is_complete) return true;
+                    held.Remove(m.quest_id);
+                    var open = new PKS_ZC_INTERACTION_UIOPEN { id = m.quest_id };
+                    open.RewardIds.Add(1); open.RewardNums.Add(100); open.RewardIds.Add(3); open.RewardNums.Add(50);
+                    send(open);
+                    int next = Quests[m.quest_id].next;
+                    if (next > 0) send(held[next] = Quest(next));
+                    return true;
+                case PKS_CZ_QUICK_REFRESH_DAILY_QUEST_STARS m:
+                    if (!held.TryGetValue(m.TaskId, out var daily) || daily.Daily == null) return false;
+                    daily.Daily.Stars = daily.Daily.Stars % 5 + 1;
+                    send(daily);
+                    return true;
+                case PKS_CZ_ENTER_DUNGEON m:
+                    bool wl = m.Type == PKS_CZ_ENTER_DUNGEON.DungeonIdType.Wonderland;
+                    var enter = new PKS_ZC_ENTER_DUNGEON { DungeonId = m.DungeonId, DungeonUid = ++dungeonUid, Type = wl ? PKS_ZC_ENTER_DUNGEON.DungeonType.Wonderland : PKS_ZC_ENTER_DUNGEON.DungeonType.Dungeon };
+                    if (!Scenes.ContainsKey(m.DungeonId)) enter.Result = PKS_ZC_ENTER_DUNGEON.RESULT.FAIL_NO_DUNGEON;
+                    send(enter);
+                    if (enter.Result != PKS_ZC_ENTER_DUNGEON.RESULT.SUCCESS) return true;
+                    dungeon = m.DungeonId;
+                    send(enterZone(Scenes[m.DungeonId]));
+                    return true;
+                case PKS_CZ_ENTER_TEAM_BOSS_DUNGEON m:
+                    send(new PKS_ZC_ENTER_TEAM_BOSS_DUNGEON());
+                    dungeon = m.dungeonId;
+                    send(enterZone(Scenes.TryGetValue(m.dungeonId, out int bossZone) ? bossZone : startZone()));
+                    return true;
+                case PKS_CZ_DUNGEON_END m:
+                    int got = 0;
+                    for (int b = m.stars < 0 ? 7 : m.stars; b != 0; b >>= 1) got += b & 1;
+                    stars[m.DungeonId] = Math.Max(got, stars.TryGetValue(m.DungeonId, out int had) ? had : 0);
+                    var res = new PKS_ZC_DUNGEON_REWARD { DungeonId = m.DungeonId, StarCount = got };
+                    res.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 1, Number = 100 });
+                    res.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 3, Number = 50 });
+                    send(res);
+                    send(States());
+                    return true;
+                case PKS_CZ_QUICK_FINISH_DUNGEON _:
+                    return Handle(new PKS_CZ_DUNGEON_END { DungeonId = dungeon, stars = 7 });
+                case PKS_CZ_LEAVE_DUNGEON _:
+                    dungeon = 0;
+                    send(enterZone(startZone()));
+                    return true;
+                case PKS_CZ_DUNGEON_RAIDS m:
+                    var raids = new PKS_ZC_DUNGEON_RAIDS { DungeonId = m.DungeonId };
+                    if (!stars.TryGetValue(m.DungeonId, out int s) || s < 3) raids.Result = PKS_ZC_DUNGEON_RAIDS.RESULT.FAIL_NO_STAR;
+                    else
+                        for (int i = 0; i < Math.Max(1, m.Count); i++)
+                        {
+                            var r = new PKS_ZC_DUNGEON_RAIDS.Raid();
+                            r.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 1, Number = 100 });
+                            r.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 3, Number = 50 });
+                            raids.Raids.Add(r);
+                        }
+                    send(raids);
+                    return true;
+                case PKS_CZ_JJC_ENTER _:
+                    var jjc = new PKS_ZC_JJC_ENTER { rank = rank, yesterdayRank = rank, highestRank = rank };
+                    for (int i = 1; i <= 3; i++)
+                    {
+                        jjc.topList.Add(Challenger(i));
+                        jjc.challengerList.Add(Challenger(rank - i));
+                    }
+                    send(jjc);
+                    return true;
+                case PKS_CZ_JJC_REFRESH_CHALLENGER _:
+                    var fresh = new PKS_ZC_JJC_REFRESH_CHALLENGER();
+                    for (int i = 1; i <= 3; i++) fresh.challengerList.Add(Challenger(rank - i));
+                    send(fresh);
+                    return true;
+                case PKS_CZ_JJC_CHALLENGE_PC m:
+                    send(new PKS_ZC_JJC_CHALLENGE_RESULT { isWin = 1 });
+                    rank = Math.Max(1, rank - 1);
+                    send(new PKS_ZC_JJC_VIDEO { info1 = "0,Me,,10", info2 = m.challenge_uid + ",Rival,,10", script1 = string.Empty, script2 = string.Empty });
+                    return true;
+                case PKS_CZ_JJC_SHOW_RANK _:
+                    var ranks = new PKS_ZC_JJC_SHOW_RANK();
+                    for (int i = 1; i <= 5; i++) ranks.rank_info_list.Add(new PKS_ZC_JJC_PC_RANK_INFO { pc_uid = 9000 + i, name = "Fighter" + i, level = 30 - i, Job = string.Empty });
+                    send(ranks);
+                    return true;
+            }
+            return false;
+        }
+
+        PKS_ZC_DUNGEONSTATES States()
+        {
+            var st = new PKS_ZC_DUNGEONSTATES();
+            foreach (var kv in stars) st.DungeonStates.Add(new PKS_ZC_DUNGEON_STATE { DungeonUid = kv.Key, StarCount = kv.Value, StarState = "0111", CurrentNumber = 1 });
+            return st;
+        }
+
+        static CHALLENGER_INFO Challenger(int rank)
+        {
+            return new CHALLENGER_INFO { uid = 9000 + rank, name = "Fighter" + rank, rank = rank, level = 20, jobId = string.Empty };
+        }
+    }
+}

@@ -1,0 +1,220 @@
+// Stand-in for the game server's friends and teams: friend lists, hearts and teams kept between requests and
+// between the connected players (each zone session registers its character here).
+using System;
+using System.Collections.Generic;
+using Message.Server.Barrack.Protocol.Client;
+using Message.Server.Game.Protocol.CZ;
+using Message.Server.Game.Protocol.ZC;
+
+namespace GameServer
+{
+    public class SocialArea
+    {
+        class Team { public int Id, Type, Captain; public List<int> Members = new List<int>(); }
+
+        static readonly Dictionary<int, SocialArea> Online = new Dictionary<int, SocialArea>();
+        static readonly Dictionary<int, HashSet<int>> FriendsOf = new Dictionary<int, HashSet<int>>();
+        // receiver -> sender -> received
+        static readonly Dictionary<int, Dictionary<int, bool>> Hearts = new Dictionary<int, Dictionary<int, bool>>();
+        static readonly Dictionary<int, Team> Teams = new Dictionary<int, Team>();
+        static int nextTeam = 1;
+
+        readonly Action<object> send;
+        PKS_BC_CHARACTER_INFO me;
+
+        public SocialArea(Action<object> send) { this.send = send; }
+
+        public void Enter(PKS_BC_CHARACTER_INFO character)
+        {
+            me = character;
+            Online[me.uid] = this;
+        }
+
+        public void Leave()
+        {
+            if (me != null && Online.TryGetValue(me.uid, out var s) && s == this) Online.Remove(me.uid);
+        }
+
+        static void To(int uid, object msg) { if (Online.TryGetValue(uid, out var s)) s.send(msg); }
+        static HashSet<int> Set<T>(Dictionary<int, HashSet<int>> d, int uid) { if (!d.TryGetValue(uid, out var s)) d[uid] = s = new HashSet<int>(); return s; }
+        static Dictionary<int, bool> HeartsOf(int uid) { if (!Hearts.TryGetValue(uid, out var h)) Hearts[uid] = h = new Dictionary<int, bool>(); return h; }
+        static Team TeamOf(int uid) { foreach (var t in Teams.Values) if (t.Members.Contains(uid)) return t; return null; }
+
+        static PKS_BC_CHARACTER_INFO Info(World w, int uid)
+        {
+            if (Online.TryGetValue(uid, out var s)) return s.me;
+            w.FindByCharacter(uid, out var info);
+            return info;
+        }
+
+        static PKS_ZC_TEAM_MEMBER Member(World w, int uid)
+        {
+            var c = Info(w, uid);
+            return new PKS_ZC_TEAM_MEMBER { uid = uid, charName = c.charName, job = c.jobID, level = Math.Max(1, c.level), hp = 100, maxHp = 100, isOnline = Online.ContainsKey(uid) };
+        }
+
+        // The team as its member uid sees it: the others in memberList.
+        static PKS_ZC_CREATE_TEAM TeamFor(World w, Team t, int uid)
+        {
+            var m = new PKS_ZC_CREATE_TEAM { result = 1, teamID = t.Id, teamType = t.Type, captainUid = t.Captain };
+            foreach (int o in t.Members) if (o != uid) m.memberList.Add(Member(w, o));
+            return m;
+        }
+
+        static void Join(World w, Team t, int uid)
+        {
+            foreach (int o in t.Members) To(o, Member(w, uid));
+            t.Members.Add(uid);
+            To(uid, TeamFor(w, t, uid));
+        }
+
+        /// <summary>True when the request is answered here.</summary>
+        public bool Handle(World w, object req)
+        {
+            if (me == null) return false;
+            int my = me.uid;
+            switch (req)
+            {
+                case PKS_CZ_FRIEND_LIST _:
+                    var list = new PKS_ZC_FRIEND_LIST { uid = my };
+                    foreach (int f in Set<int>(FriendsOf, my))
+                    {
+                        var c = Info(w, f);
+                        if (c == null) continue;
+                        bool sent = HeartsOf(f).ContainsKey(my);
+                        if (sent) list.sentHeart++;
+                        list.friendList.Add(new FRIEND_SIMPLE_INFO { uid = f, name = c.charName, jobId = c.jobID, level = Math.Max(1, c.level), alreadySent = sent, lastLogin = "", isOnline = Online.ContainsKey(f) });
+                    }
+                    send(list);
+                    return true;
+                case PKS_CZ_PLAYER_NEARBY _:
+                    var near = new PKS_ZC_PLAYER_NEARBY();
+                    foreach (var s in Online.Values)
+                        if (s.me.uid != my && !Set<int>(FriendsOf, my).Contains(s.me.uid))
+                            near.strangeList.Add(new STRANGE_SIMPLE_INFO { uid = s.me.uid, name = s.me.charName, jobId = s.me.jobID, level = Math.Max(1, s.me.level) });
+                    send(near);
+                    return true;
+                case PKS_CZ_SEARCH_FRIEND m:
+                    var found = new PKS_ZC_SEARCH_FRIEND_INFO { uid = my, result = PKS_ZC_SEARCH_FRIEND_INFO.Result.FAILED };
+                    foreach (var s in Online.Values)
+                        if (s.me.charName == m.Name && s.me.uid != my)
+                        {
+                            found.result = PKS_ZC_SEARCH_FRIEND_INFO.Result.SUCCESS;
+                            found.info = new STRANGE_SIMPLE_INFO { uid = s.me.uid, name = s.me.charName, jobId = s.me.jobID, level = Math.Max(1, s.me.level) };
+                        }
+                    send(found);
+                    return true;
+                case PKS_CZ_ADD_FRIEND m:
+                    bool ok = m.friend_uid != my && Info(w, m.friend_uid) != null && Set<int>(FriendsOf, my).Count < 50;
+                    if (ok) Set<int>(FriendsOf, my).Add(m.friend_uid);
+                    send(new PKS_ZC_ADD_FRIEND { result = ok ? PKS_ZC_ADD_FRIEND.Result.SUCCESS : PKS_ZC_ADD_FRIEND.Result.FAILED, friendUid = m.friend_uid, lastLogin = "" });
+                    return true;
+                case PKS_CZ_REMOVE_FRIEND m:
+                    bool removed = Set<int>(FriendsOf, my).Remove(m.friend_uid);
+                    send(new PKS_ZC_REMOVE_FRIEND { result = removed ? PKS_ZC_REMOVE_FRIEND.Result.SUCCESS : PKS_ZC_REMOVE_FRIEND.Result.FAILED, friendUid = m.friend_uid });
+                    return true;
+                case PKS_CZ_SEND_HEART m:
+                    bool give = Set<int>(FriendsOf, my).Contains(m.friend_uid) && !HeartsOf(m.friend_uid).ContainsKey(my);
+                    if (give) HeartsOf(m.friend_uid)[my] = false;
+                    send(new PKS_ZC_SEND_HEART { result = give ? PKS_ZC_SEND_HEART.RESULT.SUCCESS : PKS_ZC_SEND_HEART.RESULT.FAILED, friendUid = m.friend_uid, points = 1 });
+                    if (give) To(m.friend_uid, new PKS_ZC_NOTIFY_HEART { senderUid = my, pointsToMe = 1 });
+                    return true;
+                case PKS_CZ_HEART_LIST _:
+                    var hl = new PKS_ZC_HEART_LIST { uid = my };
+                    foreach (var h in HeartsOf(my))
+                    {
+                        var c = Info(w, h.Key);
+                        if (h.Value) hl.receivedHeart++;
+                        hl.heartList.Add(new PKS_ZC_HEART_LIST.HeartInfo { uid = h.Key, name = c == null ? "" : c.charName, received = h.Value, sentBack = HeartsOf(h.Key).ContainsKey(my) });
+                    }
+                    send(hl);
+                    return true;
+                case PKS_CZ_RECEIVE_HEART m:
+                    bool got = HeartsOf(my).TryGetValue(m.friend_uid, out bool was) && !was;
+                    if (got) HeartsOf(my)[m.friend_uid] = true;
+                    send(new PKS_ZC_RECEIVE_HEART { result = got ? PKS_ZC_RECEIVE_HEART.RESULT.SUCCESS : PKS_ZC_RECEIVE_HEART.RESULT.FAILED, friendUid = m.friend_uid });
+                    return true;
+                case PKS_CZ_PLAYER_DETAIL_INFO m:
+                    var d = Info(w, m.uid);
+                    send(new PKS_ZC_PLAYER_DETAIL_INFO { uid = m.uid, name = d == null ? "" : d.charName, jobId = d == null ? "" : d.jobID, level = d == null ? 1 : Math.Max(1, d.level) });
+                    return true;
+                case PKS_CZ_STRANGER_LIST m:
+                    var sl = new PKS_ZC_STREANGER_LIST { uid = my };
+                    foreach (int u in m.uidList)
+                    {
+                        var c = Info(w, u);
+                        sl.strangerList.Add(new PKS_ZC_STREANGER_LIST.STRANGER_INFO { uid = u, level = c == null ? 1 : Math.Max(1, c.level), online = Online.ContainsKey(u) });
+                    }
+                    send(sl);
+                    return true;
+                case PKS_CZ_CREATE_TEAM m:
+                    if (TeamOf(my) != null) { send(new PKS_ZC_CREATE_TEAM { result = 0 }); return true; }
+                    var t = new Team { Id = nextTeam++, Type = m.teamType, Captain = my };
+                    Teams[t.Id] = t;
+                    Join(w, t, my);
+                    return true;
+                case PKS_CZ_INVITE_JOIN_TEAM m:
+                    var mine = TeamOf(my);
+                    int res = !Online.ContainsKey(m.inviteUid) ? 7 : TeamOf(m.inviteUid) != null ? 8 : mine != null && mine.Members.Count >= 4 ? 6 : 0;
+                    send(new PKS_ZC_INVITE_JOIN_TEAM { result = res });
+                    if (res == 0) To(m.inviteUid, new PKS_ZC_ASK_INVITE_JOIN_TEAM { captainUid = my, captainName = me.charName, captainLevel = Math.Max(1, me.level) });
+                    return true;
+                case PKS_CZ_ANSWER_INVITE_JOIN_TEAM m:
+                    if (!m.agree || TeamOf(my) != null) { To(m.captainUid, new PKS_ZC_ANSWER_INVITE_JOIN_TEAM { inviterName = me.charName }); return true; }
+                    var ct = TeamOf(m.captainUid);
+                    if (ct == null)
+                    {
+                        ct = new Team { Id = nextTeam++, Captain = m.captainUid };
+                        Teams[ct.Id] = ct;
+                        Join(w, ct, m.captainUid);
+                    }
+                    if (ct.Members.Count < 4) Join(w, ct, my);
+                    return true;
+                case PKS_CZ_JOIN_TEAM m:
+                    Team jt = null;
+                    if (m.teamID > 0) Teams.TryGetValue(m.teamID, out jt);
+                    else if (m.memberUid > 0) jt = TeamOf(m.memberUid);
+                    int jr = jt == null ? 3 : jt.Members.Count >= 4 ? 6 : 1;
+                    send(new PKS_ZC_JOIN_TEAM { result = jr });
+                    if (jr == 1) To(jt.Captain, new PKS_ZC_ASK_JOIN_TEAM { applyUid = my, applyName = me.charName, applyLevel = Math.Max(1, me.level) });
+                    return true;
+                case PKS_CZ_ANSWER_JOIN_TEAM m:
+                    var at = TeamOf(my);
+                    var applicant = Info(w, m.applyUid);
+                    bool can = at != null && at.Captain == my && applicant != null && TeamOf(m.applyUid) == null;
+                    send(new PKS_ZC_ANSWER_JOIN_TEAM { result = can ? 1 : 19, applyName = applicant == null ? "" : applicant.charName });
+                    if (!can) return true;
+                    if (m.agree) Join(w, at, m.applyUid);
+                    else To(m.applyUid, new PKS_ZC_ANSWER_ASK_JOIN_TEAM { captainName = me.charName });
+                    return true;
+                case PKS_CZ_QUIT_TEAM _:
+                    var qt = TeamOf(my);
+                    send(new PKS_ZC_QUIT_TEAM { result = qt == null ? 3 : 1 });
+                    if (qt == null) return true;
+                    qt.Members.Remove(my);
+                    if (qt.Members.Count == 0) { Teams.Remove(qt.Id); return true; }
+                    if (qt.Captain == my) qt.Captain = qt.Members[0];
+                    foreach (int o in qt.Members) To(o, new PKS_ZC_MEMBER_QUIT_TEAM { quitUid = my, captainUid = qt.Captain });
+                    return true;
+                case PKS_CZ_KICK_TEAM_MEMBER m:
+                    var kt = TeamOf(my);
+                    if (kt == null || kt.Captain != my || !kt.Members.Contains(m.kickUid) || m.kickUid == my) return true;
+                    foreach (int o in kt.Members) To(o, new PKS_ZC_KICK_TEAM_MEMBER { result = 1, kickUid = m.kickUid });
+                    kt.Members.Remove(m.kickUid);
+                    return true;
+                case PKS_CZ_TRANSFER_CAPTAIN m:
+                    var tt = TeamOf(my);
+                    if (tt == null || tt.Captain != my || !tt.Members.Contains(m.memberUid)) { send(new PKS_ZC_TRANSFER_CAPTAIN { result = 15 }); return true; }
+                    To(m.memberUid, new PKS_ZC_ASK_TRANSFER_CAPTAIN());
+                    return true;
+                case PKS_CZ_ANSWER_TRANSFER_CAPTAIN m:
+                    var nt = TeamOf(my);
+                    if (nt == null || !m.agree) return true;
+                    nt.Captain = my;
+                    foreach (int o in nt.Members) To(o, new PKS_ZC_TRANSFER_CAPTAIN { result = 0, newCaptainUid = my });
+                    return true;
+            }
+            return false;
+        }
+    }
+}

@@ -1,0 +1,116 @@
+// Stand-in for the game server's skills, titles, emotes, revive, combat and job change: the answers
+// that keep state between requests or name the player. Rows mirror Resources/XML/Server (Skill, Title, Job).
+using System;
+using System.Collections.Generic;
+using Message.Server.Game.Protocol.CZ;
+using Message.Server.Game.Protocol.ZC;
+
+namespace GameServer
+{
+    public class WorldArea
+    {
+        const int Empty = 1000;
+        static readonly int[] FirstSkills = { 1101, 1102, 1103, Empty, Empty, Empty };
+
+        readonly Action<object> send;
+        readonly Func<int> instanceId;
+        readonly Func<PKS_ZC_CHARACTER_INFO> myInfo;
+        readonly Action<string> setJob;
+        readonly int[] slots = (int[])FirstSkills.Clone();
+        readonly Dictionary<int, int> levels = new Dictionary<int, int>();
+        readonly HashSet<int> titles = new HashSet<int> { 1 };
+        int worn = -1;
+        bool loaded;
+
+        public WorldArea(Action<object> send, Func<int> instanceId, Func<PKS_ZC_CHARACTER_INFO> myInfo, Action<string> setJob)
+        {
+            this.send = m => send(Fill(m, 0)); this.instanceId = instanceId; this.myInfo = myInfo; this.setJob = setJob;
+        }
+
+        // Required strings and nested messages present, as Wire.New makes them.
+        static object Fill(object o, int depth)
+        {
+            foreach (var p in o.GetType().GetProperties())
+            {
+                if (p.GetIndexParameters().Length > 0 || depth > 4) continue;
+                object v = p.GetValue(o);
+                if (v == null && p.CanWrite && p.PropertyType == typeof(string)) p.SetValue(o, "");
+                else if (v == null && p.CanWrite && typeof(ProtoBuf.IExtensible).IsAssignableFrom(p.PropertyType)) p.SetValue(o, Wire.New(p.PropertyType, depth + 1));
+                else if (v is ProtoBuf.IExtensible) Fill(v, depth + 1);
+            }
+            return o;
+        }
+
+        PKS_ZC_SKILL_LIST SkillList()
+        {
+            return new PKS_ZC_SKILL_LIST { SkillId1 = slots[0], SkillId2 = slots[1], SkillId3 = slots[2], SkillId4 = slots[3], SkillId5 = slots[4], SkillId6 = slots[5] };
+        }
+
+        PKS_ZC_UPDATE_TITLE Worn(int id)
+        {
+            return new PKS_ZC_UPDATE_TITLE { Titles = new PKS_ZC_TITLE_INFO { Id = id, EquipIndex = id == worn ? 0 : -1 }, CoverId = worn };
+        }
+
+        /// <summary>True when the request is answered here.</summary>
+        public bool Handle(object req)
+        {
+            switch (req)
+            {
+                case PKS_CZ_MAP_LOADING_DONE _:
+                    if (loaded) return false;
+                    loaded = true;
+                    send(SkillList());
+                    var list = new PKS_ZC_TITLE_LIST();
+                    foreach (int t in titles) list.Titles.Add(new PKS_ZC_TITLE_INFO { Id = t, EquipIndex = t == worn ? 0 : -1 });
+                    send(list);
+                    return false;
+                case PKS_CZ_SKILLBOTTON m:
+                    if (m.activebtn < 1 || m.activebtn > slots.Length) return true;
+                    int at = Array.IndexOf(slots, m.skillid_btn1);
+                    if (at >= 0 && m.skillid_btn1 != Empty) slots[at] = Empty;
+                    slots[m.activebtn - 1] = m.skillid_btn1;
+                    send(SkillList());
+                    return true;
+                case PKS_CZ_SKILLUP m:
+                    int lv = (levels.TryGetValue(m.skillid, out int had) ? had : 1) + 1;
+                    bool ok = lv <= 10;
+                    if (ok) levels[m.skillid] = lv;
+                    send(new PKS_ZC_SKILLUP { skillid = m.skillid, skilllevel = ok ? lv : lv - 1, Result = ok ? PKS_ZC_SKILLUP.RESULT.SUCCESS : PKS_ZC_SKILLUP.RESULT.FAILED });
+                    return true;
+                case PKS_CZ_SKILL_BREAKTHROUGH m:
+                    bool max = levels.TryGetValue(m.SkillId, out int l) && l >= 10;
+                    send(new PKS_ZC_SKILL_BREAKTHROUGH { SkillId = m.SkillId, NextId = m.SkillId, Result = max ? PKS_ZC_SKILL_BREAKTHROUGH.RESULT.SUCCESS : PKS_ZC_SKILL_BREAKTHROUGH.RESULT.FAILED });
+                    return true;
+                case PKS_CZ_EQUIP_TITLE m:
+                    if (m.TitleId != -1 && !titles.Contains(m.TitleId)) { send(new PKS_ZC_EQUIP_TITLE_FAILED { result = 1 }); return true; }
+                    int old = worn;
+                    worn = m.TitleId;
+                    send(Worn(m.TitleId != -1 ? m.TitleId : old));
+                    return true;
+                case PKS_CZ_EMOTICON m:
+                    send(new PKS_ZC_EMOTICON { character_instance_id = instanceId(), emot_id = m.emot_id });
+                    return true;
+                case PKS_CZ_POSE m:
+                    send(new PKS_ZC_POSE { character_instance_id = instanceId(), pose_id = m.pose_id });
+                    return true;
+                case PKS_CZ_REVIVE m:
+                    var info = myInfo();
+                    send(new PKS_ZC_REVIVE { result = 0, instance_id = instanceId(), revivePosX = info.posX, revivePosY = info.posY });
+                    return true;
+                case PKS_CZ_CHARACTER_SKILL m:
+                    send(new PKS_ZC_CHARACTER_SKILL { attacker_id = instanceId(), skill_id = m.skill_id, angleX = m.angleX, angleY = m.angleY, type = PKS_ZC_CHARACTER_SKILL.RESULT_TYPE.SUCCESS });
+                    return true;
+                case PKS_CZ_CHARACTER_ATTACK _:
+                    send(new PKS_ZC_CHARACTER_ATTACK { attacker_id = instanceId(), attack_speed = 100 });
+                    return true;
+                case PKS_CC_CHANGEJOB m:
+                    send(new PKS_CC_CHANGEJOB { job = m.job, sex = m.sex, result = PKS_CC_CHANGEJOB.ResultType.Success });
+                    setJob(m.job);
+                    var changed = myInfo();
+                    send(new PKS_ZC_CHARACTER_CHANGEJOB { info = changed, stat = new PKS_ZC_CHARACTER_STAT { instance_id = changed.id }, nature = new PKS_ZC_NATURELIST { InstanceId = changed.id } });
+                    return true;
+            }
+            return false;
+        }
+    }
+}
