@@ -195,6 +195,7 @@ public static partial class NET
         private static bool OnFamilyBarItem(MemoryStream stream)
         {
             var msg = m_protocol.OnMessageParse<PKS_ZC_FAMILY_BAR_ITEM>(stream);
+            PLAYER.FamilyPartyRewards.Add(PLAYER.ParseReward(msg.itemId.ToString(), msg.count));
             string content = TEXT.LABEL("sortGain") + COLOR.NCostYellow + msg.count + COLOR.NEnd +
                              DataProperty.DataListManager.inst.QueryName(DataProperty.ItemType.Props, msg.itemId);
             UI.RewardToast(content, 200, 0, SOUND_PATH.GetReward, 1f, 400);

@@ -63,6 +63,7 @@ public static partial class PLAYER
         Error = 0,
         Processing = 1,
         Done = 2,
+        NotLogin = 3,
     }
 
     public class ChannelMsg

@@ -10,7 +10,7 @@ using System.Text.Json;
 
 namespace YunvaIM
 {
-    public class YunVaImInterface
+    public class YunVaImInterface : ChatSingleton<YunVaImInterface>
     {
         public static Queue<InvokeEventClass> eventQueue = new Queue<InvokeEventClass>();
         /// <summary>Builds the typed reply for (command id, parser): the SDK's C# side sets it (YunvaMsgBase.GetMsg).</summary>
