@@ -48,7 +48,24 @@ public class FamilyManager
     public List<FamilyInfo> RankList = new List<FamilyInfo>();
     public FamilyInfo RankOwnInfo;
     public List<ApplyInfo> ApplyList = new List<ApplyInfo>();
-    public Dictionary<int, PracticeInfo> PracticeList = new Dictionary<int, PracticeInfo>();
+    Dictionary<int, PracticeInfo> mPracticeList = new Dictionary<int, PracticeInfo>();
+    /// <summary>The practices of the FamilyPractice table, read on first use.</summary>
+    public Dictionary<int, PracticeInfo> PracticeList
+    {
+        get
+        {
+            if (mPracticeList.Count == 0)
+            {
+                var list = DataProperty.DataListManager.inst.GetDataList("FamilyPractice");
+                for (int i = 0; list != null && i < list.Count; i++)
+                {
+                    var data = list.GetByIndex(i);
+                    mPracticeList[data.ID] = new PracticeInfo { Index = data.ID, Name = data.Name };
+                }
+            }
+            return mPracticeList;
+        }
+    }
     public FamilyHelp Help = new FamilyHelp();
     public int CurPractice = 1;
     int mMemberPage;
@@ -60,16 +77,6 @@ public class FamilyManager
 
     public const int ContentDeclaration = 1;
     public const int ContentAnnounce = 2;
-
-    FamilyManager()
-    {
-        var list = DataProperty.DataListManager.inst.GetDataList("FamilyPractice");
-        for (int i = 0; list != null && i < list.Count; i++)
-        {
-            var data = list.GetByIndex(i);
-            PracticeList[data.ID] = new PracticeInfo { Index = data.ID, Name = data.Name };
-        }
-    }
 
     public bool FunctionOpen()
     {
@@ -414,7 +421,7 @@ public class FamilyManager
         if (multiple > 1)
             UI.FloatingBox(string.Format(TEXT.MESSAGE("FamilyPracticeMultiple"), multiple), 100);
         if (UI.IsPanelVisible<Panel_FamilyPractice>())
-            UI.GetPanel<Panel_FamilyPractice>().SetSelect(info);
+            UI.GetPanel<Panel_FamilyPractice>().Init(new List<PracticeInfo>(PracticeList.Values));
     }
     #endregion
 

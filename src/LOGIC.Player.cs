@@ -550,7 +550,7 @@ public static partial class PLAYER
                             // combined, at the required level is enough to raise the event.
                             return true; // 이벤트 구현
                         }
-                        else if (CheckItemCombin(out combin_idx, matId, materialType: 0, grade: 1, rarity: 4)
+                        else if (CheckItemCombin(out combin_idx, matId, 0, 1, 4)
                                 && CurrentActorInfo.level >= matLevel)
                         {
                             return true; // 이벤트 구현

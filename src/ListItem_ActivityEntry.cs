@@ -244,7 +244,7 @@ public class ListItem_ActivityEntry : MonoBehaviour {
             PLAYER.autoPFTarget = string.Empty;
             PLAYER.autoPFType = -1;
             PLAYER.CurrentActorInfo.WrapInfo = Actor_Info.QuestWrapStatus.Start;
-            PLAYER.CurrentActor.ChangeState(CharacterState.WRAP, true);
+            PLAYER.CurrentActor.ChangeState(Util.CharacterState.WRAP, true);
             QuestManager.FindTreasureState = false;
             BattleAssistManager.inst.AutoNPCInPVP2 = true;
             PLAYER.curQuestInfo = null;
@@ -264,7 +264,7 @@ public class ListItem_ActivityEntry : MonoBehaviour {
                     PLAYER.autoPFTarget = string.Empty;
                     PLAYER.autoPFType = -1;
                     PLAYER.CurrentActorInfo.WrapInfo = Actor_Info.QuestWrapStatus.Start;
-                    PLAYER.CurrentActor.ChangeState(CharacterState.WRAP, true);
+                    PLAYER.CurrentActor.ChangeState(Util.CharacterState.WRAP, true);
                     QuestManager.FindTreasureState = false;
                     PLAYER.curQuestInfo = null;
                 }

@@ -223,6 +223,8 @@ public static partial class NET
         {
             PKS_ZC_VIP_RECHARGE msg = m_protocol.OnMessageParse<PKS_ZC_VIP_RECHARGE>(stream);
             VIPManager.Inst.Update(msg);
+            if (GiftPackManager.giftPackList.Count == 0) GiftPackManager.Init(msg); else GiftPackManager.Update(msg);
+            BonusTreasure.Update(msg.current_treasure, msg.current_treasure_receive);
             Panel_VIP panel = UI.GetPanelExist<Panel_VIP>();
             if (panel != null && panel.IsVisible())
                 panel.Invalidate();

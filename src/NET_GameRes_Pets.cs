@@ -67,8 +67,12 @@ public static partial class NET
         {
             PKS_ZC_PET_GAIN_EXP msg = m_protocol.OnMessageParse<PKS_ZC_PET_GAIN_EXP>(stream);
             UI.ReleaseWait();
-            if (msg.Result == PKS_ZC_PET_GAIN_EXP.RESULT.SUCCEED && msg.Pet != null && PLAYER.curPet != null)
-                PLAYER.OnPetLevelEXP(msg.Pet);
+            if (msg.Result == PKS_ZC_PET_GAIN_EXP.RESULT.SUCCEED && msg.Pet != null)
+            {
+                PLAYER.curPet = PLAYER.GetPetByUid(msg.Pet.Uid) ?? PLAYER.curPet;
+                if (PLAYER.curPet != null)
+                    PLAYER.OnPetLevelEXP(msg.Pet);
+            }
             else if (msg.Result != PKS_ZC_PET_GAIN_EXP.RESULT.SUCCEED)
                 UI.FloatingBox(TEXT.MESSAGE("MaterialNotEnough"));
             return true;

@@ -813,7 +813,7 @@ public static partial class PLAYER
             UI.DelayReflushQue.Enqueue(delayMsg);
             return;
         }
-        if (mode == QuickEquipMode.Init) {
+        if (mode == QuickEquipMode.NewItem) {
             NewItemEquip(item);
         } else if (mode == QuickEquipMode.OnLine) {
             OnNormalQuickEquip();

@@ -789,6 +789,8 @@ public static partial class PLAYER
     //玩家坐骑信息
     public static void InitMount(PKS_ZC_PET_MOUNTS_STRENGTHEN msg)
     {
+        if (msg == null)
+            return;
         // The mount strengthen state is kept in static fields on PetInfo, not on a single pet
         // object.
         PetInfo.exp = msg.Exp;

@@ -48,7 +48,9 @@ public static partial class PLAYER
         m_pet_list.Sort(OrderByEquip);
         pet_piece_list.Sort(OrderByPiect);
         EquipPetList = m_pet_list.Where(p => p.IsEquip).OrderBy(p => p.EquipIndex).ToList();
-        Singleton<RedEventManager>.inst.EventDic[RedEventManager.EventType.PetUpdate].Changed = true;
+        RedEventManager.RedEventInfo info;
+        if (Singleton<RedEventManager>.inst.EventDic.TryGetValue(RedEventManager.EventType.PetUpdate, out info))
+            info.Changed = true;
     }
 
     public static PetInfoNew GetPetByUid(ulong uid)

@@ -176,4 +176,21 @@ public static partial class PLAYER
             panel.SetVisible(true);
         return panel;
     }
+
+    static int lastZeroDay = -1;
+
+    // At midnight the daily welfare and activity red dots are worked out again.
+    public static void CheckZeroOclock()
+    {
+        int day = Singleton<RefreshTimer>.inst.GetSyncTime().DayOfYear;
+        if (lastZeroDay != -1 && lastZeroDay != day)
+        {
+            RedEventManager red = Singleton<RedEventManager>.inst;
+            red.EventDic[RedEventManager.EventType.Welfare7Day].Changed = true;
+            red.EventDic[RedEventManager.EventType.WelfareSign].Changed = true;
+            red.EventDic[RedEventManager.EventType.WelfareOnLine].Changed = true;
+            red.EventDic[RedEventManager.EventType.ActivityBox].Changed = true;
+        }
+        lastZeroDay = day;
+    }
 }

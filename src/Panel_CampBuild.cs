@@ -10,6 +10,7 @@ public class Panel_CampBuild : IPanel
         UI.AddPanel<Panel_CampBuild>(this);
         UIEventListener.Get(transform.Find("Close").gameObject).onClick = delegate { SetVisible(false); };
         UIEventListener.Get(transform.Find("Accept").gameObject).onClick = delegate { OnAccept(); };
+        UIEventListener.Get(transform.Find("Commit").gameObject).onClick = delegate { OnCommit(); };
     }
 
     protected override void OnOpen()
@@ -17,6 +18,18 @@ public class Panel_CampBuild : IPanel
         transform.Find("Count").GetComponent<UILabel>().text = CampManager.AcquisitionCount.ToString();
         transform.Find("Blessing").GetComponent<UILabel>().text = CampManager.BlessingCount + "/" + CampManager.BlessingCntMax;
         transform.Find("OpenTime").GetComponent<UILabel>().text = CampManager.BuildOpenTime;
+    }
+
+    void OnCommit()
+    {
+        var quest = QuestManager.campBuildQuest;
+        if (quest == null || !quest.IsComplete || quest.isCommit)
+        {
+            UI.FloatingBox(TEXT.MESSAGE("CampBuildQuestIsNull"), 100);
+            return;
+        }
+        NET.GAME_REQ.Request_CommitCampBuildQuest();
+        SetVisible(false);
     }
 
     void OnAccept()

@@ -23,6 +23,7 @@ public class Panel_CampWarEntry : IPanel
     {
         mLabels["Name"].text = TEXT.LABEL("CampBattleHelp");
         mLabels["Time"].text = TEXT.LABEL("CampBattleTime");
+        NET.GAME_REQ.Request_CampBattleInfo();
     }
 
     protected override void OnInvalidate()

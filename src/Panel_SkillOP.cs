@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_SkillOP: the skill inventory. Its list holds the player's skills
+// Stands in for the missing Panel_SkillOP: the skill inventory. Its list holds the job's basic skills
 // (ListItem_SkillInventoryItem), its slots the equipped ones (ListItem_SkillInventorySlot), normal
 // or arena (PLAYER.SkillInventoryMode).
 using System.Collections.Generic;
@@ -40,8 +40,14 @@ public class Panel_SkillOP : IPanel
             Destroy(item.gameObject);
         mItems.Clear();
         int n = 0;
-        foreach (Share.SkillInfo info in PLAYER.GetBasickSkills().Values)
+        foreach (int id in Share.SkillInfo.GetBasicSkillIDsByJob(PLAYER.CurrentActorInfo.jobID))
         {
+            Share.SkillInfo info = PLAYER.GetSkillInfoByID(id);
+            if (info == null)
+            {
+                info = new Share.SkillInfo(id);
+                info.IsLocked = PLAYER.CurrentActorInfo.level < info.UnLockLevel;
+            }
             ListItem_SkillInventoryItem item = UI.CreateListItem<ListItem_SkillInventoryItem>(mListRoot, new Vector3(0f, -100f * n++, 0f));
             item.Bind(info);
             mItems.Add(item);

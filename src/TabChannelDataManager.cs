@@ -11,6 +11,8 @@ public class TabChannelDataManager : ChatSingleton<TabChannelDataManager>
     public override void Init()
     {
         EventListenerManager.AddListener(ProtocolEnum.IM_CHANNEL_MESSAGE_NOTIFY, OnChannelMessageNotify);
+        // Private messages are received from sign-in on, before the private chat window exists.
+        tabP2PDataManager p2p = tabP2PDataManager.instance;
     }
 
     public int UnReadCount

@@ -1997,7 +1997,7 @@ public static class UI
         // without any effect.
         if (PLAYER.CurrentActor != null && IsPanelVisible<Panel_PlayerInfoSimple>())
         {
-            if (PLAYER.DungeonModeInfo == ConstValue.TEAM_DUNGEON)
+            if (PLAYER.DungeonModeInfo == PLAYER.DungeonMode.TeamBoss)
             {
                 if (TeamManager.IsPublished)
                 {

@@ -103,11 +103,6 @@ public class WeddingManager
     public string[] GetHostGiftCostList(int stage) { return ConfigList("HostGiftCost" + stage); }
 
     #region requests
-    public void GoRegistry(int state)
-    {
-        NET.GAME_REQ.Request_WeddingGoRegistry(state);
-    }
-
     public void GetWeddingTime()
     {
         NET.GAME_REQ.Request_GetWeddingTimes();

@@ -648,7 +648,7 @@ public class Widget_Action_new : UnityEngine.MonoBehaviour {
 				Share.CardInfo equipCard = PLAYER.GetCardByUID(PLAYER.equipSlots[i]);
 				if(equipCard != null)
 				{
-					if(equipCard.Type == (int)Share.Protocol.Def.CardType.Equipment)
+					if(equipCard.Type == (int)Share.CardType.EQUIP)
 					{
 						ishaveEquip = true;
 						break;

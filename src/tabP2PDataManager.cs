@@ -18,6 +18,8 @@ public class tabP2PDataManager : ChatSingleton<tabP2PDataManager>
         if (msg == null) return;
         int uid;
         if (!int.TryParse(msg.playerInfo.GameUID, out uid)) return;
+        Panel_ChatAbove above = UI.GetPanelExist<Panel_ChatAbove>();
+        if (above != null && above.HideNonFriendMsg && Friends.GetFriend(uid) == null) return;
         msg.Source = MsgSouce.P2P_Online;
         msg.ChatType = DEF_CHAT.Type.Personal;
         if (!ChatManager.Inst.ChatterList.ContainsKey(uid))

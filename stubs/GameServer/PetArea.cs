@@ -34,6 +34,11 @@ namespace GameServer
             new PKS_ZC_MONSTERCARD_ITEM { CardUid = 1, CardId = 1001, CardSlot = -1 },
             new PKS_ZC_MONSTERCARD_ITEM { CardUid = 2, CardId = 1003, CardSlot = -1 },
         };
+        readonly PKS_ZC_PET_MOUNTS_STRENGTHEN strengthen = new PKS_ZC_PET_MOUNTS_STRENGTHEN();
+        const int ImmuneLevels = 3;
+        readonly Dictionary<int, PKS_ZC_AbilityBook> books = new Dictionary<int, PKS_ZC_AbilityBook>();
+        readonly Random random = new Random(11);
+        bool resourceGot;
         ulong nextUid = 20;
         int fruitFree = 4;
         bool loaded;
@@ -46,6 +51,20 @@ namespace GameServer
         static string Now() { return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); }
 
         PKS_ZC_PET Find(ulong uid) { return pets.Find(p => p.Uid == uid); }
+
+        /// <summary>An open attribute row: one of the three types of the AbilitySlot rows, colour 3 the perfect one.</summary>
+        PKS_ZC_AbiltyAttribute Roll()
+        {
+            var type = new PKS_ZC_AbilityType { AbilityType = (PKS_ZC_AbilityType.RESULT)random.Next(0, 3) };
+            return new PKS_ZC_AbiltyAttribute { type = type, count = random.Next(10, 51), color = random.Next(0, 4) };
+        }
+
+        static PKS_ZC_AbiltyAttribute Closed()
+        {
+            return new PKS_ZC_AbiltyAttribute { type = new PKS_ZC_AbilityType { AbilityType = PKS_ZC_AbilityType.RESULT.IS_CLOSED } };
+        }
+
+        static bool IsClosed(PKS_ZC_AbiltyAttribute a) { return a.type.AbilityType == PKS_ZC_AbilityType.RESULT.IS_CLOSED; }
 
         /// <summary>True when the request is answered here.</summary>
         public bool Handle(object req)
@@ -62,7 +81,79 @@ namespace GameServer
                     info.CardList.AddRange(cards.FindAll(c => c.CardSlot < 0));
                     info.EquipList.AddRange(cards.FindAll(c => c.CardSlot >= 0));
                     send(info);
+                    var known = new PKS_ZC_EnterWordAbilityBooksInfo();
+                    known.books.AddRange(books.Values);
+                    send(known);
                     return false;
+                case PKS_CZ_PetGetResource _:
+                {
+                    var got = new PKS_ZC_PetResourcesList();
+                    if (!resourceGot)
+                        foreach (var mount in mounts)
+                        {
+                            var res = new PKS_ZC_PetResource { petTypeId = mount.TypeId, Multiples = 1 };
+                            res.Resources.Add(new PKS_ZC_Coin { CoinNum = 7, Count = 10 });
+                            got.ResourcesList.Add(res);
+                        }
+                    resourceGot = true;
+                    send(got);
+                    return true;
+                }
+                case PKS_CZ_AbilityBookOpen m:
+                {
+                    if (!books.ContainsKey(m.positionid))
+                        books[m.positionid] = new PKS_ZC_AbilityBook { positionid = m.positionid, A1 = Roll(), A2 = Closed(), A3 = Closed() };
+                    send(books[m.positionid]);
+                    return true;
+                }
+                case PKS_CZ_AbilityOpenSlot2 m:
+                {
+                    PKS_ZC_AbilityBook book;
+                    var r = new PKS_ZC_AbilityOpenSlot2 { positionid = m.positionid };
+                    if (!books.TryGetValue(m.positionid, out book)) r.result = PKS_ZC_AbilityOpenSlot2.RESULT.NOT_BOOK_EXIST;
+                    else if (!IsClosed(book.A2)) r.result = PKS_ZC_AbilityOpenSlot2.RESULT.ALREADY_OPEN;
+                    else book.A2 = Roll();
+                    if (book != null) { r.A1 = book.A1; r.A2 = book.A2; r.A3 = book.A3; }
+                    send(r);
+                    return true;
+                }
+                case PKS_CZ_AbilityOpenSlot3 m:
+                {
+                    PKS_ZC_AbilityBook book;
+                    var r = new PKS_ZC_AbilityOpenSlot3 { positionid = m.positionid };
+                    if (!books.TryGetValue(m.positionid, out book)) r.result = PKS_ZC_AbilityOpenSlot3.RESULT.NOT_BOOK_EXIST;
+                    else if (!IsClosed(book.A3)) r.result = PKS_ZC_AbilityOpenSlot3.RESULT.ALREADY_OPEN;
+                    else book.A3 = Roll();
+                    if (book != null) { r.A1 = book.A1; r.A2 = book.A2; r.A3 = book.A3; }
+                    send(r);
+                    return true;
+                }
+                case PKS_CZ_AbilityOpenSlot2And3 m:
+                {
+                    PKS_ZC_AbilityBook book;
+                    var r = new PKS_ZC_AbilityOpenSlot2And3 { positionid = m.positionid };
+                    if (!books.TryGetValue(m.positionid, out book)) r.result = PKS_ZC_AbilityOpenSlot2And3.RESULT.NOT_BOOK_EXIST;
+                    else if (!IsClosed(book.A2) && !IsClosed(book.A3)) r.result = PKS_ZC_AbilityOpenSlot2And3.RESULT.ALREADY_OPEN;
+                    else { if (IsClosed(book.A2)) book.A2 = Roll(); if (IsClosed(book.A3)) book.A3 = Roll(); }
+                    if (book != null) { r.A1 = book.A1; r.A2 = book.A2; r.A3 = book.A3; }
+                    send(r);
+                    return true;
+                }
+                case PKS_CZ_AbilityBookRecast m:
+                {
+                    PKS_ZC_AbilityBook book;
+                    var r = new PKS_ZC_RecastResult();
+                    if (!books.TryGetValue(m.positionid, out book)) r.result = PKS_ZC_RecastResult.RESULT.NOT_BOOK_EXIST;
+                    else
+                    {
+                        if (!m.isLockA1) book.A1 = Roll();
+                        if (!m.isLockA2 && !IsClosed(book.A2)) book.A2 = Roll();
+                        if (!m.isLockA3 && !IsClosed(book.A3)) book.A3 = Roll();
+                        r.books.Add(book);
+                    }
+                    send(r);
+                    return true;
+                }
                 case PKS_CZ_PET_FIGHTING m: Fighting(m); return true;
                 case PKS_CZ_PET_GAIN_EXP m: GainExp(m); return true;
                 case PKS_CZ_PET_RAISE_STAR m:
@@ -76,8 +167,16 @@ namespace GameServer
                 case PKS_CZ_PET_REINCARNATION m:
                 {
                     var pet = Find(m.Uid);
-                    bool ok = pet != null && Pets[pet.TypeId][1] != 0 && pet.Stars >= Pets[pet.TypeId][0];
-                    if (ok) { pet.TypeId = Pets[pet.TypeId][1]; pet.Stars = 1; }
+                    var food = pet == null ? null : pets.Find(p => p != pet && p.TypeId == pet.TypeId && p.EquipIndex < 0);
+                    bool ok = food != null && Pets[pet.TypeId][1] != 0 && pet.Stars >= Pets[pet.TypeId][0];
+                    if (ok)
+                    {
+                        pet.TypeId = Pets[pet.TypeId][1]; pet.Stars = 1;
+                        pets.Remove(food);
+                        var removed = new PKS_ZC_REMOVE_PET();
+                        removed.Uids.Add(food.Uid);
+                        send(removed);
+                    }
                     send(new PKS_ZC_PET_REINCARNATION { Result = ok ? PKS_ZC_PET_REINCARNATION.RESULT.SUCCEED : PKS_ZC_PET_REINCARNATION.RESULT.FAIL, Pet = pet });
                     return true;
                 }
@@ -119,6 +218,33 @@ namespace GameServer
                     var update = new PKS_ZC_UPDATE_MOUNT_PET_LIST();
                     update.Pets.Add(mount);
                     send(update);
+                    return true;
+                }
+                case PKS_CZ_PET_MOUNTS m:
+                {
+                    var mount = mounts.Find(x => x.TypeId == m.TypeId);
+                    if (mount != null)
+                    {
+                        int equip = mount.EquipIndex == -1 ? 0 : -1;
+                        foreach (var x in mounts) x.EquipIndex = -1;
+                        mount.EquipIndex = equip;
+                        var update = new PKS_ZC_UPDATE_MOUNT_PET_LIST();
+                        update.Pets.AddRange(mounts);
+                        send(update);
+                    }
+                    send(new PKS_ZC_PET_MOUNTS { Result = mount != null ? PKS_ZC_PET_MOUNTS.RESULT.SUCCEED : PKS_ZC_PET_MOUNTS.RESULT.FAIL, TypeId = m.TypeId });
+                    return true;
+                }
+                case PKS_CZ_MOUNTS_STRENGTHEN_LEVEL _:
+                    strengthen.Exp += 10;
+                    if (strengthen.Exp >= 100) { strengthen.Exp -= 100; strengthen.Level++; }
+                    send(new PKS_ZC_MOUNTS_STRENGTHEN_LEVEL { Result = PKS_ZC_MOUNTS_STRENGTHEN_LEVEL.RESULT.SUCCEED, Info = strengthen });
+                    return true;
+                case PKS_CZ_MOUNTS_STRENGTHEN_STAR _:
+                {
+                    bool ok = strengthen.StarLevel < ImmuneLevels;
+                    if (ok) strengthen.StarLevel++;
+                    send(new PKS_ZC_MOUNTS_STRENGTHEN_STAR { Result = ok ? PKS_ZC_MOUNTS_STRENGTHEN_STAR.RESULT.SUCCEED : PKS_ZC_MOUNTS_STRENGTHEN_STAR.RESULT.FAIL, Info = strengthen });
                     return true;
                 }
                 case PKS_CZ_MONSTERCARD_EQUIP m: EquipCards(m); return true;

@@ -27,7 +27,7 @@ namespace GameServer
         readonly Dictionary<int, PKS_ZC_QUEST> held = new Dictionary<int, PKS_ZC_QUEST>();
         readonly Dictionary<int, int> stars = new Dictionary<int, int>();
         bool loaded;
-        int dungeon, dungeonUid = 1, rank = 100;
+        int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3;
 
         public QuestArea(Action<object> send, Func<int, object> enterZone, Func<int> startZone)
         {
@@ -72,6 +72,7 @@ namespace GameServer
                     var ws = new PKS_ZC_WONDERLAND_STATE { EnterNumber = 5 };
                     ws.Stages.Add(new PKS_ZC_WONDERLAND_STAGE { StageId = 5001 });
                     send(ws);
+                    send(new PKS_ZC_TAVERN_INFO { DealNum = deals });
                     return false;
                 case PKS_CZ_CHARACTER_AUTOPATHFINDING m:
                     foreach (var q in held.Values)
@@ -91,6 +92,22 @@ namespace GameServer
                     if (!held.TryGetValue(m.TaskId, out var daily) || daily.Daily == null) return false;
                     daily.Daily.Stars = daily.Daily.Stars % 5 + 1;
                     send(daily);
+                    return true;
+                case PKS_CZ_OPEN_TAVERN_BOX _:
+                case PKS_CZ_REFRESH_TAVERN_BOX _:
+                    var box = new PKS_ZC_TAVERN_BOX_INFO();
+                    box.Cards.AddRange(new[] { 3001, 2001, 2101 });
+                    send(box);
+                    return true;
+                case PKS_CZ_INVITE_HUNTER _:
+                    send(new PKS_ZC_INVITE_HUNTER { HunterId = hunter = 1 });
+                    return true;
+                case PKS_CZ_CARD_DEAL _:
+                    if (hunter == 0 || deals == 0) send(new PKS_ZC_CARD_DEAL { Result = PKS_ZC_CARD_DEAL.RESULT.FAIL_NO_TIMES });
+                    else { deals--; send(new PKS_ZC_CARD_DEAL { CardId = 3001 }); }
+                    return true;
+                case PKS_CZ_ADD_DEALNUM _:
+                    send(new PKS_ZC_ADD_DEALNUM { DealNum = ++deals });
                     return true;
                 case PKS_CZ_ENTER_DUNGEON m:
                     bool wl = m.Type == PKS_CZ_ENTER_DUNGEON.DungeonIdType.Wonderland;

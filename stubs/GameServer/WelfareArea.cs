@@ -1,6 +1,6 @@
 // Stand-in for the game server's welfare and activities: the answers that keep state between requests
 // (7-day gifts, sign-in, level and online rewards, Christmas days, red-packet wall, gift codes,
-// recharge dividend, lucky wheels). Rows mirror Resources/XML/Server (Welfare*, WelfareConfig). Nothing here pays:
+// recharge dividend, lucky wheels, offline experience). Rows mirror Resources/XML/Server (Welfare*, WelfareConfig). Nothing here pays:
 // whatever needs a top-up or diamonds (the dividend, the wheels) is refused.
 using System;
 using System.Collections.Generic;
@@ -105,6 +105,8 @@ namespace GameServer
                     send(new PKS_ZC_GET_TURNTABLE_REWARD { Result = 1, Group = m.Group }); return true;
                 case PKS_CZ_GET_DIAMOND_TURNTABLE_REWARD m:
                     send(new PKS_ZC_GET_TURNTABLE_REWARD { Result = 1, Group = m.Group }); return true;
+                case PKS_CZ_GET_OFFLINE_REWARD m:
+                    send(new PKS_ZC_GET_OFFLINE_REWARD { result = m.free ? 1 : 25 }); return true;
                 case PKS_CZ_GET_BONUS_TREASURE _:
                     send(new PKS_ZC_GET_BONUS_TREASURE { Result = 1 }); return true;
             }

@@ -27,6 +27,7 @@ namespace GameServer
         WorldArea world;
         WelfareArea welfare;
         PetArea pets;
+        FamilyArea family;
 
         protected override void Handle(uint id, object req)
         {
@@ -34,6 +35,7 @@ namespace GameServer
             if (character != null && (world ??= new WorldArea(Send, () => instanceId, () => EnterZone(World.StartZone).myself.info, j => character.jobID = j)).Handle(req)) return;
             if (character != null && (welfare ??= new WelfareArea(Send, () => character.level)).Handle(req)) return;
             if (character != null && (pets ??= new PetArea(Send, () => Math.Max(1, character.level))).Handle(req)) return;
+            if (character != null && (family ??= new FamilyArea(Send, () => character)).Handle(req)) return;
             switch (req)
             {
                 case PKS_CZ_ENTER_WORLD m: EnterWorld(m); return;

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public static class NGUITools
 {
-    public static T FindInParents<T>(GameObject go) where T : Component
+    public static T FindInParents<T>(this GameObject go) where T : Component
     {
         if (go == null) return null;
         for (Transform t = go.transform; t != null; t = t.parent)

@@ -7,6 +7,27 @@ namespace Message.Server.Game.Protocol.CZ
 	[Serializable, ProtoBuf.ProtoContract(Name="PKS_CZ_CHARACTER_APC")]
 	public class PKS_CZ_CHARACTER_APC : global::ProtoBuf.IExtensible
 	{
+		private int _instance_uid;
+		[global::ProtoBuf.ProtoMember(1, IsRequired=true, Name="instance_uid", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public int instance_uid
+		{
+			get { return this._instance_uid; }
+			set { this._instance_uid = value; }
+		}
+		private bool _isExist;
+		[global::ProtoBuf.ProtoMember(2, IsRequired=true, Name="isExist", DataFormat=global::ProtoBuf.DataFormat.Default)]
+		public bool isExist
+		{
+			get { return this._isExist; }
+			set { this._isExist = value; }
+		}
+		private int _owner_instance_id;
+		[global::ProtoBuf.ProtoMember(3, IsRequired=true, Name="owner_instance_id", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public int owner_instance_id
+		{
+			get { return this._owner_instance_id; }
+			set { this._owner_instance_id = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{

@@ -1,0 +1,9 @@
+// Stands in for the missing ENUM.LuckDrawType: which lucky wheel a button opens (LuckDraw.Normal, LuckDraw.DiamondNor).
+namespace ENUM
+{
+    public enum LuckDrawType
+    {
+        DEFAULT = 1,
+        DIAMOND = 3,
+    }
+}

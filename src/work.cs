@@ -1,0 +1,10 @@
+// Stands in for the missing work: the DecalShadow prefab's component that shader_mananger switches on.
+using UnityEngine;
+
+public class work : MonoBehaviour
+{
+    public void EnableShadow()
+    {
+        gameObject.SetActive(true);
+    }
+}

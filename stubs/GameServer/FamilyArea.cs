@@ -1,0 +1,202 @@
+// Stand-in for the game server's camps, families and marriage proposals: what a later request or another
+// connected player must see again (the camp joined, the families, their members and applicants, a proposal).
+using System;
+using System.Collections.Generic;
+using Message.Server.Barrack.Protocol.Client;
+using Message.Server.Game.Protocol.CZ;
+using Message.Server.Game.Protocol.ZC;
+
+namespace GameServer
+{
+    public class FamilyArea
+    {
+        class Family
+        {
+            public int Id, Level = 1;
+            public string Name, Declaration = "", Announcement = "";
+            public Dictionary<int, int> Titles = new Dictionary<int, int>();   // uid -> title (1 leader .. 4 normal)
+            public List<int> Applicants = new List<int>();
+        }
+
+        static readonly Dictionary<int, FamilyArea> Online = new Dictionary<int, FamilyArea>();
+        static readonly Dictionary<int, Family> Families = new Dictionary<int, Family>();
+        static readonly Dictionary<int, int> Camps = new Dictionary<int, int>();
+        static int nextFamily = 1;
+
+        readonly Action<object> send;
+        readonly Func<PKS_BC_CHARACTER_INFO> me;
+
+        public FamilyArea(Action<object> send, Func<PKS_BC_CHARACTER_INFO> me) { this.send = send; this.me = me; }
+
+        static void To(int uid, object msg) { if (Online.TryGetValue(uid, out var s)) s.send(msg); }
+        static Family FamilyOf(int uid) { foreach (var f in Families.Values) if (f.Titles.ContainsKey(uid)) return f; return null; }
+        static PKS_BC_CHARACTER_INFO Info(int uid) => Online.TryGetValue(uid, out var s) ? s.me() : new PKS_BC_CHARACTER_INFO { uid = uid, charName = "", jobID = "1" };
+        static int Job(PKS_BC_CHARACTER_INFO c) => int.TryParse(c.jobID, out int j) ? j : 1;
+
+        static PKS_ZC_FAMILY_SIMPLE_INFO Simple(Family f, int viewer)
+        {
+            int chief = 0;
+            foreach (var kv in f.Titles) if (kv.Value == 1) chief = kv.Key;
+            var c = Info(chief);
+            return new PKS_ZC_FAMILY_SIMPLE_INFO
+            {
+                fid = f.Id, familyName = f.Name, level = f.Level, mamberCount = f.Titles.Count, applied = f.Applicants.Contains(viewer),
+                declaration = f.Declaration, rank = f.Id, contribution = 0, weekContribution = 0, chiefUid = chief, chiefName = c.charName,
+                chiefJob = Job(c), sort = f.Id, uid = chief,
+            };
+        }
+
+        static PKS_ZC_FAMILY_MEMBER_INFO Member(int uid, int title)
+        {
+            var c = Info(uid);
+            return new PKS_ZC_FAMILY_MEMBER_INFO
+            {
+                uid = uid, name = c.charName, level = Math.Max(1, c.level), job = Job(c), title = title, contributed = 0,
+                lastLoginTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), isOnline = Online.ContainsKey(uid),
+            };
+        }
+
+        static void Notify(int uid)
+        {
+            var f = FamilyOf(uid);
+            To(uid, new PKS_ZC_FAMILY_NOTIFY { fild = f?.Id ?? -1, title = f != null ? f.Titles[uid] : 0, level = f?.Level ?? 0, hasApplication = f != null && f.Applicants.Count > 0 && f.Titles[uid] <= 2 });
+        }
+
+        void SendInfo(int my)
+        {
+            var f = FamilyOf(my);
+            if (f == null)
+            {
+                var list = new PKS_ZC_FAMILY_LIST();
+                foreach (var x in Families.Values) list.list.Add(Simple(x, my));
+                send(list);
+                return;
+            }
+            var d = new PKS_ZC_FAMILY_DETAIL_INFO { info = Simple(f, my), announcement = f.Announcement, nextLevelContribution = 1000 };
+            foreach (var kv in f.Titles)
+            {
+                d.memberList.Add(Member(kv.Key, kv.Value));
+                if (Online.ContainsKey(kv.Key)) d.onlineCount++;
+            }
+            send(d);
+        }
+
+        /// <summary>True when the request is answered here.</summary>
+        public bool Handle(object req)
+        {
+            var c = me();
+            if (c == null) return false;
+            int my = c.uid;
+            Online[my] = this;
+            var fam = FamilyOf(my);
+            switch (req)
+            {
+                case PKS_CZ_JOININ_CAMP m:
+                    int camp = m.CampId == 0 ? new Random().Next(1, 3) : m.CampId;
+                    Camps[my] = camp;
+                    send(new PKS_ZC_JOININ_CAMP { Result = camp == 1 || camp == 2, CampId = camp });
+                    return true;
+                case PKS_CZ_REPLACE_CAMP m:
+                    var rep = new PKS_ZC_REPLACE_CAMP { CampId = m.CampId };
+                    if (fam != null) rep.Result = PKS_ZC_REPLACE_CAMP.RESULT.IN_FAMILY;
+                    else Camps[my] = m.CampId;
+                    send(rep);
+                    return true;
+                case PKS_CZ_FAMILY_INFO _:
+                    SendInfo(my);
+                    return true;
+                case PKS_CZ_SEARCH_FAMILY m:
+                    var found = new PKS_ZC_SEARCH_FAMILY { result = 1 };
+                    foreach (var x in Families.Values) if (x.Name.Contains(m.name ?? "")) found.list.Add(Simple(x, my));
+                    send(found);
+                    return true;
+                case PKS_CZ_CREATE_FAMILY m:
+                    bool taken = string.IsNullOrEmpty(m.name) || fam != null;
+                    foreach (var x in Families.Values) taken |= x.Name == m.name;
+                    if (taken) { send(new PKS_ZC_CREATE_FAMILY { result = 0 }); return true; }
+                    var nf = new Family { Id = nextFamily++, Name = m.name, Declaration = m.declaration ?? "" };
+                    nf.Titles[my] = 1;
+                    Families[nf.Id] = nf;
+                    send(new PKS_ZC_CREATE_FAMILY { result = 1, fid = nf.Id });
+                    Notify(my);
+                    return true;
+                case PKS_CZ_JOIN_FAMILY m:
+                    if (fam != null || !Families.TryGetValue(m.fid, out var jf)) { send(new PKS_ZC_JOIN_FAMILY { result = 0, fid = m.fid }); return true; }
+                    if (!jf.Applicants.Contains(my)) jf.Applicants.Add(my);
+                    send(new PKS_ZC_JOIN_FAMILY { result = 1, fid = m.fid });
+                    foreach (var kv in jf.Titles) if (kv.Value <= 2) To(kv.Key, new PKS_ZC_NEW_FAMILY_APPLICANT { uid = my });
+                    return true;
+                case PKS_CZ_FAMILY_APPLY_LIST _:
+                    var al = new PKS_ZC_FAMILY_APPLY_LIST();
+                    if (fam != null)
+                        foreach (int a in fam.Applicants)
+                        {
+                            var ai = Info(a);
+                            al.list.Add(new PKS_ZC_FAMILY_APPLICATION_INFO { uid = a, name = ai.charName, level = Math.Max(1, ai.level), job = Job(ai), power = 100, time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") });
+                        }
+                    send(al);
+                    return true;
+                case PKS_CZ_FAMILY_APPLICATION_AGREE m:
+                    var agree = new PKS_ZC_FAMILY_APPLICATION_AGREE();
+                    if (fam == null || !fam.Applicants.Contains(m.applyUid)) { send(agree); return true; }
+                    fam.Applicants.Remove(m.applyUid);
+                    agree.removeApplyList.Add(m.applyUid);
+                    if (FamilyOf(m.applyUid) != null) agree.result = 37;
+                    else if (fam.Titles.Count >= 10 + fam.Level * 5) agree.result = 38;
+                    else if (m.agree)
+                    {
+                        fam.Titles[m.applyUid] = 4;
+                        agree.result = 1;
+                        agree.newMemberList.Add(Member(m.applyUid, 4));
+                        Notify(m.applyUid);
+                    }
+                    send(agree);
+                    return true;
+                case PKS_CZ_QUIT_FAMILY _:
+                    if (fam == null) { send(new PKS_ZC_QUIT_FAMILY { result = 0 }); return true; }
+                    fam.Titles.Remove(my);
+                    if (fam.Titles.Count == 0) Families.Remove(fam.Id);
+                    else if (!fam.Titles.ContainsValue(1)) { foreach (int u in new List<int>(fam.Titles.Keys)) { fam.Titles[u] = 1; break; } }
+                    send(new PKS_ZC_QUIT_FAMILY { result = 1 });
+                    Notify(my);
+                    return true;
+                case PKS_CZ_KICK_FAMILY_MEMBER m:
+                    bool canKick = fam != null && fam.Titles[my] <= 2 && fam.Titles.ContainsKey(m.memberUid) && m.memberUid != my;
+                    if (canKick) { fam.Titles.Remove(m.memberUid); Notify(m.memberUid); }
+                    send(new PKS_ZC_KICK_FAMILY_MEMBER { result = canKick ? 1 : 0, memberUid = m.memberUid });
+                    return true;
+                case PKS_CZ_ASSIGN_FAMILY_TITLE m:
+                    if (fam == null || fam.Titles[my] != 1 || !fam.Titles.ContainsKey(m.memberUid)) { send(new PKS_ZC_ASSIGN_FAMILY_TITLE { result = 0 }); return true; }
+                    if (m.title == 1) fam.Titles[my] = 4;
+                    fam.Titles[m.memberUid] = m.title;
+                    send(new PKS_ZC_ASSIGN_FAMILY_TITLE { result = 1, memberUid = m.memberUid, memberTitle = m.title, myTitle = fam.Titles[my] });
+                    return true;
+                case PKS_CZ_FAMILY_CONTENT_EDIT m:
+                    if (fam == null) { send(new PKS_ZC_FAMILY_CONTENT_EDIT { result = 0 }); return true; }
+                    if (m.type == 1) fam.Declaration = m.content; else fam.Announcement = m.content;
+                    send(new PKS_ZC_FAMILY_CONTENT_EDIT { result = 1, type = m.type, content = m.content });
+                    return true;
+                case PKS_CZ_LOVER_GET_WEDDINGTIMES _:
+                    send(new PKS_ZC_LOVER_GET_WEDDINGTIMES { weddingTimes = "20:00|20:30|21:00" });
+                    return true;
+                case PKS_CZ_LOVER_GET_MARRIED_REQUSET m:
+                    if (!Online.ContainsKey(m.loverUid)) { send(new PKS_ZC_LOVER_GET_MARRIED_REQUSET { Result = PKS_ZC_LOVER_GET_MARRIED_REQUSET.RESULT.NOTATEAM, name = "", weddingTime = m.weddingTime }); return true; }
+                    send(new PKS_ZC_LOVER_GET_MARRIED_REQUSET { Result = PKS_ZC_LOVER_GET_MARRIED_REQUSET.RESULT.SUCCESS, name = "", weddingTime = m.weddingTime });
+                    To(m.loverUid, new PKS_ZC_LOVER_GET_MARRIED_REQUSET { Result = PKS_ZC_LOVER_GET_MARRIED_REQUSET.RESULT.SUCCESS, name = c.charName, weddingTime = m.weddingTime });
+                    Proposals[m.loverUid] = my;
+                    return true;
+                case PKS_CZ_LOVER_GET_MARRIED_ANSWER m:
+                    if (!Proposals.TryGetValue(my, out int asker)) return false;
+                    Proposals.Remove(my);
+                    var ans = m.Answer == PKS_CZ_LOVER_GET_MARRIED_ANSWER.ANSWER.AGREE ? PKS_ZC_LOVER_GET_MARRIED_ANSWER.RESULT.AGREE : PKS_ZC_LOVER_GET_MARRIED_ANSWER.RESULT.REFUSE;
+                    To(asker, new PKS_ZC_LOVER_GET_MARRIED_ANSWER { Result = ans, name = c.charName, weddingTime = m.weddingTime });
+                    send(new PKS_ZC_LOVER_GET_MARRIED_ANSWER { Result = ans, name = Info(asker).charName, weddingTime = m.weddingTime });
+                    return true;
+            }
+            return false;
+        }
+
+        // the one asked -> the one asking
+        static readonly Dictionary<int, int> Proposals = new Dictionary<int, int>();
+    }
+}
