@@ -28,7 +28,7 @@ public class Panel_ChatPerson : IPanel
 
     protected override void OnOpen()
     {
-        PersonChat chat = ChatManager.Inst.CurPerson ?? ChatManager.Inst.GetNewestChatter();
+        PersonChat chat = ChatManager.Inst.GetNewestChatter();
         if (chat != null) ChatManager.Inst.ChangeChatter(chat.Uid);
         NET.GAME_REQ.Request_FriendReflushOnline(PLAYER.CurrentActorInfo.uid, ChatManager.Inst.GetChatterList());
     }

@@ -4,12 +4,8 @@ using UnityEngine;
 
 public class SetTopCamera : MonoBehaviour
 {
-    public static SetTopCamera inst;
+    public static SetTopCamera inst { get { return Singleton<SetTopCamera>.inst; } }
+
     public Vector2 mapstart = new Vector2(0f, 2000f);
     public Vector2 mapend = new Vector2(2000f, 0f);
-
-    void Awake()
-    {
-        inst = this;
-    }
 }

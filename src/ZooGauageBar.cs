@@ -10,14 +10,18 @@ public class ZooGauageBar : MonoBehaviour
     private UISprite m_camp;
     private UISprite m_gem;
 
-    public void Init(string name, string iconPath, float offsetX, float offsetY, bool isTrigger, bool isHide, int id, Color color, string campType, string title, bool isTexture, Color titleEffColor)
+    void Awake()
     {
-        m_offset = new Vector3(offsetX, offsetY, 0f);
         m_name = transform.Find("Name").GetComponent<UILabel>();
         m_title = transform.Find("Title").GetComponent<UILabel>();
         m_hp = transform.Find("HP").GetComponent<UISlider>();
         m_camp = transform.Find("Camp").GetComponent<UISprite>();
         m_gem = transform.Find("Gem").GetComponent<UISprite>();
+    }
+
+    public void Init(string name, string iconPath, float offsetX, float offsetY, bool isTrigger, bool isHide, int id, Color color, string campType, string title, bool isTexture, Color titleEffColor)
+    {
+        m_offset = new Vector3(offsetX, offsetY, 0f);
         m_name.text = name;
         m_name.color = color;
         m_hp.gameObject.SetActive(!isTrigger && !string.IsNullOrEmpty(iconPath));

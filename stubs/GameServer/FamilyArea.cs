@@ -28,7 +28,14 @@ namespace GameServer
 
         public FamilyArea(Action<object> send, Func<PKS_BC_CHARACTER_INFO> me) { this.send = send; this.me = me; }
 
-        static void To(int uid, object msg) { if (Online.TryGetValue(uid, out var s)) s.send(msg); }
+        public static int CampOf(int uid) => Camps.TryGetValue(uid, out int c) ? c : 0;
+
+        static void To(int uid, object msg)
+        {
+            if (!Online.TryGetValue(uid, out var s)) return;
+            try { s.send(msg); }
+            catch (Exception e) when (e is System.IO.IOException || e is ObjectDisposedException) { Online.Remove(uid); }   // that player has left
+        }
         static Family FamilyOf(int uid) { foreach (var f in Families.Values) if (f.Titles.ContainsKey(uid)) return f; return null; }
         static PKS_BC_CHARACTER_INFO Info(int uid) => Online.TryGetValue(uid, out var s) ? s.me() : new PKS_BC_CHARACTER_INFO { uid = uid, charName = "", jobID = "1" };
         static int Job(PKS_BC_CHARACTER_INFO c) => int.TryParse(c.jobID, out int j) ? j : 1;
@@ -87,8 +94,10 @@ namespace GameServer
             var c = me();
             if (c == null) return false;
             int my = c.uid;
+            bool first = !Online.TryGetValue(my, out var was) || was != this;
             Online[my] = this;
             var fam = FamilyOf(my);
+            if (first && fam != null) Notify(my);   // a family kept from an earlier session
             switch (req)
             {
                 case PKS_CZ_JOININ_CAMP m:
@@ -176,6 +185,42 @@ namespace GameServer
                     if (m.type == 1) fam.Declaration = m.content; else fam.Announcement = m.content;
                     send(new PKS_ZC_FAMILY_CONTENT_EDIT { result = 1, type = m.type, content = m.content });
                     return true;
+                case PKS_CZ_TOTEM_CHARGED m:
+                    var key = Tuple.Create(my, m.TotemId);
+                    Totems[key] = Math.Min(9, (Totems.TryGetValue(key, out int e) ? e : 0) + 1);   // the CampTotemCharged rows shipped
+                    send(new PKS_ZC_TOTEM_CHARGED { TotemId = m.TotemId, Num = Totems[key] });
+                    return true;
+                case PKS_CZ_FAMILY_RANK m:
+                    var rank = new PKS_ZC_FAMILY_RANK { type = m.camp, myFamily = fam != null ? Simple(fam, my) : new PKS_ZC_FAMILY_SIMPLE_INFO { level = 1, familyName = "", declaration = "", chiefName = "" } };
+                    foreach (var x in Families.Values)
+                    {
+                        var sx = Simple(x, my);
+                        if (m.camp > 2 || CampOf(sx.chiefUid) == m.camp) rank.list.Add(sx);
+                    }
+                    send(rank);
+                    return true;
+                case PKS_CZ_CAMP_RUNFOR _:
+                    var run = new PKS_ZC_CAMP_RUNFOR();
+                    if (Votes.ContainsKey(my)) run.Result = PKS_ZC_CAMP_RUNFOR.RESULT.NO_TIMES;
+                    else Votes[my] = 0;
+                    send(run);
+                    return true;
+                case PKS_CZ_OPEN_ELECTION m:
+                    var el = new PKS_ZC_OPEN_ELECTION();
+                    int myCamp = Camps.TryGetValue(my, out int mc) ? mc : 0;
+                    var cands = new List<int>();
+                    foreach (int u in Votes.Keys) if ((Camps.TryGetValue(u, out int uc) ? uc : 0) == myCamp) cands.Add(u);
+                    el.Count = cands.Count;
+                    for (int i = Math.Max(0, m.page - 1) * 10; i < cands.Count && i < m.page * 10; i++) el.PcList.Add(Candidate(cands[i]));
+                    send(el);
+                    return true;
+                case PKS_CZ_CAMP_VOTE m:
+                    var vote = new PKS_ZC_CAMP_VOTE { PcUid = m.PcUid };
+                    if (Voted.Contains(my)) vote.Result = PKS_ZC_CAMP_VOTE.RESULT.NO_TIMES;
+                    else if (!Votes.ContainsKey(m.PcUid)) vote.Result = PKS_ZC_CAMP_VOTE.RESULT.FAIL;
+                    else { Voted.Add(my); vote.VoteCnt = ++Votes[m.PcUid]; }
+                    send(vote);
+                    return true;
                 case PKS_CZ_LOVER_GET_WEDDINGTIMES _:
                     send(new PKS_ZC_LOVER_GET_WEDDINGTIMES { weddingTimes = "20:00|20:30|21:00" });
                     return true;
@@ -194,6 +239,18 @@ namespace GameServer
                     return true;
             }
             return false;
+        }
+
+        // candidates of the camp leader election -> votes; who has voted
+        static readonly Dictionary<int, int> Votes = new Dictionary<int, int>();
+        static readonly HashSet<int> Voted = new HashSet<int>();
+        static readonly Dictionary<Tuple<int, int>, int> Totems = new Dictionary<Tuple<int, int>, int>();
+
+        static PKS_ZC_CAMP_CANDIDATES Candidate(int uid)
+        {
+            var c = Info(uid);
+            var f = FamilyOf(uid);
+            return new PKS_ZC_CAMP_CANDIDATES { Uid = uid, Name = c.charName, Job = Job(c), Power = 100, VoteCnt = Votes[uid], Family = f?.Name ?? "", Prestige = 0 };
         }
 
         // the one asked -> the one asking

@@ -1,5 +1,5 @@
 // Stand-in for the game server's friends and teams: friend lists, hearts and teams kept between requests and
-// between the connected players (each zone session registers its character here).
+// between the connected players (each zone session's character is registered here on its requests).
 using System;
 using System.Collections.Generic;
 using Message.Server.Barrack.Protocol.Client;
@@ -20,22 +20,22 @@ namespace GameServer
         static int nextTeam = 1;
 
         readonly Action<object> send;
+        readonly World w;
+        readonly Func<PKS_BC_CHARACTER_INFO> character;
         PKS_BC_CHARACTER_INFO me;
 
-        public SocialArea(Action<object> send) { this.send = send; }
-
-        public void Enter(PKS_BC_CHARACTER_INFO character)
+        public SocialArea(Action<object> send, World world, Func<PKS_BC_CHARACTER_INFO> character)
         {
-            me = character;
-            Online[me.uid] = this;
+            this.send = send; w = world; this.character = character;
         }
 
-        public void Leave()
+        // A player whose connection has closed is taken off the list.
+        static void To(int uid, object msg)
         {
-            if (me != null && Online.TryGetValue(me.uid, out var s) && s == this) Online.Remove(me.uid);
+            if (!Online.TryGetValue(uid, out var s)) return;
+            try { s.send(msg); }
+            catch (Exception) { Online.Remove(uid); }
         }
-
-        static void To(int uid, object msg) { if (Online.TryGetValue(uid, out var s)) s.send(msg); }
         static HashSet<int> Set<T>(Dictionary<int, HashSet<int>> d, int uid) { if (!d.TryGetValue(uid, out var s)) d[uid] = s = new HashSet<int>(); return s; }
         static Dictionary<int, bool> HeartsOf(int uid) { if (!Hearts.TryGetValue(uid, out var h)) Hearts[uid] = h = new Dictionary<int, bool>(); return h; }
         static Team TeamOf(int uid) { foreach (var t in Teams.Values) if (t.Members.Contains(uid)) return t; return null; }
@@ -69,10 +69,12 @@ namespace GameServer
         }
 
         /// <summary>True when the request is answered here.</summary>
-        public bool Handle(World w, object req)
+        public bool Handle(object req)
         {
+            me = character();
             if (me == null) return false;
             int my = me.uid;
+            Online[my] = this;
             switch (req)
             {
                 case PKS_CZ_FRIEND_LIST _:

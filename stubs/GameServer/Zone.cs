@@ -93,6 +93,7 @@ namespace GameServer
             if (World.Looks.TryGetValue(character.uid, out var look)) Wire.CopySameNames(look, info);
             info.uid = character.uid; info.id = instanceId; info.name = character.charName; info.jobID = character.jobID;
             info.level = Math.Max(1, character.level); info.zoneID = zoneId; info.channel = 1;
+            info.camp = FamilyArea.CampOf(character.uid);
             info.posX = World.StartX; info.posY = World.StartY;
             z.myself.stat.instance_id = instanceId;
             z.myself.nature.InstanceId = instanceId;
