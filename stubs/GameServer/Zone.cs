@@ -28,6 +28,7 @@ namespace GameServer
         WelfareArea welfare;
         PetArea pets;
         FamilyArea family;
+        SocialArea social;
 
         protected override void Handle(uint id, object req)
         {
@@ -36,6 +37,7 @@ namespace GameServer
             if (character != null && (welfare ??= new WelfareArea(Send, () => character.level)).Handle(req)) return;
             if (character != null && (pets ??= new PetArea(Send, () => Math.Max(1, character.level))).Handle(req)) return;
             if (character != null && (family ??= new FamilyArea(Send, () => character)).Handle(req)) return;
+            if (character != null && (social ??= new SocialArea(Send, World, () => character)).Handle(req)) return;
             switch (req)
             {
                 case PKS_CZ_ENTER_WORLD m: EnterWorld(m); return;

@@ -66,6 +66,7 @@ namespace Player
 
         static void UIRoot()
         {
+            UnityEngine.Object.Instantiate(Host.BlankPrefab("VirtualJoystick")).name = "VirtualJoystick";
             GameObject root = new GameObject("UI Root");
             root.AddComponent<UIRoot>();
             GameObject cam = new GameObject("Camera");
