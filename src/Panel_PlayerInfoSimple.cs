@@ -59,6 +59,8 @@ public class Panel_PlayerInfoSimple : IPanel
 
     protected override void OnUpdate()
     {
+        if (!IsVisible())
+            return;
         hudPlayer.OnUpdate();
         if (hudTarget.gameObject.activeSelf)
             hudTarget.OnUpdate();
