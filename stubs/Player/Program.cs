@@ -1,6 +1,6 @@
 // Stand-in for the Unity player, the start program: points the engine at Resources/ and a data folder, loads
 // scene 0 as Unity would, runs 30 frames a second, and does with typed lines what the screen and touch would:
-//   click PATH | type PATH TEXT | key NAME | wait SECONDS | screen [PATH] | quit
+//   click PATH | type PATH TEXT | key NAME | wait SECONDS | screen [PATH] | quit   (PATH may hold spaces; in type, quote it)
 // Usage: Player [--resources DIR] [--data DIR] [--server]   (--server also starts the game server stand-in)
 using System;
 using System.Collections.Concurrent;
@@ -81,8 +81,7 @@ namespace Player
         public static bool Run(string line)
         {
             if (line.Length == 0 || line.StartsWith("#")) return true;
-            string[] p = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
-            string cmd = p[0], arg = p.Length > 1 ? p[1] : null;
+            string cmd = line.Split(' ')[0], rest = line.Substring(cmd.Length).Trim(), arg = rest.Length > 0 ? Unquote(rest) : null;
             Console.WriteLine("> " + line);
             switch (cmd)
             {
@@ -102,8 +101,11 @@ namespace Player
                     if (go == null || !UICamera.Click(go)) Console.WriteLine("! cannot click " + arg);
                     break;
                 case "type":
-                    GameObject input = arg != null ? ScreenText.Find(arg) : null;
-                    if (input == null || !UICamera.Type(input, p.Length > 2 ? p[2] : "")) Console.WriteLine("! cannot type into " + arg);
+                    // PATH is the first word, or "a quoted path"; TEXT is the rest.
+                    int end = rest.StartsWith("\"") ? rest.IndexOf('"', 1) + 1 : rest.IndexOf(' ');
+                    string path = Unquote(end > 0 ? rest.Substring(0, end) : rest), text = end > 0 ? rest.Substring(end).Trim() : "";
+                    GameObject input = path.Length > 0 ? ScreenText.Find(path) : null;
+                    if (input == null || !UICamera.Type(input, text)) Console.WriteLine("! cannot type into " + path);
                     break;
                 case "key":
                     if (!Enum.TryParse(arg, true, out KeyCode key)) { Console.WriteLine("! no key " + arg); break; }
@@ -117,6 +119,8 @@ namespace Player
             }
             return true;
         }
+
+        static string Unquote(string s) => s.Length > 1 && s[0] == '"' && s[s.Length - 1] == '"' ? s.Substring(1, s.Length - 2) : s;
 
         static string FindRepo()
         {

@@ -67,6 +67,7 @@ namespace Player
         static void UIRoot()
         {
             UnityEngine.Object.Instantiate(Host.BlankPrefab("VirtualJoystick")).name = "VirtualJoystick";
+            if (GameObject.Find("UI Root") != null) return;
             GameObject root = new GameObject("UI Root");
             root.AddComponent<UIRoot>();
             GameObject cam = new GameObject("Camera");

@@ -65,7 +65,7 @@ namespace UnityEngine.Internal
             c.go = g;
             g.comps.Add(c);
             if (c is MonoBehaviour mb) behaviours.Add(mb);
-            if (g.blank) FillBlankFields(c);
+            if (g.blank) { FillBlankFields(c); AddBlankWidgets(c); }
             if (c is MonoBehaviour m2) Refresh(m2);
             return c;
         }

@@ -1,0 +1,92 @@
+// Stand-in for the Unity engine: the named widgets of a blank placeholder, as its script maps them (UI.GetUIElement<T>), read from the script's IL.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Reflection.Emit;
+using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
+
+namespace UnityEngine.Internal
+{
+    public static partial class Host
+    {
+        static readonly Dictionary<Type, (Type[] widgets, string[] keys)> widgetMaps = new Dictionary<Type, (Type[], string[])>();
+        static readonly Dictionary<int, OpCode> opCodes = typeof(OpCodes).GetFields(BindingFlags.Public | BindingFlags.Static)
+            .Select(f => (OpCode)f.GetValue(null)).ToDictionary(o => (int)(ushort)o.Value);
+        static readonly Regex keyLike = new Regex("^[A-Za-z0-9]{1,40}[+-]?$");
+
+        // A blank gets a child "<Widget>_<key>" carrying that widget for each key its script names, for each widget type it maps.
+        static void AddBlankWidgets(Component c)
+        {
+            var g = c.go;
+            var (widgets, keys) = WidgetMap(c.GetType());
+            foreach (var w in widgets)
+                foreach (var k in keys)
+                {
+                    var name = (w.Name.StartsWith("UI") ? w.Name.Substring(2) : w.Name) + "_" + k;
+                    if (!g.tr.kids.Any(x => x.go.name == name)) BlankChild(g, name, 3).AddComponent(w);
+                }
+        }
+
+        static (Type[], string[]) WidgetMap(Type type)
+        {
+            if (widgetMaps.TryGetValue(type, out var r)) return r;
+            var widgets = new HashSet<Type>();
+            var keys = new HashSet<string>();
+            if (!engineAssemblies.Contains(type.Assembly.GetName().Name))
+                for (var t = type; t != null && t.Assembly == type.Assembly; t = t.BaseType)
+                    foreach (var n in ScriptTypes(t.IsGenericType ? t.GetGenericTypeDefinition() : t))
+                        foreach (var m in n.GetMethods(All).Cast<MethodBase>().Concat(n.GetConstructors(All))) ScanIL(m, widgets, keys);
+            r = widgets.Count == 0 ? (Type.EmptyTypes, new string[0]) : (widgets.ToArray(), keys.ToArray());
+            return widgetMaps[type] = r;
+        }
+
+        static IEnumerable<Type> ScriptTypes(Type t)
+        {
+            yield return t;
+            foreach (var n in t.GetNestedTypes(BindingFlags.Public | BindingFlags.NonPublic))
+                if (n.IsDefined(typeof(CompilerGeneratedAttribute), false))
+                    foreach (var x in ScriptTypes(n)) yield return x;
+        }
+
+        // String literals (ldstr) and the widget types of GetUIElement<T> calls in a method's IL.
+        static void ScanIL(MethodBase m, HashSet<Type> widgets, HashSet<string> keys)
+        {
+            byte[] il;
+            try { il = m.GetMethodBody()?.GetILAsByteArray(); } catch (Exception) { return; }
+            if (il == null) return;
+            var ta = m.DeclaringType.IsGenericType ? m.DeclaringType.GetGenericArguments() : null;
+            var ma = m.IsGenericMethod ? m.GetGenericArguments() : null;
+            for (int i = 0; i < il.Length;)
+            {
+                if (!opCodes.TryGetValue(il[i] == 0xFE && i + 1 < il.Length ? 0xFE00 | il[i + 1] : il[i], out var op)) return;
+                i += op.Size;
+                int size = op.OperandType switch
+                {
+                    OperandType.InlineNone => 0,
+                    OperandType.ShortInlineBrTarget or OperandType.ShortInlineI or OperandType.ShortInlineVar => 1,
+                    OperandType.InlineVar => 2,
+                    OperandType.InlineI8 or OperandType.InlineR => 8,
+                    OperandType.InlineSwitch => 4 + 4 * BitConverter.ToInt32(il, i),
+                    _ => 4
+                };
+                if (op == OpCodes.Ldstr)
+                {
+                    var s = m.Module.ResolveString(BitConverter.ToInt32(il, i));
+                    if (keyLike.IsMatch(s)) keys.Add(s);
+                }
+                else if (op == OpCodes.Call || op == OpCodes.Callvirt)
+                {
+                    try
+                    {
+                        if (m.Module.ResolveMethod(BitConverter.ToInt32(il, i), ta, ma) is MethodInfo mi && mi.Name == "GetUIElement" && mi.IsGenericMethod
+                            && mi.GetGenericArguments()[0] is Type w && !w.IsGenericParameter && typeof(Component).IsAssignableFrom(w)) widgets.Add(w);
+                    }
+                    catch (Exception) { }
+                }
+                i += size;
+            }
+        }
+    }
+}
