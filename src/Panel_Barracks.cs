@@ -37,6 +37,7 @@ public class Panel_Barracks : IPanel
         List<PKS_BC_CHARACTER_INFO> list = NET.BARRACK_RES.GetCharacterArray();
         foreach (ListItem_CharSelectBtn slot in mSlots) GameObject.DestroyImmediate(slot.gameObject);
         mSlots.Clear();
+        mShownCount = list.Count;
         mSelected = 0;
         for (int i = 0; i < list.Count; i++)
             if (list[i].uid == PLAYER.current_character_uid) mSelected = i;
@@ -49,7 +50,6 @@ public class Panel_Barracks : IPanel
             slot.UID = info != null ? info.uid : -1;
             mSlots.Add(slot);
         }
-        mShownCount = list.Count;
         ShowSelected();
     }
 

@@ -76,6 +76,8 @@ public class Panel_PlayerInfoSimple : IPanel
 
     public void Invalidate_PlayerHud()
     {
+        if (!IsVisible())
+            return;
         Share.Actor_Info me = PLAYER.CurrentActorInfo;
         if (me != null && PLAYER.CurrentActor != null)
             hudPlayer.OnInvalidate(me.hp, me.nature[NatureType.PRO_MAX_HP], me.level, PLAYER.CurrentActor.VipLevel);
@@ -83,6 +85,8 @@ public class Panel_PlayerInfoSimple : IPanel
 
     public void Invalidate_TargetHud()
     {
+        if (!IsVisible())
+            return;
         Actor target = PLAYER.CurrentActor != null ? PLAYER.CurrentActor.TargetActor : null;
         if (target == null)
         {

@@ -107,6 +107,7 @@ namespace GameServer
                     send(new PKS_CC_CHANGEJOB { job = m.job, sex = m.sex, result = PKS_CC_CHANGEJOB.ResultType.Success });
                     setJob(m.job);
                     var changed = myInfo();
+                    changed.jobID = m.job;
                     send(new PKS_ZC_CHARACTER_CHANGEJOB { info = changed, stat = new PKS_ZC_CHARACTER_STAT { instance_id = changed.id }, nature = new PKS_ZC_NATURELIST { InstanceId = changed.id } });
                     return true;
             }

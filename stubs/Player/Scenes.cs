@@ -36,9 +36,14 @@ namespace Player
                     WireArrays(b, "BtnCreate", "BtnMale", "BtnFeMale", "HairLeft", "HairRight", "Closed", "Shazi", "Zoom");
                     b.inputName.gameObject.AddComponent<UIInput>().label = b.inputName;
                     break;
+                case "Zone":
+                    UIRoot();
+                    GameObject main = new GameObject("Main Camera") { tag = "MainCamera" };
+                    main.AddComponent<Camera>();
+                    main.AddComponent<UICamera>();
+                    break;
                 case "Login":
                 case "SelectCharacter":
-                case "Zone":
                     UIRoot();
                     break;
             }
