@@ -1,4 +1,4 @@
-// Stands in for the missing ARENA: the instance ids of the two fighters in an arena replay.
+// The instance ids of the two fighters in an arena replay.
 public static class ARENA
 {
     public const int FirID = 1;

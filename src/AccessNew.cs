@@ -1,4 +1,4 @@
-// Stands in for the code behind IAccessNew: one way of getting an item: a shop (opens the shop panel) or a dungeon (jumps there).
+// One way of getting an item: a shop (opens the shop panel) or a dungeon (jumps there).
 using System;
 
 public class AccessNew : IAccessNew

@@ -1,4 +1,4 @@
-// Stands in for the missing Adaptation: picks the shader variant for the device's GPU (none here).
+// Picks the shader variant for the device's GPU (none here).
 public static class Adaptation
 {
     public static string GetAdaptionShader()

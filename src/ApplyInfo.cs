@@ -1,4 +1,4 @@
-// Stands in for the missing ApplyInfo: one player asking to join the family.
+// One player asking to join the family.
 using System;
 
 public class ApplyInfo

@@ -1,4 +1,4 @@
-// Stands in for the missing Ask: a confirmation put to the player: the prompt's values (args), whether yes is allowed, and what
+// A confirmation put to the player: the prompt's values (args), whether yes is allowed, and what
 using System;
 using System.Collections.Generic;
 

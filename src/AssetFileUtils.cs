@@ -1,4 +1,4 @@
-// Stands in for the missing AssetFileUtils: md5 of downloaded bundles, writing them, and reading localRes.xml.
+// Md5 of downloaded bundles, writing them, and reading localRes.xml.
 using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography;

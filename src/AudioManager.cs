@@ -1,4 +1,4 @@
-// Stands in for the missing AudioManager: plays and stops voice clips through the IM SDK.
+// Plays and stops voice clips through the IM SDK.
 using System;
 using YunvaIM;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing AudioState: what a voice clip's playback callback reports.
+// What a voice clip's playback callback reports.
 public class AudioState
 {
     public bool isPlaying;

@@ -1,4 +1,4 @@
-// Stands in for the missing AutoPlayQueue: plays a channel's incoming voice messages one after another.
+// Plays a channel's incoming voice messages one after another.
 using System;
 using System.Collections.Generic;
 using YunvaIM;

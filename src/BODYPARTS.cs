@@ -1,4 +1,4 @@
-// Stands in for the missing BODYPARTS: the slots of the look array (PLAYER.GetEquipInfo order).
+// The slots of the look array (PLAYER.GetEquipInfo order).
 public enum BODYPARTS
 {
     HAIR,

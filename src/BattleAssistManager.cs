@@ -1,4 +1,4 @@
-// Stands in for the missing BattleAssistManager: the camp-battle assist loop (collect crystals, plant flags)
+// The camp-battle assist loop (collect crystals, plant flags)
 // and which step runs next; the zone and quest code reset or advance it.
 using System;
 

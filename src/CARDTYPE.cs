@@ -1,4 +1,4 @@
-// Stands in for the missing CARDTYPE: the ItemType (worn slot) of fashion cards that the shop preview dresses.
+// The ItemType (worn slot) of fashion cards that the shop preview dresses.
 public enum CARDTYPE
 {
     HEAD = 6,

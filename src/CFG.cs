@@ -1,4 +1,4 @@
-// Stands in for the missing CFG: the client's settings; the saved ones are loaded by CFG_SAVE.
+// The client's settings; the saved ones are loaded by CFG_SAVE.
 using System.Collections.Generic;
 using DataProperty;
 

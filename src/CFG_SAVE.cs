@@ -1,4 +1,4 @@
-// Stands in for the missing CFG_SAVE: keeps the login and option settings of CFG in PlayerPrefs.
+// Keeps the login and option settings of CFG in PlayerPrefs.
 using UnityEngine;
 
 public static class CFG_SAVE

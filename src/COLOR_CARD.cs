@@ -1,4 +1,4 @@
-// Stands in for the missing COLOR_CARD: colours and titles by item quality (1 white .. 6 gold).
+// Colours and titles by item quality (1 white .. 6 gold).
 using UnityEngine;
 
 public static class COLOR_CARD

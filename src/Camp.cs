@@ -1,4 +1,4 @@
-// Stands in for the missing Camp: one of the two camps (its row of the Camp table) and, for the player's own camp, its four totems.
+// One of the two camps (its row of the Camp table) and, for the player's own camp, its four totems.
 using System.Collections.Generic;
 
 public class Camp

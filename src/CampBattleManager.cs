@@ -1,4 +1,4 @@
-// Stands in for the missing CampBattleManager: the camp battle (territory capture) map, its schedule (CampBattleConfig row 1) and the areas' owners.
+// The camp battle (territory capture) map, its schedule (CampBattleConfig row 1) and the areas' owners.
 using System;
 using System.Collections.Generic;
 

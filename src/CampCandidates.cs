@@ -1,4 +1,4 @@
-// Stands in for the missing CampCandidates: one candidate of the camp leader election, who can be voted for.
+// One candidate of the camp leader election, who can be voted for.
 using Message.Server.Game.Protocol.ZC;
 using static NET;
 

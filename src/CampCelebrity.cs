@@ -1,4 +1,4 @@
-// Stands in for the missing CampCelebrity: one row of the camp leaderboard (Rank counts from 0).
+// One row of the camp leaderboard (Rank counts from 0).
 using Message.Server.Game.Protocol.ZC;
 
 public class CampCelebrity

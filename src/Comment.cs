@@ -1,4 +1,4 @@
-// Stands in for the missing Comment: the speech bubble above an actor for some seconds.
+// The speech bubble above an actor for some seconds.
 using UnityEngine;
 
 public class Comment : MonoBehaviour

@@ -1,4 +1,4 @@
-// Stands in for the missing ConditionType: Limit ids of the functions that Verification checks by name.
+// Limit ids of the functions that Verification checks by name.
 public enum ConditionType
 {
     FUNCTION_VISIABLE_CONDITION = 23,

@@ -1,4 +1,4 @@
-// Stands in for the missing Config: the launcher's paths, addresses, versions, words and manifests.
+// The launcher's paths, addresses, versions, words and manifests.
 // Address, Word and Servers (table ServerList) are idspace tables, parsed into DataListManager.
 using System.Collections.Generic;
 using System.Xml.Linq;

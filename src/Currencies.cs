@@ -1,4 +1,4 @@
-// Stands in for the missing Currencies: the player's currency counts by currency id. A read with a callback also asks to be told when
+// The player's currency counts by currency id. A read with a callback also asks to be told when
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing CurrenciesType: the ids of the character's currencies and counters
+// The ids of the character's currencies and counters
 // (PKS_ZC_Coin.CoinNum, the Currencies table). Names double as VIP column names (ToString).
 public enum CurrenciesType
 {

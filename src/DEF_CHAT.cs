@@ -1,4 +1,4 @@
-// Stands in for the missing DEF_CHAT: the chat channel kinds (values are tab indices and channel ids).
+// The chat channel kinds (values are tab indices and channel ids).
 public class DEF_CHAT
 {
     public enum Type

@@ -1,4 +1,4 @@
-// Stands in for the missing DEF_CURRENCY: a currency's icon, from the Currencies table.
+// A currency's icon, from the Currencies table.
 using DataProperty;
 
 public static class DEF_CURRENCY

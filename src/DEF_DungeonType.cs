@@ -1,4 +1,4 @@
-// Stands in for the missing DEF_DungeonType: the Stage table's DungeonType values that the HUD tells apart.
+// The Stage table's DungeonType values that the HUD tells apart.
 public static class DEF_DungeonType
 {
     public const int NormalPve = 1;

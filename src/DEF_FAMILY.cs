@@ -1,4 +1,4 @@
-// Stands in for the missing DEF_FAMILY: family constants (a title of 0 means no family rank).
+// Family constants (a title of 0 means no family rank).
 public static class DEF_FAMILY
 {
     public const int TitleNormal = 0;

@@ -1,4 +1,4 @@
-// Stands in for the missing DEF_PVP: the camp-war maps and the name keys of their zone goods.
+// The camp-war maps and the name keys of their zone goods.
 using Util;
 
 public static class DEF_PVP

@@ -1,4 +1,4 @@
-// Stands in for the missing DETAIL_CATEGORY: the Card table's Type of an item; 4 is equipment (weapons and armour).
+// The Card table's Type of an item; 4 is equipment (weapons and armour).
 public enum DETAIL_CATEGORY
 {
     WEAPON = 4,

@@ -1,4 +1,4 @@
-// Stands in for the missing DropInfo: something that drops in dungeons: its icon, name and the dungeons that drop it.
+// Something that drops in dungeons: its icon, name and the dungeons that drop it.
 using System.Collections.Generic;
 
 public interface DropInfo

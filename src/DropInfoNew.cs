@@ -1,4 +1,4 @@
-// Stands in for the missing DropInfoNew: the ways of getting an item or currency, read from its row's "Access" column:
+// The ways of getting an item or currency, read from its row's "Access" column:
 using System.Collections.Generic;
 using DataProperty;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing DropItem: a drop that flies from the killed actor to the one who gets it.
+// A drop that flies from the killed actor to the one who gets it.
 using UnityEngine;
 
 public class DropItem : MonoBehaviour

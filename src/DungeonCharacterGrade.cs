@@ -1,4 +1,4 @@
-// Stands in for the missing DungeonCharacterGrade: the team dungeon grades (their Stage DungeonType).
+// The team dungeon grades (their Stage DungeonType).
 public enum DungeonCharacterGrade
 {
     DCG_TEAM_NORMAL_1 = 9,

@@ -1,4 +1,4 @@
-// Stands in for the missing DungeonInfo: one dungeon (a Stage table row) and the player's state in it.
+// One dungeon (a Stage table row) and the player's state in it.
 using System.Collections.Generic;
 using DataProperty;
 

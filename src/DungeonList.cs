@@ -1,4 +1,4 @@
-// Stands in for the missing DungeonList: the dungeon ids of one DungeonType, in table order.
+// The dungeon ids of one DungeonType, in table order.
 using System.Collections.Generic;
 
 public class DungeonList

@@ -1,4 +1,4 @@
-// Stands in for the missing DungeonMap: one page (area) of the dungeon map with its normal and elite stages.
+// One page (area) of the dungeon map with its normal and elite stages.
 using System.Collections.Generic;
 
 public class DungeonMap

@@ -1,4 +1,4 @@
-// Stands in for the missing DungeonType: the key of PLAYER.TotalDungeonInfo and DungeonList (the Stage table's DungeonType).
+// The key of PLAYER.TotalDungeonInfo and DungeonList (the Stage table's DungeonType).
 public enum DungeonType
 {
     Normal = 1,

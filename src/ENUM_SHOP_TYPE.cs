@@ -1,4 +1,4 @@
-// Stands in for the missing ENUM_SHOP_TYPE: shop id that Widget_Function opens the shop panel with.
+// Shop id that Widget_Function opens the shop panel with.
 public enum ENUM_SHOP_TYPE
 {
     normal = 1,

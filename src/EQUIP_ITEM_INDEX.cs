@@ -1,4 +1,4 @@
-// Stands in for the missing EQUIP_ITEM_INDEX: slots of the ten-entry appearance array of a preview model.
+// Slots of the ten-entry appearance array of a preview model.
 public enum EQUIP_ITEM_INDEX
 {
     WEAPON_L,

@@ -1,4 +1,4 @@
-// Stands in for the missing EffCtrl: the effect controller put on UI particle and renderer objects.
+// The effect controller put on UI particle and renderer objects.
 using UnityEngine;
 
 public class EffCtrl : MonoBehaviour

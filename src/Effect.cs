@@ -1,4 +1,4 @@
-// Stands in for the missing Effect: a played effect object; EFF keeps and ages them.
+// A played effect object; EFF keeps and ages them.
 using DataProperty;
 using UnityEngine;
 

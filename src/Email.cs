@@ -1,4 +1,4 @@
-// Stands in for the code behind IEmail: a notice mail of the mailbox; its text and attachments come with the read reply.
+// A notice mail of the mailbox; its text and attachments come with the read reply.
 using System;
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.ZC;

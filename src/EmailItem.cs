@@ -1,4 +1,4 @@
-// Stands in for the code behind IEmail: a reward mail: one currency, card or pet waiting to be claimed into the bag.
+// A reward mail: one currency, card or pet waiting to be claimed into the bag.
 using System;
 using System.Collections.Generic;
 using DataProperty;

@@ -1,4 +1,4 @@
-// Stands in for the missing EmailManager: the mailbox: notice mails (fetched on open) and reward mails (sent with the world entry and
+// The mailbox: notice mails (fetched on open) and reward mails (sent with the world entry and
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.ZC;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing Emoticon: the emote shown above an actor for its Life seconds.
+// The emote shown above an actor for its Life seconds.
 using DataProperty;
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing EventCategory: Activity table rows that the code names.
+// Activity table rows that the code names.
 public enum EventCategory
 {
     TeamBossDungeon = 2,

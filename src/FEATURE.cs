@@ -1,4 +1,4 @@
-// Stands in for the missing FEATURE: limit table ids of functions that the shop checks before opening (Util.Verification).
+// Limit table ids of functions that the shop checks before opening (Util.Verification).
 public enum FEATURE
 {
     EXCHANGE_COIN = 130,

@@ -1,4 +1,4 @@
-// Stands in for the missing FamilyInfo: a family as lists, rankings and the detail panel show it.
+// A family as lists, rankings and the detail panel show it.
 using System.Collections.Generic;
 
 public class FamilyInfo

@@ -1,4 +1,4 @@
-// Stands in for the missing FamilyManager: the player's family (guild) state, its requests and what their replies change.
+// The player's family (guild) state, its requests and what their replies change.
 using System;
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.ZC;

@@ -1,4 +1,4 @@
-// Stands in for the missing FamilyMemberInfo: one member of a family as the family panels list it.
+// One member of a family as the family panels list it.
 using System;
 
 public class FamilyMemberInfo

@@ -1,4 +1,4 @@
-// Stands in for the missing FixedSlot: count of the fixed equipment slots (PLAYER.equipSlots).
+// Count of the fixed equipment slots (PLAYER.equipSlots).
 public enum FixedSlot
 {
     MAX = 13,

@@ -1,4 +1,4 @@
-// Stands in for the missing FlagEffect: keeps a camp battle flag above the actor that carries it.
+// Keeps a camp battle flag above the actor that carries it.
 using UnityEngine;
 
 public class FlagEffect : MonoBehaviour

@@ -1,4 +1,4 @@
-// Stands in for the missing Friend: the IFriend built from a friend, stranger, heart or detail record.
+// The IFriend built from a friend, stranger, heart or detail record.
 using Message.Server.Game.Protocol.ZC;
 
 public class Friend : IFriend

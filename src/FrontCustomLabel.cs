@@ -1,4 +1,4 @@
-// Stands in for the missing FrontCustomLabel: the chat text label (an NGUI label that also draws emoticons).
+// The chat text label (an NGUI label that also draws emoticons).
 public class FrontCustomLabel : UILabel
 {
 }

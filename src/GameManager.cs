@@ -1,4 +1,4 @@
-// Stands in for the missing GameManager: the object of the "Title" scene that runs the network and the game's
+// The object of the "Title" scene that runs the network and the game's
 // sub-scenes (IFrameWork: Login, SelectCharacter, CreateCharacter, Zone), plus the timers and helpers others call on it.
 using System;
 using System.Collections;

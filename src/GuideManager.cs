@@ -1,4 +1,4 @@
-// Stands in for the missing GuideManager: runs the tutorial guides of the Guide table. A guide starts
+// Runs the tutorial guides of the Guide table. A guide starts
 // when its trigger holds and leads step by step: a step hooks its target class's static GuideDoneList
 // (Done: next step) and GuideBackList (Back(n): n steps back) and shows on Panel_Guide. Progress goes
 // to the server with Request_SaveGuideStatus; PLAYER.GuideId keeps it (guide id * 10 + state digit).

@@ -1,4 +1,4 @@
-// Stands in for the missing GuideUI: the launcher's own screen (before the game's UI is loaded): a status line,
+// The launcher's own screen (before the game's UI is loaded): a status line,
 // the download progress and a message box with yes/no buttons, built under "UI Root".
 using System;
 using UnityEngine;

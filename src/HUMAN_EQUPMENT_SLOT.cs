@@ -1,4 +1,4 @@
-// Stands in for the missing HUMAN_EQUPMENT_SLOT: indexes of PLAYER.equipSlots (= Card ItemType); 10 to 12 hold the badges, which may stay empty.
+// Indexes of PLAYER.equipSlots (= Card ItemType); 10 to 12 hold the badges, which may stay empty.
 public enum HUMAN_EQUPMENT_SLOT
 {
     PENDANT_LEFT = 10,

@@ -1,4 +1,4 @@
-// Stands in for the missing HonorBattleManager: the camp honour battle's schedule (CampConfig row 1), live top three, scores and ranking.
+// The camp honour battle's schedule (CampConfig row 1), live top three, scores and ranking.
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing HunterManager: the tavern of monster card hunters; deals left, the hunter invited and
+// The tavern of monster card hunters; deals left, the hunter invited and
 // the card offered, and the tavern box.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stands in for the missing IAccess: a place that gives an item (a dungeon): name, icon, open state and the jump there.
+// A place that gives an item (a dungeon): name, icon, open state and the jump there.
 public interface IAccess
 {
     string CNName { get; }

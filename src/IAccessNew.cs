@@ -1,4 +1,4 @@
-// Stands in for the missing IAccessNew: one way of getting an item, shown as a line with a jump button in Panel_GetMaterialNew.
+// One way of getting an item, shown as a line with a jump button in Panel_GetMaterialNew.
 public interface IAccessNew
 {
     string DropText { get; }

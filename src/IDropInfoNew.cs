@@ -1,4 +1,4 @@
-// Stands in for the missing IDropInfoNew: the ways of getting an item or currency.
+// The ways of getting an item or currency.
 using System.Collections.Generic;
 
 public interface IDropInfoNew

@@ -1,4 +1,4 @@
-// Stands in for the missing IEmail: one mail: a notice (EmailType 0, read and its attachments picked up) or a reward item
+// One mail: a notice (EmailType 0, read and its attachments picked up) or a reward item
 using System;
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.ZC;

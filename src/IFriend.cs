@@ -1,4 +1,4 @@
-// Stands in for the missing IFriend: a player in the friend, nearby or heart lists, with the friend requests.
+// A player in the friend, nearby or heart lists, with the friend requests.
 using Message.Server.Game.Protocol.ZC;
 
 public interface IFriend

@@ -1,4 +1,4 @@
-// Stands in for the missing IFsm: one state of an Actor's state machine.
+// One state of an Actor's state machine.
 using Util;
 
 public abstract class IFsm

@@ -1,4 +1,4 @@
-// Stands in for the missing IGoods: what a shop sells (a card or a pet): price, limits and the buy request.
+// What a shop sells (a card or a pet): price, limits and the buy request.
 using System;
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.ZC;

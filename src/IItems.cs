@@ -1,4 +1,4 @@
-// Stands in for the missing IItems: an item the player holds, counted in the bag.
+// An item the player holds, counted in the bag.
 public interface IItems : DropInfo
 {
     int ID { get; }

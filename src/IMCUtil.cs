@@ -1,4 +1,4 @@
-// Stands in for the missing IMCUtil: the same helpers as ZALVEROUtil under the older name.
+// The same helpers as ZALVEROUtil under the older name.
 using System;
 using System.Collections.Generic;
 

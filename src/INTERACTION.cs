@@ -1,4 +1,4 @@
-// Stands in for the missing INTERACTION: what an interaction between actors does on this client
+// What an interaction between actors does on this client
 // (PKS_ZC_INTERACTION and its broadcast), and collecting (treasure digging, zone goods).
 public static class INTERACTION
 {

@@ -1,4 +1,4 @@
-// Stands in for the missing INeedMaterial: a material that a recipe needs: the item, how many are needed and how many are held.
+// A material that a recipe needs: the item, how many are needed and how many are held.
 public interface INeedMaterial
 {
     IItems Material { get; }

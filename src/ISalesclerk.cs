@@ -1,4 +1,4 @@
-// Stands in for the missing ISalesclerk: the clerk shown in a shop: portrait and greeting.
+// The clerk shown in a shop: portrait and greeting.
 public interface ISalesclerk
 {
     string Name { get; }

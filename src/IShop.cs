@@ -1,4 +1,4 @@
-// Stands in for the missing IShop: a shop: its row, goods, currency, refresh schedule and the open/refresh requests.
+// A shop: its row, goods, currency, refresh schedule and the open/refresh requests.
 using System;
 using System.Collections.Generic;
 using DataProperty;

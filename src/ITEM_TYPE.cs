@@ -1,4 +1,4 @@
-// Stands in for the missing ITEM_TYPE: item kinds (Card table column ItemType) whose icons the equipment list draws smaller.
+// Item kinds (Card table column ItemType) whose icons the equipment list draws smaller.
 public enum ITEM_TYPE
 {
     NATURE = 31,

@@ -1,4 +1,4 @@
-// Stands in for the missing ListItem_ArenaRec: one arena fight record; its button asks for the replay of that fight.
+// One arena fight record; its button asks for the replay of that fight.
 using System.Collections.Generic;
 using UnityEngine;
 

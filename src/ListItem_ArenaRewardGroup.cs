@@ -1,4 +1,4 @@
-// Stands in for the missing ListItem_ArenaRewardGroup: one line of arena rewards, a title and its reward icons with counts.
+// One line of arena rewards, a title and its reward icons with counts.
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing ListItem_Buff: a buff icon of the buff list, with its time left.
+// A buff icon of the buff list, with its time left.
 using UnityEngine;
 
 public class ListItem_Buff : MonoBehaviour

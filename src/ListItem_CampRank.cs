@@ -1,4 +1,4 @@
-// Stands in for the missing ListItem_CampRank: one row of the camp leaderboard in Panel_RankList, shown as a ListItem_CampRankRes row.
+// One row of the camp leaderboard in Panel_RankList, shown as a ListItem_CampRankRes row.
 using UnityEngine;
 
 public class ListItem_CampRank : MonoBehaviour

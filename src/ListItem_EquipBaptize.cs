@@ -1,4 +1,3 @@
-// Stands in for the missing ListItem_EquipBaptize.
 using System.Collections.Generic;
 using Share;
 using UnityEngine;

@@ -1,4 +1,3 @@
-// Stands in for the missing ListItem_EquipJewel.
 using Share;
 using UnityEngine;
 

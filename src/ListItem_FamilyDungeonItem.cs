@@ -1,4 +1,4 @@
-// Stands in for the missing ListItem_FamilyDungeonItem: one stage of the family dungeon list (name, state, boss blood, red dot); a click opens its entry panel.
+// One stage of the family dungeon list (name, state, boss blood, red dot); a click opens its entry panel.
 using UnityEngine;
 
 public class ListItem_FamilyDungeonItem : MonoBehaviour

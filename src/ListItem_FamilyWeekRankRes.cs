@@ -1,4 +1,4 @@
-// Stands in for the missing ListItem_FamilyWeekRankRes: one row of the family war's weekly ranking (rank, family, leader, week contribution).
+// One row of the family war's weekly ranking (rank, family, leader, week contribution).
 using UnityEngine;
 
 public class ListItem_FamilyWeekRankRes : MonoBehaviour

@@ -1,4 +1,3 @@
-// Stands in for the missing ListItem_Items.
 using Share;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-// Stands in for the missing ListItem_JewelDetail.
 using Share;
 using UnityEngine;
 

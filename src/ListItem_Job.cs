@@ -1,4 +1,4 @@
-// Stands in for the missing ListItem_Job: one job in the create-character job lists (base jobs, then the jobs they lead to);
+// One job in the create-character job lists (base jobs, then the jobs they lead to);
 // a toggle whose change calls the screen back.
 using UnityEngine;
 

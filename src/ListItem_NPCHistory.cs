@@ -1,4 +1,4 @@
-// Stands in for the missing ListItem_NPCHistory: one sub-quest NPC bar of Panel_NPCHistory (wired in its prefab).
+// One sub-quest NPC bar of Panel_NPCHistory (wired in its prefab).
 using UnityEngine;
 
 public class ListItem_NPCHistory : MonoBehaviour

@@ -1,4 +1,4 @@
-// Stands in for the missing ListItem_NPCQuest: one quest row of Panel_NPCHistory (wired in its prefab).
+// One quest row of Panel_NPCHistory (wired in its prefab).
 using UnityEngine;
 
 public class ListItem_NPCQuest : MonoBehaviour

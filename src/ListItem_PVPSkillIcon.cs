@@ -1,4 +1,4 @@
-// Stands in for the missing ListItem_PVPSkillIcon: an arena skill slot icon with its cooldown.
+// An arena skill slot icon with its cooldown.
 using UnityEngine;
 
 public class ListItem_PVPSkillIcon : MonoBehaviour

@@ -1,4 +1,4 @@
-// Stands in for the missing ListItem_Quest2: one camp daily quest row in Panel_QuestDetail, with its stars (which can be
+// One camp daily quest row in Panel_QuestDetail, with its stars (which can be
 // drawn again) and a button to go.
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Stands in for the missing ListItem_QuestNew: one quest toggle in the main tab of Panel_QuestDetail.
+// One quest toggle in the main tab of Panel_QuestDetail.
 using System.Collections.Generic;
 using UnityEngine;
 

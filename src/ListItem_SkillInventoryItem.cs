@@ -1,4 +1,4 @@
-// Stands in for the missing ListItem_SkillInventoryItem: a skill of the skill inventory list; its
+// A skill of the skill inventory list; its
 // icon (DragDropSkillItem) is dragged onto a slot, a tap shows its detail.
 using UnityEngine;
 

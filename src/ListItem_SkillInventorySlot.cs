@@ -1,4 +1,4 @@
-// Stands in for the missing ListItem_SkillInventorySlot: an equip slot of the skill inventory that
+// An equip slot of the skill inventory that
 // takes the skill dropped on it (DragDropSkillItem) or dragged out of it (DragDropSkillSlot).
 using UnityEngine;
 

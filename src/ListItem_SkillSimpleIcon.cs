@@ -1,4 +1,4 @@
-// Stands in for the missing ListItem_SkillSimpleIcon: a skill icon of the job preview; a tap shows
+// A skill icon of the job preview; a tap shows
 // the skill's name and description.
 using UnityEngine;
 

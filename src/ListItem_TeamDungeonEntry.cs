@@ -1,4 +1,4 @@
-// Stands in for the missing ListItem_TeamDungeonEntry: one team dungeon grade (set in the prefab) on Panel_TeamDungeon;
+// One team dungeon grade (set in the prefab) on Panel_TeamDungeon;
 // a click opens its dungeons on Panel_TeamDungeonItem.
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Stands in for the missing ListItem_TeamDungeonItem: one team dungeon of a grade on Panel_TeamDungeonItem; a click
+// One team dungeon of a grade on Panel_TeamDungeonItem; a click
 // looks up the teams for it (Panel_TeamNormalDungeon opens with them).
 using System.Collections.Generic;
 using UnityEngine;

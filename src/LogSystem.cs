@@ -1,4 +1,4 @@
-// Stands in for the missing LogSystem: the launcher's log, written to the engine log and to a file.
+// The launcher's log, written to the engine log and to a file.
 using System.IO;
 using UnityEngine;
 

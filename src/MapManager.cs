@@ -1,4 +1,4 @@
-// Stands in for the missing MapManager: the current map (zone id, PVP type from the Zone table), loading a map
+// The current map (zone id, PVP type from the Zone table), loading a map
 // into the Zone scene, and the ground queries of the map (no navigation mesh here: straight lines, all walkable).
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stands in for the missing MountEffect: a mount model's effects, shown in the preview.
+// A mount model's effects, shown in the preview.
 using UnityEngine;
 
 public class MountEffect : MonoBehaviour

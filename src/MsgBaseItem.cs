@@ -1,4 +1,4 @@
-// Stands in for the missing MsgBaseItem: one row of a chat channel's list (sender, time, sending state).
+// One row of a chat channel's list (sender, time, sending state).
 using UnityEngine;
 using YunvaIM;
 

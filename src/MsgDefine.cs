@@ -1,4 +1,4 @@
-// Stands in for the missing MsgDefine: named values of server message fields (pet state, dungeon kinds).
+// Named values of server message fields (pet state, dungeon kinds).
 public class MsgDefine
 {
     public enum COMMON

@@ -1,4 +1,4 @@
-// Stands in for the missing MsgPersonItem: one row of a private conversation's list (sender, time, sending state).
+// One row of a private conversation's list (sender, time, sending state).
 using UnityEngine;
 using YunvaIM;
 

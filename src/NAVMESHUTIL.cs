@@ -1,4 +1,4 @@
-// Stands in for the missing NAVMESHUTIL: ground paths without a navigation mesh (a straight line).
+// Ground paths without a navigation mesh (a straight line).
 using System.Collections.Generic;
 using UnityEngine;
 

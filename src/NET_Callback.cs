@@ -1,4 +1,4 @@
-// Stands in for the missing NET.Callback_Request delegates: a raw reply stream handed to a sender, and a typed reply handed to game code.
+// A raw reply stream handed to a sender, and a typed reply handed to game code.
 public static partial class NET
 {
     public delegate void Callback_Request(System.IO.MemoryStream stream);

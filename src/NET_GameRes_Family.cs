@@ -1,4 +1,4 @@
-// Stands in for the missing NET.GAME_RES reply handlers of the family, camp, camp battle and wedding jobs.
+// The NET.GAME_RES reply handlers of the family, camp, camp battle and wedding jobs.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,4 +1,4 @@
-// Stands in for the missing NET.GAME_RES reply handlers of the bag, equipment, currency, VIP and mail jobs.
+// The NET.GAME_RES reply handlers of the bag, equipment, currency, VIP and mail jobs.
 using System.Collections.Generic;
 using System.IO;
 using Message.Server.Game.Protocol.ZC;

@@ -1,4 +1,4 @@
-// Stands in for the missing NET.GAME_RES reply handlers of the pet, mount and monster card jobs.
+// The NET.GAME_RES reply handlers of the pet, mount and monster card jobs.
 using System.IO;
 using Message.Server.Game.Protocol.ZC;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Stands in for the missing zone-entry handlers of NET.GAME_RES: the server's heartbeat, answered in kind,
+// The server's heartbeat, answered in kind,
 // and the reply to the offline login that a reconnect sends.
 using System.IO;
 using Message.Server.Game.Protocol.CZ;

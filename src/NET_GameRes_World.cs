@@ -1,4 +1,4 @@
-// Stands in for the missing NET.GAME_RES reply handlers of the zone, movement, combat, character
+// The NET.GAME_RES reply handlers of the zone, movement, combat, character
 // sheet, job change, title and skill jobs.
 using System.Collections.Generic;
 using System.IO;

@@ -1,4 +1,4 @@
-// Stands in for the missing Nature: an actor's attribute values by NatureType key.
+// An actor's attribute values by NatureType key.
 using System.Collections.Generic;
 
 public class Nature

@@ -1,4 +1,4 @@
-// Stands in for the missing NatureType: the keys of an actor's attributes (the server's
+// The keys of an actor's attributes (the server's
 // nature keys and the NatureORM ids).
 public static class NatureType
 {

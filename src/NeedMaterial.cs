@@ -1,4 +1,4 @@
-// Stands in for the missing NeedMaterial: a needed count of one material.
+// A needed count of one material.
 public class NeedMaterial : INeedMaterial
 {
     private int needCount;

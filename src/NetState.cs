@@ -1,4 +1,4 @@
-// Stands in for the missing NetState: the IM SDK's network state under the name PersonMsgView compares with.
+// The IM SDK's network state under the name PersonMsgView compares with.
 public static class NetState
 {
     public const YunvaIM.YvNet 无网络 = YunvaIM.YvNet.YvNetDisconnect;

@@ -1,4 +1,4 @@
-// Stands in for the PLAYER members that the family jobs use and the tree lacks.
+// The PLAYER members that the family jobs use and the tree lacks.
 public static partial class PLAYER
 {
     /// <summary>Clears what the last family party (bar) gave, on entering a zone.</summary>

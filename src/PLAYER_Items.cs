@@ -1,4 +1,4 @@
-// Stands in for the missing PLAYER members of the bag, equipment and shop jobs.
+// The PLAYER members of the bag, equipment and shop jobs.
 using System;
 using System.Collections.Generic;
 using System.Linq;

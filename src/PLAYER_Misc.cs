@@ -1,4 +1,4 @@
-// Stands in for the missing PLAYER members that belong to no job area.
+// The PLAYER members that belong to no job area.
 using System;
 using System.Collections.Generic;
 using Share;

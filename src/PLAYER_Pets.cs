@@ -1,4 +1,4 @@
-// Stands in for the missing PLAYER members of the pet, mount and monster card jobs.
+// The PLAYER members of the pet, mount and monster card jobs.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Stands in for the missing PLAYER_SKILL_STATE: what Actor.m_is_playingskill holds.
+// What Actor.m_is_playingskill holds.
 public enum PLAYER_SKILL_STATE
 {
     NONE,

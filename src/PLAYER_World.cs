@@ -1,4 +1,4 @@
-// Stands in for the PLAYER members that the zone, combat, revive and skill jobs need and the tree
+// The PLAYER members that the zone, combat, revive and skill jobs need and the tree
 // lacks.
 using System.Collections.Generic;
 using DataProperty;

@@ -1,4 +1,4 @@
-// Stands in for the missing PalleteManager: the component that shader_mananger adds to a renderer for the gradient shader.
+// The component that shader_mananger adds to a renderer for the gradient shader.
 using UnityEngine;
 
 public class PalleteManager : MonoBehaviour

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_ArenaReadyGo: the "ready, go" count before an arena fight; then it calls OnFinish.
+// The "ready, go" count before an arena fight; then it calls OnFinish.
 using System;
 using System.Collections;
 using UnityEngine;

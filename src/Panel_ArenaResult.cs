@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_ArenaResult: win or loss of an arena fight; confirming ends the fight
+// Win or loss of an arena fight; confirming ends the fight
 // and goes back to the arena when the fight came from it.
 using System.Collections.Generic;
 using UnityEngine;

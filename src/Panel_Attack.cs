@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_Attack: the attack button and the equipped skill buttons of the HUD.
+// The attack button and the equipped skill buttons of the HUD.
 using System.Collections.Generic;
 using UnityEngine;
 

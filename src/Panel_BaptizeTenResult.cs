@@ -1,4 +1,3 @@
-// Stands in for the missing Panel_BaptizeTenResult.
 using System.Collections.Generic;
 using Share;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_Barracks: the select-character screen: the account's characters and an add slot,
+// The select-character screen: the account's characters and an add slot,
 // enter the world with the selected one, delete it (after a yes), or go back to login.
 using System.Collections.Generic;
 using Message.Server.Barrack.Protocol.Client;

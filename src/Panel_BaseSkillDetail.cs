@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_BaseSkillDetail: the skill detail panel. It finds the widgets,
+// The skill detail panel. It finds the widgets,
 // keeps the skill (and a combo skill's two basic skills) and calls the Update* hooks that
 // Panel_BasicSkillDetail and Panel_ComboSkillDetail fill in.
 using System.Collections.Generic;

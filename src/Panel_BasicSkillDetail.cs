@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_BasicSkillDetail: a basic skill's detail, with its level-up and
+// A basic skill's detail, with its level-up and
 // breakthrough buttons and the button that changes or removes it from its slot.
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_Battle: the battle menu whose entries (ListItem_DungeonEntry in the prefab) open
+// The battle menu whose entries (ListItem_DungeonEntry in the prefab) open
 // the single, bonus, wonderland, arena and team dungeons.
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_BattleEntry: the arena entry with the player's rank and challenges left; it asks the server
+// The arena entry with the player's rank and challenges left; it asks the server
 // on opening (PKS_CZ_BATTLE_ENTER) and opens the arena.
 using System.Collections.Generic;
 using UnityEngine;

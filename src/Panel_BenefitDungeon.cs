@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_BenefitDungeon: the gold, exp and treasure bonus dungeons (ListItem_BenefitDungeonEntry in the prefab).
+// The gold, exp and treasure bonus dungeons (ListItem_BenefitDungeonEntry in the prefab).
 using UnityEngine;
 
 public class Panel_BenefitDungeon : IPanel

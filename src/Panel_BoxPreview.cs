@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_BoxPreview: what an activity box holds.
+// What an activity box holds.
 using Share;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-// Stands in for the missing Panel_BuyCoin.
 using Message.Server.Game.Protocol.ZC;
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_Camp: the camp window. Tab 0 is the player's camp (name, title, prestige, totems, election, worship, fame), tab 1 the family page (the family list with search and create, or the player's own family).
+// The camp window. Tab 0 is the player's camp (name, title, prestige, totems, election, worship, fame), tab 1 the family page (the family list with search and create, or the player's own family).
 using System.Collections.Generic;
 using UnityEngine;
 

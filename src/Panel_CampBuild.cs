@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_CampBuild: the camp build (gem acquisition) task window: the rest counts, the open time, and the accept button.
+// The camp build (gem acquisition) task window: the rest counts, the open time, and the accept button.
 using System;
 
 public class Panel_CampBuild : IPanel

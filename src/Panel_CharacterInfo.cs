@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_CharacterInfo: the character beside the bag (name, job, level,
+// The character beside the bag (name, job, level,
 // power), either its equipment or its exterior (fashion) page.
 using UnityEngine;
 

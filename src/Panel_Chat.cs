@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_Chat: the main screen's chat strip (Widget_Chat), its family call and tip.
+// The main screen's chat strip (Widget_Chat), its family call and tip.
 using System.Collections.Generic;
 using UnityEngine;
 using YunvaIM;

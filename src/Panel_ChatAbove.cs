@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_ChatAbove: the channel chat window (tabs, one view a channel, input).
+// The channel chat window (tabs, one view a channel, input).
 using System;
 using UnityEngine;
 

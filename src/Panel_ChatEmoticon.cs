@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_ChatEmoticon: the emoticon picker of the chat input.
+// The emoticon picker of the chat input.
 using UnityEngine;
 
 public class Panel_ChatEmoticon : IPanel

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_ChatPerson: private chat (list of chatters, one table a chatter, input).
+// Private chat (list of chatters, one table a chatter, input).
 using System.Collections;
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_CheckVersion: tells that this client version must be updated; its button runs the bound callback.
+// Tells that this client version must be updated; its button runs the bound callback.
 using UnityEngine;
 
 public class Panel_CheckVersion : IPanel

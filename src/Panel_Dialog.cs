@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_Dialog: an NPC or story line (Message row key), closed by a tap.
+// An NPC or story line (Message row key), closed by a tap.
 using UnityEngine;
 
 public class Panel_Dialog : IPanel

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_DungeonEntry: one dungeon (ID) with its stars and entries left; enter it,
+// One dungeon (ID) with its stars and entries left; enter it,
 // sweep a passed one (once or ten times, the results listed), buy its entries again or stamina.
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.CZ;

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_DungeonFail: the dungeon was lost; leaving ends it on the server and on the client.
+// The dungeon was lost; leaving ends it on the server and on the client.
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_DungeonResCard: the dungeon lottery, cards face down over the items of the list;
+// The dungeon lottery, cards face down over the items of the list;
 // turning one asks the server which item it is (PLAYER.SelectLottery).
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.ZC;

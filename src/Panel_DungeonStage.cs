@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_DungeonStage: the single dungeon list by area, normal or elite,
+// The single dungeon list by area, normal or elite,
 // the areas (ListItem_DungeonStages) on the left and the chosen area's dungeons (ScrollViewItem_Dungeon) on the right.
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_DungeonToast: a short message (UI.FloatingBox, toasts) that shows,
+// A short message (UI.FloatingBox, toasts) that shows,
 // stays for its time and then goes.
 using System.Collections;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_FamilyApplyList: the players asking to join the family, each with an accept button (leader and second only).
+// The players asking to join the family, each with an accept button (leader and second only).
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_FamilyBattle: the family war's in-battle board (the families' scores, the player's score and collections, the buffs' rest times).
+// The family war's in-battle board (the families' scores, the player's score and collections, the buffs' rest times).
 using UnityEngine;
 
 public class Panel_FamilyBattle : IPanel

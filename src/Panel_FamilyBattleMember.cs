@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_FamilyBattleMember: the family war roster window; FamilyBattleManager fills and refreshes it.
+// The family war roster window; FamilyBattleManager fills and refreshes it.
 public class Panel_FamilyBattleMember : IPanel
 {
     protected override void OnAwake()

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_FamilyBattleRewardPreview: the family war's rewards for first, second and third place (FamilyConfig Reward1..3).
+// The family war's rewards for first, second and third place (FamilyConfig Reward1..3).
 using System.Collections.Generic;
 
 public class Panel_FamilyBattleRewardPreview : IPanel

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_FamilyBattleRewardReceive: the family war rewards just received (the war's and the guide's).
+// The family war rewards just received (the war's and the guide's).
 using System.Collections.Generic;
 
 public class Panel_FamilyBattleRewardReceive : IPanel

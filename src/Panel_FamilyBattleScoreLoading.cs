@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_FamilyBattleScoreLoading: the bar shown while the player scores at the family war's centre point.
+// The bar shown while the player scores at the family war's centre point.
 public class Panel_FamilyBattleScoreLoading : IPanel
 {
     protected override void OnAwake()

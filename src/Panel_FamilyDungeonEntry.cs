@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_FamilyDungeonEntry: one family dungeon stage (its boss's blood, the family's damage, the top names), with enter, reward, preview and ranking buttons.
+// One family dungeon stage (its boss's blood, the family's damage, the top names), with enter, reward, preview and ranking buttons.
 using UnityEngine;
 
 public class Panel_FamilyDungeonEntry : IPanel

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_FamilyPractice: the family practices (guild skills) list; the selected one can be practised once or ten times, with contribution or an item.
+// The family practices (guild skills) list; the selected one can be practised once or ten times, with contribution or an item.
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_FriendsInfo: find a player by name and show him as a row to add.
+// Find a player by name and show him as a row to add.
 using UnityEngine;
 
 public class Panel_FriendsInfo : IPanel

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_HonorBattle: the honour battle window (time to start, both camps' kills, the live top three), with the ranking and reward buttons.
+// The honour battle window (time to start, both camps' kills, the live top three), with the ranking and reward buttons.
 using UnityEngine;
 
 public class Panel_HonorBattle : IPanel

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_HonorBattleRes: the honour battle's end (winner, both camps' scores and top three, the player's own score).
+// The honour battle's end (winner, both camps' scores and top three, the player's own score).
 using UnityEngine;
 
 public class Panel_HonorBattleRes : IPanel

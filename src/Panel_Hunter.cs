@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_Hunter: the tavern; invite a hunter, buy the card he offers or more deals,
+// The tavern; invite a hunter, buy the card he offers or more deals,
 // and the tavern box's cards (refresh it, buy one).
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,3 @@
-// Stands in for the missing Panel_Instruction.
 using UnityEngine;
 
 /// <summary>A help page: a title and its text, closed by a click anywhere.</summary>

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_Interaction_Info: the name and words of the NPC being talked to.
+// The name and words of the NPC being talked to.
 using UnityEngine;
 
 public class Panel_Interaction_Info : IPanel

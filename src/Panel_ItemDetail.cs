@@ -1,4 +1,3 @@
-// Stands in for the missing Panel_ItemDetail.
 using Share;
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_JobChangingConfirm: asks before the job change from the current
+// Asks before the job change from the current
 // job to NextJobName (a Job row name) and sends it (JobChangingInfo.Change).
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_JobChangingNew: the job change screen. It shows the next job of
+// The job change screen. It shows the next job of
 // the current line (JobChangingManager) with its conditions; Change asks Panel_JobChangingConfirm,
 // Switch shows the other branch.
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_JobChangingSystem: the whole job line of the current branch
+// The whole job line of the current branch
 // beside the character panel, the current job marked.
 using UnityEngine;
 

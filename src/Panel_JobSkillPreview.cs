@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_JobSkillPreview: the skills tab of the character sheet, the basic
+// The skills tab of the character sheet, the basic
 // skills of the player's job (ListItem_SkillSimpleIcon), locked until learnt.
 using System.Collections.Generic;
 using UnityEngine;

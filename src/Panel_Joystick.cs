@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_Joystick: the panel that shows the virtual joystick; Enable
+// The panel that shows the virtual joystick; Enable
 // turns the joystick itself on or off.
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_LevelAfter: the notice after a monster card levelled up (its
+// The notice after a monster card levelled up (its
 // name, star and the exp it had before).
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-// Stands in for the missing Panel_PackageNew.
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.ZC;
 using Share;

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_PlayerDetailInfo: another player's detail (name, job, level,
+// Another player's detail (name, job, level,
 // power), with the add-friend and challenge buttons.
 using Message.Server.Game.Protocol.ZC;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_PlayerInfoSimple: the zone HUD (player and target huds, buffs,
+// The zone HUD (player and target huds, buffs,
 // exp bar, quest and team list, action buttons, function menu, auto-hunt and effect-mask toggles).
 using System.Collections;
 using UnityEngine;

@@ -1,4 +1,3 @@
-// Stands in for the missing Panel_ResourceDetail.
 using UnityEngine;
 
 /// <summary>Tooltip of a currency: its name and what it is for.</summary>

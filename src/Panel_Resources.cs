@@ -1,4 +1,3 @@
-// Stands in for the missing Panel_Resources.
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_SkillOP: the skill inventory. Its list holds the job's basic skills
+// The skill inventory. Its list holds the job's basic skills
 // (ListItem_SkillInventoryItem), its slots the equipped ones (ListItem_SkillInventorySlot), normal
 // or arena (PLAYER.SkillInventoryMode).
 using System.Collections.Generic;

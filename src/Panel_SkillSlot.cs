@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_SkillSlot: the equipped skill slots as the skill inventory shows
+// The equipped skill slots as the skill inventory shows
 // them; in inventory mode a slot takes the skill dropped or tapped onto it.
 using System.Collections.Generic;
 using UnityEngine;

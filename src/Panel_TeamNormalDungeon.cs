@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_TeamNormalDungeon: the teams published for the chosen team dungeon
+// The teams published for the chosen team dungeon
 // (TeamManager.teamList, one ListItem_DungeonTeam each); create a team for it or publish the own one.
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_Title: the title tab of the character sheet. It lists the
+// The title tab of the character sheet. It lists the
 // player's titles (PLAYER.titleDic); a tap wears the title or, when worn, takes it off.
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_Tower: the tower dungeon HUD, wave, score left and the countdown to the next wave.
+// The tower dungeon HUD, wave, score left and the countdown to the next wave.
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_TowerResult: the tower's waves held and score kept, with the rewards that score reaches.
+// The tower's waves held and score kept, with the rewards that score reaches.
 using System.Collections.Generic;
 using UnityEngine;
 

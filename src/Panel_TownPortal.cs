@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_TownPortal: the list of towns (Zone rows with Town = 1); a tap
+// The list of towns (Zone rows with Town = 1); a tap
 // warps the player there like the world map does.
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_TreasureReward: the rewards just won (a treasure event, a quest turned in, a box opened).
+// The rewards just won (a treasure event, a quest turned in, a box opened).
 using System.Collections.Generic;
 using Share;
 using UnityEngine;

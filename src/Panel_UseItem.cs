@@ -1,4 +1,3 @@
-// Stands in for the missing Panel_UseItem.
 using System;
 using Message.Server.Game.Protocol.ZC;
 using Share;

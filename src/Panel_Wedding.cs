@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_Wedding: the wedding hall's screen (the couple, the barrage, and the barrage, firework, invitation and trumpet buttons).
+// The wedding hall's screen (the couple, the barrage, and the barrage, firework, invitation and trumpet buttons).
 using UnityEngine;
 
 public class Panel_Wedding : IPanel

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_WeddingReward: the wedding lottery (the player's numbers, the diamonds in the pool, the drawn numbers and the player's wins).
+// The wedding lottery (the player's numbers, the diamonds in the pool, the drawn numbers and the player's wins).
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_WonderLandPray: the wonderland prayer; pray, take what it brought, or start over,
+// The wonderland prayer; pray, take what it brought, or start over,
 // with the rewards of each degree (ListItem_WonderLandPrayRewardPreview).
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Stands in for the missing Panel_WonderLandStage: the stages of one wonderland map (PageIndex), the chosen one described;
+// The stages of one wonderland map (PageIndex), the chosen one described;
 // enter it, buy entries, open the map's area box, or pray.
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.CZ;

@@ -1,4 +1,4 @@
-// Stands in for the missing PlainSingleton<T>: one plain (non-component) instance of T.
+// One plain (non-component) instance of T.
 public class PlainSingleton<T> where T : class, new()
 {
     static T mInstance;

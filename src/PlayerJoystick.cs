@@ -1,4 +1,4 @@
-// Stands in for the missing PlayerJoystick: on the VirtualJoystick object, it turns the joystick's
+// On the VirtualJoystick object, it turns the joystick's
 // axis (PLAYER.Joystick) into moves of the player a short step ahead.
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing PracticeInfo: one family practice (guild skill); its level is the last FamilyPracticeLevel row whose Exp the player's exp reaches.
+// One family practice (guild skill); its level is the last FamilyPracticeLevel row whose Exp the player's exp reaches.
 public class PracticeInfo
 {
     public int Index;

@@ -1,4 +1,4 @@
-// Stands in for the missing PrayReward: the rewards of one prayer degree on a wonderland map (its Reward column, "id:type:min:max:ratio|...").
+// The rewards of one prayer degree on a wonderland map (its Reward column, "id:type:min:max:ratio|...").
 using System;
 using System.Collections.Generic;
 using DataProperty;

@@ -1,4 +1,4 @@
-// Stands in for the missing PreloadManager: PreLoadRes is an idspace table of resource paths (row Name)
+// PreLoadRes is an idspace table of resource paths (row Name)
 // with the scene that wants them (column scene); StartPreload loads them into ResManager's cache.
 using DataProperty;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing PropInfo: one property of an item (id, table name, shown name, value).
+// One property of an item (id, table name, shown name, value).
 public class PropInfo
 {
     public int ID;

@@ -1,4 +1,4 @@
-// Stands in for the missing PushManager: the device's local notifications, which this host does not have,
+// The device's local notifications, which this host does not have,
 // so there is no push list to fetch or schedule.
 public class PushManager
 {

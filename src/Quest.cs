@@ -1,4 +1,4 @@
-// Stands in for the missing Quest: one quest the player holds, its Quest table row and its progress.
+// One quest the player holds, its Quest table row and its progress.
 using System;
 using System.Collections.Generic;
 using DataProperty;

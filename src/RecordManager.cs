@@ -1,4 +1,4 @@
-// Stands in for the missing RecordManager: voice recording through the IM SDK into the data folder.
+// Voice recording through the IM SDK into the data folder.
 using System;
 using UnityEngine;
 using YunvaIM;

@@ -1,4 +1,4 @@
-// Stands in for the missing RefreshTimer: the clock that time-limited things are measured against.
+// The clock that time-limited things are measured against.
 // The server sends the counts and stamina itself, so the refresh calls have nothing local to redo.
 using System;
 

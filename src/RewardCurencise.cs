@@ -1,4 +1,4 @@
-// Stands in for the missing RewardCurencise: currency ids of the buy-coin prompt (same numbers as CurrenciesType).
+// Currency ids of the buy-coin prompt (same numbers as CurrenciesType).
 public enum RewardCurencise
 {
     NONE = 0,

@@ -1,4 +1,4 @@
-// Stands in for the missing SC_JOB_NEXT: the NextJob value of a Job row that ends its line.
+// The NextJob value of a Job row that ends its line.
 public enum SC_JOB_NEXT
 {
     FINAL = 0,

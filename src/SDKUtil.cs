@@ -1,4 +1,4 @@
-// Stands in for the missing SDKUtil: the game's facade over the platform SDK (stubs/Plugins PlatformSDK): channel,
+// The game's facade over the platform SDK (stubs/Plugins PlatformSDK): channel,
 // sign-in, device id, payment and the role reports. Without a channel there is no SDK sign-in or exit dialog.
 using PlatformSDK;
 using UnityEngine;

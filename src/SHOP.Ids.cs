@@ -1,4 +1,4 @@
-// Stands in for the missing SHOP: shop ids (rows of the ShopManager table) that the shop panels compare against.
+// Shop ids (rows of the ShopManager table) that the shop panels compare against.
 public enum SHOP
 {
     NORMAL = 1,

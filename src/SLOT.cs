@@ -1,4 +1,4 @@
-// Stands in for the missing SLOT: slots of the ten-entry appearance array of a shown character.
+// Slots of the ten-entry appearance array of a shown character.
 public enum SLOT
 {
     WEAPON,

@@ -1,4 +1,4 @@
-// Stands in for the missing ServerGroup: a named group of servers in the server list; ID 9999 is the recent-servers group.
+// A named group of servers in the server list; ID 9999 is the recent-servers group.
 using System.Collections.Generic;
 
 public class ServerGroup

@@ -1,4 +1,4 @@
-// Stands in for the missing ServerItem: one game server of the server list (Servers.xml).
+// One game server of the server list (Servers.xml).
 public class ServerItem
 {
     public enum State

@@ -1,4 +1,4 @@
-// Stands in for the missing ServerManager: the server list that Config.ParserServerList fills (Clear, Add),
+// The server list that Config.ParserServerList fills (Clear, Add),
 // the current and recent servers, and the recommended one.
 using System.Collections.Generic;
 

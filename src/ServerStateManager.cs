@@ -1,4 +1,4 @@
-// Stands in for the missing ServerStateManager: the launcher's server-state poll (Launcher.LoadServerFile,
+// The launcher's server-state poll (Launcher.LoadServerFile,
 // which nothing calls); server states come with the barrack's server list.
 public class ServerStateManager
 {

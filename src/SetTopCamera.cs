@@ -1,4 +1,4 @@
-// Stands in for the missing SetTopCamera: the zone's top-down camera; mapstart and mapend are the
+// The zone's top-down camera; mapstart and mapend are the
 // map's corners on the ground (x, z) that the minimap and the map shader read.
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing ShopType: shop ids by kind; NewGift is the time-limited gift shop (PLAYER.Shoplist[15]).
+// Shop ids by kind; NewGift is the time-limited gift shop (PLAYER.Shoplist[15]).
 public enum ShopType
 {
     NewGift = 15,

@@ -1,4 +1,4 @@
-// Stands in for the missing Singleton<T>: one MonoBehaviour of T, found in the scene or made on first use and kept across scenes.
+// One MonoBehaviour of T, found in the scene or made on first use and kept across scenes.
 using UnityEngine;
 
 public class Singleton<T> : MonoBehaviour where T : MonoBehaviour

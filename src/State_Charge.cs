@@ -1,4 +1,4 @@
-// Stands in for the missing State_Charge: the actor rushes along its skill path to Info.dPos.
+// The actor rushes along its skill path to Info.dPos.
 using Util;
 
 public class State_Charge : IFsm

@@ -1,4 +1,4 @@
-// Stands in for the missing State_Chase: the actor runs after its target until it is in reach.
+// The actor runs after its target until it is in reach.
 using Util;
 
 public class State_Chase : IFsm

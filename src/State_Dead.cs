@@ -1,4 +1,4 @@
-// Stands in for the missing State_Dead: the death animation; the actor stays down until revived.
+// The death animation; the actor stays down until revived.
 using Util;
 
 public class State_Dead : IFsm

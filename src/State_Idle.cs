@@ -1,4 +1,4 @@
-// Stands in for the missing State_Idle: the actor stands still (town or battle stance).
+// The actor stands still (town or battle stance).
 using Util;
 
 public class State_Idle : IFsm

@@ -1,4 +1,4 @@
-// Stands in for the missing State_KnockFly: the actor is thrown back along its path, then stands up.
+// The actor is thrown back along its path, then stands up.
 using Util;
 
 public class State_KnockFly : IFsm

@@ -1,4 +1,4 @@
-// Stands in for the missing State_Revive: an actor being born or revived plays the revive, then idles.
+// An actor being born or revived plays the revive, then idles.
 using Util;
 
 public class State_Revive : IFsm

@@ -1,4 +1,4 @@
-// Stands in for the missing State_Run: the actor walks its path to Info.dPos, then goes idle.
+// The actor walks its path to Info.dPos, then goes idle.
 using Util;
 
 public class State_Run : IFsm

@@ -1,4 +1,4 @@
-// Stands in for the missing State_Skill: plays the actor's current skill, then returns to idle.
+// Plays the actor's current skill, then returns to idle.
 using Util;
 
 public class State_Skill : IFsm

@@ -1,4 +1,4 @@
-// Stands in for the missing State_Wrap: the teleport. Start: the local player vanishes and asks
+// The teleport. Start: the local player vanishes and asks
 // for the zone in PLAYER.WrapToWorldMapIndex (and stands again if no zone came in 10 s);
 // Process: the actor arrives in the new zone.
 using Share;

@@ -1,4 +1,4 @@
-// Stands in for the missing TEXT class: UI labels and messages from the tables Label and Message
+// UI labels and messages from the tables Label and Message
 // (column "text"), by row Name or ID; a missing row gives "" (UI.MessageBox then shows the key itself).
 using DataProperty;
 

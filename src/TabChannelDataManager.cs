@@ -1,4 +1,4 @@
-// Stands in for the missing TabChannelDataManager: sends channel messages through the IM SDK and sorts
+// Sends channel messages through the IM SDK and sorts
 // the incoming ones into the channels' unread queues and the front chat widget's queue.
 using System;
 using System.Collections.Generic;

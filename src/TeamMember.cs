@@ -1,4 +1,4 @@
-// Stands in for the missing TeamMember: one member of a team, from the server's member record.
+// One member of a team, from the server's member record.
 using DataProperty;
 using Message.Server.Game.Protocol.ZC;
 

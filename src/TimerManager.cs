@@ -1,4 +1,4 @@
-// Stands in for the missing TimerManager: named repeating timers; its one caller (Launcher.LoadServerFile)
+// Named repeating timers; its one caller (Launcher.LoadServerFile)
 // is never called, so no timer is ever run.
 using System;
 

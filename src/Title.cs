@@ -1,4 +1,4 @@
-// Stands in for the missing Title: a title the player owns; isEquip is its equip index, -1 when not worn.
+// A title the player owns; isEquip is its equip index, -1 when not worn.
 using DataProperty;
 
 public class Title

@@ -1,4 +1,4 @@
-// Stands in for the missing Transform.ChangeLayersRecursively extension.
+// The Transform.ChangeLayersRecursively extension.
 using UnityEngine;
 
 public static class TransformExtension

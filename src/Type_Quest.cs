@@ -1,4 +1,4 @@
-// Stands in for the missing Type_Quest (a quest's kind: the Quest table's Tag, PKS_ZC_QUEST.Tag)
+// The Quest table's Tag, PKS_ZC_QUEST.Tag)
 // and QUEST.TAG (the same column with its further values). One file: QUEST.cs and Quest.cs would collide.
 public enum Type_Quest
 {

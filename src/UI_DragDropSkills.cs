@@ -1,4 +1,4 @@
-// Stands in for the missing UI_DragDropSkills: drags a skill icon of the skill list onto a slot of
+// Drags a skill icon of the skill list onto a slot of
 // the skill bar, which then equips it.
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing VIPPreview: the privileges view of Panel_VIP: one VIP level's privileges and its level reward, stepped
+// The privileges view of Panel_VIP: one VIP level's privileges and its level reward, stepped
 using UnityEngine;
 
 // with the arrows; the reward is claimed once the player's VIP level reaches it.

@@ -1,4 +1,4 @@
-// Stands in for the missing VIPRecord: the recharge history view of Panel_VIP: the fetched records, newest first, with a button for
+// The recharge history view of Panel_VIP: the fetched records, newest first, with a button for
 using System.Linq;
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing VerifyStopType: Limit ids of the pet money functions.
+// Limit ids of the pet money functions.
 public enum VerifyStopType
 {
     PetGetMoney_xiaoyaoguSweep = 97,

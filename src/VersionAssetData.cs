@@ -1,4 +1,4 @@
-// Stands in for the missing VersionAssetData: one <Resource .../> entry of Res.xml / localRes.xml.
+// One <Resource .../> entry of Res.xml / localRes.xml.
 public class VersionAssetData
 {
     public string ID = string.Empty;

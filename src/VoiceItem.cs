@@ -1,4 +1,4 @@
-// Stands in for the missing VoiceItem: a voice row of a chat channel (duration, played dot, recognised text).
+// A voice row of a chat channel (duration, played dot, recognised text).
 using UnityEngine;
 using YunvaIM;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing WLDungeonInfo: one wonderland (adventure map) stage, a WonderLand table row, and the player's state in it.
+// One wonderland (adventure map) stage, a WonderLand table row, and the player's state in it.
 using System.Collections.Generic;
 using DataProperty;
 

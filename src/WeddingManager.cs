@@ -1,4 +1,4 @@
-// Stands in for the missing WeddingManager: the player's lover and wedding state (WeddingConfig row 1), the wedding requests and the ceremony's barrage.
+// The player's lover and wedding state (WeddingConfig row 1), the wedding requests and the ceremony's barrage.
 using System.Collections.Generic;
 using DataProperty;
 using Message.Server.Game.Protocol.CZ;

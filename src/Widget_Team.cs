@@ -1,4 +1,4 @@
-// Stands in for the missing Widget_Team: the main screen's team list beside the quests (members, captain,
+// The main screen's team list beside the quests (members, captain,
 // hp) with leave, follow, kick and hand-over buttons.
 using UnityEngine;
 

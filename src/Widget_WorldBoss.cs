@@ -1,4 +1,4 @@
-// Stands in for the missing Widget_WorldBoss: the world boss countdown; a panel that shows the time sets OnRefreshTimer.
+// The world boss countdown; a panel that shows the time sets OnRefreshTimer.
 using System;
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing WinItem: a sub-window part of a panel, initialised once, then opened.
+// A sub-window part of a panel, initialised once, then opened.
 using UnityEngine;
 
 public class WinItem : MonoBehaviour

@@ -1,4 +1,4 @@
-// Stands in for the missing WonderLandMap: one wonderland map (a WonderLandMap table row) with its stages and prayer rewards.
+// One wonderland map (a WonderLandMap table row) with its stages and prayer rewards.
 using System.Collections.Generic;
 using DataProperty;
 

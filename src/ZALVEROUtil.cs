@@ -1,4 +1,4 @@
-// Stands in for the missing ZALVEROUtil: conversions of table text and walks over collections and
+// Conversions of table text and walks over collections and
 // transforms; ToInt and ForEach are also the extension methods text.ToInt() and items.ForEach(..).
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stands in for the missing ZooGauageBar: the name, title, camp icon, gem and hp bar above an actor.
+// The name, title, camp icon, gem and hp bar above an actor.
 using UnityEngine;
 
 public class ZooGauageBar : MonoBehaviour

@@ -1,4 +1,4 @@
-// Stands in for the missing ZooTweenTransform: moves an effect from one transform (plus offsets) to another.
+// Moves an effect from one transform (plus offsets) to another.
 using UnityEngine;
 
 public class ZooTweenTransform : UITweener

@@ -1,4 +1,4 @@
-// Stands in for the missing ZooUIScale: the launcher puts it on "UI Root" to fit the UI to the screen,
+// The launcher puts it on "UI Root" to fit the UI to the screen,
 // which the fixed-size screen of this host does not need.
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing eCharacterSex: what Actor.GetPlayerSex returns.
+// What Actor.GetPlayerSex returns.
 public enum eCharacterSex
 {
     Male = 1,

@@ -1,4 +1,4 @@
-// Stands in for the missing eSKILL_INVENTORY_MODE: the skill inventory mode in which each slot
+// The skill inventory mode in which each slot
 // change is its own request (the normal skill bar).
 public static class eSKILL_INVENTORY_MODE
 {

@@ -1,4 +1,4 @@
-// Stands in for the missing tabP2PDataManager: private messages through the IM SDK; incoming ones go to
+// Private messages through the IM SDK; incoming ones go to
 // their sender's conversation (created on the first message).
 using System;
 using YunvaIM;

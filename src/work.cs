@@ -1,4 +1,4 @@
-// Stands in for the missing work: the DecalShadow prefab's component that shader_mananger switches on.
+// The DecalShadow prefab's component that shader_mananger switches on.
 using UnityEngine;
 
 public class work : MonoBehaviour

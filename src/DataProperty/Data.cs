@@ -1,4 +1,4 @@
-// Stands in for the missing DataProperty library: one table row (ID, Name and its columns in document order).
+// One table row (ID, Name and its columns in document order).
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stands in for the missing DataProperty library: one table (an idspace block), rows by ID, by Name and in document order.
+// One table (an idspace block), rows by ID, by Name and in document order.
 using System.Collections;
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-// Stands in for the missing DataProperty library: parses <idspace id="Table"> blocks of
+// Parses <idspace id="Table"> blocks of
 // <row ID=".." Name=".." column="text" .../> into tables and looks rows up.
 using System.Collections.Generic;
 using System.IO;

@@ -1,4 +1,4 @@
-// Stands in for the missing DataProperty library: the kinds of thing that QueryName names.
+// The kinds of thing that QueryName names.
 namespace DataProperty
 {
     public enum ItemType

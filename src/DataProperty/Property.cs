@@ -1,4 +1,4 @@
-// Stands in for the missing DataProperty library: one cell of a table row, kept as its text.
+// One cell of a table row, kept as its text.
 using System.Globalization;
 
 namespace DataProperty

@@ -1,4 +1,4 @@
-// Stands in for the missing ENUM.LuckDrawType: which lucky wheel a button opens (LuckDraw.Normal, LuckDraw.DiamondNor).
+// Which lucky wheel a button opens (LuckDraw.Normal, LuckDraw.DiamondNor).
 namespace ENUM
 {
     public enum LuckDrawType

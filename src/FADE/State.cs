@@ -1,4 +1,4 @@
-// Stands in for the missing FADE.State: a panel's fade in/out; each frame hands the fade's ratio (0 to 1) to the callback.
+// A panel's fade in/out; each frame hands the fade's ratio (0 to 1) to the callback.
 namespace FADE
 {
     public class State

@@ -1,4 +1,4 @@
-// Stands in for the name Mu3.TEXT that Panel_GiftPack uses: the same texts as TEXT.
+// Mu3.TEXT, the name that Panel_GiftPack uses: the same texts as TEXT.
 namespace Mu3
 {
     public class TEXT : global::TEXT

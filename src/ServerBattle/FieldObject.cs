@@ -1,4 +1,4 @@
-// Stands in for the missing ServerBattle.FieldObject: an actor as the client-run battle keeps it.
+// An actor as the client-run battle keeps it.
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.CZ;
 using Util;

@@ -1,4 +1,4 @@
-// Stands in for the missing ServerBattle.IServerFsm: one state of a field object in the client-run battle.
+// One state of a field object in the client-run battle.
 namespace ServerBattle
 {
     public abstract class IServerFsm

@@ -1,4 +1,4 @@
-// Stands in for the missing ServerBattle.ServerEntry: the client-run battle of a dungeon. Here it
+// The client-run battle of a dungeon. Here it
 // keeps the zone and its field objects while it runs and hands every request on to the server.
 using System.Collections.Generic;
 using DataProperty;

@@ -1,4 +1,4 @@
-// Stands in for the missing ServerBattle.Skill: a Skill table row as the client-run battle uses it.
+// A Skill table row as the client-run battle uses it.
 using System;
 using DataProperty;
 using Util;

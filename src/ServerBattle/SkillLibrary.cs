@@ -1,4 +1,4 @@
-// Stands in for the missing ServerBattle.SkillLibrary: the Skill rows by id, kept once read.
+// The Skill rows by id, kept once read.
 using System.Collections.Generic;
 using DataProperty;
 

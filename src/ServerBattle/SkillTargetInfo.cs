@@ -1,4 +1,4 @@
-// Stands in for the missing ServerBattle.SkillTargetInfo: whom a skill of the client-run battle aims at.
+// Whom a skill of the client-run battle aims at.
 namespace ServerBattle
 {
     public class SkillTargetInfo

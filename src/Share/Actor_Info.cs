@@ -1,4 +1,4 @@
-// Stands in for the missing Share.Actor_Info: what the client keeps about one actor in the zone.
+// What the client keeps about one actor in the zone.
 using System.Collections.Generic;
 using DataProperty;
 using Message.Server.Game.Protocol.ZC;

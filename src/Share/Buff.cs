@@ -1,4 +1,4 @@
-// Stands in for the missing Share.Buff: a buff on an actor, as the buff list shows it.
+// A buff on an actor, as the buff list shows it.
 using DataProperty;
 using Message.Server.Game.Protocol.ZC;
 

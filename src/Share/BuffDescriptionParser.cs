@@ -1,4 +1,4 @@
-// Stands in for the missing Share.BuffDescriptionParser: a buff's Desc text with {value} filled in.
+// A buff's Desc text with {value} filled in.
 using DataProperty;
 
 namespace Share

@@ -1,4 +1,4 @@
-// Stands in for the missing Share.GlobalCondition: Limit ids named by function.
+// Limit ids named by function.
 namespace Share
 {
     public static class GlobalCondition

@@ -1,4 +1,4 @@
-// Stands in for the missing ITEM_ES_POS: equipment slot indexes that the replies name (9 holds the quick-use potion).
+// Equipment slot indexes that the replies name (9 holds the quick-use potion).
 namespace Share
 {
     public enum ITEM_ES_POS

@@ -1,4 +1,4 @@
-// Stands in for the missing Share.MonType: what kind of model ZooUtil.MakePreviewCharacter builds.
+// What kind of model ZooUtil.MakePreviewCharacter builds.
 namespace Share
 {
     public static class MonType

@@ -1,4 +1,4 @@
-// Stands in for the missing Share.SkillDescriptionParser: a skill's Desc text with {level} filled in.
+// A skill's Desc text with {level} filled in.
 namespace Share
 {
     public static class SkillDescriptionParser

@@ -1,4 +1,4 @@
-// Stands in for the missing Share.SkillInfo: one skill the player has (or can learn), with its
+// One skill the player has (or can learn), with its
 // Skill row. A combo skill's id is its two basic ids, id1 * 10000 + id2 (id1 < id2).
 using DataProperty;
 

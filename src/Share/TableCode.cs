@@ -1,4 +1,4 @@
-// Stands in for the missing TableCode: codes of the data tables' columns (Card.Type: fashion is the cash equipment).
+// Codes of the data tables' columns (Card.Type: fashion is the cash equipment).
 namespace Share
 {
     public static class TableCode

@@ -1,4 +1,4 @@
-// Stands in for the missing cardItem_Type: card table column Type: 2 is material, 4 worn equipment.
+// Card table column Type: 2 is material, 4 worn equipment.
 namespace Share
 {
     public enum cardItem_Type

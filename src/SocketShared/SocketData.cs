@@ -1,4 +1,4 @@
-// Stands in for the missing SocketShared.SocketData: one frame, its head and its payload.
+// One frame, its head and its payload.
 namespace SocketShared
 {
     public class SocketData

@@ -1,4 +1,4 @@
-// Stands in for the missing SocketShared.SocketHeader: the 6-byte frame head, payload length then message id.
+// The 6-byte frame head, payload length then message id.
 namespace SocketShared
 {
     public struct SocketHeader

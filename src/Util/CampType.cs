@@ -1,4 +1,4 @@
-// Stands in for the missing Util.CampType: the player's camp (0 none, 1 Freedom "zylm", 2 Royal "hjwd"); callers name the two camps several ways.
+// The player's camp (0 none, 1 Freedom "zylm", 2 Royal "hjwd"); callers name the two camps several ways.
 namespace Util
 {
     public enum CampType

@@ -1,4 +1,4 @@
-// Stands in for the missing Util.CharacterState: the states of an actor's state machine.
+// The states of an actor's state machine.
 namespace Util
 {
     public enum CharacterState

@@ -1,4 +1,4 @@
-// Stands in for the missing Util.Conditions: what Verification checks a Limit row against (Actor has it).
+// What Verification checks a Limit row against (Actor has it).
 namespace Util
 {
     public interface Conditions

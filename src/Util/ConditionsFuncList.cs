@@ -1,4 +1,4 @@
-// Stands in for the missing Util.ConditionsFuncList: Limit ids of functions checked by name.
+// Limit ids of functions checked by name.
 namespace Util
 {
     public enum ConditionsFuncList

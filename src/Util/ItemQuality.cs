@@ -1,4 +1,4 @@
-// Stands in for the missing Util.ItemQuality: the Quality column of Card and Pet rows.
+// The Quality column of Card and Pet rows.
 namespace Util
 {
     public enum ItemQuality

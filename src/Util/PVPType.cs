@@ -1,4 +1,4 @@
-// Stands in for the missing Util.PVPType: how a map lets players fight (the Zone table's PVPType column).
+// How a map lets players fight (the Zone table's PVPType column).
 namespace Util
 {
     public enum PVPType

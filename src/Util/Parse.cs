@@ -1,4 +1,4 @@
-// Stands in for the missing Parse: parsers of the tables' list columns.
+// Parsers of the tables' list columns.
 using System.Collections.Generic;
 
 namespace Util

@@ -1,4 +1,4 @@
-// Stands in for the missing Util.ReviveType: where a dead player comes back (PKS_CZ_REVIVE.type).
+// Where a dead player comes back (PKS_CZ_REVIVE.type).
 namespace Util
 {
     public enum ReviveType

@@ -1,4 +1,4 @@
-// Stands in for the missing Util.TYPE: the kind of a field object in the client-run battle.
+// The kind of a field object in the client-run battle.
 namespace Util
 {
     public enum TYPE

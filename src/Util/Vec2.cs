@@ -1,4 +1,4 @@
-// Stands in for the missing Util.Vec2: a point on the ground plane (x, y = world x, z).
+// A point on the ground plane (x, y = world x, z).
 using System;
 
 namespace Util

@@ -1,4 +1,4 @@
-// Stands in for the missing Util.Verification: whether a function is open, by its row of the Limit
+// Whether a function is open, by its row of the Limit
 // table (columns level, joblevel, vip, task); a function with no row is open.
 using System;
 using DataProperty;

@@ -58,11 +58,12 @@ namespace Player
                 Type e = f.FieldType.GetElementType();
                 if (e == null || !(e == typeof(GameObject) || typeof(Component).IsAssignableFrom(e))) continue;
                 Array a = (Array)f.GetValue(c);
-                if (a == null || a.Length == 0) a = Array.CreateInstance(e, buttonNames.Length);
+                bool named = a == null || a.Length == 0;
+                if (named) a = Array.CreateInstance(e, buttonNames.Length);
                 for (int i = 0; i < a.Length; i++)
                 {
                     if (a.GetValue(i) != null) continue;
-                    GameObject child = c.transform.Find(a.Length == buttonNames.Length ? buttonNames[i] : f.Name + "_" + i).gameObject;
+                    GameObject child = c.transform.Find(named ? buttonNames[i] : f.Name + "_" + i).gameObject;
                     a.SetValue(e == typeof(GameObject) ? (object)child : child.GetComponent(e), i);
                 }
                 f.SetValue(c, a);

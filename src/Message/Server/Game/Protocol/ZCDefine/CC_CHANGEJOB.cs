@@ -1,4 +1,4 @@
-// Stands in for the missing Message.Server.Game.Protocol.ZCDefine.CC_CHANGEJOB: the job change
+// The job change
 // result codes under the name JobChanging compares with.
 namespace Message.Server.Game.Protocol.ZCDefine
 {
