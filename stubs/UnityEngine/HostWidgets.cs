@@ -42,6 +42,38 @@ namespace UnityEngine.Internal
             return widgetMaps[type] = r;
         }
 
+        // The prefab's button wiring, which a blank lacks: a click on a blank "Button_X" calls the public
+        // parameterless OnX, OnButton_X or OnClickX of the nearest script above it that its code never calls itself.
+        public static bool ClickPrefabWiring(GameObject go)
+        {
+            if (go == null || !go.blank || !go.name.StartsWith("Button_")) return false;
+            string x = go.name.Substring(7);
+            for (var t = go.tr.parent; t != null; t = t.parent)
+                foreach (var c in t.go.GetComponents<MonoBehaviour>())
+                    foreach (var name in new[] { "On" + x, "OnButton_" + x, "OnClick" + x })
+                    {
+                        var mi = c.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.Instance, null, Type.EmptyTypes, null);
+                        if (mi == null || CalledInCode(c.GetType(), mi)) continue;
+                        mi.Invoke(c, null);
+                        return true;
+                    }
+            return false;
+        }
+
+        static readonly Dictionary<Type, HashSet<MethodBase>> calledMethods = new Dictionary<Type, HashSet<MethodBase>>();
+        static bool CalledInCode(Type type, MethodInfo mi)
+        {
+            if (!calledMethods.TryGetValue(type, out var refs))
+            {
+                refs = new HashSet<MethodBase>();
+                for (var t = type; t != null && t.Assembly == type.Assembly; t = t.BaseType)
+                    foreach (var n in ScriptTypes(t.IsGenericType ? t.GetGenericTypeDefinition() : t))
+                        foreach (var m in n.GetMethods(All).Cast<MethodBase>().Concat(n.GetConstructors(All))) ScanIL(m, new HashSet<Type>(), new HashSet<string>(), refs);
+                calledMethods[type] = refs;
+            }
+            return refs.Any(r => r.Name == mi.Name && r.DeclaringType.IsAssignableFrom(mi.DeclaringType));
+        }
+
         static IEnumerable<Type> ScriptTypes(Type t)
         {
             yield return t;
@@ -51,7 +83,7 @@ namespace UnityEngine.Internal
         }
 
         // String literals (ldstr) and the widget types of GetUIElement<T> calls in a method's IL.
-        static void ScanIL(MethodBase m, HashSet<Type> widgets, HashSet<string> keys)
+        static void ScanIL(MethodBase m, HashSet<Type> widgets, HashSet<string> keys, HashSet<MethodBase> refs = null)
         {
             byte[] il;
             try { il = m.GetMethodBody()?.GetILAsByteArray(); } catch (Exception) { return; }
@@ -76,11 +108,13 @@ namespace UnityEngine.Internal
                     var s = m.Module.ResolveString(BitConverter.ToInt32(il, i));
                     if (keyLike.IsMatch(s)) keys.Add(s);
                 }
-                else if (op == OpCodes.Call || op == OpCodes.Callvirt)
+                else if (op == OpCodes.Call || op == OpCodes.Callvirt || op == OpCodes.Ldftn || op == OpCodes.Ldvirtftn)
                 {
                     try
                     {
-                        if (m.Module.ResolveMethod(BitConverter.ToInt32(il, i), ta, ma) is MethodInfo mi && mi.Name == "GetUIElement" && mi.IsGenericMethod
+                        var called = m.Module.ResolveMethod(BitConverter.ToInt32(il, i), ta, ma);
+                        refs?.Add(called);
+                        if (called is MethodInfo mi && mi.Name == "GetUIElement" && mi.IsGenericMethod
                             && mi.GetGenericArguments()[0] is Type w && !w.IsGenericParameter && typeof(Component).IsAssignableFrom(w)) widgets.Add(w);
                     }
                     catch (Exception) { }

@@ -85,6 +85,7 @@ public class UICamera : MonoBehaviour
         }
         go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
         go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        UnityEngine.Internal.Host.ClickPrefabWiring(go);
         currentTouch.pressed = null;
         return true;
     }

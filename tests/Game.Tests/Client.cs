@@ -1,0 +1,71 @@
+using System;
+using System.IO;
+using System.Threading;
+using Player;
+using UnityEngine;
+using UnityEngine.Internal;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Runs the program as its start does (the player stand-in with the game server stand-in in one
+// process): its frames, and the clicks and typing of the typed lines. The engine is one per process,
+// so every test shares this one client; InZone brings it into the game world once.
+static class Client
+{
+    public static readonly GameServer.World Server = new GameServer.World();
+    static bool started, inZone;
+
+    public static void Start()
+    {
+        if (started) return;
+        started = true;
+        string repo = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(repo, "Game.slnx"))) repo = Path.GetDirectoryName(repo);
+        string resources = Path.Combine(repo, "Resources");
+        GameServer.Program.Start(Server, HOST.barrack_port, 8003, resources);
+        Player.Program.Start(resources, Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId));
+    }
+
+    // Runs frames until the object at path is active, and gives it.
+    public static GameObject WaitFor(string path, double seconds = 60)
+    {
+        return Until(() => ScreenText.Find(path), seconds, path);
+    }
+
+    public static T Until<T>(Func<T> found, double seconds = 30, string what = "the condition")
+    {
+        var end = DateTime.UtcNow.AddSeconds(seconds);
+        for (;;)
+        {
+            T t = found();
+            if (t != null && !t.Equals(false)) return t;
+            if (DateTime.UtcNow > end) throw new TimeoutException("waited in vain for " + what);
+            Frames(1);
+        }
+    }
+
+    public static void Frames(int count)
+    {
+        for (int i = 0; i < count; i++) { Host.Step(1f / 30f); Thread.Sleep(2); }
+    }
+
+    public static void Click(string path) { Assert.True(UICamera.Click(WaitFor(path)), "click " + path); Frames(2); }
+    public static void Type(string path, string text) { Assert.True(UICamera.Type(WaitFor(path), text), "type " + path); Frames(2); }
+    public static string Screen(string path = null) { return ScreenText.Show(path == null ? null : WaitFor(path)); }
+
+    // From the first scene to the game world: update, a new account's login, a new character.
+    public static void InZone()
+    {
+        if (inZone) return;
+        Start();
+        Click("GuideUI/MessageBox/Button_Yes");
+        Type("Input_Id", "tester");
+        Type("Input_Password", "secret1");
+        Click("Button_Login");
+        Type("Barracks/inputName", "Tester");
+        Click("Barracks/BtnCreate");
+        Until(() => Application.loadedLevelName == "Zone" && PLAYER.CurrentActor != null, 60, "the zone");
+        inZone = true;
+    }
+}
