@@ -23,7 +23,22 @@ static class Client
         string repo = AppContext.BaseDirectory;
         while (!File.Exists(Path.Combine(repo, "Game.slnx"))) repo = Path.GetDirectoryName(repo);
         string resources = Path.Combine(repo, "Resources");
-        GameServer.Program.Start(Server, HOST.barrack_port, 8003, resources);
+        // GAME_TEST_PORT moves the three ports (barrack, zone, http) so that runs side by side don't meet.
+        int port = int.Parse(Environment.GetEnvironmentVariable("GAME_TEST_PORT") ?? "8001");
+        if (port != HOST.barrack_port)
+        {
+            string copy = Path.Combine(Path.GetTempPath(), "game-tests-resources-" + port);
+            foreach (string file in Directory.GetFiles(resources, "*", SearchOption.AllDirectories))
+            {
+                string to = Path.Combine(copy, Path.GetRelativePath(resources, file));
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.WriteAllText(to, File.ReadAllText(file).Replace("127.0.0.1:8003", "127.0.0.1:" + (port + 2)));
+            }
+            resources = copy;
+            HOST.barrack_port = port;
+            Server.ZonePort = port + 1;
+        }
+        GameServer.Program.Start(Server, HOST.barrack_port, HOST.barrack_port + 2, resources);
         Player.Program.Start(resources, Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId));
     }
 
