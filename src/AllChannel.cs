@@ -125,7 +125,7 @@ public class AllChannel : MsgView
 
         // The unread count gates the pass over NotifyList; each message is both queued for
         // auto-play and shown.
-        if (mChannelInfo.Unread.Count > 0)
+        if (NotifyList.Count > 0)
         {
             foreach (var msg in NotifyList)
             {

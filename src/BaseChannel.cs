@@ -142,7 +142,7 @@ public class BaseChannel : MsgView
         }
         var NotifyList = mChannelInfo.NotifyList;
 
-        if (mChannelInfo.Unread.Count > 0)
+        if (NotifyList.Count > 0)
         {
             foreach (var msg in NotifyList)
             {

@@ -63,6 +63,7 @@ public class GameManager : Singleton<GameManager>
 
     void OnApplicationQuit()
     {
+        CFG_SAVE.SaveConfig();
         NET.Terminate();
     }
 

@@ -50,7 +50,7 @@ public class MapManager : Singleton<MapManager>
 
     public bool CheckJoinTeam()
     {
-        return !PLAYER.IsInDungeonMode() && !InPVPMap();
+        return PLAYER.IsInDungeonMode() || InPVPMap();
     }
 
     public Queue<Vec2> GetPath(Vec2 start, Vec2 end)

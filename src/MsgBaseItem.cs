@@ -17,6 +17,7 @@ public class MsgBaseItem : WinItem
         set
         {
             mData = value;
+            if (mData != null) mData.sendCallback = s => isSending = s == SendState.Sending;
             OnDataSet();
         }
     }

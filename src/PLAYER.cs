@@ -274,7 +274,7 @@ public static partial class PLAYER
 
 	#region 상점
 
-	private static Dictionary<int, IShop> shoplist = new Dictionary<int, IShop>();
+	private static Dictionary<int, IShop> shoplist;
 
 	public static bool isEnterByTrigger = false;
 

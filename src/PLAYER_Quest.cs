@@ -172,10 +172,10 @@ public static partial class PLAYER
         return DungeonModeInfo != DungeonMode.None;
     }
 
-    /// <summary>Ends the dungeon on the client: no more victory or star checks, the mode is left.</summary>
+    /// <summary>Ends the dungeon on the client: no more victory or star checks (every zone entry calls it too).</summary>
     public static void SetDungeonEnd()
     {
-        DungeonModeInfo = DungeonMode.None;
+        mVictoryConditionPassed.Clear();
         KilledMonsterInDungeon.Clear();
     }
 
@@ -192,6 +192,7 @@ public static partial class PLAYER
     {
         int id = DungeonResMode == DungeonMode.WonderLand && CurWLDungeonInfo != null ? CurWLDungeonInfo.ID : CurDungeonInfo != null ? CurDungeonInfo.ID : 0;
         SetDungeonEnd();
+        DungeonModeInfo = DungeonMode.None;
         NET.GAME_REQ.Request_DungeonLeave(id, DungeonUid);
     }
     #endregion

@@ -28,8 +28,8 @@ public class Panel_BaseSkillDetail : IPanel
     {
         PanelAwake();
         mDetailInfoTransform = transform.FindChild("DetailInfo");
-        mLabels = UI.GetUIElement<UILabel>(mDetailInfoTransform);
-        mSprites = UI.GetUIElement<UISprite>(mDetailInfoTransform);
+        mLabels = UI.GetUIElement<UILabel>(transform);
+        mSprites = UI.GetUIElement<UISprite>(transform);
         UISprite bg = mDetailInfoTransform.GetComponent<UISprite>();
         mWidth = bg.width;
         mHeight = bg.height;

@@ -7,6 +7,11 @@ public class Panel_Title : MonoBehaviour
 {
     private List<GameObject> mItems = new List<GameObject>();
 
+    void OnEnable()
+    {
+        OnInvalidate();
+    }
+
     public void OnInvalidate()
     {
         foreach (GameObject go in mItems)

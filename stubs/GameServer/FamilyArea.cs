@@ -221,6 +221,23 @@ namespace GameServer
                     else { Voted.Add(my); vote.VoteCnt = ++Votes[m.PcUid]; }
                     send(vote);
                     return true;
+                case PKS_CZ_OPEN_CAMP_WORSHIP _:
+                    int lead = 0;   // the camp's leader: its candidate with the most votes
+                    foreach (var kv in Votes) if (kv.Value > 0 && CampOf(kv.Key) == CampOf(my) && (lead == 0 || kv.Value > Votes[lead])) lead = kv.Key;
+                    var li = Info(lead);
+                    send(new PKS_ZC_OPEN_CAMP_WORSHIP { Info = lead == 0 ? null : new PKS_ZC_OPEN_CAMP_WORSHIP.LeaderInfo { uid = lead, name = li.charName, level = Math.Max(1, li.level), jobId = li.jobID } });
+                    return true;
+                case PKS_CZ_FAMILY_PRACTICE m:
+                    if (fam == null) { send(new PKS_ZC_FAMILY_PRACTICE { result = 0 }); return true; }
+                    var pk = Tuple.Create(my, m.id);
+                    Practice[pk] = (Practice.TryGetValue(pk, out int px) ? px : 0) + (m.single ? 10 : 100);
+                    send(new PKS_ZC_FAMILY_PRACTICE { result = 1, exp = Practice[pk], multiple = 1 });
+                    return true;
+                case PKS_CZ_FAMILY_PRACTICE_INFO _:
+                    var pi = new PKS_ZC_FAMILY_PRACTICE_INFO();
+                    foreach (var kv in Practice) if (kv.Key.Item1 == my) pi.list.Add(new MSG_TRANSFORM_PROP_CUR_TASK.FamilyPractice { id = kv.Key.Item2, exp = kv.Value });
+                    send(pi);
+                    return true;
                 case PKS_CZ_LOVER_GET_WEDDINGTIMES _:
                     send(new PKS_ZC_LOVER_GET_WEDDINGTIMES { weddingTimes = "20:00|20:30|21:00" });
                     return true;
@@ -245,6 +262,7 @@ namespace GameServer
         static readonly Dictionary<int, int> Votes = new Dictionary<int, int>();
         static readonly HashSet<int> Voted = new HashSet<int>();
         static readonly Dictionary<Tuple<int, int>, int> Totems = new Dictionary<Tuple<int, int>, int>();
+        static readonly Dictionary<Tuple<int, int>, int> Practice = new Dictionary<Tuple<int, int>, int>();   // (uid, practice) -> exp
 
         static PKS_ZC_CAMP_CANDIDATES Candidate(int uid)
         {

@@ -27,7 +27,7 @@ namespace GameServer
         readonly Dictionary<int, PKS_ZC_QUEST> held = new Dictionary<int, PKS_ZC_QUEST>();
         readonly Dictionary<int, int> stars = new Dictionary<int, int>();
         bool loaded;
-        int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3;
+        int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3, wlEnter = 5;
 
         public QuestArea(Action<object> send, Func<int, object> enterZone, Func<int> startZone)
         {
@@ -69,7 +69,7 @@ namespace GameServer
                     foreach (int id in new[] { 10001, 20001, 30001 }) held[id] = Quest(id);
                     list.MainList.Add(held[10001]); list.BranchList.Add(held[20001]); list.CampDailyList.Add(held[30001]);
                     send(list);
-                    var ws = new PKS_ZC_WONDERLAND_STATE { EnterNumber = 5 };
+                    var ws = new PKS_ZC_WONDERLAND_STATE { EnterNumber = wlEnter };
                     ws.Stages.Add(new PKS_ZC_WONDERLAND_STAGE { StageId = 5001 });
                     send(ws);
                     send(new PKS_ZC_TAVERN_INFO { DealNum = deals });
@@ -117,6 +117,9 @@ namespace GameServer
                     if (enter.Result != PKS_ZC_ENTER_DUNGEON.RESULT.SUCCESS) return true;
                     dungeon = m.DungeonId;
                     send(enterZone(Scenes[m.DungeonId]));
+                    return true;
+                case PKS_CZ_ADD_WONDERLAND_C_NUMBER m:
+                    send(new PKS_ZC_ADD_WONDERLAND_C_NUMBER { Number = wlEnter += m.Number });
                     return true;
                 case PKS_CZ_ENTER_TEAM_BOSS_DUNGEON m:
                     send(new PKS_ZC_ENTER_TEAM_BOSS_DUNGEON());
@@ -173,7 +176,7 @@ namespace GameServer
                     return true;
                 case PKS_CZ_JJC_SHOW_RANK _:
                     var ranks = new PKS_ZC_JJC_SHOW_RANK();
-                    for (int i = 1; i <= 5; i++) ranks.rank_info_list.Add(new PKS_ZC_JJC_PC_RANK_INFO { pc_uid = 9000 + i, name = "Fighter" + i, level = 30 - i, Job = string.Empty });
+                    for (int i = 1; i <= 5; i++) ranks.rank_info_list.Add(new PKS_ZC_JJC_PC_RANK_INFO { pc_uid = 9000 + i, name = "Fighter" + i, level = 30 - i, Job = "ChuXinZ" });
                     send(ranks);
                     return true;
             }
@@ -189,7 +192,7 @@ namespace GameServer
 
         static CHALLENGER_INFO Challenger(int rank)
         {
-            return new CHALLENGER_INFO { uid = 9000 + rank, name = "Fighter" + rank, rank = rank, level = 20, jobId = string.Empty };
+            return new CHALLENGER_INFO { uid = 9000 + rank, name = "Fighter" + rank, rank = rank, level = 20, jobId = "ChuXinZ" };
         }
     }
 }

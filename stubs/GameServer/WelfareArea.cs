@@ -101,6 +101,8 @@ namespace GameServer
                     else if (codeUsed) code.Result = PKS_ZC_ACTIVATION_CODE.RESULT.HAS_BEEN_USED;
                     else codeUsed = true;
                     send(code); return true;
+                case PKS_CZ_GET_TURNTABLE_HISTORY m:
+                    send(new PKS_ZC_TURNTABLE_HISTORY { Group = m.Group }); return true;
                 case PKS_CZ_GET_TURNTABLE_REWARD m:
                     send(new PKS_ZC_GET_TURNTABLE_REWARD { Result = 1, Group = m.Group }); return true;
                 case PKS_CZ_GET_DIAMOND_TURNTABLE_REWARD m:

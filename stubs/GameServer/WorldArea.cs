@@ -54,16 +54,17 @@ namespace GameServer
         /// <summary>True when the request is answered here.</summary>
         public bool Handle(object req)
         {
+            if (!loaded)
+            {
+                // Pushed once after the zone entry, as the character's own data.
+                loaded = true;
+                send(SkillList());
+                var list = new PKS_ZC_TITLE_LIST();
+                foreach (int t in titles) list.Titles.Add(new PKS_ZC_TITLE_INFO { Id = t, EquipIndex = t == worn ? 0 : -1 });
+                send(list);
+            }
             switch (req)
             {
-                case PKS_CZ_MAP_LOADING_DONE _:
-                    if (loaded) return false;
-                    loaded = true;
-                    send(SkillList());
-                    var list = new PKS_ZC_TITLE_LIST();
-                    foreach (int t in titles) list.Titles.Add(new PKS_ZC_TITLE_INFO { Id = t, EquipIndex = t == worn ? 0 : -1 });
-                    send(list);
-                    return false;
                 case PKS_CZ_SKILLBOTTON m:
                     if (m.activebtn < 1 || m.activebtn > slots.Length) return true;
                     int at = Array.IndexOf(slots, m.skillid_btn1);
@@ -86,6 +87,9 @@ namespace GameServer
                     int old = worn;
                     worn = m.TitleId;
                     send(Worn(m.TitleId != -1 ? m.TitleId : old));
+                    return true;
+                case PKS_CZ_CHANGE_NAME m:
+                    send(new PKS_ZC_CHANGE_NAME { result = 1, name = m.name });
                     return true;
                 case PKS_CZ_EMOTICON m:
                     send(new PKS_ZC_EMOTICON { character_instance_id = instanceId(), emot_id = m.emot_id });

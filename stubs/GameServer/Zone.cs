@@ -28,6 +28,7 @@ namespace GameServer
         WelfareArea welfare;
         PetArea pets;
         FamilyArea family;
+        ItemsArea items;
         SocialArea social;
 
         protected override void Handle(uint id, object req)
@@ -36,6 +37,7 @@ namespace GameServer
             if (character != null && (world ??= new WorldArea(Send, () => instanceId, () => EnterZone(World.StartZone).myself.info, j => character.jobID = j)).Handle(req)) return;
             if (character != null && (welfare ??= new WelfareArea(Send, () => character.level)).Handle(req)) return;
             if (character != null && (pets ??= new PetArea(Send, () => Math.Max(1, character.level))).Handle(req)) return;
+            if ((items ??= new ItemsArea(Send, () => instanceId)).Handle(req)) return;
             if (character != null && (family ??= new FamilyArea(Send, () => character)).Handle(req)) return;
             if (character != null && (social ??= new SocialArea(Send, World, () => character)).Handle(req)) return;
             switch (req)

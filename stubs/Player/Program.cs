@@ -52,6 +52,7 @@ namespace Player
                 else if (lines.IsCompleted) break;
                 else Tick();
             }
+            Host.ApplicationQuit();
             return 0;
         }
 
