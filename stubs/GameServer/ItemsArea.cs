@@ -53,7 +53,9 @@ namespace GameServer
             switch (req)
             {
                 case PKS_CZ_ENTER_WORLD _:
-                    send(Wire.New(typeof(PKS_ZC_VIP_RECHARGE)));
+                    var unpaid = (PKS_ZC_VIP_RECHARGE)Wire.New(typeof(PKS_ZC_VIP_RECHARGE));
+                    unpaid.firstRechage = -1; // -1: no top-up yet, so the first-recharge pack stays locked
+                    send(unpaid);
                     entered = true;
                     return false;
                 case PKS_CZ_CARD_EQUIP m:

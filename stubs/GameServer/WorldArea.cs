@@ -88,6 +88,11 @@ namespace GameServer
                     worn = m.TitleId;
                     send(Worn(m.TitleId != -1 ? m.TitleId : old));
                     return true;
+                case PKS_CZ_JJC_SAVE_SKILL m:
+                    var pvp = new PKS_ZC_JJC_SKILL();
+                    pvp.Skills.AddRange(m.Skills);
+                    send(pvp);
+                    return true;
                 case PKS_CZ_CHANGE_NAME m:
                     send(new PKS_ZC_CHANGE_NAME { result = 1, name = m.name });
                     return true;

@@ -11,34 +11,42 @@ namespace UnityEngine.Internal
 {
     public static partial class Host
     {
-        static readonly Dictionary<Type, (Type[] widgets, string[] keys)> widgetMaps = new Dictionary<Type, (Type[], string[])>();
+        static readonly Dictionary<Type, (Type[] widgets, Type[] named, string[] keys)> widgetMaps = new Dictionary<Type, (Type[], Type[], string[])>();
+        static readonly Regex fullName = new Regex("^[A-Za-z]{2,12}_[A-Za-z0-9_]{1,40}$");
         static readonly Dictionary<int, OpCode> opCodes = typeof(OpCodes).GetFields(BindingFlags.Public | BindingFlags.Static)
             .Select(f => (OpCode)f.GetValue(null)).ToDictionary(o => (int)(ushort)o.Value);
         static readonly Regex keyLike = new Regex("^[A-Za-z0-9]{1,40}[+-]?$");
 
-        // A blank gets a child "<Widget>_<key>" carrying that widget for each key its script names, for each widget type it maps.
+        // A blank gets a child "<Widget>_<key>" carrying that widget for each key its script names, for each widget type it
+        // maps (GetUIElement<T>), and a child for each full name "<Widget>_<name>" that its script names, for each widget
+        // type it looks for among its children by name (GetComponentsInChildren<T>).
         static void AddBlankWidgets(Component c)
         {
             var g = c.go;
-            var (widgets, keys) = WidgetMap(c.GetType());
-            foreach (var w in widgets)
+            var (widgets, named, keys) = WidgetMap(c.GetType());
+            foreach (var w in widgets.Concat(named))
+            {
+                var prefix = (w.Name.StartsWith("UI") ? w.Name.Substring(2) : w.Name) + "_";
                 foreach (var k in keys)
                 {
-                    var name = (w.Name.StartsWith("UI") ? w.Name.Substring(2) : w.Name) + "_" + k;
-                    if (!g.tr.kids.Any(x => x.go.name == name)) BlankChild(g, name, 3).AddComponent(w);
+                    var name = k.StartsWith("#") ? k.Substring(1) : prefix + k;
+                    bool wanted = k.StartsWith("#") ? named.Contains(w) && name.StartsWith(prefix) : widgets.Contains(w);
+                    if (wanted && !g.tr.kids.Any(x => x.go.name == name)) BlankChild(g, name, 3).AddComponent(w);
                 }
+            }
         }
 
-        static (Type[], string[]) WidgetMap(Type type)
+        static (Type[], Type[], string[]) WidgetMap(Type type)
         {
             if (widgetMaps.TryGetValue(type, out var r)) return r;
             var widgets = new HashSet<Type>();
+            var named = new HashSet<Type>();
             var keys = new HashSet<string>();
             if (!engineAssemblies.Contains(type.Assembly.GetName().Name))
                 for (var t = type; t != null && t.Assembly == type.Assembly; t = t.BaseType)
                     foreach (var n in ScriptTypes(t.IsGenericType ? t.GetGenericTypeDefinition() : t))
-                        foreach (var m in n.GetMethods(All).Cast<MethodBase>().Concat(n.GetConstructors(All))) ScanIL(m, widgets, keys);
-            r = widgets.Count == 0 ? (Type.EmptyTypes, new string[0]) : (widgets.ToArray(), keys.ToArray());
+                        foreach (var m in n.GetMethods(All).Cast<MethodBase>().Concat(n.GetConstructors(All))) ScanIL(m, widgets, keys, named);
+            r = widgets.Count + named.Count == 0 ? (Type.EmptyTypes, Type.EmptyTypes, new string[0]) : (widgets.ToArray(), named.ToArray(), keys.ToArray());
             return widgetMaps[type] = r;
         }
 
@@ -68,7 +76,7 @@ namespace UnityEngine.Internal
                 refs = new HashSet<MethodBase>();
                 for (var t = type; t != null && t.Assembly == type.Assembly; t = t.BaseType)
                     foreach (var n in ScriptTypes(t.IsGenericType ? t.GetGenericTypeDefinition() : t))
-                        foreach (var m in n.GetMethods(All).Cast<MethodBase>().Concat(n.GetConstructors(All))) ScanIL(m, new HashSet<Type>(), new HashSet<string>(), refs);
+                        foreach (var m in n.GetMethods(All).Cast<MethodBase>().Concat(n.GetConstructors(All))) ScanIL(m, new HashSet<Type>(), new HashSet<string>(), new HashSet<Type>(), refs);
                 calledMethods[type] = refs;
             }
             return refs.Any(r => r.Name == mi.Name && r.DeclaringType.IsAssignableFrom(mi.DeclaringType));
@@ -83,7 +91,7 @@ namespace UnityEngine.Internal
         }
 
         // String literals (ldstr) and the widget types of GetUIElement<T> calls in a method's IL.
-        static void ScanIL(MethodBase m, HashSet<Type> widgets, HashSet<string> keys, HashSet<MethodBase> refs = null)
+        static void ScanIL(MethodBase m, HashSet<Type> widgets, HashSet<string> keys, HashSet<Type> named, HashSet<MethodBase> refs = null)
         {
             byte[] il;
             try { il = m.GetMethodBody()?.GetILAsByteArray(); } catch (Exception) { return; }
@@ -107,6 +115,7 @@ namespace UnityEngine.Internal
                 {
                     var s = m.Module.ResolveString(BitConverter.ToInt32(il, i));
                     if (keyLike.IsMatch(s)) keys.Add(s);
+                    else if (fullName.IsMatch(s)) keys.Add("#" + s);
                 }
                 else if (op == OpCodes.Call || op == OpCodes.Callvirt || op == OpCodes.Ldftn || op == OpCodes.Ldvirtftn)
                 {
@@ -114,8 +123,12 @@ namespace UnityEngine.Internal
                     {
                         var called = m.Module.ResolveMethod(BitConverter.ToInt32(il, i), ta, ma);
                         refs?.Add(called);
-                        if (called is MethodInfo mi && mi.Name == "GetUIElement" && mi.IsGenericMethod
-                            && mi.GetGenericArguments()[0] is Type w && !w.IsGenericParameter && typeof(Component).IsAssignableFrom(w)) widgets.Add(w);
+                        if (called is MethodInfo mi && (mi.Name == "GetUIElement" || mi.Name == "GetComponentsInChildren") && mi.IsGenericMethod
+                            && mi.GetGenericArguments()[0] is Type w && !w.IsGenericParameter && typeof(Component).IsAssignableFrom(w))
+                        {
+                            if (mi.Name == "GetUIElement") widgets.Add(w);
+                            else if (w.Name.StartsWith("UI")) named.Add(w);
+                        }
                     }
                     catch (Exception) { }
                 }

@@ -69,7 +69,12 @@ namespace UnityEngine
         }
         public Transform root { get { var t = this; while (t.par != null) t = t.par; return t; } }
         public int childCount => kids.Count;
-        public Transform GetChild(int index) => kids[index];
+        // On a blank, a child asked for by index past the end is made blank, as Find makes one by name.
+        public Transform GetChild(int index)
+        {
+            while (go.blank && index >= kids.Count && index >= 0) Host.BlankChild(go, "Child_" + kids.Count, go.fieldDepth);
+            return kids[index];
+        }
         public void DetachChildren() { foreach (var k in kids.ToArray()) k.parent = null; }
         public void SetSiblingIndex(int index)
         {
