@@ -1,0 +1,297 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Threading;
+using GameServer;
+using Message.Server.Barrack.Protocol.Client;
+using Message.Server.Game.Protocol.CZ;
+using Message.Server.Game.Protocol.ZC;
+using UnityEngine;
+using Xunit;
+
+public class ChatTests
+{
+    static int others;
+
+    // A second player: a character of its own in the game server stand-in, in the zone on a connection
+    // of the test's own, speaking the wire through the Protocol messages.
+    class Other : IDisposable
+    {
+        public readonly int Uid;
+        public readonly string Name = "Other" + ++others;
+        readonly TcpClient tc;
+        readonly List<object> got = new List<object>();
+
+        public Other()
+        {
+            Client.InZone();
+            int token;
+            lock (Client.Server)
+            {
+                var a = new Account { Uid = Client.Server.NextUid++, Id = Name };
+                string job = Client.Server.Accounts["tester"].Characters[0].jobID;
+                a.Characters.Add(new PKS_BC_CHARACTER_INFO { uid = Uid = Client.Server.NextUid++, charName = Name, jobID = job, level = 10 });
+                Client.Server.Accounts[Name] = a;
+                Client.Server.Tokens[token = Client.Server.NextToken++] = a;
+            }
+            tc = new TcpClient("127.0.0.1", Client.Server.ZonePort);
+            new Thread(() =>
+            {
+                try
+                {
+                    while (Wire.ReadFrame(tc.GetStream(), out uint id, out byte[] body))
+                        lock (got) got.Add(Wire.Read(Wire.Types[id].FirstOrDefault(t => t.Name.StartsWith("PKS_ZC_")) ?? Wire.Types[id][0], body));
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            Send(new PKS_CZ_ENTER_WORLD { character_uid = Uid, CAPTCHA = token });
+            Get<PKS_ZC_ENTER_ZONE>();
+            Send(new PKS_CZ_FRIEND_LIST());
+            Get<PKS_ZC_FRIEND_LIST>();
+        }
+
+        public void Send(object msg) { byte[] f = Wire.Frame(msg); tc.GetStream().Write(f, 0, f.Length); Thread.Sleep(50); }
+
+        public T Get<T>() where T : class =>
+            Client.Until(() => { lock (got) { var m = got.OfType<T>().FirstOrDefault(); got.Remove(m); return m; } }, 10, typeof(T).Name);
+
+        public void Dispose() => tc.Close();
+    }
+
+    static void OpenFriends(string tab)
+    {
+        Client.InZone();
+        // What Widget_Action_new.OnMenuClick does for "Sprite_Firends" (the button shows from level 18 on).
+        UI.GetPanel<Panel_Friends>().SetVisible(true);
+        Client.Click("Panel_Friends(Clone)/" + tab);
+        Client.Frames(10);
+    }
+
+    static GameObject Row(string name) =>
+        Client.Until(() => UI.GetPanel<Panel_Friends>().transform.Find("Grid").GetComponentsInChildren<UILabel>()
+            .FirstOrDefault(l => l.text == name)?.transform.parent.gameObject, 10, "the row of " + name);
+
+    static void Click(GameObject go) { Assert.True(UICamera.Click(go), "click " + go.name); Client.Frames(5); }
+
+    static void CloseFriends() => Client.Click("Panel_Friends(Clone)/Button_Close");
+
+    static int Me => PLAYER.CurrentActorInfo.uid;
+
+    static bool Toast(string key) => Client.Screen().Contains(TEXT.MESSAGE(key));
+
+    [Fact]
+    public void A_nearby_player_is_added_as_a_friend_and_then_shows_in_the_friend_list()
+    {
+        using var other = new Other();
+        OpenFriends("Tab_Nearby");
+        Click(Row(other.Name).transform.Find("Sprite_Func").gameObject);
+        Client.Until(() => Friends.GetFriend(other.Uid) != null, 10, "the new friend");
+        Assert.True(Toast("AddFriendSuccess"));
+
+        Client.Click("Panel_Friends(Clone)/Tab_Friends");
+        Assert.Equal("Lv10", Row(other.Name).transform.Find("Label_Level").GetComponent<UILabel>().text);
+        CloseFriends();
+    }
+
+    [Fact]
+    public void A_heart_from_a_friend_is_collected_and_one_back_to_a_non_friend_is_refused()
+    {
+        using var other = new Other();
+        other.Send(new PKS_CZ_ADD_FRIEND { friend_uid = Me });
+        other.Send(new PKS_CZ_SEND_HEART { friend_uid = Me });
+        Assert.Equal(PKS_ZC_SEND_HEART.RESULT.SUCCESS, other.Get<PKS_ZC_SEND_HEART>().result);
+        int received = Friends.ReceiveHeartCnt, sent = Friends.SendHeartCnt;
+
+        OpenFriends("Tab_Heart");
+        Click(Row(other.Name).transform.Find("Sprite_Func").gameObject);
+        Client.Until(() => Friends.ReceiveHeartCnt == received + 1, 10, "the heart");
+
+        // The rebuilt row now offers a heart back; the other is no friend of ours, so the server refuses it.
+        Client.Frames(10);
+        Click(Row(other.Name).transform.Find("Sprite_Func").gameObject);
+        Client.Until(() => Client.Screen().Contains(string.Format(TEXT.MESSAGE("CantAddAndSend"), other.Name)), 10, "the refusal");
+        Assert.Equal(sent, Friends.SendHeartCnt);
+        CloseFriends();
+    }
+
+    // The tests keep the other player as captain, and leave by the captain's kick: the client's own
+    // captain and leave paths stop in the HUD (see the report), before the team state is reset.
+    static Other Captain()
+    {
+        var c = new Other();
+        c.Send(new PKS_CZ_CREATE_TEAM { teamType = 1 });
+        c.Get<PKS_ZC_CREATE_TEAM>();
+        return c;
+    }
+
+    static void KickedBy(Other captain)
+    {
+        captain.Send(new PKS_CZ_KICK_TEAM_MEMBER { kickUid = Me });
+        Client.Until(() => !TeamManager.InTeam, 10, "the kick");
+        Assert.Null(TeamManager.myTeam);
+    }
+
+    [Fact]
+    public void Asking_a_nearby_captain_from_the_action_menu_joins_the_team_until_the_captain_kicks_us()
+    {
+        using var other = Captain();
+        OpenFriends("Tab_Nearby");
+        Click(Row(other.Name).transform.Find("Sprite_Bg").gameObject);
+        Client.Click("Panel_Communicate(Clone)/Sprite_JoinTeam");
+        CloseFriends();
+
+        Assert.Equal(Me, other.Get<PKS_ZC_ASK_JOIN_TEAM>().applyUid);
+        other.Send(new PKS_CZ_ANSWER_JOIN_TEAM { applyUid = Me, agree = true });
+        Client.Until(() => TeamManager.InTeam, 10, "the team");
+        Assert.Equal(other.Uid, TeamManager.myTeam.captainUid);
+        Assert.False(TeamManager.IsCaptain);
+        KickedBy(other);
+    }
+
+    [Fact]
+    public void An_invitation_is_accepted_and_a_second_one_while_in_a_team_is_refused()
+    {
+        using var other = Captain();
+        using var second = Captain();
+        other.Send(new PKS_CZ_INVITE_JOIN_TEAM { inviteUid = Me });
+        Client.Click("Panel_MessageBoxCheckBox(Clone)/Button_Yes");
+        Client.Until(() => TeamManager.InTeam, 10, "the team");
+        Assert.True(TeamManager.myTeam.IsContainsMember(other.Uid));
+
+        second.Send(new PKS_CZ_INVITE_JOIN_TEAM { inviteUid = Me });
+        Assert.Equal(8, second.Get<PKS_ZC_INVITE_JOIN_TEAM>().result);
+        TeamManager.AskJoinTeam(0, second.Uid, false);
+        Client.Until(() => Toast("AlreadyInTeam"), 10, "the refusal");
+        KickedBy(other);
+    }
+
+    // The other player's own client on the IM service stand-in, signed in to one channel.
+    class ImPeer : IDisposable
+    {
+        readonly TcpClient tc;
+        readonly StreamWriter w;
+        readonly List<string> heard = new List<string>();
+
+        public ImPeer(Other o, string wildcard)
+        {
+            YunvaIM.ImService.Start(YunvaIM.ImService.Port);
+            tc = new TcpClient("127.0.0.1", YunvaIM.ImService.Port);
+            w = new StreamWriter(tc.GetStream()) { AutoFlush = true };
+            var r = new StreamReader(tc.GetStream());
+            new Thread(() =>
+            {
+                try { for (string l; (l = r.ReadLine()) != null;) lock (heard) heard.Add(l); }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            Send(YunvaIM.ProtocolEnum.IM_THIRD_LOGIN_REQ, 1, "{\"nickname\":\"" + o.Name + "\",\"uid\":\"" + PLAYER.GetChatID(o.Uid) + "\"}", 3, new[] { wildcard });
+        }
+
+        public void Send(YunvaIM.ProtocolEnum cmd, params object[] f) => w.WriteLine(YunvaIM.ImService.Encode((uint)cmd, YunvaIM.ImService.F(f)));
+
+        public bool Heard(string text) { lock (heard) return heard.Any(l => l.Contains(text)); }
+
+        public void Dispose() => tc.Close();
+    }
+
+    const string ChatInput = "Panel_ChatAbove(Clone)/InputModule/TextInput/Sprite_Input", ChatSend = "Panel_ChatAbove(Clone)/InputModule/TextInput/Sprite_SendBtn";
+
+    static void OpenMapChat()
+    {
+        Client.InZone();
+        Client.Click("Widget_Chat/ScrollView");
+        Client.Click("Panel_ChatAbove(Clone)/Tabs/Map");
+    }
+
+    static string Said(string text) =>
+        Client.Until(() => UI.GetPanel<Panel_ChatAbove>().transform.Find("Channel_Map").GetComponentsInChildren<UILabel>()
+            .FirstOrDefault(l => l.text.Contains(text))?.transform.Find("Name").GetComponent<UILabel>().text, 10, "the line " + text);
+
+    [Fact]
+    public void Map_channel_text_goes_to_the_other_player_and_their_answer_shows()
+    {
+        using var other = new Other();
+        string map = ChatManager.Inst.GetWildCardArray()[4];
+        using var peer = new ImPeer(other, map);
+        OpenMapChat();
+
+        Client.Type(ChatInput, "hello map");
+        Client.Click(ChatSend);
+        Assert.Equal("Tester", Said("hello map"));
+        Client.Until(() => peer.Heard("hello map"), 10, "the other player hearing it");
+
+        peer.Send(YunvaIM.ProtocolEnum.IM_CHANNEL_TEXTMSG_REQ, 1, "hi from " + other.Name, 3, map, 4, "10::" + other.Uid + ":0:" + (int)DEF_CHAT.Type.Map, 5, "x1");
+        Assert.Equal(other.Name, Said("hi from " + other.Name));
+        Client.Click("Panel_ChatAbove(Clone)/Sprite_Close");
+    }
+
+    [Fact]
+    public void Empty_and_overlong_chat_text_is_refused_before_sending()
+    {
+        OpenMapChat();
+        Client.Click(ChatSend);
+        Client.Until(() => Toast("InputTip"), 10, "the empty refusal");
+
+        Client.Type(ChatInput, new string('a', 61));
+        Client.Click(ChatSend);
+        Client.Until(() => Toast("WordCntLimit"), 10, "the length refusal");
+        Assert.DoesNotContain(UI.GetPanel<Panel_ChatAbove>().transform.Find("Channel_Map").GetComponentsInChildren<UILabel>(), l => l.text.Contains("aaaaaaaaaa"));
+        Client.Click("Panel_ChatAbove(Clone)/Sprite_Close");
+    }
+
+    [Fact]
+    public void A_private_message_goes_from_the_action_menu_to_the_other_player_and_the_answer_shows()
+    {
+        using var other = new Other();
+        using var peer = new ImPeer(other, "none");
+        OpenFriends("Tab_Nearby");
+        Click(Row(other.Name).transform.Find("Sprite_Bg").gameObject);
+        Client.Click("Panel_Communicate(Clone)/Sprite_Chat");
+        CloseFriends();
+
+        Client.Type("Panel_ChatPerson(Clone)/InputModule/TextInput/Sprite_Input", "hello you");
+        Client.Click("Panel_ChatPerson(Clone)/InputModule/TextInput/Sprite_SendBtn");
+        Client.Until(() => peer.Heard("hello you"), 10, "the other player hearing it");
+
+        peer.Send(YunvaIM.ProtocolEnum.IM_CHAT_FRIEND_TEXT_REQ, 1, PLAYER.GetChatID(Me), 2, "hi back", 5, "10::" + other.Uid + ":0:" + (int)DEF_CHAT.Type.Personal, 6, "x2");
+        Client.Until(() => Client.Screen("Panel_ChatPerson(Clone)/PersonChat").Contains("hi back"), 10, "the answer");
+        Client.Click("Panel_ChatPerson(Clone)/Sprite_Close");
+    }
+
+    [Fact]
+    public void A_player_is_befriended_and_then_removed_from_the_action_menu_after_the_confirmation()
+    {
+        using var other = new Other();
+        OpenFriends("Tab_Nearby");
+        Click(Row(other.Name).transform.Find("Sprite_Bg").gameObject);
+        Assert.Equal(TEXT.LABEL("AddFriend"), Client.Screen("Panel_Communicate(Clone)/Label_Friend").Split('"')[1]);
+        Client.Click("Panel_Communicate(Clone)/Sprite_Friend");
+        Client.Until(() => Friends.GetFriend(other.Uid) != null, 10, "the new friend");
+
+        Client.Click("Panel_Friends(Clone)/Tab_Friends");
+        Click(Row(other.Name).transform.Find("Sprite_Bg").gameObject);
+        Assert.Equal(TEXT.LABEL("DelFriend"), Client.Screen("Panel_Communicate(Clone)/Label_Friend").Split('"')[1]);
+        Client.Click("Panel_Communicate(Clone)/Sprite_Friend");
+        Client.Click("Panel_MessageBoxInfo1(Clone)/Button_Yes");
+        Client.Until(() => Friends.GetFriend(other.Uid) == null, 10, "the removal");
+        CloseFriends();
+    }
+
+    [Fact]
+    public void A_search_by_name_finds_an_online_player_and_an_unknown_name_is_reported()
+    {
+        using var other = new Other();
+        OpenFriends("Tab_Friends");
+        Client.Click("Panel_Friends(Clone)/Button_Search");
+        Client.Type("Panel_FriendsInfo(Clone)/Input_Name", other.Name);
+        Client.Click("Panel_FriendsInfo(Clone)/Button_Find");
+        Client.Until(() => Client.Screen("Panel_FriendsInfo(Clone)/Grid").Contains("\"" + other.Name + "\""), 10, "the found player");
+
+        Client.Type("Panel_FriendsInfo(Clone)/Input_Name", "Nobody");
+        Client.Click("Panel_FriendsInfo(Clone)/Button_Find");
+        Client.Until(() => Toast("FindFail"), 10, "the failure");
+        Client.Click("Panel_FriendsInfo(Clone)/Button_Close");
+        CloseFriends();
+    }
+}
