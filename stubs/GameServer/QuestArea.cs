@@ -31,23 +31,7 @@ namespace GameServer
 
         public QuestArea(Action<object> send, Func<int, object> enterZone, Func<int> startZone)
         {
-            this.send = m => send(Fill(m, 0)); this.enterZone = enterZone; this.startZone = startZone;
-        }
-
-        // Strings "" and nested messages present, as the client reads a reply (see Wire.New).
-        static object Fill(object o, int depth)
-        {
-            foreach (var p in o.GetType().GetProperties())
-            {
-                if (p.GetIndexParameters().Length > 0 || depth > 4) continue;
-                object v = p.GetValue(o);
-                if (v == null && p.CanWrite && p.PropertyType == typeof(string)) p.SetValue(o, "");
-                else if (v == null && p.CanWrite && typeof(ProtoBuf.IExtensible).IsAssignableFrom(p.PropertyType)) p.SetValue(o, Wire.New(p.PropertyType, depth + 1));
-                else if (v is ProtoBuf.IExtensible) Fill(v, depth + 1);
-                else if (v is System.Collections.IList list)
-                    foreach (object e in list) if (e is ProtoBuf.IExtensible) Fill(e, depth + 1);
-            }
-            return o;
+            this.send = m => send(Wire.Fill(m)); this.enterZone = enterZone; this.startZone = startZone;
         }
 
         static PKS_ZC_QUEST Quest(int id, bool done = false)

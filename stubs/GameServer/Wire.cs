@@ -77,6 +77,22 @@ namespace GameServer
             return true;
         }
 
+        // Strings "" and nested messages present where a built reply left them null, as New makes them.
+        public static object Fill(object o, int depth = 0)
+        {
+            foreach (var p in o.GetType().GetProperties())
+            {
+                if (p.GetIndexParameters().Length > 0 || depth > 4) continue;
+                object v = p.GetValue(o);
+                if (v == null && p.CanWrite && p.PropertyType == typeof(string)) p.SetValue(o, "");
+                else if (v == null && p.CanWrite && typeof(ProtoBuf.IExtensible).IsAssignableFrom(p.PropertyType)) p.SetValue(o, Wire.New(p.PropertyType, depth + 1));
+                else if (v is ProtoBuf.IExtensible) Fill(v, depth + 1);
+                else if (v is System.Collections.IList list)
+                    foreach (object e in list) if (e is ProtoBuf.IExtensible) Fill(e, depth + 1);
+            }
+            return o;
+        }
+
         // A reply as the client reads it: strings "", nested messages present, lists empty.
         public static object New(Type t, int depth = 0)
         {

@@ -24,21 +24,7 @@ namespace GameServer
 
         public WorldArea(Action<object> send, Func<int> instanceId, Func<PKS_ZC_CHARACTER_INFO> myInfo, Action<string> setJob)
         {
-            this.send = m => send(Fill(m, 0)); this.instanceId = instanceId; this.myInfo = myInfo; this.setJob = setJob;
-        }
-
-        // Required strings and nested messages present, as Wire.New makes them.
-        static object Fill(object o, int depth)
-        {
-            foreach (var p in o.GetType().GetProperties())
-            {
-                if (p.GetIndexParameters().Length > 0 || depth > 4) continue;
-                object v = p.GetValue(o);
-                if (v == null && p.CanWrite && p.PropertyType == typeof(string)) p.SetValue(o, "");
-                else if (v == null && p.CanWrite && typeof(ProtoBuf.IExtensible).IsAssignableFrom(p.PropertyType)) p.SetValue(o, Wire.New(p.PropertyType, depth + 1));
-                else if (v is ProtoBuf.IExtensible) Fill(v, depth + 1);
-            }
-            return o;
+            this.send = m => send(Wire.Fill(m)); this.instanceId = instanceId; this.myInfo = myInfo; this.setJob = setJob;
         }
 
         PKS_ZC_SKILL_LIST SkillList()
