@@ -13,6 +13,6 @@ public enum DungeonType
     TeamGuard = 14,
     PVEExp = 19,
     FamilyDungeon = 21,
-    TeamBoss = 22,
+    TeamBoss = 12,
     Tower = 23,
 }

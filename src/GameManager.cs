@@ -55,7 +55,7 @@ public class GameManager : Singleton<GameManager>
     void OnLevelWasLoaded(int level)
     {
         if (mLoading == null) return;
-        mCurrent = mScenes[mLoading];
+        mCurrent = (IFrameWork)Activator.CreateInstance(mScenes[mLoading].GetType()); // a new one each load: its prime update runs once
         mLoading = null;
         UI.InitScene();
         mCurrent.OnBeginScene();
@@ -164,9 +164,10 @@ public class GameManager : Singleton<GameManager>
 
     public void CheckTeamHelp() { }
 
+    // The Christmas seven days run while the server gives them days.
     public bool ChristmasActivityCheck()
     {
-        return false;
+        return PLAYER.MaxChristmas > 0;
     }
 
     public void ShowDiscountPanel() { }

@@ -8,6 +8,7 @@ public class ListItem_CampRank : MonoBehaviour
         ListItem_CampRankRes res = GetComponent<ListItem_CampRankRes>();
         if (res == null)
             res = gameObject.AddComponent<ListItem_CampRankRes>();
+        res.SendMessage("InitWidgets");   // its widget maps: the row has no Awake of its own
         res.Init(celebrity);
     }
 }

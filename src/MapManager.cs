@@ -35,12 +35,14 @@ public class MapManager : Singleton<MapManager>
     public void OnEnterZone()
     {
         PLAYER.MapTransforming = false;
+        UI.GetPanel<Panel_MiniMap>().OnInit();
+        UI.GetPanel<Panel_Loading>().IsEnd = true;
         NET.GAME_REQ.Request_MapLoadingDone(zoneID, PLAYER.Channel);
     }
 
     public bool IsTown()
     {
-        return !PLAYER.IsInDungeonMode() && (PVPType == PVPType.None || PVPType == PVPType.Peace);
+        return !PLAYER.IsInDungeonMode() && PVPType == PVPType.None; // Peace maps have monsters to fight (CharacterManager.CanHit)
     }
 
     public bool InPVPMap()

@@ -138,6 +138,7 @@ public static partial class NET
             }
             PLAYER.DungeonResMode = PLAYER.DungeonModeInfo;
             PLAYER.IsInDungeon = true;
+            PLAYER.EnteringDungeon = true;
             PLAYER.ResetDungeon();
             Panel_DungeonEntry entry = UI.GetPanelExist<Panel_DungeonEntry>();
             if (entry != null)
@@ -542,7 +543,8 @@ public static partial class NET
             Singleton<CharacterManager>.inst.BindPVPPC(info1, new Util.Vec2(998.5f, 1003.3f));
             Singleton<CharacterManager>.inst.BindPVPPC(info2, new Util.Vec2(993.8f, 998.63f));
             UI.SetVisiblePanel<Panel_Arena>(false);
-            Singleton<JJCManager>.inst.Init(mArenaWin, new List<int> { info1.id, info2.id }, new List<string> { msg.script1, msg.script2 });
+            // No intro actor (id 0) is bound, so none is waited for, as in the friend duel.
+            Singleton<JJCManager>.inst.Init(mArenaWin, new List<int> { info1.id, info2.id }, new List<string> { msg.script1, msg.script2 }, false);
             return true;
         }
 
@@ -571,6 +573,7 @@ public static partial class NET
             info.rootId = at(13);
             info.hp = at(14);
             info.isPc = true;
+            info.type = ActorType.PC;
             bool mine = PLAYER.CurrentActorInfo != null && info.uid == PLAYER.CurrentActorInfo.uid;
             isSelfBlue = mine ? isBlue : !isBlue;
             return info;

@@ -593,13 +593,7 @@ public static partial class NET
 
         private static bool OnUpdateBattlePower(MemoryStream stream)
         {
-            PKS_ZC_POWER msg = m_protocol.OnMessageParse<PKS_ZC_POWER>(stream);
-            if (PLAYER.CurrentActorInfo == null)
-                return true;
-            PLAYER.CurrentActorInfo.power = msg.Power;
-            PLAYER.CurrentActorInfo.stat["Power"] = msg.Power;
-            if (UI.GetPanelExist<Panel_PlayerInfoSimple>())
-                UI.GetPanel<Panel_PlayerInfoSimple>().Invalidate_PlayerHud();
+            PLAYER.UpdateBattlePower(m_protocol.OnMessageParse<PKS_ZC_POWER>(stream));
             return true;
         }
 

@@ -70,6 +70,7 @@ public static partial class PLAYER
         mTotalDungeonInfo.Clear();
         mDungeonList.Clear();
         mDungeonMap.Clear();
+        teamBossDungeonDic.Clear();
         Dictionary<int, int> pageOf = new Dictionary<int, int>();
         DataList maps = DataListManager.inst.GetDataList("DungeonMap");
         for (int i = 0; maps != null && i < maps.Count; i++)
@@ -92,6 +93,14 @@ public static partial class PLAYER
                 info.DungeonStat = DungeonInfo.Stat.Processing;
             }
             mDungeonList[info.DungeonType].List.Add(info.ID);
+            // A team (world) boss dungeon is listed under the lowest level it lets in.
+            if (DataListManager.inst.GetData("TeamBossNPC", info.ID) != null)
+            {
+                TeamBossDungeon boss = new TeamBossDungeon(info.ID, info);
+                if (!teamBossDungeonDic.ContainsKey(boss.MinLevelReq))
+                    teamBossDungeonDic[boss.MinLevelReq] = new List<TeamBossDungeon>();
+                teamBossDungeonDic[boss.MinLevelReq].Add(boss);
+            }
             int page;
             if (pageOf.TryGetValue(info.DungeonData.GetInt("Map"), out page))
             {
@@ -177,7 +186,18 @@ public static partial class PLAYER
     {
         mVictoryConditionPassed.Clear();
         KilledMonsterInDungeon.Clear();
+        // A zone entry other than the dungeon's own (the way out) ends the dungeon mode.
+        if (MapTransforming && !EnteringDungeon)
+        {
+            DungeonModeInfo = DungeonMode.None;
+            IsInDungeon = false;
+        }
+        if (MapTransforming)
+            EnteringDungeon = false;
     }
+
+    /// <summary>Set by the dungeon entry until its zone is entered.</summary>
+    public static bool EnteringDungeon;
 
     /// <summary>Tells the server a client-run dungeon is over, with the star mask that was reached.</summary>
     public static void SendDungeonEnd()

@@ -28,11 +28,8 @@ public class Panel_ArenaResult : IPanel
         JJCManager jjc = Singleton<JJCManager>.inst;
         jjc.OnEndScene();
         jjc.isJJC = false;
+        // The server sends the player back to the zone, whose start reopens the arena.
+        PLAYER.IsFromArena = mBackToArena;
         NET.GAME_REQ.Request_ChallengeFinish();
-        if (mBackToArena)
-        {
-            NET.GAME_REQ.Request_OpenArenaPanel();
-            UI.Wait(true, null);
-        }
     }
 }

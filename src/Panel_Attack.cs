@@ -48,7 +48,9 @@ public class Panel_Attack : IPanel
     {
         if (PLAYER.CurrentActor == null || PLAYER.CurrentActor.IsDead)
             return;
-        PLAYER.AutoAttack(PLAYER.GetAttackTargetID());
+        PLAYER.CurrentActor.isSkillStand = true; // as a skill button does; the target search needs it
+        int target = PLAYER.GetAttackTargetID();
+        PLAYER.AutoAttack(target != 0 ? target : -1); // 0 is "none found"; AutoAttack takes -1 for no target
     }
 
     // Auto-hunt and the auto potion press the skill button of that slot.

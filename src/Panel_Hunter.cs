@@ -13,7 +13,8 @@ public class Panel_Hunter : IPanel
         UI.AddPanel<Panel_Hunter>(this);
         mLabels = UI.GetUIElement<UILabel>(transform);
         mBoxGrid = transform.Find("Box/Grid");
-        UIEventListener.Get(transform.Find("Close").gameObject).onClick = go => SetVisible(false);
+        // The tavern opens over a closed screen (UI.CloseAllPanel); leaving it brings the screen back.
+        UIEventListener.Get(transform.Find("Close").gameObject).onClick = go => { SetVisible(false); UI.RecoverAll(); };
         UIEventListener.Get(transform.Find("Invite").gameObject).onClick = go => Send(NET.GAME_REQ.Request_HunterInvite);
         UIEventListener.Get(transform.Find("Deal").gameObject).onClick = OnDealClick;
         UIEventListener.Get(transform.Find("BuyDeal").gameObject).onClick = go => Send(NET.GAME_REQ.Request_HunterBuyCnt);

@@ -86,14 +86,9 @@ public class Panel_PackageNew : IPanel
     {
         Panel_ItemOperation.OptType type = go.name.EndsWith("Sell") ? Panel_ItemOperation.OptType.Sell
             : go.name.EndsWith("Combine") ? Panel_ItemOperation.OptType.Combine : Panel_ItemOperation.OptType.Decompose;
-        List<CardInfo> list = new List<CardInfo>();
-        foreach (CardInfo card in PLAYER.inven.Values)
-        {
-            if (card.IsEquipped)
-                continue;
-            if (type == Panel_ItemOperation.OptType.Sell ? card.CanSell : type == Panel_ItemOperation.OptType.Combine ? card.CanCombine : card.CanDecompose)
-                list.Add(card);
-        }
+        PLAYER.InitPackage();
+        List<CardInfo> list = type == Panel_ItemOperation.OptType.Sell ? PLAYER.SellList()
+            : type == Panel_ItemOperation.OptType.Combine ? PLAYER.ComposableList() : PLAYER.DecomposableList();
         Panel_ItemOperation panel = UI.GetPanel<Panel_ItemOperation>();
         panel.SetVisible(true);
         panel.Init(type, list);

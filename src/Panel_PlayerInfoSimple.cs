@@ -43,6 +43,7 @@ public class Panel_PlayerInfoSimple : IPanel
         action.OnInit();
         function.OnInit();
         quest.OnInit();
+        messageLine.OnInit();
     }
 
     protected override void OnOpen()

@@ -30,16 +30,22 @@ public class Panel_Ranks : IPanel
         UIEventListener.Get(mSprites["Close"].gameObject).onClick = OnClickClose;
     }
 
+    // The first entry is picked a frame later, unless the opener picks one (SetSelect) first: one
+    // rank request, not two whose answers mix.
     protected override void OnOpen()
     {
         Build();
+        Invoke("SelectFirst", 0f);
     }
 
     public void SetMode(Mode mode)
     {
         mMode = mode;
         if (mTree != null && gameObject.activeSelf)
+        {
             Build();
+            SelectFirst();
+        }
     }
 
     public void Refresh()
@@ -51,6 +57,7 @@ public class Panel_Ranks : IPanel
     // Opens the tree at child `child` of top entry `top`, showing grid `grid`.
     public void SetSelect(string top, string child, string grid)
     {
+        CancelInvoke("SelectFirst");
         if (mTops.Count == 0)
             Build();
         foreach (ListItem_RankTop item in mTops)
@@ -95,6 +102,10 @@ public class Panel_Ranks : IPanel
             mTops.Add(item);
         }
         mTree.Reposition();
+    }
+
+    void SelectFirst()
+    {
         if (mTops.Count > 0)
         {
             RankTop first = mTops[0].Info;
@@ -138,6 +149,12 @@ public class Panel_Ranks : IPanel
     {
         if (OnDragFinishEvent != null)
             OnDragFinishEvent();
+    }
+
+    // Week is the family war's view (Panel_FamilyBattleEntry): closed, the window is the normal one again.
+    protected override void OnClose()
+    {
+        mMode = Mode.Normal;
     }
 
     void OnClickClose(GameObject go)

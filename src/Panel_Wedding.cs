@@ -19,7 +19,12 @@ public class Panel_Wedding : IPanel
         };
         UIEventListener.Get(transform.Find("Firework").gameObject).onClick = delegate { mgr.SendFirework(1); };
         UIEventListener.Get(transform.Find("Invite").gameObject).onClick = delegate { NET.GAME_REQ.Request_SendWeddingInvitation(); };
-        UIEventListener.Get(transform.Find("Trumpet").gameObject).onClick = delegate { UI.GetPanel<Panel_WeddingTrumpet>().SetVisible(true); };
+        UIEventListener.Get(transform.Find("Trumpet").gameObject).onClick = delegate
+        {
+            var trumpet = UI.GetPanel<Panel_WeddingTrumpet>();
+            trumpet.Init(mgr.weddingTime, mgr.weddingConfig.GetString("TrumpetCost"));
+            trumpet.SetVisible(true);
+        };
     }
 
     protected override void OnOpen()

@@ -72,7 +72,8 @@ public class Panel_Welfare : IPanel
                 UI.CreateListItem<ListItem_Welfare>(mGrid).Init(w);
         else
             foreach (RedPack p in RedPackManager.packList)
-                UI.CreateListItem<ListItem_RedPack>(mRedGrid).Init(p);
+                // Not CreateListItem: its onClick = null would drop the packet's own click (set in its Awake).
+                OBJ.CreateObject("UI/ListItem/ListItem_RedPack", mRedGrid, true).GetComponent<ListItem_RedPack>().Init(p);
         UIGrid grid = (tab == 2 ? mSignGrid : tab == 5 ? mRedGrid : mGrid).GetComponent<UIGrid>();
         if (grid != null)
             grid.Reposition();

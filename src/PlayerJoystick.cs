@@ -12,6 +12,7 @@ public class PlayerJoystick : MonoBehaviour
         Actor me = PLAYER.CurrentActor;
         if (joy == null || !joy.enable || me == null || me.IsDead || joy.JoystickAxis == Vector2.zero)
             return;
+        PLAYER.JoystickTouchMoved = true;
         Vector3 dir = new Vector3(joy.JoystickAxis.x, 0f, joy.JoystickAxis.y).normalized;
         NET.GAME_REQ.Move(me.View_Pos + dir * StepDistance);
     }

@@ -26,6 +26,7 @@ public class SDKUtil : Singleton<SDKUtil>
     protected override void InitAwake()
     {
         PlatformSdk.OnPayResult += OnPayResult;
+        PlatformSdk.OnLogout += NET.GAME_REQ.RequestConnectToLogin;
     }
 
     public void InitSDK(System.Action callback)
@@ -81,9 +82,11 @@ public class SDKUtil : Singleton<SDKUtil>
         if (order.State == PayState.Paid) VIPManager.Inst.SendOrderId(order.OrderId);
     }
 
+    // True while today's share reward is still to take.
     public bool FBRedEvent()
     {
-        return false;
+        System.DateTime last;
+        return !System.DateTime.TryParse(LastFBTime, out last) || last.Date != Singleton<RefreshTimer>.inst.GetSyncTime().Date;
     }
 
     public void SaveRoleId(string name, int uid, int level) { }

@@ -15,7 +15,7 @@ public class StrongerInfo
     public StrongerInfo(Data data)
     {
         Name = data.Name;
-        Index = data.ID;
+        Index = data.ID - 1; // tabs count from 0 (Panel_Stronger selects Index 0 first); ID from 1
         NameCN = TEXT.LABEL(data.GetString("NameCN"));
     }
 }

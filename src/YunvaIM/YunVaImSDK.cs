@@ -133,7 +133,7 @@ namespace YunvaIM
 
         public void RecordStopRequest(Action<ImRecordStopResp> response, string ext = "")
         {
-            Expect(ProtocolEnum.IM_RECORD_SPEECHLIMIT_RESP, response);
+            Expect(ProtocolEnum.IM_RECORD_STOP_RESP, response);
             uint ms = (uint)(DateTime.Now - recordStart).TotalMilliseconds;
             if (!string.IsNullOrEmpty(recordPath)) File.WriteAllBytes(recordPath, BitConverter.GetBytes(ms));
             YunVaImInterface.LocalReply(ProtocolEnum.IM_RECORD_SPEECHLIMIT_RESP, ImService.F(1, ms, 2, recordPath ?? "", 3, ext, 4, 0, 5, ""));

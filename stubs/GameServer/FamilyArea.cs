@@ -1,5 +1,6 @@
 // Stand-in for the game server's camps, families and marriage proposals: what a later request or another
-// connected player must see again (the camp joined, the families, their members and applicants, a proposal).
+// connected player must see again (the camp joined, the families, their members and applicants,
+// contributions and blessings, camp build tasks, a proposal).
 using System;
 using System.Collections.Generic;
 using Message.Server.Barrack.Protocol.Client;
@@ -113,6 +114,21 @@ namespace GameServer
                     return true;
                 case PKS_CZ_FAMILY_INFO _:
                     SendInfo(my);
+                    SendCoins(my);
+                    return true;
+                case PKS_CZ_FAMILY_BLESS m:
+                    int[] k = CoinsOf(my), add = { 10, 30 };   // the FamilyBlessRest rows shipped
+                    int b = m.useDiamond ? 3 : 2;
+                    if (fam == null || k[b] == 0) { send(new PKS_ZC_FAMILY_BLESS()); return true; }
+                    k[b]--; k[0] += add[b - 2];
+                    send(new PKS_ZC_FAMILY_BLESS { result = 1, contribution = add[b - 2] });
+                    SendCoins(my);
+                    return true;
+                case PKS_CZ_UNFREEZE_FAMILY_CONTRIBUTION _:
+                    k = CoinsOf(my);
+                    k[0] += k[1]; k[1] = 0;
+                    send(new PKS_ZC_UNFREEZE_FAMILY_CONTRIBUTION { result = 1 });
+                    SendCoins(my);
                     return true;
                 case PKS_CZ_SEARCH_FAMILY m:
                     var found = new PKS_ZC_SEARCH_FAMILY { result = 1 };
@@ -164,6 +180,8 @@ namespace GameServer
                 case PKS_CZ_QUIT_FAMILY _:
                     if (fam == null) { send(new PKS_ZC_QUIT_FAMILY { result = 0 }); return true; }
                     fam.Titles.Remove(my);
+                    k = CoinsOf(my); k[1] += k[0]; k[0] = 0;   // a leaver's contribution is frozen
+                    SendCoins(my);
                     if (fam.Titles.Count == 0) Families.Remove(fam.Id);
                     else if (!fam.Titles.ContainsValue(1)) { foreach (int u in new List<int>(fam.Titles.Keys)) { fam.Titles[u] = 1; break; } }
                     send(new PKS_ZC_QUIT_FAMILY { result = 1 });
@@ -221,6 +239,57 @@ namespace GameServer
                     else { Voted.Add(my); vote.VoteCnt = ++Votes[m.PcUid]; }
                     send(vote);
                     return true;
+                case PKS_CZ_CAMP_HONOR_BATTLE_REWARD _:   // no honour battle is fought here: nobody is ranked
+                    send(new PKS_ZC_CAMP_HONOR_BATTLE_REWARD { result = (int)PKS_ZC_CAMP_HONOR_BATTLE_REWARD.RESULT.NO_RANK });
+                    return true;
+                case PKS_CZ_GET_FAMILY_WAR_INFO _:   // the four newest families contest: sort 1..4
+                    var war = new PKS_ZC_FAMILY_WAR_LIST { uid = my };
+                    foreach (var x in Families.Values)
+                        if (x.Id > nextFamily - 5) { var sx = Simple(x, my); sx.sort = war.familyList.Count + 1; war.familyList.Add(sx); war.CanWar |= x == fam; }
+                    war.familyCnt = war.familyList.Count;
+                    send(war);
+                    return true;
+                case PKS_CZ_GET_ACQUISITION_TASK _:   // a camp build task (Quest 60001) while none is held; six a week
+                    int left = Builds.TryGetValue(my, out int bl) ? bl : 6;
+                    if (left == 0 || Building.Contains(my)) { send(new PKS_ZC_GET_ACQUISITION_TASK { Result = PKS_ZC_GET_ACQUISITION_TASK.RESULT.NO_TIMES }); return true; }
+                    Builds[my] = left - 1;
+                    Building.Add(my);
+                    send(new PKS_ZC_GET_ACQUISITION_TASK());
+                    send(new PKS_ZC_QUEST { quest_id = 60001, Tag = 6 });
+                    send(new PKS_ZC_ACQUISITION_TASK { AcquisitionCount = left - 1 });
+                    return true;
+                case PKS_CZ_ENTER_MARRIAGE_DUNGEON _:   // the engaged enter the wedding hall: Stage 24001, WeddingConfig's MapID
+                    if (!Engaged.ContainsKey(my)) { send(new PKS_ZC_ENTER_MARRIAGE_DUNGEON()); return true; }
+                    send(new PKS_ZC_ENTER_MARRIAGE_DUNGEON { result = 1 });
+                    send(new PKS_ZC_ENTER_DUNGEON { DungeonId = 24001, DungeonUid = my });
+                    var hall = (PKS_ZC_ENTER_ZONE)Wire.New(typeof(PKS_ZC_ENTER_ZONE));
+                    hall.zoneID = 1201; hall.channel = hall.totalchannel = 1;
+                    var hi = hall.myself.info;
+                    hi.uid = hi.id = hall.myself.stat.instance_id = hall.myself.nature.InstanceId = my;
+                    hi.name = c.charName; hi.jobID = c.jobID; hi.level = Math.Max(1, c.level); hi.zoneID = 1201; hi.channel = 1; hi.camp = CampOf(my);
+                    send(hall);
+                    return true;
+                case PKS_CZ_LOVER_GET_CURRENT_IDENTITY _:   // the couple of the hall
+                    var couple = new PKS_ZC_LOVER_GET_CURRENT_IDENTITY { Name1 = "", Name2 = "", Sex1 = "", Sex2 = "" };
+                    if (Engaged.TryGetValue(my, out int mate)) { couple.Uid1 = my; couple.Name1 = c.charName; couple.Uid2 = mate; couple.Name2 = Info(mate).charName; }
+                    send(couple);
+                    return true;
+                case PKS_CZ_LOVER_SEND_WEDDINGINVITATION _:   // 79: no wedding
+                    send(new PKS_ZC_LOVER_SEND_WEDDINGINVITATION { result = Engaged.ContainsKey(my) ? 1 : 79 });
+                    return true;
+                case PKS_CZ_LOVER_USE_WEDDINGSPEAKER _:
+                    send(new PKS_ZC_LOVER_USE_WEDDINGSPEAKER { result = Engaged.ContainsKey(my) ? 1 : 79 });
+                    return true;
+                case PKS_CZ_LOVER_SEND_BULLET_SCREEN m:   // to the couple
+                    var line = new PKS_ZC_LOVER_SEND_BULLET_SCREEN { Name = c.charName, BulletScreen = m.BulletScreen, Camp = CampOf(my) };
+                    send(line);
+                    if (Engaged.TryGetValue(my, out mate)) To(mate, line);
+                    return true;
+                case PKS_CZ_CAMP_LEADERBOARD m:
+                    var board = new PKS_ZC_CAMP_LEADERBOARD { Ranking = new PKS_ZC_CAMP_RANKING { CampId = m.CampId } };
+                    foreach (var kv in Camps) if (kv.Value == m.CampId) board.Ranking.PcList.Add(Candidate(kv.Key));
+                    send(board);
+                    return true;
                 case PKS_CZ_OPEN_CAMP_WORSHIP _:
                     int lead = 0;   // the camp's leader: its candidate with the most votes
                     foreach (var kv in Votes) if (kv.Value > 0 && CampOf(kv.Key) == CampOf(my) && (lead == 0 || kv.Value > Votes[lead])) lead = kv.Key;
@@ -253,6 +322,7 @@ namespace GameServer
                     var ans = m.Answer == PKS_CZ_LOVER_GET_MARRIED_ANSWER.ANSWER.AGREE ? PKS_ZC_LOVER_GET_MARRIED_ANSWER.RESULT.AGREE : PKS_ZC_LOVER_GET_MARRIED_ANSWER.RESULT.REFUSE;
                     To(asker, new PKS_ZC_LOVER_GET_MARRIED_ANSWER { Result = ans, name = c.charName, weddingTime = m.weddingTime });
                     send(new PKS_ZC_LOVER_GET_MARRIED_ANSWER { Result = ans, name = Info(asker).charName, weddingTime = m.weddingTime });
+                    if (ans == PKS_ZC_LOVER_GET_MARRIED_ANSWER.RESULT.AGREE) { To(asker, Lover(my)); send(Lover(asker)); Engaged[my] = asker; Engaged[asker] = my; }   // now each other's lover
                     return true;
             }
             return false;
@@ -268,8 +338,30 @@ namespace GameServer
         {
             var c = Info(uid);
             var f = FamilyOf(uid);
-            return new PKS_ZC_CAMP_CANDIDATES { Uid = uid, Name = c.charName, Job = Job(c), Power = 100, VoteCnt = Votes[uid], Family = f?.Name ?? "", Prestige = 0 };
+            return new PKS_ZC_CAMP_CANDIDATES { Uid = uid, Name = c.charName, Job = Job(c), Power = 100, VoteCnt = Votes.TryGetValue(uid, out int v) ? v : 0, Family = f?.Name ?? "", Prestige = 0 };
         }
+
+        static readonly Dictionary<int, int> Builds = new Dictionary<int, int>();   // uid -> camp build tasks left
+        static readonly HashSet<int> Building = new HashSet<int>();   // who holds one
+
+        // uid -> family contribution, frozen contribution, gold and diamond blesses left today
+        static readonly Dictionary<int, int[]> Coins = new Dictionary<int, int[]>();
+        static int[] CoinsOf(int uid) => Coins.TryGetValue(uid, out var k) ? k : Coins[uid] = new[] { 0, 0, 3, 3 };
+        void SendCoins(int uid)
+        {
+            var c = new PKS_ZC_Currencies();
+            int[] k = CoinsOf(uid), ids = { 8, 43, 44, 45 };
+            for (int i = 0; i < 4; i++) c.Currencies.Add(new PKS_ZC_Coin { CoinNum = ids[i], Count = k[i] });
+            send(c);
+        }
+
+        static PKS_ZC_LOVER_CHAR_INFO Lover(int uid)
+        {
+            var c = Info(uid);
+            return new PKS_ZC_LOVER_CHAR_INFO { loverUid = uid, charName = c.charName, jobId = c.jobID, charLevel = Math.Max(1, c.level), isOnline = Online.ContainsKey(uid) };
+        }
+
+        static readonly Dictionary<int, int> Engaged = new Dictionary<int, int>();   // uid -> lover
 
         // the one asked -> the one asking
         static readonly Dictionary<int, int> Proposals = new Dictionary<int, int>();

@@ -14,9 +14,15 @@ namespace GameServer
     {
         // Card id: equip slot (Card ItemType) of the worn kinds.
         static readonly Dictionary<int, int> Slots = new Dictionary<int, int> { { 1001, 0 }, { 1002, 2 } };
-        // Goods of shop 1 (Shop_Items): card, price, currency (1 diamond, 3 gold).
-        static readonly Dictionary<int, int[]> Goods = new Dictionary<int, int[]> { { 1, new[] { 3001, 100, 3 } }, { 2, new[] { 2001, 300, 3 } }, { 3, new[] { 2101, 20, 1 } } };
-        readonly Dictionary<int, int> Coins = new Dictionary<int, int> { { 1, 0 }, { 3, 250 }, { 21, 0 } };
+        // Goods of shop 1 (Shop_Items) and 10 (Shop_Fashion): card, price, currency (1 diamond, 3 gold).
+        static readonly Dictionary<int, Dictionary<int, int[]>> Shops = new Dictionary<int, Dictionary<int, int[]>>
+        {
+            { 1, new Dictionary<int, int[]> { { 1, new[] { 3001, 100, 3 } }, { 2, new[] { 2001, 300, 3 } }, { 3, new[] { 2101, 20, 1 } },
+                { 4, new[] { 2201, 50, 3 } }, { 5, new[] { 2202, 50, 3 } }, { 6, new[] { 2203, 50, 3 } } } },
+            { 10, new Dictionary<int, int[]> { { 1, new[] { 7001, 100, 3 } }, { 2, new[] { 7002, 50, 1 } }, { 3, new[] { 7003, 80, 3 } },
+                { 4, new[] { 7004, 120, 3 } }, { 5, new[] { 7005, 60, 1 } }, { 6, new[] { 7006, 90, 1 } } } },
+        };
+        readonly Dictionary<int, int> Coins = new Dictionary<int, int> { { 1, 0 }, { 3, 10000 }, { 21, 0 } };
         // Certificates that each bag expansion costs (InventoryExchangeRate), and the diamonds for a missing one (ConstConfig).
         static readonly int[] ExpandCost = { 1, 2, 3 };
         const int CertDiamonds = 10;
@@ -25,17 +31,30 @@ namespace GameServer
         readonly Func<int> instanceId;
         readonly List<PKS_ZC_ITEM> Bag = new List<PKS_ZC_ITEM>
         {
-            new PKS_ZC_ITEM { uid = 101, type_id = 1001, pileNum = 1, equip_index = -1 },
-            new PKS_ZC_ITEM { uid = 102, type_id = 1002, pileNum = 1, equip_index = -1 },
+            new PKS_ZC_ITEM { uid = 101, type_id = 1001, pileNum = 1, equip_index = -1, Strengthen = Gear() },
+            new PKS_ZC_ITEM { uid = 102, type_id = 1002, pileNum = 1, equip_index = -1, Strengthen = Gear() },
             new PKS_ZC_ITEM { uid = 103, type_id = 3001, pileNum = 5, equip_index = -1 },
             new PKS_ZC_ITEM { uid = 104, type_id = 2001, pileNum = 10, equip_index = -1 },
             new PKS_ZC_ITEM { uid = 105, type_id = 6001, pileNum = 1, equip_index = -1 },
+            new PKS_ZC_ITEM { uid = 106, type_id = 2101, pileNum = 3, equip_index = -1 },
+            new PKS_ZC_ITEM { uid = 107, type_id = 2102, pileNum = 10, equip_index = -1 },
+            new PKS_ZC_ITEM { uid = 108, type_id = 1003, pileNum = 1, equip_index = -1, Strengthen = Gear() },
         };
+        // New gear: refine 0, one star, two empty gem slots (0).
+        static PKS_ZC_ITEM_STRENGTHEN Gear() { var g = new PKS_ZC_ITEM_STRENGTHEN { StarLevel = 1 }; g.Mosaics.AddRange(new[] { 0, 0 }); return g; }
         readonly List<PKS_ZC_EMAIL_ITEM> Mails = new List<PKS_ZC_EMAIL_ITEM>
         {
             new PKS_ZC_EMAIL_ITEM { Uid = 1, Title = "Welcome", SendTime = "2026-01-01", Type = 1 },
             new PKS_ZC_EMAIL_ITEM { Uid = 2, Title = "Maintenance", SendTime = "2026-01-02", Type = 0 },
+            new PKS_ZC_EMAIL_ITEM { Uid = 3, Title = "Smith's Parcel", SendTime = "2026-01-03", Type = 1 },
+            new PKS_ZC_EMAIL_ITEM { Uid = 4, Title = "微信绑定认证", SendTime = "2026-01-04", Type = 0 },
         };
+        // Attachments by mail title: card, count, ...
+        static readonly Dictionary<string, int[]> Attachments = new Dictionary<string, int[]>
+            { { "Welcome", new[] { 3001, 2 } }, { "Smith's Parcel", new[] { 2201, 2, 2202, 2, 2203, 2 } } };
+        readonly List<PKS_ZC_RECHARGE_INFO> Orders = new List<PKS_ZC_RECHARGE_INFO>();
+        readonly List<int> VipRewards = new List<int>();
+        readonly Random roll = new Random();
         bool entered, loaded;
         int recharged;
         ulong nextUid = 200;
@@ -52,6 +71,9 @@ namespace GameServer
             if (entered && !loaded) { loaded = true; Update(Bag.ToArray()); SendCoins(); }
             switch (req)
             {
+                case PKS_CZ_MAP_LOADING_DONE _: // a zone entry's actor holds no currencies: they follow
+                    if (loaded) SendCoins();
+                    return false;
                 case PKS_CZ_ENTER_WORLD _:
                     var unpaid = (PKS_ZC_VIP_RECHARGE)Wire.New(typeof(PKS_ZC_VIP_RECHARGE));
                     unpaid.firstRechage = -1; // -1: no top-up yet, so the first-recharge pack stays locked
@@ -121,12 +143,163 @@ namespace GameServer
                     send(r);
                     return true;
                 }
-                case PKS_CZ_SAVE_ORDER _:
-                    // A paid order counts 100 toward the VIP exp (the stand-in knows no prices).
+                case PKS_CZ_SAVE_ORDER m:
+                {
+                    // A paid order counts 100 toward the VIP exp (the stand-in knows no prices): a VIP level each.
+                    Orders.Add(new PKS_ZC_RECHARGE_INFO { OrderId = m.OrderId, Money = 100, Time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") });
                     var vip = (PKS_ZC_VIP_RECHARGE)Wire.New(typeof(PKS_ZC_VIP_RECHARGE));
                     vip.accumulate_total = recharged += 100;
+                    vip.vip_reward = string.Join("|", VipRewards);
                     send(vip);
                     return true;
+                }
+                case PKS_CZ_GET_VIP_REWARD m:
+                {
+                    var r = new PKS_ZC_GET_VIP_REWARD();
+                    if (m.VipLevel < 1 || m.VipLevel > recharged / 100 || VipRewards.Contains(m.VipLevel)) r.Result = PKS_ZC_GET_VIP_REWARD.RESULT.ERROR;
+                    else VipRewards.Add(m.VipLevel);
+                    send(r);
+                    return true;
+                }
+                case PKS_CZ_GET_RECHARGE_HISTORY m:
+                {
+                    var r = new PKS_ZC_RECHARGE_HISTORY { page = m.Page, tatolCount = Orders.Count };
+                    r.Infos.AddRange(Orders.GetRange(Math.Min(Orders.Count, 10 * (m.Page - 1)), Math.Max(0, Math.Min(10, Orders.Count - 10 * (m.Page - 1)))));
+                    send(r);
+                    return true;
+                }
+                case PKS_CZ_EQUIP_STRENGTHEN m:
+                {
+                    // Gold only: EquipRefine's Cost is 100 a level (100 for 0 to 1).
+                    var r = (PKS_ZC_EQUIP_STRENGTHEN)Wire.New(typeof(PKS_ZC_EQUIP_STRENGTHEN));
+                    var item = Bag.Find(i => i.uid == m.ItemUid && i.Strengthen != null);
+                    r.ItemUid = m.ItemUid;
+                    if (item == null) r.Result = PKS_ZC_EQUIP_STRENGTHEN.RESULT.FAILED_NOTFOUND_ITEM;
+                    else if (!Pay(3, 100 * (item.Strengthen.StrengthenLevel + 1))) r.Result = PKS_ZC_EQUIP_STRENGTHEN.RESULT.FAILED_NOTENOUGH_COST;
+                    else { item.Strengthen.StrengthenLevel++; Update(item); }
+                    send(r);
+                    return true;
+                }
+                case PKS_CZ_EQUIP_STAR m:
+                {
+                    // EquipRaiseStar's Cost is 200 a star; Card MaxRaiseStar 5.
+                    var r = (PKS_ZC_EQUIP_STAR)Wire.New(typeof(PKS_ZC_EQUIP_STAR));
+                    var item = Bag.Find(i => i.uid == m.ItemUid && i.Strengthen != null);
+                    r.ItemUid = m.ItemUid;
+                    if (item == null) r.Result = PKS_ZC_EQUIP_STAR.RESULT.FAILED_NOTFOUND_ITEM;
+                    else if (item.Strengthen.StarLevel >= 5) r.Result = PKS_ZC_EQUIP_STAR.RESULT.FAILED_MAX_STAR;
+                    else if (!Pay(3, 200 * item.Strengthen.StarLevel)) r.Result = PKS_ZC_EQUIP_STAR.RESULT.FAILED_NOTENOUGH_COST;
+                    else { item.Strengthen.StarLevel++; Update(item); }
+                    send(r);
+                    return true;
+                }
+                case PKS_CZ_EQUIP_MOSAIC m:
+                {
+                    var r = (PKS_ZC_EQUIP_MOSAIC)Wire.New(typeof(PKS_ZC_EQUIP_MOSAIC));
+                    var item = Bag.Find(i => i.uid == m.ItemUid && i.Strengthen != null);
+                    var gem = Bag.Find(i => i.type_id == m.GemId);
+                    r.ItemUid = m.ItemUid;
+                    if (item == null || gem == null) r.Result = PKS_ZC_EQUIP_MOSAIC.RESULT.FAILED_NOTFOUND_ITEM;
+                    else if (m.IsVip || m.SlotId < 0 || m.SlotId >= item.Strengthen.Mosaics.Count || item.Strengthen.Mosaics[m.SlotId] != 0) r.Result = PKS_ZC_EQUIP_MOSAIC.RESULT.FAILED_SLOT;
+                    else
+                    {
+                        item.Strengthen.Mosaics[m.SlotId] = gem.type_id;
+                        if (--gem.pileNum == 0) Bag.Remove(gem);
+                        Update(item, gem);
+                    }
+                    send(r);
+                    return true;
+                }
+                case PKS_CZ_EQUIP_EXCISE m:
+                {
+                    var r = (PKS_ZC_EQUIP_EXCISE)Wire.New(typeof(PKS_ZC_EQUIP_EXCISE));
+                    var item = Bag.Find(i => i.uid == m.ItemUid && i.Strengthen != null);
+                    r.ItemUid = m.ItemUid;
+                    if (item == null || m.IsVip || m.SlotId < 0 || m.SlotId >= item.Strengthen.Mosaics.Count || item.Strengthen.Mosaics[m.SlotId] <= 0) r.Result = PKS_ZC_EQUIP_EXCISE.RESULT.FAILED_SLOT;
+                    else
+                    {
+                        int type = item.Strengthen.Mosaics[m.SlotId];
+                        item.Strengthen.Mosaics[m.SlotId] = 0;
+                        Update(item, Give(type, 1));
+                    }
+                    send(r);
+                    return true;
+                }
+                case PKS_CZ_ITEM_COMBIN m:
+                {
+                    // CardCombin: a ruby from five shards for 10 gold.
+                    var r = new PKS_ZC_ITEM_COMBIN();
+                    var shards = Bag.Find(i => i.type_id == 2102);
+                    if (m.TypeId != 2101 || m.Number < 1 || shards == null || shards.pileNum < 5 * m.Number || !Pay(3, 10 * m.Number)) r.result = PKS_ZC_ITEM_COMBIN.RESULT.FAIL;
+                    else
+                    {
+                        shards.pileNum -= 5 * m.Number;
+                        if (shards.pileNum == 0) Bag.Remove(shards);
+                        Update(shards, r.item = Give(2101, m.Number));
+                    }
+                    send(r);
+                    return true;
+                }
+                case PKS_CZ_ITEM_UNRAVEL m:
+                {
+                    // ItemsUnravel: worn boots into two shards for 10 gold.
+                    var r = new PKS_ZC_ITEM_UNRAVEL();
+                    var item = Bag.Find(i => i.uid == m.Uid);
+                    if (item == null) r.result = PKS_ZC_ITEM_UNRAVEL.RESULT.FAILED_NOTFOUND_ITEM;
+                    else if (item.type_id != 1003) r.result = PKS_ZC_ITEM_UNRAVEL.RESULT.FAILED_CANNOTUNRAVELTHIS;
+                    else if (item.equip_index >= 0) r.result = PKS_ZC_ITEM_UNRAVEL.RESULT.FAILED_ITEMISEQUIP;
+                    else if (!Pay(3, 10)) r.result = PKS_ZC_ITEM_UNRAVEL.RESULT.FAILED_CANNOTUNRAVELTHIS;
+                    else
+                    {
+                        item.pileNum = 0;
+                        Bag.Remove(item);
+                        Update(item, Give(2102, 2));
+                    }
+                    send(r);
+                    return true;
+                }
+                case PKS_CZ_ITEM_FORGE m:
+                {
+                    // EquipForge: a steel sword from two each of ore, coal and hide, for 500 gold.
+                    var r = (PKS_ZC_ITEM_FORGE)Wire.New(typeof(PKS_ZC_ITEM_FORGE));
+                    var mats = Bag.FindAll(i => i.type_id >= 2201 && i.type_id <= 2203 && i.pileNum >= 2);
+                    if (m.TypeId != 1004 || mats.Count < 3 || !Pay(3, 500)) r.result = PKS_ZC_ITEM_FORGE.RESULT.FAIL;
+                    else
+                    {
+                        foreach (var mat in mats) if ((mat.pileNum -= 2) == 0) Bag.Remove(mat);
+                        var sword = new PKS_ZC_ITEM { uid = nextUid++, type_id = 1004, pileNum = 1, equip_index = -1, Strengthen = Gear() };
+                        Bag.Add(sword);
+                        mats.Add(sword);
+                        Update(mats.ToArray());
+                    }
+                    send(r);
+                    return true;
+                }
+                case PKS_CZ_EQUIP_BATPIZE m:
+                {
+                    // EquipBaptizeCost: two ruby shards a re-roll (one more a lock); three properties
+                    // at the grade, the locked ones kept.
+                    var r = new PKS_ZC_EQUIP_BATPIZE { ItemUid = m.ItemUid, Result = 1 };
+                    var item = Bag.Find(i => i.uid == m.ItemUid && i.Strengthen != null);
+                    var shards = Bag.Find(i => i.type_id == 2102);
+                    bool[] locks = { m.lockindex1, m.lockindex2, m.lockindex3 };
+                    int cost = 2 + Array.FindAll(locks, l => l).Length;
+                    if (item != null && shards != null && shards.pileNum >= cost)
+                    {
+                        var g = item.Strengthen.baptizes.Find(b => b.grade == m.grade);
+                        if (g == null) item.Strengthen.baptizes.Add(g = new PKS_ZC_BAPTIZE_NatureGrade { grade = m.grade });
+                        for (int i = 0; i < 3; i++)
+                        {
+                            if (g.Natures.Count <= i) g.Natures.Add(new PKS_ZC_BAPTIZE_Nature { index = i, id = i + 1 });
+                            if (!locks[i]) g.Natures[i].value = roll.Next(1, 10 * m.grade + 1);
+                        }
+                        if ((shards.pileNum -= cost) == 0) Bag.Remove(shards);
+                        Update(item, shards);
+                        r.Result = 0;
+                    }
+                    send(r);
+                    return true;
+                }
                 case PKS_CZ_EMAIL_OPENE_BOX _:
                 {
                     var r = new PKS_ZC_EMAIL_OPENE_BOX();
@@ -138,7 +311,7 @@ namespace GameServer
                 {
                     var mail = Mails.Find(e => e.Uid == m.Uid);
                     var r = new PKS_ZC_EMAIL_READ { Uid = m.Uid, Detail = mail == null ? "" : mail.Title + " to the world." };
-                    if (mail != null) { mail.IsRead = true; if (mail.Type == 1 && !mail.IsReceive) r.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 3001, Number = 2 }); }
+                    if (mail != null) { mail.IsRead = true; if (mail.Type == 1 && !mail.IsReceive) for (int i = 0; i < Attachments[mail.Title].Length; i += 2) r.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = Attachments[mail.Title][i], Number = Attachments[mail.Title][i + 1] }); }
                     send(r);
                     return true;
                 }
@@ -150,10 +323,9 @@ namespace GameServer
                     else
                     {
                         mail.IsReceive = true;
-                        var potion = Bag.Find(i => i.type_id == 3001);
-                        if (potion == null) Bag.Add(potion = new PKS_ZC_ITEM { uid = nextUid++, type_id = 3001, equip_index = -1 });
-                        potion.pileNum += 2;
-                        Update(potion);
+                        var got = new List<PKS_ZC_ITEM>();
+                        for (int i = 0; i < Attachments[mail.Title].Length; i += 2) got.Add(Give(Attachments[mail.Title][i], Attachments[mail.Title][i + 1]));
+                        Update(got.ToArray());
                     }
                     send(r);
                     return true;
@@ -161,7 +333,7 @@ namespace GameServer
                 case PKS_CC_CARD_BUY m:
                 {
                     var r = new PKS_CC_CARD_BUY { shopid = m.shopid, card_type_id = m.card_type_id, num = m.num };
-                    if (!Goods.TryGetValue(m.card_type_id, out int[] g)) r.result = PKS_CC_CARD_BUY.RESULT.FAILED_NOTFOUND_CARD;
+                    if (!Shops.TryGetValue(m.shopid, out var goods) || !goods.TryGetValue(m.card_type_id, out int[] g)) r.result = PKS_CC_CARD_BUY.RESULT.FAILED_NOTFOUND_CARD;
                     else if (Coins[g[2]] < g[1] * m.num) r.result = PKS_CC_CARD_BUY.RESULT.FAILED_NOTENOUGH_GOLD;
                     else
                     {
@@ -177,13 +349,28 @@ namespace GameServer
                 case PKS_CZ_OPEN_SHOP m:
                 {
                     var r = new PKS_ZC_OPEN_SHOP { shop_type = m.shop_type };
-                    r.item_list.AddRange(new[] { 1, 2, 3 });
-                    r.isbuy.AddRange(new[] { 0, 0, 0 });
+                    if (Shops.TryGetValue(m.shop_type, out var goods)) { r.item_list.AddRange(goods.Keys); r.isbuy.AddRange(new int[goods.Count]); }
                     send(r);
                     return true;
                 }
             }
             return false;
+        }
+
+        PKS_ZC_ITEM Give(int type, int num)
+        {
+            var item = Bag.Find(i => i.type_id == type);
+            if (item == null) Bag.Add(item = new PKS_ZC_ITEM { uid = nextUid++, type_id = type, equip_index = -1 });
+            item.pileNum += num;
+            return item;
+        }
+
+        bool Pay(int coin, int cost)
+        {
+            if (Coins[coin] < cost) return false;
+            Coins[coin] -= cost;
+            SendCoins();
+            return true;
         }
 
         void SendCoins()

@@ -1,7 +1,7 @@
 // Stand-in for the game server's pets, mounts and monster cards: the answers that keep state between
 // requests (the pet list and its levels, stars, rebirths and slots; owned mounts; cards and their
-// slots). Rows mirror Resources/XML/Server (Pet, PetLevel, PetMounts, MonsterCard). Draws that cost
-// diamonds are refused; only free draws are given.
+// slots; the pet materials in the bag). Rows mirror Resources/XML/Server (Pet, PetLevel, PetMounts,
+// MonsterCard, Card). Draws that cost diamonds are refused; only free draws are given.
 using System;
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.CZ;
@@ -11,10 +11,10 @@ namespace GameServer
 {
     public class PetArea
     {
-        // Pet id: max stars, rebirth form.
+        // Pet id: max stars, rebirth form, quality, refined form.
         static readonly Dictionary<int, int[]> Pets = new Dictionary<int, int[]>
         {
-            { 40012101, new[] { 5, 40012102 } }, { 40012102, new[] { 10, 0 } }, { 40021108, new[] { 5, 0 } },
+            { 40012101, new[] { 5, 40012102, 3, 40012102 } }, { 40012102, new[] { 10, 0, 4, 0 } }, { 40021108, new[] { 5, 0, 2, 40012101 } },
         };
         static readonly int[] LevelExp = { 100, 200, 400, 800, 1600 };
         const int PetExpPerItem = 50;
@@ -26,6 +26,8 @@ namespace GameServer
             new PKS_ZC_PET { Uid = 1, TypeId = 40012101, Level = 1, Stars = 1, EquipIndex = 0, DeadTime = "" },
             new PKS_ZC_PET { Uid = 2, TypeId = 40021108, Level = 1, Stars = 1, EquipIndex = -1, DeadTime = "" },
             new PKS_ZC_PET { Uid = 3, TypeId = 40012101, Level = 1, Stars = 1, EquipIndex = -1, DeadTime = "" },
+            new PKS_ZC_PET { Uid = 4, TypeId = 40021108, Level = 1, Stars = 1, EquipIndex = -1, DeadTime = "" },
+            new PKS_ZC_PET { Uid = 5, TypeId = 40012102, Level = 1, Stars = 1, EquipIndex = -1, DeadTime = Now() },
         };
         readonly PKS_ZC_PET piece = new PKS_ZC_PET { Uid = 10, TypeId = 40012201, Level = 1, Stars = 1, EquipIndex = -1, PieceCount = 10, DeadTime = "" };
         readonly List<PKS_ZC_MOUNT_PET> mounts = new List<PKS_ZC_MOUNT_PET> { new PKS_ZC_MOUNT_PET { TypeId = 50027099, Level = 1, EquipIndex = -1, Uid = 100, InstanceId = 100 } };
@@ -33,9 +35,21 @@ namespace GameServer
         {
             new PKS_ZC_MONSTERCARD_ITEM { CardUid = 1, CardId = 1001, CardSlot = -1 },
             new PKS_ZC_MONSTERCARD_ITEM { CardUid = 2, CardId = 1003, CardSlot = -1 },
+            new PKS_ZC_MONSTERCARD_ITEM { CardUid = 3, CardId = 1000, CardSlot = -1, CardExp = 100 },
         };
+        // Pet Biscuits (3101) feed pets; a Star Stone (3102) a star for each star held; Saddles (3104) strengthen mounts.
+        readonly List<PKS_ZC_ITEM> materials = new List<PKS_ZC_ITEM>
+        {
+            new PKS_ZC_ITEM { uid = 301, type_id = 3101, pileNum = 5, equip_index = -1 },
+            new PKS_ZC_ITEM { uid = 302, type_id = 3104, pileNum = 5, equip_index = -1 },
+            new PKS_ZC_ITEM { uid = 303, type_id = 3102, pileNum = 1, equip_index = -1 },
+        };
+        // Card id: exp to grow (GrowExp), the next stage (Next, 0 at the last).
+        static readonly Dictionary<int, int[]> CardStages = new Dictionary<int, int[]> { { 1000, new[] { 100, 1001 } }, { 1001, new[] { 100, 1002 } }, { 1002, new[] { 0, 0 } }, { 1003, new[] { 100, 0 } } };
         readonly PKS_ZC_PET_MOUNTS_STRENGTHEN strengthen = new PKS_ZC_PET_MOUNTS_STRENGTHEN();
         const int ImmuneLevels = 3;
+        const int LegendMount = 50027100; // PetConfig LegendMounts
+        const int TreePet = 50027400;     // the pet tree's pet got for gold
         readonly Dictionary<int, PKS_ZC_AbilityBook> books = new Dictionary<int, PKS_ZC_AbilityBook>();
         readonly Random random = new Random(11);
         bool resourceGot;
@@ -51,6 +65,18 @@ namespace GameServer
         static string Now() { return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); }
 
         PKS_ZC_PET Find(ulong uid) { return pets.Find(p => p.Uid == uid); }
+
+        /// <summary>Takes count of a held material out of the bag.</summary>
+        bool Spend(Predicate<PKS_ZC_ITEM> which, int count = 1)
+        {
+            var item = materials.Find(i => which(i) && i.pileNum >= count);
+            if (item == null) return false;
+            item.pileNum -= count;
+            var update = new PKS_ZC_ITEM_UPDATE();
+            update.items_list.Add(item);
+            send(update);
+            return true;
+        }
 
         /// <summary>An open attribute row: one of the three types of the AbilitySlot rows, colour 3 the perfect one.</summary>
         PKS_ZC_AbiltyAttribute Roll()
@@ -84,6 +110,9 @@ namespace GameServer
                     var known = new PKS_ZC_EnterWordAbilityBooksInfo();
                     known.books.AddRange(books.Values);
                     send(known);
+                    var bag = new PKS_ZC_ITEM_UPDATE();
+                    bag.items_list.AddRange(materials);
+                    send(bag);
                     return false;
                 case PKS_CZ_PetGetResource _:
                 {
@@ -159,7 +188,7 @@ namespace GameServer
                 case PKS_CZ_PET_RAISE_STAR m:
                 {
                     var pet = Find(m.Uid);
-                    bool ok = pet != null && pet.Stars < Pets[pet.TypeId][0];
+                    bool ok = pet != null && pet.Stars < Pets[pet.TypeId][0] && Spend(i => i.type_id == 3102, pet.Stars);
                     if (ok) pet.Stars++;
                     send(new PKS_ZC_PET_RAISE_STAR { Result = ok ? PKS_ZC_PET_RAISE_STAR.RESULT.SUCCEED : PKS_ZC_PET_RAISE_STAR.RESULT.FAIL, Pet = pet });
                     return true;
@@ -178,6 +207,19 @@ namespace GameServer
                         send(removed);
                     }
                     send(new PKS_ZC_PET_REINCARNATION { Result = ok ? PKS_ZC_PET_REINCARNATION.RESULT.SUCCEED : PKS_ZC_PET_REINCARNATION.RESULT.FAIL, Pet = pet });
+                    return true;
+                }
+                case PKS_CZ_PET_GAIN_REINFORCE_EXP m: Refine(m); return true;
+                case PKS_CZ_PET_ON_DEAD m:
+                    if (Find(m.Uid) != null) Find(m.Uid).DeadTime = Now();
+                    return false;
+                case PKS_CZ_PET_REVIVE m:
+                {
+                    // Reviving early is free here (the stand-in keeps no diamonds).
+                    var pet = Find(m.Uid);
+                    bool ok = pet != null && !string.IsNullOrEmpty(pet.DeadTime);
+                    if (ok) pet.DeadTime = "";
+                    send(new PKS_ZC_PET_REVIVE { Result = ok ? PKS_ZC_PET_REVIVE.RESULT.SUCCEED : PKS_ZC_PET_REVIVE.RESULT.FAIL, Uid = m.Uid, IsDiamond = m.IsDiamond });
                     return true;
                 }
                 case PKS_CZ_PET_ACTIVATION m:
@@ -220,6 +262,20 @@ namespace GameServer
                     send(update);
                     return true;
                 }
+                case PKS_CZ_PET_BUY m:
+                {
+                    bool ok = m.pet_id == TreePet && !mounts.Exists(x => x.TypeId == TreePet);
+                    if (ok) AddMount(TreePet);
+                    send(new PKS_ZC_PetBuy { result = ok ? PKS_ZC_PetBuy.RESULT.SUCCESS : PKS_ZC_PetBuy.RESULT.NOT_ENOUGH_MATERIAL });
+                    return true;
+                }
+                case PKS_CZ_GET_LEGEND_MOUNTS _:
+                {
+                    bool ok = !mounts.Exists(x => x.TypeId == LegendMount);
+                    if (ok) AddMount(LegendMount);
+                    send(new PKS_ZC_GET_LEGEND_MOUNTS { Result = ok ? PKS_ZC_GET_LEGEND_MOUNTS.RESULT.SUCCEED : PKS_ZC_GET_LEGEND_MOUNTS.RESULT.FAIL, TypeId = LegendMount });
+                    return true;
+                }
                 case PKS_CZ_PET_MOUNTS m:
                 {
                     var mount = mounts.Find(x => x.TypeId == m.TypeId);
@@ -236,6 +292,11 @@ namespace GameServer
                     return true;
                 }
                 case PKS_CZ_MOUNTS_STRENGTHEN_LEVEL _:
+                    if (!Spend(i => i.type_id == 3104))
+                    {
+                        send(new PKS_ZC_MOUNTS_STRENGTHEN_LEVEL { Result = PKS_ZC_MOUNTS_STRENGTHEN_LEVEL.RESULT.FAIL, Info = strengthen });
+                        return true;
+                    }
                     strengthen.Exp += 10;
                     if (strengthen.Exp >= 100) { strengthen.Exp -= 100; strengthen.Level++; }
                     send(new PKS_ZC_MOUNTS_STRENGTHEN_LEVEL { Result = PKS_ZC_MOUNTS_STRENGTHEN_LEVEL.RESULT.SUCCEED, Info = strengthen });
@@ -248,6 +309,20 @@ namespace GameServer
                     return true;
                 }
                 case PKS_CZ_MONSTERCARD_EQUIP m: EquipCards(m); return true;
+                case PKS_CZ_MONSTERCARD_REINFORCE m:
+                {
+                    var grown = cards.FindAll(c => m.CardUids.Contains(c.CardUid) && CardStages[c.CardId][1] != 0 && c.CardExp >= CardStages[c.CardId][0]);
+                    var update = new PKS_ZC_MONSTERCARD_UPDATE();
+                    foreach (var card in grown)
+                    {
+                        card.CardExp -= CardStages[card.CardId][0];
+                        card.CardId = CardStages[card.CardId][1];
+                        (card.CardSlot >= 0 ? update.EquipList : update.CardList).Add(card);
+                    }
+                    if (grown.Count > 0) send(update);
+                    send(new PKS_ZC_MONSTERCARD_REINFORCE { Result = grown.Count > 0 ? PKS_ZC_MONSTERCARD_REINFORCE.RESULT.SUCCESS : PKS_ZC_MONSTERCARD_REINFORCE.RESULT.FAIL });
+                    return true;
+                }
                 case PKS_CZ_MONSTERCARD_UNEQUIP m:
                 {
                     var card = cards.Find(c => c.CardUid == m.CardUid && c.CardSlot >= 0);
@@ -259,6 +334,16 @@ namespace GameServer
                 }
             }
             return false;
+        }
+
+        void AddMount(int typeId)
+        {
+            var mount = new PKS_ZC_MOUNT_PET { TypeId = typeId, Level = 1, EquipIndex = -1, Uid = nextUid++ };
+            mount.InstanceId = (int)mount.Uid;
+            mounts.Add(mount);
+            var update = new PKS_ZC_UPDATE_MOUNT_PET_LIST();
+            update.Pets.Add(mount);
+            send(update);
         }
 
         /// <summary>Three slots at most; deploying takes the first free one.</summary>
@@ -274,11 +359,29 @@ namespace GameServer
             send(new PKS_ZC_PET_FIGHTING { Result = ok ? PKS_ZC_PET_FIGHTING.RESULT.SUCCEED : PKS_ZC_PET_FIGHTING.RESULT.FAIL, Uid = m.Uid, IsFighting = m.IsFighting });
         }
 
+        /// <summary>Pets fed to a pet (of its quality, not deployed) make it its refined form.</summary>
+        void Refine(PKS_CZ_PET_GAIN_REINFORCE_EXP m)
+        {
+            var pet = Find(m.Uid);
+            var food = m.PetUids.ConvertAll(Find);
+            bool ok = pet != null && Pets[pet.TypeId][3] != 0 && food.Count > 0
+                && food.TrueForAll(f => f != null && f != pet && f.EquipIndex < 0 && Pets[f.TypeId][2] == Pets[pet.TypeId][2]);
+            if (ok)
+            {
+                pet.TypeId = Pets[pet.TypeId][3];
+                food.ForEach(f => pets.Remove(f));
+                var removed = new PKS_ZC_REMOVE_PET();
+                removed.Uids.AddRange(m.PetUids);
+                send(removed);
+            }
+            send(new PKS_ZC_PET_GAIN_REINFORCE_EXP { Result = ok ? PKS_ZC_PET_GAIN_REINFORCE_EXP.RESULT.SUCCEED : PKS_ZC_PET_GAIN_REINFORCE_EXP.RESULT.FAIL, TypeId = pet == null ? 0 : pet.TypeId, Pet = pet });
+        }
+
         /// <summary>Each item gives PetExpPerItem; a pet never passes the character's level.</summary>
         void GainExp(PKS_CZ_PET_GAIN_EXP m)
         {
             var pet = Find(m.Uid);
-            bool ok = pet != null && pet.Level < level();
+            bool ok = pet != null && pet.Level < level() && Spend(i => i.uid == m.ItemUid);
             if (ok)
             {
                 pet.Exp += PetExpPerItem * Math.Max(m.ItemNum, 1);

@@ -12,7 +12,7 @@ namespace GameServer
         // quest id -> Tag, target of a TRIGGER quest (reached by walking to it), the quest that follows
         static readonly Dictionary<int, (int tag, string trigger, int next)> Quests = new Dictionary<int, (int, string, int)>
         {
-            { 10001, (1, "Elder", 10002) }, { 10002, (1, null, 0) }, { 20001, (2, null, 0) }, { 30001, (7, null, 0) },
+            { 10001, (1, "Elder", 10002) }, { 10002, (1, null, 0) }, { 20001, (2, null, 0) }, { 30001, (7, null, 0) }, { 50001, (5, null, 0) },
         };
         // dungeon id -> its zone (Stage Scene)
         static readonly Dictionary<int, int> Scenes = new Dictionary<int, int>
@@ -21,7 +21,8 @@ namespace GameServer
             { 8001, 2103 }, { 9001, 2201 }, { 23001, 2301 }, { 22001, 3 }, { 5001, 3001 }, { 5002, 3002 }, { 5003, 3003 },
         };
 
-        readonly Action<object> send;
+        static readonly int[] Jackpot = { 3, 4, 1 };
+        readonly Action<object> send, sendAsIs;
         readonly Func<int, object> enterZone;
         readonly Func<int> startZone;
         readonly Dictionary<int, PKS_ZC_QUEST> held = new Dictionary<int, PKS_ZC_QUEST>();
@@ -31,7 +32,7 @@ namespace GameServer
 
         public QuestArea(Action<object> send, Func<int, object> enterZone, Func<int> startZone)
         {
-            this.send = m => send(Wire.Fill(m)); this.enterZone = enterZone; this.startZone = startZone;
+            this.send = m => send(Wire.Fill(m)); sendAsIs = send; this.enterZone = enterZone; this.startZone = startZone;
         }
 
         static PKS_ZC_QUEST Quest(int id, bool done = false)
@@ -46,17 +47,25 @@ namespace GameServer
         {
             switch (req)
             {
-                case PKS_CZ_MAP_LOADING_DONE _:
+                case PKS_CZ_ENTER_WORLD _:
                     if (loaded) return false;
                     loaded = true;
                     var list = new PKS_ZC_QUEST_LIST();
                     foreach (int id in new[] { 10001, 20001, 30001 }) held[id] = Quest(id);
                     list.MainList.Add(held[10001]); list.BranchList.Add(held[20001]); list.CampDailyList.Add(held[30001]);
-                    send(list);
+                    Wire.Fill(list);
+                    list.AcquisitionManager = null; // none held: a present one is a camp build task whose reward the client shows
+                    sendAsIs(list);
                     var ws = new PKS_ZC_WONDERLAND_STATE { EnterNumber = wlEnter };
                     ws.Stages.Add(new PKS_ZC_WONDERLAND_STAGE { StageId = 5001 });
                     send(ws);
                     send(new PKS_ZC_TAVERN_INFO { DealNum = deals });
+                    return false;
+                case PKS_CZ_MAP_LOADING_DONE loadingDone:
+                    var counts = new PKS_ZC_Currencies(); // the day's world boss entry: the zone entry's currencies don't hold it
+                    counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = 39, Count = 1 });
+                    send(counts);
+                    if (dungeon == 23001 && loadingDone.mapId == Scenes[23001]) send(new PKS_ZC_DUNGEON_COUNT_DOWN { Count = 1, Time = 10000, Score = 100 }); // the tower's first wave
                     return false;
                 case PKS_CZ_CHARACTER_AUTOPATHFINDING m:
                     foreach (var q in held.Values)
@@ -67,10 +76,22 @@ namespace GameServer
                     if (!held.TryGetValue(m.quest_id, out var done) || !done.is_complete) return true;
                     held.Remove(m.quest_id);
                     var open = new PKS_ZC_INTERACTION_UIOPEN { id = m.quest_id };
-                    open.RewardIds.Add(1); open.RewardNums.Add(100); open.RewardIds.Add(3); open.RewardNums.Add(50);
+                    if (Quests[m.quest_id].tag != 5) { open.RewardIds.Add(1); open.RewardNums.Add(100); open.RewardIds.Add(3); open.RewardNums.Add(50); } // a treasure's reward came with its dig
                     send(open);
                     int next = Quests[m.quest_id].next;
                     if (next > 0) send(held[next] = Quest(next));
+                    return true;
+                case PKS_CZ_GET_ACTIVITY_TREASURE_TASK _:
+                    if (held.ContainsKey(50001)) return true;
+                    send(held[50001] = Quest(50001));
+                    send(new PKS_ZC_USE_TREASURE { ItemId = 50001, ZoneId = 2, PosX = 3, PosY = 3 }); // the dig spot, by the village
+                    return true;
+                case PKS_CZ_TREASURE_RANDOM_EVENT _:
+                    if (!held.ContainsKey(50001)) return true;
+                    var found = new PKS_ZC_TREASURE_EVENT_REWRD { Type = 1 };
+                    found.Ids.Add(3); found.Nums.Add(500);
+                    send(found);
+                    send(held[50001] = Quest(50001, true));
                     return true;
                 case PKS_CZ_QUICK_REFRESH_DAILY_QUEST_STARS m:
                     if (!held.TryGetValue(m.TaskId, out var daily) || daily.Daily == null) return false;
@@ -119,6 +140,18 @@ namespace GameServer
                     res.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 3, Number = 50 });
                     send(res);
                     send(States());
+                    if (m.DungeonId == 1002) // the Bandit Camp holds a jackpot: cards over gold, diamonds, exp
+                    {
+                        var lottery = new PKS_ZC_DUNGEON_LOTTERY_LIST();
+                        lottery.itemList.AddRange(Jackpot);
+                        send(lottery);
+                    }
+                    return true;
+                case PKS_CZ_DUNGEON_LOTTERY m:
+                    send(new PKS_ZC_DUNGEON_LOTTERY_REWARD { step = m.step, itemId = Jackpot[(Math.Max(1, m.step) - 1) % 3] });
+                    return true;
+                case PKS_CZ_ACTIVATION_BOSS _:
+                    send(new PKS_ZC_PVE_EXP_BOSS { bossId = 3 }); // the stage boss of ZoneMonster
                     return true;
                 case PKS_CZ_QUICK_FINISH_DUNGEON _:
                     return Handle(new PKS_CZ_DUNGEON_END { DungeonId = dungeon, stars = 7 });
@@ -148,15 +181,24 @@ namespace GameServer
                     }
                     send(jjc);
                     return true;
+                case PKS_CZ_BATTLE_ENTER _:
+                    send(new PKS_ZC_BATTLE_ENTER { rank = rank });
+                    return true;
+                case PKS_CZ_JJC_ENABLE _:
+                    send(new PKS_ZC_JJC_ENABLE { Rank = rank });
+                    return true;
                 case PKS_CZ_JJC_REFRESH_CHALLENGER _:
                     var fresh = new PKS_ZC_JJC_REFRESH_CHALLENGER();
-                    for (int i = 1; i <= 3; i++) fresh.challengerList.Add(Challenger(rank - i));
+                    for (int i = 4; i <= 6; i++) fresh.challengerList.Add(Challenger(rank - i));
                     send(fresh);
                     return true;
                 case PKS_CZ_JJC_CHALLENGE_PC m:
                     send(new PKS_ZC_JJC_CHALLENGE_RESULT { isWin = 1 });
                     rank = Math.Max(1, rank - 1);
-                    send(new PKS_ZC_JJC_VIDEO { info1 = "0,Me,,10", info2 = m.challenge_uid + ",Rival,,10", script1 = string.Empty, script2 = string.Empty });
+                    send(new PKS_ZC_JJC_VIDEO { info1 = "0,Me,ChuXinZ,10", info2 = m.challenge_uid + ",Rival,ChuXinZ,10", script1 = string.Empty, script2 = string.Empty });
+                    return true;
+                case PKS_CZ_JJC_CHALLENGE_FINISH _:
+                    send(enterZone(startZone())); // back from the fight's stage, as the player himself
                     return true;
                 case PKS_CZ_JJC_SHOW_RANK _:
                     var ranks = new PKS_ZC_JJC_SHOW_RANK();

@@ -61,6 +61,12 @@ namespace GameServer
             return m;
         }
 
+        static string Duelist(World w, int uid)
+        {
+            var c = Info(w, uid);
+            return uid + "," + c.charName + "," + c.jobID + "," + Math.Max(1, c.level);
+        }
+
         static void Join(World w, Team t, int uid)
         {
             foreach (int o in t.Members) To(o, Member(w, uid));
@@ -74,6 +80,18 @@ namespace GameServer
             me = character();
             if (me == null) return false;
             int my = me.uid;
+            var team = TeamOf(my);
+            // A member going back to the barrack is offline to the team (the captaincy passes on); any later request is back online.
+            if (req is PKS_CZ_BACK_TO_BARRACK)
+            {
+                Online.Remove(my);
+                if (team == null) return false;
+                if (team.Captain == my) team.Captain = team.Members.Find(Online.ContainsKey);
+                foreach (int o in team.Members) To(o, new PKS_ZC_TEAM_MEMBER_OFFLINE { memberUid = my, captainUid = team.Captain });
+                return false;
+            }
+            if (team != null && (!Online.TryGetValue(my, out var known) || known != this))
+                foreach (int o in team.Members) if (o != my) To(o, new PKS_ZC_TEAM_MEMBER_ONLINE { memberUid = my });
             Online[my] = this;
             switch (req)
             {
@@ -149,6 +167,26 @@ namespace GameServer
                     }
                     send(sl);
                     return true;
+                case PKS_CZ_USE_SPEAKER m:
+                    // A horn line goes to everyone online as the Speaker announcement (type 0): camp, uid, name, level, head, text.
+                    send(new PKS_ZC_USE_SPEAKER { result = 1 });
+                    var horn = new PKS_ZC_ANNOUNCEMENT { type = 0 };
+                    horn.list.AddRange(new[] { "%M0" + FamilyArea.CampOf(my), my.ToString(), me.charName, Math.Max(1, me.level).ToString(), m.hardFace ?? "", m.content ?? "" });
+                    foreach (int u in new List<int>(Online.Keys)) To(u, horn);
+                    return true;
+                case PKS_CZ_PVP_CHALLENGE m:
+                    var foe = Info(w, m.destUid);
+                    if (m.destUid == my || !Online.ContainsKey(m.destUid)) send(new PKS_ZC_PVP_CHALLENGE { agree = false, destName = foe == null ? "" : foe.charName });
+                    else To(m.destUid, new PKS_ZC_ASK_PVP_CHALLENGE { sourceUid = my, sourceName = me.charName });
+                    return true;
+                case PKS_CZ_ANSWER_PVP_CHALLENGE m:
+                    To(m.sourceUid, new PKS_ZC_PVP_CHALLENGE { agree = m.agree, destName = me.charName });
+                    if (!m.agree) return true;
+                    // Both fighters as the duel replay reads them (uid,name,job,level); the fight itself has no script here.
+                    var duel = new PKS_ZC_FRIEND_CHALLENGE { info1 = Duelist(w, m.sourceUid), info2 = Duelist(w, my), script1 = "", script2 = "" };
+                    To(m.sourceUid, duel);
+                    send(duel);
+                    return true;
                 case PKS_CZ_CREATE_TEAM m:
                     if (TeamOf(my) != null) { send(new PKS_ZC_CREATE_TEAM { result = 0 }); return true; }
                     var t = new Team { Id = nextTeam++, Type = m.teamType, Captain = my };
@@ -203,6 +241,34 @@ namespace GameServer
                     if (kt == null || kt.Captain != my || !kt.Members.Contains(m.kickUid) || m.kickUid == my) return true;
                     foreach (int o in kt.Members) To(o, new PKS_ZC_KICK_TEAM_MEMBER { result = 1, kickUid = m.kickUid });
                     kt.Members.Remove(m.kickUid);
+                    return true;
+                case PKS_CZ_PUBLISH_TEAM m:
+                    bool lead = team != null && team.Captain == my;
+                    if (lead) team.Type = m.teamType;
+                    send(new PKS_ZC_PUBLISH_TEAM { result = lead ? 1 : 0, teamType = m.teamType });
+                    return true;
+                case PKS_CZ_UNPUBLISH_TEAM _:
+                    lead = team != null && team.Captain == my;
+                    if (lead) team.Type = 0;
+                    send(new PKS_ZC_UNPUBLISH_TEAM { result = lead ? 1 : 0 });
+                    return true;
+                case PKS_CZ_TEAM_TYPE_LIST m:
+                    // The day's team dungeon entries (normal 1-3, guard, tower): nothing here spends them.
+                    var counts = new PKS_ZC_Currencies();
+                    foreach (int coin in new[] { 57, 58, 59, 38, 37 }) counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = coin, Count = 3 });
+                    send(counts);
+                    var types = new PKS_ZC_TEAM_TYPE_LIST();
+                    foreach (var pt in Teams.Values)
+                        if (pt.Type > 0 && pt.Type == m.teamType)
+                        {
+                            var ti = new PKS_ZC_TEAM_INFO { teamID = pt.Id, teamType = pt.Type, captainUid = pt.Captain, captainCamp = FamilyArea.CampOf(pt.Captain) };
+                            foreach (int o in pt.Members) ti.memberList.Add(Member(w, o));
+                            types.teamList.Add(ti);
+                        }
+                    send(types);
+                    return true;
+                case PKS_CZ_FOLLOW_CAPTAIN m:
+                    send(new PKS_ZC_FOLLOW_CAPTAIN { result = team != null && team.Captain == m.captainUid && m.captainUid != my && Online.ContainsKey(m.captainUid) ? 1 : 0 });
                     return true;
                 case PKS_CZ_TRANSFER_CAPTAIN m:
                     var tt = TeamOf(my);

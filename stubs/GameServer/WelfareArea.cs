@@ -1,7 +1,8 @@
 // Stand-in for the game server's welfare and activities: the answers that keep state between requests
-// (7-day gifts, sign-in, level and online rewards, Christmas days, red-packet wall, gift codes,
-// recharge dividend, lucky wheels, offline experience). Rows mirror Resources/XML/Server (Welfare*, WelfareConfig). Nothing here pays:
-// whatever needs a top-up or diamonds (the dividend, the wheels) is refused.
+// (activity quests, 7-day gifts, sign-in, level and online rewards, Christmas days, red-packet wall, gift codes,
+// recharge dividend, lucky wheels, offline experience, goddess pools, honour, couple and family dungeon ranks).
+// Rows mirror Resources/XML/Server (Welfare*, WelfareConfig, GoddessPool, Quest 40001). Nothing here pays:
+// whatever needs a top-up or diamonds (the dividend, the wheels) is refused; the goddess pool takes no coin.
 using System;
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.CZ;
@@ -15,6 +16,14 @@ namespace GameServer
         static readonly int[] OnlineMinutes = { 5, 15, 30 };
         const int RedPackDaily = 3, RedPacks = 9;
         const string GiftCode = "WELCOME";
+        // Goddess pools (GoddessPool rows 1, 2): what one deposit pays back; closing one opens the next.
+        const int GoddessPools = 2, GoddessBack = 1500;
+        // The last honour battle's top three of each camp (1 freedom, 2 royal); this player is not among them.
+        static readonly string[][] HonorTop = { new[] { "Aldo", "Rinne", "Mara" }, new[] { "Boris", "Ceda", "Tove" } };
+        // The activity quest of the free raid tickets (Quest 40001, Tag 4), taken once a day.
+        const int RaidQuest = 40001, RaidTickets = 2;
+        // The happiest couples (the happiness ranking); this player's is not among them.
+        static readonly string[][] Couples = { new[] { "Aldo", "Rinne", "520" }, new[] { "Boris", "Ceda", "300" } };
 
         readonly Action<object> send;
         readonly Func<int> level;
@@ -23,10 +32,12 @@ namespace GameServer
         readonly PKS_ZC_SIGNING_DAILY sign = new PKS_ZC_SIGNING_DAILY { MaxDay = 2, ReparationDay = 1, Month = DateTime.Now.Month };
         readonly PKS_ZC_LEVEL_REWARD lvl = new PKS_ZC_LEVEL_REWARD();
         readonly PKS_ZC_ONLINE_REWARD online = new PKS_ZC_ONLINE_REWARD { Day = DateTime.Now.Day, GetTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") };
+        DateTime shared;
         readonly PKS_ZC_CHRISTMAS_SEVEN_DAILY christmas = new PKS_ZC_CHRISTMAS_SEVEN_DAILY { MaxDay = 1 };
         readonly int[] stars = new int[RedPacks];
-        int redDaily, redHistory, redReset;
-        bool loaded, codeUsed;
+        int redDaily, redHistory, redReset, pool = 1, poolBack, raidTaken;
+        readonly string poolOpen = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+        bool loaded, codeUsed, activities;
 
         public WelfareArea(Action<object> send, Func<int> level)
         {
@@ -40,12 +51,24 @@ namespace GameServer
 
         PKS_ZC_WELFARE Welfare()
         {
-            return new PKS_ZC_WELFARE { FirstSeven = seven, Signing = sign, Level = lvl, Online = online, ChristmasSeven = christmas, RedPacketWall = Wall(), GoddessPool = new PKS_ZC_GODDESS_POOL { State = "" } };
+            return new PKS_ZC_WELFARE { FirstSeven = seven, Signing = sign, Level = lvl, Online = online, ChristmasSeven = christmas, RedPacketWall = Wall(), GoddessPool = Pool() };
+        }
+
+        PKS_ZC_GODDESS_POOL Pool()
+        {
+            return new PKS_ZC_GODDESS_POOL { State = pool > GoddessPools ? "" : pool + "|" + poolBack + "|" + poolOpen + "|" };
+        }
+
+        static PKS_LoverCharacterRankInfo Couple(string name1, string name2, int happiness, int rank)
+        {
+            return new PKS_LoverCharacterRankInfo { name1 = name1, name2 = name2, job1 = "ChuXinZ", job2 = "ChuXinW", level1 = 1, level2 = 1, happinessValue = happiness, rankNum = rank };
         }
 
         /// <summary>True when the request is answered here.</summary>
         public bool Handle(object req)
         {
+            // The activity quests follow the quest list (the next request after the map is loaded).
+            if (loaded && !activities) { activities = true; send(new PKS_ZC_QUEST { quest_id = RaidQuest, Tag = 4, complete_count = raidTaken }); }
             switch (req)
             {
                 case PKS_CZ_MAP_LOADING_DONE _:
@@ -78,6 +101,10 @@ namespace GameServer
                         online.GetTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                     }
                     send(online); return true;
+                case PKS_CZ_FACEBOOK_SHARE_REWARD _: // once a day
+                    send(new PKS_ZC_FACEBOOK_SHARE_REWARD { result = shared == DateTime.Today ? 0 : 1 });
+                    shared = DateTime.Today;
+                    return true;
                 case PKS_CZ_GET_CHRISMAS_DAILY _:
                     if (christmas.ReceiveDay < christmas.MaxDay) christmas.ReceiveDay++;
                     send(christmas); return true;
@@ -109,6 +136,44 @@ namespace GameServer
                     send(new PKS_ZC_GET_TURNTABLE_REWARD { Result = 1, Group = m.Group }); return true;
                 case PKS_CZ_GET_OFFLINE_REWARD m:
                     send(new PKS_ZC_GET_OFFLINE_REWARD { result = m.free ? 1 : 25 }); return true;
+                case PKS_CZ_GET_GODDESS_POOL _:
+                    var get = new PKS_ZC_GET_GODDESS_POOL { Result = pool > GoddessPools ? PKS_ZC_GET_GODDESS_POOL.RESULT.ERROR : PKS_ZC_GET_GODDESS_POOL.RESULT.SUCCESS };
+                    if (poolBack == 0) { poolBack = GoddessBack; get.Info = Pool(); }
+                    else { poolBack = 0; get.Info = new PKS_ZC_GODDESS_POOL { State = "" }; }
+                    send(get); return true;
+                case PKS_CZ_CLOSE_GODDESS_POOL _:
+                    if (pool <= GoddessPools && poolBack == 0 && ++pool <= GoddessPools) send(new PKS_ZC_OPEN_GODDESS_POOL { State = Pool().State });
+                    return true;
+                case PKS_CZ_CAMP_HONOR_BATTLE_RANK m:
+                    var honor = new PKS_ZC_CAMP_HONOR_BATTLE_RANK { camp = m.camp, rankCount = 3, myRank = new PKS_ZC_CAMP_HONOR_BATTLE_RANK.RankInfo { name = "", job = "", rank = -1 } };
+                    for (int i = 0; m.page == 0 && m.camp >= 1 && m.camp <= 2 && i < 3; i++)
+                        honor.rankList.Add(new PKS_ZC_CAMP_HONOR_BATTLE_RANK.RankInfo { uid = 900 + i, name = HonorTop[m.camp - 1][i], job = "ChuXinZ", killCnt = 30 - 10 * i, killedCnt = i, score = 300 - 100 * i, rank = i + 1 });
+                    send(honor); return true;
+                case PKS_CZ_LOVER_SHOW_RANK _:
+                    var lovers = new PKS_ZC_LOVER_SHOW_RANK { myRankInfo = Couple("", "", 0, -1) };
+                    for (int i = 0; i < Couples.Length; i++) lovers.rank_info_list.Add(Couple(Couples[i][0], Couples[i][1], int.Parse(Couples[i][2]), i + 1));
+                    send(lovers); return true;
+                case PKS_CZ_GET_ACTIVITY_REWARD m when m.Type == PKS_CZ_GET_ACTIVITY_REWARD.ActivityType.Box:
+                    return true;   // no activity points are earned here, so no box is reached: the claim goes unanswered
+                case PKS_CZ_GET_ACTIVITY_REWARD m when m.Type == PKS_CZ_GET_ACTIVITY_REWARD.ActivityType.WipeOut:
+                    var raid = new PKS_ZC_GET_ACTIVITY_REWARD { Type = PKS_ZC_GET_ACTIVITY_REWARD.ActivityType.WipeOut };
+                    if (raidTaken == 0)
+                    {
+                        raidTaken = 1;
+                        send(new PKS_ZC_QUEST { quest_id = RaidQuest, Tag = 4, complete_count = 1, is_complete = true });
+                        raid.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 2, Number = RaidTickets });
+                    }
+                    send(raid); return true;
+                case PKS_CZ_GET_FAMILY_DUNGEON_FIRST m:   // the family dungeon's first clears, any stage
+                    var first = new PKS_ZC_FAMILY_DUNGEON_FIRST_WIN_LIST { DungeonId = m.Stage };
+                    first.Infos.Add(new PKS_ZC_FAMILY_DUNGEON_FIRST_WIN { familyName = "Wolves", chiefName = "Aldo", time = "2026-12-01 20:00:00" });
+                    first.Infos.Add(new PKS_ZC_FAMILY_DUNGEON_FIRST_WIN { familyName = "Ravens", chiefName = "Boris", time = "2026-12-02 21:30:00" });
+                    send(first); return true;
+                case PKS_CZ_GET_FAMILY_DUNGEON_SINGLE m:   // its best single hits
+                    var single = new PKS_ZC_FAMILY_DUNGEON_SINGLE_DAMAGE_LIST { DungeonId = m.Stage };
+                    single.Infos.Add(new PKS_ZC_FAMILY_SINGLE_DAMAGE { uid = 900, name = "Aldo", job = 1, singleDamage = 52000 });
+                    single.Infos.Add(new PKS_ZC_FAMILY_SINGLE_DAMAGE { uid = 901, name = "Ceda", job = 2, singleDamage = 31000 });
+                    send(single); return true;
                 case PKS_CZ_GET_BONUS_TREASURE _:
                     send(new PKS_ZC_GET_BONUS_TREASURE { Result = 1 }); return true;
             }

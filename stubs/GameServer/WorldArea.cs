@@ -1,4 +1,4 @@
-// Stand-in for the game server's skills, titles, emotes, revive, combat and job change: the answers
+// Stand-in for the game server's skills, titles, emotes, revive, combat (the field's one monster), battle power and job change: the answers
 // that keep state between requests or name the player. Rows mirror Resources/XML/Server (Skill, Title, Job).
 using System;
 using System.Collections.Generic;
@@ -19,8 +19,9 @@ namespace GameServer
         readonly int[] slots = (int[])FirstSkills.Clone();
         readonly Dictionary<int, int> levels = new Dictionary<int, int>();
         readonly HashSet<int> titles = new HashSet<int> { 1 };
-        int worn = -1;
+        int worn = -1, zone, power = 1000, poringHp;
         bool loaded;
+        const int Field = 4, Poring = 90001;
 
         public WorldArea(Action<object> send, Func<int> instanceId, Func<PKS_ZC_CHARACTER_INFO> myInfo, Action<string> setJob)
         {
@@ -37,6 +38,12 @@ namespace GameServer
             return new PKS_ZC_UPDATE_TITLE { Titles = new PKS_ZC_TITLE_INFO { Id = id, EquipIndex = id == worn ? 0 : -1 }, CoverId = worn };
         }
 
+        PKS_ZC_DAMAGE Hurt(int damage)
+        {
+            poringHp = Math.Max(0, poringHp - damage);
+            return new PKS_ZC_DAMAGE { target_id = Poring, damage = damage, is_hit = true, hp_result = poringHp, type = poringHp > 0 ? PKS_ZC_DAMAGE.RESULT_TYPE.NONE : PKS_ZC_DAMAGE.RESULT_TYPE.DEAD };
+        }
+
         /// <summary>True when the request is answered here.</summary>
         public bool Handle(object req)
         {
@@ -48,9 +55,25 @@ namespace GameServer
                 var list = new PKS_ZC_TITLE_LIST();
                 foreach (int t in titles) list.Titles.Add(new PKS_ZC_TITLE_INFO { Id = t, EquipIndex = t == worn ? 0 : -1 });
                 send(list);
+                send(new PKS_ZC_POWER { Power = power });
             }
             switch (req)
             {
+                case PKS_CZ_MAP_LOADING_DONE m:
+                    // The field's spawn stream: one Poring. Other areas answer the rest.
+                    zone = m.mapId;
+                    if (zone != Field) return false;
+                    poringHp = 100;
+                    // A step ahead of the entry point, where the player faces (angle 0).
+                    float x = myInfo().posX - 1, y = myInfo().posY + 1;
+                    var mon = new PKS_ZC_MONSTER_INFOList();
+                    mon.monster_list.Add(new PKS_ZC_MONSTER_SIMPLE_INFO
+                    {
+                        monsterInfo = new PKS_ZC_MONSTER_INFO { instance_id = Poring, type_id = 2001, hp = poringHp, hp_max = 100, pos = new PKS_ZC_VEC2 { x = x, y = y } },
+                        moveInfo = new PKS_ZC_MONSTER_SIMPLE_INFO.MOVE_INFO { destX = x, destY = y, speedScale = 1 },
+                    });
+                    send(mon);
+                    return false;
                 case PKS_CZ_SKILLBOTTON m:
                     if (m.activebtn < 1 || m.activebtn > slots.Length) return true;
                     int at = Array.IndexOf(slots, m.skillid_btn1);
@@ -63,6 +86,7 @@ namespace GameServer
                     bool ok = lv <= 10;
                     if (ok) levels[m.skillid] = lv;
                     send(new PKS_ZC_SKILLUP { skillid = m.skillid, skilllevel = ok ? lv : lv - 1, Result = ok ? PKS_ZC_SKILLUP.RESULT.SUCCESS : PKS_ZC_SKILLUP.RESULT.FAILED });
+                    if (ok) send(new PKS_ZC_POWER { Power = power += 10 });
                     return true;
                 case PKS_CZ_SKILL_BREAKTHROUGH m:
                     bool max = levels.TryGetValue(m.SkillId, out int l) && l >= 10;
@@ -93,10 +117,14 @@ namespace GameServer
                     send(new PKS_ZC_REVIVE { result = 0, instance_id = instanceId(), revivePosX = info.posX, revivePosY = info.posY });
                     return true;
                 case PKS_CZ_CHARACTER_SKILL m:
-                    send(new PKS_ZC_CHARACTER_SKILL { attacker_id = instanceId(), skill_id = m.skill_id, angleX = m.angleX, angleY = m.angleY, type = PKS_ZC_CHARACTER_SKILL.RESULT_TYPE.SUCCESS });
+                    var cast = new PKS_ZC_CHARACTER_SKILL { attacker_id = instanceId(), skill_id = m.skill_id, angleX = m.angleX, angleY = m.angleY, type = PKS_ZC_CHARACTER_SKILL.RESULT_TYPE.SUCCESS };
+                    if (zone == Field && poringHp > 0) cast.damage_list.Add(Hurt(30));
+                    send(cast);
                     return true;
-                case PKS_CZ_CHARACTER_ATTACK _:
-                    send(new PKS_ZC_CHARACTER_ATTACK { attacker_id = instanceId(), attack_speed = 100 });
+                case PKS_CZ_CHARACTER_ATTACK m:
+                    var hit = new PKS_ZC_CHARACTER_ATTACK { attacker_id = instanceId(), attack_speed = 100 };
+                    if (zone == Field && m.target_instance_id == Poring && poringHp > 0) hit.damage_list.Add(Hurt(10));
+                    send(hit);
                     return true;
                 case PKS_CC_CHANGEJOB m:
                     send(new PKS_CC_CHANGEJOB { job = m.job, sex = m.sex, result = PKS_CC_CHANGEJOB.ResultType.Success });

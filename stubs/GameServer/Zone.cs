@@ -24,6 +24,7 @@ namespace GameServer
         public Zone(TcpClient c, World w) : base(c, w, "zone") { }
 
         QuestArea quests;
+        QuestArea Quests => quests ??= new QuestArea(Send, EnterZone, () => World.StartZone);
         WorldArea world;
         WelfareArea welfare;
         PetArea pets;
@@ -33,7 +34,7 @@ namespace GameServer
 
         protected override void Handle(uint id, object req)
         {
-            if (character != null && (quests ??= new QuestArea(Send, EnterZone, () => World.StartZone)).Handle(req)) return;
+            if (character != null && Quests.Handle(req)) return;
             if (character != null && (world ??= new WorldArea(Send, () => instanceId, () => EnterZone(World.StartZone).myself.info, j => character.jobID = j)).Handle(req)) return;
             if (character != null && (welfare ??= new WelfareArea(Send, () => character.level)).Handle(req)) return;
             if (character != null && (pets ??= new PetArea(Send, () => Math.Max(1, character.level))).Handle(req)) return;
@@ -85,7 +86,9 @@ namespace GameServer
                 return;
             }
             instanceId = character.uid;
+            NoticeArea.Join(character.uid, Send);
             Send(w);
+            Quests.Handle(m);
             Send(EnterZone(World.StartZone));
         }
 

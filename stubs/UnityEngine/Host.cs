@@ -110,6 +110,14 @@ namespace UnityEngine.Internal
         internal static List<Component> Collect(GameObject g, Type type, bool children, bool includeInactive, bool selfOnly)
         {
             var l = new List<Component>();
+            // An empty blank asked for its widgets: those its parent's script maps (the root it maps them from);
+            // for a tab group, the toggles its prefab held, eight blank ones named 1 to 8.
+            if (g.blank && children && !selfOnly && g.tr.par != null && type.Assembly.GetName().Name == "Plugins")
+            {
+                if (g.tr.kids.Count == 0) LendBlankWidgets(g.tr.par.go, g);
+                if (type.Name == "UIToggle" && !Subtree(g).Any(o => o.GetComponent(type) != null))
+                    for (int i = 1; i <= 8; i++) BlankChild(g, i.ToString(), 3).AddComponent(type);
+            }
             foreach (var o in selfOnly ? new[] { g } : Subtree(g))
             {
                 if (!selfOnly && !includeInactive && !o.ActiveChain) continue;

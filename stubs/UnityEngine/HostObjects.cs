@@ -194,6 +194,7 @@ namespace UnityEngine.Internal
         }
 
         static readonly string[] engineAssemblies = { "UnityEngine", "Plugins" };
+        // A blank's serialized fields as its prefab held them; object fields that the script's own code sets are left to it.
         static void FillBlankFields(Component c)
         {
             var g = c.go;
@@ -205,7 +206,7 @@ namespace UnityEngine.Internal
                 if (t == typeof(string)) v = "";
                 else if (t.IsArray) v = Array.CreateInstance(t.GetElementType(), 0);
                 else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) v = Activator.CreateInstance(t);
-                else if (g.fieldDepth < 3 && (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)))
+                else if (g.fieldDepth < 3 && (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)) && !CalledInCode(c.GetType(), f))
                 {
                     var child = g.tr.kids.FirstOrDefault(k => k.go.name == f.Name)?.go ?? BlankChild(g, f.Name, g.fieldDepth + 1);
                     v = t == typeof(GameObject) ? child : (object)child.GetComponent(t);

@@ -20,9 +20,9 @@ namespace UnityEngine.Internal
         // A blank gets a child "<Widget>_<key>" carrying that widget for each key its script names, for each widget type it
         // maps (GetUIElement<T>), and a child for each full name "<Widget>_<name>" that its script names, for each widget
         // type it looks for among its children by name (GetComponentsInChildren<T>).
-        static void AddBlankWidgets(Component c)
+        static void AddBlankWidgets(Component c, GameObject g = null)
         {
-            var g = c.go;
+            g ??= c.go;
             var (widgets, named, keys) = WidgetMap(c.GetType());
             foreach (var w in widgets.Concat(named))
             {
@@ -34,6 +34,12 @@ namespace UnityEngine.Internal
                     if (wanted && !g.tr.kids.Any(x => x.go.name == name)) BlankChild(g, name, 3).AddComponent(w);
                 }
             }
+        }
+
+        // A blank child that a script finds by name under its own object may be the root it maps its widgets from.
+        internal static void LendBlankWidgets(GameObject from, GameObject to)
+        {
+            foreach (var c in from.comps.OfType<MonoBehaviour>().ToArray()) AddBlankWidgets(c, to);
         }
 
         static (Type[], Type[], string[]) WidgetMap(Type type)
@@ -49,6 +55,8 @@ namespace UnityEngine.Internal
             r = widgets.Count + named.Count == 0 ? (Type.EmptyTypes, Type.EmptyTypes, new string[0]) : (widgets.ToArray(), named.ToArray(), keys.ToArray());
             return widgetMaps[type] = r;
         }
+
+        public static bool IsBlank(GameObject go) => go != null && go.blank;
 
         // The prefab's button wiring, which a blank lacks: a click on a blank "Button_X" calls the public
         // parameterless OnX, OnButton_X or OnClickX of the nearest script above it that its code never calls itself.
@@ -68,18 +76,18 @@ namespace UnityEngine.Internal
             return false;
         }
 
-        static readonly Dictionary<Type, HashSet<MethodBase>> calledMethods = new Dictionary<Type, HashSet<MethodBase>>();
-        static bool CalledInCode(Type type, MethodInfo mi)
+        static readonly Dictionary<Type, HashSet<MemberInfo>> calledMethods = new Dictionary<Type, HashSet<MemberInfo>>();
+        static bool CalledInCode(Type type, MemberInfo mi)
         {
             if (!calledMethods.TryGetValue(type, out var refs))
             {
-                refs = new HashSet<MethodBase>();
+                refs = new HashSet<MemberInfo>();
                 for (var t = type; t != null && t.Assembly == type.Assembly; t = t.BaseType)
                     foreach (var n in ScriptTypes(t.IsGenericType ? t.GetGenericTypeDefinition() : t))
                         foreach (var m in n.GetMethods(All).Cast<MethodBase>().Concat(n.GetConstructors(All))) ScanIL(m, new HashSet<Type>(), new HashSet<string>(), new HashSet<Type>(), refs);
                 calledMethods[type] = refs;
             }
-            return refs.Any(r => r.Name == mi.Name && r.DeclaringType.IsAssignableFrom(mi.DeclaringType));
+            return refs.Any(r => r.Name == mi.Name && r.MemberType == mi.MemberType && r.DeclaringType.IsAssignableFrom(mi.DeclaringType));
         }
 
         static IEnumerable<Type> ScriptTypes(Type t)
@@ -91,16 +99,20 @@ namespace UnityEngine.Internal
         }
 
         // String literals (ldstr) and the widget types of GetUIElement<T> calls in a method's IL.
-        static void ScanIL(MethodBase m, HashSet<Type> widgets, HashSet<string> keys, HashSet<Type> named, HashSet<MethodBase> refs = null)
+        static void ScanIL(MethodBase m, HashSet<Type> widgets, HashSet<string> keys, HashSet<Type> named, HashSet<MemberInfo> refs = null)
         {
             byte[] il;
             try { il = m.GetMethodBody()?.GetILAsByteArray(); } catch (Exception) { return; }
             if (il == null) return;
             var ta = m.DeclaringType.IsGenericType ? m.DeclaringType.GetGenericArguments() : null;
             var ma = m.IsGenericMethod ? m.GetGenericArguments() : null;
+            OpCode op = OpCodes.Nop, prev;
+            var parts = new List<string>();
+            List<string> concat = null;
             for (int i = 0; i < il.Length;)
             {
-                if (!opCodes.TryGetValue(il[i] == 0xFE && i + 1 < il.Length ? 0xFE00 | il[i + 1] : il[i], out var op)) return;
+                prev = op;
+                if (!opCodes.TryGetValue(il[i] == 0xFE && i + 1 < il.Length ? 0xFE00 | il[i + 1] : il[i], out op)) return;
                 i += op.Size;
                 int size = op.OperandType switch
                 {
@@ -114,8 +126,12 @@ namespace UnityEngine.Internal
                 if (op == OpCodes.Ldstr)
                 {
                     var s = m.Module.ResolveString(BitConverter.ToInt32(il, i));
-                    if (keyLike.IsMatch(s)) keys.Add(s);
+                    if (keyLike.IsMatch(s)) { keys.Add(s); parts.Add(s); }
                     else if (fullName.IsMatch(s)) keys.Add("#" + s);
+                }
+                else if (op == OpCodes.Stfld && prev != OpCodes.Ldnull && refs != null)
+                {
+                    try { refs.Add(m.Module.ResolveField(BitConverter.ToInt32(il, i), ta, ma)); } catch (Exception) { }
                 }
                 else if (op == OpCodes.Call || op == OpCodes.Callvirt || op == OpCodes.Ldftn || op == OpCodes.Ldvirtftn)
                 {
@@ -123,6 +139,12 @@ namespace UnityEngine.Internal
                     {
                         var called = m.Module.ResolveMethod(BitConverter.ToInt32(il, i), ta, ma);
                         refs?.Add(called);
+                        // A key built at run time, map["Energy" + i + "Fg"]: its forms for i from 0 to 9.
+                        if (called.Name == "get_Item" && concat != null && concat.Count is 1 or 2 && called.DeclaringType.IsGenericType
+                            && called.DeclaringType.GetGenericTypeDefinition() == typeof(Dictionary<,>) && called.DeclaringType.GetGenericArguments()[0] == typeof(string))
+                            for (int n = 0; n < 10; n++) keys.Add(concat[0] + n + (concat.Count == 2 ? concat[1] : ""));
+                        concat = called.Name == "Concat" && called.DeclaringType == typeof(string) ? parts : null;
+                        if (called.Name != "ToString") parts = new List<string>();
                         if (called is MethodInfo mi && (mi.Name == "GetUIElement" || mi.Name == "GetComponentsInChildren") && mi.IsGenericMethod
                             && mi.GetGenericArguments()[0] is Type w && !w.IsGenericParameter && typeof(Component).IsAssignableFrom(w))
                         {

@@ -61,7 +61,7 @@ namespace UnityEngine
     {
         public bool enabled = true;
         Material[] mats = new Material[0];
-        public Material material { get { if (mats.Length == 0) mats = new[] { new Material((Shader)null) }; return mats[0]; } set { if (mats.Length == 0) mats = new Material[1]; mats[0] = value; } }
+        public Material material { get { if (mats.Length == 0) mats = new[] { new Material(Shader.Find("Diffuse")) }; return mats[0]; } set { if (mats.Length == 0) mats = new Material[1]; mats[0] = value; } }
         public Material[] materials { get => mats; set => mats = value ?? new Material[0]; }
         public int sortingOrder { get; set; }
         public Bounds bounds => new Bounds(transform != null ? transform.position : Vector3.zero, Vector3.zero);

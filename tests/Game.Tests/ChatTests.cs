@@ -226,6 +226,83 @@ public class ChatTests
         Client.Click("Panel_ChatAbove(Clone)/Sprite_Close");
     }
 
+    // The NGUI camera stand-in has clicks only: a touch held on the button for ms and released on it, as NGUI sends it.
+    static void Hold(string path, int ms)
+    {
+        GameObject button = Client.WaitFor(path);
+        UICamera.currentTouch.current = button;
+        button.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+        Thread.Sleep(ms);
+        Client.Frames(2);
+        UICamera.currentTouch.current = button;
+        button.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+        Client.Frames(10);
+    }
+
+    static VoiceItem[] Voices() => UI.GetPanel<Panel_ChatAbove>().transform.Find("Channel_Map/Channel/Table").GetComponentsInChildren<VoiceItem>();
+
+    [Fact]
+    public void A_voice_message_held_over_a_second_goes_to_the_map_channel_a_shorter_one_is_dropped_and_theirs_plays()
+    {
+        using var other = new Other();
+        string map = ChatManager.Inst.GetWildCardArray()[4];
+        using var peer = new ImPeer(other, map);
+        OpenMapChat();
+        int rows = Voices().Length;
+        const string voice = "Panel_ChatAbove(Clone)/InputModule/Sprite_Switch";
+
+        Hold(voice, 300);
+        Client.Frames(10);
+        Assert.Equal(rows, Voices().Length);
+
+        Hold(voice, 1200);
+        Client.Until(() => Voices().Length == rows + 1, 10, "the voice row");
+        Client.Until(() => peer.Heard(".amr"), 10, "the other player hearing it");
+
+        // The other player's clip arrives unplayed (red dot) and is played with a click on it.
+        peer.Send(YunvaIM.ProtocolEnum.IM_CHANNEL_VOICEMSG_REQ, 1, "http://127.0.0.1/v.amr", 2, 3, 3, map, 4, "10::" + other.Uid + ":0:" + (int)DEF_CHAT.Type.Map, 5, "v1");
+        VoiceItem theirs = Client.Until(() => Voices().FirstOrDefault(v => v.transform.Find("Name").GetComponent<UILabel>().text == other.Name), 10, "their voice row");
+        Assert.False(theirs.HasPlayed);
+        Click(theirs.transform.Find("Box").gameObject);
+        Assert.True(theirs.HasPlayed);
+        Client.Click("Panel_ChatAbove(Clone)/Sprite_Close");
+    }
+
+    [Fact]
+    public void The_last_sent_phrase_is_recalled_into_the_input_and_the_emoticon_picker_opens_and_closes()
+    {
+        OpenMapChat();
+        UIInput input = Client.WaitFor(ChatInput).GetComponent<UIInput>();
+        Client.Type(ChatInput, "recall me");
+        Client.Click(ChatSend);
+        Assert.Equal("", input.value);
+        Client.Click("Panel_ChatAbove(Clone)/InputModule/Sprite_Recent");
+        Assert.Equal("recall me", input.value);
+        Client.Click(ChatSend);
+
+        Client.Click("Panel_ChatAbove(Clone)/InputModule/Sprite_Emotion");
+        Assert.True(UI.IsPanelVisible<Panel_ChatEmoticon>());
+        Client.Click("Panel_ChatAbove(Clone)/InputModule/Sprite_Emotion");
+        Assert.False(UI.IsPanelVisible<Panel_ChatEmoticon>());
+        Client.Click("Panel_ChatAbove(Clone)/Sprite_Close");
+    }
+
+    [Fact]
+    public void A_horn_line_from_another_player_shows_as_a_banner_and_in_the_notice_channel()
+    {
+        using var other = new Other();
+        Client.InZone();
+        other.Send(new PKS_CZ_USE_SPEAKER { content = "hear ye", hardFace = "" });
+        Assert.Equal(1, other.Get<PKS_ZC_USE_SPEAKER>().result);
+        Client.Until(() => Client.Screen().Contains(other.Name + ": hear ye"), 10, "the banner");
+
+        Client.Click("Widget_Chat/ScrollView");
+        Client.Click("Panel_ChatAbove(Clone)/Tabs/Notice");
+        Assert.Contains("hear ye", Client.Screen("Panel_ChatAbove(Clone)/Channel_Notice"));
+        Client.Click("Panel_ChatAbove(Clone)/Sprite_Close");
+        Client.Until(() => !UI.IsPanelVisible<Panel_NoticeBelow>(), 10, "the banner going");
+    }
+
     [Fact]
     public void Empty_and_overlong_chat_text_is_refused_before_sending()
     {
@@ -293,5 +370,226 @@ public class ChatTests
         Client.Until(() => Toast("FindFail"), 10, "the failure");
         Client.Click("Panel_FriendsInfo(Clone)/Button_Close");
         CloseFriends();
+    }
+
+    // What ListItem_TeamDungeonEntry.OnClick does (Panel_TeamDungeon's grade tiles are prefab children, not shipped),
+    // then the first dungeon's tile, which looks up its published teams.
+    static void OpenTeamDungeon()
+    {
+        Client.InZone();
+        var list = UI.GetPanel<Panel_TeamDungeonItem>();
+        list.SetVisible(true);
+        list.Init((int)DungeonCharacterGrade.DCG_TEAM_NORMAL_1);
+        Client.Click("Panel_TeamDungeonItem(Clone)/ScrollView/Grid/ListItem_TeamDungeonItem(Clone)");
+        Client.WaitFor("Panel_TeamNormalDungeon(Clone)/Create");
+    }
+
+    static void CreateTeam()
+    {
+        OpenTeamDungeon();
+        Client.Click("Panel_TeamNormalDungeon(Clone)/Create");
+        Client.Until(() => TeamManager.InTeam, 10, "the team");
+    }
+
+    // Ends in the zone with no team and the team screens closed, whatever state a test stopped in.
+    static void LeaveTeam()
+    {
+        Client.Frames(15); // a refresh of the team list on its way would open it again
+        UI.GetPanel<Panel_TeamNormalDungeon>().SetVisible(false);
+        UI.GetPanel<Panel_TeamDungeonItem>().SetVisible(false);
+        if (TeamManager.InTeam) TeamManager.QuitTeam();
+        Client.Until(() => !TeamManager.InTeam, 10, "leaving the team");
+    }
+
+    // The other player asks to join our team and we say yes.
+    static void Joins(Other o)
+    {
+        o.Send(new PKS_CZ_JOIN_TEAM { memberUid = Me });
+        Client.Click("Panel_MessageBox(Clone)/Button_Yes");
+        Client.Until(() => TeamManager.myTeam.IsContainsMember(o.Uid), 10, "the new member");
+        o.Get<PKS_ZC_CREATE_TEAM>();
+    }
+
+    const string TeamRow = "Panel_TeamNormalDungeon(Clone)/ScrollView/Grid/ListItem_DungeonTeam(Clone)";
+
+    static bool Lists(Other browser, int captain)
+    {
+        browser.Send(new PKS_CZ_TEAM_TYPE_LIST { teamType = TeamManager.TeamType });
+        return browser.Get<PKS_ZC_TEAM_TYPE_LIST>().teamList.Any(t => t.captainUid == captain);
+    }
+
+    [Fact]
+    public void A_team_is_created_for_a_team_dungeon_and_left_from_its_row_in_the_list()
+    {
+        try
+        {
+            CreateTeam();
+            Assert.True(TeamManager.IsCaptain);
+            Assert.True(TeamManager.IsPublished);
+            Assert.Equal(Me, TeamManager.teamList[0].captainUid);
+            Assert.True(UI.GetPanel<Panel_PlayerInfoSimple>().IsTeamVisible());
+
+            Client.Click(TeamRow + "/Sprite_Leave");
+            Client.Until(() => !TeamManager.InTeam, 10, "leaving");
+            Assert.Null(TeamManager.myTeam);
+            Assert.False(UI.GetPanel<Panel_PlayerInfoSimple>().IsTeamVisible());
+            Assert.DoesNotContain(TeamManager.teamList, t => t.captainUid == Me);
+        }
+        finally { LeaveTeam(); }
+    }
+
+    [Fact]
+    public void The_captain_kicks_a_member_who_asked_to_join()
+    {
+        using var other = new Other();
+        try
+        {
+            CreateTeam();
+            Joins(other);
+            // What Widget_Team's Button_Kick calls (the HUD prefab's Widget_Team script is not on its blank child).
+            TeamManager.KickMember(other.Uid);
+            Assert.Equal(other.Uid, other.Get<PKS_ZC_KICK_TEAM_MEMBER>().kickUid);
+            Client.Until(() => !TeamManager.myTeam.IsContainsMember(other.Uid), 10, "the kick");
+            Assert.True(TeamManager.IsCaptain);
+        }
+        finally { LeaveTeam(); }
+    }
+
+    [Fact]
+    public void A_team_listing_is_browsed_by_dungeon_and_unpublished_and_published_again()
+    {
+        using var other = new Other();
+        other.Send(new PKS_CZ_CREATE_TEAM { teamType = 2201 });
+        other.Get<PKS_ZC_CREATE_TEAM>();
+        try
+        {
+            CreateTeam();
+            Assert.Contains(TeamManager.teamList, t => t.captainUid == other.Uid);
+
+            Client.Click("Panel_TeamNormalDungeon(Clone)/Unpublish");
+            Client.Until(() => !TeamManager.IsPublished, 10, "unpublishing");
+            Assert.False(Lists(other, Me));
+
+            Client.Click("Panel_TeamNormalDungeon(Clone)/Publish");
+            Client.Until(() => TeamManager.IsPublished, 10, "publishing");
+            Assert.True(Lists(other, Me));
+        }
+        finally { other.Send(new PKS_CZ_QUIT_TEAM()); LeaveTeam(); }
+    }
+
+    [Fact]
+    public void The_captaincy_is_handed_to_a_member_and_back_after_our_yes()
+    {
+        using var other = new Other();
+        try
+        {
+            CreateTeam();
+            Joins(other);
+            // What Widget_Team's Button_Captain calls (the HUD prefab's Widget_Team script is not on its blank child).
+            TeamManager.TransferCaptain(other.Uid);
+            other.Get<PKS_ZC_ASK_TRANSFER_CAPTAIN>();
+            other.Send(new PKS_CZ_ANSWER_TRANSFER_CAPTAIN { captainUid = other.Uid, agree = true });
+            Client.Until(() => TeamManager.myTeam.captainUid == other.Uid, 10, "the new captain");
+            Assert.False(TeamManager.IsCaptain);
+
+            other.Send(new PKS_CZ_TRANSFER_CAPTAIN { memberUid = Me });
+            Client.Click("Panel_MessageBox(Clone)/Button_Yes");
+            Client.Until(() => TeamManager.IsCaptain, 10, "the captaincy back");
+            Assert.Equal(Me, TeamManager.myTeam.captainUid);
+        }
+        finally { LeaveTeam(); }
+    }
+
+    [Fact]
+    public void A_member_who_is_not_captain_is_refused_publishing_and_kicking()
+    {
+        using var other = Captain();
+        try
+        {
+            other.Send(new PKS_CZ_INVITE_JOIN_TEAM { inviteUid = Me });
+            Client.Click("Panel_MessageBoxCheckBox(Clone)/Button_Yes");
+            Client.Until(() => TeamManager.InTeam, 10, "the team");
+            OpenTeamDungeon();
+            Client.Click("Panel_TeamNormalDungeon(Clone)/Unpublish");
+            Client.Until(() => Toast("TeamNotCaptain"), 10, "the refusal");
+            // What Widget_Team's Button_Kick calls (the HUD prefab's Widget_Team script is not on its blank child).
+            TeamManager.KickMember(other.Uid);
+            Client.Frames(15);
+            Assert.True(TeamManager.myTeam.IsContainsMember(other.Uid));
+            Assert.True(Lists(other, other.Uid));
+        }
+        finally { LeaveTeam(); }
+    }
+
+    // The other player leaves the world for the barrack and comes back on the same connection.
+    static void Away(Other o) => o.Send(new PKS_CZ_BACK_TO_BARRACK());
+    static void Back(Other o)
+    {
+        o.Send(new PKS_CZ_ENTER_WORLD { character_uid = o.Uid, CAPTCHA = o.Get<PKS_ZC_BACK_TO_BARRACK>().token });
+        o.Get<PKS_ZC_ENTER_ZONE>();
+    }
+
+    [Fact]
+    public void Following_the_captain_is_answered_and_refused_once_the_captain_is_offline()
+    {
+        using var other = Captain();
+        try
+        {
+            other.Send(new PKS_CZ_INVITE_JOIN_TEAM { inviteUid = Me });
+            Client.Click("Panel_MessageBoxCheckBox(Clone)/Button_Yes");
+            Client.Until(() => TeamManager.InTeam, 10, "the team");
+            // What Widget_Team's Button_Follow calls (the HUD prefab's Widget_Team script is not on its blank child).
+            TeamManager.FollowCaptain();
+            Client.Frames(30);
+            Assert.False(Toast("TeamFollowFail"));
+
+            Away(other);
+            Client.Until(() => TeamManager.IsCaptain, 10, "the captaincy passing on");
+            TeamManager.FollowCaptain();
+            Client.Until(() => Toast("TeamFollowFail"), 10, "the refusal");
+        }
+        finally { LeaveTeam(); }
+    }
+
+    [Fact]
+    public void A_member_going_offline_and_back_shows_in_the_team()
+    {
+        using var other = new Other();
+        try
+        {
+            CreateTeam();
+            Joins(other);
+            TeamMember member = TeamManager.myTeam.memberList.Single(m => m.uid == other.Uid);
+            Assert.True(member.isOnline);
+            Away(other);
+            Client.Until(() => !member.isOnline, 10, "offline");
+            Assert.True(TeamManager.IsCaptain);
+            Back(other);
+            Client.Until(() => member.isOnline, 10, "online again");
+        }
+        finally { LeaveTeam(); }
+    }
+
+    [Fact]
+    public void A_duel_asked_from_the_action_menu_is_refused_and_one_asked_by_the_other_is_fought()
+    {
+        using var other = new Other();
+        OpenFriends("Tab_Nearby");
+        Click(Row(other.Name).transform.Find("Sprite_Bg").gameObject);
+        Client.Click("Panel_Communicate(Clone)/Sprite_Fight");
+        CloseFriends();
+        Assert.Equal(Me, other.Get<PKS_ZC_ASK_PVP_CHALLENGE>().sourceUid);
+        other.Send(new PKS_CZ_ANSWER_PVP_CHALLENGE { sourceUid = Me, agree = false });
+        Client.Until(() => Client.Screen().Contains(string.Format(TEXT.MESSAGE("RefuseFun"), other.Name)), 10, "the refusal");
+
+        other.Send(new PKS_CZ_PVP_CHALLENGE { destUid = Me });
+        Client.Click("Panel_MessageBoxCheckBox(Clone)/Button_Yes");
+        Assert.True(other.Get<PKS_ZC_PVP_CHALLENGE>().agree);
+        Client.Until(() => Singleton<JJCManager>.inst.isJJC, 10, "the duel");
+        Assert.Equal(other.Name, Client.WaitFor("Panel_PVP(Clone)/Widget_Hud_Player/Label_name").GetComponent<UILabel>().text);
+        Client.Click("Panel_ArenaResult(Clone)/Confirm");
+        Client.Until(() => !Singleton<JJCManager>.inst.isJJC && Application.loadedLevelName == "Zone" && PLAYER.CurrentActor != null, 20, "back in the world");
+        Client.Frames(30);
+        Assert.False(UI.IsPanelVisible<Panel_PVP>());
     }
 }

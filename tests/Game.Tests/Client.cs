@@ -72,7 +72,13 @@ static class Client
     // From the first scene to the game world: update, a new account's login, a new character.
     public static void InZone()
     {
-        if (inZone) return;
+        if (inZone)
+        {
+            // What a test before may have left: a message box up, the toggle of a callback.
+            UIToggle.current = null;
+            if (UI.IsPanelVisible<Panel_MessageBox>()) UI.GetPanel<Panel_MessageBox>().SetVisible(false, true);
+            return;
+        }
         Start();
         Click("GuideUI/MessageBox/Button_Yes");
         Type("Input_Id", "tester");

@@ -1,8 +1,10 @@
 using System.Linq;
 using DataProperty;
+using GameServer;
+using UnityEngine;
 using Xunit;
 
-// The table rules that the jobs rest on, on the tables as the program loaded them at its start.
+// The table rules that the jobs rest on, the loading path, and the jobs of the options, notices and badges (X, Y).
 public class DataTests
 {
     [Fact]
@@ -36,5 +38,210 @@ public class DataTests
         var pet = new GuideInfo(DataListManager.inst.GetData("Guide", "Pet"));
         Assert.Equal(new[] { "Sprite_Pet", "" }, pet.Steps.Select(s => s.Path));
         Assert.Equal(44, pet.Trigger.LimitReq);
+    }
+
+    [Fact]
+    public void A_missing_row_or_table_gives_null_and_its_readers_fall_back()
+    {
+        Client.InZone();
+        Assert.Null(DataListManager.inst.GetData("Guide", 999));
+        Assert.Null(DataListManager.inst.GetData("Guide", "NoSuchRow"));
+        Assert.Null(DataListManager.inst.GetDataList("NoSuchTable"));
+        Assert.Null(DataListManager.inst.GetData("NoSuchTable", 1));
+        Assert.Equal(string.Empty, TEXT.MESSAGE("NoSuchMessage"));
+        Assert.Equal("NoSuchWord", Config.GetUdpateLangage("NoSuchWord"));
+        Assert.Null(Config.GetUpdaterAddress("NoSuchAddress"));
+    }
+
+    [Fact]
+    public void In_debug_mode_the_tables_are_read_from_the_resources_folders()
+    {
+        Client.InZone();
+        DataList guide = DataListManager.inst.GetDataList("Guide"), announcement = DataListManager.inst.GetDataList("Announcement"), preload = DataListManager.inst.GetDataList("PreLoadRes");
+        var tables = DataListManager.inst.DataLists;
+        var loaded = tables.ToList();
+        bool was = CFG.DebugMode;
+        CFG.DebugMode = true;
+        // Launcher.Init's debug branch; the program's own ResManager has loaded its tables already, so a fresh one.
+        var go = new GameObject("ResManager (debug)");
+        try
+        {
+            go.AddComponent<ResManager>().InitResData();
+            PreloadManager.Inst.StartPreload("Title");
+            Assert.NotSame(guide, DataListManager.inst.GetDataList("Guide"));
+            Assert.NotSame(announcement, DataListManager.inst.GetDataList("Announcement"));
+            Assert.NotSame(preload, DataListManager.inst.GetDataList("PreLoadRes"));
+            Assert.Equal("Tap your quest to go on with it.", DataListManager.inst.GetData("Guide", 101).GetString("Text"));
+            Assert.Equal("Title", DataListManager.inst.GetData("PreLoadRes", "UI/Panel/Panel_Login").GetString("scene"));
+            Assert.Equal(announcement.Count, DataListManager.inst.GetDataList("Announcement").Count);
+        }
+        finally
+        {
+            CFG.DebugMode = was;
+            Object.Destroy(go);
+            // The tables stay as the program's start loaded them.
+            lock (tables) { tables.Clear(); foreach (var t in loaded) tables.Add(t.Key, t.Value); }
+        }
+    }
+
+    [Fact]
+    public void A_server_announcement_and_broadcast_show_below_the_screen_and_in_the_system_chat()
+    {
+        Client.InZone();
+        NoticeArea.Announce(1001, "The arena opens in five minutes.");
+        Client.Until(() => Client.Screen("Widget_Chat").Contains("The arena opens in five minutes."), 10, "the announcement in the chat");
+        // The label is a FrontCustomLabel, which the blank's screen text does not show.
+        var below = Client.WaitFor("Panel_NoticeBelow(Clone)/Widget/Label_Content").GetComponent<FrontCustomLabel>();
+        Client.Until(() => below.text == "The arena opens in five minutes.", 10, "the announcement below");
+
+        NoticeArea.Broadcast(NoticeArea.Line(1001, "Double gold today."), NoticeArea.Line(25, "Tester", "Hero", "Dawn"));
+        Client.Until(() => ChatManager.Inst.Dic[DEF_CHAT.Type.System].MsgList.OfType<YunvaIM.TextMsgData>().Any(m => m.text == "Tester Hero founded the family Dawn!"), 10, "the broadcast");
+        Assert.Contains(ChatManager.Inst.Dic[DEF_CHAT.Type.System].MsgList.OfType<YunvaIM.TextMsgData>(), m => m.text == "Double gold today.");
+        Client.Until(() => Client.Screen("Panel_NoticeAbove(Clone)/Widget/Label_Message").Contains("Tester Hero founded the family Dawn!"), 10, "the marquee");
+        Client.Until(() => Player.ScreenText.Find("Panel_NoticeBelow(Clone)") == null && Player.ScreenText.Find("Panel_NoticeAbove(Clone)") == null, 40, "the notices gone");
+    }
+
+    [Fact]
+    public void Another_players_speaker_line_goes_to_the_notice_chat_but_the_echo_of_ones_own_does_not()
+    {
+        Client.InZone();
+        // A speaker line's values: camp, uid, name, level, head icon, text.
+        NoticeArea.Announce(0, "%M01", PLAYER.CurrentActorInfo.uid.ToString(), "Tester", "1", "hud_face_1", "my own shout");
+        NoticeArea.Announce(0, "%M02", "999999", "Loud", "30", "hud_face_2", "hear me all");
+        var notice = ChatManager.Inst.Dic[DEF_CHAT.Type.Notice].MsgList;
+        var line = Client.Until(() => notice.OfType<YunvaIM.TextMsgData>().FirstOrDefault(m => m.text == "hear me all"), 10, "the other's line");
+        Assert.Equal("Loud", line.playerInfo.NickName);
+        Assert.Equal("camp2", line.playerInfo.Camp);
+        Assert.DoesNotContain(notice.OfType<YunvaIM.TextMsgData>(), m => m.text == "my own shout");
+        var below = Client.WaitFor("Panel_NoticeBelow(Clone)/Widget/Label_Content").GetComponent<FrontCustomLabel>();
+        Client.Until(() => below.text == "[       ] Tester: my own shout", 10, "the own banner");
+        Client.Until(() => Player.ScreenText.Find("Panel_NoticeBelow(Clone)") == null, 20, "the banners gone");
+    }
+
+    [Fact]
+    public void Music_other_players_and_team_display_are_switched_from_the_options()
+    {
+        Client.InZone();
+        var panel = UI.SetVisiblePanel<Panel_Option>(true, false);
+        Client.Frames(10);
+        string[] boxes = { "_Group_Sound/CheckBox_BGM", "_Group_Graphic/CheckBox_MaskPC", "_Group_Graphic/CheckBox_DisPlayTeam" };
+        string[] handlers = { "OnToggle_Sound_EnableBGM", "OnToggle_MackPc", "OnToggle_DisplayTeam" };
+        // The prefab's toggles call the screen's handlers on change.
+        var wired = new EventDelegate[3];
+        for (int i = 0; i < 3; i++)
+            Client.WaitFor("Panel_Option(Clone)/" + boxes[i]).GetComponent<UIToggle>().onChange.Add(wired[i] = new EventDelegate(panel, handlers[i]));
+        try
+        {
+            foreach (string box in boxes) Client.Click("Panel_Option(Clone)/" + box);
+            Assert.False(CFG.isEnableBGM);
+            Assert.True(CFG.isEnableMaskPC && PLAYER.IsMaskAll);
+            Assert.False(CFG.isEnableDisPlayTeam || PLAYER.display_team);
+        }
+        finally
+        {
+            foreach (string box in boxes) Client.Click("Panel_Option(Clone)/" + box);
+            for (int i = 0; i < 3; i++)
+                Client.WaitFor("Panel_Option(Clone)/" + boxes[i]).GetComponent<UIToggle>().onChange.Remove(wired[i]);
+            panel.OnClose();
+            Client.Frames(10);
+        }
+        Assert.True(CFG.isEnableBGM && CFG.isEnableDisPlayTeam);
+        Assert.False(CFG.isEnableMaskPC);
+    }
+
+    [Fact]
+    public void Signing_out_asks_in_a_message_box_and_an_empty_gift_code_gets_a_floating_text()
+    {
+        Client.InZone();
+        var panel = UI.SetVisiblePanel<Panel_Option>(true, false);
+        Client.Frames(10);
+        try
+        {
+            // What the menu's sign-out and gift buttons call.
+            panel.OnReplaceID();
+            var box = Client.Until(() => Object.FindObjectsOfType(typeof(Panel_MessageBox)).Cast<Panel_MessageBox>()
+                .FirstOrDefault(b => b.gameObject.activeInHierarchy && Player.ScreenText.Show(b.gameObject).Contains("Sign out?")), 10, "the question");
+            Assert.True(UICamera.Click(box.transform.Find("Button_No").gameObject));
+            Client.Until(() => box == null || !box.gameObject.activeInHierarchy, 10, "the box closed");
+            Assert.Equal("Zone", Application.loadedLevelName);
+
+            panel.OnGift();
+            panel.GetReward();
+            Client.Until(() => Client.Screen().Contains("Enter a code first."), 10, "the floating text");
+            Client.Until(() => !Client.Screen().Contains("Enter a code first."), 10, "the floating text gone");
+        }
+        finally
+        {
+            panel.OnClose();
+            Client.Frames(10);
+        }
+    }
+
+    [Fact]
+    public void The_seven_day_badge_shows_while_a_gift_waits_and_goes_once_all_are_claimed()
+    {
+        Client.InZone();
+        Client.Until(() => PLAYER.reward7DaysList.Count > 0, 30, "the welfare snapshot");
+        const string Welfare = "Panel_Welfare(Clone)";
+        Client.Click("Widget_Function/Sprite_welfare");
+        try
+        {
+            Client.Click(Welfare + "/Tabs/Sprite_Tab1");
+            var badge = Client.WaitFor(Welfare + "/Tabs/Sprite_Tab1/event").GetComponent<UISprite>();
+            bool waiting = PLAYER.SevenDayIsEnable && PLAYER.reward7DaysList.Any(d => d.State == 1);
+            Client.Until(() => badge.enabled == waiting, 10, "the badge " + waiting);
+            while (PLAYER.reward7DaysList.Any(d => d.State == 1))
+            {
+                int day = PLAYER.ReceiveDaySeven;
+                Assert.True(UICamera.Click(Client.WaitFor(Welfare + "/ScrollView/Grid").transform.GetChild(day).Find("Sprite_GetBtn").gameObject));
+                Client.Until(() => PLAYER.ReceiveDaySeven == day + 1, 10, "day " + day + " claimed");
+            }
+            Client.Until(() => !badge.enabled, 10, "the badge gone");
+        }
+        finally
+        {
+            Client.Click(Welfare + "/Sprite_Close");
+            Client.Frames(10);
+        }
+    }
+
+    [Fact]
+    public void A_setting_is_saved_on_entering_the_world_and_read_back_at_the_next_start()
+    {
+        Client.InZone();
+        var panel = UI.SetVisiblePanel<Panel_Option>(true, false);
+        Client.Frames(10);
+        var sound = Client.WaitFor("Panel_Option(Clone)/_Group_Sound/CheckBox_Sound").GetComponent<UIToggle>();
+        // The prefab's toggle calls the screen's handler on change.
+        var handler = new EventDelegate(panel, "OnToggle_Sound_EnableSound");
+        sound.onChange.Add(handler);
+        try
+        {
+            Client.Click("Panel_Option(Clone)/_Group_Sound/CheckBox_Sound");
+            Assert.False(CFG.isEnableSound);
+            panel.OnClose();
+
+            // The character sheet's "change character", then enter again.
+            UI.SetVisiblePanel<Panel_QuitToBarrack>(true);
+            Client.Frames(2);
+            UI.GetPanel<Panel_QuitToBarrack>().OnButton_Quit();
+            Client.Until(() => Application.loadedLevelName == "SelectCharacter", 90, "the barrack");
+            Client.Click("Panel_Barracks(Clone)/Button_Enter");
+            Client.Until(() => Application.loadedLevelName == "Zone" && PLAYER.CurrentActor != null && PLAYER.CurrentActorInfo.uid == PLAYER.current_character_uid, 120, "the zone");
+            Client.Frames(10);
+            Assert.Equal(0, PlayerPrefs.GetInt("isEnableSound", 1));
+
+            CFG.isEnableSound = true;
+            CFG_SAVE.LoadConfig();
+            Assert.False(CFG.isEnableSound);
+        }
+        finally
+        {
+            sound.onChange.Remove(handler);
+            CFG.isEnableSound = true;
+            CFG_SAVE.SaveConfig();
+            UI.GetPanel<Panel_Option>().OnClose();
+            Client.Frames(10);
+        }
     }
 }

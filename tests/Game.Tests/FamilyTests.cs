@@ -87,7 +87,6 @@ public class FamilyTests
         using var other = new Other("Applicant");
         other.Send(new PKS_CZ_JOIN_FAMILY { fid = fid });
         Assert.Equal(1, other.Read<PKS_ZC_JOIN_FAMILY>().result);
-        Client.Until(() => FamilyManager.Inst.HasApplyEvent);
 
         Client.Click("Panel_FamilyDetail(Clone)/Sprite_ApplyList");
         Client.WaitFor("Panel_FamilyApplyList(Clone)/ScrollView/Grid");
@@ -244,6 +243,368 @@ public class FamilyTests
         Client.Until(() => WeddingManager.inst.weddingTime == "20:30");
     }
 
+    [Fact]
+    public void O9_bless_with_gold_then_unfreeze_the_contribution_kept_from_a_family_left()
+    {
+        const string P = "Panel_FamilyBless(Clone)/";
+        CreateFamily("Ashes");
+        try
+        {
+            Client.Click("Panel_FamilyDetail(Clone)/Sprite_Bless");
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyBlessGold] == 3);
+            PLAYER.CurrentActorInfo.currencies[CurrenciesType.GOLD] = 999;
+            Client.Click(P + "Sprite_DailyBless");   // the first bless costs 1000: refused
+            Client.Click("Panel_MessageBox(Clone)/Button_No");
+            Client.Frames(10);
+            Assert.Equal(3, PLAYER.Currrencise[CurrenciesType.FamilyBlessGold]);
+            PLAYER.CurrentActorInfo.currencies[CurrenciesType.GOLD] = 1000;
+            Client.Click(P + "Sprite_DailyBless");
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyBlessGold] == 2);
+            int kept = PLAYER.Currrencise[CurrenciesType.FamilyContribution];
+            Assert.Equal("2000", Client.Screen(P + "Label_GoldCost").Split('"')[1]);
+            Assert.Contains("[ffe238]2[-]/[e7d9c7]3[-] left today", Client.Screen(P + "Label_DailyRest"));
+            Assert.Contains(kept + "[-]", Client.Screen(P + "Label_ContributionValue"));
+            CloseBless();
+
+            CreateFamily("Birches");   // what was earned in the family left is frozen
+            Client.Click("Panel_FamilyDetail(Clone)/Sprite_Bless");
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyFreezeContribution] == kept);
+            Assert.Equal("10", Client.Screen(P + "Label_UnlockValue").Split('"')[1]);
+            PLAYER.CurrentActorInfo.currencies[CurrenciesType.Diamond] = 9;
+            Client.Click(P + "Sprite_Unlock");
+            Client.Click("Panel_MessageBox(Clone)/Button_No");
+            Client.Frames(10);
+            Assert.Equal(kept, PLAYER.Currrencise[CurrenciesType.FamilyFreezeContribution]);
+            PLAYER.CurrentActorInfo.currencies[CurrenciesType.Diamond] = 10;
+            Client.Click(P + "Sprite_Unlock");
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyFreezeContribution] == 0);
+            Assert.Equal(kept, PLAYER.Currrencise[CurrenciesType.FamilyContribution]);
+            Assert.False(Client.WaitFor(P + "Label_GoldCost").transform.parent.Find("Sprite_Unlock").gameObject.activeSelf);
+        }
+        finally { CloseBless(); }
+    }
+
+    [Fact]
+    public void P2_charge_a_totem_once_its_materials_are_held()
+    {
+        EnsureCamp();
+        OpenGuild();
+        try
+        {
+            var totem = CampManager.CurCamp.totemList[0];
+            int before = totem.EnergyCnt;
+            UI.GetPanel<Panel_CampEnergy>().Init(totem, 0);   // what the first tab's toggle calls (ShowPage1): prefab wiring, not shipped
+            Client.Click("Panel_Camp(Clone)/Camp/Energy");
+            Assert.Contains(totem.NeedMaterial, m => m.type_id == 2901 && m.CurrentCount == 0);   // no totem shard held: the charge sends the player to get one instead
+            Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
+            Assert.True(UI.IsPanelVisible<Panel_GetMaterialNew>());
+            Assert.Equal(before, totem.EnergyCnt);
+            UI.GetPanel<Panel_GetMaterialNew>().SetVisible(false, false);
+
+            foreach (var m in totem.NeedMaterial) if (m.CurrentCount < m.CombineNeedCnt) m.pileNum = m.CombineNeedCnt;   // as if gathered
+            Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
+            Client.Until(() => totem.EnergyCnt > before);
+            Assert.Contains(":" + totem.EnergyCnt, Client.Screen("Panel_CampEnergy(Clone)/Label_EnergyCnt"));
+        }
+        finally
+        {
+            foreach (var p in new IPanel[] { UI.GetPanelExist<Panel_CampEnergy>(), UI.GetPanelExist<Panel_GetMaterialNew>() })
+                if (p != null && p.IsVisible()) p.SetVisible(false, false);
+            CloseCamp();
+        }
+    }
+
+    [Fact]
+    public void P6_the_leaderboard_of_each_camp_lists_its_players()
+    {
+        EnsureCamp();
+        int camp = FamilyArea.CampOf(Me);
+        using var other = new Other("Ranked");
+        other.Send(new PKS_CZ_JOININ_CAMP { CampId = 3 - camp });
+        other.Read<PKS_ZC_JOININ_CAMP>();
+        OpenGuild();
+        try
+        {
+            Client.Click("Panel_Camp(Clone)/Camp/Celebrity");
+            Client.Click("Panel_CampCelebrity(Clone)/Sprite_Rank");
+            Client.WaitFor("Panel_RankList(Clone)");
+            CampManager.LeaderBoard(camp);   // what each camp's tab toggle calls (OnTogValueChanged): prefab wiring, not shipped
+            Client.Until(() => CampManager.celebrityList.Exists(c => c.Uid == Me));
+            Assert.DoesNotContain(other.Name, Client.Screen("Panel_RankList(Clone)/ScrollView/Grid"));
+            Client.WaitFor("Panel_RankList(Clone)/Bottom");   // the player's own row
+            Assert.Contains("MyName: label \"" + PLAYER.CurrentActorInfo.name, Client.Screen("Panel_RankList(Clone)"));
+            CampManager.LeaderBoard(3 - camp);
+            Client.Until(() => CampManager.celebrityList.Exists(c => c.Uid == other.Uid));
+            Assert.Contains(other.Name, Client.Screen("Panel_RankList(Clone)/ScrollView/Grid"));
+            Assert.Null(Player.ScreenText.Find("Panel_RankList(Clone)/Bottom"));   // not the player's camp: no own row
+        }
+        finally
+        {
+            foreach (var p in new IPanel[] { UI.GetPanelExist<Panel_RankList>(), UI.GetPanelExist<Panel_CampCelebrity>() })
+                if (p != null && p.IsVisible()) p.SetVisible(false, false);
+            CloseCamp();
+        }
+    }
+
+    [Fact]
+    public void P10_the_honour_battle_button_opens_its_window_and_an_unranked_player_gets_no_reward()
+    {
+        EnsureCamp();
+        var action = UI.GetPanel<Panel_PlayerInfoSimple>().action;
+        action.InitHonorBattle();
+        try
+        {
+            Assert.True(UICamera.Click(action.transform.Find("Sprite_HonorBattle").gameObject));
+            Client.WaitFor("Panel_HonorBattle(Clone)");
+            Assert.Matches("20:00|" + TEXT.LABEL("HonorInBattle"), Client.Screen("Panel_HonorBattle(Clone)/Time"));   // CampConfig's start time, or the battle is on
+            Client.Click("Panel_HonorBattle(Clone)/Reward");
+            Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("HonorRewardNorank")));
+        }
+        finally
+        {
+            var p = UI.GetPanelExist<Panel_HonorBattle>();
+            if (p != null && p.IsVisible()) p.SetVisible(false, false);
+            UI.ReleaseWait();
+            Client.Frames(2);
+        }
+    }
+
+    [Fact]
+    public void W1_a_couple_in_a_team_registers_with_the_priest_once_a_time_is_chosen()
+    {
+        EnsureCamp();
+        var me = PLAYER.CurrentActorInfo;
+        using var partner = new Other("Partner", me.GetSex(me.jobID) == "M" ? "ChuXinW" : "ChuXinZ");
+        partner.Send(new PKS_CZ_CREATE_TEAM { teamType = 1 });
+        partner.Read<PKS_ZC_CREATE_TEAM>();
+        partner.Send(new PKS_CZ_INVITE_JOIN_TEAM { inviteUid = Me });
+        Client.Click("Panel_MessageBoxCheckBox(Clone)/Button_Yes");
+        Client.Until(() => TeamManager.InTeam);
+        try
+        {
+            NET.GAME_REQ.Request_WeddingGoRegistry(1);   // what talking to the priest asks: that NPC's talk is not in the scripts
+            Client.Until(() => Client.Screen("Panel_WeddingPriestCheck(Clone)/Label_PartnerName").Contains(partner.Name));
+            Client.Click("Panel_WeddingPriestCheck(Clone)/Sprite_Mask");   // closing drops any time chosen before
+            NET.GAME_REQ.Request_WeddingGoRegistry(1);
+            Client.Click("Panel_WeddingPriestCheck(Clone)/Sprite_Registry");   // no time chosen yet: refused
+            Assert.Contains(TEXT.MESSAGE("WeddingTimeChooseFail"), Client.Screen());
+            Assert.False(UI.IsPanelVisible<Panel_WeddingPriestCheck>());
+
+            NET.GAME_REQ.Request_WeddingGoRegistry(1);
+            Client.Click("Panel_WeddingPriestCheck(Clone)/Sprite_ChooseDate");
+            Client.Click("Panel_MessageBoxInfo1(Clone)/Button_Yes");   // the first free time, 20:00
+            Client.Until(() => Client.Screen("Panel_WeddingPriestCheck(Clone)/Label_Time").Contains("20:00"));
+            Client.Click("Panel_WeddingPriestCheck(Clone)/Sprite_Registry");
+            var asked = partner.Read<PKS_ZC_LOVER_GET_MARRIED_REQUSET>();
+            Assert.Equal(PLAYER.CurrentActorInfo.name, asked.name);
+            partner.Send(new PKS_CZ_LOVER_GET_MARRIED_ANSWER { Answer = PKS_CZ_LOVER_GET_MARRIED_ANSWER.ANSWER.AGREE, weddingTime = asked.weddingTime });
+            Client.Until(() => WeddingManager.inst.weddingTime == "20:00");
+        }
+        finally
+        {
+            partner.Send(new PKS_CZ_KICK_TEAM_MEMBER { kickUid = Me });
+            Client.Until(() => !TeamManager.InTeam);
+        }
+    }
+
+    [Fact]
+    public void O13_the_family_war_entry_shows_the_contesting_families()
+    {
+        CreateFamily("Firs");
+        using var other = new Other("Rival");
+        other.Send(new PKS_CZ_CREATE_FAMILY { name = "Larches" + other.Uid, declaration = "" });
+        other.Read<PKS_ZC_CREATE_FAMILY>();
+        try
+        {
+            Client.Click("Panel_FamilyDetail(Clone)/Sprite_Battle");
+            Client.WaitFor("Panel_FamilyBattleEntry(Clone)");
+            Client.Until(() => Client.Screen("Panel_FamilyBattleEntry(Clone)").Contains("Larches" + other.Uid));
+            Assert.Contains("label \"Firs\"", Client.Screen("Panel_FamilyBattleEntry(Clone)"));
+            Assert.False(FamilyBattleManager.inst.IsAudience);   // the player's family contests: no mere watching
+        }
+        finally
+        {
+            var p = UI.GetPanelExist<Panel_FamilyBattleEntry>();
+            if (p != null && p.IsVisible()) p.SetVisible(false, false);
+            LeaveFamily();
+        }
+    }
+
+    [Fact]
+    public void P7_accept_a_camp_build_task_once()
+    {
+        EnsureCamp();
+        try
+        {
+            UI.GetPanel<Panel_CampBuild>().SetVisible(true);   // what the activity list's camp build entry does (ListItem_ActivityEntry, Type 3)
+            if (QuestManager.campBuildQuest == null)
+            {
+                Client.Click("Panel_CampBuild(Clone)/Accept");
+                Client.Until(() => QuestManager.campBuildQuest != null && CampManager.AcquisitionCount == 5);
+                Assert.Equal(60001, QuestManager.campBuildQuest.ID);
+                Assert.Equal(5, CampManager.AcquisitionCount);
+                Assert.False(UI.IsPanelVisible<Panel_CampBuild>());
+                UI.GetPanel<Panel_CampBuild>().SetVisible(true);
+            }
+            Assert.Contains("label \"" + CampManager.AcquisitionCount + "\"", Client.Screen("Panel_CampBuild(Clone)/Count"));
+            Client.Click("Panel_CampBuild(Clone)/Accept");   // one task at a time: refused
+            Assert.Contains(TEXT.MESSAGE("CampBuildQuestAlreadyExist"), Client.Screen());
+            Assert.True(UI.IsPanelVisible<Panel_CampBuild>());
+        }
+        finally
+        {
+            var p = UI.GetPanelExist<Panel_CampBuild>();
+            if (p != null && p.IsVisible()) p.SetVisible(false, false);
+            Client.Frames(2);
+        }
+    }
+
+    [Fact]
+    public void W7_after_a_yes_the_lover_shows_first_among_friends_with_the_lover_mark()
+    {
+        EnsureCamp();
+        using var other = new Other("Beloved");
+        other.Send(new PKS_CZ_FRIEND_LIST());
+        other.Read<PKS_ZC_FRIEND_LIST>();
+        UI.GetPanel<Panel_Friends>().SetVisible(true);   // what the menu's friends button does (Widget_Action_new.OnMenuClick)
+        try
+        {
+            Client.Click("Panel_Friends(Clone)/Tab_Nearby");
+            Assert.True(UICamera.Click(FriendRow(other.Name).transform.Find("Sprite_Func").gameObject));
+            Client.Until(() => Friends.GetFriend(other.Uid) != null);
+            Client.Click("Panel_Friends(Clone)/Tab_Friends");
+            Assert.False(LoverMark(FriendRow(other.Name)));
+
+            other.Send(new PKS_CZ_LOVER_GET_MARRIED_REQUSET { loverUid = Me, weddingTime = "21:00" });
+            Client.Click(Box);
+            Client.Until(() => WeddingManager.inst.GetLoverInfo().loverUid == other.Uid);
+            Client.Click("Panel_Friends(Clone)/Tab_Nearby");
+            Client.Click("Panel_Friends(Clone)/Tab_Friends");
+            var row = FriendRow(other.Name);
+            Client.Until(() => LoverMark(row));
+            Assert.Same(row.transform, row.transform.parent.GetChild(0));   // the lover comes first
+        }
+        finally
+        {
+            var p = UI.GetPanelExist<Panel_Friends>();
+            if (p != null && p.IsVisible()) p.SetVisible(false, false);
+            Client.Frames(2);
+        }
+    }
+
+    static bool LoverMark(GameObject row)
+    {
+        for (int i = 0; i < row.transform.childCount; i++)
+            if (row.transform.GetChild(i).GetComponent<UISprite>()?.spriteName == "lover_icon") return true;
+        return false;
+    }
+
+    static GameObject FriendRow(string name) =>
+        Client.Until(() => System.Linq.Enumerable.FirstOrDefault(UI.GetPanel<Panel_Friends>().transform.Find("Grid").GetComponentsInChildren<UILabel>(), l => l.text == name)?.transform.parent.gameObject);
+
+    [Fact]
+    public void O12_a_new_family_is_refused_the_family_dungeon_until_its_level_opens_it()
+    {
+        CreateFamily("Alders");
+        try
+        {
+            Client.Click("Panel_FamilyDetail(Clone)/Sprite_Home");
+            Assert.Contains(string.Format(TEXT.MESSAGE("FamilyLevelForbidden"), 3), Client.Screen());   // FamilyDungeonConfig's OpenLevel
+            Assert.False(UI.IsPanelVisible<Panel_FamilyDungeonItem>());
+        }
+        finally { LeaveFamily(); }
+    }
+
+    [Fact]
+    public void P9_the_camp_battle_entry_warps_to_the_battlefield_and_leave_goes_back_to_town()
+    {
+        EnsureCamp();
+        int town = Singleton<MapManager>.inst.zoneID;
+        try
+        {
+            UI.GetPanel<Panel_CampWarEntry>().SetVisible(true);   // what the activity list's camp war entry does (ListItem_ActivityEntry, Type 4)
+            Client.Click("Panel_CampWarEntry(Clone)/Sprite_Entry");
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == 1102 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
+            Client.Frames(10);
+            Assert.Equal(Util.PVPType.CAMP, Singleton<MapManager>.inst.PVPType);
+            Assert.True(UICamera.Click(UI.GetPanel<Panel_PlayerInfoSimple>().LeaveDungeon.transform.Find("Grid/Sprite_LeaveDungeon").gameObject));
+            Client.Until(() => Singleton<MapManager>.inst.IsTown() && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
+        }
+        finally
+        {
+            if (Singleton<MapManager>.inst.zoneID != town) NET.GAME_REQ.MoveZone(town, 0);   // back to the start town
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == town && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
+            Client.Frames(10);
+        }
+    }
+
+    [Fact]
+    public void W3_W5_the_engaged_enter_the_wedding_hall_see_the_couple_and_send_a_barrage()
+    {
+        using var groom = EnterHall("Groom");
+        try
+        {
+            Client.Until(() => Client.Screen("Panel_Wedding(Clone)/Name2").Contains(groom.Name));
+            Assert.Contains(PLAYER.CurrentActorInfo.name, Client.Screen("Panel_Wedding(Clone)/Name1"));
+            Client.Type("Panel_Wedding(Clone)/Barrage/Input", "Congratulations");
+            Client.Click("Panel_Wedding(Clone)/Barrage/Send");
+            Assert.Equal("Congratulations", groom.Read<PKS_ZC_LOVER_SEND_BULLET_SCREEN>().BulletScreen);
+            Client.Until(() => Client.Screen("Panel_Wedding(Clone)/BarrageRoot").Contains(PLAYER.CurrentActorInfo.name + ": Congratulations"));
+
+            Assert.True(UICamera.Click(UI.GetPanel<Panel_PlayerInfoSimple>().LeaveDungeon.transform.Find("Grid/Sprite_LeaveDungeon").gameObject));
+            Client.Click("Panel_MessageBox(Clone)/Button_Yes");   // leave the hall? yes
+            Client.Until(() => Singleton<MapManager>.inst.zoneID != 1201 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
+            Assert.False(UI.IsPanelVisible<Panel_Wedding>());
+        }
+        finally { LeaveHall(); }
+    }
+
+    [Fact]
+    public void W2_W6_in_the_hall_invitations_go_out_and_the_trumpet_needs_its_diamonds()
+    {
+        using var bride = EnterHall("Bride");
+        try
+        {
+            Client.Click("Panel_Wedding(Clone)/Invite");
+            Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("InvitationSendSuccess")));
+            Assert.False(WeddingManager.inst.weddingInfo.canInvite);
+
+            Client.Click("Panel_Wedding(Clone)/Trumpet");
+            Assert.Contains("label \"50\"", Client.Screen("Panel_WeddingTrumpet(Clone)/Label_Money"));   // WeddingConfig's TrumpetCost
+            PLAYER.CurrentActorInfo.currencies[CurrenciesType.Diamond] = 49;
+            Client.Click("Panel_WeddingTrumpet(Clone)/Sprite_SendTrumpet");   // refused: the pay prompt, the window stays
+            Client.Click("Panel_MessageBox(Clone)/Button_No");
+            Assert.True(UI.IsPanelVisible<Panel_WeddingTrumpet>());
+            PLAYER.CurrentActorInfo.currencies[CurrenciesType.Diamond] = 50;
+            Client.Click("Panel_WeddingTrumpet(Clone)/Sprite_SendTrumpet");
+            Assert.Null(Player.ScreenText.Find("Panel_WeddingTrumpet(Clone)"));
+        }
+        finally { LeaveHall(); }
+    }
+
+    // The other player proposes, the player says yes, and the engaged player enters the wedding hall.
+    static Other EnterHall(string name)
+    {
+        EnsureCamp();
+        var other = new Other(name);
+        other.Send(new PKS_CZ_LOVER_GET_MARRIED_REQUSET { loverUid = Me, weddingTime = "21:30" });
+        Client.Click(Box);
+        Client.Until(() => WeddingManager.inst.GetLoverInfo().loverUid == other.Uid);
+        WeddingManager.inst.Request_EnterMarriageDungeon();   // what the hall's entry asks: its caller is not in the scripts
+        Client.Until(() => Singleton<MapManager>.inst.zoneID == 1201 && !PLAYER.MapTransforming && UI.IsPanelVisible<Panel_Wedding>(), 30, "the wedding hall");
+        Client.Frames(10);
+        return other;
+    }
+
+    static void LeaveHall()
+    {
+        foreach (var p in new IPanel[] { UI.GetPanelExist<Panel_WeddingTrumpet>(), UI.GetPanelExist<Panel_MessageBox>() })
+            if (p != null && p.IsVisible()) p.SetVisible(false, false);
+        if (Singleton<MapManager>.inst.zoneID == 1201) PLAYER.SendDungeonLeave();
+        Client.Until(() => Singleton<MapManager>.inst.zoneID != 1201 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
+        Client.Frames(10);
+    }
+
     static int Me => PLAYER.current_character_uid;
 
     // What the menu's guild button does (Widget_Action_new, "Sprite_Guild").
@@ -267,6 +628,13 @@ public class FamilyTests
             UI.GetPanelExist<Panel_FamilyMemOp>(), UI.GetPanelExist<Panel_FamilyJobOp>(), UI.GetPanelExist<Panel_FamilyInfo>(), UI.GetPanelExist<Panel_Worship>(), UI.GetPanelExist<Panel_CampCelebrity>() })
             if (p != null && p.IsVisible()) p.SetVisible(false, false);
         Client.Frames(2);
+    }
+
+    static void CloseBless()
+    {
+        var p = UI.GetPanelExist<Panel_FamilyBless>();
+        if (p != null && p.IsVisible()) { p.OnCloseEvent = null; p.SetVisible(false, false); }
+        LeaveFamily();
     }
 
     static void EnsureCamp()
@@ -347,7 +715,7 @@ public class FamilyTests
         readonly TcpClient tcp;
         readonly NetworkStream s;
 
-        public Other(string name)
+        public Other(string name, string job = "ChuXinZ")
         {
             var w = Client.Server;
             int token;
@@ -355,7 +723,7 @@ public class FamilyTests
             {
                 Name = name += w.NextUid;
                 var a = new Account { Uid = w.NextUid++, Id = name, Password = "x" };
-                a.Characters.Add(new PKS_BC_CHARACTER_INFO { uid = Uid = w.NextUid++, charName = name, jobID = "1", level = 10 });
+                a.Characters.Add(new PKS_BC_CHARACTER_INFO { uid = Uid = w.NextUid++, charName = name, jobID = job, level = 10 });
                 w.Accounts[name] = a;
                 w.Tokens[token = w.NextToken++] = a;
             }

@@ -6,12 +6,17 @@ using Xunit;
 // Section F (bag and equipment), Q (shop, recharge, VIP) and R (mail) of the jobs.
 public class ItemsTests
 {
+    static void Ready()
+    {
+        Client.InZone();
+        Client.Until(() => PLAYER.inven.Count > 0, 30, "the bag");
+    }
+
     // The blank Widget_Action has no Sprite_Inventory child in its menu list, so the bag opens as
     // its OnMenuClick does.
     static Panel_PackageNew OpenBag()
     {
-        Client.InZone();
-        Client.Until(() => PLAYER.inven.Count > 0, 30, "the bag");
+        Ready();
         var bag = UI.GetPanel<Panel_PackageNew>();
         bag.SetVisible(true);
         Client.Frames(3);
@@ -21,6 +26,102 @@ public class ItemsTests
     static void Close(IPanel panel) { panel.OnButtonClose(); Client.Frames(3); }
 
     static CardInfo Held(int typeId) { return PLAYER.inven.Values.FirstOrDefault(c => c.type_id == typeId); }
+
+    // Puts the gear on for the test (undone by TakeOff), closing the quick-equip prompt that a
+    // take-off may pop.
+    static bool Wear(CardInfo gear)
+    {
+        if (gear.IsEquipped) return false;
+        gear.Equip(null);
+        Client.Until(() => gear.IsEquipped, 10, gear.Name + " worn");
+        return true;
+    }
+
+    static void TakeOff(CardInfo gear)
+    {
+        gear.Unequip();
+        Client.Until(() => !gear.IsEquipped, 10, gear.Name + " taken off");
+        Client.Frames(3);
+        while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
+    }
+
+    // Widget_Action_new builds its menu from the prefab's sprites, which a blank lacks, so the
+    // equipment screen opens as its OnMenuClick "Sprite_Equip" does; the prefab's tab toggles
+    // call OnTogValueChanged.
+    static void OpenEquipScreen(int n)
+    {
+        var panel = UI.GetPanel<Panel_EquipOperation>();
+        panel.Init();
+        panel.EnterFromEquipUI();
+        panel.SetVisible(true);
+        var tab = panel.transform.Find("tabGroup/Tab" + n).GetComponent<UIToggle>();
+        UIToggle.current = tab;
+        tab.value = true;
+        panel.OnTogValueChanged();
+        UIToggle.current = null;
+        Client.Frames(10);
+    }
+
+    // The bag's Combine/Decompose button opens the item operation screen; a row is picked as its
+    // prefab toggle calls ListItem_ItemDetail.OnTogValueChanged.
+    const string Operation = "Panel_ItemOperation(Clone)/";
+
+    static void OpenOperation(string button, int typeId)
+    {
+        OpenBag();
+        Client.Click("Panel_PackageNew(Clone)/" + button);
+        var row = Client.Until(() => UI.GetPanel<Panel_ItemOperation>().GetComponentsInChildren<ListItem_ItemDetail>()
+            .FirstOrDefault(r => r.Card != null && r.Card.type_id == typeId), 10, "the row of " + typeId);
+        var tog = row.GetComponent<UIToggle>();
+        UIToggle.current = tog;
+        tog.value = true;
+        row.OnTogValueChanged();
+        UIToggle.current = null;
+        Client.Frames(2);
+    }
+
+    static void CloseOperation()
+    {
+        Client.Click(Operation + "Sprite_Close");
+        Close(UI.GetPanel<Panel_PackageNew>());
+    }
+
+    const string Vip = "Panel_VIP(Clone)/";
+
+    // A top-up that the test itself marks paid at the platform stand-in.
+    static string PaidTopUp()
+    {
+        int orders = PlatformSDK.PlatformSdk.Orders.Count, exp = VIPManager.Inst.VIPExp;
+        VIPManager.Inst.PayForProduct("1002", "Diamonds", 6, PLAYER.PayServerID.ToString(), 0);
+        Client.Until(() => PlatformSDK.PlatformSdk.Orders.Count > orders, 10, "the order");
+        string id = PlatformSDK.PlatformSdk.Orders[orders].OrderId;
+        PlatformSDK.PlatformSdk.SetPaidForTest(id);
+        Client.Until(() => VIPManager.Inst.VIPExp > exp, 10, "the recharge credited");
+        return id;
+    }
+
+    static void OpenMailbox()
+    {
+        Client.InZone();
+        bool opened = false;
+        EmailManager.Open(msg => opened = true);
+        Client.Until(() => opened, 10, "the mailbox");
+        Assert.Equal(4, EmailManager.emailList.Count);
+    }
+
+    const string Shop = "Panel_ShopSystem(Clone)/";
+    const string Detail = "Panel_ShopChildren(Clone)/Panel_ShopDetail/";
+
+    // Taps the goods of that name in the open shop.
+    static void PickGoods(string name)
+    {
+        var row = Client.Until(() => Client.WaitFor(Shop + "ScrollView/Grid").GetComponentsInChildren<ListItem_Shop>()
+            .FirstOrDefault(r => r.transform.Find("Label_Name").GetComponent<UILabel>().text == name), 10, name);
+        Assert.True(UICamera.Click(row.transform.Find("Sprite_Bg").gameObject));
+        Client.Frames(2);
+    }
+
+    const string Equip = "Panel_EquipOperation(Clone)/";
 
     static string Capacity() { return Client.Screen("Panel_PackageNew(Clone)/Label_Capacity"); }
 
@@ -44,8 +145,7 @@ public class ItemsTests
         Client.Until(() => sword.IsEquipped, 10, "the sword worn");
         Assert.Contains(sword.uid, PLAYER.equipSlots);
 
-        sword.Unequip();
-        Client.Until(() => !sword.IsEquipped, 10, "the sword taken off");
+        TakeOff(sword);
         Assert.DoesNotContain(sword.uid, PLAYER.equipSlots);
         Close(bag);
     }
@@ -95,9 +195,222 @@ public class ItemsTests
         var stone = Held(2001);
         stone.Sell();
         Client.Until(() => Held(2001) == null, 10, "the stones sold");
-        armor.Unequip();
-        Client.Until(() => !armor.IsEquipped, 10, "the armor taken off");
+        TakeOff(armor);
         Close(bag);
+    }
+
+    [Fact]
+    public void Taking_gear_off_prompts_to_wear_it_again_and_the_prompt_puts_it_on()
+    {
+        Ready();
+        var sword = Held(1001);
+        bool worn = Wear(sword);
+        try
+        {
+            sword.Unequip();
+            Client.Until(() => UI.IsPanelVisible<Panel_EquipFast>(), 10, "the quick-equip prompt");
+            Assert.Contains("\"Iron Sword\"", Client.Screen("Panel_EquipFast(Clone)/Label_EquipName"));
+            Client.Click("Panel_EquipFast(Clone)/Sprite_Equip");
+            Client.Until(() => sword.IsEquipped, 10, "the sword worn again");
+            Client.Until(() => !UI.IsPanelVisible<Panel_EquipFast>(), 10, "the prompt closed");
+        }
+        finally
+        {
+            while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
+            if (worn && sword.IsEquipped) TakeOff(sword);
+        }
+    }
+
+    [Fact]
+    public void Worn_gear_is_refined_once_and_refused_past_the_player_level()
+    {
+        Ready();
+        var sword = Held(1001);
+        bool worn = Wear(sword);
+        try
+        {
+            OpenEquipScreen(1);
+            int level = sword.RefineLevel;
+            Client.Click(Equip + "ReFine/Sprite_Refine");
+            Client.Until(() => Client.Screen(Equip + "ReFine/Label_Level").Contains("+" + (level + 1) + "/10"), 10, "the refine shown");
+            Assert.Equal(level + 1, sword.RefineLevel);
+            if (sword.RefineLevel >= PLAYER.CurrentActorInfo.level)
+            {
+                Client.Click(Equip + "ReFine/Sprite_Refine");
+                Assert.Contains(TEXT.MESSAGE("RefineMax"), Client.Screen());
+                Assert.Equal(level + 1, sword.RefineLevel);
+            }
+        }
+        finally
+        {
+            Client.Click(Equip + "Sprite_Close");
+            if (worn) TakeOff(sword);
+        }
+    }
+
+    [Fact]
+    public void A_star_is_raised_on_the_star_tab()
+    {
+        Ready();
+        var sword = Held(1001);
+        bool worn = Wear(sword);
+        try
+        {
+            OpenEquipScreen(2);
+            int star = sword.Star;
+            Assert.Contains("\"" + star + "/5\"", Client.Screen(Equip + "RaiseStar/Label_Star"));
+            Client.Click(Equip + "RaiseStar/Sprite_RaiseStar");
+            Client.Until(() => Client.Screen(Equip + "RaiseStar/Label_Star").Contains("\"" + (star + 1) + "/5\""), 10, "the star shown");
+            Assert.Equal(star + 1, sword.Star);
+        }
+        finally
+        {
+            Client.Click(Equip + "Sprite_Close");
+            if (worn) TakeOff(sword);
+        }
+    }
+
+    [Fact]
+    public void A_gem_is_inlaid_from_the_bag_and_removed_again()
+    {
+        Ready();
+        var sword = Held(1001);
+        bool worn = Wear(sword);
+        try
+        {
+            OpenEquipScreen(3);
+            int rubies = PLAYER.GetItemNum(2101);
+            Client.Click(Equip + "Inlay/SV2/Grid/ListItem_JewelDetail(Clone)");
+            Client.Until(() => sword.jewelList[0] != null, 10, "the ruby inlaid");
+            Client.Until(() => Client.Screen(Equip + "Inlay/SV1/Grid").Contains("Attack: 5"), 10, "the ruby in its slot");
+            Assert.Equal(rubies - 1, PLAYER.GetItemNum(2101));
+
+            Client.Click(Equip + "Inlay/SV1/Grid/ListItem_EquipJewel(Clone)");
+            Client.Until(() => sword.jewelList[0] == null, 10, "the ruby removed");
+            Assert.Equal(rubies, PLAYER.GetItemNum(2101));
+        }
+        finally
+        {
+            Client.Click(Equip + "Sprite_Close");
+            if (worn) TakeOff(sword);
+        }
+    }
+
+    [Fact]
+    public void Baptizing_rerolls_the_properties_for_shards_and_ten_at_once_are_refused_without_enough()
+    {
+        Ready();
+        var sword = Held(1001);
+        bool worn = Wear(sword);
+        try
+        {
+            OpenEquipScreen(4);
+            int shards = PLAYER.GetItemNum(2102);
+            Assert.Contains("\"" + shards + "/2\"", Client.Screen(Equip + "Baptize/Label_Cost"));
+            Client.Click(Equip + "Baptize/Sprite_One");
+            Client.Until(() => PLAYER.GetItemNum(2102) == shards - 2, 10, "the shards spent");
+            Assert.Equal(3, sword.baptizeList.Single(g => g.grade == 1).Natures.Count);
+            Client.Until(() => Client.Screen(Equip + "Baptize/Label_Cost").Contains("\"" + (shards - 2) + "/2\""), 10, "the cost redrawn");
+
+            Client.Click(Equip + "Baptize/Sprite_Ten");
+            Assert.Contains(TEXT.MESSAGE("BaptizeNotEnough"), Client.Screen());
+            Assert.Equal(shards - 2, PLAYER.GetItemNum(2102));
+        }
+        finally
+        {
+            Client.Click(Equip + "Sprite_Close");
+            if (worn) TakeOff(sword);
+        }
+    }
+
+    [Fact]
+    public void Five_shards_are_combined_into_a_ruby()
+    {
+        OpenOperation("Sprite_Combine", 2102);
+        try
+        {
+            int shards = PLAYER.GetItemNum(2102), rubies = PLAYER.GetItemNum(2101);
+            Assert.Contains("\"" + shards + "\"", Client.Screen(Operation + "Label_Count1"));
+            Client.Click(Operation + "Sprite_Combine");
+            Client.Until(() => PLAYER.GetItemNum(2101) == rubies + 1, 10, "the ruby made");
+            Assert.Equal(shards - 5, PLAYER.GetItemNum(2102));
+            Client.Until(() => Client.Screen(Operation + "Label_Count1").Contains("\"" + (shards - 5) + "\""), 10, "the shards left shown");
+        }
+        finally { CloseOperation(); }
+    }
+
+    [Fact]
+    public void Worn_boots_are_decomposed_into_shards()
+    {
+        OpenOperation("Sprite_Decompose", 1003);
+        try
+        {
+            int shards = PLAYER.GetItemNum(2102);
+            Assert.Contains("\"Ruby Shard\"", Client.Screen(Operation + "Label_ItemName2"));
+            Client.Click(Operation + "Sprite_Combine");
+            Client.Until(() => Held(1003) == null, 10, "the boots taken apart");
+            Assert.Equal(shards + 2, PLAYER.GetItemNum(2102));
+        }
+        finally { CloseOperation(); }
+    }
+
+    [Fact]
+    public void A_potion_is_bought_in_the_shop_for_gold_and_a_ruby_asks_for_diamonds()
+    {
+        Ready();
+        try
+        {
+            Client.Click("Widget_Function/Sprite_Shop");
+            int potions = PLAYER.GetItemNum(3001), gold = PLAYER.Currrencise[CurrenciesType.GOLD];
+            PickGoods("Small Potion");
+            Assert.Contains("\"100\"", Client.Screen(Detail + "Label_Cost"));
+            Client.Click(Detail + "Sprite_Buy");
+            Client.Until(() => PLAYER.GetItemNum(3001) == potions + 1, 10, "the potion bought");
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] == gold - 100, 10, "the gold paid");
+            Client.Until(() => !UI.IsPanelVisible<Panel_ShopChildren>(), 10, "the detail closed");
+
+            PickGoods("Ruby");
+            int rubies = PLAYER.GetItemNum(2101);
+            Client.Click(Detail + "Sprite_Buy");
+            Assert.Contains(TEXT.LABEL("BuyDiamond"), Client.Screen("Panel_MessageBox(Clone)/Label_Message"));
+            Client.Click("Panel_MessageBox(Clone)/Button_No");
+            Assert.Equal(rubies, PLAYER.GetItemNum(2101));
+        }
+        finally
+        {
+            if (UI.IsPanelVisible<Panel_ShopChildren>()) Client.Click(Detail + "Sprite_Mask");
+            if (UI.IsPanelVisible<Panel_ShopSystem>()) Client.Click(Shop + "Sprite_Close");
+        }
+    }
+
+    // The fashion shop is a tab of the shop screen, whose prefab toggle calls Init with its shop.
+    [Fact]
+    public void A_robe_is_bought_from_the_fashion_preview_and_a_cape_for_diamonds_is_refused()
+    {
+        Client.InZone();
+        const string Preview = "Panel_ShopChildren(Clone)/Panel_ShopPreview/";
+        try
+        {
+            Client.Click("Widget_Function/Sprite_Shop");
+            UI.GetPanel<Panel_ShopSystem>().Init(10);
+            int robes = PLAYER.GetItemNum(7001);
+            PickGoods("Red Robe");
+            Assert.Contains("\"100\"", Client.Screen(Preview + "Label_Cost"));
+            Client.Click(Preview + "Sprite_Buy");
+            Client.Until(() => PLAYER.GetItemNum(7001) == robes + 1, 10, "the robe bought");
+            Client.Until(() => !UI.IsPanelVisible<Panel_ShopChildren>(), 10, "the preview closed");
+
+            PickGoods("Blue Cape");
+            Client.Click(Preview + "Sprite_Buy");
+            Assert.Contains("Not enough", Client.Screen("Panel_MessageBox(Clone)/Label_Message"));
+            Client.Click("Panel_MessageBox(Clone)/Button_No");
+            Assert.Equal(0, PLAYER.GetItemNum(7002));
+        }
+        finally
+        {
+            if (UI.IsPanelVisible<Panel_ShopChildren>()) UI.GetPanel<Panel_ShopChildren>().Close();
+            if (UI.IsPanelVisible<Panel_ShopSystem>()) Client.Click(Shop + "Sprite_Close");
+        }
     }
 
     [Fact]
@@ -135,14 +448,111 @@ public class ItemsTests
         Assert.False(panel.IsVisible());
     }
 
+    [Fact]
+    public void A_VIP_level_reward_is_refused_below_the_level_and_claimed_once_after_a_paid_top_up()
+    {
+        Client.InZone();
+        try
+        {
+            Client.Click("Widget_Function/Sprite_VIP");
+            Client.Click(Vip + "Sprite_Power");
+            int next = VIPManager.Inst.VIPLevel + 1;
+            for (int i = 0; i < 5 && !Client.Screen(Vip + "VIPPreview/Label_Title").Contains("VIP " + next + "\""); i++)
+                Client.Click(Vip + "VIPPreview/Sprite_Right");
+            Client.Click(Vip + "VIPPreview/Sprite_Get");
+            Assert.Contains(TEXT.MESSAGE("VIPLevelNotEnough"), Client.Screen());
+            Assert.False(VIPManager.Inst.VIP[next].Obtain);
+
+            PaidTopUp();
+            Assert.Equal(next, VIPManager.Inst.VIPLevel);
+            Client.Click(Vip + "VIPPreview/Sprite_Get");
+            Client.Until(() => VIPManager.Inst.VIP[next].Obtain, 10, "the reward claimed");
+            Assert.Contains("grayBtn", Client.Screen(Vip + "VIPPreview/Sprite_Get"));
+            Client.Click(Vip + "VIPPreview/Sprite_Get");
+            Assert.Contains(TEXT.MESSAGE("VIPRewardObtained"), Client.Screen());
+        }
+        finally { Client.Click(Vip + "Sprite_Close"); }
+    }
+
+    [Fact]
+    public void A_paid_top_up_shows_in_the_recharge_history_which_has_one_page()
+    {
+        Client.InZone();
+        string order = PaidTopUp();
+        try
+        {
+            Client.Click("Widget_Function/Sprite_VIP");
+            Client.Click(Vip + "Sprite_Record");
+            Client.Until(() => VIPManager.Inst.Records.ContainsKey(order), 10, "the history");
+            Client.Frames(2);
+            Assert.Equal(VIPManager.Inst.Records.Count, Client.WaitFor(Vip + "Record/ScrollView/Grid").transform.childCount);
+            Client.Click(Vip + "Record/Sprite_Next");
+            Assert.Contains(TEXT.LABEL("IsLastPage"), Client.Screen());
+        }
+        finally { Client.Click(Vip + "Sprite_Close"); }
+    }
+
+    // The mailbox's first tab, as its prefab toggle calls ShowGongGao.
+    [Fact]
+    public void The_WeChat_mail_binds_the_character_through_the_binding_site()
+    {
+        Client.InZone();
+        const string Mail = "Panel_Email(Clone)/";
+        try
+        {
+            Client.Click("Widget_Function/Sprite_Mail");
+            var panel = UI.GetPanel<Panel_Email>();
+            UIToggle.current = panel.transform.Find("TabGroup").GetChild(0).GetComponent<UIToggle>();
+            panel.ShowGongGao();
+            UIToggle.current = null;
+            var row = Client.Until(() => panel.GetComponentsInChildren<ListItem_Email>()
+                .FirstOrDefault(r => r.transform.Find("Label_Desc").GetComponent<UILabel>().text == "微信绑定认证"), 10, "the WeChat mail");
+            Assert.True(UICamera.Click(row.transform.Find("Sprite_FuncBtn").gameObject));
+            Client.Until(() => Client.Screen(Mail + "Label_TitleText").Contains("微信绑定认证"), 10, "the mail read");
+            Client.Click(Mail + "Sprite_BindWXBtn");
+            Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("BindSuccess")), 10, "the binding");
+        }
+        finally
+        {
+            if (UI.IsPanelVisible<Panel_Email>()) Client.Click(Mail + "Sprite_Close");
+        }
+    }
+
+    // The parcel's new forging materials pop the forge prompt (PLAYER.CheckFastList), whose Craft
+    // button opens the forge screen.
+    [Fact]
+    public void Materials_from_a_mail_prompt_forging_a_steel_sword()
+    {
+        OpenMailbox();
+        IEmail parcel = EmailManager.emailList.Find(m => m.Title == "Smith's Parcel");
+        try
+        {
+            parcel.Receive(null);
+            Client.Until(() => UI.IsPanelVisible<Panel_ForgeFast>(), 10, "the forge prompt");
+            Assert.Contains("Steel ..", Client.Screen("Panel_ForgeFast(Clone)/Label_EquipName"));
+            Client.Click("Panel_ForgeFast(Clone)/Sprite_Equip");
+            Assert.Contains("2[-]/2", Client.Screen("Panel_EquipForge(Clone)/Label_ItemNum3"));
+            Assert.Contains("redBtn", Client.Screen("Panel_EquipForge(Clone)/Sprite_Forge"));
+            int gold = PLAYER.Currrencise[CurrenciesType.GOLD];
+            Client.Click("Panel_EquipForge(Clone)/Sprite_Forge");
+            Client.Until(() => Held(1004) != null, 10, "the steel sword");
+            Assert.Equal(0, PLAYER.GetItemNum(2201));
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] == gold - 500, 10, "the gold paid");
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_ForgeFast>(false);
+            if (UI.IsPanelVisible<Panel_EquipForge>()) Client.Click("Panel_EquipForge(Clone)/Sprite_Mask");
+            while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
+        }
+    }
+
     // Panel_Email's tabs are read by child index (TabGroup.GetChild), which a blank prefab lacks,
     // so the mailbox is driven through EmailManager and IEmail as the panel and its list items call them.
     [Fact]
     public void Mail_is_listed_read_and_its_attachment_picked_up_once()
     {
-        Client.InZone();
-        EmailManager.Open(null);
-        Client.Until(() => EmailManager.emailList.Count == 2, 10, "the mailbox");
+        OpenMailbox();
         IEmail welcome = EmailManager.emailList.Find(m => m.Title == "Welcome");
         string detail = null;
         welcome.GetDetail(msg => detail = msg.Detail);

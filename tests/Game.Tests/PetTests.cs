@@ -6,8 +6,10 @@ using Xunit;
 public class PetTests
 {
     // The zone's first load sends MAP_LOADING_DONE (MapManager.OnEnterZone), which brings the pets, mounts and cards.
+    // UIToggle.current is set only while a toggle's callbacks run; one left set (by a test or a throwing handler) stops every later toggle callback.
     static void InZone()
     {
+        UIToggle.current = null;
         Client.InZone();
         if (PLAYER.PetList == null) { Singleton<MapManager>.inst.OnEnterZone(); Client.Until(() => PLAYER.PetList != null); }
         Client.Frames(5);
@@ -22,19 +24,41 @@ public class PetTests
         Client.Frames(5);
     }
 
-    // The prefab's tab toggles, which a blank lacks: four under tabGroup, where the panel's Awake looks for them.
-    static T Tabs<T>(T panel) where T : Component
+    static UIToggle[] Tabs(Component panel)
     {
-        FieldInfo field = typeof(T).GetField("togAry", BindingFlags.NonPublic | BindingFlags.Instance);
-        if (((UIToggle[])field.GetValue(panel)).Length > 0) return panel;
-        Transform group = panel.transform.Find("tabGroup");
-        field.SetValue(panel, Enumerable.Range(0, 4).Select(i =>
+        return (UIToggle[])panel.GetType().GetField("togAry", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+    }
+
+    // The prefab's tab toggles are one group, each calling its page's handler (ShowPage1..4) on change, which a blank lacks.
+    static void WireTabs(Component panel, int group)
+    {
+        UIToggle[] tabs = Tabs(panel);
+        if (tabs.Length < 4)
         {
-            var tab = new GameObject("Tab" + i);
-            tab.transform.parent = group;
-            return tab.AddComponent<UIToggle>();
-        }).ToArray());
-        return panel;
+            var root = (Transform)panel.GetType().GetField("tabGroup", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+            tabs = tabs.Concat(Enumerable.Range(tabs.Length, 4 - tabs.Length).Select(i => new GameObject("Tab" + i)).Select(t => { t.transform.parent = root; return t.AddComponent<UIToggle>(); })).ToArray();
+            panel.GetType().GetField("togAry", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(panel, tabs);
+        }
+        for (int i = 0; i < 4; i++)
+            if (tabs[i].group != group)
+            {
+                tabs[i].group = group;
+                tabs[i].onChange.Add(new EventDelegate((MonoBehaviour)panel, "ShowPage" + (i + 1)));
+            }
+    }
+
+    // The prefab's pages Page1..Page4 in order under PageGroup, as Panel_Pet's tab handlers take them by index (GetChild).
+    static void OrderPages(Component panel)
+    {
+        Transform pages = panel.transform.Find("PageGroup");
+        for (int i = 1; i <= 4; i++) pages.Find("Page" + i).SetSiblingIndex(i - 1);
+    }
+
+    // A click on the page's tab (index from 0).
+    static void Page(Component panel, int index)
+    {
+        Assert.True(UICamera.Click(Tabs(panel)[index].gameObject));
+        Client.Frames(2);
     }
 
     static GameObject Under(Component root, string name)
@@ -49,11 +73,17 @@ public class PetTests
     }
 
     // The pet menu button opens Panel_Pet (on its treasure page). The server's open day, which the local server list does not carry, is set first.
-    static Panel_Pet PetPanel()
+    static void PetPanels()
     {
         ServerManager.Instance.CurServer.OpenTime = "2026-01-01 00:00:00";
-        Tabs(UI.GetPanel<Panel_Pet>());
-        Tabs(UI.GetPanel<Panel_PetDetail>());
+        WireTabs(UI.GetPanel<Panel_Pet>(), 11);
+        OrderPages(UI.GetPanel<Panel_Pet>());
+        WireTabs(UI.GetPanel<Panel_PetDetail>(), 12);
+    }
+
+    static Panel_Pet PetPanel()
+    {
+        PetPanels();
         Menu("Sprite_Pet");
         return UI.GetPanel<Panel_Pet>();
     }
@@ -62,8 +92,7 @@ public class PetTests
     static Panel_PetDetail Detail(PetInfoNew pet)
     {
         var detail = UI.GetPanel<Panel_PetDetail>();
-        PetPanel().ShowPage2();
-        Client.Frames(2);
+        Page(PetPanel(), 1);
         var item = UI.GetPanel<Panel_Pet>().GetComponentsInChildren<ListItem_Pet>().First(i => i.petInfo == pet);
         Assert.True(UICamera.Click(item.gameObject));
         Client.Frames(5);
@@ -77,10 +106,9 @@ public class PetTests
         InZone();
         var list = PetPanel();
         Assert.True(list.gameObject.activeInHierarchy);
-        list.ShowPage2();
-        Client.Frames(2);
+        Page(list, 1);
         Assert.Equal(PLAYER.m_pet_list.Count, list.GetComponentsInChildren<ListItem_Pet>().Length);
-        var item = list.GetComponentsInChildren<ListItem_Pet>().First(i => !i.petInfo.IsEquip);
+        var item = list.GetComponentsInChildren<ListItem_Pet>().First(i => !i.petInfo.IsEquip && i.petInfo.IsAlive);
         Assert.True(UICamera.Click(item.gameObject));
         Client.Frames(5);
         var detail = UI.GetPanel<Panel_PetDetail>();
@@ -112,38 +140,45 @@ public class PetTests
         InZone();
         var list = PetPanel();
         int pets = PLAYER.m_pet_list.Count, free = PLAYER.fruitFreeNum;
-        list.ShowPage1();
+        Page(list, 0);
         Press(list, "Sprite_1Buy1", 30);
         Client.Until(() => PLAYER.m_pet_list.Count == pets + 1);
         Assert.Equal(free - 1, PLAYER.fruitFreeNum);
         list.SetVisible(false);
 
-        foreach (PetInfoNew pet in PLAYER.m_pet_list.Where(p => !p.IsEquip).ToList())
+        foreach (PetInfoNew pet in PLAYER.m_pet_list.Where(p => !p.IsEquip && p.IsAlive).ToList())
         {
             Press(Detail(pet), "Sprite_Equip");
             Client.Frames(10);
         }
         Assert.Equal(3, PLAYER.EquipPetList.Count);
-        Assert.Equal(1, PLAYER.m_pet_list.Count(p => !p.IsEquip));
+        Assert.Equal(PLAYER.m_pet_list.Count - 3, PLAYER.m_pet_list.Count(p => !p.IsEquip));
         UI.GetPanel<Panel_PetDetail>().SetVisible(false);
     }
 
     [Fact]
-    public void G5_G6_raising_stars_without_gold_opens_the_coin_purchase_and_rebirth_below_max_stars_is_refused()
+    public void G5_G6_a_star_stone_raises_a_star_the_next_star_waits_for_two_and_rebirth_below_max_stars_is_refused()
     {
         InZone();
-        PetInfoNew pet = PLAYER.m_pet_list.First(p => p.Id == 40012101);
+        PetInfoNew pet = PLAYER.GetPetByUid(3);
         int stars = pet.Stars;
         var detail = Detail(pet);
-        Press(detail, "Sprite_LevelStar");
-        Assert.True(UI.GetPanel<Panel_BuyCoin>().gameObject.activeInHierarchy);
-        Assert.Equal(stars, pet.Stars);
-        UI.GetPanel<Panel_BuyCoin>().SetVisible(false);
-        // Rebirth needs the last star first; that is checked before the gold.
-        Press(detail, "Sprite_Hatch");
-        Assert.False(UI.GetPanel<Panel_BuyCoin>().gameObject.activeInHierarchy);
-        Assert.Equal(40012101, pet.Id);
-        detail.SetVisible(false);
+        try
+        {
+            Page(detail, 2);
+            Press(detail, "Sprite_LevelStar");
+            Client.Until(() => pet.Stars == stars + 1, 10, "a star for gold " + PLAYER.Currrencise[CurrenciesType.GOLD] + " and a stone");
+            // The next star takes two stones: the click leads to where they drop instead.
+            Press(detail, "Sprite_LevelStar", 20);
+            Assert.True(UI.GetPanel<Panel_GetMaterialNew>().IsVisible());
+            Assert.Equal(stars + 1, pet.Stars);
+            UI.GetPanel<Panel_GetMaterialNew>().SetVisible(false);
+            // Rebirth needs the last star first.
+            Page(detail, 3);
+            Press(detail, "Sprite_Hatch", 20);
+            Assert.Equal(40012101, pet.Id);
+        }
+        finally { detail.SetVisible(false); }
     }
 
     [Fact]
@@ -186,11 +221,359 @@ public class PetTests
         {
             Press(panel, "Sprite_Way1");
             Client.Until(() => PetTree.IsGetEveryday);
-            Assert.True(UI.GetPanel<Panel_PetRewards>().gameObject.activeInHierarchy);
+            Assert.True(UI.GetPanel<Panel_PetRewards>().IsVisible());
             UI.GetPanel<Panel_PetRewards>().SetVisible(false);
         }
-        Press(panel, "Sprite_Way1", 20);
-        Assert.False(UI.GetPanel<Panel_PetRewards>().gameObject.activeInHierarchy);
+        Assert.False(UICamera.Click(Under(panel, "Sprite_Way1")));
+        Client.Frames(20);
+        Assert.False(UI.GetPanel<Panel_PetRewards>().IsVisible());
         panel.SetVisible(false);
+    }
+
+    // The prefab's widgets whose keys the panel computes ("Prop2" + i), which a blank lacks.
+    static void Widgets<W>(Component panel, string map, params string[] keys) where W : UIWidget
+    {
+        var widgets = (System.Collections.Generic.Dictionary<string, W>)panel.GetType().GetField(map, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+        foreach (string key in keys.Where(k => !widgets.ContainsKey(k)))
+        {
+            var widget = new GameObject(typeof(W).Name.Substring(2) + "_" + key);
+            widget.transform.parent = panel.transform;
+            widget.AddComponent<BoxCollider>();
+            widgets[key] = widget.AddComponent<W>();
+        }
+    }
+
+    static Panel_MountNew Mounts()
+    {
+        Widgets<UILabel>(UI.GetPanel<Panel_MountNew>(), "mLabels", "Prop11", "Prop12", "Prop13", "Prop21", "Prop22", "Prop23", "Prop24");
+        Menu("Sprite_Mount");
+        var panel = UI.GetPanel<Panel_MountNew>();
+        Assert.True(panel.gameObject.activeInHierarchy);
+        return panel;
+    }
+
+    static Share.PetInfo Select(Panel_MountNew panel, int id)
+    {
+        var row = panel.grid.GetComponentsInChildren<ListItem_MountNew>().First(r => r.petInfo.ID == id);
+        Assert.True(UICamera.Click(row.gameObject));
+        Client.Frames(2);
+        Assert.Same(row, panel.curMount);
+        return row.petInfo;
+    }
+
+    [Fact]
+    public void H1_ride_and_dismount_a_mount()
+    {
+        InZone();
+        var panel = Mounts();
+        try
+        {
+            var horse = Select(panel, 50027099);
+            int was = horse.IsEquip;
+            Press(panel, "Sprite_GreenBtn");
+            Client.Until(() => horse.IsEquip != was);
+            Press(panel, "Sprite_GreenBtn");
+            Client.Until(() => horse.IsEquip == was);
+        }
+        finally { panel.OnClickClose(null); }
+    }
+
+    [Fact]
+    public void H2_activate_a_free_mount()
+    {
+        InZone();
+        var panel = Mounts();
+        try
+        {
+            var pony = Select(panel, 50027300);
+            Assert.False(pony.IsHave);
+            Press(panel, "Sprite_RedBtn");
+            Client.Until(() => pony.IsHave);
+        }
+        finally { panel.OnClickClose(null); }
+    }
+
+    [Fact]
+    public void G3_pet_biscuits_level_a_pet_up_but_not_past_the_character()
+    {
+        InZone();
+        PetInfoNew pet = PLAYER.GetPetByUid(2);
+        var me = Client.Server.Accounts.Values.SelectMany(a => a.Characters).First(c => c.uid == PLAYER.current_character_uid);
+        int level = PLAYER.CurrentActorInfo.level, serverLevel = me.level, petLevel = pet.Level;
+        Press(Detail(pet), "Sprite_LevelUp");
+        var panel = UI.GetPanel<Panel_PetLevel>();
+        try
+        {
+            Assert.True(panel.gameObject.activeInHierarchy);
+            var biscuit = panel.GetComponentsInChildren<ListItem_PetLevelMaterial>().Single();
+            int held = PLAYER.GetCardByID(3101).CurrentCount;
+            // A pet as high as its master takes nothing.
+            PLAYER.CurrentActorInfo.level = me.level = petLevel;
+            Press(biscuit, biscuit.name, 20);
+            Assert.Equal(held, PLAYER.GetCardByID(3101).CurrentCount);
+            // One level more, as a level-up would give on both sides: two biscuits (50 exp each) make a level.
+            PLAYER.CurrentActorInfo.level = me.level = petLevel + 1;
+            Press(biscuit, biscuit.name);
+            Press(biscuit, biscuit.name);
+            Client.Until(() => pet.Level == petLevel + 1);
+            Client.Frames(2);
+            Assert.Contains("Lv." + (petLevel + 1), Under(panel, "Label_Level").GetComponent<UILabel>().text);
+            Assert.Equal((held - 2).ToString(), Under(panel.GetComponentsInChildren<ListItem_PetLevelMaterial>().Single(), "Label_Count").GetComponent<UILabel>().text);
+        }
+        finally
+        {
+            PLAYER.CurrentActorInfo.level = level; me.level = serverLevel;
+            panel.SetVisible(false);
+            UI.GetPanel<Panel_PetDetail>().SetVisible(false);
+            UI.GetPanel<Panel_Pet>().SetVisible(false);
+        }
+    }
+
+    [Fact]
+    public void G4_refining_feeds_a_pet_of_the_same_quality_and_makes_the_next_form_but_not_with_none_fed()
+    {
+        InZone();
+        PetInfoNew fox = PLAYER.GetPetByUid(2);
+        Assert.Equal(40021108, fox.Id);
+        Press(Detail(fox), "Sprite_Quality");
+        var panel = UI.GetPanel<Panel_PetQuality>();
+        try
+        {
+            Assert.True(panel.gameObject.activeInHierarchy);
+            Press(panel, "Sprite_Refine", 20);
+            Assert.Equal(40021108, fox.Id);
+
+            var food = panel.GetComponentsInChildren<ListItem_PetItem>().First();
+            PetInfoNew eaten = food.petInfo;
+            Assert.True(UICamera.Click(food.gameObject));
+            Client.Frames(2);
+            Assert.Contains("1/", Under(panel, "Label_Count").GetComponent<UILabel>().text);
+            Press(panel, "Sprite_Refine");
+            Client.Until(() => fox.Id == 40012101);
+            Assert.Null(PLAYER.GetPetByUid(eaten.Uid));
+            Assert.True(UI.GetPanel<Panel_PetQualityRes>().gameObject.activeInHierarchy);
+        }
+        finally
+        {
+            UI.GetPanel<Panel_PetQualityRes>().SetVisible(false);
+            panel.SetVisible(false);
+            UI.GetPanel<Panel_PetDetail>().SetVisible(false);
+            UI.GetPanel<Panel_Pet>().SetVisible(false);
+        }
+    }
+
+    [Fact]
+    public void H3_saddles_strengthen_the_mounts_level_until_none_is_left()
+    {
+        InZone();
+        var panel = Mounts();
+        var level = UI.GetPanel<Panel_MountLevel>();
+        try
+        {
+            Select(panel, 50027099);
+            // The Upgrade button shows beside the preview of the player riding the mount, which needs the mount model's seat (art not shipped): its handler is called.
+            panel.OnUpgradeClick(null);
+            Assert.True(level.gameObject.activeInHierarchy);
+            int saddles = PLAYER.GetCardByID(3104).CurrentCount, exp = Share.PetInfo.exp + 100 * Share.PetInfo.propLevel;
+            for (int i = 0; i < saddles; i++) Press(level, "Sprite_Level");
+            Client.Until(() => PLAYER.GetCardByID(3104) == null || PLAYER.GetCardByID(3104).CurrentCount == 0);
+            Client.Until(() => Share.PetInfo.exp + 100 * Share.PetInfo.propLevel == exp + 10 * saddles);
+            Press(level, "Sprite_Level", 20);
+            Assert.Equal(exp + 10 * saddles, Share.PetInfo.exp + 100 * Share.PetInfo.propLevel);
+            Assert.Equal(Share.PetInfo.exp.ToString(), Under(level, "Label_Exp").GetComponent<UILabel>().text);
+        }
+        finally
+        {
+            level.SetVisible(false);
+            panel.OnClickClose(null);
+        }
+    }
+
+    [Fact]
+    public void H4_the_legendary_gift_mount_is_claimed_from_the_function_bar_once()
+    {
+        InZone();
+        Widget_Function bar = UI.GetPanel<Panel_PlayerInfoSimple>().function;
+        var gift = PetTree.Pets[50027100];
+        // A character made before today finds the gift unlocked (the zone's frames check it).
+        Assert.Equal(PLAYER.GiftMountMode.Unlock, PLAYER.GiftMountGot);
+        Assert.False(gift.IsHave);
+        Press(bar, "Sprite_Mount");
+        Client.Until(() => gift.IsHave);
+        Assert.Equal(PLAYER.GiftMountMode.Got, PLAYER.GiftMountGot);
+        // Next comes the pet gift, tomorrow: the button shows the gift box, still locked.
+        Assert.Equal(PLAYER.GiftMountMode.Lock, PLAYER.GiftPetGot);
+        Assert.Equal("main_btn_box1", Under(bar, "Sprite_Mount").GetComponent<UISprite>().spriteName);
+    }
+
+    [Fact]
+    public void G9_a_dead_pet_opens_no_detail_but_is_revived_from_the_pet_list()
+    {
+        InZone();
+        PetInfoNew dead = PLAYER.GetPetByUid(5);
+        Assert.False(dead.IsAlive);
+        var list = PetPanel();
+        try
+        {
+            Page(list, 1);
+            var row = list.GetComponentsInChildren<ListItem_Pet>().First(i => i.petInfo == dead);
+            Assert.True(UICamera.Click(row.gameObject));
+            Client.Frames(5);
+            Assert.False(UI.GetPanel<Panel_PetDetail>().IsVisible());
+            Client.Click("Panel_MessageBox(Clone)/Button_Yes");
+            Client.Until(() => dead.IsAlive);
+        }
+        finally { list.SetVisible(false); }
+    }
+
+    // Panel_MonsterCardMain, whose handbook button opens the handbook, has no opener in the program: the button's own call is made.
+    static Panel_HandBook HandBook()
+    {
+        var book = UI.SetVisiblePanel<Panel_HandBook>(true);
+        Client.Frames(2);
+        return book;
+    }
+
+    [Fact]
+    public void I4_the_card_handbook_shows_its_page_of_cards_and_a_card_s_detail()
+    {
+        InZone();
+        var book = HandBook();
+        try
+        {
+            Assert.Equal("1/1", Under(book, "Label_Page").GetComponent<UILabel>().text);
+            var cards = book.GetComponentsInChildren<ListItem_OgreCard>();
+            Assert.Equal(MonsterCardControl.handBookDic.Count, cards.Length);
+            var detail = OgreDetail();
+            Assert.True(UICamera.Click(cards[0].gameObject));
+            Client.Frames(2);
+            Assert.True(detail.IsVisible());
+            Assert.Equal(cards[0].mOgreCard.Name, Under(detail, "Label_CardName").GetComponent<UILabel>().text);
+            detail.SetVisible(false);
+        }
+        finally { book.SetVisible(false); }
+    }
+
+    [Fact]
+    public void I5_the_hunter_tavern_deals_a_card_only_once_a_hunter_is_invited()
+    {
+        InZone();
+        var book = HandBook();
+        Press(book, "Sprite_HunterBtn", 20);
+        var tavern = UI.GetPanel<Panel_Hunter>();
+        var hunters = Singleton<HunterManager>.inst;
+        try
+        {
+            Assert.True(tavern.IsVisible());
+            Assert.False(book.IsVisible());
+            int deals = hunters.DealNum;
+            if (hunters.HunterId <= 0)
+            {
+                Press(tavern, "Deal", 20);
+                Assert.Equal(deals, hunters.DealNum);
+                Press(tavern, "Invite");
+                Client.Until(() => hunters.HunterId > 0);
+            }
+            if (deals == 0)
+            {
+                Press(tavern, "BuyDeal");
+                Client.Until(() => hunters.DealNum == 1);
+                deals = 1;
+            }
+            Press(tavern, "Deal");
+            Client.Until(() => hunters.DealNum == deals - 1);
+            Assert.NotEqual(0, hunters.CardId);
+            Assert.Equal((deals - 1).ToString(), Under(tavern, "Label_DealNum").GetComponent<UILabel>().text);
+        }
+        finally
+        {
+            Press(tavern, "Close");
+            Assert.True(UI.GetPanel<Panel_PlayerInfoSimple>().function.gameObject.activeInHierarchy);
+        }
+    }
+
+    static IMonsterCard_ItemInfo Card(int uid)
+    {
+        return MonsterCardControl.monsterCardDic.Values.Concat(MonsterCardControl.equipedList).First(c => c != null && c.Uid == uid);
+    }
+
+    static Panel_OgreDetail OgreDetail()
+    {
+        var detail = UI.GetPanel<Panel_OgreDetail>();
+        Widgets<UILabel>(detail, "mLabels", "Ability1", "Ability2", "Ability3", "Ability4");
+        Widgets<UISprite>(detail, "mSprites", "ab1", "ab2", "ab3", "ab4");
+        return detail;
+    }
+
+    // A card's detail, with its upgrade button, as Panel_MonsterCardMain's card click opens it (that panel has no opener in the program).
+    static Panel_MonsterCardUpgrade Upgrade(IMonsterCard_ItemInfo card)
+    {
+        var detail = OgreDetail();
+        UI.SetVisiblePanel<Panel_OgreDetail>(true).Init(card, 1);
+        Press(detail, "Sprite_Btn2", 5);
+        Assert.False(detail.IsVisible());
+        return UI.GetPanel<Panel_MonsterCardUpgrade>();
+    }
+
+    [Fact]
+    public void I3_a_card_with_full_exp_grows_into_its_next_stage_and_the_handbook_stage_goes_no_further()
+    {
+        InZone();
+        var upgrade = Upgrade(Card(3));
+        try
+        {
+            Assert.True(upgrade.IsVisible());
+            Assert.Equal("100/100", Under(upgrade, "Label_Exp").GetComponent<UILabel>().text);
+            Press(upgrade, "Sprite_UpgradeBtn");
+            Client.Until(() => Card(3).ID == 1001);
+            Client.Until(() => !upgrade.IsVisible());
+
+            var detail = UI.SetVisiblePanel<Panel_OgreDetail>(true);
+            detail.Init(Card(3), 1);
+            Assert.False(Under(detail, "Sprite_Btn2").activeInHierarchy);
+            detail.SetVisible(false);
+        }
+        finally
+        {
+            upgrade.SetVisible(false);
+            UI.GetPanel<Panel_LevelAfter>().SetVisible(false);
+            UI.GetPanel<Panel_MonsterCardMain>().SetVisible(false);
+        }
+    }
+
+    [Fact]
+    public void G7_a_pet_tree_pet_is_got_for_gold_and_then_shows_as_held()
+    {
+        InZone();
+        IPetInfo griffin = PetTree.Pets[50027400];
+        Assert.False(griffin.IsHave);
+        // The pet tree page (in Panel_Mount) that holds the nodes has no opener in the program: the node's click is made.
+        var children = UI.GetPanel<Panel_PetTreeChildren>();
+        var get = children.transform.Find("Panel_PetGet").GetComponent<Panel_PetGet>();
+        Widgets<UISprite>(get, "mSprites", "Mat1", "Mat2", "Mat3");
+        Widgets<UILabel>(get, "mLabels", "Mat1Name", "Mat2Name", "Mat3Name", "Mat1Count", "Mat2Count", "Mat3Count");
+        children.Open(griffin.PetNode);
+        children.SetVisible(true);
+        Client.Frames(2);
+        try
+        {
+            var item = children.GetComponentsInChildren<ListItem_PetHuanHua>().Single(i => i.petInfo == griffin);
+            Assert.True(UICamera.Click(item.gameObject));
+            Client.Frames(2);
+            Assert.True(get.gameObject.activeInHierarchy);
+            Press(get, "Sprite_GetPet");
+            Client.Until(() => griffin.IsHave);
+            Client.Frames(10);
+            // Held now: its click previews it.
+            item = children.GetComponentsInChildren<ListItem_PetHuanHua>().Single(i => i.petInfo == griffin);
+            Assert.True(UICamera.Click(item.gameObject));
+            Client.Frames(2);
+            Assert.True(UI.GetPanel<Panel_PetPreviewNew>().IsVisible());
+        }
+        finally
+        {
+            UI.GetPanel<Panel_PetPreviewNew>().SetVisible(false);
+            children.SetVisible(false);
+        }
     }
 }

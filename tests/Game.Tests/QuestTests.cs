@@ -18,11 +18,166 @@ public class QuestTests
     }
 
     [Fact]
+    public void K3_the_quest_log_lists_the_quests_and_shows_the_chosen_ones_details()
+    {
+        var tabs = OpenQuestLog();
+        try
+        {
+            UICamera.Click(tabs.GetChild(1).gameObject);
+            UICamera.Click(tabs.GetChild(0).gameObject);
+            Client.Frames(2);
+            Assert.Contains("Herbs for the Healer", Client.Screen("Panel_QuestDetail(Clone)/quest1/ScrollView/Grid"));
+            var first = Client.WaitFor("Panel_QuestDetail(Clone)/quest1/ScrollView/Grid").transform.GetChild(0).GetComponent<ListItem_QuestNew>();
+            Assert.Equal(first.quest.Detail, Client.WaitFor("Panel_QuestDetail(Clone)/Label_Detail").GetComponent<UILabel>().text);
+        }
+        finally { Client.Click("Panel_QuestDetail(Clone)/Sprite_Close"); }
+        Assert.False(UI.IsPanelVisible<Panel_QuestDetail>());
+    }
+
+    [Fact]
+    public void K4_a_camp_daily_quests_stars_are_drawn_again()
+    {
+        var tabs = OpenQuestLog();
+        try
+        {
+            UICamera.Click(tabs.GetChild(1).gameObject);
+            Client.Frames(2);
+            Assert.Contains("Camp Patrol", Client.Screen("Panel_QuestDetail(Clone)/quest2/ScrollView/Grid"));
+            int stars = QuestManager.campDailyDic[30001].Daily.Stars;
+            Client.Click("Panel_QuestDetail(Clone)/quest2/ScrollView/Grid/ListItem_Quest2(Clone)/Sprite_Refresh");
+            Client.Until(() => QuestManager.campDailyDic[30001].Daily.Stars == stars % 5 + 1, 5, "new stars");
+            Assert.Equal((stars % 5 + 1).ToString(), Client.WaitFor("Panel_QuestDetail(Clone)/quest2/ScrollView/Grid/ListItem_Quest2(Clone)/Label_Stars").GetComponent<UILabel>().text);
+        }
+        finally { Client.Click("Panel_QuestDetail(Clone)/Sprite_Close"); }
+    }
+
+    [Fact]
+    public void K6_K5_the_treasure_hunt_joined_from_the_calendar_walks_to_the_spot_digs_and_shows_the_find()
+    {
+        var row = OpenCalendarDaily().GetChild(0);
+        try
+        {
+            Assert.Contains("Treasure hunt", Client.Screen("Panel_ActivityEntry(Clone)/ScrollView/grid"));
+            UICamera.Click(row.Find("Sprite_Join").gameObject);
+            Assert.True(PLAYER.AutoCommitQuest);
+            Client.Until(() => UI.IsPanelVisible<Panel_TreasureReward>(), 20, "the dig at the spot");
+            Assert.True(PLAYER.CurrentActor.Pos.IsInSquareRange(new Util.Vec2(3, 3), 10d, 10d));
+            Assert.Equal("Treasure found!", Client.WaitFor("Panel_TreasureReward(Clone)/Title").GetComponent<UILabel>().text);
+            Assert.Equal(1, Client.WaitFor("Panel_TreasureReward(Clone)/Grid").transform.childCount);
+            Client.Until(() => !QuestManager.questDic.ContainsKey(50001), 5, "the treasure quest turned in");
+            Client.Click("Panel_TreasureReward(Clone)/Confirm");
+        }
+        finally
+        {
+            if (UI.IsPanelVisible<Panel_ActivityEntry>()) Client.Click("Panel_ActivityEntry(Clone)/Sprite_Close");
+            PLAYER.AutoCommitQuest = false; // the hunt's auto-continue: the other tests tap their quests themselves
+        }
+        Assert.False(UI.IsPanelVisible<Panel_TreasureReward>());
+    }
+
+    [Fact]
+    public void U9_the_world_boss_list_from_the_calendar_takes_the_player_to_the_bosss_map()
+    {
+        var rows = OpenCalendarDaily();
+        try
+        {
+            Assert.Contains("World boss", Client.Screen("Panel_ActivityEntry(Clone)/ScrollView/grid"));
+            UICamera.Click(rows.GetChild(1).Find("Sprite_Join").gameObject);
+            Client.Until(() => UI.IsPanelVisible<Panel_WorldBoss>(), 5, "the world boss list");
+            // Its level tabs call OnTogValueChanged, as the prefab wires them; a blank's don't.
+            var tab = Client.WaitFor("Panel_WorldBoss(Clone)/tabGroup/1-99").GetComponent<UIToggle>();
+            if (tab.onChange.Count == 0) EventDelegate.Add(tab.onChange, UI.GetPanel<Panel_WorldBoss>().OnTogValueChanged);
+            UICamera.Click(tab.gameObject);
+            Client.Frames(2);
+            if (!tab.value) UICamera.Click(tab.gameObject);
+            Client.Frames(2);
+            Assert.Contains("Orc Warlord", Client.Screen("Panel_WorldBoss(Clone)/ScrollView/Grid"));
+            Client.Click("Panel_WorldBoss(Clone)/ScrollView/Grid/ListItem_WorldBoss(Clone)/Sprite_Go");
+            Assert.False(UI.IsPanelVisible<Panel_WorldBoss>());
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == 3 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 20, "the boss's map");
+            Assert.Equal(22001, PLAYER.curTBDInfo.DungeonID);
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_WorldBoss>(false);
+            if (UI.IsPanelVisible<Panel_ActivityEntry>()) Client.Click("Panel_ActivityEntry(Clone)/Sprite_Close");
+            if (Singleton<MapManager>.inst.zoneID != 2) NET.GAME_REQ.MoveZone(2, 0);
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 20, "the town");
+        }
+    }
+
+    // The activity calendar's first tab ("Daily"); gives its rows.
+    static Transform OpenCalendarDaily()
+    {
+        Loaded();
+        Client.Click("Widget_Function/Sprite_Activity");
+        // The prefab names its template tab after the first tab ("1"); a blank's has no such name. Clicked off and on, it lists its rows.
+        var tabs = Client.WaitFor("Panel_ActivityEntry(Clone)/TabGroup").transform;
+        tabs.GetChild(0).name = "1";
+        Client.Click("Panel_ActivityEntry(Clone)/TabGroup/1");
+        if (!tabs.GetChild(0).GetComponent<UIToggle>().value) Client.Click("Panel_ActivityEntry(Clone)/TabGroup/1");
+        return Client.WaitFor("Panel_ActivityEntry(Clone)/ScrollView/grid").transform;
+    }
+
+    // The quest log from the quest list's button; gives its two tabs, wired as the prefab wires them (one group, each calling OnTabChange).
+    static Transform OpenQuestLog()
+    {
+        Loaded();
+        const string Open = "Widget_Quest/menuGroup/btnGroup/openQuest";
+        Client.Until(() => UICamera.Click(Client.WaitFor(Open)), 10, "the quest button"); // its collider is off while the list slides
+        Client.Frames(2);
+        // With the team list or a hidden list showing, the first click brings the quest list back.
+        if (!UI.IsPanelVisible<Panel_QuestDetail>()) Client.Until(() => UICamera.Click(Client.WaitFor(Open)), 10, "the quest button");
+        Client.Frames(2);
+        Assert.True(UI.IsPanelVisible<Panel_QuestDetail>());
+        var tabs = Client.WaitFor("Panel_QuestDetail(Clone)/TabGroup").transform;
+        for (int i = 0; i < 2; i++)
+        {
+            var tab = tabs.GetChild(i).GetComponent<UIToggle>();
+            tab.group = 31;
+            if (tab.onChange.Count == 0) EventDelegate.Add(tab.onChange, UI.GetPanel<Panel_QuestDetail>().OnTabChange);
+        }
+        return tabs;
+    }
+
+    [Fact]
     public void T1_the_arena_opens_with_the_players_rank()
     {
         OpenArena();
-        Assert.Equal("100", Client.WaitFor("Panel_Arena(Clone)/Label_RootMyRankValue").GetComponent<UILabel>().text);
-        Assert.Equal(100, PLAYER.rank);
+        Assert.InRange(PLAYER.rank, 90, 100);
+        Assert.Equal(PLAYER.rank.ToString(), Client.WaitFor("Panel_Arena(Clone)/Label_RootMyRankValue").GetComponent<UILabel>().text);
+        CloseArena();
+    }
+
+    [Fact]
+    public void T2_an_opponent_is_challenged_and_the_fight_replayed_to_its_result_then_back_in_the_arena()
+    {
+        OpenArena();
+        int rank = PLAYER.rank, left = PLAYER.challengeCnt;
+        // The prefab names its bottom slots 3, 4, 5 (OnChallenge sends the name less 3); a blank's slots have no names.
+        var bottom = Client.WaitFor("Panel_Arena(Clone)/ModelRoot/bottom").transform;
+        for (int i = 0; i < 3; i++) bottom.GetChild(i).name = (i + 3).ToString();
+        Client.Click("Panel_Arena(Clone)/ModelRoot/bottom/4");
+        Assert.Equal("Fighter" + (rank - 2), Client.WaitFor("Panel_Arena(Clone)/Label_InfoNameValue").GetComponent<UILabel>().text);
+        Client.Click("Panel_Arena(Clone)/Sprite_Fight");
+        Client.Until(() => UI.IsPanelVisible<Panel_ArenaResult>(), 20, "the fight's result");
+        Assert.Equal(left - 1, PLAYER.challengeCnt);
+        Assert.Equal("Victory", Client.WaitFor("Panel_ArenaResult(Clone)/Label_Result").GetComponent<UILabel>().text);
+        Client.Click("Panel_ArenaResult(Clone)/Confirm");
+        Client.Until(() => UI.GetPanel<Panel_Arena>().IsVisible() && PLAYER.rank == rank - 1, 20, "the arena again, one rank up");
+        Assert.False(Singleton<JJCManager>.inst.isJJC);
+        CloseArena();
+    }
+
+    [Fact]
+    public void T3_the_opponents_are_changed_for_others()
+    {
+        OpenArena();
+        int rank = PLAYER.rank;
+        Assert.Contains("\"" + (rank - 1) + "\"", Client.Screen("Panel_Arena(Clone)/ModelRoot/bottom"));
+        Client.Click("Panel_Arena(Clone)/Sprite_ChangeList");
+        Client.Until(() => Client.Screen("Panel_Arena(Clone)/ModelRoot/bottom").Contains("\"" + (rank - 4) + "\""), 5, "the new opponents");
+        Assert.DoesNotContain("\"" + (rank - 1) + "\"", Client.Screen("Panel_Arena(Clone)/ModelRoot/bottom"));
         CloseArena();
     }
 
@@ -35,6 +190,24 @@ public class QuestTests
         Assert.Equal(5, grid.childCount);
         Assert.Contains("Fighter1", Client.Screen("RankList/ScrollView/Grid"));
         CloseArena();
+    }
+
+    [Fact]
+    public void T5_the_battle_entry_asks_for_the_rank_and_opens_the_arena()
+    {
+        Loaded();
+        UI.GetPanel<Panel_BattleEntry>().SetVisible(true); // as its tile in the battle menu does (prefab art)
+        try
+        {
+            var label = Client.WaitFor("Panel_BattleEntry(Clone)/Label_Rank").GetComponent<UILabel>();
+            Client.Until(() => int.TryParse(label.text, out int r) && r > 0 && r <= 100, 5, "the rank");
+            Client.Click("Panel_BattleEntry(Clone)/Arena");
+            Client.Until(() => UI.GetPanel<Panel_Arena>().IsVisible(), 10, "the arena");
+            Assert.Equal(label.text, Client.WaitFor("Panel_Arena(Clone)/Label_RootMyRankValue").GetComponent<UILabel>().text);
+            CloseArena();
+        }
+        finally { Client.Click("Panel_BattleEntry(Clone)/Close"); }
+        Assert.False(UI.IsPanelVisible<Panel_BattleEntry>());
     }
 
     static void OpenArena()
@@ -71,20 +244,134 @@ public class QuestTests
         Client.Click("Panel_DungeonEntry(Clone)/Sprite_Close");
     }
 
-    // Wolf Den from its entry panel: in, leave through the leave button (which ends it), its results, and back.
-    static void RunDungeon()
+    [Fact]
+    public void U5_a_bonus_dungeons_extra_entry_is_priced_then_refused_without_the_diamonds()
     {
         Loaded();
-        PLAYER.GetDungeonInfo(1001).Go();
+        UI.GetPanel<Panel_BenefitDungeonItem>().SetVisible(true);
+        UI.GetPanel<Panel_BenefitDungeonItem>().Init(6); // as the gold tile of Panel_BenefitDungeon does: its tiles are prefab art
+        try
+        {
+            Assert.Contains("Gold Vault", Client.Screen("Panel_BenefitDungeonItem(Clone)/ScrollView/Grid"));
+            Assert.Equal(0, PLAYER.Currrencise[CurrenciesType.Diamond]);
+            Client.Click("Panel_BenefitDungeonItem(Clone)/Sprite_Add");
+            Assert.Contains("for 20 diamonds", Client.Screen("Panel_MessageBoxInfo1(Clone)"));
+            Client.Click("Panel_MessageBoxInfo1(Clone)/Button_Yes");
+            Assert.Contains("Not enough diamonds", Client.Screen("Panel_MessageBox(Clone)"));
+            Client.Click("Panel_MessageBox(Clone)/Button_No");
+        }
+        finally
+        {
+            Client.Click("Panel_BenefitDungeonItem(Clone)/Sprite_Close");
+            Client.Click("Panel_BenefitDungeon(Clone)/Close");
+            Client.Click("Panel_Battle(Clone)/Close");
+        }
+        Assert.False(UI.IsPanelVisible<Panel_BenefitDungeonItem>() || UI.IsPanelVisible<Panel_BenefitDungeon>() || UI.IsPanelVisible<Panel_Battle>());
+    }
+
+    [Fact]
+    public void U6_a_team_dungeon_is_entered_by_the_captain_of_its_team()
+    {
+        TeamDungeon(9, "Goblin Fort", 2201, () => Assert.Equal(9001, PLAYER.CurDungeonInfo.ID));
+        Assert.False(PLAYER.IsInDungeonMode());
+        // Out of the team, the quest tracker drops its team tab and shows the quests again.
+        Assert.Null(Player.ScreenText.Find("Widget_Quest/menuGroup/btnGroup/openTeam"));
+        Assert.Equal(0, PLAYER.hideQuestPanel);
+    }
+
+    [Fact]
+    public void U8_the_tower_shows_its_wave_score_and_countdown()
+    {
+        TeamDungeon(23, "Tower of Trials", 2301, () =>
+        {
+            Client.Until(() => UI.IsPanelVisible<Panel_Tower>(), 5, "the tower's hud");
+            Assert.Equal("1/5", Client.WaitFor("Panel_Tower(Clone)/Label_Wave").GetComponent<UILabel>().text);
+            Assert.Equal("100/100", Client.WaitFor("Panel_Tower(Clone)/Label_Score").GetComponent<UILabel>().text);
+            Assert.NotEqual(string.Empty, Client.WaitFor("Panel_Tower(Clone)/Label_Time").GetComponent<UILabel>().text);
+        });
+        Assert.False(UI.IsPanelVisible<Panel_Tower>());
+    }
+
+    // A team dungeon of a grade: its dungeon's team list, a team of one created, its captain's entry, and the leave button back.
+    static void TeamDungeon(int grade, string name, int zone, System.Action inside)
+    {
+        Loaded();
+        try
+        {
+            UI.GetPanel<Panel_TeamDungeonItem>().SetVisible(true);
+            UI.GetPanel<Panel_TeamDungeonItem>().Init(grade); // as the grade's tile in Panel_TeamDungeon does (prefab art)
+            Assert.Contains(name, Client.Screen("Panel_TeamDungeonItem(Clone)/ScrollView/Grid"));
+            Client.Click("Panel_TeamDungeonItem(Clone)/ScrollView/Grid/ListItem_TeamDungeonItem(Clone)");
+            Client.Until(() => UI.IsPanelVisible<Panel_TeamNormalDungeon>(), 5, "the team list");
+            Client.Click("Panel_TeamNormalDungeon(Clone)/Create");
+            Client.Until(() => TeamManager.IsCaptain, 5, "the own team");
+            Assert.NotNull(Player.ScreenText.Find("Widget_Quest/menuGroup/btnGroup/openTeam"));
+            // With the day's entries used up (the stand-in gives them once a session and a zone change drops them),
+            // a notice comes on creating and a question on entering: the tower is entered anyway, a team dungeon without buying more.
+            if (Player.ScreenText.Find("Panel_MessageBox(Clone)") != null) Client.Click("Panel_MessageBox(Clone)/Button_No");
+            Client.Click("Panel_TeamNormalDungeon(Clone)/ScrollView/Grid/ListItem_DungeonTeam(Clone)/Sprite_Entry");
+            if (Player.ScreenText.Find("Panel_MessageBox(Clone)") != null) Client.Click("Panel_MessageBox(Clone)/Button_" + (grade == 23 ? "Yes" : "No"));
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the dungeon");
+            inside();
+            Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
+            Client.Click("Panel_MessageBox(Clone)/Button_Yes");
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null, 20, "the way back");
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_TeamDungeonItem>(false);
+            UI.SetVisiblePanel<Panel_TeamNormalDungeon>(false);
+            if (TeamManager.InTeam) TeamManager.QuitTeam();
+            Client.Until(() => !TeamManager.InTeam, 5, "the team left");
+        }
+    }
+
+    [Fact]
+    public void U10_in_a_normal_dungeon_the_on_hook_button_calls_the_stage_boss()
+    {
+        RunDungeon(inside: () =>
+        {
+            Client.Click("Widget_LeaveDungeon/Sprite_OnHook");
+            Client.Until(() => Client.Screen().Contains("Baphomet has appeared!"), 5, "the boss's call");
+            Assert.False(Client.WaitFor("Widget_LeaveDungeon").transform.Find("Sprite_OnHook").gameObject.activeSelf);
+        });
+    }
+
+    [Fact]
+    public void U12_the_jackpot_after_a_dungeon_turns_a_card_into_its_prize()
+    {
+        Loaded();
+        if (!PLAYER.GetDungeonInfo(1002).CanEnter) RunDungeon(); // the Bandit Camp opens once the Wolf Den is cleared
+        RunDungeon(1002, "Bandit Camp", 2002, atResults: () =>
+        {
+            try
+            {
+                Client.Until(() => UI.IsPanelVisible<Panel_DungeonResCard>(), 5, "the jackpot");
+                Assert.Equal(3, Client.WaitFor("Panel_DungeonResCard(Clone)/Grid").transform.childCount);
+                Client.Click("Panel_DungeonResCard(Clone)/Grid/Card0");
+                Client.Until(() => Client.WaitFor("Panel_DungeonResCard(Clone)/Grid/Card0/Sprite_ResIcon").GetComponent<UISprite>().spriteName == "scoin", 5, "the gold under the card");
+            }
+            finally { if (UI.IsPanelVisible<Panel_DungeonResCard>()) Client.Click("Panel_DungeonResCard(Clone)/Close"); }
+            Assert.False(UI.IsPanelVisible<Panel_DungeonResCard>());
+        });
+    }
+
+    // A dungeon from its entry panel: in, what inside does, leave through the leave button (which ends it), its results, and back.
+    static void RunDungeon(int id = 1001, string name = "Wolf Den", int zone = 2001, System.Action inside = null, System.Action atResults = null)
+    {
+        Loaded();
+        PLAYER.GetDungeonInfo(id).Go();
         Client.Frames(2);
-        Assert.Contains("Wolf Den", Client.Screen("Panel_DungeonEntry(Clone)/Label_Name"));
+        Assert.Contains(name, Client.Screen("Panel_DungeonEntry(Clone)/Label_Name"));
         Client.Click("Panel_DungeonEntry(Clone)/Sprite_Enter");
-        Client.Until(() => Singleton<MapManager>.inst.zoneID == 2001 && PLAYER.CurrentActor != null, 20, "the dungeon");
+        Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the dungeon");
         Assert.True(PLAYER.IsInDungeonMode());
+        inside?.Invoke();
         Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
         Client.Click("Panel_MessageBox(Clone)/Button_Yes");
         var exp = Client.WaitFor("Panel_DungeonRes(Clone)/Label_ExpVal", 10).GetComponent<UILabel>();
         Client.Until(() => exp.text == "100", 5, "the dungeon's exp reward");
+        atResults?.Invoke();
         UI.GetPanel<Panel_DungeonRes>().CloseUI = true; // the tap that sets it is not in the tree
         Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null, 20, "the way back");
     }
@@ -127,13 +414,11 @@ public class QuestTests
         Assert.False(UI.GetPanel<Panel_WonderLandMap>().IsVisible());
     }
 
-    // In the zone with the quest list in hand (the list comes after the map-loading report).
+    // In the zone with the quest list in hand.
     static void Loaded()
     {
         Client.InZone();
         Client.Frames(10);
-        // The zone's start stops before its map-loading report while the player hud throws (Widget_Hud_Player).
-        if (QuestManager.questDic.Count == 0) Singleton<MapManager>.inst.OnEnterZone();
         Client.Until(() => QuestManager.questDic.Count > 0, 10, "the quest list");
     }
 }

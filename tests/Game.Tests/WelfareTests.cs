@@ -25,6 +25,17 @@ public class WelfareTests
     static void ClickOn(GameObject go) { Assert.True(UICamera.Click(go), "click " + go.name); Client.Frames(10); }
     static void ClickRow(string grid, int row, string button) { ClickOn(Client.WaitFor(Welfare + "/" + grid).transform.GetChild(row).Find(button).gameObject); }
 
+    // The client's balance for a test (other tests win or spend gold and diamonds); the old one is given back after.
+    static System.Action Balance(int gold, int diamonds)
+    {
+        int g = PLAYER.Currrencise[CurrenciesType.Gold], d = PLAYER.Currrencise[CurrenciesType.Diamond];
+        PLAYER.Currrencise[CurrenciesType.Gold] = gold;
+        PLAYER.Currrencise[CurrenciesType.Diamond] = diamonds;
+        return () => { PLAYER.Currrencise[CurrenciesType.Gold] = g; PLAYER.Currrencise[CurrenciesType.Diamond] = d; };
+    }
+
+    static GameObject Pack(int i) { return Client.WaitFor(Welfare + "/RedPackView/Grid").transform.GetChild(i).gameObject; }
+
     static void Close()
     {
         Client.Click(Welfare + "/Sprite_Close");
@@ -44,7 +55,7 @@ public class WelfareTests
         }
         Assert.Equal(0, PLAYER.reward7DaysList[0].State);
         Assert.Equal(2, PLAYER.reward7DaysList[max].State);
-        ClickRow("ScrollView/Grid", max, "Sprite_GetBtn");
+        Assert.False(UICamera.Click(Client.WaitFor(Welfare + "/ScrollView/Grid").transform.GetChild(max).Find("Sprite_GetBtn").gameObject));
         Client.Frames(20);
         Assert.Equal(max, PLAYER.ReceiveDaySeven);
         Close();
@@ -69,19 +80,39 @@ public class WelfareTests
         Close();
     }
 
+    // The message box that asks `text` (another test's leftover box may be open too).
+    static Transform BoxWith(string text)
+    {
+        return Client.Until(() => GameObject.Find("UI Root").transform.Cast<Transform>().FirstOrDefault(b => b.name == "Panel_MessageBox(Clone)"
+            && b.gameObject.activeInHierarchy && Player.ScreenText.Show(b.gameObject).Contains(text)), 10, "the box: " + text);
+    }
+
     [Fact]
-    public void S12_red_packet_wall_opens_a_packet_and_resets()
+    public void S12_red_packet_wall_opens_the_first_packet_free_refuses_a_paid_one_without_diamonds_and_resets()
     {
         var packs = OpenTab(5, "RedPackView/Grid");
         Assert.Equal(RedPackManager.PackCount, packs.Length);
-        int opened = RedPackManager.OpenedCount;
-        // The packet's own click (ListItem_RedPack's UIEventListener on its root) is lost by the engine stand-in's
-        // Instantiate, so this goes on from the confirmation's callback: RedPack.Open.
-        RedPackManager.packList[opened].Open(null);
-        Client.Until(() => RedPackManager.OpenedCount == opened + 1);
-        Client.Click(Welfare + "/RedPackView/Sprite_Reset");
-        Client.Until(() => RedPackManager.OpenedCount == 0);
-        Close();
+        var restore = Balance(PLAYER.Currrencise[CurrenciesType.Gold], 0);
+        try
+        {
+            if (RedPackManager.OpenedCount > 0) Client.Click(Welfare + "/RedPackView/Sprite_Reset");
+            Client.Until(() => RedPackManager.OpenedCount == 0);
+            ClickOn(Pack(0));
+            ClickOn(BoxWith("for free").Find("Button_Yes").gameObject);
+            Client.Until(() => RedPackManager.OpenedCount == 1);
+            Assert.Equal("open" + RedPackManager.packList[0].star, Pack(0).GetComponent<UISprite>().spriteName);
+            ClickOn(Pack(1));
+            ClickOn(BoxWith("for 10 Diamond").Find("Button_Yes").gameObject);
+            ClickOn(BoxWith("Not enough diamonds").Find("Button_No").gameObject);
+            Assert.Equal(1, RedPackManager.OpenedCount);
+            Client.Click(Welfare + "/RedPackView/Sprite_Reset");
+            Client.Until(() => RedPackManager.OpenedCount == 0);
+        }
+        finally
+        {
+            restore();
+            Close();
+        }
     }
 
     [Fact]
@@ -90,7 +121,7 @@ public class WelfareTests
         var rows = OpenTab(3, "ScrollView/Grid");
         Assert.Equal(PLAYER.rewardLevelList.Count, rows.Length);
         Assert.Equal(2, PLAYER.rewardLevelList[0].State);
-        ClickRow("ScrollView/Grid", 0, "Sprite_GetBtn");
+        Assert.False(UICamera.Click(Client.WaitFor(Welfare + "/ScrollView/Grid").transform.GetChild(0).Find("Sprite_GetBtn").gameObject));
         Client.Frames(20);
         Assert.Equal(0, PLAYER.ReceiveLevel);
         rows = OpenTab(4, "ScrollView/Grid");
@@ -167,6 +198,376 @@ public class WelfareTests
         }
         option.OnClose();
         Assert.False(UI.IsPanelVisible<Panel_Option>());
+    }
+
+    const string Entry = "Panel_ActivityEntry(Clone)";
+
+    // The blank's template tab keeps its own name where the prefab's is named after the first tab, so the
+    // calendar is read on the second tab ("2"), clicked afresh.
+    static Transform OpenCalendar()
+    {
+        Ready();
+        Client.Click("Widget_Function/Sprite_Activity");
+        if (Client.WaitFor(Entry + "/TabGroup/2").GetComponent<UIToggle>().value) Client.Click(Entry + "/TabGroup/2");
+        Client.Click(Entry + "/TabGroup/2");
+        return Client.WaitFor(Entry + "/ScrollView/grid").transform;
+    }
+
+    [Fact]
+    public void S2_activity_calendar_joins_the_team_tower_from_the_details_and_comes_back_after()
+    {
+        var rows = OpenCalendar();
+        Assert.Contains("Team tower", Client.Screen(Entry + "/ScrollView/grid"));
+        ClickOn(rows.GetChild(0).Find("Sprite_Check").gameObject);
+        Assert.Contains("Team tower", Client.Screen("Panel_ActivityDetail(Clone)/Label_Title"));
+        Client.Click("Panel_ActivityDetail(Clone)/Sprite_Join");
+        Assert.True(UI.IsPanelVisible<Panel_TeamDungeonItem>());
+        Assert.False(UI.IsPanelVisible<Panel_ActivityEntry>());
+        Client.Click("Panel_TeamDungeonItem(Clone)/Sprite_Close");
+        Assert.True(UI.IsPanelVisible<Panel_ActivityEntry>());
+        Client.Click(Entry + "/Sprite_Close");
+        Assert.False(UI.IsPanelVisible<Panel_ActivityEntry>());
+    }
+
+    [Fact]
+    public void S2_activity_calendar_keeps_a_level_locked_row_shut_and_refuses_the_exp_field_without_a_ticket()
+    {
+        var rows = OpenCalendar();
+        try
+        {
+            var locked = rows.GetChild(1);
+            Assert.Contains("Level [ff0000]99", Client.Screen(Entry + "/ScrollView/grid"));
+            Assert.Equal("btn_new_gray", locked.Find("Sprite_Join").GetComponent<UISprite>().spriteName);
+            UICamera.Click(locked.Find("Sprite_Join").gameObject);
+            Client.Frames(5);
+            Assert.True(UI.IsPanelVisible<Panel_ActivityEntry>());
+            Assert.False(PLAYER.IsInDungeonMode());
+            int map = PLAYER.WrapToWorldMapIndex;
+            ClickOn(rows.GetChild(2).Find("Sprite_Join").gameObject);
+            Assert.Contains("You need a ticket.", Client.Screen());
+            Assert.Equal(map, PLAYER.WrapToWorldMapIndex);
+        }
+        finally
+        {
+            if (UI.IsPanelVisible<Panel_ActivityEntry>()) Client.Click(Entry + "/Sprite_Close");
+        }
+    }
+
+    [Fact]
+    public void S11_goddess_pool_takes_gold_pays_more_back_then_the_diamond_pool_asks_for_a_top_up()
+    {
+        Ready();
+        const string Pool = "Panel_GoddessPool(Clone)";
+        Client.Until(() => GoddessPool.curData != null, 30, "the goddess pool");
+        Assert.Equal(1, GoddessPool.curData.ID);
+        var restore = Balance(1000, 0);
+        try
+        {
+            Client.Click("Widget_Function/Sprite_GoddessPool");
+            Assert.Contains("Put in 1000 Gold", Client.Screen(Pool + "/Sprite_Btn"));
+            Client.Click(Pool + "/Sprite_Btn");
+            Client.Until(() => GoddessPool.state == 1);
+            Assert.Contains("Collect 1500 Gold", Client.Screen(Pool + "/Sprite_Btn"));
+            Client.Click(Pool + "/Sprite_Btn");
+            Client.Until(() => GoddessPool.curData.ID == 2);
+            Assert.Equal(0, GoddessPool.state);
+            Client.Click(Pool + "/Sprite_Close");
+            Client.Click("Widget_Function/Sprite_GoddessPool");
+            Assert.Contains("Put in 100 Diamond", Client.Screen(Pool + "/Sprite_Btn"));
+            Client.Click(Pool + "/Sprite_Btn");
+            Assert.True(UI.IsPanelVisible<Panel_VIP>());
+            Assert.Equal(0, GoddessPool.state);
+        }
+        finally
+        {
+            restore();
+            UI.SetVisiblePanel<Panel_VIP>(false, false);
+            UI.SetVisiblePanel<Panel_GoddessPool>(false, false);
+        }
+    }
+
+    [Fact]
+    public void S14_the_share_reward_is_taken_once_a_day()
+    {
+        Ready();
+        const string Share = "Panel_FBShare(Clone)";
+        try
+        {
+            Client.Click("Widget_Action/Sprite_FB");
+            Client.Click(Share + "/Sprite_Share");
+            Client.Until(() => Singleton<SDKUtil>.inst.LastFBTime != string.Empty, 10, "the share reward");
+            Assert.Contains("Shared today", Client.Screen(Share + "/Sprite_Share"));
+            Client.Click(Share + "/Sprite_Share");
+            Assert.Contains("You already took today's share reward.", Client.Screen());
+            Client.Click(Share + "/Sprite_Close");
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_FBShare>(false, false);
+        }
+        Assert.False(UI.IsPanelVisible<Panel_FBShare>());
+    }
+
+    const string Ranks = "Panel_Ranks(Clone)";
+
+    // The rankings open from the honour battle window, which needs a camp: joined as the camp window
+    // does (its opener is the guild button's art).
+    static Transform OpenRanks()
+    {
+        JoinCamp();
+        Client.Click("Widget_Action/Sprite_HonorBattle");
+        Client.Click("Panel_HonorBattle(Clone)/Rank");
+        return Client.WaitFor(Ranks + "/Tree/Grid").transform;
+    }
+
+    static void JoinCamp()
+    {
+        Ready();
+        if (!PLAYER.IsAlreadyJoin)
+        {
+            var select = UI.GetPanel<Panel_CampSelect>();
+            select.Init(false);
+            select.SetVisible(true);
+            Client.Click("Panel_CampSelect(Clone)/Sprite_selectR");
+            Client.Click("Panel_MessageBoxInfo1(Clone)/Button_Yes");
+            Client.Until(() => PLAYER.IsAlreadyJoin, 30, "a camp");
+            UI.SetVisiblePanel<Panel_CampSelect>(false, false);
+            UI.SetVisiblePanel<Panel_Camp>(false, false);
+        }
+    }
+
+    static void CloseRanks()
+    {
+        UI.SetVisiblePanel<Panel_Ranks>(false, false);
+        UI.SetVisiblePanel<Panel_HonorBattle>(false, false);
+        UI.ReleaseWait();
+        Client.Frames(2);
+    }
+
+    [Fact]
+    public void V1_honour_ranks_show_the_top_three_of_the_players_camp_only()
+    {
+        try
+        {
+            OpenRanks();
+            string[] mine = PLAYER.campType == Util.CampType.ROYAL ? new[] { "Boris", "Ceda", "Tove" } : new[] { "Aldo", "Rinne", "Mara" };
+            string[] other = PLAYER.campType == Util.CampType.ROYAL ? new[] { "Aldo", "Rinne", "Mara" } : new[] { "Boris", "Ceda", "Tove" };
+            Client.Until(() => Client.Screen(Ranks + "/Content/Honor/Grid").Contains(mine[2]), 10, "the honour ranks");
+            string grid = Client.Screen(Ranks + "/Content/Honor/Grid");
+            foreach (string name in mine) Assert.Contains(name, grid);
+            foreach (string name in other) Assert.DoesNotContain(name, grid);
+            Assert.Equal(-1, Singleton<HonorBattleManager>.inst.RankOwnInfo.Rank);
+            Client.Click(Ranks + "/Sprite_Close");
+            Assert.False(UI.IsPanelVisible<Panel_Ranks>());
+        }
+        finally
+        {
+            CloseRanks();
+        }
+    }
+
+    [Fact]
+    public void V2_family_ranks_of_a_camp_come_with_the_players_own_family_bar()
+    {
+        try
+        {
+            var tree = OpenRanks();
+            ClickOn(tree.GetChild(1).Find("Sprite_Item").gameObject);
+            var child = tree.GetChild(1).Find("Grid").GetChild(PLAYER.campType == Util.CampType.ROYAL ? 1 : 0);
+            ClickOn(child.Find("Sprite_BG").gameObject);
+            Client.Until(() => Client.Screen(Ranks).Contains("Total contribution"), 10, "the family ranks");
+            Assert.Equal(FamilyManager.Inst.RankList.Count, Client.WaitFor(Ranks + "/Content/Family/Grid").transform.Cast<Transform>().Count(t => t.gameObject.activeSelf));
+        }
+        finally
+        {
+            CloseRanks();
+        }
+    }
+
+    [Fact]
+    public void V3_the_family_war_entry_ranks_the_camps_families_of_the_week()
+    {
+        JoinCamp();
+        var restore = Balance(1000, PLAYER.Currrencise[CurrenciesType.Diamond]);   // the creation's price
+        try
+        {
+            var camp = UI.GetPanel<Panel_Camp>();   // the guild button's art opens it
+            camp.Init(0);
+            camp.SetVisible(true);
+            Client.Click("Panel_Camp(Clone)/Tab/Family");
+            if (FamilyManager.Inst.RealTimeFamilyId == -1)
+            {
+                Client.Click("Panel_Camp(Clone)/Family/List/Create");
+                Client.Type("Panel_FamilyCreate(Clone)/Title/Input", "Oaks");
+                Client.Click("Panel_FamilyCreate(Clone)/Sprite_Create");
+            }
+            Client.Until(() => FamilyManager.Inst.CurInfo != null && UI.IsPanelVisible<Panel_FamilyDetail>(), 10, "the family");
+            string mine = FamilyManager.Inst.CurInfo.Name;
+            Client.Click("Panel_FamilyDetail(Clone)/Sprite_Battle");
+            Client.Click("Panel_FamilyBattleEntry(Clone)/Sprite_Rank");
+            Client.Until(() => Client.Screen(Ranks + "/Content/Week/Grid").Contains(mine), 10, "the week's ranks");
+            Assert.Contains("Weekly war", Client.Screen(Ranks + "/Tree"));
+            Assert.DoesNotContain("Honor", Client.Screen(Ranks + "/Tree"));
+            Assert.Equal(PLAYER.campType == Util.CampType.ROYAL ? 4 : 3, FamilyBattleManager.inst.RankType);
+        }
+        finally
+        {
+            restore();
+            CloseRanks();
+            UI.SetVisiblePanel<Panel_FamilyBattleEntry>(false, false);
+            if (FamilyManager.Inst.RealTimeFamilyId != -1)
+            {
+                FamilyManager.Inst.Quit();
+                Client.Click("Panel_MessageBoxInfo1(Clone)/Button_Yes");
+                Client.Until(() => FamilyManager.Inst.RealTimeFamilyId == -1, 10, "the family left");
+            }
+            UI.SetVisiblePanel<Panel_FamilyDetail>(false, false);
+            UI.SetVisiblePanel<Panel_Camp>(false, false);
+            Client.Frames(2);
+        }
+    }
+
+    [Fact]
+    public void V4_family_dungeon_ranks_list_the_first_clears_then_the_best_single_hits()
+    {
+        try
+        {
+            var tree = OpenRanks();
+            var dungeon = tree.GetChild(3);
+            ClickOn(dungeon.Find("Sprite_Item").gameObject);
+            ClickOn(dungeon.Find("Grid").GetChild(0).Find("Sprite_BG").gameObject);
+            Client.Until(() => Client.Screen(Ranks + "/Content/FamilyDungeon/FastPass/Grid").Contains("Ravens"), 10, "the first clears");
+            Assert.Contains("Leader Aldo", Client.Screen(Ranks + "/Content/FamilyDungeon/FastPass/Grid"));
+            ClickOn(dungeon.Find("Grid").GetChild(1).Find("Sprite_BG").gameObject);
+            Client.Until(() => Client.Screen(Ranks + "/Content/FamilyDungeon/SingleDamage/Grid").Contains("Ceda"), 10, "the best hits");
+            Assert.Null(Player.ScreenText.Find(Ranks + "/Content/FamilyDungeon/FastPass/Grid"));
+            Assert.Equal(10000, FamilyDungeonManager.Inst.MSingleHis.Rank);   // not among them
+        }
+        finally
+        {
+            CloseRanks();
+        }
+    }
+
+    [Fact]
+    public void V6_couples_rank_lists_the_happiest_couples_without_the_players_bar()
+    {
+        try
+        {
+            var tree = OpenRanks();
+            ClickOn(tree.GetChild(2).Find("Sprite_Item").gameObject);
+            Client.Until(() => WeddingManager.inst.rankings.Count == 2, 10, "the couples");
+            string grid = Client.Screen(Ranks + "/Content/Happiness/Grid");
+            Assert.Contains("Aldo", grid);
+            Assert.Contains("Happiness 520", grid);
+            Assert.Contains("Ceda", grid);
+            Assert.Equal(-1, WeddingManager.inst.myRankingInfo.rank);
+        }
+        finally
+        {
+            CloseRanks();
+        }
+    }
+
+    [Fact]
+    public void S16_free_raid_tickets_are_taken_once_from_the_activity_popup_then_the_row_is_ticked()
+    {
+        Ready();
+        Client.Until(() => ActivityManager.questList.Exists(q => q.Name == "Free raid tickets"), 30, "the activity quests");
+        var quest = ActivityManager.questList.Find(q => q.Name == "Free raid tickets");
+        try
+        {
+            Client.Click("Widget_Function/Sprite_Journal");
+            var row = Client.WaitFor("Panel_Activity(Clone)/ScrollView/grid").transform.Cast<Transform>().First(r => r.Find("Label_Name").GetComponent<UILabel>().text == quest.Name);
+            Assert.Equal("0/1", row.Find("Label_Count").GetComponent<UILabel>().text);
+            ClickOn(row.Find("Sprite_Func").gameObject);
+            Assert.Contains("Raid tickets", Client.Screen("Panel_ActivityReward(Clone)/Label_Num"));
+            Client.Click("Panel_ActivityReward(Clone)/Sprite_Btn");
+            Client.Until(() => quest.MyState == ActivityState.Finish);
+            Client.Until(() => Client.Screen().Contains("Raid tickets x2"), 5, "the tickets");
+            Assert.False(UI.IsPanelVisible<Panel_ActivityReward>());
+            row = Client.WaitFor("Panel_Activity(Clone)/ScrollView/grid").transform.Cast<Transform>().First(r => r.Find("Label_Name").GetComponent<UILabel>().text == quest.Name);
+            Assert.Equal("1/1", row.Find("Label_Count").GetComponent<UILabel>().text);
+            Assert.Equal("ok", row.Find("Sprite_Func").GetComponent<UISprite>().spriteName);
+            Client.Click("Panel_Activity(Clone)/Sprite_Close");
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_ActivityReward>(false, false);
+            UI.SetVisiblePanel<Panel_Activity>(false, false);
+        }
+    }
+
+    [Fact]
+    public void S15_in_a_dungeon_the_reward_view_shows_what_the_stage_has_given_so_far()
+    {
+        Ready();
+        PLAYER.GetDungeonInfo(1001).Go();   // the Wolf Den's tile on the dungeon map
+        Client.Click("Panel_DungeonEntry(Clone)/Sprite_Enter");
+        Client.Until(() => Singleton<MapManager>.inst.zoneID == 2001 && PLAYER.CurrentActor != null, 20, "the dungeon");
+        try
+        {
+            Client.Click("Widget_LeaveDungeon/Sprite_CheckReward");
+            Assert.True(UI.IsPanelVisible<Panel_PVEReward>());
+            Assert.Contains("Exp +" + PLAYER.PVEExp, Client.Screen("Panel_PVEReward(Clone)/Label_Exp"));
+            Assert.Equal(PLAYER.PVERewards.Count, Client.WaitFor("Panel_PVEReward(Clone)/ScrollView/Grid").transform.childCount);
+            Client.Click("Panel_PVEReward(Clone)/Sprite_Close");
+            Assert.False(UI.IsPanelVisible<Panel_PVEReward>());
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_PVEReward>(false, false);
+            Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
+            Client.Click("Panel_MessageBox(Clone)/Button_Yes");
+            Client.WaitFor("Panel_DungeonRes(Clone)/Label_ExpVal", 10);
+            UI.GetPanel<Panel_DungeonRes>().CloseUI = true;   // the tap that sets it is not in the tree
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null, 20, "the way back");
+        }
+    }
+
+    [Fact]
+    public void S8_first_recharge_pack_stays_locked_while_unpaid_then_is_claimed_once_the_top_up_is_paid()
+    {
+        Ready();
+        var gift = (GiftPack1)GiftPackManager.GetGiftByName("FirReward");
+        const string Recharge = "Panel_WelfareActivity(Clone)";
+        try
+        {
+            Client.Click("Widget_Function/Sprite_Recharge");
+            // Pick the first-recharge tab afresh: another pack's tab may be the current one.
+            var tab = Client.WaitFor(Recharge + "/ScrollView1/grid/1").GetComponent<UIToggle>();
+            if (tab.value) Client.Click(Recharge + "/ScrollView1/grid/1");
+            Client.Click(Recharge + "/ScrollView1/grid/1");
+            Assert.Same(gift, GiftPackManager.curGiftPack);
+            // A top-up that another test paid may have opened the pack already.
+            if (gift.State == 0)
+            {
+                Assert.Contains("Top up now", Client.Screen(Recharge + "/Label_Gift1Pay"));
+                int orders = PlatformSDK.PlatformSdk.Orders.Count;
+                Client.Click(Recharge + "/Sprite_Gift1Pay");
+                var item = Client.WaitFor("Panel_VIP(Clone)/Content/ScrollView/Grid").GetComponentsInChildren<ListItem_VIPItem>().First(i => i.Info.Tag == 1);
+                ClickOn(item.transform.Find("bg").gameObject);
+                Assert.Equal(orders + 1, PlatformSDK.PlatformSdk.Orders.Count);
+                Assert.Equal(PlatformSDK.PayState.Unpaid, PlatformSDK.PlatformSdk.Orders.Last().State);
+                Assert.Equal(0, gift.State);
+                Assert.Contains("Top up now", Client.Screen(Recharge + "/Label_Gift1Pay"));
+                PlatformSDK.PlatformSdk.SetPaidForTest(PlatformSDK.PlatformSdk.Orders.Last().OrderId);
+                Client.Until(() => gift.State == 1, 10, "the pack opened by the paid top-up");
+                UI.SetVisiblePanel<Panel_VIP>(false, false);
+            }
+            Client.Frames(5);
+            Assert.Contains("Claim", Client.Screen(Recharge + "/Label_Gift1Pay"));
+            Client.Click(Recharge + "/Sprite_Gift1Pay");
+            Client.Until(() => gift.State == 2, 10, "the claim");
+            Assert.Null(Player.ScreenText.Find(Recharge + "/ScrollView1/grid/1"));
+            Client.Click(Recharge + "/Sprite_Close");
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_VIP>(false, false);
+            UI.SetVisiblePanel<Panel_WelfareActivity>(false, false);
+        }
+        Assert.False(UI.IsPanelVisible<Panel_WelfareActivity>());
     }
 
 }

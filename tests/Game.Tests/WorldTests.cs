@@ -1,13 +1,15 @@
 using System.Linq;
+using DataProperty;
 using Player;
 using Share;
 using UnityEngine;
+using UnityEngine.Internal;
 using Xunit;
 
 // Jobs of jobs.md sections D (world, movement, combat), E (character sheet, job, titles) and J (skills).
 public class WorldTests
 {
-    const string Hud = "Panel_PlayerInfoSimple(Clone)/action/";
+    const string Hud = "Panel_PlayerInfoSimple(Clone)/Widget_Action/";
 
     // Panel_RoleInfo opens as the HUD menu's Sprite_Char opens it (Widget_Action_new.OnMenuClick). On the
     // engine stand-in its preview model (a blank shader_mananger) throws after the panel is shown, and
@@ -109,6 +111,7 @@ public class WorldTests
         UIToggle.current = tab;
         tab.value = true;
         sheet.OnTabChange();
+        UIToggle.current = null;
         Client.Frames(2);
         Transform grid = sheet.transform.Find("Title/ScrollView/Grid");
         Assert.True(UICamera.Click(grid.Find("1").gameObject));
@@ -146,5 +149,283 @@ public class WorldTests
         UI.GetPanel<Panel_ChangeName>().SetVisible(true);
         Client.Type("Panel_ChangeName(Clone)/Input", name);
         Client.Click("Panel_ChangeName(Clone)/Sprite_Confirm");
+    }
+
+    const int Town = 2, Field = 4, Poring = 90001;
+
+    static Actor ActorOf(int id) { return Singleton<CharacterManager>.inst.GetActor(id); }
+
+    // Waits until the zone has loaded (MapManager.OnEnterZone has run) with the player in it.
+    static void Loaded(int zone)
+    {
+        Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30, "zone " + zone);
+        Client.Frames(10);
+    }
+
+    static void ToZone(int zone)
+    {
+        NET.GAME_REQ.MoveZone(zone, 0);
+        Loaded(zone);
+    }
+
+    [Fact]
+    public void The_character_sheet_opens_from_the_HUD_menu_with_the_players_level_job_and_power()
+    {
+        Client.InZone();
+        try
+        {
+            Client.Click(Hud + "Sprite_Char");
+            Assert.True(UI.IsPanelVisible<Panel_RoleInfo>());
+            string sheet = Client.Screen("Panel_RoleInfo(Clone)");
+            Assert.Contains("Label_Levell: label \"Lv." + PLAYER.CurrentActorInfo.level + "\"", sheet);
+            Assert.Contains("Label_PowerValue: label \"Power:" + PLAYER.Power + "\"", sheet);
+            Assert.Contains("Sprite_JobIcon: sprite " + PLAYER.CurrentActor.jobData.GetString("Icon"), sheet);
+            Assert.Contains("Label_Name: label \"" + PLAYER.CurrentActorInfo.name + "\"", sheet);
+        }
+        finally { CloseSheet(); }
+        Assert.False(UI.IsPanelVisible<Panel_RoleInfo>());
+    }
+
+    [Fact]
+    public void The_job_changes_from_the_sheet_after_yes_and_a_job_above_the_players_level_is_refused()
+    {
+        Client.InZone();
+        var character = Client.Server.Accounts["tester"].Characters.First(c => c.uid == PLAYER.current_character_uid);
+        const string job = "Panel_JobChangingNew(Clone)/", confirm = "Panel_JobChangingConfirm(Clone)/";
+        try
+        {
+            OpenSheet();
+            Client.Click("Panel_RoleInfo(Clone)/Sprite_JobInfo");
+            string next = Client.Screen("Panel_JobChangingNew(Clone)");
+            Assert.Contains("Label_NextJob: label \"Knight\"", next);
+            Assert.Contains("[00FF00]Level 1 or higher", next);
+            // The other branch (Assassin) asks for level 5.
+            Client.Click(job + "Button_Switch");
+            Assert.Contains("[FF0000]Level 5 or higher", Client.Screen(job + "Label_Condition"));
+            Client.Click(job + "Button_Change");
+            Client.Click(confirm + "Button_Yes");
+            Client.Frames(10);
+            Assert.Equal("ChuXinZ", PLAYER.CurrentActor.Info.jobID);
+            Assert.True(UI.IsPanelVisible<Panel_JobChangingConfirm>());
+            Client.Click(confirm + "Button_No");
+            Client.Click(job + "Button_Switch");
+            Client.Click(job + "Button_Change");
+            Assert.Contains("Novice -> Knight", Client.Screen(confirm + "Label_Text"));
+            Client.Click(confirm + "Button_Yes");
+            Client.Until(() => PLAYER.CurrentActor.Info.jobID == "QiShi", 10, "the knight");
+            Assert.Equal("QiShi", character.jobID);
+            Assert.Equal(3, PLAYER.CurrentActor.jobData.ID);
+            Assert.False(UI.IsPanelVisible<Panel_JobChangingNew>());
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_JobChangingConfirm>(false);
+            UI.SetVisiblePanel<Panel_JobChangingNew>(false);
+            CloseSheet();
+            // Back to the novice for the other tests: the same request with the first job.
+            if (PLAYER.CurrentActor.Info.jobID != "ChuXinZ")
+            {
+                new JobChangingInfo(DataListManager.inst.GetData("Job", "ChuXinZ")).Change();
+                Client.Until(() => PLAYER.CurrentActor.Info.jobID == "ChuXinZ", 10, "the novice again");
+            }
+        }
+    }
+
+    [Fact]
+    public void The_become_stronger_guide_opens_from_the_HUD_and_shows_each_tabs_conditions()
+    {
+        Client.InZone();
+        try
+        {
+            Client.Click("Panel_PlayerInfoSimple(Clone)/Widget_Function/Sprite_Stronger");
+            Assert.True(UI.IsPanelVisible<Panel_Stronger>());
+            var panel = UI.GetPanel<Panel_Stronger>();
+            Assert.True(panel.transform.Find("Equip").gameObject.activeSelf);
+            Assert.False(panel.transform.Find("Skill").gameObject.activeSelf);
+            var skills = panel.GetComponentsInChildren<ListItem_StrongerItem>().First(i => i.Info.Name == "skill");
+            Assert.True(UICamera.Click(skills.transform.Find("Sprite_Bg").gameObject));
+            Client.Frames(2);
+            Assert.True(panel.transform.Find("Skill").gameObject.activeSelf);
+            Assert.False(panel.transform.Find("Equip").gameObject.activeSelf);
+            Assert.Contains("3 pieces at 5 or more", Client.Screen("Panel_Stronger(Clone)/Skill"));
+            Client.Click("Panel_Stronger(Clone)/Sprite_Close");
+        }
+        finally { UI.SetVisiblePanel<Panel_Stronger>(false); Client.Frames(2); }
+        Assert.False(UI.IsPanelVisible<Panel_Stronger>());
+    }
+
+    [Fact]
+    public void A_rise_in_battle_power_shows_on_the_HUD_with_the_power_change_tip()
+    {
+        Client.InZone();
+        Client.Until(() => PLAYER.Power > 0, 10, "the battle power");
+        int before = PLAYER.Power;
+        // A skill level up raises the power (the server then sends POWER).
+        PLAYER.RequestSkillLevelUp(1103, null);
+        Client.Until(() => PLAYER.Power == before + 10, 10, "the new power");
+        Client.Frames(2);
+        Assert.Contains("\"Power:" + (before + 10) + "\"", Client.Screen("Panel_PlayerInfoSimple(Clone)/Widget_Hud_Player/Label_power"));
+        Assert.NotNull(PLAYER.BeforePowerTip);
+        Assert.Contains("\"+10\"", Client.Screen("Widget_CalPower(Clone)/Up"));
+    }
+
+    [Fact]
+    public void A_move_from_the_zone_list_loads_the_field_with_its_monsters_and_the_town_without_them()
+    {
+        Client.InZone();
+        try
+        {
+            UI.SetVisiblePanel<Panel_ZoneList>(true);
+            Client.Frames(2);
+            var field = UI.GetPanel<Panel_ZoneList>().GetComponentsInChildren<ListItem_ZoneMoveBtn>().First(i => i.Zone_ID == Field);
+            Assert.True(UICamera.Click(field.gameObject));
+            Loaded(Field);
+            Assert.Equal("Zone", Application.loadedLevelName);
+            Client.Until(() => ActorOf(Poring), 10, "the Poring");
+            Assert.Equal("Poring", ActorOf(Poring).Info.name);
+            Assert.Equal(100, ActorOf(Poring).Info.hp);
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_ZoneList>(false);
+            ToZone(Town);
+        }
+        Assert.Null(ActorOf(Poring));
+        Assert.Equal(Town, Singleton<MapManager>.inst.zoneID);
+    }
+
+    [Fact]
+    public void The_world_map_warp_takes_the_player_to_the_field()
+    {
+        Client.InZone();
+        try
+        {
+            var map = UI.GetPanel<Panel_WorldMap>();
+            // What a map button of the world map starts (WorldMapInfo.Wrap); its areas are picked by a
+            // raycast on the map's art, which is not shipped.
+            map.StartCoroutine(map.WrapToMap(Field));
+            Client.Until(() => PLAYER.CurrentActor.State == Util.CharacterState.WRAP, 5, "the warp");
+            Loaded(Field);
+            Assert.Equal(Util.CharacterState.IDLE, PLAYER.CurrentActor.State);
+            Assert.Equal(-1, PLAYER.WrapToWorldMapIndex);
+        }
+        finally { ToZone(Town); }
+    }
+
+    [Fact]
+    public void A_skill_hurts_the_monster_in_the_field_a_tap_in_its_cooldown_does_not_and_the_attack_button_targets_it()
+    {
+        Client.InZone();
+        try
+        {
+            ToZone(Field);
+            Client.Until(() => ActorOf(Poring), 10, "the Poring");
+            var slot = Client.Until(() => PLAYER.mESkillSlots.FirstOrDefault(s => s.SkillInfo?.skillID == 1102), 10, "the whirlwind slot");
+            Assert.True(UICamera.Click(slot.gameObject));
+            Client.Until(() => ActorOf(Poring).Info.hp == 70, 10, "the whirlwind");
+            Assert.True(slot.IsOnCD);
+            Assert.True(UICamera.Click(slot.gameObject));
+            Client.Frames(15);
+            Assert.Equal(70, ActorOf(Poring).Info.hp);
+            Assert.Null(PLAYER.CurrentActor.TargetActor);
+            Client.Click("Panel_Attack(Clone)/Button_Attack");
+            Client.Until(() => PLAYER.CurrentActor.TargetActor == ActorOf(Poring), 10, "the attack's target");
+        }
+        finally { ToZone(Town); }
+    }
+
+    [Fact]
+    public void A_dead_player_without_diamonds_is_refused_the_paid_revive_and_recalls_home()
+    {
+        Client.InZone();
+        try
+        {
+            // What a killing hit calls (Actor.OnHit); no monster attacks in town.
+            PLAYER.CurrentActor.OnDead();
+            Client.Frames(2);
+            Assert.True(UI.IsPanelVisible<Panel_Dead>());
+            Assert.Equal(0, PLAYER.Currrencise[CurrenciesType.Diamond]);
+            Client.Click("Panel_Dead(Clone)/Sprite_Revive");
+            Assert.Contains("Not enough diamonds.", Client.Screen("Panel_MessageBox(Clone)"));
+            Client.Click("Panel_MessageBox(Clone)/Button_No");
+            Assert.True(PLAYER.CurrentActor.IsDead);
+            Client.Click("Panel_Dead(Clone)/Sprite_Recall");
+            Client.Until(() => PLAYER.CurrentActor.State == Util.CharacterState.IDLE, 10, "the revive");
+            Assert.False(UI.IsPanelVisible<Panel_Dead>());
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_Dead>(false);
+            Client.Frames(2);
+        }
+    }
+
+    [Fact]
+    public void The_joystick_runs_the_player_the_way_it_is_pushed_and_letting_go_stops_him()
+    {
+        Client.InZone();
+        float x = PLAYER.CurrentActor.transform.position.x, z = PLAYER.CurrentActor.transform.position.z;
+        // The joystick shows while a finger is held on the ground (FrameWork_Zone.ProcessInput); that
+        // hold is found by a raycast on the ground, which the engine stand-in does not hit.
+        bool shown = PLAYER.Joystick.enable;
+        if (!shown) PLAYER.EnableJoystick();
+        // The VirtualJoystick prefab carries PlayerJoystick; its blank gets it at its first lookup.
+        Assert.NotNull(PLAYER.PlayersJoystick);
+        try
+        {
+            // The joystick stand-in takes its axis from held arrow keys.
+            Host.Key(KeyCode.RightArrow, true);
+            try
+            {
+                Client.Until(() => PLAYER.CurrentActor.State == Util.CharacterState.RUN, 5, "the run");
+                Client.Frames(20);
+            }
+            finally { Host.Key(KeyCode.RightArrow, false); }
+            Client.Until(() => PLAYER.CurrentActor.State == Util.CharacterState.IDLE, 5, "the stop");
+            Assert.True(PLAYER.CurrentActor.transform.position.x > x + 1);
+            Assert.Equal(z, PLAYER.CurrentActor.transform.position.z, 2);
+            // Back to where he stood.
+            Host.Key(KeyCode.LeftArrow, true);
+            try { Client.Until(() => PLAYER.CurrentActor.transform.position.x < x + 0.5f, 5, "the way back"); }
+            finally { Host.Key(KeyCode.LeftArrow, false); }
+            Client.Until(() => PLAYER.CurrentActor.State == Util.CharacterState.IDLE, 5, "the stop");
+        }
+        finally { if (!shown) PLAYER.DisableJoystick(true); }
+    }
+
+    [Fact]
+    public void Auto_hunt_switched_on_in_the_field_fights_the_target_and_is_not_offered_in_town()
+    {
+        Client.InZone();
+        const string toggle = Hud + "Toggle_AutoHunt";
+        Assert.Null(ScreenText.Find(toggle));
+        try
+        {
+            ToZone(Field);
+            var action = UI.GetPanel<Panel_PlayerInfoSimple>().action;
+            // The monster is picked first (a tap on it is a raycast; the attack button picks it too).
+            Client.Click("Panel_Attack(Clone)/Button_Attack");
+            Client.Until(() => PLAYER.CurrentActor.TargetActor, 10, "the target");
+            Client.Click(toggle);
+            Assert.Contains("toggle on", Client.Screen(toggle));
+            // What the toggle's change calls in its prefab wiring.
+            action.OnToggle_AutoHunt();
+            action.AutoHuntMode_Switch();
+            Assert.True(PLAYER.auto_hunt);
+            Assert.True(PLAYER.auto_hunt_mode);
+            // Auto-hunt fights the target with the first skill that is ready (Actor.UpdateAutoAttack).
+            var bash = PLAYER.mESkillSlots.First(s => s.SkillInfo?.skillID == 1101);
+            Client.Until(() => bash.IsOnCD, 10, "the auto cast");
+            Client.Click(toggle);
+            action.OnToggle_AutoHunt();
+            action.AutoHuntMode_Switch();
+            Assert.False(PLAYER.auto_hunt);
+            Assert.False(PLAYER.auto_hunt_mode);
+        }
+        finally
+        {
+            PLAYER.auto_hunt = PLAYER.auto_hunt_mode = false;
+            ToZone(Town);
+        }
     }
 }

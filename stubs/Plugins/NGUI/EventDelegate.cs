@@ -57,7 +57,8 @@ public class EventDelegate
         {
             EventDelegate del = list[i];
             if (del == null) { ++i; continue; }
-            del.Execute();
+            // Outside the editor NGUI logs a callback's exception and goes on.
+            try { del.Execute(); } catch (System.Exception ex) { Debug.LogError((ex.InnerException ?? ex).ToString()); }
             if (i >= list.Count) break;
             if (list[i] != del) continue;
             if (del.oneShot) { list.RemoveAt(i); continue; }

@@ -58,6 +58,7 @@ public class UICamera : MonoBehaviour
     {
         if (go == null || !go.activeInHierarchy) return false;
         foreach (UIButton b in go.GetComponents<UIButton>()) if (!b.isEnabled) return false;
+        foreach (Collider c in go.GetComponents<Collider>()) if (!c.enabled) return false; // no ray hits it
         return true;
     }
 

@@ -101,7 +101,8 @@ public class UISprite : UIBasicSprite
     UIAtlas mAtlas;
     string mSpriteName;
 
-    public UIAtlas atlas { get { return mAtlas; } set { mAtlas = value; } }
+    // A blank placeholder's sprite has the atlas its prefab gave it: a blank one.
+    public UIAtlas atlas { get { if (mAtlas == null && UnityEngine.Internal.Host.IsBlank(gameObject)) mAtlas = gameObject.AddComponent<UIAtlas>(); return mAtlas; } set { mAtlas = value; } }
     public string spriteName { get { return mSpriteName; } set { mSpriteName = value; } }
     public UISpriteData GetAtlasSprite() { return mAtlas != null ? mAtlas.GetSprite(mSpriteName) : null; }
 
