@@ -1,5 +1,5 @@
 // The project's Panel_ChristmasActivity (missing from the tree): the Christmas event window; tab 1
-// lists the Christmas 7-day gifts, the other tabs (exchange, mount, pet) are pages of the prefab.
+// lists the Christmas 7-day gifts, tab 2 the holiday exchange; the other tabs (mount, pet) are pages of the prefab.
 using UnityEngine;
 
 public class Panel_ChristmasActivity : IPanel
@@ -41,6 +41,14 @@ public class Panel_ChristmasActivity : IPanel
         mTab = tab;
         for (int i = 1; i <= 6; i++)
             transform.Find("Page" + i).gameObject.SetActive(i == tab);
+        if (tab == 2)   // the holiday exchange: one row a CardConversion recipe
+        {
+            Transform grid2 = transform.Find("Page2/ScrollView/Grid");
+            while (grid2.childCount > 0)
+                DestroyImmediate(grid2.GetChild(0).gameObject);
+            foreach (var gift in PLAYER.GetCardsFromChristmasGifts().Values)
+                UI.CreateListItem<ListItem_ChristmasExchange>(grid2).Init(gift);
+        }
         if (tab != 1)
             return;
         while (mGrid.childCount > 0)

@@ -36,7 +36,7 @@ public class Panel_PlayerInfoSimple : IPanel
         LeaveDungeon = transform.FindChild("Widget_LeaveDungeon").GetComponent<Widget_LeaveDungeon>();
         PassNow = transform.FindChild("Widget_PassNow").GetComponent<Widget_PassNow>();
         expBar = transform.FindChild("Widget_ExpBar").GetComponent<UISlider>();
-        team = transform.FindChild("Widget_Team").gameObject;
+        team = transform.FindChild("Widget_Team").GetComponent<Widget_Team>().gameObject;
         resource = transform.FindChild("Widget_Resource").gameObject;
         buffMine = UI.CreateObjectItem<Widget_BuffList>(transform);
         buffTarget = UI.CreateObjectItem<Widget_BuffList>(transform);

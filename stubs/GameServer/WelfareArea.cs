@@ -5,6 +5,7 @@
 // whatever needs a top-up or diamonds (the dividend, the wheels) is refused; the goddess pool takes no coin.
 using System;
 using System.Collections.Generic;
+using Message.Server.Barrack.Protocol.Client;
 using Message.Server.Game.Protocol.CZ;
 using Message.Server.Game.Protocol.ZC;
 
@@ -26,7 +27,8 @@ namespace GameServer
         static readonly string[][] Couples = { new[] { "Aldo", "Rinne", "520" }, new[] { "Boris", "Ceda", "300" } };
 
         readonly Action<object> send;
-        readonly Func<int> level;
+        readonly Func<PKS_BC_CHARACTER_INFO> character;
+        readonly World world;
         readonly Random random = new Random(7);
         readonly PKS_ZC_FIRST_SEVEN_DAILY seven = new PKS_ZC_FIRST_SEVEN_DAILY { MaxDay = 2 };
         readonly PKS_ZC_SIGNING_DAILY sign = new PKS_ZC_SIGNING_DAILY { MaxDay = 2, ReparationDay = 1, Month = DateTime.Now.Month };
@@ -35,14 +37,17 @@ namespace GameServer
         DateTime shared;
         readonly PKS_ZC_CHRISTMAS_SEVEN_DAILY christmas = new PKS_ZC_CHRISTMAS_SEVEN_DAILY { MaxDay = 1 };
         readonly int[] stars = new int[RedPacks];
+        int offline;   // offline pieces not yet taken
         int redDaily, redHistory, redReset, pool = 1, poolBack, raidTaken;
         readonly string poolOpen = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
         bool loaded, codeUsed, activities;
 
-        public WelfareArea(Action<object> send, Func<int> level)
+        public WelfareArea(Action<object> send, Func<PKS_BC_CHARACTER_INFO> character, World world)
         {
-            this.send = send; this.level = level;
+            this.send = send; this.character = character; this.world = world;
         }
+
+        int level() => character().level;
 
         PKS_ZC_REDPACKET_WALL Wall()
         {
@@ -76,6 +81,16 @@ namespace GameServer
                     loaded = true;
                     send(Welfare());
                     send(new PKS_ZC_ACTIVITY_VALUE { ActivityValue = 0, BoxState = "00000" });
+                    // Back after an absence: one piece of offline experience per started hour, counted up to 6 hours.
+                    if (world.LeftAt.Remove(character().uid, out DateTime left))
+                    {
+                        int minutes = (int)(DateTime.Now - left).TotalMinutes, total = Math.Min(minutes, 360);
+                        offline = total / 60 + 1;
+                        send(new PKS_ZC_OFFLINE_REWARD_INFO { rewardCount = offline, totalOfflineMinuntes = total, offlineMinutes = minutes });
+                    }
+                    return false;
+                case PKS_CZ_BACK_TO_BARRACK _:
+                    world.LeftAt[character().uid] = DateTime.Now;
                     return false;
                 case PKS_CZ_GET_WELFARE _: send(Welfare()); return true;
                 case PKS_CZ_GET_FIRST_SEVEN_DAILY _:
@@ -135,7 +150,9 @@ namespace GameServer
                 case PKS_CZ_GET_DIAMOND_TURNTABLE_REWARD m:
                     send(new PKS_ZC_GET_TURNTABLE_REWARD { Result = 1, Group = m.Group }); return true;
                 case PKS_CZ_GET_OFFLINE_REWARD m:
-                    send(new PKS_ZC_GET_OFFLINE_REWARD { result = m.free ? 1 : 25 }); return true;
+                    send(new PKS_ZC_GET_OFFLINE_REWARD { result = offline == 0 ? 63 : m.free ? 1 : 25 });
+                    if (m.free) offline = 0;
+                    return true;
                 case PKS_CZ_GET_GODDESS_POOL _:
                     var get = new PKS_ZC_GET_GODDESS_POOL { Result = pool > GoddessPools ? PKS_ZC_GET_GODDESS_POOL.RESULT.ERROR : PKS_ZC_GET_GODDESS_POOL.RESULT.SUCCESS };
                     if (poolBack == 0) { poolBack = GoddessBack; get.Info = Pool(); }

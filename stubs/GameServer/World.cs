@@ -18,6 +18,7 @@ namespace GameServer
         public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>();
         public readonly Dictionary<int, Account> Tokens = new Dictionary<int, Account>();
         public readonly Dictionary<int, PKS_CB_CREATE_CHARACTER> Looks = new Dictionary<int, PKS_CB_CREATE_CHARACTER>();
+        public readonly Dictionary<int, System.DateTime> LeftAt = new Dictionary<int, System.DateTime>();   // when each character last left the world
         public int NextUid = 1000, NextToken = 5000;
         public string Host = "127.0.0.1";
         public int ZonePort = 8002, StartZone = 2;

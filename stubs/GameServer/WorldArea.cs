@@ -1,7 +1,8 @@
-// Stand-in for the game server's skills, titles, emotes, revive, combat (the field's one monster), battle power and job change: the answers
-// that keep state between requests or name the player. Rows mirror Resources/XML/Server (Skill, Title, Job).
+// Stand-in for the game server's skills, titles, emotes, revive, combat (the field's one monster, its exp and the level-ups), battle power and job change: the answers
+// that keep state between requests or name the player. Rows mirror Resources/XML/Server (Skill, Title, Job, Monster, exp).
 using System;
 using System.Collections.Generic;
+using Message.Server.Barrack.Protocol.Client;
 using Message.Server.Game.Protocol.CZ;
 using Message.Server.Game.Protocol.ZC;
 
@@ -16,16 +17,17 @@ namespace GameServer
         readonly Func<int> instanceId;
         readonly Func<PKS_ZC_CHARACTER_INFO> myInfo;
         readonly Action<string> setJob;
+        readonly Func<PKS_BC_CHARACTER_INFO> me;
         readonly int[] slots = (int[])FirstSkills.Clone();
         readonly Dictionary<int, int> levels = new Dictionary<int, int>();
         readonly HashSet<int> titles = new HashSet<int> { 1 };
         int worn = -1, zone, power = 1000, poringHp;
-        bool loaded;
-        const int Field = 4, Poring = 90001;
+        bool loaded, killed;
+        const int Field = 4, Poring = 90001, PoringExp = 10, Exp = 4;
 
-        public WorldArea(Action<object> send, Func<int> instanceId, Func<PKS_ZC_CHARACTER_INFO> myInfo, Action<string> setJob)
+        public WorldArea(Action<object> send, Func<int> instanceId, Func<PKS_ZC_CHARACTER_INFO> myInfo, Action<string> setJob, Func<PKS_BC_CHARACTER_INFO> me)
         {
-            this.send = m => send(Wire.Fill(m)); this.instanceId = instanceId; this.myInfo = myInfo; this.setJob = setJob;
+            this.send = m => send(Wire.Fill(m)); this.instanceId = instanceId; this.myInfo = myInfo; this.setJob = setJob; this.me = me;
         }
 
         PKS_ZC_SKILL_LIST SkillList()
@@ -41,7 +43,28 @@ namespace GameServer
         PKS_ZC_DAMAGE Hurt(int damage)
         {
             poringHp = Math.Max(0, poringHp - damage);
+            killed = poringHp == 0;
             return new PKS_ZC_DAMAGE { target_id = Poring, damage = damage, is_hit = true, hp_result = poringHp, type = poringHp > 0 ? PKS_ZC_DAMAGE.RESULT_TYPE.NONE : PKS_ZC_DAMAGE.RESULT_TYPE.DEAD };
+        }
+
+        // The kill's exp (Monster EXP) and, once the total reaches the level's end (exp "player": 100·N²), the level-up.
+        void Reward()
+        {
+            if (!killed) return;
+            killed = false;
+            var c = me();
+            c.exp += PoringExp;
+            var r = new PKS_ZC_REWARD { OwnerId = instanceId(), TargetId = Poring };
+            r.RewardId.Add(Exp); r.RewardNum.Add(PoringExp);
+            send(r);
+            var coins = new PKS_ZC_Currencies();
+            coins.Currencies.Add(new PKS_ZC_Coin { CoinNum = Exp, Count = c.exp });
+            int lv = Math.Max(1, c.level);
+            while (lv < 30 && c.exp >= 100 * lv * lv) lv++;
+            if (lv == Math.Max(1, c.level)) { send(coins); return; }
+            c.level = lv;
+            int id = instanceId();
+            send(new PKS_ZC_LEVELUP { instance_id = id, info = myInfo(), stat = new PKS_ZC_CHARACTER_STAT { instance_id = id }, nature = new PKS_ZC_NATURELIST { InstanceId = id }, currencies = coins });
         }
 
         /// <summary>True when the request is answered here.</summary>
@@ -120,11 +143,13 @@ namespace GameServer
                     var cast = new PKS_ZC_CHARACTER_SKILL { attacker_id = instanceId(), skill_id = m.skill_id, angleX = m.angleX, angleY = m.angleY, type = PKS_ZC_CHARACTER_SKILL.RESULT_TYPE.SUCCESS };
                     if (zone == Field && poringHp > 0) cast.damage_list.Add(Hurt(30));
                     send(cast);
+                    Reward();
                     return true;
                 case PKS_CZ_CHARACTER_ATTACK m:
                     var hit = new PKS_ZC_CHARACTER_ATTACK { attacker_id = instanceId(), attack_speed = 100 };
                     if (zone == Field && m.target_instance_id == Poring && poringHp > 0) hit.damage_list.Add(Hurt(10));
                     send(hit);
+                    Reward();
                     return true;
                 case PKS_CC_CHANGEJOB m:
                     send(new PKS_CC_CHANGEJOB { job = m.job, sex = m.sex, result = PKS_CC_CHANGEJOB.ResultType.Success });

@@ -35,8 +35,8 @@ namespace GameServer
         protected override void Handle(uint id, object req)
         {
             if (character != null && Quests.Handle(req)) return;
-            if (character != null && (world ??= new WorldArea(Send, () => instanceId, () => EnterZone(World.StartZone).myself.info, j => character.jobID = j)).Handle(req)) return;
-            if (character != null && (welfare ??= new WelfareArea(Send, () => character.level)).Handle(req)) return;
+            if (character != null && (world ??= new WorldArea(Send, () => instanceId, () => EnterZone(World.StartZone).myself.info, j => character.jobID = j, () => character)).Handle(req)) return;
+            if (character != null && (welfare ??= new WelfareArea(Send, () => character, World)).Handle(req)) return;
             if (character != null && (pets ??= new PetArea(Send, () => Math.Max(1, character.level))).Handle(req)) return;
             if ((items ??= new ItemsArea(Send, () => instanceId)).Handle(req)) return;
             if (character != null && (family ??= new FamilyArea(Send, () => character)).Handle(req)) return;

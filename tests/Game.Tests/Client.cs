@@ -76,7 +76,9 @@ static class Client
         {
             // What a test before may have left: a message box up, the toggle of a callback.
             UIToggle.current = null;
-            if (UI.IsPanelVisible<Panel_MessageBox>()) UI.GetPanel<Panel_MessageBox>().SetVisible(false, true);
+            foreach (Panel_MessageBox box in UnityEngine.Object.FindObjectsOfType(typeof(Panel_MessageBox)))
+                if (box.gameObject.activeInHierarchy) UnityEngine.Object.Destroy(box.gameObject);
+            Frames(1);
             return;
         }
         Start();

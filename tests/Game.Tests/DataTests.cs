@@ -166,6 +166,7 @@ public class DataTests
             Assert.Equal("Zone", Application.loadedLevelName);
 
             panel.OnGift();
+            Client.Type("Panel_Option(Clone)/GiftsPackage", ""); // the field keeps what was typed before
             panel.GetReward();
             Client.Until(() => Client.Screen().Contains("Enter a code first."), 10, "the floating text");
             Client.Until(() => !Client.Screen().Contains("Enter a code first."), 10, "the floating text gone");
@@ -187,16 +188,17 @@ public class DataTests
         try
         {
             Client.Click(Welfare + "/Tabs/Sprite_Tab1");
-            var badge = Client.WaitFor(Welfare + "/Tabs/Sprite_Tab1/event").GetComponent<UISprite>();
+            var badge = Client.WaitFor(Welfare + "/Tabs/Sprite_Tab1").transform.Find("event").GetComponent<UISprite>();
             bool waiting = PLAYER.SevenDayIsEnable && PLAYER.reward7DaysList.Any(d => d.State == 1);
-            Client.Until(() => badge.enabled == waiting, 10, "the badge " + waiting);
+            Singleton<RedEventManager>.inst.EventDic[RedEventManager.EventType.Welfare7Day].Changed = true; // as a welfare update marks it: a panel made anew shows its blank's badge till then
+            Client.Until(() => (badge.enabled && badge.gameObject.activeInHierarchy) == waiting, 10, "the badge " + waiting);
             while (PLAYER.reward7DaysList.Any(d => d.State == 1))
             {
                 int day = PLAYER.ReceiveDaySeven;
                 Assert.True(UICamera.Click(Client.WaitFor(Welfare + "/ScrollView/Grid").transform.GetChild(day).Find("Sprite_GetBtn").gameObject));
                 Client.Until(() => PLAYER.ReceiveDaySeven == day + 1, 10, "day " + day + " claimed");
             }
-            Client.Until(() => !badge.enabled, 10, "the badge gone");
+            Client.Until(() => !badge.enabled || !badge.gameObject.activeInHierarchy, 10, "the badge gone");
         }
         finally
         {

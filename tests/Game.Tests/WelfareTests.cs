@@ -287,6 +287,107 @@ public class WelfareTests
     }
 
     [Fact]
+    public void S7_back_from_the_barrack_the_offline_reward_shows_and_is_taken_once()
+    {
+        Ready();
+        int uid = PLAYER.current_character_uid;
+        UI.SetVisiblePanel<Panel_QuitToBarrack>(true);
+        Client.Frames(2);
+        UI.GetPanel<Panel_QuitToBarrack>().OnButton_Quit();
+        Client.Until(() => Application.loadedLevelName == "SelectCharacter", 90, "the barrack");
+        Assert.True(Client.Server.LeftAt.ContainsKey(uid));
+        Client.WaitFor("Panel_Barracks(Clone)/Button_Enter");
+        Client.Click("Panel_Barracks(Clone)/Button_Enter");
+        const string Offline = "Panel_OfflineExp(Clone)";
+        try
+        {
+            Client.Until(() => Application.loadedLevelName == "Zone" && PLAYER.CurrentActor != null && PLAYER.CurrentActorInfo.uid == uid, 120, "the zone");
+            Client.Until(() => UI.IsPanelVisible<Panel_OfflineExp>(), 30, "the offline reward");
+            Assert.False(Client.Server.LeftAt.ContainsKey(uid));
+            Assert.Contains("Away 0 min", Client.Screen(Offline));
+            Assert.Equal(1, UI.GetPanel<Panel_OfflineExp>().Piece);
+            // The double reward costs 5 diamonds a piece: without them the top-up is offered and nothing is taken.
+            Assert.Contains("Label_Diamond: label \"5\"", Client.Screen(Offline));
+            var restore = Balance(PLAYER.Currrencise[CurrenciesType.Gold], 0);
+            try
+            {
+                Client.Click(Offline + "/Sprite_DiamondBtn");
+                ClickOn(BoxWith("Not enough diamonds").Find("Button_No").gameObject);
+            }
+            finally { restore(); }
+            Assert.True(UI.IsPanelVisible<Panel_OfflineExp>());
+            Client.Click(Offline + "/Sprite_FreeBtn");
+            Client.Until(() => !UI.IsPanelVisible<Panel_OfflineExp>(), 10, "the reward taken");
+            // A second claim from the panel is refused.
+            UI.SetVisiblePanel<Panel_OfflineExp>(true);
+            Client.Click(Offline + "/Sprite_FreeBtn");
+            Client.Until(() => Client.Screen().Contains("The offline reward could not be taken."), 10, "the refusal");
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_OfflineExp>(false, false);
+        }
+        Client.Frames(10);
+    }
+
+    [Fact]
+    public void S6_christmas_days_are_claimed_from_the_hud_window_and_a_later_day_stays_locked()
+    {
+        Ready();
+        const string Xmas = "Panel_ChristmasActivity(Clone)", Grid = Xmas + "/Page1/ScrollView/Grid";
+        try
+        {
+            Client.Click("Widget_Function/Sprite_ChristmasActivity");
+            Client.Click(Xmas + "/Tabs/Sprite_Tab1");
+            Assert.Contains("label \"Day 3\"", Client.Screen(Grid));
+            Assert.Equal(PLAYER.rewardChristmasList.Count, Client.WaitFor(Grid).transform.childCount);
+            int max = PLAYER.MaxChristmas;
+            for (int i = PLAYER.ReceiveChristmas; i < max; i++)
+            {
+                ClickOn(Client.WaitFor(Grid).transform.GetChild(i).Find("Sprite_GetBtn").gameObject);
+                Client.Until(() => PLAYER.ReceiveChristmas == i + 1);
+            }
+            Assert.Equal(0, PLAYER.rewardChristmasList[0].State);
+            Assert.Equal(2, PLAYER.rewardChristmasList[max].State);
+            Assert.False(UICamera.Click(Client.WaitFor(Grid).transform.GetChild(max).Find("Sprite_GetBtn").gameObject));
+            Client.Frames(20);
+            Assert.Equal(max, PLAYER.ReceiveChristmas);
+            Client.Click(Xmas + "/Sprite_Close");
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_ChristmasActivity>(false, false);
+        }
+        Assert.False(UI.IsPanelVisible<Panel_ChristmasActivity>());
+    }
+
+    [Fact]
+    public void S6_the_holiday_exchange_without_the_materials_shows_where_to_get_the_first_one()
+    {
+        Ready();
+        const string Xmas = "Panel_ChristmasActivity(Clone)";
+        try
+        {
+            Client.Click("Widget_Function/Sprite_ChristmasActivity");
+            Client.Click(Xmas + "/Tabs/Sprite_Tab2");
+            var row = Client.WaitFor(Xmas + "/Page2/ScrollView/Grid").transform.GetChild(0);
+            string recipe = Client.Screen(Xmas + "/Page2");
+            Assert.Contains("label \"Feather Hat\"", recipe);
+            Assert.Contains("Label_ItemNum1: label \"[FF4040]99[-]\"", recipe);   // short: red
+            ClickOn(row.Find("Sprite_Exchange").gameObject);
+            Assert.True(UI.IsPanelVisible<Panel_GetMaterialNew>());
+            Assert.Contains("Items shop", Client.Screen("Panel_GetMaterialNew(Clone)"));
+            Assert.False(UI.IsPanelVisible<Panel_CombineItem>());
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_GetMaterialNew>(false, false);
+            UI.SetVisiblePanel<Panel_ChristmasActivity>(false, false);
+        }
+        Client.Frames(10);
+    }
+
+    [Fact]
     public void S14_the_share_reward_is_taken_once_a_day()
     {
         Ready();

@@ -428,4 +428,78 @@ public class WorldTests
             ToZone(Town);
         }
     }
+    [Fact]
+    public void The_Porings_exp_raises_the_level_on_the_HUD_and_reveals_the_skill_it_unlocks()
+    {
+        Client.InZone();
+        var me = Client.Server.Accounts["tester"].Characters.First(c => c.uid == PLAYER.current_character_uid);
+        // Ten short of level 4's end (exp table: 1600): the Poring's 10 make level 5, where First Aid opens.
+        me.exp = 1590;
+        try
+        {
+            ToZone(Field);
+            Client.Click("Panel_Attack(Clone)/Button_Attack");
+            Client.Until(() => PLAYER.CurrentActor.TargetActor, 10, "the target");
+            // Bash and Whirlwind (30 each) once (the slots' cooldown never counts down here), then the attack button (10 a hit).
+            foreach (var s in PLAYER.mESkillSlots.Where(s => s.SkillInfo?.skillID == 1101 || s.SkillInfo?.skillID == 1102).ToArray())
+                Assert.True(UICamera.Click(s.gameObject));
+            Client.Until(() =>
+            {
+                Client.Click("Panel_Attack(Clone)/Button_Attack");
+                Client.Frames(10);
+                return PLAYER.CurrentActorInfo.level == 5;
+            }, 30, "the level up");
+            Client.Frames(2);
+            Assert.Equal(5, me.level);
+            Assert.Contains("Label_level: label \"Lv5\"", Client.Screen("Panel_PlayerInfoSimple(Clone)/Widget_Hud_Player"));
+            Assert.True(PLAYER.GetSkillInfoByID(1103).IsLocked);
+            Assert.Contains("First Aid", Client.Screen("Panel_SkillUnLock(Clone)"));
+            // The reveal ends by unlocking the skill and closing itself.
+            Client.Until(() => !UI.IsPanelVisible<Panel_SkillUnLock>(), 10, "the reveal's end");
+            Assert.False(PLAYER.GetSkillInfoByID(1103).IsLocked);
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_SkillUnLock>(false);
+            // Back to level 1 for the other tests: the next zone entry carries the server's level.
+            me.exp = 0; me.level = 1;
+            ToZone(Town);
+            PLAYER.UpdateBasicSkillLockStatus(PLAYER.CurrentActorInfo.level);
+        }
+        Assert.Equal(1, PLAYER.CurrentActorInfo.level);
+    }
+    [Fact]
+    public void A_skill_raised_to_its_max_level_breaks_through_from_its_detail_panel()
+    {
+        Client.InZone();
+        var me = Client.Server.Accounts["tester"].Characters.First(c => c.uid == PLAYER.current_character_uid);
+        SkillInfo info = Client.Until(() => PLAYER.GetSkillInfoByID(1101), 10, "the skill list");
+        int breaks = info.BreakLevel;
+        var panel = UI.GetPanel<Panel_BasicSkillDetail>();
+        const string detail = "Panel_BasicSkillDetail(Clone)/DetailInfo/";
+        try
+        {
+            // Level 10, as level-ups would give on both sides: a skill levels up to below the player's level.
+            PLAYER.CurrentActorInfo.level = me.level = 10;
+            // What a tap on a slotted skill opens (ListItem_SkillIcon.ShowSkillsDetail).
+            panel.Init(info, Panel_BaseSkillDetail.STATE.CHANGE);
+            panel.SetVisible(true, true);
+            Client.Frames(2);
+            for (int lv = info.Level; lv < info.MaxLevel; lv++)
+            {
+                Client.Click(detail + "Button_upgrade");
+                Client.Until(() => info.Level == lv + 1, 10, "skill level " + (lv + 1));
+                Client.Frames(2);
+            }
+            Assert.False(Client.WaitFor(detail + "Button_upgrade").GetComponent<UIButton>().isEnabled);
+            Client.Click(detail + "Button_break");
+            Client.Until(() => PLAYER.GetSkillInfoByID(1101).BreakLevel == breaks + 1, 10, "the breakthrough");
+        }
+        finally
+        {
+            panel.SetVisible(false);
+            PLAYER.CurrentActorInfo.level = me.level = 1;
+            Client.Frames(2);
+        }
+    }
 }
