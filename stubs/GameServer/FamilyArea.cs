@@ -26,8 +26,9 @@ namespace GameServer
 
         readonly Action<object> send;
         readonly Func<PKS_BC_CHARACTER_INFO> me;
+        readonly Func<int, object> enterZone;
 
-        public FamilyArea(Action<object> send, Func<PKS_BC_CHARACTER_INFO> me) { this.send = send; this.me = me; }
+        public FamilyArea(Action<object> send, Func<PKS_BC_CHARACTER_INFO> me, Func<int, object> enterZone) { this.send = send; this.me = me; this.enterZone = enterZone; }
 
         public static int CampOf(int uid) => Camps.TryGetValue(uid, out int c) ? c : 0;
 
@@ -262,12 +263,7 @@ namespace GameServer
                     if (!Engaged.ContainsKey(my)) { send(new PKS_ZC_ENTER_MARRIAGE_DUNGEON()); return true; }
                     send(new PKS_ZC_ENTER_MARRIAGE_DUNGEON { result = 1 });
                     send(new PKS_ZC_ENTER_DUNGEON { DungeonId = 24001, DungeonUid = my });
-                    var hall = (PKS_ZC_ENTER_ZONE)Wire.New(typeof(PKS_ZC_ENTER_ZONE));
-                    hall.zoneID = 1201; hall.channel = hall.totalchannel = 1;
-                    var hi = hall.myself.info;
-                    hi.uid = hi.id = hall.myself.stat.instance_id = hall.myself.nature.InstanceId = my;
-                    hi.name = c.charName; hi.jobID = c.jobID; hi.level = Math.Max(1, c.level); hi.zoneID = 1201; hi.channel = 1; hi.camp = CampOf(my);
-                    send(hall);
+                    send(enterZone(1201));
                     return true;
                 case PKS_CZ_LOVER_GET_CURRENT_IDENTITY _:   // the couple of the hall
                     var couple = new PKS_ZC_LOVER_GET_CURRENT_IDENTITY { Name1 = "", Name2 = "", Sex1 = "", Sex2 = "" };

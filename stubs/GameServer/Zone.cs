@@ -39,7 +39,7 @@ namespace GameServer
             if (character != null && (welfare ??= new WelfareArea(Send, () => character, World)).Handle(req)) return;
             if (character != null && (pets ??= new PetArea(Send, () => Math.Max(1, character.level))).Handle(req)) return;
             if ((items ??= new ItemsArea(Send, () => instanceId)).Handle(req)) return;
-            if (character != null && (family ??= new FamilyArea(Send, () => character)).Handle(req)) return;
+            if (character != null && (family ??= new FamilyArea(Send, () => character, EnterZone)).Handle(req)) return;
             if (character != null && (social ??= new SocialArea(Send, World, () => character)).Handle(req)) return;
             switch (req)
             {
