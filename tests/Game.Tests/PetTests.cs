@@ -6,10 +6,8 @@ using Xunit;
 public class PetTests
 {
     // The zone's first load sends MAP_LOADING_DONE (MapManager.OnEnterZone), which brings the pets, mounts and cards.
-    // UIToggle.current is set only while a toggle's callbacks run; one left set (by a test or a throwing handler) stops every later toggle callback.
     static void InZone()
     {
-        UIToggle.current = null;
         Client.InZone();
         if (PLAYER.PetList == null) { Singleton<MapManager>.inst.OnEnterZone(); Client.Until(() => PLAYER.PetList != null); }
         Client.Frames(5);
