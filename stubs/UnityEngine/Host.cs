@@ -115,7 +115,7 @@ namespace UnityEngine.Internal
             if (g.blank && children && !selfOnly && g.tr.par != null && type.Assembly.GetName().Name == "Plugins")
             {
                 if (g.tr.kids.Count == 0) LendBlankWidgets(g.tr.par.go, g);
-                if (type.Name == "UIToggle" && !Subtree(g).Any(o => o.GetComponent(type) != null))
+                if (type.Name == "UIToggle" && !Subtree(g).Any(o => o.comps.Any(c => !c.destroyed && type.IsInstanceOfType(c))))
                     for (int i = 1; i <= 8; i++) BlankChild(g, i.ToString(), 3).AddComponent(type);
             }
             foreach (var o in selfOnly ? new[] { g } : Subtree(g))
