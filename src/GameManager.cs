@@ -31,6 +31,7 @@ public class GameManager : Singleton<GameManager>
     void Start()
     {
         NET.Init();
+        UI.LoadItemIconAtlas();
         ChangeScene("Login");
     }
 

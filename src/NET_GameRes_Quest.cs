@@ -115,6 +115,7 @@ public static partial class NET
                 return true;
             }
             PLAYER.DungeonUid = msg.DungeonUid;
+            PLAYER.ShowQuickFinish = msg.canQuickFinish;
             switch (msg.Type)
             {
                 case PKS_ZC_ENTER_DUNGEON.DungeonType.Wonderland:

@@ -20,7 +20,7 @@ public static class NatureType
     public const int EFF_MOVING_SPEED_RATIO = 16;
     public const int EFF_SHORTEN_SKILL_CD_RATIO = 17;
     public const int EFF_CONTROL_RESIST_RATIO = 18;
-    public const int CAL_HP = 19;
-    public const int speed = 20;
+    public const int CAL_HP = 32;
+    public const int speed = 22;
     public const int attackSpeed = 21;
 }

@@ -87,6 +87,8 @@ public static partial class PLAYER
         {
             DungeonInfo info = new DungeonInfo(stages.GetByIndex(i));
             DungeonsOf(info.DungeonType)[info.ID] = info;
+            if (info.DungeonType == (int)DungeonType.FamilyDungeon)
+                FamilyDungeonManager.Inst.Infos[info.ID] = new FamilyDungeonManager.FamilyDungeonInfo(info.ID);
             if (!mDungeonList.ContainsKey(info.DungeonType))
             {
                 mDungeonList[info.DungeonType] = new DungeonList(info.DungeonType);
@@ -110,6 +112,7 @@ public static partial class PLAYER
                     mDungeonMap[page].NormalList.Add(info.ID);
             }
         }
+        FamilyDungeonManager.Inst.InitReward();
     }
 
     /// <summary>Map pages of the mode (1 normal, 2 elite) that hold an opened stage; the first always counts.</summary>

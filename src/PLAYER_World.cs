@@ -52,28 +52,30 @@ public static partial class PLAYER
         info.IsLocked = old.IsLocked;
         mBasicSkills.Remove(oldId);
         mBasicSkills[newId] = info;
-        if (old.Slot >= 0 && old.Slot < mBaseSkillInfo.Length)
-            mBaseSkillInfo[old.Slot] = info;
+        int at = System.Array.IndexOf(mBaseSkillInfo, old);
+        if (at >= 0)
+            mBaseSkillInfo[at] = info;
     }
 
-    // The skill in each equip slot, as the server lists it after an equip (empty ids clear a slot).
+    // The skill in each equip slot, as the server lists it after an equip. A known basic skill keeps its place in
+    // the list (mBaseSkillInfo, which ListItem_SkillIcon.CheckCanUsedEvent walks) and moves to its slot, or out (-1).
     public static void SetEquippedSkills(int[] ids)
     {
-        Dictionary<int, SkillInfo> known = new Dictionary<int, SkillInfo>(mBasicSkills);
-        mBasicSkills.Clear();
-        for (int i = 0; i < ids.Length && i < mBaseSkillInfo.Length; i++)
+        foreach (SkillInfo known in mBasicSkills.Values)
+            known.Slot = -1;
+        for (int i = 0; i < ids.Length && i < MaxEquipSlots; i++)
         {
+            SkillInfo info;
             if (IsEmptySkillID(ids[i]))
-            {
-                mBaseSkillInfo[i] = null;
                 continue;
+            if (!mBasicSkills.TryGetValue(ids[i], out info) && mBasicSkills.Count < mBaseSkillInfo.Length)
+            {
+                info = new SkillInfo(ids[i], 1, 0, i);
+                info.IsLocked = CurrentActorInfo != null && CurrentActorInfo.level < info.UnLockLevel;
+                mBaseSkillInfo[mBasicSkills.Count] = mBasicSkills[ids[i]] = info;
             }
-            SkillInfo old;
-            known.TryGetValue(ids[i], out old);
-            SkillInfo info = new SkillInfo(ids[i], old != null ? old.Level : 1, old != null ? old.BreakLevel : 0, i);
-            info.IsLocked = CurrentActorInfo != null && CurrentActorInfo.level < info.UnLockLevel;
-            mBaseSkillInfo[i] = info;
-            mBasicSkills[ids[i]] = info;
+            if (info != null)
+                info.Slot = i;
         }
     }
 

@@ -25,6 +25,7 @@ public class Panel_ArenaResult : IPanel
     void OnConfirmClick(GameObject go)
     {
         SetVisible(false);
+        UI.SetVisiblePanel<Panel_PVP>(false); // the fight's HUD: closing it shows the actors' titles again
         JJCManager jjc = Singleton<JJCManager>.inst;
         jjc.OnEndScene();
         jjc.isJJC = false;

@@ -35,7 +35,7 @@ public class Panel_Attack : IPanel
     protected override void OnInvalidate()
     {
         for (int i = 0; i < mSlots.Count; ++i)
-            mSlots[i].OnInvalidate(PLAYER.GetEquippedSkill(i), i + 1, false);
+            mSlots[i].OnInvalidate(PLAYER.GetEquippedSkill(i), i, false); // 0-based: the icon sends it + 1
     }
 
     protected override void OnUpdate()

@@ -19,6 +19,7 @@ public class Panel_FamilyDungeonEntry : IPanel
     public void Init(DungeonInfo info)
     {
         mInfo = info;
+        FamilyDungeonManager.Inst.CurId = info.ID;
         FamilyDungeonManager.FamilyDungeonInfo fInfo;
         if (!FamilyDungeonManager.Inst.Infos.TryGetValue(info.ID, out fInfo))
             return;

@@ -33,6 +33,6 @@ public class Panel_SkillSlot : IPanel
     protected override void OnInvalidate()
     {
         for (int i = 0; i < ESkillSlots.Count; ++i)
-            ESkillSlots[i].OnInvalidate(PLAYER.GetInventoryEquippedSkill(i), i + 1, mIsEventoryMode);
+            ESkillSlots[i].OnInvalidate(PLAYER.GetInventoryEquippedSkill(i), i, mIsEventoryMode);
     }
 }

@@ -9,7 +9,7 @@ public class UI_DragDropSkills : UIDragDropItem
         base.OnDragDropRelease(surface);
         ListItem_SkillDragIcon icon = GetComponentInParent<ListItem_SkillDragIcon>();
         ListItem_SkillIcon target = surface != null ? surface.GetComponentInParent<ListItem_SkillIcon>() : null;
-        if (target != null && icon != null && icon.SkillInfo != null && target.EquippedSlotID > 0)
-            PLAYER.Request_SkillInventoryEquipSkill(target.EquippedSlotID, icon.SkillInfo.skillID);
+        if (target != null && icon != null && icon.SkillInfo != null && target.EquippedSlotID >= 0)
+            PLAYER.Request_SkillInventoryEquipSkill(target.EquippedSlotID + 1, icon.SkillInfo.skillID);
     }
 }

@@ -21,6 +21,8 @@ public class ZooGauageBar : MonoBehaviour
 
     public void Init(string name, string iconPath, float offsetX, float offsetY, bool isTrigger, bool isHide, int id, Color color, string campType, string title, bool isTexture, Color titleEffColor)
     {
+        if (m_name == null)
+            Awake(); // made under an inactive group (the title group while an arena fight hides it), it has not woken yet
         m_offset = new Vector3(offsetX, offsetY, 0f);
         m_name.text = name;
         m_name.color = color;

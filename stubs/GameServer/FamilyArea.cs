@@ -65,11 +65,15 @@ namespace GameServer
             };
         }
 
-        static void Notify(int uid)
+        static void Notify(int uid) => To(uid, NotifyOf(uid));
+        static PKS_ZC_FAMILY_NOTIFY NotifyOf(int uid)
         {
             var f = FamilyOf(uid);
-            To(uid, new PKS_ZC_FAMILY_NOTIFY { fild = f?.Id ?? -1, title = f != null ? f.Titles[uid] : 0, level = f?.Level ?? 0, hasApplication = f != null && f.Applicants.Count > 0 && f.Titles[uid] <= 2 });
+            return new PKS_ZC_FAMILY_NOTIFY { fild = f?.Id ?? -1, title = f != null ? f.Titles[uid] : 0, level = f?.Level ?? 0, hasApplication = f != null && f.Applicants.Count > 0 && f.Titles[uid] <= 2 };
         }
+
+        /// <summary>A test's own call: the family's level, as contributions would raise it.</summary>
+        public static void SetLevel(int fid, int level) => Families[fid].Level = level;
 
         void SendInfo(int my)
         {
@@ -247,8 +251,36 @@ namespace GameServer
                     var war = new PKS_ZC_FAMILY_WAR_LIST { uid = my };
                     foreach (var x in Families.Values)
                         if (x.Id > nextFamily - 5) { var sx = Simple(x, my); sx.sort = war.familyList.Count + 1; war.familyList.Add(sx); war.CanWar |= x == fam; }
+                    for (int i = 0; i < 2 && i < war.familyList.Count; i++) { var w = Simple(Families[war.familyList[i].fid], my); w.sort = 5 + i; war.familyList.Add(w); }   // the two in the final (sort 5, 6): the entry reads them in the final's phases
                     war.familyCnt = war.familyList.Count;
                     send(war);
+                    return true;
+                case PKS_CZ_OPEN_FAMILY_WAR_MEMBER m:   // the roster to pick from: the family's members, ten a page
+                    var wm = new PKS_ZC_FAMILY_WAR_MEMVER_LIST { uid = my, fid = fam?.Id ?? 0, Page = Math.Max(1, m.Page), MaxCount = fam?.Titles.Count ?? 0 };
+                    if (fam != null)
+                        foreach (var kv in fam.Titles)
+                            if (wm.AllMembers.Count < 10) { var mi = Member(kv.Key, kv.Value); wm.AllMembers.Add(new PKS_ZC_FAMILY_WAR_MEMBER_INFO { uid = mi.uid, name = mi.name, power = 100, isOnline = mi.isOnline, lastLoginTime = mi.lastLoginTime }); }
+                    send(wm);
+                    return true;
+                case PKS_CZ_ENTER_FAMILY_WAR m:   // FamilyConfig's war maps: Stage 801-803, its Scene
+                    if (fam == null || m.DungeonId < 801 || m.DungeonId > 803) { send(new PKS_ZC_ENTER_FAMILY_WAR { Result = PKS_ZC_ENTER_FAMILY_WAR.RESULT.IS_CREATE }); return true; }   // not SUCCESS
+                    send(new PKS_ZC_ENTER_FAMILY_WAR());
+                    send(new PKS_ZC_ENTER_DUNGEON { DungeonId = m.DungeonId, DungeonUid = my });
+                    send(enterZone(2501));
+                    return true;
+                case PKS_CZ_MAP_LOADING_DONE m when m.mapId == 1101 && CampOf(my) != 0:   // the camp field: the day's flag task (Quest 30002) and its flag
+                    if (FlagTasks.Add(my)) send(new PKS_ZC_QUEST { quest_id = 30002, Tag = 7, Daily = new PKS_ZC_QUEST_DAILY { Stars = 3 } });
+                    var goods = new PKS_ZC_NPC_INFOList();
+                    goods.goods_list.Add(new PKS_ZC_GOODS_INFO { InstanceId = Flag, Name = "XianFengQ1", X = 10, Y = 12 });
+                    send(goods);
+                    send(NotifyOf(my));   // a family notice: the HUD checks its camp buttons again (CHECK_FAMILY), the task now held
+                    return false;
+                case PKS_CZ_CHARACTER_COLLECT m when m.TargetId == Flag && FlagTasks.Contains(my):
+                    var planted = new PKS_ZC_QUEST { quest_id = 30002, Tag = 7, is_complete = true, complete_count = 1, Daily = new PKS_ZC_QUEST_DAILY { Stars = 3 } };
+                    send(planted);
+                    var done = new PKS_ZC_UPDATE_QUESTS();   // done for the day: it leaves the list
+                    done.RemoveList.Add(planted);
+                    send(done);
                     return true;
                 case PKS_CZ_GET_ACQUISITION_TASK _:   // a camp build task (Quest 60001) while none is held; six a week
                     int left = Builds.TryGetValue(my, out int bl) ? bl : 6;
@@ -258,6 +290,21 @@ namespace GameServer
                     send(new PKS_ZC_GET_ACQUISITION_TASK());
                     send(new PKS_ZC_QUEST { quest_id = 60001, Tag = 6 });
                     send(new PKS_ZC_ACQUISITION_TASK { AcquisitionCount = left - 1 });
+                    return true;
+                case PKS_CZ_GET_FAMILY_DUNGEON_INFO _:   // the stages (Stage 21001, 21002) in the family notice, the boss at full blood
+                    var dn = NotifyOf(my);
+                    if (fam != null)
+                        foreach (int id in new[] { 21001, 21002 })
+                            dn.dungeons.Add(new PKS_ZC_FAMILY_DUNGEON_STATE { DungeonId = id, CurrentHp = 1000, MaxHp = 1000, AccumulateDamage = "", SingleDamage = "", FirstWin = "" });
+                    send(dn);
+                    return true;
+                case PKS_CZ_ENTER_FAMILY_DUNGEON m:   // FamilyDungeonConfig's OpenLevel; the stage's Scene
+                    if (fam == null || fam.Level < 3) { send(new PKS_ZC_ENTER_FAMILY_DUNGEON { Result = PKS_ZC_ENTER_FAMILY_DUNGEON.RESULT.DUNGEON_ERROR }); return true; }
+                    send(new PKS_ZC_ENTER_DUNGEON { DungeonId = m.DungeonId, DungeonUid = my });
+                    send(enterZone(2401));
+                    return true;
+                case PKS_CZ_LEAVE_FAMILY_DUNGEON _:
+                    send(new PKS_ZC_FAMILY_DUNGEON_LEAVE_REWARD { PcUid = my });
                     return true;
                 case PKS_CZ_ENTER_MARRIAGE_DUNGEON _:   // the engaged enter the wedding hall: Stage 24001, WeddingConfig's MapID
                     if (!Engaged.ContainsKey(my)) { send(new PKS_ZC_ENTER_MARRIAGE_DUNGEON()); return true; }
@@ -336,6 +383,9 @@ namespace GameServer
             var f = FamilyOf(uid);
             return new PKS_ZC_CAMP_CANDIDATES { Uid = uid, Name = c.charName, Job = Job(c), Power = 100, VoteCnt = Votes.TryGetValue(uid, out int v) ? v : 0, Family = f?.Name ?? "", Prestige = 0 };
         }
+
+        const int Flag = 110101;   // the camp field's flag (Goods XianFengQ1)
+        static readonly HashSet<int> FlagTasks = new HashSet<int>();   // who holds the day's flag task
 
         static readonly Dictionary<int, int> Builds = new Dictionary<int, int>();   // uid -> camp build tasks left
         static readonly HashSet<int> Building = new HashSet<int>();   // who holds one

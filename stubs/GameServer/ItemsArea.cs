@@ -1,8 +1,8 @@
 // Stand-in for the game server's bag, shop, currencies and mail: the answers that keep state between
 // requests (the bag and what is worn, used, sold, bought and expanded; gold and diamonds; notice
 // mails, read and picked up), and the recharge state that the world entry carries (none recharged;
-// a paid order raises the VIP exp). Rows mirror Resources/XML/Server (Card, Shop_Items,
-// InventoryExchangeRate, ConstConfig).
+// a paid order raises the VIP exp; a pack offered at a level). Rows mirror Resources/XML/Server (Card, Shop_Items,
+// InventoryExchangeRate, ConstConfig, Shop_TriggerGift).
 using System;
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.CZ;
@@ -26,9 +26,12 @@ namespace GameServer
         // Certificates that each bag expansion costs (InventoryExchangeRate), and the diamonds for a missing one (ConstConfig).
         static readonly int[] ExpandCost = { 1, 2, 3 };
         const int CertDiamonds = 10;
+        // Packs offered at a level (Shop_TriggerGift): card, LevelMix, HoldTime (hours), Price2, Currency.
+        static readonly int[][] Gifts = { new[] { 8001, 20, 24, 200, 3 } };
+        readonly List<int> offered = new List<int>(), giftsBought = new List<int>();
 
         readonly Action<object> send;
-        readonly Func<int> instanceId;
+        readonly Func<int> instanceId, level;
         readonly List<PKS_ZC_ITEM> Bag = new List<PKS_ZC_ITEM>
         {
             new PKS_ZC_ITEM { uid = 101, type_id = 1001, pileNum = 1, equip_index = -1, Strengthen = Gear() },
@@ -59,9 +62,9 @@ namespace GameServer
         int recharged;
         ulong nextUid = 200;
 
-        public ItemsArea(Action<object> send, Func<int> instanceId)
+        public ItemsArea(Action<object> send, Func<int> instanceId, Func<int> level)
         {
-            this.send = send; this.instanceId = instanceId;
+            this.send = send; this.instanceId = instanceId; this.level = level;
         }
 
         /// <summary>True when the request is answered here.</summary>
@@ -69,6 +72,13 @@ namespace GameServer
         {
             // The bag goes with the first request after the world entry (whose card list is empty).
             if (entered && !loaded) { loaded = true; Update(Bag.ToArray()); SendCoins(); }
+            // A pack is offered once, with the first request after the level reaches its LevelMix.
+            foreach (int[] g in Gifts)
+                if (level() >= g[1] && !offered.Contains(g[0]))
+                {
+                    offered.Add(g[0]);
+                    send(new PKS_ZC_ADD_GIFT_SHOP { Id = g[0], EndTime = DateTime.Now.AddHours(g[2]).ToString("yyyy/MM/dd HH:mm:ss") });
+                }
             switch (req)
             {
                 case PKS_CZ_MAP_LOADING_DONE _: // a zone entry's actor holds no currencies: they follow
@@ -343,6 +353,16 @@ namespace GameServer
                         else { Bag.Add(item = new PKS_ZC_ITEM { uid = nextUid++, type_id = g[0], pileNum = m.num, equip_index = -1 }); r.itemsadd.Add(item); }
                         SendCoins();
                     }
+                    send(r);
+                    return true;
+                }
+                case PKS_CZ_BUY_GIFT_SHOP m:
+                {
+                    var r = new PKS_ZC_BUY_GIFT_SHOP { Id = m.Id };
+                    int[] g = Array.Find(Gifts, x => x[0] == m.Id);
+                    if (g == null || !offered.Contains(m.Id) || giftsBought.Contains(m.Id)) r.Result = PKS_ZC_BUY_GIFT_SHOP.RESULT.FAIL_NUMBER_MAX;
+                    else if (!Pay(g[4], g[3])) r.Result = PKS_ZC_BUY_GIFT_SHOP.RESULT.FAIL_NO_DIAMOND;
+                    else { giftsBought.Add(m.Id); Update(Give(m.Id, 1)); }
                     send(r);
                     return true;
                 }

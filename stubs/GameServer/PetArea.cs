@@ -30,19 +30,24 @@ namespace GameServer
             new PKS_ZC_PET { Uid = 5, TypeId = 40012102, Level = 1, Stars = 1, EquipIndex = -1, DeadTime = Now() },
         };
         readonly PKS_ZC_PET piece = new PKS_ZC_PET { Uid = 10, TypeId = 40012201, Level = 1, Stars = 1, EquipIndex = -1, PieceCount = 10, DeadTime = "" };
-        readonly List<PKS_ZC_MOUNT_PET> mounts = new List<PKS_ZC_MOUNT_PET> { new PKS_ZC_MOUNT_PET { TypeId = 50027099, Level = 1, EquipIndex = -1, Uid = 100, InstanceId = 100 } };
+        readonly List<PKS_ZC_MOUNT_PET> mounts = new List<PKS_ZC_MOUNT_PET>
+        {
+            new PKS_ZC_MOUNT_PET { TypeId = 50027099, Level = 1, EquipIndex = -1, Uid = 100, InstanceId = 100 },
+            new PKS_ZC_MOUNT_PET { TypeId = IllusionFrom, Level = 1, EquipIndex = -1, Uid = 101, InstanceId = 101 },
+        };
         readonly List<PKS_ZC_MONSTERCARD_ITEM> cards = new List<PKS_ZC_MONSTERCARD_ITEM>
         {
             new PKS_ZC_MONSTERCARD_ITEM { CardUid = 1, CardId = 1001, CardSlot = -1 },
             new PKS_ZC_MONSTERCARD_ITEM { CardUid = 2, CardId = 1003, CardSlot = -1 },
             new PKS_ZC_MONSTERCARD_ITEM { CardUid = 3, CardId = 1000, CardSlot = -1, CardExp = 100 },
         };
-        // Pet Biscuits (3101) feed pets; a Star Stone (3102) a star for each star held; Saddles (3104) strengthen mounts.
+        // Pet Biscuits (3101) feed pets; a Star Stone (3102) a star for each star held; Saddles (3104) strengthen mounts; a Mirror Shard (3106) is the illusion's.
         readonly List<PKS_ZC_ITEM> materials = new List<PKS_ZC_ITEM>
         {
             new PKS_ZC_ITEM { uid = 301, type_id = 3101, pileNum = 5, equip_index = -1 },
             new PKS_ZC_ITEM { uid = 302, type_id = 3104, pileNum = 5, equip_index = -1 },
             new PKS_ZC_ITEM { uid = 303, type_id = 3102, pileNum = 1, equip_index = -1 },
+            new PKS_ZC_ITEM { uid = 304, type_id = Mirror, pileNum = 1, equip_index = -1 },
         };
         // Card id: exp to grow (GrowExp), the next stage (Next, 0 at the last).
         static readonly Dictionary<int, int[]> CardStages = new Dictionary<int, int[]> { { 1000, new[] { 100, 1001 } }, { 1001, new[] { 100, 1002 } }, { 1002, new[] { 0, 0 } }, { 1003, new[] { 100, 0 } } };
@@ -50,6 +55,7 @@ namespace GameServer
         const int ImmuneLevels = 3;
         const int LegendMount = 50027100; // PetConfig LegendMounts
         const int TreePet = 50027400;     // the pet tree's pet got for gold
+        const int IllusionFrom = 50027500, IllusionPet = 50027501, Mirror = 3106; // PetMounts: the next form of a held pet, for its IllusionMaterial
         readonly Dictionary<int, PKS_ZC_AbilityBook> books = new Dictionary<int, PKS_ZC_AbilityBook>();
         readonly Random random = new Random(11);
         bool resourceGot;
@@ -267,6 +273,13 @@ namespace GameServer
                     bool ok = m.pet_id == TreePet && !mounts.Exists(x => x.TypeId == TreePet);
                     if (ok) AddMount(TreePet);
                     send(new PKS_ZC_PetBuy { result = ok ? PKS_ZC_PetBuy.RESULT.SUCCESS : PKS_ZC_PetBuy.RESULT.NOT_ENOUGH_MATERIAL });
+                    return true;
+                }
+                case PKS_CZ_PET_HATCH m:
+                {
+                    bool ok = m.pet_id == IllusionPet && mounts.Exists(x => x.TypeId == IllusionFrom) && !mounts.Exists(x => x.TypeId == IllusionPet) && Spend(i => i.type_id == Mirror);
+                    if (ok) AddMount(IllusionPet);
+                    send(new PKS_ZC_PetHatch { result = ok ? PKS_ZC_PetHatch.RESULT.SUCCESS : PKS_ZC_PetHatch.RESULT.NOT_ENOUGH_MATERIAL });
                     return true;
                 }
                 case PKS_CZ_GET_LEGEND_MOUNTS _:

@@ -12,7 +12,7 @@ namespace GameServer
         // quest id -> Tag, target of a TRIGGER quest (reached by walking to it), the quest that follows
         static readonly Dictionary<int, (int tag, string trigger, int next)> Quests = new Dictionary<int, (int, string, int)>
         {
-            { 10001, (1, "Elder", 10002) }, { 10002, (1, null, 0) }, { 20001, (2, null, 0) }, { 30001, (7, null, 0) }, { 50001, (5, null, 0) },
+            { 10001, (1, "Elder", 10002) }, { 10002, (1, null, 0) }, { 20001, (2, null, 0) }, { 20002, (2, null, 0) }, { 30001, (7, null, 0) }, { 50001, (5, null, 0) },
         };
         // dungeon id -> its zone (Stage Scene)
         static readonly Dictionary<int, int> Scenes = new Dictionary<int, int>
@@ -26,7 +26,7 @@ namespace GameServer
         readonly Func<int, object> enterZone;
         readonly Func<int> startZone;
         readonly Dictionary<int, PKS_ZC_QUEST> held = new Dictionary<int, PKS_ZC_QUEST>();
-        readonly Dictionary<int, int> stars = new Dictionary<int, int>();
+        readonly Dictionary<int, int> stars = new Dictionary<int, int> { { 6001, 3 } }; // the Gold Vault's boss beaten on an earlier day
         bool loaded;
         int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3, wlEnter = 5;
 
@@ -51,8 +51,8 @@ namespace GameServer
                     if (loaded) return false;
                     loaded = true;
                     var list = new PKS_ZC_QUEST_LIST();
-                    foreach (int id in new[] { 10001, 20001, 30001 }) held[id] = Quest(id);
-                    list.MainList.Add(held[10001]); list.BranchList.Add(held[20001]); list.CampDailyList.Add(held[30001]);
+                    foreach (int id in new[] { 10001, 20001, 20002, 30001 }) held[id] = Quest(id);
+                    list.MainList.Add(held[10001]); list.BranchList.Add(held[20001]); list.BranchList.Add(held[20002]); list.CampDailyList.Add(held[30001]);
                     Wire.Fill(list);
                     list.AcquisitionManager = null; // none held: a present one is a camp build task whose reward the client shows
                     sendAsIs(list);
@@ -65,6 +65,12 @@ namespace GameServer
                     var counts = new PKS_ZC_Currencies(); // the day's world boss entry: the zone entry's currencies don't hold it
                     counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = 39, Count = 1 });
                     send(counts);
+                    if (loadingDone.mapId == Scenes[22001]) // the world boss stands on its map
+                    {
+                        var boss = new PKS_ZC_NPC_APPEAR();
+                        boss.npcList.Add(new PKS_ZC_NPC_INFO { instance_id = 7001, npcName = "OrcWarlord", x = 5, y = 5 });
+                        send(boss);
+                    }
                     if (dungeon == 23001 && loadingDone.mapId == Scenes[23001]) send(new PKS_ZC_DUNGEON_COUNT_DOWN { Count = 1, Time = 10000, Score = 100 }); // the tower's first wave
                     return false;
                 case PKS_CZ_CHARACTER_AUTOPATHFINDING m:
@@ -80,6 +86,9 @@ namespace GameServer
                     send(open);
                     int next = Quests[m.quest_id].next;
                     if (next > 0) send(held[next] = Quest(next));
+                    return true;
+                case PKS_CZ_ADD_OPEN_RECHARGE_TASK _: // the top-up page opened: 20002 (RECHARGE) is done
+                    if (held.TryGetValue(20002, out var look) && !look.is_complete) send(held[20002] = Quest(20002, true));
                     return true;
                 case PKS_CZ_GET_ACTIVITY_TREASURE_TASK _:
                     if (held.ContainsKey(50001)) return true;
@@ -116,7 +125,8 @@ namespace GameServer
                     return true;
                 case PKS_CZ_ENTER_DUNGEON m:
                     bool wl = m.Type == PKS_CZ_ENTER_DUNGEON.DungeonIdType.Wonderland;
-                    var enter = new PKS_ZC_ENTER_DUNGEON { DungeonId = m.DungeonId, DungeonUid = ++dungeonUid, Type = wl ? PKS_ZC_ENTER_DUNGEON.DungeonType.Wonderland : PKS_ZC_ENTER_DUNGEON.DungeonType.Dungeon };
+                    var enter = new PKS_ZC_ENTER_DUNGEON { DungeonId = m.DungeonId, DungeonUid = ++dungeonUid, Type = wl ? PKS_ZC_ENTER_DUNGEON.DungeonType.Wonderland : PKS_ZC_ENTER_DUNGEON.DungeonType.Dungeon,
+                        canQuickFinish = stars.ContainsKey(m.DungeonId) }; // its boss beaten before
                     if (!Scenes.ContainsKey(m.DungeonId)) enter.Result = PKS_ZC_ENTER_DUNGEON.RESULT.FAIL_NO_DUNGEON;
                     send(enter);
                     if (enter.Result != PKS_ZC_ENTER_DUNGEON.RESULT.SUCCESS) return true;
@@ -196,6 +206,9 @@ namespace GameServer
                     send(new PKS_ZC_JJC_CHALLENGE_RESULT { isWin = 1 });
                     rank = Math.Max(1, rank - 1);
                     send(new PKS_ZC_JJC_VIDEO { info1 = "0,Me,ChuXinZ,10", info2 = m.challenge_uid + ",Rival,ChuXinZ,10", script1 = string.Empty, script2 = string.Empty });
+                    return true;
+                case PKS_CZ_JJC_BUY_CHALLENGE _: // a bought challenge costs diamonds, and the stand-in's account holds none
+                    send(new PKS_ZC_JJC_BUY_CHALLENGE { result = PKS_ZC_JJC_BUY_CHALLENGE.RESULT.NOT_ENOUGH_DIAMOND });
                     return true;
                 case PKS_CZ_JJC_CHALLENGE_FINISH _:
                     send(enterZone(startZone())); // back from the fight's stage, as the player himself

@@ -74,6 +74,13 @@ namespace GameServer
             To(uid, TeamFor(w, t, uid));
         }
 
+        // A member's hp changed (a hit or a revive in WorldArea): the rest of the team is told.
+        public static void Hp(int uid, int hp)
+        {
+            var t = TeamOf(uid);
+            if (t != null) foreach (int o in t.Members) if (o != uid) To(o, new PKS_ZC_TEAM_MEMBER_HP { memberUid = uid, hp = hp, maxHp = 100 });
+        }
+
         /// <summary>True when the request is answered here.</summary>
         public bool Handle(object req)
         {
@@ -204,9 +211,12 @@ namespace GameServer
                     var ct = TeamOf(m.captainUid);
                     if (ct == null)
                     {
+                        // A new team goes to both whole: the captain's client takes members only once its team is built.
                         ct = new Team { Id = nextTeam++, Captain = m.captainUid };
                         Teams[ct.Id] = ct;
-                        Join(w, ct, m.captainUid);
+                        ct.Members.AddRange(new[] { m.captainUid, my });
+                        foreach (int o in ct.Members) To(o, TeamFor(w, ct, o));
+                        return true;
                     }
                     if (ct.Members.Count < 4) Join(w, ct, my);
                     return true;

@@ -1,6 +1,7 @@
 // Stand-in for the game server's welfare and activities: the answers that keep state between requests
 // (activity quests, 7-day gifts, sign-in, level and online rewards, Christmas days, red-packet wall, gift codes,
-// recharge dividend, lucky wheels, offline experience, goddess pools, honour, couple and family dungeon ranks).
+// recharge dividend, lucky wheels, offline experience, goddess pools, honour, couple and family dungeon ranks,
+// the PVE exp stage's drops).
 // Rows mirror Resources/XML/Server (Welfare*, WelfareConfig, GoddessPool, Quest 40001). Nothing here pays:
 // whatever needs a top-up or diamonds (the dividend, the wheels) is refused; the goddess pool takes no coin.
 using System;
@@ -25,6 +26,9 @@ namespace GameServer
         const int RaidQuest = 40001, RaidTickets = 2;
         // The happiest couples (the happiness ranking); this player's is not among them.
         static readonly string[][] Couples = { new[] { "Aldo", "Rinne", "520" }, new[] { "Boris", "Ceda", "300" } };
+
+        // The PVE exp stage (Wolf Den's scene, ZoneMonster 3's KillStage): its monsters' drops come with the arrival.
+        const int PveStage = 2001;
 
         readonly Action<object> send;
         readonly Func<PKS_BC_CHARACTER_INFO> character;
@@ -69,27 +73,40 @@ namespace GameServer
             return new PKS_LoverCharacterRankInfo { name1 = name1, name2 = name2, job1 = "ChuXinZ", job2 = "ChuXinW", level1 = 1, level2 = 1, happinessValue = happiness, rankNum = rank };
         }
 
+        static PKS_ZC_DUNGEON_MONSTER_REWARDS StageDrops()
+        {
+            var drops = new PKS_ZC_DUNGEON_MONSTER_REWARDS();
+            foreach (var (monster, id, n) in new[] { (1, 30001, 2), (2, 3, 300) })   // Wolf Pelts (Card 30001), gold
+            {
+                var r = new PKS_ZC_DUNGEON_MONSTER_REWARD { InstanceId = monster };
+                r.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = id, Number = n });
+                drops.MonsterRewards.Add(r);
+            }
+            return drops;
+        }
+
         /// <summary>True when the request is answered here.</summary>
         public bool Handle(object req)
         {
+            // In the world the character leaves with its last request: a trip to the barrack or a dropped connection.
+            if (loaded) world.LeftAt[character().uid] = DateTime.Now;
             // The activity quests follow the quest list (the next request after the map is loaded).
             if (loaded && !activities) { activities = true; send(new PKS_ZC_QUEST { quest_id = RaidQuest, Tag = 4, complete_count = raidTaken }); }
             switch (req)
             {
-                case PKS_CZ_MAP_LOADING_DONE _:
+                case PKS_CZ_MAP_LOADING_DONE m:
+                    if (m.mapId == PveStage) send(StageDrops());
                     if (loaded) return false;
                     loaded = true;
                     send(Welfare());
                     send(new PKS_ZC_ACTIVITY_VALUE { ActivityValue = 0, BoxState = "00000" });
                     // Back after an absence: one piece of offline experience per started hour, counted up to 6 hours.
-                    if (world.LeftAt.Remove(character().uid, out DateTime left))
+                    if (world.LeftAt.TryGetValue(character().uid, out DateTime left))
                     {
                         int minutes = (int)(DateTime.Now - left).TotalMinutes, total = Math.Min(minutes, 360);
                         offline = total / 60 + 1;
                         send(new PKS_ZC_OFFLINE_REWARD_INFO { rewardCount = offline, totalOfflineMinuntes = total, offlineMinutes = minutes });
                     }
-                    return false;
-                case PKS_CZ_BACK_TO_BARRACK _:
                     world.LeftAt[character().uid] = DateTime.Now;
                     return false;
                 case PKS_CZ_GET_WELFARE _: send(Welfare()); return true;

@@ -1,4 +1,4 @@
-// Stand-in for the game server's skills, titles, emotes, revive, combat (the field's one monster, its exp and the level-ups), battle power and job change: the answers
+// Stand-in for the game server's skills, titles, emotes, revive, combat (the field's one monster, its exp and the level-ups; a player killed by another in the field), battle power and job change: the answers
 // that keep state between requests or name the player. Rows mirror Resources/XML/Server (Skill, Title, Job, Monster, exp).
 using System;
 using System.Collections.Generic;
@@ -21,7 +21,9 @@ namespace GameServer
         readonly int[] slots = (int[])FirstSkills.Clone();
         readonly Dictionary<int, int> levels = new Dictionary<int, int>();
         readonly HashSet<int> titles = new HashSet<int> { 1 };
-        int worn = -1, zone, power = 1000, poringHp;
+        int worn = -1, zone, power = 1000, poringHp, hp = 100;
+        // The players in the world by instance id, for the field's player kills (all sessions answer under one lock).
+        static readonly Dictionary<int, WorldArea> Players = new Dictionary<int, WorldArea>();
         bool loaded, killed;
         const int Field = 4, Poring = 90001, PoringExp = 10, Exp = 4;
 
@@ -67,9 +69,22 @@ namespace GameServer
             send(new PKS_ZC_LEVELUP { instance_id = id, info = myInfo(), stat = new PKS_ZC_CHARACTER_STAT { instance_id = id }, nature = new PKS_ZC_NATURELIST { InstanceId = id }, currencies = coins });
         }
 
+        // A hit on another player in the field: at 0 hp each side is told of the kill.
+        void HitPlayer(WorldArea foe, PKS_ZC_CHARACTER_ATTACK hit)
+        {
+            foe.hp = Math.Max(0, foe.hp - 10);
+            SocialArea.Hp(foe.me().uid, foe.hp);
+            hit.damage_list.Add(new PKS_ZC_DAMAGE { target_id = foe.instanceId(), damage = 10, is_hit = true, hp_result = foe.hp, type = foe.hp > 0 ? PKS_ZC_DAMAGE.RESULT_TYPE.NONE : PKS_ZC_DAMAGE.RESULT_TYPE.DEAD });
+            if (foe.hp > 0) return;
+            try { foe.send(new PKS_ZC_PVP_DEAD { killerName = me().charName }); }
+            catch (Exception) { Players.Remove(foe.instanceId()); }
+            send(new PKS_ZC_PVP_KILL { deadName = foe.me().charName });
+        }
+
         /// <summary>True when the request is answered here.</summary>
         public bool Handle(object req)
         {
+            Players[instanceId()] = this;
             if (!loaded)
             {
                 // Pushed once after the zone entry, as the character's own data.
@@ -85,6 +100,7 @@ namespace GameServer
                 case PKS_CZ_MAP_LOADING_DONE m:
                     // The field's spawn stream: one Poring. Other areas answer the rest.
                     zone = m.mapId;
+                    hp = 100;
                     if (zone != Field) return false;
                     poringHp = 100;
                     // A step ahead of the entry point, where the player faces (angle 0).
@@ -137,6 +153,8 @@ namespace GameServer
                     return true;
                 case PKS_CZ_REVIVE m:
                     var info = myInfo();
+                    hp = 100;
+                    SocialArea.Hp(me().uid, hp);
                     send(new PKS_ZC_REVIVE { result = 0, instance_id = instanceId(), revivePosX = info.posX, revivePosY = info.posY });
                     return true;
                 case PKS_CZ_CHARACTER_SKILL m:
@@ -148,6 +166,7 @@ namespace GameServer
                 case PKS_CZ_CHARACTER_ATTACK m:
                     var hit = new PKS_ZC_CHARACTER_ATTACK { attacker_id = instanceId(), attack_speed = 100 };
                     if (zone == Field && m.target_instance_id == Poring && poringHp > 0) hit.damage_list.Add(Hurt(10));
+                    else if (zone == Field && Players.TryGetValue(m.target_instance_id, out var foe) && foe != this && foe.zone == Field && foe.hp > 0) HitPlayer(foe, hit);
                     send(hit);
                     Reward();
                     return true;

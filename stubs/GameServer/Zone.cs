@@ -38,7 +38,7 @@ namespace GameServer
             if (character != null && (world ??= new WorldArea(Send, () => instanceId, () => EnterZone(World.StartZone).myself.info, j => character.jobID = j, () => character)).Handle(req)) return;
             if (character != null && (welfare ??= new WelfareArea(Send, () => character, World)).Handle(req)) return;
             if (character != null && (pets ??= new PetArea(Send, () => Math.Max(1, character.level))).Handle(req)) return;
-            if ((items ??= new ItemsArea(Send, () => instanceId)).Handle(req)) return;
+            if ((items ??= new ItemsArea(Send, () => instanceId, () => character?.level ?? 0)).Handle(req)) return;
             if (character != null && (family ??= new FamilyArea(Send, () => character, EnterZone)).Handle(req)) return;
             if (character != null && (social ??= new SocialArea(Send, World, () => character)).Handle(req)) return;
             switch (req)
@@ -104,6 +104,8 @@ namespace GameServer
             info.posX = World.StartX; info.posY = World.StartY;
             z.myself.stat.instance_id = instanceId;
             z.myself.nature.InstanceId = instanceId;
+            // Max HP and HP under the nature keys 1 and 32 (GAME_RES.2.cs GetCharNature); 100, as the team stand-in gives.
+            foreach (int key in new[] { 1, 32 }) z.myself.nature.list.Add(new PKS_ZC_NATURE { key = key, value = 100 });
             return z;
         }
     }

@@ -41,7 +41,7 @@ namespace UnityEngine
             var dir = Path.Combine(Host.ResourcesFolder, path ?? "");
             if (!Directory.Exists(dir)) return new Object[0];
             var l = new List<Object>();
-            foreach (var f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Where(Host.IsText).OrderBy(f => f, StringComparer.Ordinal))
+            foreach (var f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Where(Host.IsListed).OrderBy(f => f, StringComparer.Ordinal))
             {
                 var rel = Path.GetRelativePath(Host.ResourcesFolder, f).Replace('\\', '/');
                 var o = Load(rel.Substring(0, rel.Length - Path.GetExtension(rel).Length), systemTypeInstance);

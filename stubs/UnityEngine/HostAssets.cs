@@ -11,6 +11,8 @@ namespace UnityEngine.Internal
         static readonly string[] textExtensions = { ".txt", ".xml", ".bytes", ".json", ".csv", ".html", ".htm", ".yaml" };
 
         internal static bool IsText(string file) => textExtensions.Contains(Path.GetExtension(file).ToLowerInvariant());
+        // What LoadAll lists: text files, and empty .prefab placeholders (each a blank prefab named like the file).
+        internal static bool IsListed(string file) => IsText(file) || Path.GetExtension(file).Equals(".prefab", StringComparison.OrdinalIgnoreCase);
 
         internal static string Decode(byte[] data)
         {

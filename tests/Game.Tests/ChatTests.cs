@@ -167,6 +167,24 @@ public class ChatTests
         KickedBy(other);
     }
 
+    [Fact]
+    public void A_player_invited_from_the_action_menu_says_yes_and_joins_our_team()
+    {
+        using var other = new Other();
+        try
+        {
+            OpenFriends("Tab_Nearby");
+            Click(Row(other.Name).transform.Find("Sprite_Bg").gameObject);
+            Client.Click("Panel_Communicate(Clone)/Sprite_InviteTeam");
+            CloseFriends();
+            Assert.Equal(Me, other.Get<PKS_ZC_ASK_INVITE_JOIN_TEAM>().captainUid);
+            other.Send(new PKS_CZ_ANSWER_INVITE_JOIN_TEAM { captainUid = Me, agree = true });
+            Client.Until(() => TeamManager.InTeam && TeamManager.myTeam.IsContainsMember(other.Uid), 10, "the new member");
+            Assert.True(TeamManager.IsCaptain);
+        }
+        finally { LeaveTeam(); }
+    }
+
     // The other player's own client on the IM service stand-in, signed in to one channel.
     class ImPeer : IDisposable
     {
@@ -209,7 +227,7 @@ public class ChatTests
             .FirstOrDefault(l => l.text.Contains(text))?.transform.Find("Name").GetComponent<UILabel>().text, 10, "the line " + text);
 
     [Fact]
-    public void Map_channel_text_goes_to_the_other_player_and_their_answer_shows()
+    public void Map_channel_text_goes_to_the_other_player_and_their_answer_shows_also_on_the_main_screen()
     {
         using var other = new Other();
         string map = ChatManager.Inst.GetWildCardArray()[4];
@@ -224,6 +242,7 @@ public class ChatTests
         peer.Send(YunvaIM.ProtocolEnum.IM_CHANNEL_TEXTMSG_REQ, 1, "hi from " + other.Name, 3, map, 4, "10::" + other.Uid + ":0:" + (int)DEF_CHAT.Type.Map, 5, "x1");
         Assert.Equal(other.Name, Said("hi from " + other.Name));
         Client.Click("Panel_ChatAbove(Clone)/Sprite_Close");
+        Client.Until(() => Client.Screen("Widget_Chat/ScrollView").Contains("hi from " + other.Name), 10, "the line on the main screen");
     }
 
     // The NGUI camera stand-in has clicks only: a touch held on the button for ms and released on it, as NGUI sends it.
@@ -372,6 +391,56 @@ public class ChatTests
         CloseFriends();
     }
 
+    [Fact]
+    public void A_players_detail_opens_from_the_action_menu()
+    {
+        using var other = new Other();
+        OpenFriends("Tab_Nearby");
+        Click(Row(other.Name).transform.Find("Sprite_Bg").gameObject);
+        Client.Click("Panel_Communicate(Clone)/Sprite_ShowEquip");
+        Client.Until(() => UI.IsPanelVisible<Panel_PlayerDetailInfo>(), 10, "the detail");
+        string shown = Client.Screen("Panel_PlayerDetailInfo(Clone)");
+        Assert.Contains("\"" + other.Name + "\"", shown);
+        Assert.Contains("\"Lv10\"", shown);
+        Client.Click("Panel_PlayerDetailInfo(Clone)/Button_Close");
+        CloseFriends();
+    }
+
+    [Fact]
+    public void A_family_help_call_goes_to_the_family_channel_once_a_minute_and_a_members_call_is_answered()
+    {
+        Client.InZone();
+        using var other = new Other();
+        PlayerPrefs.DeleteKey("LastHelpTime");
+        NET.GAME_REQ.FamilyCreate("Callers" + other.Uid, ""); // a family of our own, as Panel_FamilyCreate asks for it (FamilyTests O3)
+        try
+        {
+            string family = Client.Until(() => ChatManager.Inst.GetWildCardArray()[3] is string w && w.EndsWith(FamilyManager.Inst.RealTimeFamilyId.ToString()) && FamilyManager.Inst.RealTimeFamilyId > 0 ? w : null, 10, "the family channel");
+            using var peer = new ImPeer(other, family);
+            Client.Click("Widget_LeaveDungeon/Grid/Sprite_Help");
+            Client.Until(() => peer.Heard("Help needed"), 10, "the family hearing it");
+            Assert.True(Toast("FamilyHelpSend"));
+            Client.Click("Widget_LeaveDungeon/Grid/Sprite_Help");
+            Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("FamilyHelpCD").Split('{')[0]), 10, "the wait");
+
+            peer.Send(YunvaIM.ProtocolEnum.IM_CHANNEL_TEXTMSG_REQ, 1, "[Family call] Help needed:4:1:10:20", 3, family, 4, "10::" + other.Uid + ":0:" + (int)DEF_CHAT.Type.Family, 5, "x3");
+            Client.Click("Widget_Chat/ScrollView");
+            Client.Click("Panel_ChatAbove(Clone)/Tabs/Family");
+            ChatCallMsg call = Client.Until(() => UI.GetPanel<Panel_ChatAbove>().transform.Find("Channel_Family").GetComponentsInChildren<ChatCallMsg>()
+                .FirstOrDefault(c => c.Info.playerInfo.NickName == other.Name), 10, "their call");
+            Assert.True(call.transform.Find("Sprite_Help").gameObject.activeSelf);
+            Click(call.transform.Find("Label_Content").gameObject);
+            Client.Click("Panel_MessageBoxInfo1(Clone)/Button_Yes");
+            Assert.False(UI.IsPanelVisible<Panel_ChatAbove>());
+        }
+        finally
+        {
+            UI.GetPanel<Panel_ChatAbove>().SetVisible(false);
+            if (FamilyManager.Inst.RealTimeFamilyId != -1) { FamilyManager.Inst.Quit(); Client.Click("Panel_MessageBoxInfo1(Clone)/Button_Yes"); }
+            Client.Until(() => FamilyManager.Inst.RealTimeFamilyId == -1, 10, "leaving the family");
+        }
+    }
+
     // What ListItem_TeamDungeonEntry.OnClick does (Panel_TeamDungeon's grade tiles are prefab children, not shipped),
     // then the first dungeon's tile, which looks up its published teams.
     static void OpenTeamDungeon()
@@ -410,6 +479,13 @@ public class ChatTests
         o.Get<PKS_ZC_CREATE_TEAM>();
     }
 
+    // A button of the member's slot in the HUD's team list.
+    static void MemberButton(Other o, string button)
+    {
+        Transform slot = Client.Until(() => Client.WaitFor("Widget_Team").GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.text == o.Name)?.transform.parent, 10, "the slot of " + o.Name);
+        Click(slot.Find(button).gameObject);
+    }
+
     const string TeamRow = "Panel_TeamNormalDungeon(Clone)/ScrollView/Grid/ListItem_DungeonTeam(Clone)";
 
     static bool Lists(Other browser, int captain)
@@ -446,8 +522,7 @@ public class ChatTests
         {
             CreateTeam();
             Joins(other);
-            // What Widget_Team's Button_Kick calls (the HUD prefab's Widget_Team script is not on its blank child).
-            TeamManager.KickMember(other.Uid);
+            MemberButton(other, "Button_Kick");
             Assert.Equal(other.Uid, other.Get<PKS_ZC_KICK_TEAM_MEMBER>().kickUid);
             Client.Until(() => !TeamManager.myTeam.IsContainsMember(other.Uid), 10, "the kick");
             Assert.True(TeamManager.IsCaptain);
@@ -485,8 +560,7 @@ public class ChatTests
         {
             CreateTeam();
             Joins(other);
-            // What Widget_Team's Button_Captain calls (the HUD prefab's Widget_Team script is not on its blank child).
-            TeamManager.TransferCaptain(other.Uid);
+            MemberButton(other, "Button_Captain");
             other.Get<PKS_ZC_ASK_TRANSFER_CAPTAIN>();
             other.Send(new PKS_CZ_ANSWER_TRANSFER_CAPTAIN { captainUid = other.Uid, agree = true });
             Client.Until(() => TeamManager.myTeam.captainUid == other.Uid, 10, "the new captain");
@@ -512,8 +586,7 @@ public class ChatTests
             OpenTeamDungeon();
             Client.Click("Panel_TeamNormalDungeon(Clone)/Unpublish");
             Client.Until(() => Toast("TeamNotCaptain"), 10, "the refusal");
-            // What Widget_Team's Button_Kick calls (the HUD prefab's Widget_Team script is not on its blank child).
-            TeamManager.KickMember(other.Uid);
+            MemberButton(other, "Button_Kick");
             Client.Frames(15);
             Assert.True(TeamManager.myTeam.IsContainsMember(other.Uid));
             Assert.True(Lists(other, other.Uid));
@@ -538,14 +611,13 @@ public class ChatTests
             other.Send(new PKS_CZ_INVITE_JOIN_TEAM { inviteUid = Me });
             Client.Click("Panel_MessageBoxCheckBox(Clone)/Button_Yes");
             Client.Until(() => TeamManager.InTeam, 10, "the team");
-            // What Widget_Team's Button_Follow calls (the HUD prefab's Widget_Team script is not on its blank child).
-            TeamManager.FollowCaptain();
+            Client.Click("Widget_Team/Button_Follow");
             Client.Frames(30);
             Assert.False(Toast("TeamFollowFail"));
 
             Away(other);
             Client.Until(() => TeamManager.IsCaptain, 10, "the captaincy passing on");
-            TeamManager.FollowCaptain();
+            Client.Click("Widget_Team/Button_Follow");
             Client.Until(() => Toast("TeamFollowFail"), 10, "the refusal");
         }
         finally { LeaveTeam(); }
@@ -566,6 +638,28 @@ public class ChatTests
             Assert.True(TeamManager.IsCaptain);
             Back(other);
             Client.Until(() => member.isOnline, 10, "online again");
+        }
+        finally { LeaveTeam(); }
+    }
+
+    [Fact]
+    public void A_members_hp_lost_to_a_hit_and_back_on_revive_shows_in_the_team()
+    {
+        using var other = Captain();
+        using var foe = new Other();
+        try
+        {
+            other.Send(new PKS_CZ_INVITE_JOIN_TEAM { inviteUid = Me });
+            Client.Click("Panel_MessageBoxCheckBox(Clone)/Button_Yes");
+            Client.Until(() => TeamManager.InTeam, 10, "the team");
+            UISlider hp = Client.Until(() => Client.WaitFor("Widget_Team").GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.text == other.Name)?.transform.parent, 10, "the slot").Find("Slider_Hp").GetComponent<UISlider>();
+            Assert.Equal(1f, hp.value);
+            foreach (var o in new[] { other, foe }) o.Send(new PKS_CZ_MAP_LOADING_DONE { mapId = 4 });
+            foe.Send(new PKS_CZ_CHARACTER_ATTACK { target_instance_id = other.Uid });
+            Client.Until(() => hp.value < 1f, 10, "the hit");
+            Assert.Equal(0.9f, hp.value, 3);
+            other.Send(new PKS_CZ_REVIVE());
+            Client.Until(() => hp.value == 1f, 10, "the revive");
         }
         finally { LeaveTeam(); }
     }

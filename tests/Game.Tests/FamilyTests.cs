@@ -431,6 +431,56 @@ public class FamilyTests
     }
 
     [Fact]
+    public void O13_the_weeks_phase_decides_whether_the_leader_sets_the_roster_or_starts_the_war()
+    {
+        CreateFamily("Cedars");
+        using var other = new Other("Foe");
+        other.Send(new PKS_CZ_CREATE_FAMILY { name = "Spruces" + other.Uid, declaration = "" });
+        other.Read<PKS_ZC_CREATE_FAMILY>();
+        int town = Singleton<MapManager>.inst.zoneID;
+        var mgr = FamilyBattleManager.inst;
+        try
+        {
+            Client.Click("Panel_FamilyDetail(Clone)/Sprite_Battle");
+            Client.Until(() => Client.Screen("Panel_FamilyBattleEntry(Clone)").Contains("Spruces" + other.Uid));
+            Client.Frames(2);
+            var panel = UI.GetPanel<Panel_FamilyBattleEntry>().transform;
+            GameObject option = panel.Find("Sprite_Option").gameObject, entry = panel.Find("Sprite_Entry").gameObject;
+            switch (mgr.myState)   // FamilyConfig's week (Friday 20:00 roster .. Saturday 21:30 final) against the clock
+            {
+                case FamilyBattleManager.State.SelectEnd:
+                case FamilyBattleManager.State.SemiPrepare:
+                    Assert.False(UICamera.Click(entry));
+                    Assert.True(UICamera.Click(option));   // the leader's "set team"
+                    Client.Until(() => mgr.memberList.Exists(m => m.uid == Me));
+                    break;
+                case FamilyBattleManager.State.SemiEnter:
+                case FamilyBattleManager.State.SemiProcess:
+                case FamilyBattleManager.State.FinalEnter:
+                case FamilyBattleManager.State.FinalProcess:
+                    Assert.True(UICamera.Click(entry));   // start
+                    Client.Until(() => Singleton<MapManager>.inst.zoneID == 2501 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
+                    Assert.True(mgr.isInFamilyWar);
+                    break;
+                case FamilyBattleManager.State.SelectStart:   // the contestants are still being chosen
+                    Assert.False(UICamera.Click(entry));
+                    Assert.False(option.activeSelf);
+                    break;
+            }
+        }
+        finally
+        {
+            var p = UI.GetPanelExist<Panel_FamilyBattleEntry>();
+            if (p != null && p.IsVisible()) p.SetVisible(false, false);
+            UI.ReleaseWait();
+            if (Singleton<MapManager>.inst.zoneID != town) NET.GAME_REQ.MoveZone(town, 0);
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == town && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
+            Client.Frames(10);
+            LeaveFamily();
+        }
+    }
+
+    [Fact]
     public void P7_accept_a_camp_build_task_once()
     {
         EnsureCamp();
@@ -456,6 +506,29 @@ public class FamilyTests
             var p = UI.GetPanelExist<Panel_CampBuild>();
             if (p != null && p.IsVisible()) p.SetVisible(false, false);
             Client.Frames(2);
+        }
+    }
+
+    [Fact]
+    public void P8_in_the_camp_field_the_flag_button_plants_the_days_flag()
+    {
+        EnsureCamp();
+        int town = Singleton<MapManager>.inst.zoneID;
+        try
+        {
+            var map = UI.GetPanel<Panel_WorldMap>();   // what the camp field's button on the world map starts: areas are picked on its art, not shipped
+            map.StartCoroutine(map.WrapToMap(DEF_PVP.ZONE1));
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == DEF_PVP.ZONE1 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
+            GameObject flag = null;   // shown once the day's flag task is held; its flag stands in the field
+            Client.Until(() => (flag = UI.GetPanel<Panel_PlayerInfoSimple>().LeaveDungeon.transform.Find("Grid/Sprite_Flag").gameObject).activeInHierarchy && CharacterManager.inst.FindNPCByQuestID(30002) != null);
+            Assert.True(UICamera.Click(flag));
+            Client.Until(() => !QuestManager.campDailyDic.ContainsKey(30002));   // planted: done for the day
+        }
+        finally
+        {
+            if (Singleton<MapManager>.inst.zoneID != town) NET.GAME_REQ.MoveZone(town, 0);
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == town && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
+            Client.Frames(10);
         }
     }
 
@@ -513,6 +586,43 @@ public class FamilyTests
             Assert.False(UI.IsPanelVisible<Panel_FamilyDungeonItem>());
         }
         finally { LeaveFamily(); }
+    }
+
+    [Fact]
+    public void O12_a_level_three_family_enters_the_open_stage_of_its_dungeon_and_leaves()
+    {
+        CreateFamily("Hazels");
+        int town = Singleton<MapManager>.inst.zoneID;
+        try
+        {
+            FamilyArea.SetLevel(FamilyManager.Inst.RealTimeFamilyId, 3);   // as contributions would raise it
+            CloseCamp();
+            OpenFamilyPage();
+            Client.Click("Panel_FamilyDetail(Clone)/Sprite_Home");
+            var grid = Client.WaitFor("Panel_FamilyDungeonItem(Clone)/ScrollView/Grid").transform;
+            Client.Until(() => grid.childCount == 2 && PLAYER.TotalDungeonInfo[21][21001].DungeonStat == DungeonInfo.Stat.Processing);
+            Assert.True(UICamera.Click(grid.GetChild(1).gameObject));   // the second stage opens when the first falls
+            Assert.Contains(TEXT.MESSAGE("FamilyDungeonLock"), Client.Screen());
+            Assert.True(UICamera.Click(grid.GetChild(0).gameObject));
+            Assert.Contains("1000/1000", Client.Screen("Panel_FamilyDungeonEntry(Clone)/Blood"));
+            Client.Click("Panel_FamilyDungeonEntry(Clone)/Enter");
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == 2401 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
+            Client.Frames(10);
+            Assert.True(FamilyDungeonManager.Inst.IsInFamilyDungeon());
+            Assert.True(UICamera.Click(UI.GetPanel<Panel_PlayerInfoSimple>().LeaveDungeon.transform.Find("Grid/Sprite_LeaveDungeon").gameObject));
+            Client.Click("Panel_MessageBox(Clone)/Button_Yes");
+            Client.Click("Panel_FamilyDungeonRes(Clone)/Sprite_Close");
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == town && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
+        }
+        finally
+        {
+            foreach (var p in new IPanel[] { UI.GetPanelExist<Panel_FamilyDungeonEntry>(), UI.GetPanelExist<Panel_FamilyDungeonItem>(), UI.GetPanelExist<Panel_FamilyDungeonRes>(), UI.GetPanelExist<Panel_MessageBox>() })
+                if (p != null && p.IsVisible()) { p.OnCloseEvent = null; p.SetVisible(false, false); }
+            if (Singleton<MapManager>.inst.zoneID != town) NET.GAME_REQ.MoveZone(town, 0);
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == town && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
+            Client.Frames(10);
+            LeaveFamily();
+        }
     }
 
     [Fact]
@@ -590,7 +700,7 @@ public class FamilyTests
         other.Send(new PKS_CZ_LOVER_GET_MARRIED_REQUSET { loverUid = Me, weddingTime = "21:30" });
         Client.Click(Box);
         Client.Until(() => WeddingManager.inst.GetLoverInfo().loverUid == other.Uid);
-        WeddingManager.inst.Request_EnterMarriageDungeon();   // what the hall's entry asks: its caller is not in the scripts
+        WeddingManager.inst.Request_EnterMarriageDungeon();   // what the hall's entry asks: TeamManager.OnQuitTeam asks it only once joinWeddingFlag is set, which nothing does
         Client.Until(() => Singleton<MapManager>.inst.zoneID == 1201 && !PLAYER.MapTransforming && UI.IsPanelVisible<Panel_Wedding>(), 30, "the wedding hall");
         Client.Frames(10);
         return other;

@@ -492,6 +492,38 @@ public class ItemsTests
         finally { Client.Click(Vip + "Sprite_Close"); }
     }
 
+    // Level 20 on both sides, as a level-up gives: the server offers its level-20 pack with the
+    // next request (here the shop's), and the pack pops up.
+    [Fact]
+    public void A_pack_offered_at_level_20_pops_up_and_is_bought_for_gold()
+    {
+        Ready();
+        var me = Client.Server.Accounts.Values.SelectMany(a => a.Characters).First(c => c.uid == PLAYER.current_character_uid);
+        int level = PLAYER.CurrentActorInfo.level, serverLevel = me.level;
+        try
+        {
+            PLAYER.CurrentActorInfo.level = me.level = 20;
+            Client.Click("Widget_Function/Sprite_Shop");
+            Client.Until(() => UI.IsPanelVisible<Panel_GiftPack>(), 10, "the pack");
+            string pack = Client.Screen("Panel_GiftPack(Clone)");
+            Assert.Contains("Label_Title: label \"Adventurer Pack\"", pack);
+            Assert.Contains("Label_Diamond: label \"200\"", pack);
+            Assert.Contains("Label_Timer: label \"23 h", pack);
+            Assert.Equal(2, Client.WaitFor("Panel_GiftPack(Clone)/ScrollView/Grid").transform.childCount);
+            int gold = PLAYER.Currrencise[CurrenciesType.GOLD];
+            Client.Click("Panel_GiftPack(Clone)/Sprite_Btn");
+            Client.Until(() => PLAYER.GetItemNum(8001) == 1, 10, "the pack in the bag");
+            Assert.Equal(gold - 200, PLAYER.Currrencise[CurrenciesType.GOLD]);
+        }
+        finally
+        {
+            PLAYER.CurrentActorInfo.level = level; me.level = serverLevel;
+            if (UI.IsPanelVisible<Panel_GiftPack>()) Client.Click("Panel_GiftPack(Clone)/Sprite_Close");
+            while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
+            if (UI.IsPanelVisible<Panel_ShopSystem>()) Client.Click(Shop + "Sprite_Close");
+        }
+    }
+
     // The mailbox's first tab, as its prefab toggle calls ShowGongGao.
     [Fact]
     public void The_WeChat_mail_binds_the_character_through_the_binding_site()

@@ -424,6 +424,45 @@ public class PetTests
         finally { list.SetVisible(false); }
     }
 
+    // The quest list's tip row goes (as a function's unlock takes it) and comes again for the level.
+    static void Tip(Panel_PlayerInfoSimple hud)
+    {
+        hud.DestroyGuide();
+        Client.Frames(10);
+        hud.Invalidate_Quest();
+        Client.Frames(2);
+    }
+
+    [Fact]
+    public void H5_the_quest_list_s_pet_tip_previews_the_pet()
+    {
+        InZone();
+        var hud = UI.GetPanel<Panel_PlayerInfoSimple>();
+        var preview = UI.GetPanel<Panel_PetPreviewNew>();
+        int level = PLAYER.CurrentActorInfo.level;
+        var quests = QuestManager.questDic.ToList();
+        try
+        {
+            // Levels 21-30 bring the pet's tip (QuestLevelTip), as a level-up would. The tip has room beside
+            // fewer than three quests (Widget_Quest.InitItems): all but the main quest are set aside, as turn-ins would.
+            PLAYER.CurrentActorInfo.level = 21;
+            foreach (var q in quests.Where(q => q.Value != QuestManager.curMainQuest)) QuestManager.questDic.Remove(q.Key);
+            Tip(hud);
+            Assert.Equal("activity_btn_pet", hud.GetGuideIcon());
+            Client.Click("Widget_Quest/menuGroup/questGroup/ScrollView/Widget_QuestItem(Clone)");
+            Assert.True(preview.IsVisible());
+            Assert.Equal("Little Dragon", Under(preview, "Label_Name").GetComponent<UILabel>().text);
+        }
+        finally
+        {
+            preview.SetVisible(false);
+            PLAYER.CurrentActorInfo.level = level;
+            QuestManager.questDic.Clear();
+            foreach (var q in quests) QuestManager.questDic.Add(q.Key, q.Value);
+            Tip(hud);
+        }
+    }
+
     // Panel_MonsterCardMain, whose handbook button opens the handbook, has no opener in the program: the button's own call is made.
     static Panel_HandBook HandBook()
     {
@@ -573,5 +612,59 @@ public class PetTests
             UI.GetPanel<Panel_PetPreviewNew>().SetVisible(false);
             children.SetVisible(false);
         }
+    }
+
+    [Fact]
+    public void G7_a_held_pet_tree_pet_turns_by_illusion_into_its_next_form_for_its_material()
+    {
+        InZone();
+        IPetInfo colt = PetTree.Pets[50027500], steed = PetTree.Pets[50027501];
+        Assert.True(colt.IsHave);
+        Assert.False(steed.IsHave);
+        // The pet tree page (in Panel_Mount) that holds the nodes has no opener in the program: the node's click is made.
+        var children = UI.GetPanel<Panel_PetTreeChildren>();
+        var hatch = children.transform.Find("Panel_PetHatch").GetComponent<Panel_PetHatch>();
+        children.Open(steed.PetNode);
+        children.SetVisible(true);
+        Client.Frames(2);
+        try
+        {
+            Assert.True(UICamera.Click(children.GetComponentsInChildren<ListItem_PetHuanHua>().Single(i => i.petInfo == steed).gameObject));
+            Client.Frames(2);
+            Assert.True(hatch.gameObject.activeInHierarchy);
+            // The material's icon (a Mirror Shard) comes from its table's atlas.
+            UISprite mat = Under(hatch, "Sprite_Mat").GetComponent<UISprite>();
+            Assert.Equal("ItemAtlas", mat.atlas.name);
+            Assert.Equal("item3106", mat.spriteName);
+            Press(hatch, "Sprite_Hatch");
+            Client.Until(() => steed.IsHave);
+            // After the effect the new form's preview opens.
+            Client.Until(() => UI.GetPanel<Panel_PetPreviewNew>().IsVisible());
+            Assert.False(hatch.gameObject.activeSelf);
+            Assert.Equal(0, PLAYER.GetMaterial(3106).CurrentCount);
+        }
+        finally
+        {
+            UI.GetPanel<Panel_PetPreviewNew>().SetVisible(false);
+            hatch.gameObject.SetActive(false);
+            children.SetVisible(false);
+        }
+    }
+
+    [Fact]
+    public void Item_icons_in_the_bag_show_their_table_s_sprite_from_its_atlas()
+    {
+        InZone();
+        Client.Until(() => PLAYER.inven.Count > 0);
+        Menu("Sprite_Inventory");
+        var bag = UI.GetPanel<Panel_PackageNew>();
+        try
+        {
+            var item = bag.GetComponentsInChildren<ListItem_ItemNew>().First();
+            UISprite icon = Under(item, "Sprite_Icon").GetComponent<UISprite>();
+            Assert.Equal("ItemAtlas", icon.atlas.name);
+            Assert.Equal(DataProperty.DataListManager.inst.GetData("Card", item.mCardInfo.type_id).GetString("icon"), icon.spriteName);
+        }
+        finally { bag.SetVisible(false); }
     }
 }

@@ -18,6 +18,24 @@ public class QuestTests
     }
 
     [Fact]
+    public void K7_a_recharge_quest_is_done_by_opening_the_top_up_page_then_turned_in()
+    {
+        Loaded();
+        try
+        {
+            Client.Click("Widget_Function/Sprite_Recharge");
+            Client.Until(() => QuestManager.questDic[20002].IsComplete, 5, "the quest done");
+        }
+        finally { Client.Click("Panel_WelfareActivity(Clone)/Sprite_Close"); }
+        var item = Client.Until(() => System.Array.Find(Client.WaitFor("Widget_Quest").GetComponentsInChildren<Widget_QuestItem>(), i => i.quest?.ID == 20002), 5, "its row");
+        UICamera.Click(item.gameObject);
+        Client.Until(() => !QuestManager.questDic.ContainsKey(20002), 10, "the turn-in");
+        Assert.Equal(2, Client.WaitFor("Panel_TreasureReward(Clone)/Grid").transform.childCount);
+        Client.Click("Panel_TreasureReward(Clone)/Confirm");
+        Assert.False(UI.IsPanelVisible<Panel_WelfareActivity>() || UI.IsPanelVisible<Panel_TreasureReward>());
+    }
+
+    [Fact]
     public void K3_the_quest_log_lists_the_quests_and_shows_the_chosen_ones_details()
     {
         var tabs = OpenQuestLog();
@@ -78,32 +96,78 @@ public class QuestTests
     [Fact]
     public void U9_the_world_boss_list_from_the_calendar_takes_the_player_to_the_bosss_map()
     {
-        var rows = OpenCalendarDaily();
         try
         {
-            Assert.Contains("World boss", Client.Screen("Panel_ActivityEntry(Clone)/ScrollView/grid"));
-            UICamera.Click(rows.GetChild(1).Find("Sprite_Join").gameObject);
-            Client.Until(() => UI.IsPanelVisible<Panel_WorldBoss>(), 5, "the world boss list");
-            // Its level tabs call OnTogValueChanged, as the prefab wires them; a blank's don't.
-            var tab = Client.WaitFor("Panel_WorldBoss(Clone)/tabGroup/1-99").GetComponent<UIToggle>();
-            if (tab.onChange.Count == 0) EventDelegate.Add(tab.onChange, UI.GetPanel<Panel_WorldBoss>().OnTogValueChanged);
-            UICamera.Click(tab.gameObject);
-            Client.Frames(2);
-            if (!tab.value) UICamera.Click(tab.gameObject);
-            Client.Frames(2);
-            Assert.Contains("Orc Warlord", Client.Screen("Panel_WorldBoss(Clone)/ScrollView/Grid"));
-            Client.Click("Panel_WorldBoss(Clone)/ScrollView/Grid/ListItem_WorldBoss(Clone)/Sprite_Go");
-            Assert.False(UI.IsPanelVisible<Panel_WorldBoss>());
-            Client.Until(() => Singleton<MapManager>.inst.zoneID == 3 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 20, "the boss's map");
+            ToWorldBoss();
             Assert.Equal(22001, PLAYER.curTBDInfo.DungeonID);
+            var boss = Client.Until(() => CharacterManager.inst.GetActor(7001), 5, "the boss");
+            Assert.True(boss.Info.IsWorldBoss && boss.Info.IsTrigger);
+            // Tapping it (FrameWork_Zone.ProcessInput: Request_Trigger) needs Physics.RaycastAll to hit its collider: the stand-in's hits nothing.
+        }
+        finally { BackToTown(); }
+    }
+
+    [Fact]
+    public void U7_at_the_world_boss_the_captain_takes_the_team_into_its_dungeon()
+    {
+        try
+        {
+            ToWorldBoss();
+            if (!PLAYER.IsAlreadyJoin) // the boss lets in no team without a camp: one joined as the camp panel does (P1)
+            {
+                UI.GetPanel<Panel_CampSelect>().Init(false);
+                UI.GetPanel<Panel_CampSelect>().SetVisible(true);
+                Client.Click("Panel_CampSelect(Clone)/Sprite_selectL");
+                Client.Click("Panel_MessageBoxInfo1(Clone)/Button_Yes");
+                Client.Until(() => PLAYER.IsAlreadyJoin && CampManager.CurCamp != null, 10, "the camp");
+                UI.SetVisiblePanel<Panel_CampSelect>(false, false);
+            }
+            UI.GetPanel<Panel_TeamDungeonItem>().SetVisible(true);
+            UI.GetPanel<Panel_TeamDungeonItem>().Init(12); // as the boss's tile in Panel_TeamDungeon does (prefab art)
+            Client.Click("Panel_TeamDungeonItem(Clone)/ScrollView/Grid/ListItem_TeamDungeonItem(Clone)");
+            Client.Until(() => UI.IsPanelVisible<Panel_TeamNormalDungeon>(), 5, "the team list");
+            Client.Click("Panel_TeamNormalDungeon(Clone)/Create");
+            Client.Until(() => TeamManager.IsCaptain, 5, "the own team");
+            Client.Click("Panel_TeamNormalDungeon(Clone)/ScrollView/Grid/ListItem_DungeonTeam(Clone)/Sprite_Entry");
+            Client.Until(() => PLAYER.DungeonResMode == PLAYER.DungeonMode.TeamBoss, 5, "the boss's dungeon");
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == 3 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 20, "its map");
         }
         finally
         {
-            UI.SetVisiblePanel<Panel_WorldBoss>(false);
-            if (UI.IsPanelVisible<Panel_ActivityEntry>()) Client.Click("Panel_ActivityEntry(Clone)/Sprite_Close");
-            if (Singleton<MapManager>.inst.zoneID != 2) NET.GAME_REQ.MoveZone(2, 0);
-            Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 20, "the town");
+            UI.SetVisiblePanel<Panel_TeamDungeonItem>(false);
+            UI.SetVisiblePanel<Panel_TeamNormalDungeon>(false);
+            if (TeamManager.InTeam) TeamManager.QuitTeam();
+            Client.Until(() => !TeamManager.InTeam, 5, "the team left");
+            BackToTown();
         }
+    }
+
+    // The world boss list from the calendar, its boss chosen and the way to its map (U9).
+    static void ToWorldBoss()
+    {
+        var rows = OpenCalendarDaily();
+        Assert.Contains("World boss", Client.Screen("Panel_ActivityEntry(Clone)/ScrollView/grid"));
+        UICamera.Click(rows.GetChild(1).Find("Sprite_Join").gameObject);
+        Client.Until(() => UI.IsPanelVisible<Panel_WorldBoss>(), 5, "the world boss list");
+        // Its level tabs call OnTogValueChanged, as the prefab wires them; a blank's don't.
+        var tab = Client.WaitFor("Panel_WorldBoss(Clone)/tabGroup/1-99").GetComponent<UIToggle>();
+        if (tab.onChange.Count == 0) EventDelegate.Add(tab.onChange, UI.GetPanel<Panel_WorldBoss>().OnTogValueChanged);
+        UICamera.Click(tab.gameObject);
+        Client.Frames(2);
+        if (!tab.value) UICamera.Click(tab.gameObject);
+        Client.Frames(2);
+        Assert.Contains("Orc Warlord", Client.Screen("Panel_WorldBoss(Clone)/ScrollView/Grid"));
+        Client.Click("Panel_WorldBoss(Clone)/ScrollView/Grid/ListItem_WorldBoss(Clone)/Sprite_Go");
+        Assert.False(UI.IsPanelVisible<Panel_WorldBoss>());
+        Client.Until(() => Singleton<MapManager>.inst.zoneID == 3 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 20, "the boss's map");
+    }
+
+    static void BackToTown()
+    {
+        UI.SetVisiblePanel<Panel_WorldBoss>(false);
+        if (UI.IsPanelVisible<Panel_ActivityEntry>()) Client.Click("Panel_ActivityEntry(Clone)/Sprite_Close");
+        if (Singleton<MapManager>.inst.zoneID != 2) NET.GAME_REQ.MoveZone(2, 0);
+        Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 20, "the town");
     }
 
     // The activity calendar's first tab ("Daily"); gives its rows.
@@ -182,6 +246,26 @@ public class QuestTests
     }
 
     [Fact]
+    public void T3_with_no_challenges_left_one_is_priced_to_buy_and_refused_without_the_diamonds()
+    {
+        OpenArena();
+        int left = PLAYER.challengeCnt;
+        PLAYER.challengeCnt = 0; // as after the day's five fights (T2's): spent for real, they would be gone for the other tests
+        try
+        {
+            var bottom = Client.WaitFor("Panel_Arena(Clone)/ModelRoot/bottom").transform;
+            for (int i = 0; i < 3; i++) bottom.GetChild(i).name = (i + 3).ToString(); // as the prefab names them (T2)
+            Client.Click("Panel_Arena(Clone)/ModelRoot/bottom/3");
+            Assert.Equal("10", Client.WaitFor("Panel_Arena(Clone)/Label_Count").GetComponent<UILabel>().text);
+            Client.Click("Panel_Arena(Clone)/Sprite_Fight");
+            Client.Until(() => Client.Screen().Contains("Not enough diamonds."), 5, "the refusal");
+            Assert.Equal(0, PLAYER.challengeCnt);
+        }
+        finally { PLAYER.challengeCnt = left; }
+        CloseArena();
+    }
+
+    [Fact]
     public void T4_the_arena_ranking_lists_the_top_fighters()
     {
         OpenArena();
@@ -229,7 +313,7 @@ public class QuestTests
     {
         RunDungeon();
         Assert.False(PLAYER.IsInDungeonMode());
-        Assert.Equal(2, PLAYER.GetDungeonInfo(1001).StarNum);
+        Assert.Equal(3, PLAYER.GetDungeonInfo(1001).StarNum); // in time and above half hp
     }
 
     [Fact]
@@ -267,6 +351,33 @@ public class QuestTests
             Client.Click("Panel_Battle(Clone)/Close");
         }
         Assert.False(UI.IsPanelVisible<Panel_BenefitDungeonItem>() || UI.IsPanelVisible<Panel_BenefitDungeon>() || UI.IsPanelVisible<Panel_Battle>());
+    }
+
+    [Fact]
+    public void U5_a_vip2_clears_a_bonus_dungeon_at_once_once_its_boss_was_beaten()
+    {
+        Loaded();
+        while (VIPManager.Inst.VIPLevel < 2) // the test's own paid top-ups: each counts a VIP level
+        {
+            int orders = PlatformSDK.PlatformSdk.Orders.Count, had = VIPManager.Inst.VIPExp;
+            VIPManager.Inst.PayForProduct("1002", "Diamonds", 6, PLAYER.PayServerID.ToString(), 0);
+            Client.Until(() => PlatformSDK.PlatformSdk.Orders.Count > orders, 10, "the order");
+            PlatformSDK.PlatformSdk.SetPaidForTest(PlatformSDK.PlatformSdk.Orders[orders].OrderId);
+            Client.Until(() => VIPManager.Inst.VIPExp > had, 10, "the recharge credited");
+        }
+        const string Pass = "Widget_PassNow/Sprite_Pass";
+        EnterDungeon(7001, 2102); // its boss not beaten yet
+        Client.Click(Pass);
+        Assert.Contains("Beat this dungeon's boss once", Client.Screen());
+        Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
+        Client.Click("Panel_MessageBox(Clone)/Button_Yes");
+        Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null, 20, "the way back");
+        EnterDungeon(6001, 2101);
+        Client.Click(Pass);
+        var exp = Client.WaitFor("Panel_DungeonRes(Clone)/Label_ExpVal", 10).GetComponent<UILabel>();
+        Client.Until(() => exp.text == "100", 5, "the dungeon's exp reward");
+        UI.GetPanel<Panel_DungeonRes>().CloseUI = true; // the tap that sets it is not in the tree
+        Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null, 20, "the way back");
     }
 
     [Fact]
@@ -354,6 +465,14 @@ public class QuestTests
             finally { if (UI.IsPanelVisible<Panel_DungeonResCard>()) Client.Click("Panel_DungeonResCard(Clone)/Close"); }
             Assert.False(UI.IsPanelVisible<Panel_DungeonResCard>());
         });
+    }
+
+    static void EnterDungeon(int id, int zone)
+    {
+        PLAYER.GetDungeonInfo(id).Go(); // as its tile does once an entry is left (ListItem_BenefitDungeonItem.OnClickImg)
+        Client.Frames(2);
+        Client.Click("Panel_DungeonEntry(Clone)/Sprite_Enter");
+        Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the dungeon");
     }
 
     // A dungeon from its entry panel: in, what inside does, leave through the leave button (which ends it), its results, and back.

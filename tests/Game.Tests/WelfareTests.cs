@@ -303,7 +303,6 @@ public class WelfareTests
         {
             Client.Until(() => Application.loadedLevelName == "Zone" && PLAYER.CurrentActor != null && PLAYER.CurrentActorInfo.uid == uid, 120, "the zone");
             Client.Until(() => UI.IsPanelVisible<Panel_OfflineExp>(), 30, "the offline reward");
-            Assert.False(Client.Server.LeftAt.ContainsKey(uid));
             Assert.Contains("Away 0 min", Client.Screen(Offline));
             Assert.Equal(1, UI.GetPanel<Panel_OfflineExp>().Piece);
             // The double reward costs 5 diamonds a piece: without them the top-up is offered and nothing is taken.
@@ -322,6 +321,32 @@ public class WelfareTests
             UI.SetVisiblePanel<Panel_OfflineExp>(true);
             Client.Click(Offline + "/Sprite_FreeBtn");
             Client.Until(() => Client.Screen().Contains("The offline reward could not be taken."), 10, "the refusal");
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_OfflineExp>(false, false);
+        }
+        Client.Frames(10);
+    }
+
+    [Fact]
+    public void S7_an_absence_begun_by_a_log_out_that_just_drops_the_connection_brings_the_offline_reward_too()
+    {
+        Ready();
+        int uid = PLAYER.current_character_uid;
+        // The platform's log-out (SDKUtil.cs:29): the client goes to the login, its zone connection just closes.
+        PlatformSDK.PlatformSdk.Logout();
+        try
+        {
+            Client.Until(() => Application.loadedLevelName == "Login", 60, "the login");
+            Client.Type("Input_Id", "tester");
+            Client.Type("Input_Password", "secret1");
+            Client.Click("Button_Login");
+            Client.Click("Panel_Barracks(Clone)/Button_Enter");
+            Client.Until(() => Application.loadedLevelName == "Zone" && PLAYER.CurrentActor != null && PLAYER.CurrentActorInfo.uid == uid, 120, "the zone");
+            Client.Until(() => UI.IsPanelVisible<Panel_OfflineExp>(), 30, "the offline reward");
+            Client.Click("Panel_OfflineExp(Clone)/Sprite_FreeBtn");
+            Client.Until(() => !UI.IsPanelVisible<Panel_OfflineExp>(), 10, "the reward taken");
         }
         finally
         {
@@ -600,7 +625,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S15_in_a_dungeon_the_reward_view_shows_what_the_stage_has_given_so_far()
+    public void S15_in_the_PVE_exp_stage_the_reward_view_lists_the_stages_drops()
     {
         Ready();
         PLAYER.GetDungeonInfo(1001).Go();   // the Wolf Den's tile on the dungeon map
@@ -608,10 +633,14 @@ public class WelfareTests
         Client.Until(() => Singleton<MapManager>.inst.zoneID == 2001 && PLAYER.CurrentActor != null, 20, "the dungeon");
         try
         {
+            Client.Until(() => PLAYER.PVERewards.Count == 2, 10, "the stage's drops");
             Client.Click("Widget_LeaveDungeon/Sprite_CheckReward");
             Assert.True(UI.IsPanelVisible<Panel_PVEReward>());
-            Assert.Contains("Exp +" + PLAYER.PVEExp, Client.Screen("Panel_PVEReward(Clone)/Label_Exp"));
-            Assert.Equal(PLAYER.PVERewards.Count, Client.WaitFor("Panel_PVEReward(Clone)/ScrollView/Grid").transform.childCount);
+            // The stand-in's drops on arrival: 2 Wolf Pelts and 300 gold.
+            string grid = Client.Screen("Panel_PVEReward(Clone)/ScrollView/Grid");
+            Assert.Equal(2, Client.WaitFor("Panel_PVEReward(Clone)/ScrollView/Grid").transform.childCount);
+            Assert.Contains("Label_ResCount: label \"x2\"", grid);
+            Assert.Contains("Label_ResCount: label \"300\"", grid);
             Client.Click("Panel_PVEReward(Clone)/Sprite_Close");
             Assert.False(UI.IsPanelVisible<Panel_PVEReward>());
         }

@@ -44,21 +44,40 @@ public class WorldTests
     }
 
     [Fact]
-    public void A_skill_is_put_into_a_slot_and_taken_out_again()
+    public void A_skill_is_taken_out_of_its_slot_from_its_detail_and_put_back_by_a_tap_on_the_empty_slot()
     {
         Client.InZone();
         Client.Until(() => PLAYER.GetEquippedSkill(0) != null, 10, "the skill list");
         int skill = PLAYER.GetEquippedSkill(0).skillID;
         var mode = PLAYER.SkillInventoryMode;
-        // The skill slot panel's mode (ListItem_SkillIcon.Init).
-        PLAYER.SkillInventoryMode = PLAYER.InventoryMode.Normal;
-        PLAYER.Request_SkillInventoryEquipSkill(4, skill);
-        Client.Until(() => PLAYER.GetEquippedSkill(3)?.skillID == skill, 10, "the skill in slot 4");
-        Assert.Null(PLAYER.GetEquippedSkill(0));
-        PLAYER.Request_SkillInventoryEquipSkill(1, skill);
-        Client.Until(() => PLAYER.GetEquippedSkill(0)?.skillID == skill, 10, "the skill back in slot 1");
-        Assert.Null(PLAYER.GetEquippedSkill(3));
-        PLAYER.SkillInventoryMode = mode;
+        try
+        {
+            ToZone(Field); // the HUD's skill slots show outside town
+            // The normal set, as a long press on a HUD slot picks it (ListItem_SkillIcon.LongPressEvent), and the
+            // slots in inventory mode, as the detail's change button leaves them (Panel_BasicSkillDetail.OnChangeClick).
+            var slots = UI.GetPanel<Panel_SkillSlot>();
+            PLAYER.SkillInventoryMode = PLAYER.InventoryMode.Normal;
+            slots.mIsEventoryMode = true;
+            slots.SetVisible(true);
+            Client.Frames(2);
+            Assert.True(UICamera.Click(slots.ESkillSlots[0].gameObject));
+            Client.Frames(2);
+            Assert.Contains("Label_change: label \"Remove\"", Client.Screen("Panel_BasicSkillDetail(Clone)"));
+            Client.Click("Panel_BasicSkillDetail(Clone)/DetailInfo/Button_change");
+            Client.Until(() => PLAYER.GetEquippedSkill(0) == null, 10, "the slot emptied");
+            Assert.False(UI.IsPanelVisible<Panel_BasicSkillDetail>());
+            // The HUD's empty slot now offers the free skill; a tap puts it there.
+            Client.Frames(2);
+            Assert.True(UICamera.Click(PLAYER.mESkillSlots[0].gameObject));
+            Client.Until(() => PLAYER.GetEquippedSkill(0)?.skillID == skill, 10, "the skill back in slot 1");
+        }
+        finally
+        {
+            PLAYER.SkillInventoryMode = mode;
+            UI.SetVisiblePanel<Panel_SkillSlot>(false);
+            UI.SetVisiblePanel<Panel_BasicSkillDetail>(false);
+            ToZone(Town);
+        }
     }
 
     [Fact]
@@ -68,7 +87,8 @@ public class WorldTests
         Client.Until(() => PLAYER.GetEquippedSkill(2) != null, 10, "the skill list");
         int skill = PLAYER.GetEquippedSkill(2).skillID;
         var mode = PLAYER.SkillInventoryMode;
-        // The arena skill panel's mode (Panel_PVPSkillSlot).
+        // The arena skill panel's mode (Panel_PVPSkillSlot). What a skill dragged onto an arena slot sends
+        // (DragDropSkillItem.OnDragDropRelease); the NGUI stand-in's drag does not carry over to its clone.
         PLAYER.SkillInventoryMode = PLAYER.InventoryMode.JJC;
         PLAYER.Request_SkillInventoryEquipSkill(2, skill);
         Client.Until(() => PLAYER.GetEquippedSkillPVP(1)?.skillID == skill, 10, "the arena slot");
@@ -184,6 +204,15 @@ public class WorldTests
         }
         finally { CloseSheet(); }
         Assert.False(UI.IsPanelVisible<Panel_RoleInfo>());
+    }
+
+    [Fact]
+    public void The_HUD_shows_the_players_hp_from_the_zone_entry()
+    {
+        Client.InZone();
+        int max = PLAYER.CurrentActorInfo.nature[NatureType.PRO_MAX_HP];
+        Assert.True(max > 0);
+        Assert.Contains("Label_hp: label \"" + PLAYER.CurrentActorInfo.hp + "/" + max + "\"", Client.Screen(Hud.Replace("Widget_Action/", "Widget_Hud_Player")));
     }
 
     [Fact]
@@ -428,6 +457,42 @@ public class WorldTests
             ToZone(Town);
         }
     }
+    [Fact]
+    public void A_player_killed_by_another_in_the_field_is_told_who_killed_him()
+    {
+        Client.InZone();
+        System.Net.Sockets.TcpClient rival = null;
+        try
+        {
+            ToZone(Field);
+            // A second player on a connection of his own (as ChatTests' Other), who enters the field and hits ours.
+            int token;
+            lock (Client.Server)
+            {
+                var a = new GameServer.Account { Uid = Client.Server.NextUid++, Id = "Rival" };
+                a.Characters.Add(new Message.Server.Barrack.Protocol.Client.PKS_BC_CHARACTER_INFO { uid = Client.Server.NextUid++, charName = "Rival", jobID = "ChuXinZ", level = 10 });
+                Client.Server.Accounts[a.Id] = a;
+                Client.Server.Tokens[token = Client.Server.NextToken++] = a;
+            }
+            rival = new System.Net.Sockets.TcpClient("127.0.0.1", Client.Server.ZonePort);
+            var s = rival.GetStream();
+            new System.Threading.Thread(() => { try { while (GameServer.Wire.ReadFrame(s, out _, out _)) { } } catch (System.Exception) { } }) { IsBackground = true }.Start();
+            void Send(object m) { byte[] f = GameServer.Wire.Frame(m); s.Write(f, 0, f.Length); System.Threading.Thread.Sleep(50); }
+            Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_ENTER_WORLD { character_uid = Client.Server.NextUid - 1, CAPTCHA = token });
+            Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_MOVE_ZONE { zone_id = Field });
+            Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_MAP_LOADING_DONE { mapId = Field, channel = 1 });
+            // Ten hits of 10 on a player of 100 hp.
+            for (int i = 0; i < 10; i++) Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_CHARACTER_ATTACK { target_instance_id = PLAYER.CurrentActorInfo.id });
+            Client.Until(() => ScreenText.Find("Panel_UIFloating(Clone)") != null && Client.Screen("Panel_UIFloating(Clone)").Contains("Rival defeated you."), 10, "the notice");
+        }
+        finally
+        {
+            rival?.Close();
+            UI.SetVisiblePanel<Panel_UIFloating>(false);
+            ToZone(Town);
+        }
+    }
+
     [Fact]
     public void The_Porings_exp_raises_the_level_on_the_HUD_and_reveals_the_skill_it_unlocks()
     {
