@@ -37,6 +37,8 @@ public class MapManager : Singleton<MapManager>
         PLAYER.MapTransforming = false;
         UI.GetPanel<Panel_MiniMap>().OnInit();
         UI.GetPanel<Panel_Loading>().IsEnd = true;
+        // In exp fields only: elsewhere the scene change has dropped its panel, and a new one adds itself in OnAwake, escaping GetPanel's hide (UI.cs:435).
+        if (PVPExpManager.Inst.IsInMap()) PVPExpManager.Inst.CheckShowPVPExp();
         NET.GAME_REQ.Request_MapLoadingDone(zoneID, PLAYER.Channel);
     }
 

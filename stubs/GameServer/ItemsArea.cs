@@ -18,7 +18,7 @@ namespace GameServer
         static readonly Dictionary<int, Dictionary<int, int[]>> Shops = new Dictionary<int, Dictionary<int, int[]>>
         {
             { 1, new Dictionary<int, int[]> { { 1, new[] { 3001, 100, 3 } }, { 2, new[] { 2001, 300, 3 } }, { 3, new[] { 2101, 20, 1 } },
-                { 4, new[] { 2201, 50, 3 } }, { 5, new[] { 2202, 50, 3 } }, { 6, new[] { 2203, 50, 3 } } } },
+                { 4, new[] { 2201, 50, 3 } }, { 5, new[] { 2202, 50, 3 } }, { 6, new[] { 2203, 50, 3 } }, { 7, new[] { 54001, 100, 3 } } } },
             { 10, new Dictionary<int, int[]> { { 1, new[] { 7001, 100, 3 } }, { 2, new[] { 7002, 50, 1 } }, { 3, new[] { 7003, 80, 3 } },
                 { 4, new[] { 7004, 120, 3 } }, { 5, new[] { 7005, 60, 1 } }, { 6, new[] { 7006, 90, 1 } } } },
         };
@@ -84,6 +84,15 @@ namespace GameServer
                 case PKS_CZ_MAP_LOADING_DONE _: // a zone entry's actor holds no currencies: they follow
                     if (loaded) SendCoins();
                     return false;
+                case PKS_CZ_MOVE_ZONE m when m.zone_id == 503 || m.zone_id == 504: // the exp fields (PVPExp) take a ticket
+                {
+                    var ticket = Bag.Find(i => i.type_id == 54001);
+                    if (ticket != null) { if (--ticket.pileNum == 0) Bag.Remove(ticket); Update(ticket); return false; }
+                    var r = (PKS_ZC_ENTER_ZONE)Wire.New(typeof(PKS_ZC_ENTER_ZONE));
+                    r.result = PKS_ZC_ENTER_ZONE.RESULT.TICKET;
+                    send(r);
+                    return true;
+                }
                 case PKS_CZ_ENTER_WORLD _:
                     var unpaid = (PKS_ZC_VIP_RECHARGE)Wire.New(typeof(PKS_ZC_VIP_RECHARGE));
                     unpaid.firstRechage = -1; // -1: no top-up yet, so the first-recharge pack stays locked

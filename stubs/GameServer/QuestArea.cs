@@ -22,6 +22,7 @@ namespace GameServer
         };
 
         static readonly int[] Jackpot = { 3, 4, 1 };
+        const int FieldGate = 7101;
         readonly Action<object> send, sendAsIs;
         readonly Func<int, object> enterZone;
         readonly Func<int> startZone;
@@ -71,8 +72,18 @@ namespace GameServer
                         boss.npcList.Add(new PKS_ZC_NPC_INFO { instance_id = 7001, npcName = "OrcWarlord", x = 5, y = 5 });
                         send(boss);
                     }
+                    if (loadingDone.mapId == startZone()) // the town's two warps (NPC ZoneMove): to the field, and one above the level
+                    {
+                        var gates = new PKS_ZC_NPC_INFOList();
+                        gates.npc_list.Add(new PKS_ZC_NPC_INFO { instance_id = FieldGate, npcName = "FieldGate", x = -3, y = 8 });
+                        gates.npc_list.Add(new PKS_ZC_NPC_INFO { instance_id = FieldGate + 1, npcName = "RuinsGate", x = 3, y = 8 });
+                        send(gates);
+                    }
                     if (dungeon == 23001 && loadingDone.mapId == Scenes[23001]) send(new PKS_ZC_DUNGEON_COUNT_DOWN { Count = 1, Time = 10000, Score = 100 }); // the tower's first wave
                     return false;
+                case PKS_CZ_CHARACTER_TRIGGER m when m.target_instance_id == FieldGate:
+                    send(enterZone(4));
+                    return true;
                 case PKS_CZ_CHARACTER_AUTOPATHFINDING m:
                     foreach (var q in held.Values)
                         if (!q.is_complete && Quests[q.quest_id].trigger == m.targetName)

@@ -10,6 +10,7 @@ namespace GameServer
         protected readonly World World;
         readonly NetworkStream stream;
         readonly string tag;
+        protected Session Via;   // the connection that now carries this one's answers (a reconnect)
 
         protected Session(TcpClient client, World world, string tag)
         {
@@ -35,12 +36,16 @@ namespace GameServer
             catch (Exception e) when (e is System.IO.IOException || e is ObjectDisposedException) { }
             Log("closed");
             Client.Close();
+            lock (World) Closed();
         }
 
         protected abstract void Handle(uint id, object req);
 
+        protected virtual void Closed() { }
+
         protected void Send(object msg)
         {
+            if (Via != null) { Via.Send(msg); return; }
             byte[] f = Wire.Frame(msg);
             lock (stream) stream.Write(f, 0, f.Length);
             Log("-> " + Wire.Show(msg));

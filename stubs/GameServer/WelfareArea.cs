@@ -88,8 +88,6 @@ namespace GameServer
         /// <summary>True when the request is answered here.</summary>
         public bool Handle(object req)
         {
-            // In the world the character leaves with its last request: a trip to the barrack or a dropped connection.
-            if (loaded) world.LeftAt[character().uid] = DateTime.Now;
             // The activity quests follow the quest list (the next request after the map is loaded).
             if (loaded && !activities) { activities = true; send(new PKS_ZC_QUEST { quest_id = RaidQuest, Tag = 4, complete_count = raidTaken }); }
             switch (req)
@@ -101,13 +99,12 @@ namespace GameServer
                     send(Welfare());
                     send(new PKS_ZC_ACTIVITY_VALUE { ActivityValue = 0, BoxState = "00000" });
                     // Back after an absence: one piece of offline experience per started hour, counted up to 6 hours.
-                    if (world.LeftAt.TryGetValue(character().uid, out DateTime left))
+                    if (world.LeftAt.Remove(character().uid, out DateTime left))
                     {
                         int minutes = (int)(DateTime.Now - left).TotalMinutes, total = Math.Min(minutes, 360);
                         offline = total / 60 + 1;
                         send(new PKS_ZC_OFFLINE_REWARD_INFO { rewardCount = offline, totalOfflineMinuntes = total, offlineMinutes = minutes });
                     }
-                    world.LeftAt[character().uid] = DateTime.Now;
                     return false;
                 case PKS_CZ_GET_WELFARE _: send(Welfare()); return true;
                 case PKS_CZ_GET_FIRST_SEVEN_DAILY _:

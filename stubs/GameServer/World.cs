@@ -19,6 +19,7 @@ namespace GameServer
         public readonly Dictionary<int, Account> Tokens = new Dictionary<int, Account>();
         public readonly Dictionary<int, PKS_CB_CREATE_CHARACTER> Looks = new Dictionary<int, PKS_CB_CREATE_CHARACTER>();
         public readonly Dictionary<int, System.DateTime> LeftAt = new Dictionary<int, System.DateTime>();   // when each character last left the world
+        public readonly Dictionary<int, Zone> Zones = new Dictionary<int, Zone>();   // the zone connection that entered each character, with its areas
         public int NextUid = 1000, NextToken = 5000;
         public string Host = "127.0.0.1";
         public int ZonePort = 8002, StartZone = 2;

@@ -25,7 +25,7 @@ namespace GameServer
         // The players in the world by instance id, for the field's player kills (all sessions answer under one lock).
         static readonly Dictionary<int, WorldArea> Players = new Dictionary<int, WorldArea>();
         bool loaded, killed;
-        const int Field = 4, Poring = 90001, PoringExp = 10, Exp = 4;
+        const int Field = 4, Poring = 90001, PoringExp = 10, Exp = 4, Town = 2, Crate = 7201;
 
         public WorldArea(Action<object> send, Func<int> instanceId, Func<PKS_ZC_CHARACTER_INFO> myInfo, Action<string> setJob, Func<PKS_BC_CHARACTER_INFO> me)
         {
@@ -101,6 +101,12 @@ namespace GameServer
                     // The field's spawn stream: one Poring. Other areas answer the rest.
                     zone = m.mapId;
                     hp = 100;
+                    if (zone == Town) // a supply crate by the town's square (Goods SupplyCrate), back on each visit
+                    {
+                        var crate = new PKS_ZC_NPC_INFOList();
+                        crate.goods_list.Add(new PKS_ZC_GOODS_INFO { InstanceId = Crate, Name = "SupplyCrate", X = 0, Y = 10 });
+                        send(crate);
+                    }
                     if (zone != Field) return false;
                     poringHp = 100;
                     // A step ahead of the entry point, where the player faces (angle 0).
@@ -113,6 +119,11 @@ namespace GameServer
                     });
                     send(mon);
                     return false;
+                case PKS_CZ_CHARACTER_COLLECT m when m.TargetId == Crate && zone == Town:
+                    var taken = new PKS_ZC_INSTANCES_REMOVE();
+                    taken.instanceList.Add(Crate);
+                    send(taken);
+                    return true;
                 case PKS_CZ_SKILLBOTTON m:
                     if (m.activebtn < 1 || m.activebtn > slots.Length) return true;
                     int at = Array.IndexOf(slots, m.skillid_btn1);

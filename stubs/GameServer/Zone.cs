@@ -32,8 +32,11 @@ namespace GameServer
         ItemsArea items;
         SocialArea social;
 
+        Zone owner;   // after a reconnect: the zone the character entered with, which answers for this connection
+
         protected override void Handle(uint id, object req)
         {
+            if (owner != null) { owner.Handle(id, req); return; }
             if (character != null && Quests.Handle(req)) return;
             if (character != null && (world ??= new WorldArea(Send, () => instanceId, () => EnterZone(World.StartZone).myself.info, j => character.jobID = j, () => character)).Handle(req)) return;
             if (character != null && (welfare ??= new WelfareArea(Send, () => character, World)).Handle(req)) return;
@@ -46,7 +49,13 @@ namespace GameServer
                 case PKS_CZ_ENTER_WORLD m: EnterWorld(m); return;
                 case PKS_CZ_OFFLINE_LOGIN m:
                     if (World.Tokens.TryGetValue(m.token, out account)) character = account.Characters.Find(c => c.uid == m.uid);
-                    if (character != null) instanceId = character.uid;
+                    if (character == null) break;
+                    instanceId = character.uid;
+                    // The character never left: the areas it entered with answer on this connection.
+                    World.LeftAt.Remove(character.uid);
+                    if (World.Zones.TryGetValue(character.uid, out var held) && held != this) { owner = held; held.Via = this; }
+                    else World.Zones[character.uid] = this;
+                    NoticeArea.Join(character.uid, Send);
                     break;
                 case PKS_CZ_MOVE_ZONE m: if (character != null) Send(EnterZone(m.zone_id)); return;
                 case PKS_CZ_BACK_TO_BARRACK _:
@@ -65,6 +74,13 @@ namespace GameServer
             if (!Renamed.TryGetValue(name, out string replyName)) replyName = name.Replace("PKS_CZ_", "PKS_ZC_");
             if (Wire.ByName.TryGetValue(replyName, out Type reply)) Reply(req, reply);
             else Log("   (no answer)");
+        }
+
+        // A connection closed while it carried the character in the world: it left then.
+        protected override void Closed()
+        {
+            var o = owner ?? this;
+            if (o.character != null && (o.Via ?? o) == this) World.LeftAt[o.character.uid] = DateTime.Now;
         }
 
         void Reply(object req, Type type)
@@ -87,6 +103,10 @@ namespace GameServer
             }
             instanceId = character.uid;
             NoticeArea.Join(character.uid, Send);
+            // Entered from another place while in the world here: the older connection is told.
+            if (World.Zones.TryGetValue(character.uid, out var was) && was != this)
+                try { was.Send(new PKS_ZC_AnotherSiteLogin()); } catch (Exception) { }
+            World.Zones[character.uid] = this;
             Send(w);
             Quests.Handle(m);
             Send(EnterZone(World.StartZone));

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: colliders, layers, raycasts (state holders; raycasts hit nothing).
+// Stand-in for the Unity engine: colliders, layers, raycasts (against box colliders as world-axis boxes).
 namespace UnityEngine
 {
     public class Collider : Component
@@ -27,12 +27,34 @@ namespace UnityEngine
 
     public static class Physics
     {
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask) => new RaycastHit[0];
+        // Every enabled BoxCollider of an active object in the mask that the ray meets within maxDistance, nearest first (slab test, rotation ignored).
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask)
+        {
+            var hits = new System.Collections.Generic.List<RaycastHit>();
+            foreach (BoxCollider b in Object.FindObjectsOfType(typeof(BoxCollider)))
+            {
+                if (!b.enabled || (layerMask & 1 << b.gameObject.layer) == 0) continue;
+                Vector3 s = b.transform.lossyScale, c = b.transform.position + Vector3.Scale(s, b.center), h = Vector3.Scale(s, b.size) * 0.5f;
+                Vector3 oc = ray.origin - c, dir = ray.direction;
+                float[] os = { oc.x, oc.y, oc.z }, ds = { dir.x, dir.y, dir.z }, es = { h.x, h.y, h.z };
+                float near = 0, far = maxDistance;
+                for (int i = 0; i < 3 && near <= far; i++)
+                {
+                    float o = os[i], d = ds[i], e = System.Math.Abs(es[i]);
+                    if (System.Math.Abs(d) < 1e-6f) { if (System.Math.Abs(o) > e) near = far + 1; continue; }
+                    float t1 = (-e - o) / d, t2 = (e - o) / d;
+                    near = System.Math.Max(near, System.Math.Min(t1, t2)); far = System.Math.Min(far, System.Math.Max(t1, t2));
+                }
+                if (near <= far) hits.Add(new RaycastHit { point = ray.origin + ray.direction * near, distance = near, collider = b });
+            }
+            hits.Sort((x, y) => x.distance.CompareTo(y.distance));
+            return hits.ToArray();
+        }
     }
 
     public struct LayerMask
     {
-        static readonly string[] names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "" };
+        static readonly string[] names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "", "", "", "", "Character", "", "Map", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "" };
         int mask;
         public int value { get => mask; set => mask = value; }
         public static implicit operator int(LayerMask m) => m.mask;

@@ -730,6 +730,7 @@ public class FamilyTests
         var p = UI.GetPanel<Panel_CampSelect>(); p.Init(false); p.SetVisible(true);
         Client.Click("Panel_CampSelect(Clone)/Sprite_Change");
         Client.Click(Box);
+        if (Singleton<HonorBattleManager>.inst.InBattleTime) Client.Click(Box);   // the honour battle's warning comes first
     }
 
     static void CloseCamp()

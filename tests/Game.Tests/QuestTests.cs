@@ -94,7 +94,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U9_the_world_boss_list_from_the_calendar_takes_the_player_to_the_bosss_map()
+    public void U9_the_world_boss_list_from_the_calendar_takes_the_player_to_the_bosss_map_where_a_tap_on_it_triggers_it()
     {
         try
         {
@@ -102,7 +102,10 @@ public class QuestTests
             Assert.Equal(22001, PLAYER.curTBDInfo.DungeonID);
             var boss = Client.Until(() => CharacterManager.inst.GetActor(7001), 5, "the boss");
             Assert.True(boss.Info.IsWorldBoss && boss.Info.IsTrigger);
-            // Tapping it (FrameWork_Zone.ProcessInput: Request_Trigger) needs Physics.RaycastAll to hit its collider: the stand-in's hits nothing.
+            Assert.False(PLAYER.isEnterByTrigger); // each map entry clears it (CharacterManager.FaceToCamera)
+            WorldTests.Tap(boss);
+            Assert.Same(boss, PLAYER.CurrentActor.TargetActor);
+            Assert.True(PLAYER.isEnterByTrigger); // set by Request_Trigger (FrameWork_Zone.ProcessInput); no reply of it is read
         }
         finally { BackToTown(); }
     }
@@ -292,6 +295,39 @@ public class QuestTests
         }
         finally { Client.Click("Panel_BattleEntry(Clone)/Close"); }
         Assert.False(UI.IsPanelVisible<Panel_BattleEntry>());
+    }
+
+    [Fact]
+    public void T6_a_ticket_bought_in_the_shop_takes_the_player_into_the_exp_field_which_shows_its_exp()
+    {
+        Loaded();
+        try
+        {
+            Client.Click("Widget_Function/Sprite_Shop");
+            var goods = Client.Until(() => System.Array.Find(Client.WaitFor("Panel_ShopSystem(Clone)/ScrollView/Grid").GetComponentsInChildren<ListItem_Shop>(),
+                r => r.transform.Find("Label_Name").GetComponent<UILabel>().text == "Field Ticket"), 10, "the ticket for sale");
+            UICamera.Click(goods.transform.Find("Sprite_Bg").gameObject);
+            Client.Click("Panel_ShopChildren(Clone)/Panel_ShopDetail/Sprite_Buy");
+            Client.Until(() => PLAYER.GetItemNum(54001) == 1, 10, "the ticket bought");
+            Client.Click("Panel_ShopSystem(Clone)/Sprite_Close");
+            OpenCalendarDaily();
+            Client.Click("Panel_ActivityEntry(Clone)/TabGroup/2");
+            var row = Client.Until(() => System.Array.Find(Client.WaitFor("Panel_ActivityEntry(Clone)/ScrollView/grid").GetComponentsInChildren<ListItem_ActivityEntry>(),
+                r => r.transform.Find("Label_Name").GetComponent<UILabel>().text == "Exp field"), 5, "the exp field's row");
+            UICamera.Click(row.transform.Find("Sprite_Join").gameObject);
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == 503 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 20, "the exp field");
+            Client.Until(() => PLAYER.GetItemNum(54001) == 0, 5, "the ticket used up");
+            Assert.True(UI.IsPanelVisible<Panel_PVPExp>());
+            Assert.Contains("\"" + PLAYER.Currrencise[CurrenciesType.PVPExp] + "/1000\"", Client.Screen("Panel_PVPExp(Clone)"));
+            Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == 1 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 20, "the town");
+            Assert.False(UI.IsPanelVisible<Panel_PVPExp>());
+        }
+        finally
+        {
+            if (UI.IsPanelVisible<Panel_ShopSystem>()) Client.Click("Panel_ShopSystem(Clone)/Sprite_Close");
+            BackToTown();
+        }
     }
 
     static void OpenArena()

@@ -131,6 +131,78 @@ public class StartTests
         Assert.Null(Player.ScreenText.Find("Panel_Guide(Clone)"));
     }
 
+    [Fact]
+    public void A_dropped_zone_connection_comes_back_by_itself_to_the_same_characters_state_without_an_offline_reward()
+    {
+        Client.InZone();
+        Client.Until(() => PLAYER.inven.Count > 0, 30, "the bag");
+        int uid = PLAYER.current_character_uid;
+        var bag = UI.GetPanel<Panel_PackageNew>();
+        bag.SetVisible(true);
+        Client.Frames(3);
+        var sword = PLAYER.inven.Values.First(c => c.type_id == 1001);
+        bag.PlayEquipAnim(sword);
+        Client.Until(() => sword.IsEquipped, 10, "the sword worn");
+        try
+        {
+            // An offer left from a test's re-entry before is put away first.
+            UI.SetVisiblePanel<Panel_OfflineExp>(false, false);
+            // The zone connection drops (NET.Reconnect closes the socket, as a lost network does); the client logs in again.
+            NET.Reconnect();
+            var protocol = (Protocol)typeof(NET).GetField("m_protocol", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            Client.Until(() => protocol.OnReconnect != null, 10, "the reconnect begun");
+            Assert.True(Object.FindObjectsOfType(typeof(Panel_Wait)).Cast<Panel_Wait>().Any(p => p.IsVisible()));
+            Client.Until(() => protocol.OnReconnect == null, 30, "the offline login answered");
+            Client.Frames(10);
+            Assert.False(Object.FindObjectsOfType(typeof(Panel_Wait)).Cast<Panel_Wait>().Any(p => p.IsVisible()));
+            Assert.Equal(uid, PLAYER.CurrentActorInfo.uid);
+            Assert.False(UI.IsPanelVisible<Panel_OfflineExp>());
+            // The server still knows the sword is worn: taking it off is agreed.
+            sword.Unequip();
+            Client.Until(() => !sword.IsEquipped, 10, "the sword taken off");
+        }
+        finally
+        {
+            Client.Frames(3);
+            while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
+            bag.OnButtonClose();
+            Client.Frames(3);
+        }
+    }
+
+    [Fact]
+    public void The_character_entering_the_world_from_another_device_sends_this_client_back_to_the_login()
+    {
+        Client.InZone();
+        int uid = PLAYER.current_character_uid, token;
+        lock (Client.Server) Client.Server.Tokens[token = Client.Server.NextToken++] = Client.Server.Accounts["tester"];
+        using (var other = new System.Net.Sockets.TcpClient("127.0.0.1", Client.Server.ZonePort))
+        {
+            byte[] f = GameServer.Wire.Frame(new Message.Server.Game.Protocol.CZ.PKS_CZ_ENTER_WORLD { character_uid = uid, CAPTCHA = token });
+            other.GetStream().Write(f, 0, f.Length);
+            Assert.Contains("from another device", Client.Screen("Panel_MessageBox(Clone)/Label_Message"));
+        }
+        // The blank box's close button is not wired; it would call OnButtonClose.
+        Client.WaitFor("Panel_MessageBox(Clone)/Button_Close").transform.parent.GetComponent<Panel_MessageBox>().OnButtonClose();
+        Client.Until(() => Application.loadedLevelName == "Login", 60, "the login");
+        Client.Type("Input_Id", "tester");
+        Client.Type("Input_Password", "secret1");
+        Client.Click("Button_Login");
+        Client.Click("Panel_Barracks(Clone)/Button_Enter");
+        try
+        {
+            InZone();
+            Assert.Equal(uid, PLAYER.CurrentActorInfo.uid);
+            // Away since the other device came in: the offline reward is offered.
+            Client.Until(() => UI.IsPanelVisible<Panel_OfflineExp>(), 30, "the offline reward");
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_OfflineExp>(false, false);
+            Client.Frames(10);
+        }
+    }
+
     // The menu's option button (Widget_Menu "Sprite_Option").
     static Panel_Option OpenOptions()
     {

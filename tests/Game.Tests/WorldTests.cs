@@ -81,19 +81,68 @@ public class WorldTests
     }
 
     [Fact]
-    public void An_arena_skill_set_is_saved_apart_from_the_normal_one()
+    public void A_skill_dragged_from_its_slot_onto_an_empty_slot_moves_there()
+    {
+        Client.InZone();
+        Client.Until(() => PLAYER.GetEquippedSkill(2) != null && PLAYER.GetEquippedSkill(3) == null, 10, "the skill list");
+        int skill = PLAYER.GetEquippedSkill(2).skillID;
+        var mode = PLAYER.SkillInventoryMode;
+        var slots = UI.GetPanel<Panel_SkillSlot>();
+        try
+        {
+            // The slots in inventory mode, as in the test above; a slot's drag is its UI_DragDropSkill.
+            PLAYER.SkillInventoryMode = PLAYER.InventoryMode.Normal;
+            slots.mIsEventoryMode = true;
+            slots.SetVisible(true);
+            Client.Frames(2);
+            Assert.True(UICamera.DragDrop(slots.ESkillSlots[2].gameObject, new Vector2(100f, 0f), slots.ESkillSlots[3].gameObject));
+            Client.Until(() => PLAYER.GetEquippedSkill(3)?.skillID == skill && PLAYER.GetEquippedSkill(2) == null, 10, "the skill in slot 4");
+            Client.Frames(2);
+            Assert.Equal(PLAYER.GetSkillInfoByID(skill).icon, slots.ESkillSlots[3].transform.Find("Skill_Small/Sprite_icon").GetComponent<UISprite>().spriteName);
+            Assert.True(UICamera.DragDrop(slots.ESkillSlots[3].gameObject, new Vector2(-100f, 0f), slots.ESkillSlots[2].gameObject));
+            Client.Until(() => PLAYER.GetEquippedSkill(2)?.skillID == skill && PLAYER.GetEquippedSkill(3) == null, 10, "the skill back in slot 3");
+        }
+        finally
+        {
+            PLAYER.SkillInventoryMode = mode;
+            UI.SetVisiblePanel<Panel_SkillSlot>(false);
+            // The drop's wait (UI_DragDropSkill.OnDragDropRelease) closes by itself after 5 s (UI.Wait).
+            Client.Until(() => Object.FindObjectOfType(typeof(Panel_Wait)) == null, 10, "the wait closed");
+        }
+    }
+
+    [Fact]
+    public void An_arena_skill_dragged_onto_an_empty_arena_slot_is_saved_apart_from_the_normal_one()
     {
         Client.InZone();
         Client.Until(() => PLAYER.GetEquippedSkill(2) != null, 10, "the skill list");
         int skill = PLAYER.GetEquippedSkill(2).skillID;
+        int slot = Enumerable.Range(0, 3).First(i => PLAYER.GetEquippedSkillPVP(i) == null);
         var mode = PLAYER.SkillInventoryMode;
-        // The arena skill panel's mode (Panel_PVPSkillSlot). What a skill dragged onto an arena slot sends
-        // (DragDropSkillItem.OnDragDropRelease); the NGUI stand-in's drag does not carry over to its clone.
-        PLAYER.SkillInventoryMode = PLAYER.InventoryMode.JJC;
-        PLAYER.Request_SkillInventoryEquipSkill(2, skill);
-        Client.Until(() => PLAYER.GetEquippedSkillPVP(1)?.skillID == skill, 10, "the arena slot");
-        PLAYER.SkillInventoryMode = mode;
-        Assert.Equal(skill, PLAYER.GetEquippedSkill(2).skillID);
+        try
+        {
+            // What the arena's skill button does (Panel_Arena.OnSkillStrategyBtnClick, wired by its prefab only).
+            PLAYER.SkillInventoryMode = PLAYER.InventoryMode.JJC;
+            UI.GetPanel<Panel_SkillOP>().SetVisible(true);
+            Client.Frames(2);
+            Transform op = Client.WaitFor("Panel_SkillOP(Clone)").transform;
+            var item = op.GetComponentsInChildren<ListItem_SkillInventoryItem>().First(x => x.SkillInfo.skillID == skill);
+            var target = op.GetComponentsInChildren<ListItem_SkillInventorySlot>().First(x => x.EquippedSlotID == slot + 1);
+            // The item prefab's icon carries its drag (DragDropSkillItem); on the blank it is added here.
+            GameObject icon = item.transform.Find("Sprite_icon").gameObject;
+            icon.GetComponent<DragDropSkillItem>();
+            Client.Frames(2);
+            Assert.True(UICamera.DragDrop(icon, new Vector2(0f, 200f), target.transform.Find("Sprite_icon").gameObject));
+            Client.Until(() => PLAYER.GetEquippedSkillPVP(slot)?.skillID == skill, 10, "the arena slot");
+            Client.Frames(2);
+            Assert.Equal(PLAYER.GetSkillInfoByID(skill).icon, target.transform.Find("Sprite_icon").GetComponent<UISprite>().spriteName);
+            Assert.Equal(skill, PLAYER.GetEquippedSkill(2).skillID);
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_SkillOP>(false);
+            PLAYER.SkillInventoryMode = mode;
+        }
     }
 
     [Fact]
@@ -387,6 +436,45 @@ public class WorldTests
             UI.SetVisiblePanel<Panel_Dead>(false);
             Client.Frames(2);
         }
+    }
+
+    // A finger put down on the actor and lifted, as the player hands touches in (GestureInputOnPhone picks it by raycast).
+    // Its Character prefab (art, not shipped) puts the actor on the Character layer; the blank doesn't (CharacterManager.CreateTrigger/CreateGoods).
+    internal static void Tap(Actor actor)
+    {
+        actor.gameObject.layer = LayerMask.NameToLayer("Character");
+        Vector2 at = Camera.main.WorldToScreenPoint(actor.transform.position + Vector3.up);
+        Host.MousePosition = at;
+        Host.Touches(new Touch { position = at, phase = TouchPhase.Began });
+        Client.Frames(1);
+        Host.Touches(new Touch { position = at, phase = TouchPhase.Ended });
+        Client.Frames(1);
+        Host.Touches();
+        Client.Frames(2);
+    }
+
+    [Fact]
+    public void A_tap_on_the_towns_warp_takes_the_player_to_the_field_and_one_above_his_level_says_so()
+    {
+        Client.InZone();
+        try
+        {
+            Tap(Client.Until(() => ActorOf(7102), 10, "the ruins' warp"));
+            Assert.Contains("Reach level 60 to enter.", Client.Screen());
+            Assert.Equal(Town, Singleton<MapManager>.inst.zoneID);
+            Tap(Client.Until(() => ActorOf(7101), 10, "the field's warp"));
+            Loaded(Field);
+        }
+        finally { ToZone(Town); }
+    }
+
+    [Fact]
+    public void A_tap_on_the_supply_crate_in_town_collects_it()
+    {
+        Client.InZone();
+        var crate = Client.Until(() => ActorOf(7201), 10, "the crate");
+        Tap(crate);
+        Client.Until(() => ActorOf(7201) == null, 10, "the crate taken");
     }
 
     [Fact]

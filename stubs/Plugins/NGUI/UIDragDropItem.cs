@@ -29,11 +29,6 @@ public class UIDragDropItem : MonoBehaviour
     void OnDragStart()
     {
         if (!enabled || mTouchID != int.MinValue) return;
-        if (mTrans == null) mTrans = transform;
-        mTouch = UICamera.currentTouch;
-        mTouchID = UICamera.currentTouchID;
-        mParent = mTrans.parent;
-        mDragging = true;
         OnDragDropStart();
     }
 
@@ -50,7 +45,15 @@ public class UIDragDropItem : MonoBehaviour
         OnDragDropRelease(UICamera.hoveredObject);
     }
 
-    protected virtual void OnDragDropStart() { }
+    // As in NGUI, the drag's touch is taken here, so a clone that a subclass hands the drag to can start it.
+    protected virtual void OnDragDropStart()
+    {
+        if (mTrans == null) mTrans = transform;
+        mTouch = UICamera.currentTouch;
+        mTouchID = UICamera.currentTouchID;
+        mParent = mTrans.parent;
+        mDragging = true;
+    }
 
     protected virtual void OnDragDropMove(Vector3 delta)
     {
