@@ -50,7 +50,7 @@ namespace GameServer
         static PKS_ZC_TEAM_MEMBER Member(World w, int uid)
         {
             var c = Info(w, uid);
-            return new PKS_ZC_TEAM_MEMBER { uid = uid, charName = c.charName, job = c.jobID, level = Math.Max(1, c.level), hp = 100, maxHp = 100, isOnline = Online.ContainsKey(uid) };
+            return new PKS_ZC_TEAM_MEMBER { uid = uid, charName = c.charName, job = c.jobID, level = Math.Max(1, c.level), hp = World.MaxHp, maxHp = World.MaxHp, isOnline = Online.ContainsKey(uid) };
         }
 
         // The team as its member uid sees it: the others in memberList.
@@ -78,7 +78,7 @@ namespace GameServer
         public static void Hp(int uid, int hp)
         {
             var t = TeamOf(uid);
-            if (t != null) foreach (int o in t.Members) if (o != uid) To(o, new PKS_ZC_TEAM_MEMBER_HP { memberUid = uid, hp = hp, maxHp = 100 });
+            if (t != null) foreach (int o in t.Members) if (o != uid) To(o, new PKS_ZC_TEAM_MEMBER_HP { memberUid = uid, hp = hp, maxHp = World.MaxHp });
         }
 
         /// <summary>True when the request is answered here.</summary>

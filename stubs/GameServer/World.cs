@@ -15,6 +15,8 @@ namespace GameServer
 
     public class World
     {
+        // A player's max HP: no table holds it, so every part of the stand-in gives this one.
+        public const int MaxHp = 100;
         public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>();
         public readonly Dictionary<int, Account> Tokens = new Dictionary<int, Account>();
         public readonly Dictionary<int, PKS_CB_CREATE_CHARACTER> Looks = new Dictionary<int, PKS_CB_CREATE_CHARACTER>();

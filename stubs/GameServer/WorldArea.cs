@@ -21,7 +21,7 @@ namespace GameServer
         readonly int[] slots = (int[])FirstSkills.Clone();
         readonly Dictionary<int, int> levels = new Dictionary<int, int>();
         readonly HashSet<int> titles = new HashSet<int> { 1 };
-        int worn = -1, zone, power = 1000, poringHp, hp = 100;
+        int worn = -1, zone, power = 1000, poringHp, hp = World.MaxHp;
         // The players in the world by instance id, for the field's player kills (all sessions answer under one lock).
         static readonly Dictionary<int, WorldArea> Players = new Dictionary<int, WorldArea>();
         bool loaded, killed;
@@ -100,7 +100,7 @@ namespace GameServer
                 case PKS_CZ_MAP_LOADING_DONE m:
                     // The field's spawn stream: one Poring. Other areas answer the rest.
                     zone = m.mapId;
-                    hp = 100;
+                    hp = World.MaxHp;
                     if (zone == Town) // a supply crate by the town's square (Goods SupplyCrate), back on each visit
                     {
                         var crate = new PKS_ZC_NPC_INFOList();
@@ -164,7 +164,7 @@ namespace GameServer
                     return true;
                 case PKS_CZ_REVIVE m:
                     var info = myInfo();
-                    hp = 100;
+                    hp = World.MaxHp;
                     SocialArea.Hp(me().uid, hp);
                     send(new PKS_ZC_REVIVE { result = 0, instance_id = instanceId(), revivePosX = info.posX, revivePosY = info.posY });
                     return true;

@@ -124,8 +124,8 @@ namespace GameServer
             info.posX = World.StartX; info.posY = World.StartY;
             z.myself.stat.instance_id = instanceId;
             z.myself.nature.InstanceId = instanceId;
-            // Max HP and HP under the nature keys 1 and 32 (GAME_RES.2.cs GetCharNature); 100, as the team stand-in gives.
-            foreach (int key in new[] { 1, 32 }) z.myself.nature.list.Add(new PKS_ZC_NATURE { key = key, value = 100 });
+            // Max HP and HP under the nature keys 1 and 32 (GAME_RES.2.cs GetCharNature).
+            foreach (int key in new[] { 1, 32 }) z.myself.nature.list.Add(new PKS_ZC_NATURE { key = key, value = World.MaxHp });
             return z;
         }
     }
