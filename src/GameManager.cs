@@ -17,7 +17,6 @@ public class GameManager : Singleton<GameManager>
     public int updateEXPPeriod = 60;
     public int partySeconds = 1800;
     public Dictionary<int, DateTime> familyPartyDic = new Dictionary<int, DateTime>();
-    public bool IsDiscountEnable;
     float mAutoHuntIdle;
 
     protected override void InitAwake()
@@ -171,7 +170,26 @@ public class GameManager : Singleton<GameManager>
         return PLAYER.MaxChristmas > 0;
     }
 
-    public void ShowDiscountPanel() { }
+    // The first discount page with something left: 1 no first top-up yet, 2 a Santo fund offer not used up,
+    // 3 no month card, 4 a daily-spend tier not claimed; none before the welfare info.
+    string DiscountPage()
+    {
+        List<GiftPack> packs = GiftPackManager.giftPackList;
+        if (packs.Count < 10) return null;
+        if (!PLAYER.FinishFirRecharge) return "1";
+        if (((GiftPack3)packs[2]).Event) return "2";
+        if (((GiftPack7)packs[9]).MonthCardNotBuy()) return "3";
+        return ((GiftPack6)packs[6]).IsNotBuyAll() ? "4" : null;
+    }
+
+    public bool IsDiscountEnable { get { return DiscountPage() != null; } }
+
+    public void ShowDiscountPanel()
+    {
+        Panel_Discount panel = UI.GetPanel<Panel_Discount>();
+        panel.Init(DiscountPage());
+        panel.SetVisible(true, false);
+    }
 
     public void StartCountDown() { }
 

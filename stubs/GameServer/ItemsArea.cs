@@ -1,8 +1,9 @@
 // Stand-in for the game server's bag, shop, currencies and mail: the answers that keep state between
 // requests (the bag and what is worn, used, sold, bought and expanded; gold and diamonds; notice
 // mails, read and picked up), and the recharge state that the world entry carries (none recharged;
-// a paid order raises the VIP exp; a pack offered at a level). Rows mirror Resources/XML/Server (Card, Shop_Items,
-// InventoryExchangeRate, ConstConfig, Shop_TriggerGift).
+// a paid order raises the VIP exp or gives the diamond card it paid for, whose diamonds are claimed once a day;
+// a pack offered at a level). Rows mirror Resources/XML/Server (Card, Shop_Items,
+// InventoryExchangeRate, ConstConfig, Shop_TriggerGift, VipRecharge).
 using System;
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.CZ;
@@ -22,12 +23,17 @@ namespace GameServer
             { 10, new Dictionary<int, int[]> { { 1, new[] { 7001, 100, 3 } }, { 2, new[] { 7002, 50, 1 } }, { 3, new[] { 7003, 80, 3 } },
                 { 4, new[] { 7004, 120, 3 } }, { 5, new[] { 7005, 60, 1 } }, { 6, new[] { 7006, 90, 1 } } } },
         };
-        readonly Dictionary<int, int> Coins = new Dictionary<int, int> { { 1, 0 }, { 3, 10000 }, { 21, 0 } };
+        readonly Dictionary<int, int> Coins = new Dictionary<int, int> { { 1, 0 }, { 3, 10000 }, { 21, 0 }, { 27, 0 }, { 28, 0 } };
+        // Diamond cards (VipRecharge Type): days a purchase adds, the currency counting the claims left
+        // (27 month, 28 week; 0: the card is for good), diamonds a day (ConstConfig), the claim's ActivityType.
+        static readonly int[][] Cards = { new[] { 5001, 7, 28, 50, 4 }, new[] { 5005, 30, 27, 100, 3 }, new[] { 5010, 0, 0, 150, 5 } };
+        readonly int[] cardsBought = new int[3];
+        readonly DateTime[] cardClaimed = new DateTime[3];
         // Certificates that each bag expansion costs (InventoryExchangeRate), and the diamonds for a missing one (ConstConfig).
         static readonly int[] ExpandCost = { 1, 2, 3 };
         const int CertDiamonds = 10;
         // Packs offered at a level (Shop_TriggerGift): card, LevelMix, HoldTime (hours), Price2, Currency.
-        static readonly int[][] Gifts = { new[] { 8001, 20, 24, 200, 3 } };
+        static readonly int[][] Gifts = { new[] { 8001, 20, 24, 200, 3 }, new[] { 28, 25, 24, 100, 3 } };
         readonly List<int> offered = new List<int>(), giftsBought = new List<int>();
 
         readonly Action<object> send;
@@ -72,9 +78,9 @@ namespace GameServer
         {
             // The bag goes with the first request after the world entry (whose card list is empty).
             if (entered && !loaded) { loaded = true; Update(Bag.ToArray()); SendCoins(); }
-            // A pack is offered once, with the first request after the level reaches its LevelMix.
+            // A pack is offered once, with the first request made at its LevelMix.
             foreach (int[] g in Gifts)
-                if (level() >= g[1] && !offered.Contains(g[0]))
+                if (level() == g[1] && !offered.Contains(g[0]))
                 {
                     offered.Add(g[0]);
                     send(new PKS_ZC_ADD_GIFT_SHOP { Id = g[0], EndTime = DateTime.Now.AddHours(g[2]).ToString("yyyy/MM/dd HH:mm:ss") });
@@ -164,12 +170,30 @@ namespace GameServer
                 }
                 case PKS_CZ_SAVE_ORDER m:
                 {
-                    // A paid order counts 100 toward the VIP exp (the stand-in knows no prices): a VIP level each.
+                    // The order id ends with its product (as the platform's server tells it). A card adds its days and
+                    // no VIP exp; any other paid order counts 100 toward it (the stand-in knows no prices): a VIP level each.
+                    int card = Array.FindIndex(Cards, c => m.OrderId.EndsWith("-" + c[0]));
+                    if (card < 0) recharged += 100;
+                    else { cardsBought[card]++; if (Cards[card][2] > 0) Coins[Cards[card][2]] += Cards[card][1]; SendCoins(); }
                     Orders.Add(new PKS_ZC_RECHARGE_INFO { OrderId = m.OrderId, Money = 100, Time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") });
                     var vip = (PKS_ZC_VIP_RECHARGE)Wire.New(typeof(PKS_ZC_VIP_RECHARGE));
-                    vip.accumulate_total = recharged += 100;
+                    vip.accumulate_total = recharged;
                     vip.vip_reward = string.Join("|", VipRewards);
+                    vip.recharge13 = cardsBought[0]; vip.recharge1 = cardsBought[1]; vip.recharge14 = cardsBought[2];
+                    vip.recharge13_reward = Claimed(0); vip.recharge1_reward = Claimed(1); vip.recharge14_reward = Claimed(2);
                     send(vip);
+                    return true;
+                }
+                case PKS_CZ_GET_ACTIVITY_REWARD m when Array.Exists(Cards, c => c[4] == (int)m.Type):
+                {
+                    // A held card's diamonds, once a day (a claim uses up one of a timed card's); else no answer.
+                    int i = Array.FindIndex(Cards, c => c[4] == (int)m.Type);
+                    if ((Cards[i][2] > 0 ? Coins[Cards[i][2]] : cardsBought[i]) == 0 || Claimed(i) == 1) return true;
+                    cardClaimed[i] = DateTime.Today;
+                    Coins[1] += Cards[i][3];
+                    if (Cards[i][2] > 0) Coins[Cards[i][2]]--;
+                    SendCoins();
+                    send(new PKS_ZC_GET_ACTIVITY_REWARD { Type = (PKS_ZC_GET_ACTIVITY_REWARD.ActivityType)m.Type });
                     return true;
                 }
                 case PKS_CZ_GET_VIP_REWARD m:
@@ -393,6 +417,8 @@ namespace GameServer
             item.pileNum += num;
             return item;
         }
+
+        int Claimed(int card) { return cardClaimed[card] == DateTime.Today ? 1 : 0; }
 
         bool Pay(int coin, int cost)
         {

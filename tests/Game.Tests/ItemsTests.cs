@@ -492,6 +492,69 @@ public class ItemsTests
         finally { Client.Click(Vip + "Sprite_Close"); }
     }
 
+    static GiftPack7 Cards() { return (GiftPack7)GiftPackManager.GetGiftByName("Permanent"); }
+
+    // The server keeps a bought card for the character: a run before may have bought and claimed it today.
+    [Fact]
+    public void A_week_card_is_held_only_once_paid_and_its_diamonds_are_claimed_once_a_day()
+    {
+        Ready();
+        int diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
+        try
+        {
+            Client.Click("Widget_Function/Sprite_VIP");
+            var week = Client.WaitFor(Vip + "Content/ScrollView/Grid").GetComponentsInChildren<ListItem_VIPItem>()
+                .First(i => i.Info.Type == 5001).transform.Find("bg").gameObject;
+            if (PLAYER.Currrencise[CurrenciesType.WeekDiamondObtainFreq] == 0)
+            {
+                int orders = PlatformSDK.PlatformSdk.Orders.Count;
+                Assert.True(UICamera.Click(week));
+                Client.Frames(10);
+                var order = PlatformSDK.PlatformSdk.Orders[orders];
+                Assert.Equal(PlatformSDK.PayState.Unpaid, order.State);
+                Assert.Equal(0, Cards().stateList[0]);
+                PlatformSDK.PlatformSdk.SetPaidForTest(order.OrderId);
+                Client.Until(() => Cards().stateList[0] == 1, 10, "the card held");
+                Client.Frames(10);   // the next tap comes later: the welfare screen made meanwhile picks its first pack
+            }
+            if (Cards().stateList[0] == 1)
+            {
+                Assert.True(UICamera.Click(week));
+                Client.Frames(2);
+                Assert.Contains("\"" + TEXT.LABEL("BtnObtain") + "\"", Client.Screen(Vip + "MsgPanel/Sprite_OK"));
+                Client.Click(Vip + "MsgPanel/Sprite_OK");
+                Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + 50, 10, "the day's diamonds");
+                Client.Until(() => Cards().stateList[0] == 2, 10, "the card claimed");
+            }
+            Assert.True(UICamera.Click(week));
+            Client.Frames(2);
+            Assert.Contains("\"" + TEXT.LABEL("OK") + "\"", Client.Screen(Vip + "MsgPanel/Sprite_OK"));
+            int held = PLAYER.Currrencise[CurrenciesType.Diamond];
+            Cards().GetReward(1);   // a second claim today, as the claim button sent the first
+            Client.Frames(10);
+            Assert.Equal(held, PLAYER.Currrencise[CurrenciesType.Diamond]);
+            Client.Click(Vip + "MsgPanel/Sprite_OK");
+        }
+        finally
+        {
+            Client.Click(Vip + "Sprite_Close");
+            // The day's diamonds are spent again (a cape, then sold) for the tests that count on none.
+            if (PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + 50)
+            {
+                Client.Click("Widget_Function/Sprite_Shop");
+                UI.GetPanel<Panel_ShopSystem>().Init(10);
+                PickGoods("Blue Cape");
+                Client.Click("Panel_ShopChildren(Clone)/Panel_ShopPreview/Sprite_Buy");
+                var cape = Client.Until(() => Held(7002), 10, "the cape");
+                Client.Until(() => !UI.IsPanelVisible<Panel_ShopChildren>(), 10, "the preview closed");
+                Client.Click(Shop + "Sprite_Close");
+                cape.Sell();
+                Client.Until(() => Held(7002) == null, 10, "the cape sold");
+            }
+        }
+        Assert.Equal(diamonds, PLAYER.Currrencise[CurrenciesType.Diamond]);
+    }
+
     // Level 20 on both sides, as a level-up gives: the server offers its level-20 pack with the
     // next request (here the shop's), and the pack pops up.
     [Fact]

@@ -700,4 +700,71 @@ public class WelfareTests
         Assert.False(UI.IsPanelVisible<Panel_WelfareActivity>());
     }
 
+    // Q9: the HUD's discount button opens the first page still offering something. Before a first top-up
+    // that is page 1, whose button goes to the top-ups; once S8 has paid it, the Santo fund page, whose
+    // offer goes to its welfare tab.
+    [Fact]
+    public void Q9_the_discount_button_opens_the_first_offer_left_and_its_button_goes_where_to_take_it()
+    {
+        Ready();
+        const string Page = "Panel_Discount(Clone)/PageRoot/";
+        var first = (GiftPack1)GiftPackManager.GetGiftByName("FirReward");
+        try
+        {
+            Client.Click("Widget_Function/Sprite_Discount");
+            Assert.True(UI.IsPanelVisible<Panel_Discount>());
+            if (first.State == 0)
+            {
+                Client.WaitFor(Page + "1");
+                Assert.Null(Player.ScreenText.Find(Page + "2"));
+                Assert.Contains("First top-up from ¥", Client.Screen("Panel_Discount(Clone)/Label_TitleP11"));
+                Client.Click("Panel_Discount(Clone)/Sprite_P1Btn");   // blank prefab: the page's widgets stand at its root
+                Assert.True(UI.IsPanelVisible<Panel_VIP>());
+            }
+            else
+            {
+                Assert.Null(Player.ScreenText.Find(Page + "1"));
+                var offer = Client.WaitFor(Page + "2/grid").transform.GetChild(0);
+                Assert.Contains("Buy for ¥6", Client.Screen(Page + "2/grid/" + offer.name + "/Label_Btn"));
+                ClickOn(offer.Find("Sprite_Btn").gameObject);
+                Assert.True(UI.IsPanelVisible<Panel_WelfareActivity>());
+                Assert.Same(GiftPackManager.GetGiftByName("SantoFund"), GiftPackManager.curGiftPack);
+            }
+            Assert.False(UI.IsPanelVisible<Panel_Discount>());
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_Discount>(false, false);
+            UI.SetVisiblePanel<Panel_VIP>(false, false);
+            UI.SetVisiblePanel<Panel_WelfareActivity>(false, false);
+        }
+    }
+
+    // Q9: a pushed pack that doesn't pop (Shop_TriggerGift 28, TruggerType 4) brings the pop-up's page 4,
+    // whose banner opens the gift shop (15) with it. Level 25 on both sides: the server offers it with the next request.
+    [Fact]
+    public void Q9_a_pushed_pack_that_does_not_pop_shows_the_popup_whose_banner_opens_the_gift_shop()
+    {
+        Ready();
+        var me = Client.Server.Accounts.Values.SelectMany(a => a.Characters).First(c => c.uid == PLAYER.current_character_uid);
+        int level = PLAYER.CurrentActorInfo.level, serverLevel = me.level;
+        try
+        {
+            PLAYER.CurrentActorInfo.level = me.level = 25;
+            Client.Click("Widget_Function/Sprite_Shop");
+            Client.WaitFor("Panel_Popup(Clone)/PageRoot/4", 10);
+            Assert.False(UI.IsPanelVisible<Panel_GiftPack>());
+            Client.Click("Panel_Popup(Clone)/PageRoot/4/Texture");
+            Assert.False(UI.IsPanelVisible<Panel_Popup>());
+            Assert.Equal(15, Panel_ShopSystem.curShop.ID);
+            Assert.Contains("Label_Price1: label \"300\"", Client.Screen("Panel_ShopSystem(Clone)/ScrollView/Grid"));
+        }
+        finally
+        {
+            PLAYER.CurrentActorInfo.level = level; me.level = serverLevel;
+            UI.SetVisiblePanel<Panel_Popup>(false, false);
+            if (UI.IsPanelVisible<Panel_ShopSystem>()) Client.Click("Panel_ShopSystem(Clone)/Sprite_Close");
+        }
+        Assert.False(UI.IsPanelVisible<Panel_ShopSystem>());
+    }
 }

@@ -67,7 +67,7 @@ namespace PlatformSDK
         /// <summary>Opens an order and answers it unpaid.</summary>
         public static PayOrder Pay(string productId, string productName, int price, string serverId, int playerId)
         {
-            PayOrder o = new PayOrder { OrderId = "LOCAL" + (++orderSeq), ProductId = productId, ProductName = productName, Price = price, ServerId = serverId, PlayerId = playerId, State = PayState.Unpaid };
+            PayOrder o = new PayOrder { OrderId = "LOCAL" + (++orderSeq) + "-" + productId, ProductId = productId, ProductName = productName, Price = price, ServerId = serverId, PlayerId = playerId, State = PayState.Unpaid };
             orders.Add(o);
             if (OnPayResult != null) OnPayResult(o);
             return o;
