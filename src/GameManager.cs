@@ -38,12 +38,16 @@ public class GameManager : Singleton<GameManager>
     {
         float dt = Time.deltaTime;
         NET.Process(dt);
+        EFF.Process(dt);
+        SOUND.Process(dt);
         if (mPending != null && mLoading == null)
         {
             mLoading = mPending;
             mPending = null;
             NextScene = mLoading;
             if (mCurrent != null) mCurrent.OnEndScene();
+            EFF.TerminateScene();
+            SOUND.TerminateScene();
             mCurrent = null;
             Application.LoadLevel(mLoading);
         }
@@ -58,6 +62,8 @@ public class GameManager : Singleton<GameManager>
         mCurrent = (IFrameWork)Activator.CreateInstance(mScenes[mLoading].GetType()); // a new one each load: its prime update runs once
         mLoading = null;
         UI.InitScene();
+        EFF.InitScene();
+        SOUND.InitScene();
         mCurrent.OnBeginScene();
     }
 
@@ -82,6 +88,8 @@ public class GameManager : Singleton<GameManager>
     {
         UI.ReleaseWait();
         PLAYER.DisableAutoHuntMode();
+        GiftPackManager.Clear();
+        VIPManager.Inst.Release();
     }
 
     public void StopAutoHuntTimer()

@@ -29,9 +29,11 @@ public static partial class NET
         }
 
         // Movement that the server or the local joystick decided: the actor walks, charges or is
-        // knocked back to the destination.
+        // knocked back to the destination. Its position is where the actor stood at the start (Info.cPos).
         internal static void OnMove(Actor actor, PKS_ZC_FieldObject_MOVE msg)
         {
+            if (msg.position != null)
+                actor.Info.cPos = new Vec2(msg.position.x, msg.position.y);
             actor.Info.dPos = new Vec2(msg.destination.x, msg.destination.y);
             actor.SetSpeedScale(msg.speed_scale > 0f ? msg.speed_scale : 1f);
             if (msg.duration > 0f)

@@ -1,6 +1,5 @@
 // The zone HUD (player and target huds, buffs,
 // exp bar, quest and team list, action buttons, function menu, auto-hunt and effect-mask toggles).
-using System.Collections;
 using UnityEngine;
 
 public class Panel_PlayerInfoSimple : IPanel
@@ -226,21 +225,15 @@ public class Panel_PlayerInfoSimple : IPanel
 
     public void Invalidate_Team() { team.SetActive(TeamManager.InTeam); }
 
-    // An applicant not answered within 30 seconds is refused.
+    // TeamManager.DoBoxTimer closes the prompt after 30 seconds and refuses the applicant
+    // (flag true) or accepts the captaincy (flag false).
     public Coroutine OnJoinTeam(int applyUid)
     {
-        return StartCoroutine(AnswerTimer(30f, () => TeamManager.AutoRefuse(applyUid)));
+        return StartCoroutine(TeamManager.DoBoxTimer(applyUid, true));
     }
 
     public Coroutine OnTransferCaptain(int uid)
     {
-        return StartCoroutine(AnswerTimer(30f, null));
-    }
-
-    private IEnumerator AnswerTimer(float seconds, System.Action onTimeout)
-    {
-        yield return new WaitForSeconds(seconds);
-        if (onTimeout != null)
-            onTimeout();
+        return StartCoroutine(TeamManager.DoBoxTimer(uid, false));
     }
 }

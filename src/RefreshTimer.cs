@@ -1,6 +1,11 @@
-// The clock that time-limited things are measured against.
-// The server sends the counts and stamina itself, so the refresh calls have nothing local to redo.
+// The clock that time-limited things are measured against, and the daily reset of the state the
+// client keeps itself: the first refresh of a type on a new day clears the pet tree's daily claim
+// flag (kept in PlayerPrefs across sessions, so its day is kept there too) or resets the welfare
+// pack of that type (its ResetState), whose state the server sent on the day this session began.
+// The server sends the other counts and stamina itself, so their refresh has nothing local to redo.
 using System;
+using System.Collections.Generic;
+using UnityEngine;
 
 public class RefreshTimer : Singleton<RefreshTimer>
 {
@@ -51,6 +56,19 @@ public class RefreshTimer : Singleton<RefreshTimer>
         PermanentCard,
     }
 
+    // The welfare pack (GiftPackManager name) of each type from DailyRecharge8 on, in their order.
+    static readonly string[] Packs = { "DailyReward", "DailyReward", "DailyReward", "DailyCost", "DailyCost", "DailyCost",
+        "DailyCostDiamond", "Privilege", "SantoFund", "SantoFund", "SantoFund", "Permanent", "Permanent", "Permanent" };
+
+    // The day each pack was last refreshed; one not refreshed yet holds the state of the session's first day.
+    readonly Dictionary<string, DateTime> mPackDays = new Dictionary<string, DateTime>();
+    DateTime mFirstDay;
+
+    protected override void InitAwake()
+    {
+        mFirstDay = GetSyncTime().Date;
+    }
+
     private static readonly DateTime UnixEpoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
     public DateTime GetSyncTime()
@@ -70,6 +88,28 @@ public class RefreshTimer : Singleton<RefreshTimer>
 
     public void RefreshRestTime(RefreshType type)
     {
+        DateTime today = GetSyncTime().Date, day;
+        if (type == RefreshType.REFRESH_PETGET)
+        {
+            string key = "PetGetRefreshDay" + PLAYER.account_id;
+            if (PlayerPrefs.GetString(key) == today.ToString("yyyy-MM-dd"))
+                return;
+            PlayerPrefs.DeleteKey("PetGetDay" + PLAYER.account_id);
+            PlayerPrefs.SetString(key, today.ToString("yyyy-MM-dd"));
+        }
+        else if (type >= RefreshType.DailyRecharge8)
+        {
+            string name = Packs[type - RefreshType.DailyRecharge8];
+            if (!mPackDays.TryGetValue(name, out day))
+                day = mFirstDay;
+            // Kept first: a reset redraws the open welfare page, which refreshes again.
+            mPackDays[name] = today;
+            if (day != today)
+            {
+                GiftPack pack = GiftPackManager.GetGiftByName(name);
+                pack.GetType().GetMethod("ResetState").Invoke(pack, null);
+            }
+        }
     }
 
     public void AutoRecoverPhy()

@@ -17,6 +17,7 @@ namespace GameServer
             public string Name, Declaration = "", Announcement = "";
             public Dictionary<int, int> Titles = new Dictionary<int, int>();   // uid -> title (1 leader .. 4 normal)
             public List<int> Applicants = new List<int>();
+            public List<int> Roster = new List<int>();   // the war's fighters the leader saved
         }
 
         static readonly Dictionary<int, FamilyArea> Online = new Dictionary<int, FamilyArea>();
@@ -260,13 +261,21 @@ namespace GameServer
                     if (fam != null)
                         foreach (var kv in fam.Titles)
                             if (wm.AllMembers.Count < 10) { var mi = Member(kv.Key, kv.Value); wm.AllMembers.Add(new PKS_ZC_FAMILY_WAR_MEMBER_INFO { uid = mi.uid, name = mi.name, power = 100, isOnline = mi.isOnline, lastLoginTime = mi.lastLoginTime }); }
+                    foreach (var w in wm.AllMembers) if (fam.Roster.Contains(w.uid)) wm.WarMembers.Add(w);   // the saved roster (its members on this page)
                     send(wm);
+                    return true;
+                case PKS_CZ_SAVE_FAMILY_WAR_MEMBER m:   // the leader or second saves the roster
+                    bool head = fam != null && fam.Titles[my] <= 2;
+                    if (head) fam.Roster = new List<int>(m.Uids);
+                    send(new PKS_ZC_SAVE_FAMILY_WAR_MEMBER { uid = my, Result = head ? PKS_ZC_SAVE_FAMILY_WAR_MEMBER.RESULT.SUCCESS : PKS_ZC_SAVE_FAMILY_WAR_MEMBER.RESULT.ERROR });
                     return true;
                 case PKS_CZ_ENTER_FAMILY_WAR m:   // FamilyConfig's war maps: Stage 801-803, its Scene
                     if (fam == null || m.DungeonId < 801 || m.DungeonId > 803) { send(new PKS_ZC_ENTER_FAMILY_WAR { Result = PKS_ZC_ENTER_FAMILY_WAR.RESULT.IS_CREATE }); return true; }   // not SUCCESS
                     send(new PKS_ZC_ENTER_FAMILY_WAR());
                     send(new PKS_ZC_ENTER_DUNGEON { DungeonId = m.DungeonId, DungeonUid = my });
-                    send(enterZone(2501));
+                    var arena = (PKS_ZC_ENTER_ZONE)enterZone(2501);
+                    arena.myself.info.posX = 8;   // by the centre where members score (FamilyConfig CollectPositionX/Y, Length 5)
+                    send(arena);
                     return true;
                 case PKS_CZ_MAP_LOADING_DONE m when m.mapId == 1101 && CampOf(my) != 0:   // the camp field: the day's flag task (Quest 30002) and its flag
                     if (FlagTasks.Add(my)) send(new PKS_ZC_QUEST { quest_id = 30002, Tag = 7, Daily = new PKS_ZC_QUEST_DAILY { Stars = 3 } });

@@ -57,8 +57,12 @@ namespace GameServer
         const int TreePet = 50027400;     // the pet tree's pet got for gold
         const int IllusionFrom = 50027500, IllusionPet = 50027501, Mirror = 3106; // PetMounts: the next form of a held pet, for its IllusionMaterial
         readonly Dictionary<int, PKS_ZC_AbilityBook> books = new Dictionary<int, PKS_ZC_AbilityBook>();
+        readonly Dictionary<int, List<PKS_ZC_AbilityBook>> tenRolls = new Dictionary<int, List<PKS_ZC_AbilityBook>>();   // a ten-roll's results until one is chosen
+        // AbilitySlot CostLock0/1/2 (the Discount table's 1): the wisdom (intelligence, coin 7) a roll takes with 0, 1 or 2 rows locked.
+        static readonly Dictionary<int, int[]> RecastCost = new Dictionary<int, int[]> { { 1, new[] { 10, 20, 40 } }, { 2, new[] { 15, 30, 60 } } };
+        int wisdom = 150;   // one ten-roll of book 1 (100), not two
         readonly Random random = new Random(11);
-        bool resourceGot;
+        DateTime resourceDay;   // the day the pet tree's daily resources were last given
         ulong nextUid = 20;
         int fruitFree = 4;
         bool loaded;
@@ -116,6 +120,7 @@ namespace GameServer
                     var known = new PKS_ZC_EnterWordAbilityBooksInfo();
                     known.books.AddRange(books.Values);
                     send(known);
+                    SendWisdom();
                     var bag = new PKS_ZC_ITEM_UPDATE();
                     bag.items_list.AddRange(materials);
                     send(bag);
@@ -123,14 +128,14 @@ namespace GameServer
                 case PKS_CZ_PetGetResource _:
                 {
                     var got = new PKS_ZC_PetResourcesList();
-                    if (!resourceGot)
+                    if (resourceDay != DateTime.Today)
                         foreach (var mount in mounts)
                         {
                             var res = new PKS_ZC_PetResource { petTypeId = mount.TypeId, Multiples = 1 };
                             res.Resources.Add(new PKS_ZC_Coin { CoinNum = 7, Count = 10 });
                             got.ResourcesList.Add(res);
                         }
-                    resourceGot = true;
+                    resourceDay = DateTime.Today;
                     send(got);
                     return true;
                 }
@@ -178,13 +183,32 @@ namespace GameServer
                 {
                     PKS_ZC_AbilityBook book;
                     var r = new PKS_ZC_RecastResult();
+                    int locks = Math.Min(2, (m.isLockA1 ? 1 : 0) + (m.isLockA2 ? 1 : 0) + (m.isLockA3 ? 1 : 0)), cost = 0;
                     if (!books.TryGetValue(m.positionid, out book)) r.result = PKS_ZC_RecastResult.RESULT.NOT_BOOK_EXIST;
+                    else if (wisdom < (cost = RecastCost[m.positionid][locks] * Math.Max(1, m.recasttimes))) r.result = PKS_ZC_RecastResult.RESULT.NOT_ENOUGH_INTELLIGENCE;
                     else
                     {
-                        if (!m.isLockA1) book.A1 = Roll();
-                        if (!m.isLockA2 && !IsClosed(book.A2)) book.A2 = Roll();
-                        if (!m.isLockA3 && !IsClosed(book.A3)) book.A3 = Roll();
-                        r.books.Add(book);
+                        wisdom -= cost;
+                        SendWisdom();
+                        var rolls = new List<PKS_ZC_AbilityBook>();
+                        for (int i = 0; i < Math.Max(1, m.recasttimes); i++)
+                            rolls.Add(new PKS_ZC_AbilityBook { positionid = book.positionid, A1 = m.isLockA1 ? book.A1 : Roll(), A2 = m.isLockA2 || IsClosed(book.A2) ? book.A2 : Roll(), A3 = m.isLockA3 || IsClosed(book.A3) ? book.A3 : Roll() });
+                        // One roll is the book's at once; of more, the player keeps the one chosen.
+                        if (rolls.Count == 1) books[m.positionid] = rolls[0]; else tenRolls[m.positionid] = rolls;
+                        r.books.AddRange(rolls);
+                    }
+                    send(r);
+                    return true;
+                }
+                case PKS_CZ_ChooseAbilityRecast m:
+                {
+                    List<PKS_ZC_AbilityBook> rolls;
+                    var r = new PKS_ZC_RecastResult { result = PKS_ZC_RecastResult.RESULT.FAIL_UNKNOWN };
+                    if (tenRolls.TryGetValue(m.positionid, out rolls) && m.num >= 0 && m.num < rolls.Count)
+                    {
+                        tenRolls.Remove(m.positionid);
+                        r.result = PKS_ZC_RecastResult.RESULT.CHOOSE_SUCCESS;
+                        r.books.Add(books[m.positionid] = rolls[m.num]);
                     }
                     send(r);
                     return true;
@@ -347,6 +371,13 @@ namespace GameServer
                 }
             }
             return false;
+        }
+
+        void SendWisdom()
+        {
+            var coins = new PKS_ZC_Currencies();
+            coins.Currencies.Add(new PKS_ZC_Coin { CoinNum = 7, Count = wisdom });
+            send(coins);
         }
 
         void AddMount(int typeId)

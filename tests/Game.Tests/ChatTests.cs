@@ -261,7 +261,7 @@ public class ChatTests
     static VoiceItem[] Voices() => UI.GetPanel<Panel_ChatAbove>().transform.Find("Channel_Map/Channel/Table").GetComponentsInChildren<VoiceItem>();
 
     [Fact]
-    public void A_voice_message_held_over_a_second_goes_to_the_map_channel_a_shorter_one_is_dropped_and_theirs_plays()
+    public void A_voice_message_held_over_a_second_goes_to_the_map_channel_a_shorter_one_is_dropped_and_theirs_plays_on_a_tap_or_by_auto_play()
     {
         using var other = new Other();
         string map = ChatManager.Inst.GetWildCardArray()[4];
@@ -284,7 +284,16 @@ public class ChatTests
         Assert.False(theirs.HasPlayed);
         Click(theirs.transform.Find("Box").gameObject);
         Assert.True(theirs.HasPlayed);
-        Client.Click("Panel_ChatAbove(Clone)/Sprite_Close");
+
+        // With auto-play on, their next clip plays without a tap.
+        const string auto = "Panel_ChatAbove(Clone)/Toggle_AutoPlay";
+        Client.Click(auto);
+        try
+        {
+            peer.Send(YunvaIM.ProtocolEnum.IM_CHANNEL_VOICEMSG_REQ, 1, "http://127.0.0.1/v2.amr", 2, 3, 3, map, 4, "10::" + other.Uid + ":0:" + (int)DEF_CHAT.Type.Map, 5, "v2");
+            Client.Until(() => Voices().Count(v => v.transform.Find("Name").GetComponent<UILabel>().text == other.Name && v.HasPlayed) == 2, 10, "their next clip playing untapped");
+        }
+        finally { Client.Click(auto); Client.Click("Panel_ChatAbove(Clone)/Sprite_Close"); }
     }
 
     [Fact]
@@ -570,6 +579,25 @@ public class ChatTests
             Client.Click("Panel_MessageBox(Clone)/Button_Yes");
             Client.Until(() => TeamManager.IsCaptain, 10, "the captaincy back");
             Assert.Equal(Me, TeamManager.myTeam.captainUid);
+        }
+        finally { LeaveTeam(); }
+    }
+
+    [Fact]
+    public void A_captaincy_offer_left_unanswered_closes_after_30_seconds_and_is_accepted()
+    {
+        using var other = Captain();
+        try
+        {
+            other.Send(new PKS_CZ_INVITE_JOIN_TEAM { inviteUid = Me });
+            Client.Click("Panel_MessageBoxCheckBox(Clone)/Button_Yes");
+            Client.Until(() => TeamManager.InTeam, 10, "the team");
+            other.Send(new PKS_CZ_TRANSFER_CAPTAIN { memberUid = Me });
+            Client.WaitFor("Panel_MessageBox(Clone)/Button_Yes", 10);
+            Client.Frames(880); // 29 s of frames: the prompt still waits
+            Assert.True(Toast("TeamTransCaptain"));
+            Client.Until(() => TeamManager.IsCaptain, 20, "the captaincy");
+            Assert.False(Toast("TeamTransCaptain"));
         }
         finally { LeaveTeam(); }
     }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Net.Sockets;
 using GameServer;
 using Message.Server.Barrack.Protocol.Client;
@@ -472,6 +474,81 @@ public class FamilyTests
         {
             var p = UI.GetPanelExist<Panel_FamilyBattleEntry>();
             if (p != null && p.IsVisible()) p.SetVisible(false, false);
+            var roster = UI.GetPanelExist<Panel_FamilyBattleMember>();   // the set-team click opens it (FamilyBattleManager.OnRefreshRecord)
+            if (roster != null && roster.IsVisible()) roster.SetVisible(false, false);
+            UI.ReleaseWait();
+            if (Singleton<MapManager>.inst.zoneID != town) NET.GAME_REQ.MoveZone(town, 0);
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == town && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
+            Client.Frames(10);
+            LeaveFamily();
+        }
+    }
+
+    [Fact]
+    public void O13_the_leader_picks_the_war_roster_and_submits_it()
+    {
+        CreateFamily("Pines");
+        var mgr = FamilyBattleManager.inst;
+        mgr.InitFromXML();   // the week from FamilyConfig first, so it doesn't overwrite the one below
+        var week = typeof(FamilyBattleManager).GetFields().Where(f => f.FieldType == typeof(KeyValuePair<int, DateTime>)).ToArray();
+        var saved = week.Select(f => f.GetValue(mgr)).ToArray();
+        var state = mgr.myState;
+        try
+        {
+            var today = (int)DateTime.Now.DayOfWeek;   // the semi-final's prepare phase whatever the day: from midnight to the day's end
+            foreach (var f in week) f.SetValue(mgr, new KeyValuePair<int, DateTime>(today, DateTime.Today.AddSeconds(86399)));
+            mgr.selectStart = mgr.selectEnd = mgr.semiPrepareStart = new KeyValuePair<int, DateTime>(today, DateTime.Today);
+            Client.Click("Panel_FamilyDetail(Clone)/Sprite_Battle");
+            Client.Until(() => mgr.myState == FamilyBattleManager.State.SemiPrepare && Client.WaitFor("Panel_FamilyBattleEntry(Clone)/Sprite_Option").activeSelf);
+            Client.Click("Panel_FamilyBattleEntry(Clone)/Sprite_Option");   // the leader's "set team"
+            Assert.Contains("\"" + PLAYER.CurrentActorInfo.name + "\"", Client.Screen("Panel_FamilyBattleMember(Clone)/List/0"));
+            Assert.Empty(mgr.submitList);
+            Client.Click("Panel_FamilyBattleMember(Clone)/List/0");   // pick
+            Assert.True(mgr.isSubmitListChanged);
+            Client.Click("Panel_FamilyBattleMember(Clone)/Submit");
+            Client.Until(() => !mgr.isSubmitListChanged);   // OnSaveSubmitList: saved
+            Assert.Equal(new[] { Me }, mgr.submitList.Select(m => m.uid));
+        }
+        finally
+        {
+            for (int i = 0; i < week.Length; i++) week[i].SetValue(mgr, saved[i]);
+            mgr.myState = state;
+            var roster = UI.GetPanelExist<Panel_FamilyBattleMember>();
+            if (roster != null && roster.IsVisible()) roster.SetVisible(false, false);
+            var p = UI.GetPanelExist<Panel_FamilyBattleEntry>();
+            if (p != null && p.IsVisible()) p.SetVisible(false, false);
+            UI.ReleaseWait();
+            LeaveFamily();
+        }
+    }
+
+    [Fact]
+    public void O13_at_the_war_centre_the_score_bar_fills_and_scores()
+    {
+        CreateFamily("Yews");
+        int town = Singleton<MapManager>.inst.zoneID;
+        var mgr = FamilyBattleManager.inst;
+        var week = typeof(FamilyBattleManager).GetFields().Where(f => f.FieldType == typeof(KeyValuePair<int, DateTime>)).ToArray();
+        var saved = week.Select(f => f.GetValue(mgr)).ToArray();
+        var state = mgr.myState;
+        int score = mgr.myScore;
+        try
+        {
+            int today = (int)DateTime.Now.DayOfWeek;   // the final under way whatever the day: every phase from midnight, the final to the day's end
+            foreach (var f in week) f.SetValue(mgr, new KeyValuePair<int, DateTime>(today, DateTime.Today));
+            mgr.finalEnd = new KeyValuePair<int, DateTime>(today, DateTime.Today.AddSeconds(86399));
+            Client.Click("Panel_FamilyDetail(Clone)/Sprite_Battle");
+            Client.Click("Panel_FamilyBattleEntry(Clone)/Sprite_Entry");   // start
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == 2501 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
+            Client.WaitFor("Panel_FamilyBattleScoreLoading(Clone)");   // the stand-in puts the entrant within CollectPositionLength of the centre
+            Assert.Equal(score, mgr.myScore);
+            Client.Until(() => mgr.myScore == score + mgr.CenterScore);   // full after SourceCollectCD: sent, answered, added
+            Assert.Equal(mgr.myScore.ToString(), UI.GetPanel<Panel_FamilyBattle>().transform.Find("Own/Score").GetComponent<UILabel>().text);
+        }
+        finally
+        {
+            for (int i = 0; i < week.Length; i++) week[i].SetValue(mgr, saved[i]);
+            mgr.myState = state;   // where no phase holds (Sunday), UpdateState leaves it as it was
             UI.ReleaseWait();
             if (Singleton<MapManager>.inst.zoneID != town) NET.GAME_REQ.MoveZone(town, 0);
             Client.Until(() => Singleton<MapManager>.inst.zoneID == town && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
@@ -861,5 +938,49 @@ public class FamilyTests
         }
 
         public void Dispose() => tcp.Dispose();
+    }
+
+    [Fact]
+    public void O14_walked_off_the_war_centre_the_score_bar_comes_no_more()
+    {
+        CreateFamily("Roams");
+        int town = Singleton<MapManager>.inst.zoneID;
+        var mgr = FamilyBattleManager.inst;
+        var week = typeof(FamilyBattleManager).GetFields().Where(f => f.FieldType == typeof(KeyValuePair<int, DateTime>)).ToArray();
+        var saved = week.Select(f => f.GetValue(mgr)).ToArray();
+        var state = mgr.myState;
+        bool shown = PLAYER.Joystick.enable;
+        try
+        {
+            int today = (int)DateTime.Now.DayOfWeek;   // the final under way, as in O13
+            foreach (var f in week) f.SetValue(mgr, new KeyValuePair<int, DateTime>(today, DateTime.Today));
+            mgr.finalEnd = new KeyValuePair<int, DateTime>(today, DateTime.Today.AddSeconds(86399));
+            Client.Click("Panel_FamilyDetail(Clone)/Sprite_Battle");
+            Client.Click("Panel_FamilyBattleEntry(Clone)/Sprite_Entry");
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == 2501 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
+            Client.WaitFor("Panel_FamilyBattleScoreLoading(Clone)");   // at the centre
+            if (!shown) PLAYER.EnableJoystick();
+            Assert.NotNull(PLAYER.PlayersJoystick);   // its first lookup puts it on the joystick (WorldTests' joystick test)
+            Func<double> off = () => Util.Vec2.GetRange(mgr.scorePoint, new Util.Vec2(PLAYER.CurrentActor.transform.position.x, PLAYER.CurrentActor.transform.position.z));
+            Host.Key(KeyCode.LeftArrow, true);   // the joystick stand-in's axis
+            try { Client.Until(() => off() > mgr.radius + 1, 20, "the walk off the centre"); }
+            finally { Host.Key(KeyCode.LeftArrow, false); }
+            Client.Until(() => !UI.IsPanelVisible<Panel_FamilyBattleScoreLoading>(), 10, "the bar under way to end");
+            int score = mgr.myScore;
+            Client.Frames((int)(mgr.CenterCD * 30) + 30);
+            Assert.False(UI.IsPanelVisible<Panel_FamilyBattleScoreLoading>());
+            Assert.Equal(score, mgr.myScore);
+        }
+        finally
+        {
+            if (!shown) PLAYER.DisableJoystick(true);
+            for (int i = 0; i < week.Length; i++) week[i].SetValue(mgr, saved[i]);
+            mgr.myState = state;
+            UI.ReleaseWait();
+            if (Singleton<MapManager>.inst.zoneID != town) NET.GAME_REQ.MoveZone(town, 0);
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == town && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
+            Client.Frames(10);
+            LeaveFamily();
+        }
     }
 }

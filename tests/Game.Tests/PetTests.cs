@@ -207,25 +207,81 @@ public class PetTests
         panel.SetVisible(false);
     }
 
+    // The next day is made by putting the day of the claim flag that RefreshTimer keeps back a day; the
+    // game server stand-in, whose day has not turned, answers the second claim with no resources.
     [Fact]
-    public void G10_pet_tree_daily_resources_are_claimed_once_a_day()
+    public void G11_ten_recasts_cost_ten_times_and_the_result_chosen_becomes_the_book_until_intelligence_runs_short()
+    {
+        InZone();
+        var panel = UI.GetPanel<Panel_PetBookChildren>();
+        var book = (AbiltyBook)PetTree.AbilityBooks[1];
+        try
+        {
+            panel.OpenAbilityBook(book, null);
+            Client.Frames(2);
+            if (!book.IsHavaBook)
+            {
+                Press(panel, "Sprite_Open");
+                Client.Until(() => book.IsHavaBook);
+            }
+            int wisdom = PLAYER.Currrencise[CurrenciesType.WisdomValue];
+            Assert.Equal(book.CostLock0X10.ToString(), Under(panel, "Label_Cost10").GetComponent<UILabel>().text);
+            Press(panel, "Sprite_Recast10", 20);
+            Assert.Equal(wisdom - book.CostLock0X10, PLAYER.Currrencise[CurrenciesType.WisdomValue]);
+            var rows = panel.transform.Find("Grid10").GetComponentsInChildren<ListItem_XiLian10Times>();
+            Assert.Equal(10, rows.Length);
+            // A result whose first row differs from the book's, by the number its label shows.
+            int Count(ListItem_XiLian10Times row) => int.Parse(System.Text.RegularExpressions.Regex.Match(Under(row, "Label_Attr1").GetComponent<UILabel>().text, @"\+(\d+)").Groups[1].Value);
+            var pick = rows.First(r => Count(r) != book.A1.Count);
+            Press(pick, pick.name, 2);
+            Press(panel, "Sprite_Choose", 20);
+            Assert.Equal(Count(pick), book.A1.Count);
+            Assert.False(panel.transform.Find("Grid10").gameObject.activeSelf);
+
+            // What is left is less than a second ten-roll: refused, nothing taken.
+            wisdom = PLAYER.Currrencise[CurrenciesType.WisdomValue];
+            Assert.True(wisdom < book.CostLock0X10);
+            Press(panel, "Sprite_Recast10", 20);
+            Assert.Contains(TEXT.MESSAGE("RecastNOT_ENOUGH_INTELLIGENCE"), Client.Screen());
+            Assert.Equal(wisdom, PLAYER.Currrencise[CurrenciesType.WisdomValue]);
+            Assert.False(panel.transform.Find("Grid10").gameObject.activeSelf);
+        }
+        finally { panel.SetVisible(false); }
+    }
+
+    [Fact]
+    public void G10_pet_tree_daily_resources_are_claimed_once_a_day_and_again_the_next_day()
     {
         InZone();
         var panel = UI.GetPanel<Panel_GetMaterial>();
-        panel.Init(null, CurrenciesType.VirtueValue, 2);
-        panel.SetVisible(true);
-        Client.Frames(2);
-        if (!PetTree.IsGetEveryday)
+        var rewards = UI.GetPanel<Panel_PetRewards>();
+        try
         {
-            Press(panel, "Sprite_Way1");
-            Client.Until(() => PetTree.IsGetEveryday);
-            Assert.True(UI.GetPanel<Panel_PetRewards>().IsVisible());
-            UI.GetPanel<Panel_PetRewards>().SetVisible(false);
+            for (int day = 0; day < 2; day++)
+            {
+                panel.Init(null, CurrenciesType.VirtueValue, 2);
+                panel.SetVisible(true);
+                Client.Frames(2);
+                if (day == 1 || !PetTree.IsGetEveryday)
+                {
+                    Press(panel, "Sprite_Way1");
+                    Client.Until(() => PetTree.IsGetEveryday);
+                    Assert.True(rewards.IsVisible());
+                    rewards.SetVisible(false);
+                }
+                Assert.False(UICamera.Click(Under(panel, "Sprite_Way1")));
+                Client.Frames(20);
+                Assert.False(rewards.IsVisible());
+                panel.SetVisible(false);
+                if (day == 0)
+                    PlayerPrefs.SetString("PetGetRefreshDay" + PLAYER.account_id, System.DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd"));
+            }
         }
-        Assert.False(UICamera.Click(Under(panel, "Sprite_Way1")));
-        Client.Frames(20);
-        Assert.False(UI.GetPanel<Panel_PetRewards>().IsVisible());
-        panel.SetVisible(false);
+        finally
+        {
+            rewards.SetVisible(false);
+            panel.SetVisible(false);
+        }
     }
 
     // The prefab's widgets whose keys the panel computes ("Prop2" + i), which a blank lacks.

@@ -203,6 +203,43 @@ public class StartTests
         }
     }
 
+    // The welfare packs go with the character left at the barrack: the next one entered has those of its own
+    // world entry, not a card that the first bought (the permanent card, VIP panel, paid by the test).
+    [Fact]
+    public void The_character_entered_after_the_barrack_has_its_own_welfare_packs_not_the_last_ones()
+    {
+        Client.InZone();
+        CreateCharacter("Second");
+        string me = PLAYER.CurrentActorInfo.name, other = me == "Second" ? "Tester" : "Second";
+        try
+        {
+            if (Permanent().stateList[2] == 0)
+            {
+                int orders = PlatformSDK.PlatformSdk.Orders.Count;
+                Client.Click("Widget_Function/Sprite_VIP");
+                var card = Client.WaitFor("Panel_VIP(Clone)/Content/ScrollView/Grid").GetComponentsInChildren<ListItem_VIPItem>().First(i => i.Info.Type == 5010);
+                Assert.True(UICamera.Click(card.transform.Find("bg").gameObject));
+                Client.Until(() => PlatformSDK.PlatformSdk.Orders.Count > orders, 10, "the order");
+                PlatformSDK.PlatformSdk.SetPaidForTest(PlatformSDK.PlatformSdk.Orders[orders].OrderId);
+                Client.Until(() => Permanent().stateList[2] == 1, 10, "the card held");
+                Client.Click("Panel_VIP(Clone)/Sprite_Close");
+            }
+            BackToBarrack();
+            Client.Click("Panel_Barracks(Clone)/Grid/Char_" + other + "/Sprite_UnSelect");
+            EnterSelected();
+            Client.Until(() => GiftPackManager.IsInited, 10, "the packs");
+            Assert.Equal(0, Permanent().stateList[2]);
+        }
+        finally
+        {
+            BackToBarrack();
+            Client.Click("Panel_Barracks(Clone)/Grid/Char_" + me + "/Sprite_UnSelect");
+            EnterSelected();
+        }
+    }
+
+    static GiftPack7 Permanent() { return (GiftPack7)GiftPackManager.GetGiftByName("Permanent"); }
+
     // The menu's option button (Widget_Menu "Sprite_Option").
     static Panel_Option OpenOptions()
     {

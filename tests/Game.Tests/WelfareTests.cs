@@ -700,6 +700,39 @@ public class WelfareTests
         Assert.False(UI.IsPanelVisible<Panel_WelfareActivity>());
     }
 
+    // S8: the diamond spend page's count of the day's diamonds (what the server last sent) is cleared when
+    // the page is first shown on a new day, made by putting back a day the day RefreshTimer holds for the pack.
+    [Fact]
+    public void S8_the_diamond_spend_page_counts_the_days_diamonds_afresh_on_a_new_day()
+    {
+        Ready();
+        const string Tab = "Panel_WelfareActivity(Clone)/ScrollView1/grid/8";
+        var gift = (GiftPack8)GiftPackManager.GetGiftByName("DailyCostDiamond");
+        var days = (System.Collections.Generic.Dictionary<string, System.DateTime>)typeof(RefreshTimer)
+            .GetField("mPackDays", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(RefreshTimer.inst);
+        int spent = PLAYER.Currrencise[CurrenciesType.DailyUsedDiamond];
+        try
+        {
+            PLAYER.Currrencise[CurrenciesType.DailyUsedDiamond] = 7;
+            for (int day = 0; day < 2; day++)
+            {
+                Client.Click("Widget_Function/Sprite_Recharge");
+                if (Client.WaitFor(Tab).GetComponent<UIToggle>().value) Client.Click(Tab);
+                Client.Click(Tab);
+                Assert.Same(gift, GiftPackManager.curGiftPack);
+                Assert.Equal(day == 0 ? 7 : 0, gift.AlreadyPay);
+                Client.Click("Panel_WelfareActivity(Clone)/Sprite_Close");
+                days["DailyCostDiamond"] = System.DateTime.Today.AddDays(-1);
+            }
+        }
+        finally
+        {
+            days["DailyCostDiamond"] = System.DateTime.Today;
+            PLAYER.Currrencise[CurrenciesType.DailyUsedDiamond] = spent;
+            UI.SetVisiblePanel<Panel_WelfareActivity>(false, false);
+        }
+    }
+
     // Q9: the HUD's discount button opens the first page still offering something. Before a first top-up
     // that is page 1, whose button goes to the top-ups; once S8 has paid it, the Santo fund page, whose
     // offer goes to its welfare tab.
