@@ -99,6 +99,8 @@ public static class Coin
         {
 			UI.GetPanel<Panel_PlayerInfoSimple>().action.InitOBGetReward();
         }
+
+        PLAYER.RefreshCurrencies();
     }
 
     /// <summary>

@@ -9,6 +9,9 @@ public static partial class PLAYER
 {
     public static event EventHandler<EquipEventArgs> EquipItemChanged;
 
+    /// <summary>Tells the screens that show a currency that the currencies were stored (Coin.SetCoinInfo).</summary>
+    public static void RefreshCurrencies() { RefreshCurrenciesTask?.Invoke(); }
+
     /// <summary>Count held in the bag of the items of one type.</summary>
     public static int GetItemNum(int typeId)
     {

@@ -577,6 +577,7 @@ public class ItemsTests
             Client.Click("Panel_GiftPack(Clone)/Sprite_Btn");
             Client.Until(() => PLAYER.GetItemNum(8001) == 1, 10, "the pack in the bag");
             Assert.Equal(gold - 200, PLAYER.Currrencise[CurrenciesType.GOLD]);
+            Assert.Contains("\"" + UI.CoinFormat(gold - 200) + "\"", Client.Screen(Shop + "Label_Coin")); // the open shop redrawn
         }
         finally
         {

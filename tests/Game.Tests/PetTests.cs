@@ -207,8 +207,6 @@ public class PetTests
         panel.SetVisible(false);
     }
 
-    // The next day is made by putting the day of the claim flag that RefreshTimer keeps back a day; the
-    // game server stand-in, whose day has not turned, answers the second claim with no resources.
     [Fact]
     public void G11_ten_recasts_cost_ten_times_and_the_result_chosen_becomes_the_book_until_intelligence_runs_short()
     {
@@ -224,6 +222,8 @@ public class PetTests
                 Press(panel, "Sprite_Open");
                 Client.Until(() => book.IsHavaBook);
             }
+            // The pet area's wisdom comes with the zone entry's pet list, which a character switch just before may still owe.
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.WisdomValue] >= book.CostLock0X10, 10, "the wisdom");
             int wisdom = PLAYER.Currrencise[CurrenciesType.WisdomValue];
             Assert.Equal(book.CostLock0X10.ToString(), Under(panel, "Label_Cost10").GetComponent<UILabel>().text);
             Press(panel, "Sprite_Recast10", 20);
@@ -249,6 +249,8 @@ public class PetTests
         finally { panel.SetVisible(false); }
     }
 
+    // The next day is made by putting the day of the claim flag that RefreshTimer keeps back a day; the
+    // game server stand-in, whose day has not turned, answers the second claim with no resources.
     [Fact]
     public void G10_pet_tree_daily_resources_are_claimed_once_a_day_and_again_the_next_day()
     {
