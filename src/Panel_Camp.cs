@@ -36,7 +36,10 @@ public class Panel_Camp : IPanel
         mCampPage.gameObject.SetActive(tab == 0);
         mFamilyPage.gameObject.SetActive(tab == 1);
         if (tab == 0)
+        {
+            HideFamilyDetail();
             ShowCamp();
+        }
         else
         {
             transform.Find("Family/List").gameObject.SetActive(false);
@@ -57,6 +60,18 @@ public class Panel_Camp : IPanel
             SetLabel("Camp/Totems/" + i + "/Name", camp.totemList[i].Name);
             SetLabel("Camp/Totems/" + i + "/Energy", camp.totemList[i].EnergyCnt.ToString());
         }
+    }
+
+    // The family page's detail is a panel of its own: it goes with the family tab and the window.
+    protected override void OnClose()
+    {
+        HideFamilyDetail();
+    }
+
+    void HideFamilyDetail()
+    {
+        if (UI.GetPanelExist<Panel_FamilyDetail>())
+            UI.GetPanel<Panel_FamilyDetail>().SetVisible(false, false);
     }
 
     void SetLabel(string path, string text)

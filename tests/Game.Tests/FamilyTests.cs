@@ -98,6 +98,8 @@ public class FamilyTests
         Assert.Empty(FamilyManager.Inst.ApplyList);
         Assert.Equal(fid, other.Read<PKS_ZC_FAMILY_NOTIFY>().fild);
         Client.Click("Panel_FamilyApplyList(Clone)/Close");
+        Client.Click("Panel_Camp(Clone)/Close");
+        Assert.False(UI.IsPanelVisible<Panel_FamilyDetail>());   // the family's detail goes with the camp window
         LeaveFamily();
     }
 
