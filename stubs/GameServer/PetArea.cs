@@ -108,7 +108,7 @@ namespace GameServer
             switch (req)
             {
                 case PKS_CZ_MAP_LOADING_DONE _:
-                    if (loaded) return false;
+                    if (loaded) { SendWisdom(); return false; }   // a zone entry's actor holds no currencies (as ItemsArea's coins)
                     loaded = true;
                     var list = new PKS_ZC_PET_LIST { FruitFreeNum = fruitFree, FruitNum = 0, CrystalNum = 0, CrystalTenNum = -1, FruitTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 3600, CrystalTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 90000 };
                     list.Pets.AddRange(pets); list.Pieces.Add(piece); list.Mounts.AddRange(mounts);

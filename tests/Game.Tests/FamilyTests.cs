@@ -479,9 +479,7 @@ public class FamilyTests
             var roster = UI.GetPanelExist<Panel_FamilyBattleMember>();   // the set-team click opens it (FamilyBattleManager.OnRefreshRecord)
             if (roster != null && roster.IsVisible()) roster.SetVisible(false, false);
             UI.ReleaseWait();
-            if (Singleton<MapManager>.inst.zoneID != town) NET.GAME_REQ.MoveZone(town, 0);
-            Client.Until(() => Singleton<MapManager>.inst.zoneID == town && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
-            Client.Frames(10);
+            BackTo(town);
             LeaveFamily();
         }
     }
@@ -552,9 +550,7 @@ public class FamilyTests
             for (int i = 0; i < week.Length; i++) week[i].SetValue(mgr, saved[i]);
             mgr.myState = state;   // where no phase holds (Sunday), UpdateState leaves it as it was
             UI.ReleaseWait();
-            if (Singleton<MapManager>.inst.zoneID != town) NET.GAME_REQ.MoveZone(town, 0);
-            Client.Until(() => Singleton<MapManager>.inst.zoneID == town && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
-            Client.Frames(10);
+            BackTo(town);
             LeaveFamily();
         }
     }
@@ -605,9 +601,7 @@ public class FamilyTests
         }
         finally
         {
-            if (Singleton<MapManager>.inst.zoneID != town) NET.GAME_REQ.MoveZone(town, 0);
-            Client.Until(() => Singleton<MapManager>.inst.zoneID == town && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
-            Client.Frames(10);
+            BackTo(town);
         }
     }
 
@@ -697,9 +691,7 @@ public class FamilyTests
         {
             foreach (var p in new IPanel[] { UI.GetPanelExist<Panel_FamilyDungeonEntry>(), UI.GetPanelExist<Panel_FamilyDungeonItem>(), UI.GetPanelExist<Panel_FamilyDungeonRes>(), UI.GetPanelExist<Panel_MessageBox>() })
                 if (p != null && p.IsVisible()) { p.OnCloseEvent = null; p.SetVisible(false, false); }
-            if (Singleton<MapManager>.inst.zoneID != town) NET.GAME_REQ.MoveZone(town, 0);
-            Client.Until(() => Singleton<MapManager>.inst.zoneID == town && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
-            Client.Frames(10);
+            BackTo(town);
             LeaveFamily();
         }
     }
@@ -721,9 +713,7 @@ public class FamilyTests
         }
         finally
         {
-            if (Singleton<MapManager>.inst.zoneID != town) NET.GAME_REQ.MoveZone(town, 0);   // back to the start town
-            Client.Until(() => Singleton<MapManager>.inst.zoneID == town && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
-            Client.Frames(10);
+            BackTo(town);
         }
     }
 
@@ -810,6 +800,14 @@ public class FamilyTests
         Client.Click("Panel_CampSelect(Clone)/Sprite_Change");
         Client.Click(Box);
         if (Singleton<HonorBattleManager>.inst.InBattleTime) Client.Click(Box);   // the honour battle's warning comes first
+    }
+
+    // Back to the start town from a war or dungeon map.
+    static void BackTo(int town)
+    {
+        if (Singleton<MapManager>.inst.zoneID != town) NET.GAME_REQ.MoveZone(town, 0);
+        Client.Until(() => Singleton<MapManager>.inst.zoneID == town && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
+        Client.Frames(10);
     }
 
     static void CloseCamp()
@@ -979,9 +977,7 @@ public class FamilyTests
             for (int i = 0; i < week.Length; i++) week[i].SetValue(mgr, saved[i]);
             mgr.myState = state;
             UI.ReleaseWait();
-            if (Singleton<MapManager>.inst.zoneID != town) NET.GAME_REQ.MoveZone(town, 0);
-            Client.Until(() => Singleton<MapManager>.inst.zoneID == town && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
-            Client.Frames(10);
+            BackTo(town);
             LeaveFamily();
         }
     }
