@@ -222,7 +222,7 @@ public class PetTests
                 Press(panel, "Sprite_Open");
                 Client.Until(() => book.IsHavaBook);
             }
-            // The pet area's wisdom comes with the zone entry's pet list, which a character switch just before may still owe.
+            // The pet area's wisdom comes with each zone entry's messages, which may still be on their way.
             Client.Until(() => PLAYER.Currrencise[CurrenciesType.WisdomValue] >= book.CostLock0X10, 10, "the wisdom");
             int wisdom = PLAYER.Currrencise[CurrenciesType.WisdomValue];
             Assert.Equal(book.CostLock0X10.ToString(), Under(panel, "Label_Cost10").GetComponent<UILabel>().text);
