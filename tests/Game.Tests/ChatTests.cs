@@ -126,6 +126,14 @@ public class ChatTests
         return c;
     }
 
+    // Their team's invitation, accepted.
+    static void JoinInvitedBy(Other captain)
+    {
+        captain.Send(new PKS_CZ_INVITE_JOIN_TEAM { inviteUid = Me });
+        Client.Click("Panel_MessageBoxCheckBox(Clone)/Button_Yes");
+        Client.Until(() => TeamManager.InTeam, 10, "the team");
+    }
+
     static void KickedBy(Other captain)
     {
         captain.Send(new PKS_CZ_KICK_TEAM_MEMBER { kickUid = Me });
@@ -155,9 +163,7 @@ public class ChatTests
     {
         using var other = Captain();
         using var second = Captain();
-        other.Send(new PKS_CZ_INVITE_JOIN_TEAM { inviteUid = Me });
-        Client.Click("Panel_MessageBoxCheckBox(Clone)/Button_Yes");
-        Client.Until(() => TeamManager.InTeam, 10, "the team");
+        JoinInvitedBy(other);
         Assert.True(TeamManager.myTeam.IsContainsMember(other.Uid));
 
         second.Send(new PKS_CZ_INVITE_JOIN_TEAM { inviteUid = Me });
@@ -589,9 +595,7 @@ public class ChatTests
         using var other = Captain();
         try
         {
-            other.Send(new PKS_CZ_INVITE_JOIN_TEAM { inviteUid = Me });
-            Client.Click("Panel_MessageBoxCheckBox(Clone)/Button_Yes");
-            Client.Until(() => TeamManager.InTeam, 10, "the team");
+            JoinInvitedBy(other);
             other.Send(new PKS_CZ_TRANSFER_CAPTAIN { memberUid = Me });
             Client.WaitFor("Panel_MessageBox(Clone)/Button_Yes", 10);
             Client.Frames(880); // 29 s of frames: the prompt still waits
@@ -608,9 +612,7 @@ public class ChatTests
         using var other = Captain();
         try
         {
-            other.Send(new PKS_CZ_INVITE_JOIN_TEAM { inviteUid = Me });
-            Client.Click("Panel_MessageBoxCheckBox(Clone)/Button_Yes");
-            Client.Until(() => TeamManager.InTeam, 10, "the team");
+            JoinInvitedBy(other);
             OpenTeamDungeon();
             Client.Click("Panel_TeamNormalDungeon(Clone)/Unpublish");
             Client.Until(() => Toast("TeamNotCaptain"), 10, "the refusal");
@@ -636,9 +638,7 @@ public class ChatTests
         using var other = Captain();
         try
         {
-            other.Send(new PKS_CZ_INVITE_JOIN_TEAM { inviteUid = Me });
-            Client.Click("Panel_MessageBoxCheckBox(Clone)/Button_Yes");
-            Client.Until(() => TeamManager.InTeam, 10, "the team");
+            JoinInvitedBy(other);
             Client.Click("Widget_Team/Button_Follow");
             Client.Frames(30);
             Assert.False(Toast("TeamFollowFail"));
@@ -677,9 +677,7 @@ public class ChatTests
         using var foe = new Other();
         try
         {
-            other.Send(new PKS_CZ_INVITE_JOIN_TEAM { inviteUid = Me });
-            Client.Click("Panel_MessageBoxCheckBox(Clone)/Button_Yes");
-            Client.Until(() => TeamManager.InTeam, 10, "the team");
+            JoinInvitedBy(other);
             UISlider hp = Client.Until(() => Client.WaitFor("Widget_Team").GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.text == other.Name)?.transform.parent, 10, "the slot").Find("Slider_Hp").GetComponent<UISlider>();
             Assert.Equal(1f, hp.value);
             foreach (var o in new[] { other, foe }) o.Send(new PKS_CZ_MAP_LOADING_DONE { mapId = 4 });

@@ -561,7 +561,7 @@ public class ItemsTests
     public void A_pack_offered_at_level_20_pops_up_and_is_bought_for_gold()
     {
         Ready();
-        var me = Client.Server.Accounts.Values.SelectMany(a => a.Characters).First(c => c.uid == PLAYER.current_character_uid);
+        Client.Server.FindByCharacter(PLAYER.current_character_uid, out var me);
         int level = PLAYER.CurrentActorInfo.level, serverLevel = me.level;
         try
         {

@@ -354,7 +354,7 @@ public class PetTests
     {
         InZone();
         PetInfoNew pet = PLAYER.GetPetByUid(2);
-        var me = Client.Server.Accounts.Values.SelectMany(a => a.Characters).First(c => c.uid == PLAYER.current_character_uid);
+        Client.Server.FindByCharacter(PLAYER.current_character_uid, out var me);
         int level = PLAYER.CurrentActorInfo.level, serverLevel = me.level, petLevel = pet.Level;
         Press(Detail(pet), "Sprite_LevelUp");
         var panel = UI.GetPanel<Panel_PetLevel>();

@@ -779,7 +779,7 @@ public class WelfareTests
     public void Q9_a_pushed_pack_that_does_not_pop_shows_the_popup_whose_banner_opens_the_gift_shop()
     {
         Ready();
-        var me = Client.Server.Accounts.Values.SelectMany(a => a.Characters).First(c => c.uid == PLAYER.current_character_uid);
+        Client.Server.FindByCharacter(PLAYER.current_character_uid, out var me);
         int level = PLAYER.CurrentActorInfo.level, serverLevel = me.level;
         try
         {
