@@ -10,30 +10,32 @@ namespace Player
 {
     public static class ScreenText
     {
-        // PATH is "A/B/C" from a scene root, or from any active object named A.
+        // PATH is "A/B/C" from a scene root, or from any active object named A. A step "B#2" is the second
+        // active object of that name (rows of a list share one): under its parent, or for A in the whole screen.
         public static GameObject Find(string path)
         {
             string[] parts = path.Trim('/').Split('/');
+            int nth = Nth(ref parts[0]);
             foreach (GameObject root in Host.Roots)
             {
-                GameObject found = Walk(root, parts);
+                GameObject found = Walk(root, parts, ref nth);
                 if (found != null) return found;
             }
             return null;
         }
 
-        static GameObject Walk(GameObject start, string[] parts)
+        static GameObject Walk(GameObject start, string[] parts, ref int nth)
         {
             if (!start.activeInHierarchy) return null;
             if (start.name == parts[0])
             {
                 GameObject go = start;
                 for (int i = 1; i < parts.Length && go != null; i++) go = Child(go, parts[i]);
-                if (go != null) return go;
+                if (go != null && --nth == 0) return go;
             }
             for (int i = 0; i < start.transform.childCount; i++)
             {
-                GameObject found = Walk(start.transform.GetChild(i).gameObject, parts);
+                GameObject found = Walk(start.transform.GetChild(i).gameObject, parts, ref nth);
                 if (found != null) return found;
             }
             return null;
@@ -41,12 +43,22 @@ namespace Player
 
         static GameObject Child(GameObject go, string name)
         {
+            int nth = Nth(ref name);
             for (int i = 0; i < go.transform.childCount; i++)
             {
                 GameObject c = go.transform.GetChild(i).gameObject;
-                if (c.name == name && c.activeInHierarchy) return c;
+                if (c.name == name && c.activeInHierarchy && --nth == 0) return c;
             }
             return null;
+        }
+
+        // "B#2" gives 2 and leaves "B"; a name without "#N" is the first.
+        static int Nth(ref string step)
+        {
+            int at = step.LastIndexOf('#');
+            if (at < 0 || !int.TryParse(step.Substring(at + 1), out int n) || n < 1) return 1;
+            step = step.Substring(0, at);
+            return n;
         }
 
         public static string Show(GameObject start)
@@ -61,6 +73,18 @@ namespace Player
         {
             if (!go.activeInHierarchy) return;
             sb.Append(' ', depth * 2).Append(go.name);
+            // Among active siblings of one name, each is shown with the "#N" that a path takes to reach it.
+            Transform parent = go.transform.parent;
+            int same = 0, index = 0;
+            if (parent != null)
+                for (int i = 0; i < parent.childCount; i++)
+                {
+                    GameObject c = parent.GetChild(i).gameObject;
+                    if (c.name != go.name || !c.activeInHierarchy) continue;
+                    same++;
+                    if (c == go) index = same;
+                }
+            if (same > 1) sb.Append('#').Append(index);
             var shows = new List<string>();
             foreach (Component c in go.GetComponents<Component>())
             {
