@@ -1244,6 +1244,7 @@ public class CharacterManager : Singleton<CharacterManager>
     {
         GameObject actorTemplate = (GameObject)ResManager.inst.ResLoad("Character/BasePrefab/Character", typeof(GameObject));
         GameObject selfobj = (GameObject)GameObject.Instantiate(actorTemplate);
+        selfobj.layer = LayerMask.NameToLayer("Character");
         selfobj.name = actorInfo.id.ToString();
         Actor actor = selfobj.GetComponent<Actor>();
         actor.SetActorInfo(actorInfo);
@@ -1255,6 +1256,7 @@ public class CharacterManager : Singleton<CharacterManager>
     {
         GameObject actorTemplate = (GameObject)ResManager.inst.ResLoad("Character/BasePrefab/Character", typeof(GameObject));
         GameObject selfobj = (GameObject)GameObject.Instantiate(actorTemplate);
+        selfobj.layer = LayerMask.NameToLayer("Character");
         selfobj.name = actorInfo.id.ToString();
         Actor actor = selfobj.GetComponent<Actor>();
         actor.SetActorInfo(actorInfo);

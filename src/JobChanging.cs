@@ -475,7 +475,7 @@ public class JobChangingManager
         return false;
     }
 
-    public static bool isViewCameraEnabled = true;
+    public static bool isViewCameraEnabled = false;
 
     public static void Init()
     {

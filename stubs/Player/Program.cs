@@ -1,6 +1,7 @@
 // Stand-in for the Unity player, the start program: points the engine at Resources/ and a data folder, loads
 // scene 0 as Unity would, runs 30 frames a second, and does with typed lines what the screen and touch would:
-//   click PATH | type PATH TEXT | key NAME | wait SECONDS | screen [PATH] | quit   (PATH may hold spaces; in type, quote it)
+//   click PATH | type PATH TEXT | tap PATH|X Y | hold PATH|X Y SECONDS | key NAME | wait SECONDS | screen [PATH] | quit
+//   (PATH may hold spaces; in type, quote it)
 // Usage: Player [--resources DIR] [--data DIR] [--server]   (--server also starts the game server stand-in)
 using System;
 using System.Collections.Concurrent;
@@ -108,6 +109,10 @@ namespace Player
                     GameObject input = path.Length > 0 ? ScreenText.Find(path) : null;
                     if (input == null || !UICamera.Type(input, text)) Console.WriteLine("! cannot type into " + path);
                     break;
+                case "tap":
+                case "hold":
+                    if (!Finger.Line(line, Tick)) Console.WriteLine("! cannot " + line);
+                    break;
                 case "key":
                     if (!Enum.TryParse(arg, true, out KeyCode key)) { Console.WriteLine("! no key " + arg); break; }
                     Host.Key(key, true);
@@ -115,7 +120,7 @@ namespace Player
                     Host.Key(key, false);
                     break;
                 default:
-                    Console.WriteLine("! commands: click PATH, type PATH TEXT, key NAME, wait SECONDS, screen [PATH], quit");
+                    Console.WriteLine("! commands: click PATH, type PATH TEXT, tap PATH|X Y, hold PATH|X Y SECONDS, key NAME, wait SECONDS, screen [PATH], quit");
                     break;
             }
             return true;

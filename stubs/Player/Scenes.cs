@@ -26,7 +26,12 @@ namespace Player
                     GameObject gm = new GameObject("GameManager");
                     new GameObject("SOUND").transform.parent = gm.transform;
                     gm.AddComponent<GameManager>();
-                    UnityEngine.Object.Instantiate(Host.BlankPrefab("ZooGameCamera")).name = "ZooGameCamera";
+                    GameObject rig = (GameObject)UnityEngine.Object.Instantiate(Host.BlankPrefab("ZooGameCamera"));
+                    rig.name = "ZooGameCamera";
+                    // The rig's camera is the world's main camera, at local z -1 (the rig's scale is its distance).
+                    Camera world = rig.GetComponent<ZooGameCamera>().mainCamera;
+                    world.gameObject.tag = "MainCamera";
+                    world.transform.localPosition = new Vector3(0, 0, -1);
                     break;
                 case "CreateCharacter":
                     UIRoot();
@@ -38,9 +43,13 @@ namespace Player
                     break;
                 case "Zone":
                     UIRoot();
-                    GameObject main = new GameObject("Main Camera") { tag = "MainCamera" };
+                    // The scene's own camera takes NGUI events in the world (UICamera.list[1]); the main camera is ZooGameCamera's.
+                    GameObject main = new GameObject("Main Camera");
                     main.AddComponent<Camera>();
                     main.AddComponent<UICamera>();
+                    // The map's ground (its mesh collider is art): a flat box on the Map layer that a touch's ray meets.
+                    GameObject ground = new GameObject("Ground") { layer = LayerMask.NameToLayer("Map") };
+                    ground.AddComponent<BoxCollider>().size = new Vector3(10000, 0, 10000);
                     break;
                 case "Login":
                 case "SelectCharacter":
@@ -50,7 +59,8 @@ namespace Player
         }
 
         // The scene's wiring of array fields that a blank prefab leaves empty: buttonNames for the empty ones,
-        // FIELD_i children for the slots of fixed-size ones.
+        // children FIELD_N for the slots of fixed-size ones, FIELD without '_' and N from 1 (Barracks reads the
+        // slot's number after the name's first '_').
         static void WireArrays(Component c, params string[] buttonNames)
         {
             foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
@@ -63,7 +73,7 @@ namespace Player
                 for (int i = 0; i < a.Length; i++)
                 {
                     if (a.GetValue(i) != null) continue;
-                    GameObject child = c.transform.Find(named ? buttonNames[i] : f.Name + "_" + i).gameObject;
+                    GameObject child = c.transform.Find(named ? buttonNames[i] : f.Name.Replace("_", "") + "_" + (i + 1)).gameObject;
                     a.SetValue(e == typeof(GameObject) ? (object)child : child.GetComponent(e), i);
                 }
                 f.SetValue(c, a);

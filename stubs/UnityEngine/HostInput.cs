@@ -7,7 +7,12 @@ namespace UnityEngine.Internal
         public static void Key(KeyCode key, bool pressed) => Input.Press(key, pressed);
         public static void MouseButton(int button, bool pressed) => Input.Press(KeyCode.Mouse0 + button, pressed);
         public static Vector3 MousePosition { get => Input.mousePosition; set => Input.mousePosition = value; }
-        public static void Touches(params Touch[] touches) => Input.touchList = touches ?? new Touch[0];
+        /// <summary>The touches of this frame; on a phone the mouse position follows the first.</summary>
+        public static void Touches(params Touch[] touches)
+        {
+            Input.touchList = touches ?? new Touch[0];
+            if (Input.touchList.Length > 0) Input.mousePosition = Input.touchList[0].position;
+        }
         public static void Axis(string name, float value) => Input.SetAxis(name, value);
 
         /// <summary>The folder that Resources.Load reads (the project's Resources/).</summary>

@@ -438,20 +438,8 @@ public class WorldTests
         }
     }
 
-    // A finger put down on the actor and lifted, as the player hands touches in (GestureInputOnPhone picks it by raycast).
-    // Its Character prefab (art, not shipped) puts the actor on the Character layer; the blank doesn't (CharacterManager.CreateTrigger/CreateGoods).
-    internal static void Tap(Actor actor)
-    {
-        actor.gameObject.layer = LayerMask.NameToLayer("Character");
-        Vector2 at = Camera.main.WorldToScreenPoint(actor.transform.position + Vector3.up);
-        Host.MousePosition = at;
-        Host.Touches(new Touch { position = at, phase = TouchPhase.Began });
-        Client.Frames(1);
-        Host.Touches(new Touch { position = at, phase = TouchPhase.Ended });
-        Client.Frames(1);
-        Host.Touches();
-        Client.Frames(2);
-    }
+    // A finger put down on the actor and lifted: the typed line tap (GestureInputOnPhone picks it by raycast).
+    internal static void Tap(Actor actor) { Client.Tap(actor.name); }
 
     [Fact]
     public void A_tap_on_the_towns_warp_takes_the_player_to_the_field_and_one_above_his_level_says_so()
@@ -475,6 +463,37 @@ public class WorldTests
         var crate = Client.Until(() => ActorOf(7201), 10, "the crate");
         Tap(crate);
         Client.Until(() => ActorOf(7201) == null, 10, "the crate taken");
+    }
+
+    [Fact]
+    public void A_tap_on_the_ground_walks_the_player_to_that_point()
+    {
+        Client.InZone();
+        try
+        {
+            Ray ray = Camera.main.ScreenPointToRay(new Vector3(900, 500, 0));
+            Vector3 there = ray.origin + ray.direction * (-ray.origin.y / ray.direction.y);
+            Client.Tap("900 500");
+            Client.Until(() => Vector3.Distance(PLAYER.CurrentActor.transform.position, there) < 1, 20, "the walk there");
+        }
+        finally { ToZone(Town); }
+    }
+
+    [Fact]
+    public void A_long_press_on_a_HUD_skill_slot_opens_the_skill_screen()
+    {
+        Client.InZone();
+        try
+        {
+            ToZone(Field); // the HUD's skill slots show outside town
+            Client.Hold("Panel_Attack(Clone)/SkillRoot/ListItem_SkillIcon(Clone)#2", 1);
+            Assert.Contains("Label_name: label \"Whirlwind\"", Client.Screen("Panel_SkillOP(Clone)/SkillList"));
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_SkillOP>(false);
+            ToZone(Town);
+        }
     }
 
     [Fact]

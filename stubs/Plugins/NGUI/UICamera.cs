@@ -91,6 +91,18 @@ public class UICamera : MonoBehaviour
         return true;
     }
 
+    /// <summary>Presses go and keeps the finger on it for that many seconds of frames (30 a second), then lifts it; a long press is no click (what it opens takes the release).</summary>
+    public static bool Hold(GameObject go, float seconds, System.Action frame)
+    {
+        if (!Reachable(go)) return false;
+        Begin(go);
+        go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+        for (int i = 0; i < seconds * 30; i++) frame();
+        if (go != null) go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+        currentTouch.pressed = null;
+        return true;
+    }
+
     /// <summary>Puts text into the UIInput on go and submits it, as typing and Enter would; on a UIPopupList, picks the item named text.</summary>
     public static bool Type(GameObject go, string text)
     {

@@ -1,0 +1,62 @@
+// Stand-in for the Unity player's touch screen: a finger put down on a point of the screen, held there for some
+// frames and lifted, handed to the engine as touches (on a phone the mouse position follows the first one).
+// On an object of the interface (under a UIRoot) the press and release reach it as NGUI's camera delivers them;
+// an object of the world is touched where the main camera shows its feet.
+using System;
+using System.Globalization;
+using UnityEngine;
+using UnityEngine.Internal;
+
+namespace Player
+{
+    public static class Finger
+    {
+        // The typed lines "tap PATH", "tap X Y", "hold PATH SECONDS", "hold X Y SECONDS", frame running each
+        // frame meanwhile; false when there is nothing to touch there.
+        public static bool Line(string line, Action frame)
+        {
+            string[] w = line.Trim().Split(' ');
+            bool hold = w[0] == "hold";
+            float seconds = 0, x = 0, y = 0;
+            if (hold && (w.Length < 3 || !float.TryParse(w[w.Length - 1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))) return false;
+            int words = w.Length - (hold ? 2 : 1);
+            if (words == 2 && float.TryParse(w[1], NumberStyles.Float, CultureInfo.InvariantCulture, out x) && float.TryParse(w[2], NumberStyles.Float, CultureInfo.InvariantCulture, out y))
+            {
+                Touch(new Vector2(x, y), seconds, frame);
+                return true;
+            }
+            GameObject go = words > 0 ? ScreenText.Find(string.Join(" ", w, 1, words).Trim('"')) : null;
+            if (go != null && NGUITools.FindInParents<UIRoot>(go) != null) return hold ? UICamera.Hold(go, seconds, frame) : UICamera.Click(go);
+            Vector2? at = PointOf(go);
+            if (at != null) Touch(at.Value, seconds, frame);
+            return at != null;
+        }
+
+        // Down, held that many seconds of frames (30 a second, the touch Stationary), lifted.
+        static void Touch(Vector2 at, float seconds, Action frame)
+        {
+            Host.Touches(new Touch { position = at, phase = TouchPhase.Began });
+            frame();
+            for (int i = 0; i < seconds * 30; i++)
+            {
+                Host.Touches(new Touch { position = at, phase = TouchPhase.Stationary });
+                frame();
+            }
+            Host.Touches(new Touch { position = at, phase = TouchPhase.Ended });
+            frame();
+            Host.Touches();
+            frame();
+        }
+
+        // Where the main camera shows an active object of the world, at its feet: there the ray meets the ground
+        // just behind it, not what stands further on (the touch takes the last actor hit, CheckTouchEvent).
+        // Null when it is off the screen.
+        static Vector2? PointOf(GameObject go)
+        {
+            if (go == null || !go.activeInHierarchy || Camera.main == null) return null;
+            Vector3 p = Camera.main.WorldToScreenPoint(go.transform.position);
+            if (p.z <= 0 || p.x < 0 || p.y < 0 || p.x > Screen.width || p.y > Screen.height) return null;
+            return new Vector2(p.x, p.y);
+        }
+    }
+}
