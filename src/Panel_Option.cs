@@ -47,6 +47,17 @@ public class Panel_Option : IPanel
         giftPackage.SetActive(false);
         m_BindGuest = transform.Find("_Group_Menu/Sprite_GuestBind").gameObject;
         m_UserCenter = transform.Find("_Group_Menu/Sprite_UserCenter").gameObject;
+        EventDelegate.Add(m_toggle_sound_sound.onChange, OnToggle_Sound_EnableSound);
+        EventDelegate.Add(m_toggle_sound_bgm.onChange, OnToggle_Sound_EnableBGM);
+        EventDelegate.Add(m_toggle_mask_pc.onChange, OnToggle_MackPc);
+        EventDelegate.Add(m_toggle_mask_eff.onChange, OnToggle_MackEff);
+        EventDelegate.Add(m_toggle_display_team.onChange, OnToggle_DisplayTeam);
+        UIEventListener.Get(transform.Find("_Group_Menu/Sprite_ReplaceChar").gameObject).onClick = go => OnReplaceChar();
+        UIEventListener.Get(transform.Find("_Group_Menu/Sprite_ReplaceID").gameObject).onClick = go => OnReplaceID();
+        UIEventListener.Get(m_UserCenter).onClick = go => OnUserCenter();
+        UIEventListener.Get(transform.Find("_Group_Menu/Sprite_Bulletin").gameObject).onClick = go => OnBulletin();
+        UIEventListener.Get(gitActive).onClick = go => OnGift();
+        UIEventListener.Get(transform.Find("GiftsPackage/Sprite_Ok").gameObject).onClick = go => GetReward();
 	}
 
     void CloseGift(GameObject go)

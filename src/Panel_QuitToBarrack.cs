@@ -6,6 +6,7 @@ public class Panel_QuitToBarrack : IPanel
 	{
 		UI.AddPanel(this);
 		EnableFade(0.15f, 0.15f);
+		UIEventListener.Get(transform.Find("Button_Quit").gameObject).onClick = go => OnButton_Quit();
 	}
 
 	public void OnButton_Quit()

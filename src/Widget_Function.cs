@@ -75,6 +75,7 @@ public class Widget_Function : MonoBehaviour
 		
 		UIEventListener.Get(mSprites["Recharge"].gameObject).onClick += OnRechargeClick;
         UIEventListener.Get(mSprites["Stronger"].gameObject).onClick += OnStrongerClick;
+        UIEventListener.Get(mSprites["Option"].gameObject).onClick += OnOptionClick;
         
         this.transform.FindChild("menu/Money").GetComponent<UIGrid>().Reposition();
 
