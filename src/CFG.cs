@@ -5,7 +5,7 @@ using DataProperty;
 public static class CFG
 {
     public static bool DebugMode;
-    public static bool LoginInput = true;
+    public static bool LoginInput = PlatformSDK.PlatformSdk.Channel == string.Empty;   // typed id and password where no platform channel signs in
     public static string Version = "1.0.0";
     public static string Language = "cn";
     public static float CameraDistance = 15f;

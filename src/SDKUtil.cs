@@ -27,6 +27,7 @@ public class SDKUtil : Singleton<SDKUtil>
     {
         PlatformSdk.OnPayResult += OnPayResult;
         PlatformSdk.OnLogout += NET.GAME_REQ.RequestConnectToLogin;
+        PlatformSdk.OnLogin += OnLogin;
     }
 
     public void InitSDK(System.Action callback)
@@ -44,19 +45,23 @@ public class SDKUtil : Singleton<SDKUtil>
         return !PlatformSdk.IsLogged || PlatformSdk.Account.IsGuest;
     }
 
-    // Opens the channel's sign-in; a signed-in account continues the game login. False when there is no channel.
+    // Opens the channel's sign-in; when it is done, the signed-in account continues the game login. False when there is no channel.
     public bool SendLogIn()
     {
         if (Channel == string.Empty) return false;
-        SdkAccount account = PlatformSdk.IsLogged ? PlatformSdk.Account : PlatformSdk.Login();
-        CFG.last_logined_id = account.UserId;
-        if (UI.IsPanelVisible<Panel_Login>()) UI.GetPanel<Panel_Login>().ContinueGame();
+        PlatformSdk.ShowLogin();
         return true;
     }
 
+    void OnLogin(SdkAccount account)
+    {
+        CFG.last_logined_id = account.UserId;
+        if (UI.IsPanelVisible<Panel_Login>()) UI.GetPanel<Panel_Login>().ContinueGame();
+    }
+
+    // Signs out of the platform, whose answer takes the game back to the login.
     public bool Logout()
     {
-        if (Channel == string.Empty) return false;
         PlatformSdk.Logout();
         return true;
     }
@@ -99,7 +104,10 @@ public class SDKUtil : Singleton<SDKUtil>
 
     public void ShowToolBar() { }
 
-    public void UserCenter(string name) { }
+    public void UserCenter(string name)
+    {
+        PlatformSdk.UserCenter(name);
+    }
 
     public void BindGuestUser()
     {

@@ -1,5 +1,5 @@
 // Stand-in for the platform SDK (channel sign-in and billing) behind the game's SDKUtil facade.
-// Sign-in gives a local account; a payment answers unpaid; only a test's own call
+// Sign-in gives a local account (its screen answers on a later frame); a payment answers unpaid; only a test's own call
 // (SetPaidForTest) may mark an order paid.
 using System;
 using System.Collections.Generic;
@@ -47,6 +47,38 @@ namespace PlatformSDK
         {
             Inited = true;
             if (onInited != null) onInited();
+        }
+
+        /// <summary>How long the sign-in screen takes, as a player at it would.</summary>
+        public static float LoginScreenSeconds = 1f;
+        /// <summary>The role whose user centre was opened last.</summary>
+        public static string UserCenterRole { get; private set; }
+
+        /// <summary>Opens the sign-in screen over the game; when it is done (on a later frame), the account signs in
+        /// (a session still open, again) and OnLogin answers.</summary>
+        public static void ShowLogin()
+        {
+            var go = new UnityEngine.GameObject("PlatformSdkLogin");
+            UnityEngine.Object.DontDestroyOnLoad(go);
+            go.AddComponent<LoginScreen>();
+        }
+
+        public class LoginScreen : UnityEngine.MonoBehaviour
+        {
+            void Start() { Invoke("Done", LoginScreenSeconds); }
+            void Done()
+            {
+                Destroy(gameObject);
+                if (Account == null) Login();
+                else if (OnLogin != null) OnLogin(Account);
+            }
+        }
+
+        /// <summary>The user centre (account, binding), shown over the game for the signed-in account.</summary>
+        public static void UserCenter(string role)
+        {
+            UserCenterRole = role;
+            UnityEngine.Debug.Log("[platform] user centre of " + (Account != null ? Account.UserId : "no account") + ", role " + role);
         }
 
         /// <summary>Signs in a local account (named by userId, else by PLATFORM_SDK_USER or the OS user).</summary>
