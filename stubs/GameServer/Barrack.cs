@@ -1,4 +1,5 @@
-// Stand-in for the game's barrack (lobby) server: version check, login, server list, character create/delete/select.
+// Stand-in for the game's barrack (lobby) server: version check, login, server list, character create/delete/select,
+// and the login queue while the zone is full.
 using System.Net.Sockets;
 using Message.Server.Barrack.Protocol.Client;
 
@@ -42,6 +43,13 @@ namespace GameServer
                     var to = new PKS_BC_TO_ZONE { ip = World.Host, port = World.ZonePort };
                     if (account == null || account.Characters.Find(x => x.uid == m.character_uid) == null)
                         to.result = PKS_BC_TO_ZONE.RESULT.SERVER_CLOSE;
+                    else if (InWorld() >= World.ZoneCapacity)
+                    {
+                        // The zone is full: the character waits in the queue and is told its place.
+                        if (!World.Queue.Contains(this)) World.Queue.Add(this);
+                        to.result = PKS_BC_TO_ZONE.RESULT.FULL;
+                        to.currentlinenum = World.Queue.IndexOf(this) + 1;
+                    }
                     else
                     {
                         to.tempmima = World.NextToken++;
@@ -52,6 +60,21 @@ namespace GameServer
                     break;
                 default: Log("   (no answer)"); break;
             }
+        }
+
+        int InWorld()
+        {
+            int n = 0;
+            foreach (int uid in World.Zones.Keys) if (!World.LeftAt.ContainsKey(uid)) n++;
+            return n;
+        }
+
+        // One who waited gave up (its connection closed): those behind it are told their new place.
+        protected override void Closed()
+        {
+            if (!World.Queue.Remove(this)) return;
+            for (int i = 0; i < World.Queue.Count; i++)
+                try { World.Queue[i].Send(new PKS_BC_WAIT_QUEUE { num = i + 1 }); } catch (System.Exception) { }
         }
 
         void Login(PKS_CB_USER_LOGIN m)

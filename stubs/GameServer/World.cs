@@ -22,6 +22,10 @@ namespace GameServer
         public readonly Dictionary<int, PKS_CB_CREATE_CHARACTER> Looks = new Dictionary<int, PKS_CB_CREATE_CHARACTER>();
         public readonly Dictionary<int, System.DateTime> LeftAt = new Dictionary<int, System.DateTime>();   // when each character last left the world
         public readonly Dictionary<int, Zone> Zones = new Dictionary<int, Zone>();   // the zone connection that entered each character, with its areas
+        public readonly Dictionary<int, int> Guides = new Dictionary<int, int>();   // each character's last saved guide step
+        // How many characters the zone takes (GAME_ZONE_CAPACITY; no limit by default); those past it wait in the queue.
+        public int ZoneCapacity = int.TryParse(System.Environment.GetEnvironmentVariable("GAME_ZONE_CAPACITY"), out int n) ? n : int.MaxValue;
+        public readonly List<Barrack> Queue = new List<Barrack>();
         public int NextUid = 1000, NextToken = 5000;
         public string Host = "127.0.0.1";
         public int ZonePort = 8002, StartZone = 2;

@@ -57,6 +57,7 @@ namespace GameServer
                     else World.Zones[character.uid] = this;
                     NoticeArea.Join(character.uid, Send);
                     break;
+                case PKS_CZ_SAVE_GUIDE m: if (character != null) World.Guides[character.uid] = m.GuideId; return;
                 case PKS_CZ_MOVE_ZONE m: if (character != null) Send(EnterZone(m.zone_id)); return;
                 case PKS_CZ_BACK_TO_BARRACK _:
                     var back = (PKS_ZC_BACK_TO_BARRACK)Wire.New(typeof(PKS_ZC_BACK_TO_BARRACK));
@@ -109,6 +110,7 @@ namespace GameServer
             World.Zones[character.uid] = this;
             Send(w);
             Quests.Handle(m);
+            Send(new PKS_ZC_GUIDE_INFO { GuideId = World.Guides.TryGetValue(character.uid, out int guide) ? guide : 0 });
             Send(EnterZone(World.StartZone));
         }
 
