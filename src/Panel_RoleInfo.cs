@@ -81,6 +81,11 @@ public class Panel_RoleInfo : IPanel
 
         mTabProp = transform.FindChild("tabGroup/Tab1").GetComponent<UIToggle>();
         mTabSkill = transform.FindChild("tabGroup/Tab2").GetComponent<UIToggle>();
+        foreach (UIToggle tab in new[] { mTabProp, mTabSkill, transform.FindChild("tabGroup/Tab3").GetComponent<UIToggle>() })
+        {
+            tab.group = 30;
+            EventDelegate.Add(tab.onChange, OnTabChange);
+        }
 
         titlePanel = transform.Find("Title").GetComponent<Panel_Title>();
 

@@ -67,6 +67,9 @@ public class Widget_Action_new : UnityEngine.MonoBehaviour {
 		
 		m_toggle_effmask = base.transform.FindChild("Toggle_EffMask").GetComponent<UIToggle>();
 		m_toggle_backmask = m_toggle_effmask.transform.FindChild("Sprite_bg").GetComponent<UISprite>();
+		EventDelegate.Add(m_toggle_autohunt.onChange, OnToggle_AutoHunt);
+		EventDelegate.Add(m_toggle_autohunt.onChange, AutoHuntMode_Switch);
+		EventDelegate.Add(m_toggle_effmask.onChange, OnToggle_EffMask);
 
         m_menu = base.transform.FindChild("Sprite_menu");
 		

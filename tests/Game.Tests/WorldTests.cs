@@ -19,6 +19,7 @@ public class WorldTests
         Client.InZone();
         try { UI.SetVisiblePanel<Panel_RoleInfo>(true); } catch (System.NullReferenceException) { }
         Client.Until(() => UI.IsPanelVisible<Panel_RoleInfo>(), 10, "the character sheet");
+        Client.Frames(2);
     }
 
     static void CloseSheet()
@@ -175,13 +176,7 @@ public class WorldTests
         OpenSheet();
         Client.Until(() => PLAYER.titleDic.ContainsKey(1), 10, "the title list");
         var sheet = UI.GetPanel<Panel_RoleInfo>();
-        // The title tab, as its toggle's prefab wiring calls it.
-        var tab = sheet.transform.Find("tabGroup/Tab3").GetComponent<UIToggle>();
-        UIToggle.current = tab;
-        tab.value = true;
-        sheet.OnTabChange();
-        UIToggle.current = null;
-        Client.Frames(2);
+        Client.Click("Panel_RoleInfo(Clone)/tabGroup/Tab3");
         Transform grid = sheet.transform.Find("Title/ScrollView/Grid");
         Assert.True(UICamera.Click(grid.Find("1").gameObject));
         Client.Until(() => PLAYER.titleDic[1].isEquip != -1, 10, "the title worn");
@@ -519,23 +514,17 @@ public class WorldTests
         try
         {
             ToZone(Field);
-            var action = UI.GetPanel<Panel_PlayerInfoSimple>().action;
             // The monster is picked first (a tap on it is a raycast; the attack button picks it too).
             Client.Click("Panel_Attack(Clone)/Button_Attack");
             Client.Until(() => PLAYER.CurrentActor.TargetActor, 10, "the target");
             Client.Click(toggle);
             Assert.Contains("toggle on", Client.Screen(toggle));
-            // What the toggle's change calls in its prefab wiring.
-            action.OnToggle_AutoHunt();
-            action.AutoHuntMode_Switch();
             Assert.True(PLAYER.auto_hunt);
             Assert.True(PLAYER.auto_hunt_mode);
             // Auto-hunt fights the target with the first skill that is ready (Actor.UpdateAutoAttack).
             var bash = PLAYER.mESkillSlots.First(s => s.SkillInfo?.skillID == 1101);
             Client.Until(() => bash.IsOnCD, 10, "the auto cast");
             Client.Click(toggle);
-            action.OnToggle_AutoHunt();
-            action.AutoHuntMode_Switch();
             Assert.False(PLAYER.auto_hunt);
             Assert.False(PLAYER.auto_hunt_mode);
         }
