@@ -1,5 +1,5 @@
-// The panel that shows the virtual joystick; Enable
-// turns the joystick itself on or off.
+// The panel that shows the resting joystick while the virtual joystick (PLAYER.Joystick) is not held;
+// Enable turns that picture on or off (DisableJoystick shows it as the joystick itself goes off).
 using UnityEngine;
 
 public class Panel_Joystick : IPanel
@@ -9,13 +9,5 @@ public class Panel_Joystick : IPanel
         UI.AddPanel<Panel_Joystick>(this);
     }
 
-    public bool Enable
-    {
-        get { return PLAYER.Joystick.enable; }
-        set
-        {
-            PLAYER.Joystick.enable = value;
-            PLAYER.Joystick.virtualJoystick = value;
-        }
-    }
+    public bool Enable { get; set; }
 }

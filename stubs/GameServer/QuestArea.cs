@@ -21,6 +21,8 @@ namespace GameServer
             { 8001, 2103 }, { 9001, 2201 }, { 23001, 2301 }, { 22001, 3 }, { 5001, 3001 }, { 5002, 3002 }, { 5003, 3003 },
         };
 
+        // monster name -> its zone and spot (ZoneMonster), where auto-pathing to a kill target leads
+        static readonly Dictionary<string, (int zone, float x, float y)> Monsters = new Dictionary<string, (int, float, float)> { { "Wolf", (4, 3, 6) } };
         static readonly int[] Jackpot = { 3, 4, 1 };
         const int FieldGate = 7101;
         readonly Action<object> send, sendAsIs;
@@ -29,7 +31,8 @@ namespace GameServer
         readonly Dictionary<int, PKS_ZC_QUEST> held = new Dictionary<int, PKS_ZC_QUEST>();
         readonly Dictionary<int, int> stars = new Dictionary<int, int> { { 6001, 3 } }; // the Gold Vault's boss beaten on an earlier day
         bool loaded;
-        int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3, wlEnter = 5;
+        int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3, wlEnter = 5, zone;
+        string walkTo; // a monster auto-pathed to in another zone: the walk starts once that zone has loaded
 
         public QuestArea(Action<object> send, Func<int, object> enterZone, Func<int> startZone)
         {
@@ -41,6 +44,15 @@ namespace GameServer
             var q = new PKS_ZC_QUEST { quest_id = id, Tag = Quests[id].tag, is_complete = done, complete_count = done ? 1 : 0 };
             if (q.Tag == 7) q.Daily = new PKS_ZC_QUEST_DAILY { Stars = 3 };
             return q;
+        }
+
+        // The player runs from where he entered toward the monster's spot.
+        void Walk(string monster)
+        {
+            walkTo = null;
+            var me = ((PKS_ZC_ENTER_ZONE)enterZone(zone)).myself.info;
+            var at = Monsters[monster];
+            send(new PKS_ZC_FieldObject_MOVE { instance_id = me.id, position = new PKS_ZC_VEC2 { x = me.posX, y = me.posY }, destination = new PKS_ZC_VEC2 { x = at.x, y = at.y }, speed_scale = 1 });
         }
 
         /// <summary>True when the request is answered here.</summary>
@@ -63,6 +75,8 @@ namespace GameServer
                     send(new PKS_ZC_TAVERN_INFO { DealNum = deals });
                     return false;
                 case PKS_CZ_MAP_LOADING_DONE loadingDone:
+                    zone = loadingDone.mapId;
+                    if (walkTo != null && Monsters[walkTo].zone == zone) Walk(walkTo);
                     var counts = new PKS_ZC_Currencies(); // the day's world boss entry: the zone entry's currencies don't hold it
                     counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = 39, Count = 1 });
                     send(counts);
@@ -83,6 +97,10 @@ namespace GameServer
                     return false;
                 case PKS_CZ_CHARACTER_TRIGGER m when m.target_instance_id == FieldGate:
                     send(enterZone(4));
+                    return true;
+                case PKS_CZ_CHARACTER_AUTOPATHFINDING m when m.targetType == 2 && Monsters.ContainsKey(m.targetName):
+                    if (Monsters[m.targetName].zone == zone) Walk(m.targetName);
+                    else { walkTo = m.targetName; send(enterZone(Monsters[m.targetName].zone)); }
                     return true;
                 case PKS_CZ_CHARACTER_AUTOPATHFINDING m:
                     foreach (var q in held.Values)

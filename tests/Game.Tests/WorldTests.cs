@@ -644,4 +644,31 @@ public class WorldTests
             Client.Frames(2);
         }
     }
+
+    [Fact]
+    public void The_wolf_quest_pressed_takes_the_player_to_the_field_up_to_the_wolf_where_auto_hunt_starts()
+    {
+        Client.InZone();
+        try
+        {
+            if (QuestManager.questDic.ContainsKey(10001)) // the elder's quest comes first (QuestTests' K1)
+            {
+                Client.Click("Grid/Widget_QuestItem(Clone)");
+                Client.Until(() => QuestManager.questDic[10001].IsComplete, 10, "the elder reached");
+                Client.Click("Grid/Widget_QuestItem(Clone)");
+                Client.Click("Panel_TreasureReward(Clone)/Confirm");
+            }
+            Assert.Contains("Wolves at the Gate", Client.Screen("Grid/Widget_QuestItem(Clone)"));
+            Client.Click("Grid/Widget_QuestItem(Clone)");
+            Loaded(Field);
+            Client.Until(() => PLAYER.auto_hunt, 10, "the walk's end");
+            Assert.Equal(0, PLAYER.isAutoPathfinding);
+            Assert.True(PLAYER.CurrentActor.Pos.IsInSquareRange(PLAYER.autoDestination, 2d, 2d));
+        }
+        finally
+        {
+            UI.GetPanel<Panel_PlayerInfoSimple>().SetAutoHuntWork(false);
+            ToZone(Town);
+        }
+    }
 }
