@@ -1,4 +1,4 @@
-// Stand-in for the game server's skills, titles, emotes, revive, combat (the field's one monster, its exp and the level-ups; a player killed by another in the field), battle power and job change: the answers
+// Stand-in for the game server's skills, titles, emotes, revive, combat (the field's and a dungeon's one monster, its exp and the level-ups; a player killed by another in the field), battle power and job change: the answers
 // that keep state between requests or name the player. Rows mirror Resources/XML/Server (Skill, Title, Job, Monster, exp).
 using System;
 using System.Collections.Generic;
@@ -81,6 +81,20 @@ namespace GameServer
             send(new PKS_ZC_PVP_KILL { deadName = foe.me().charName });
         }
 
+        // The zone's one Poring, a step ahead of the entry point, where the player faces (angle 0).
+        void Spawn()
+        {
+            poringHp = 100;
+            float x = myInfo().posX - 1, y = myInfo().posY + 1;
+            var mon = new PKS_ZC_MONSTER_INFOList();
+            mon.monster_list.Add(new PKS_ZC_MONSTER_SIMPLE_INFO
+            {
+                monsterInfo = new PKS_ZC_MONSTER_INFO { instance_id = Poring, type_id = 2001, hp = poringHp, hp_max = 100, pos = new PKS_ZC_VEC2 { x = x, y = y } },
+                moveInfo = new PKS_ZC_MONSTER_SIMPLE_INFO.MOVE_INFO { destX = x, destY = y, speedScale = 1 },
+            });
+            send(mon);
+        }
+
         /// <summary>True when the request is answered here.</summary>
         public bool Handle(object req)
         {
@@ -107,18 +121,12 @@ namespace GameServer
                         crate.goods_list.Add(new PKS_ZC_GOODS_INFO { InstanceId = Crate, Name = "SupplyCrate", X = 0, Y = 10 });
                         send(crate);
                     }
-                    if (zone != Field) return false;
-                    poringHp = 100;
-                    // A step ahead of the entry point, where the player faces (angle 0).
-                    float x = myInfo().posX - 1, y = myInfo().posY + 1;
-                    var mon = new PKS_ZC_MONSTER_INFOList();
-                    mon.monster_list.Add(new PKS_ZC_MONSTER_SIMPLE_INFO
-                    {
-                        monsterInfo = new PKS_ZC_MONSTER_INFO { instance_id = Poring, type_id = 2001, hp = poringHp, hp_max = 100, pos = new PKS_ZC_VEC2 { x = x, y = y } },
-                        moveInfo = new PKS_ZC_MONSTER_SIMPLE_INFO.MOVE_INFO { destX = x, destY = y, speedScale = 1 },
-                    });
-                    send(mon);
+                    poringHp = 0;
+                    if (zone == Field) Spawn();
                     return false;
+                case PKS_CZ_REFRESH_MONSTER _: // a dungeon's monsters, asked for once the player stands in it
+                    Spawn();
+                    return true;
                 case PKS_CZ_CHARACTER_COLLECT m when m.TargetId == Crate && zone == Town:
                     var taken = new PKS_ZC_INSTANCES_REMOVE();
                     taken.instanceList.Add(Crate);
@@ -170,13 +178,13 @@ namespace GameServer
                     return true;
                 case PKS_CZ_CHARACTER_SKILL m:
                     var cast = new PKS_ZC_CHARACTER_SKILL { attacker_id = instanceId(), skill_id = m.skill_id, angleX = m.angleX, angleY = m.angleY, type = PKS_ZC_CHARACTER_SKILL.RESULT_TYPE.SUCCESS };
-                    if (zone == Field && poringHp > 0) cast.damage_list.Add(Hurt(30));
+                    if (poringHp > 0) cast.damage_list.Add(Hurt(30));
                     send(cast);
                     Reward();
                     return true;
                 case PKS_CZ_CHARACTER_ATTACK m:
                     var hit = new PKS_ZC_CHARACTER_ATTACK { attacker_id = instanceId(), attack_speed = 100 };
-                    if (zone == Field && m.target_instance_id == Poring && poringHp > 0) hit.damage_list.Add(Hurt(10));
+                    if (m.target_instance_id == Poring && poringHp > 0) hit.damage_list.Add(Hurt(10));
                     else if (zone == Field && Players.TryGetValue(m.target_instance_id, out var foe) && foe != this && foe.zone == Field && foe.hp > 0) HitPlayer(foe, hit);
                     send(hit);
                     Reward();

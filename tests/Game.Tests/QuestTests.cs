@@ -4,7 +4,7 @@ using Xunit;
 public class QuestTests
 {
     [Fact]
-    public void K1_K2_a_tapped_quest_is_reached_then_turned_in_and_the_next_one_follows()
+    public void K1_K2_D6_a_tapped_quest_is_reached_then_turned_in_and_the_next_one_a_wolf_hunt_leads_to_the_wolf()
     {
         Loaded();
         Assert.Contains("The Elder's Call", Client.Screen("Widget_Quest"));
@@ -15,6 +15,19 @@ public class QuestTests
         Assert.Contains("Wolves at the Gate", Client.Screen("Widget_Quest"));
         Assert.Equal(2, Client.WaitFor("Panel_TreasureReward(Clone)/Grid").transform.childCount);
         Client.Click("Panel_TreasureReward(Clone)/Confirm");
+        // The wolves' quest leads to the field (ZoneMonster) and up to the wolf, where auto-hunt starts.
+        try
+        {
+            Client.Click("Grid/Widget_QuestItem(Clone)");
+            WorldTests.Loaded(4);
+            Client.Until(() => PLAYER.auto_hunt, 10, "the walk's end");
+            Assert.True(PLAYER.CurrentActor.Pos.IsInSquareRange(PLAYER.autoDestination, 2d, 2d));
+        }
+        finally
+        {
+            UI.GetPanel<Panel_PlayerInfoSimple>().SetAutoHuntWork(false);
+            WorldTests.ToZone(2);
+        }
     }
 
     [Fact]
@@ -512,7 +525,7 @@ public class QuestTests
     }
 
     // A dungeon from its entry panel: in, what inside does, leave through the leave button (which ends it), its results, and back.
-    static void RunDungeon(int id = 1001, string name = "Wolf Den", int zone = 2001, System.Action inside = null, System.Action atResults = null)
+    internal static void RunDungeon(int id = 1001, string name = "Wolf Den", int zone = 2001, System.Action inside = null, System.Action atResults = null)
     {
         Loaded();
         PLAYER.GetDungeonInfo(id).Go();

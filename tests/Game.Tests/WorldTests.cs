@@ -220,13 +220,13 @@ public class WorldTests
     static Actor ActorOf(int id) { return Singleton<CharacterManager>.inst.GetActor(id); }
 
     // Waits until the zone has loaded (MapManager.OnEnterZone has run) with the player in it.
-    static void Loaded(int zone)
+    internal static void Loaded(int zone)
     {
         Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30, "zone " + zone);
         Client.Frames(10);
     }
 
-    static void ToZone(int zone)
+    internal static void ToZone(int zone)
     {
         NET.GAME_REQ.MoveZone(zone, 0);
         Loaded(zone);
@@ -646,29 +646,27 @@ public class WorldTests
     }
 
     [Fact]
-    public void The_wolf_quest_pressed_takes_the_player_to_the_field_up_to_the_wolf_where_auto_hunt_starts()
+    public void In_a_dungeon_its_monster_comes_and_the_attack_button_hits_it_until_it_dies()
     {
         Client.InZone();
+        var me = Client.Server.Accounts["tester"].Characters.First(c => c.uid == PLAYER.current_character_uid);
+        int exp = me.exp;
         try
         {
-            if (QuestManager.questDic.ContainsKey(10001)) // the elder's quest comes first (QuestTests' K1)
+            QuestTests.RunDungeon(inside: () =>
             {
-                Client.Click("Grid/Widget_QuestItem(Clone)");
-                Client.Until(() => QuestManager.questDic[10001].IsComplete, 10, "the elder reached");
-                Client.Click("Grid/Widget_QuestItem(Clone)");
-                Client.Click("Panel_TreasureReward(Clone)/Confirm");
-            }
-            Assert.Contains("Wolves at the Gate", Client.Screen("Grid/Widget_QuestItem(Clone)"));
-            Client.Click("Grid/Widget_QuestItem(Clone)");
-            Loaded(Field);
-            Client.Until(() => PLAYER.auto_hunt, 10, "the walk's end");
-            Assert.Equal(0, PLAYER.isAutoPathfinding);
-            Assert.True(PLAYER.CurrentActor.Pos.IsInSquareRange(PLAYER.autoDestination, 2d, 2d));
+                var poring = Client.Until(() => ActorOf(Poring), 10, "the dungeon's monster");
+                Client.Click("Panel_Attack(Clone)/Button_Attack");
+                Client.Until(() => PLAYER.CurrentActor.TargetActor == poring && poring.Info.hp < 100, 10, "the first hit");
+                Client.Until(() =>
+                {
+                    Client.Click("Panel_Attack(Clone)/Button_Attack");
+                    Client.Frames(10);
+                    return poring.IsDead;
+                }, 30, "the monster's death");
+                Assert.Equal(0, poring.Info.hp);
+            });
         }
-        finally
-        {
-            UI.GetPanel<Panel_PlayerInfoSimple>().SetAutoHuntWork(false);
-            ToZone(Town);
-        }
+        finally { me.exp = exp; }
     }
 }
