@@ -43,6 +43,7 @@ public class Panel_PlayerInfoSimple : IPanel
         function.OnInit();
         quest.OnInit();
         messageLine.OnInit();
+        transform.FindChild("Widget_Menu").GetComponent<Widget_Menu>().OnInit();
     }
 
     protected override void OnOpen()

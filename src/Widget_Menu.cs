@@ -29,6 +29,7 @@ public class Widget_Menu : MonoBehaviour
 	public void OnInit()
     {
         menuItemList = new List<MenuItem>();
+        transform.Find("PopupList_mapBranch").GetComponent<UISprite>(); // the channel popup among the items
         foreach (UISprite item in GetComponentsInChildren<UISprite>())
         {
             if (item.name == "Sprite_menu")

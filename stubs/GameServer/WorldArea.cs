@@ -16,20 +16,21 @@ namespace GameServer
         readonly Action<object> send;
         readonly Func<int> instanceId;
         readonly Func<PKS_ZC_CHARACTER_INFO> myInfo;
+        readonly Func<int, PKS_ZC_ENTER_ZONE> enterZone;
         readonly Action<string> setJob;
         readonly Func<PKS_BC_CHARACTER_INFO> me;
         readonly int[] slots = (int[])FirstSkills.Clone();
         readonly Dictionary<int, int> levels = new Dictionary<int, int>();
         readonly HashSet<int> titles = new HashSet<int> { 1 };
-        int worn = -1, zone, power = 1000, poringHp, hp = World.MaxHp;
+        int worn = -1, zone, channel, power = 1000, poringHp, hp = World.MaxHp;
         // The players in the world by instance id, for the field's player kills (all sessions answer under one lock).
         static readonly Dictionary<int, WorldArea> Players = new Dictionary<int, WorldArea>();
         bool loaded, killed;
         const int Field = 4, Poring = 90001, PoringExp = 10, Exp = 4, Town = 2, Crate = 7201;
 
-        public WorldArea(Action<object> send, Func<int> instanceId, Func<PKS_ZC_CHARACTER_INFO> myInfo, Action<string> setJob, Func<PKS_BC_CHARACTER_INFO> me)
+        public WorldArea(Action<object> send, Func<int> instanceId, Func<int, PKS_ZC_ENTER_ZONE> enterZone, Action<string> setJob, Func<PKS_BC_CHARACTER_INFO> me)
         {
-            this.send = m => send(Wire.Fill(m)); this.instanceId = instanceId; this.myInfo = myInfo; this.setJob = setJob; this.me = me;
+            this.send = m => send(Wire.Fill(m)); this.instanceId = instanceId; this.enterZone = enterZone; myInfo = () => enterZone(Town).myself.info; this.setJob = setJob; this.me = me;
         }
 
         PKS_ZC_SKILL_LIST SkillList()
@@ -114,6 +115,7 @@ namespace GameServer
                 case PKS_CZ_MAP_LOADING_DONE m:
                     // The field's spawn stream: one Poring. Other areas answer the rest.
                     zone = m.mapId;
+                    channel = m.channel;
                     hp = World.MaxHp;
                     if (zone == Town) // a supply crate by the town's square (Goods SupplyCrate), back on each visit
                     {
@@ -124,6 +126,13 @@ namespace GameServer
                     poringHp = 0;
                     if (zone == Field) Spawn();
                     return false;
+                case PKS_CZ_ZONE_CHANGECHANNEL m: // the same zone again, on the channel chosen (each zone has two); the one he is on: nothing to do
+                    send(new PKS_ZC_CHANGECHANNEL());
+                    if (m.channel == channel) return true;
+                    var again = enterZone(zone);
+                    again.channel = again.myself.info.channel = m.channel;
+                    send(again);
+                    return true;
                 case PKS_CZ_REFRESH_MONSTER _: // a dungeon's monsters, asked for once the player stands in it
                     Spawn();
                     return true;

@@ -38,7 +38,7 @@ namespace GameServer
         {
             if (owner != null) { owner.Handle(id, req); return; }
             if (character != null && Quests.Handle(req)) return;
-            if (character != null && (world ??= new WorldArea(Send, () => instanceId, () => EnterZone(World.StartZone).myself.info, j => character.jobID = j, () => character)).Handle(req)) return;
+            if (character != null && (world ??= new WorldArea(Send, () => instanceId, EnterZone, j => character.jobID = j, () => character)).Handle(req)) return;
             if (character != null && (welfare ??= new WelfareArea(Send, () => character, World)).Handle(req)) return;
             if (character != null && (pets ??= new PetArea(Send, () => Math.Max(1, character.level))).Handle(req)) return;
             if ((items ??= new ItemsArea(Send, () => instanceId, () => character?.level ?? 0)).Handle(req)) return;
@@ -115,7 +115,7 @@ namespace GameServer
         PKS_ZC_ENTER_ZONE EnterZone(int zoneId)
         {
             var z = (PKS_ZC_ENTER_ZONE)Wire.New(typeof(PKS_ZC_ENTER_ZONE));
-            z.zoneID = zoneId; z.channel = 1; z.totalchannel = 1;
+            z.zoneID = zoneId; z.channel = 1; z.totalchannel = 2;
             var info = z.myself.info;
             if (World.Looks.TryGetValue(character.uid, out var look)) Wire.CopySameNames(look, info);
             info.uid = character.uid; info.id = instanceId; info.name = character.charName; info.jobID = character.jobID;

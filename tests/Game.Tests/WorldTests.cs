@@ -668,5 +668,21 @@ public class WorldTests
             });
         }
         finally { me.exp = exp; }
+        Loaded(Town);
+    }
+
+    [Fact]
+    public void The_HUD_menus_channel_switch_takes_the_player_to_the_zones_other_channel_and_back()
+    {
+        Client.InZone();
+        const string menu = "Panel_PlayerInfoSimple(Clone)/Widget_Menu/";
+        Client.Click(menu + "Sprite_menu");
+        Client.Type(menu + "PopupList_mapBranch", "频道 2");
+        Client.Until(() => PLAYER.Channel == 2, 10, "channel 2");
+        Loaded(Town);
+        Client.Type(menu + "PopupList_mapBranch", "频道 1");
+        Client.Until(() => PLAYER.Channel == 1, 10, "channel 1");
+        Loaded(Town);
+        Client.Click(menu + "Sprite_menu");
     }
 }

@@ -274,6 +274,14 @@ public class UIPopupList : UIWidgetContainer
     }
 
     public string selection { get { return value; } set { this.value = value; } }
+
+    // As NGUI: once started, the chosen item (or the first) is set again, and onChange hears it.
+    void Start()
+    {
+        string s = string.IsNullOrEmpty(mSelectedItem) && items.Count > 0 ? items[0] : mSelectedItem;
+        mSelectedItem = null;
+        if (s != null) value = s;
+    }
     public object data { get { int i = items.IndexOf(mSelectedItem); return i >= 0 && i < itemData.Count ? itemData[i] : null; } }
     public void AddItem(string text) { items.Add(text); itemData.Add(null); }
     public void AddItem(string text, object data) { items.Add(text); itemData.Add(data); }
