@@ -2,11 +2,14 @@
 // (PKS_ZC_INTERACTION and its broadcast), and collecting (treasure digging, zone goods).
 public static class INTERACTION
 {
-    /// <summary>"EMOTICON": the actor plays emoticon argInt; any other message with a text shows that text.</summary>
+    /// <summary>"EMOTICON": the actor plays emoticon argInt; "ZoneMove" (a warp NPC's, NPC type ZoneMove): the zone move
+    /// panel opens with its zone list; any other message with a text shows that text.</summary>
     public static void OnInteraction(Actor interactor, string message, string argString, int argInt, float argFloat)
     {
         if (interactor != null && message == "EMOTICON")
             interactor.PlayEmoticon(argInt);
+        else if (message == "ZoneMove")
+            UI.SetVisiblePanel<Panel_ZoneMove>(true);
         else if (!string.IsNullOrEmpty(argString))
             UI.MessageLine(argString, false);
     }

@@ -86,17 +86,21 @@ namespace GameServer
                         boss.npcList.Add(new PKS_ZC_NPC_INFO { instance_id = 7001, npcName = "OrcWarlord", x = 5, y = 5 });
                         send(boss);
                     }
-                    if (loadingDone.mapId == startZone()) // the town's two warps (NPC ZoneMove): to the field, and one above the level
+                    if (loadingDone.mapId == startZone()) // the town's warps (NPC ZoneMove): to the field, one above the level, one to any zone
                     {
                         var gates = new PKS_ZC_NPC_INFOList();
                         gates.npc_list.Add(new PKS_ZC_NPC_INFO { instance_id = FieldGate, npcName = "FieldGate", x = -3, y = 8 });
                         gates.npc_list.Add(new PKS_ZC_NPC_INFO { instance_id = FieldGate + 1, npcName = "RuinsGate", x = 3, y = 8 });
+                        gates.npc_list.Add(new PKS_ZC_NPC_INFO { instance_id = FieldGate + 2, npcName = "TravelGate", x = 0, y = 12 });
                         send(gates);
                     }
                     if (dungeon == 23001 && loadingDone.mapId == Scenes[23001]) send(new PKS_ZC_DUNGEON_COUNT_DOWN { Count = 1, Time = 10000, Score = 100 }); // the tower's first wave
                     return false;
                 case PKS_CZ_CHARACTER_TRIGGER m when m.target_instance_id == FieldGate:
                     send(enterZone(4));
+                    return true;
+                case PKS_CZ_CHARACTER_TRIGGER m when m.target_instance_id == FieldGate + 2: // the gate's zone list opens
+                    send(new PKS_ZC_INTERACTION { sender_instance_id = m.target_instance_id, message = "ZoneMove" });
                     return true;
                 case PKS_CZ_CHARACTER_AUTOPATHFINDING m when m.targetType == 2 && Monsters.ContainsKey(m.targetName):
                     if (Monsters[m.targetName].zone == zone) Walk(m.targetName);

@@ -343,24 +343,26 @@ public class WorldTests
     }
 
     [Fact]
-    public void A_move_from_the_zone_list_loads_the_field_with_its_monsters_and_the_town_without_them()
+    public void A_move_from_the_travel_gates_zone_list_loads_the_field_with_its_monsters_and_the_town_without_them()
     {
         Client.InZone();
         try
         {
-            UI.SetVisiblePanel<Panel_ZoneList>(true);
+            Tap(Client.Until(() => ActorOf(7103), 10, "the travel gate"));
+            Client.Until(() => UI.IsPanelVisible<Panel_ZoneMove>(), 10, "the zone move panel");
             Client.Frames(2);
-            var field = UI.GetPanel<Panel_ZoneList>().GetComponentsInChildren<ListItem_ZoneMoveBtn>().First(i => i.Zone_ID == Field);
+            var field = Client.WaitFor("Panel_ZoneMove(Clone)").GetComponentsInChildren<ListItem_ZoneMoveBtn>().First(i => i.Zone_ID == Field);
             Assert.True(UICamera.Click(field.gameObject));
             Loaded(Field);
             Assert.Equal("Zone", Application.loadedLevelName);
             Client.Until(() => ActorOf(Poring), 10, "the Poring");
             Assert.Equal("Poring", ActorOf(Poring).Info.name);
             Assert.Equal(100, ActorOf(Poring).Info.hp);
+            Assert.False(UI.IsPanelVisible<Panel_ZoneMove>());
         }
         finally
         {
-            UI.SetVisiblePanel<Panel_ZoneList>(false);
+            UI.SetVisiblePanel<Panel_ZoneMove>(false);
             ToZone(Town);
         }
         Assert.Null(ActorOf(Poring));
