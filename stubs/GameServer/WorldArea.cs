@@ -1,4 +1,4 @@
-// Stand-in for the game server's skills, titles, emotes, revive, combat (the field's one monster, its exp and the level-ups; a player killed by another in the field), battle power and job change: the answers
+// Stand-in for the game server's skills, titles, emotes, revive, combat (the field's and a dungeon's one monster, its exp and the level-ups; a player killed by another in the field), battle power and job change: the answers
 // that keep state between requests or name the player. Rows mirror Resources/XML/Server (Skill, Title, Job, Monster, exp).
 using System;
 using System.Collections.Generic;
@@ -16,20 +16,21 @@ namespace GameServer
         readonly Action<object> send;
         readonly Func<int> instanceId;
         readonly Func<PKS_ZC_CHARACTER_INFO> myInfo;
+        readonly Func<int, PKS_ZC_ENTER_ZONE> enterZone;
         readonly Action<string> setJob;
         readonly Func<PKS_BC_CHARACTER_INFO> me;
         readonly int[] slots = (int[])FirstSkills.Clone();
         readonly Dictionary<int, int> levels = new Dictionary<int, int>();
         readonly HashSet<int> titles = new HashSet<int> { 1 };
-        int worn = -1, zone, power = 1000, poringHp, hp = World.MaxHp;
+        int worn = -1, zone, channel, power = 1000, poringHp, hp = World.MaxHp;
         // The players in the world by instance id, for the field's player kills (all sessions answer under one lock).
         static readonly Dictionary<int, WorldArea> Players = new Dictionary<int, WorldArea>();
         bool loaded, killed;
         const int Field = 4, Poring = 90001, PoringExp = 10, Exp = 4, Town = 2, Crate = 7201;
 
-        public WorldArea(Action<object> send, Func<int> instanceId, Func<PKS_ZC_CHARACTER_INFO> myInfo, Action<string> setJob, Func<PKS_BC_CHARACTER_INFO> me)
+        public WorldArea(Action<object> send, Func<int> instanceId, Func<int, PKS_ZC_ENTER_ZONE> enterZone, Action<string> setJob, Func<PKS_BC_CHARACTER_INFO> me)
         {
-            this.send = m => send(Wire.Fill(m)); this.instanceId = instanceId; this.myInfo = myInfo; this.setJob = setJob; this.me = me;
+            this.send = m => send(Wire.Fill(m)); this.instanceId = instanceId; this.enterZone = enterZone; myInfo = () => enterZone(Town).myself.info; this.setJob = setJob; this.me = me;
         }
 
         PKS_ZC_SKILL_LIST SkillList()
@@ -81,6 +82,20 @@ namespace GameServer
             send(new PKS_ZC_PVP_KILL { deadName = foe.me().charName });
         }
 
+        // The zone's one Poring, a step ahead of the entry point, where the player faces (angle 0).
+        void Spawn()
+        {
+            poringHp = 100;
+            float x = myInfo().posX - 1, y = myInfo().posY + 1;
+            var mon = new PKS_ZC_MONSTER_INFOList();
+            mon.monster_list.Add(new PKS_ZC_MONSTER_SIMPLE_INFO
+            {
+                monsterInfo = new PKS_ZC_MONSTER_INFO { instance_id = Poring, type_id = 2001, hp = poringHp, hp_max = 100, pos = new PKS_ZC_VEC2 { x = x, y = y } },
+                moveInfo = new PKS_ZC_MONSTER_SIMPLE_INFO.MOVE_INFO { destX = x, destY = y, speedScale = 1 },
+            });
+            send(mon);
+        }
+
         /// <summary>True when the request is answered here.</summary>
         public bool Handle(object req)
         {
@@ -100,6 +115,7 @@ namespace GameServer
                 case PKS_CZ_MAP_LOADING_DONE m:
                     // The field's spawn stream: one Poring. Other areas answer the rest.
                     zone = m.mapId;
+                    channel = m.channel;
                     hp = World.MaxHp;
                     if (zone == Town) // a supply crate by the town's square (Goods SupplyCrate), back on each visit
                     {
@@ -107,18 +123,19 @@ namespace GameServer
                         crate.goods_list.Add(new PKS_ZC_GOODS_INFO { InstanceId = Crate, Name = "SupplyCrate", X = 0, Y = 10 });
                         send(crate);
                     }
-                    if (zone != Field) return false;
-                    poringHp = 100;
-                    // A step ahead of the entry point, where the player faces (angle 0).
-                    float x = myInfo().posX - 1, y = myInfo().posY + 1;
-                    var mon = new PKS_ZC_MONSTER_INFOList();
-                    mon.monster_list.Add(new PKS_ZC_MONSTER_SIMPLE_INFO
-                    {
-                        monsterInfo = new PKS_ZC_MONSTER_INFO { instance_id = Poring, type_id = 2001, hp = poringHp, hp_max = 100, pos = new PKS_ZC_VEC2 { x = x, y = y } },
-                        moveInfo = new PKS_ZC_MONSTER_SIMPLE_INFO.MOVE_INFO { destX = x, destY = y, speedScale = 1 },
-                    });
-                    send(mon);
+                    poringHp = 0;
+                    if (zone == Field) Spawn();
                     return false;
+                case PKS_CZ_ZONE_CHANGECHANNEL m: // the same zone again, on the channel chosen (each zone has two); the one he is on: nothing to do
+                    send(new PKS_ZC_CHANGECHANNEL());
+                    if (m.channel == channel) return true;
+                    var again = enterZone(zone);
+                    again.channel = again.myself.info.channel = m.channel;
+                    send(again);
+                    return true;
+                case PKS_CZ_REFRESH_MONSTER _: // a dungeon's monsters, asked for once the player stands in it
+                    Spawn();
+                    return true;
                 case PKS_CZ_CHARACTER_COLLECT m when m.TargetId == Crate && zone == Town:
                     var taken = new PKS_ZC_INSTANCES_REMOVE();
                     taken.instanceList.Add(Crate);
@@ -170,13 +187,13 @@ namespace GameServer
                     return true;
                 case PKS_CZ_CHARACTER_SKILL m:
                     var cast = new PKS_ZC_CHARACTER_SKILL { attacker_id = instanceId(), skill_id = m.skill_id, angleX = m.angleX, angleY = m.angleY, type = PKS_ZC_CHARACTER_SKILL.RESULT_TYPE.SUCCESS };
-                    if (zone == Field && poringHp > 0) cast.damage_list.Add(Hurt(30));
+                    if (poringHp > 0) cast.damage_list.Add(Hurt(30));
                     send(cast);
                     Reward();
                     return true;
                 case PKS_CZ_CHARACTER_ATTACK m:
                     var hit = new PKS_ZC_CHARACTER_ATTACK { attacker_id = instanceId(), attack_speed = 100 };
-                    if (zone == Field && m.target_instance_id == Poring && poringHp > 0) hit.damage_list.Add(Hurt(10));
+                    if (m.target_instance_id == Poring && poringHp > 0) hit.damage_list.Add(Hurt(10));
                     else if (zone == Field && Players.TryGetValue(m.target_instance_id, out var foe) && foe != this && foe.zone == Field && foe.hp > 0) HitPlayer(foe, hit);
                     send(hit);
                     Reward();

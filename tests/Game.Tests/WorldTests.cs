@@ -19,6 +19,7 @@ public class WorldTests
         Client.InZone();
         try { UI.SetVisiblePanel<Panel_RoleInfo>(true); } catch (System.NullReferenceException) { }
         Client.Until(() => UI.IsPanelVisible<Panel_RoleInfo>(), 10, "the character sheet");
+        Client.Frames(2);
     }
 
     static void CloseSheet()
@@ -175,13 +176,7 @@ public class WorldTests
         OpenSheet();
         Client.Until(() => PLAYER.titleDic.ContainsKey(1), 10, "the title list");
         var sheet = UI.GetPanel<Panel_RoleInfo>();
-        // The title tab, as its toggle's prefab wiring calls it.
-        var tab = sheet.transform.Find("tabGroup/Tab3").GetComponent<UIToggle>();
-        UIToggle.current = tab;
-        tab.value = true;
-        sheet.OnTabChange();
-        UIToggle.current = null;
-        Client.Frames(2);
+        Client.Click("Panel_RoleInfo(Clone)/tabGroup/Tab3");
         Transform grid = sheet.transform.Find("Title/ScrollView/Grid");
         Assert.True(UICamera.Click(grid.Find("1").gameObject));
         Client.Until(() => PLAYER.titleDic[1].isEquip != -1, 10, "the title worn");
@@ -225,13 +220,13 @@ public class WorldTests
     static Actor ActorOf(int id) { return Singleton<CharacterManager>.inst.GetActor(id); }
 
     // Waits until the zone has loaded (MapManager.OnEnterZone has run) with the player in it.
-    static void Loaded(int zone)
+    internal static void Loaded(int zone)
     {
         Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30, "zone " + zone);
         Client.Frames(10);
     }
 
-    static void ToZone(int zone)
+    internal static void ToZone(int zone)
     {
         NET.GAME_REQ.MoveZone(zone, 0);
         Loaded(zone);
@@ -348,24 +343,26 @@ public class WorldTests
     }
 
     [Fact]
-    public void A_move_from_the_zone_list_loads_the_field_with_its_monsters_and_the_town_without_them()
+    public void A_move_from_the_travel_gates_zone_list_loads_the_field_with_its_monsters_and_the_town_without_them()
     {
         Client.InZone();
         try
         {
-            UI.SetVisiblePanel<Panel_ZoneList>(true);
+            Tap(Client.Until(() => ActorOf(7103), 10, "the travel gate"));
+            Client.Until(() => UI.IsPanelVisible<Panel_ZoneMove>(), 10, "the zone move panel");
             Client.Frames(2);
-            var field = UI.GetPanel<Panel_ZoneList>().GetComponentsInChildren<ListItem_ZoneMoveBtn>().First(i => i.Zone_ID == Field);
+            var field = Client.WaitFor("Panel_ZoneMove(Clone)").GetComponentsInChildren<ListItem_ZoneMoveBtn>().First(i => i.Zone_ID == Field);
             Assert.True(UICamera.Click(field.gameObject));
             Loaded(Field);
             Assert.Equal("Zone", Application.loadedLevelName);
             Client.Until(() => ActorOf(Poring), 10, "the Poring");
             Assert.Equal("Poring", ActorOf(Poring).Info.name);
             Assert.Equal(100, ActorOf(Poring).Info.hp);
+            Assert.False(UI.IsPanelVisible<Panel_ZoneMove>());
         }
         finally
         {
-            UI.SetVisiblePanel<Panel_ZoneList>(false);
+            UI.SetVisiblePanel<Panel_ZoneMove>(false);
             ToZone(Town);
         }
         Assert.Null(ActorOf(Poring));
@@ -538,23 +535,17 @@ public class WorldTests
         try
         {
             ToZone(Field);
-            var action = UI.GetPanel<Panel_PlayerInfoSimple>().action;
             // The monster is picked first (a tap on it is a raycast; the attack button picks it too).
             Client.Click("Panel_Attack(Clone)/Button_Attack");
             Client.Until(() => PLAYER.CurrentActor.TargetActor, 10, "the target");
             Client.Click(toggle);
             Assert.Contains("toggle on", Client.Screen(toggle));
-            // What the toggle's change calls in its prefab wiring.
-            action.OnToggle_AutoHunt();
-            action.AutoHuntMode_Switch();
             Assert.True(PLAYER.auto_hunt);
             Assert.True(PLAYER.auto_hunt_mode);
             // Auto-hunt fights the target with the first skill that is ready (Actor.UpdateAutoAttack).
             var bash = PLAYER.mESkillSlots.First(s => s.SkillInfo?.skillID == 1101);
             Client.Until(() => bash.IsOnCD, 10, "the auto cast");
             Client.Click(toggle);
-            action.OnToggle_AutoHunt();
-            action.AutoHuntMode_Switch();
             Assert.False(PLAYER.auto_hunt);
             Assert.False(PLAYER.auto_hunt_mode);
         }
@@ -673,5 +664,46 @@ public class WorldTests
             PLAYER.CurrentActorInfo.level = me.level = 1;
             Client.Frames(2);
         }
+    }
+
+    [Fact]
+    public void In_a_dungeon_its_monster_comes_and_the_attack_button_hits_it_until_it_dies()
+    {
+        Client.InZone();
+        var me = Client.Server.Accounts["tester"].Characters.First(c => c.uid == PLAYER.current_character_uid);
+        int exp = me.exp;
+        try
+        {
+            QuestTests.RunDungeon(inside: () =>
+            {
+                var poring = Client.Until(() => ActorOf(Poring), 10, "the dungeon's monster");
+                Client.Click("Panel_Attack(Clone)/Button_Attack");
+                Client.Until(() => PLAYER.CurrentActor.TargetActor == poring && poring.Info.hp < 100, 10, "the first hit");
+                Client.Until(() =>
+                {
+                    Client.Click("Panel_Attack(Clone)/Button_Attack");
+                    Client.Frames(10);
+                    return poring.IsDead;
+                }, 30, "the monster's death");
+                Assert.Equal(0, poring.Info.hp);
+            });
+        }
+        finally { me.exp = exp; }
+        Loaded(Town);
+    }
+
+    [Fact]
+    public void The_HUD_menus_channel_switch_takes_the_player_to_the_zones_other_channel_and_back()
+    {
+        Client.InZone();
+        const string menu = "Panel_PlayerInfoSimple(Clone)/Widget_Menu/";
+        Client.Click(menu + "Sprite_menu");
+        Client.Type(menu + "PopupList_mapBranch", "频道 2");
+        Client.Until(() => PLAYER.Channel == 2, 10, "channel 2");
+        Loaded(Town);
+        Client.Type(menu + "PopupList_mapBranch", "频道 1");
+        Client.Until(() => PLAYER.Channel == 1, 10, "channel 1");
+        Loaded(Town);
+        Client.Click(menu + "Sprite_menu");
     }
 }
