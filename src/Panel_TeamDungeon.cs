@@ -12,6 +12,13 @@ public class Panel_TeamDungeon : IPanel
 
 		// Entries come from the prefab hierarchy, so adding a dungeon means adding a child, not
 		// code.
+		// The prefab held one entry a grade, named after its grade.
+		foreach (DungeonCharacterGrade grade in System.Enum.GetValues(typeof(DungeonCharacterGrade)))
+		{
+			GameObject entry = NGUITools.AddChild(gameObject, Singleton<ResManager>.inst.ResLoad("UI/ListItem/ListItem_TeamDungeonEntry", typeof(GameObject)) as GameObject);
+			entry.name = ((int)grade).ToString();
+			entry.GetComponent<ListItem_TeamDungeonEntry>().grade = grade;
+		}
 		mDungeonList = transform.GetComponentsInChildren<ListItem_TeamDungeonEntry>();
 		UIEventListener.Get(transform.FindChild("Sprite_Close").gameObject).onClick += OnCloseClick;
 		
