@@ -107,6 +107,7 @@ public class Panel_ActivityEntry : IPanel
             if (idx == 0)
             {
                 tog = tabGroup.GetChild(0).GetComponent<UIToggle>();
+                tog.name = tab.ToString();
                 UILabel topLb = tabGroup.GetChild(0).Find("Background/Label").GetComponent<UILabel>();
                 UILabel bottomLb = tabGroup.GetChild(0).Find("Checkmark/Label").GetComponent<UILabel>();
                 topLb.text = bottomLb.text = tabData.Name;

@@ -152,6 +152,12 @@ public class Panel_Arena : IPanel
 
         topModelParent = transform.Find("ModelRoot/top");
         bottomModelParent = transform.Find("ModelRoot/bottom");
+        // The slots are named by their place, 0 to 2 on the podium and 3 to 5 below, as OpenActorInfoPanel and OnChallenge read them.
+        for (int i = 0; i < 3; i++)
+        {
+            topModelParent.GetChild(i).name = i.ToString();
+            bottomModelParent.GetChild(i).name = (i + 3).ToString();
+        }
 
         // Row 0 of the Jjc table holds the arena settings used for the rank limit and the
         // per-minute rush cost.

@@ -39,6 +39,9 @@ public class Panel_DungeonRes : IPanel {
 		mItemRoot = transform.FindChild( "Item" ).FindChild( "ItemRoot" ).GetComponent<UIScrollView>();
 		mGrid     = mItemRoot.GetComponent<Transform>().FindChild( "GridRoot" );
 		
+		// A tap on the result once it has played leaves the dungeon, as the Confirm does.
+		UIEventListener.Get( gameObject ).onClick = go => { if( isFinish ) OnConfirmClick( go ); };
+		
 		mStar = transform.FindChild( "Star" );
 		
 		// The star and light effects are created once and hidden, then switched on per result.

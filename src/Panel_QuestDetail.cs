@@ -41,6 +41,9 @@ public class Panel_QuestDetail : IPanel
 		rewardGrid = base.transform.Find("quest1/rewardGrid");
 		tab1 = tabGroup.GetChild(0).GetComponent<UIToggle>();
 		tab2 = tabGroup.GetChild(1).GetComponent<UIToggle>();
+		tab1.group = tab2.group = 31;
+		EventDelegate.Add(tab1.onChange, OnTabChange);
+		EventDelegate.Add(tab2.onChange, OnTabChange);
 		UIEventListener uIEventListener = UIEventListener.Get(mSprites["Close"].gameObject);
 		uIEventListener.onClick = OnCloseClick;
 		uIEventListener = UIEventListener.Get(mSprites["DoQuest"].gameObject);
