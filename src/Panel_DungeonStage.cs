@@ -41,6 +41,7 @@ public class Panel_DungeonStage : IPanel
         {
             ListItem_DungeonStages item = UI.CreateListItem<ListItem_DungeonStages>(mStageGrid, Vector3.zero);
             item.Init(map, level >= map.UnlockLevel, normal ? 1 : 2);
+            EventDelegate.Add(item.GetComponent<UIToggle>().onChange, item.OnTogChanged);
             if (mCurStage == null)
                 OnStageChanged(item);
         }

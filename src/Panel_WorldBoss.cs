@@ -52,6 +52,8 @@ public class Panel_WorldBoss : IPanel
         mSprites = UI.GetUIElement<UISprite>(transform);
         tabGroup = transform.Find("tabGroup");
         togAry = tabGroup.GetComponentsInChildren<UIToggle>();
+        foreach (UIToggle tog in togAry)
+            EventDelegate.Add(tog.onChange, OnTogValueChanged);
         grid = transform.Find("ScrollView/Grid").GetComponent<UIGrid>();
         detailPanel = transform.Find("DetailPanel").gameObject;
 

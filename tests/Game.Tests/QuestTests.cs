@@ -152,12 +152,6 @@ public class QuestTests
         Assert.Contains("World boss", Client.Screen("Panel_ActivityEntry(Clone)/ScrollView/grid"));
         UICamera.Click(rows.GetChild(1).Find("Sprite_Join").gameObject);
         Client.Until(() => UI.IsPanelVisible<Panel_WorldBoss>(), 5, "the world boss list");
-        // Its level tabs call OnTogValueChanged, as the prefab wires them; a blank's don't.
-        var tab = Client.WaitFor("Panel_WorldBoss(Clone)/tabGroup/1-99").GetComponent<UIToggle>();
-        if (tab.onChange.Count == 0) EventDelegate.Add(tab.onChange, UI.GetPanel<Panel_WorldBoss>().OnTogValueChanged);
-        UICamera.Click(tab.gameObject);
-        Client.Frames(2);
-        if (!tab.value) UICamera.Click(tab.gameObject);
         Client.Frames(2);
         Assert.Contains("Orc Warlord", Client.Screen("Panel_WorldBoss(Clone)/ScrollView/Grid"));
         Client.Click("Panel_WorldBoss(Clone)/ScrollView/Grid/ListItem_WorldBoss(Clone)/Sprite_Go");
@@ -178,15 +172,11 @@ public class QuestTests
     {
         Loaded();
         Client.Click("Widget_Function/Sprite_Activity");
-        // The prefab names its template tab after the first tab ("1"); a blank's has no such name. Clicked off and on, it lists its rows.
-        var tabs = Client.WaitFor("Panel_ActivityEntry(Clone)/TabGroup").transform;
-        tabs.GetChild(0).name = "1";
-        Client.Click("Panel_ActivityEntry(Clone)/TabGroup/1");
-        if (!tabs.GetChild(0).GetComponent<UIToggle>().value) Client.Click("Panel_ActivityEntry(Clone)/TabGroup/1");
+        Assert.True(Client.WaitFor("Panel_ActivityEntry(Clone)/TabGroup/1").GetComponent<UIToggle>().value);
         return Client.WaitFor("Panel_ActivityEntry(Clone)/ScrollView/grid").transform;
     }
 
-    // The quest log from the quest list's button; gives its two tabs, wired as the prefab wires them (one group, each calling OnTabChange).
+    // The quest log from the quest list's button; gives its two tabs.
     static Transform OpenQuestLog()
     {
         Loaded();
@@ -197,14 +187,7 @@ public class QuestTests
         if (!UI.IsPanelVisible<Panel_QuestDetail>()) Client.Until(() => UICamera.Click(Client.WaitFor(Open)), 10, "the quest button");
         Client.Frames(2);
         Assert.True(UI.IsPanelVisible<Panel_QuestDetail>());
-        var tabs = Client.WaitFor("Panel_QuestDetail(Clone)/TabGroup").transform;
-        for (int i = 0; i < 2; i++)
-        {
-            var tab = tabs.GetChild(i).GetComponent<UIToggle>();
-            tab.group = 31;
-            if (tab.onChange.Count == 0) EventDelegate.Add(tab.onChange, UI.GetPanel<Panel_QuestDetail>().OnTabChange);
-        }
-        return tabs;
+        return Client.WaitFor("Panel_QuestDetail(Clone)/TabGroup").transform;
     }
 
     [Fact]
@@ -221,9 +204,6 @@ public class QuestTests
     {
         OpenArena();
         int rank = PLAYER.rank, left = PLAYER.challengeCnt;
-        // The prefab names its bottom slots 3, 4, 5 (OnChallenge sends the name less 3); a blank's slots have no names.
-        var bottom = Client.WaitFor("Panel_Arena(Clone)/ModelRoot/bottom").transform;
-        for (int i = 0; i < 3; i++) bottom.GetChild(i).name = (i + 3).ToString();
         Client.Click("Panel_Arena(Clone)/ModelRoot/bottom/4");
         Assert.Equal("Fighter" + (rank - 2), Client.WaitFor("Panel_Arena(Clone)/Label_InfoNameValue").GetComponent<UILabel>().text);
         Client.Click("Panel_Arena(Clone)/Sprite_Fight");
@@ -256,8 +236,6 @@ public class QuestTests
         PLAYER.challengeCnt = 0; // as after the day's five fights (T2's): spent for real, they would be gone for the other tests
         try
         {
-            var bottom = Client.WaitFor("Panel_Arena(Clone)/ModelRoot/bottom").transform;
-            for (int i = 0; i < 3; i++) bottom.GetChild(i).name = (i + 3).ToString(); // as the prefab names them (T2)
             Client.Click("Panel_Arena(Clone)/ModelRoot/bottom/3");
             Assert.Equal("10", Client.WaitFor("Panel_Arena(Clone)/Label_Count").GetComponent<UILabel>().text);
             Client.Click("Panel_Arena(Clone)/Sprite_Fight");
@@ -283,7 +261,7 @@ public class QuestTests
     public void T5_the_battle_entry_asks_for_the_rank_and_opens_the_arena()
     {
         Loaded();
-        UI.GetPanel<Panel_BattleEntry>().SetVisible(true); // as its tile in the battle menu does (prefab art)
+        BattleMenu("Arena");
         try
         {
             var label = Client.WaitFor("Panel_BattleEntry(Clone)/Label_Rank").GetComponent<UILabel>();
@@ -356,20 +334,20 @@ public class QuestTests
     public void U4_a_dungeons_entries_are_bought_back()
     {
         RunDungeon();
-        PLAYER.GetDungeonInfo(1001).Go();
-        Client.Frames(2);
+        OpenEntry(1);
         Assert.NotEqual("5/5", Client.WaitFor("Panel_DungeonEntry(Clone)/Label_Count").GetComponent<UILabel>().text);
         Client.Click("Panel_DungeonEntry(Clone)/Sprite_Reset");
         Client.Until(() => Client.WaitFor("Panel_DungeonEntry(Clone)/Label_Count").GetComponent<UILabel>().text == "5/5", 5, "the entries back");
         Client.Click("Panel_DungeonEntry(Clone)/Sprite_Close");
+        Client.Click("Panel_DungeonStage(Clone)/Sprite_Close");
     }
 
     [Fact]
     public void U5_a_bonus_dungeons_extra_entry_is_priced_then_refused_without_the_diamonds()
     {
         Loaded();
-        UI.GetPanel<Panel_BenefitDungeonItem>().SetVisible(true);
-        UI.GetPanel<Panel_BenefitDungeonItem>().Init(6); // as the gold tile of Panel_BenefitDungeon does: its tiles are prefab art
+        BattleMenu("Benefit");
+        Client.Click("Panel_BenefitDungeon(Clone)/Gold");
         try
         {
             Assert.Contains("Gold Vault", Client.Screen("Panel_BenefitDungeonItem(Clone)/ScrollView/Grid"));
@@ -412,7 +390,7 @@ public class QuestTests
         Client.Click(Pass);
         var exp = Client.WaitFor("Panel_DungeonRes(Clone)/Label_ExpVal", 10).GetComponent<UILabel>();
         Client.Until(() => exp.text == "100", 5, "the dungeon's exp reward");
-        UI.GetPanel<Panel_DungeonRes>().CloseUI = true; // the tap that sets it is not in the tree
+        LeaveResult();
         Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null, 20, "the way back");
     }
 
@@ -445,8 +423,8 @@ public class QuestTests
         Loaded();
         try
         {
-            UI.GetPanel<Panel_TeamDungeonItem>().SetVisible(true);
-            UI.GetPanel<Panel_TeamDungeonItem>().Init(grade); // as the grade's tile in Panel_TeamDungeon does (prefab art)
+            BattleMenu("Team");
+            Client.Click("Panel_TeamDungeon(Clone)/" + grade);
             Assert.Contains(name, Client.Screen("Panel_TeamDungeonItem(Clone)/ScrollView/Grid"));
             Client.Click("Panel_TeamDungeonItem(Clone)/ScrollView/Grid/ListItem_TeamDungeonItem(Clone)");
             Client.Until(() => UI.IsPanelVisible<Panel_TeamNormalDungeon>(), 5, "the team list");
@@ -468,6 +446,7 @@ public class QuestTests
         {
             UI.SetVisiblePanel<Panel_TeamDungeonItem>(false);
             UI.SetVisiblePanel<Panel_TeamNormalDungeon>(false);
+            UI.SetVisiblePanel<Panel_TeamDungeon>(false);
             if (TeamManager.InTeam) TeamManager.QuitTeam();
             Client.Until(() => !TeamManager.InTeam, 5, "the team left");
         }
@@ -515,8 +494,7 @@ public class QuestTests
     static void RunDungeon(int id = 1001, string name = "Wolf Den", int zone = 2001, System.Action inside = null, System.Action atResults = null)
     {
         Loaded();
-        PLAYER.GetDungeonInfo(id).Go();
-        Client.Frames(2);
+        OpenEntry(id - 1000);
         Assert.Contains(name, Client.Screen("Panel_DungeonEntry(Clone)/Label_Name"));
         Client.Click("Panel_DungeonEntry(Clone)/Sprite_Enter");
         Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the dungeon");
@@ -527,36 +505,55 @@ public class QuestTests
         var exp = Client.WaitFor("Panel_DungeonRes(Clone)/Label_ExpVal", 10).GetComponent<UILabel>();
         Client.Until(() => exp.text == "100", 5, "the dungeon's exp reward");
         atResults?.Invoke();
-        UI.GetPanel<Panel_DungeonRes>().CloseUI = true; // the tap that sets it is not in the tree
+        LeaveResult();
         Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null, 20, "the way back");
     }
 
+    // The battle menu from the HUD's dungeon button, and one of its entries.
+    static void BattleMenu(string entry)
+    {
+        Client.Click("Widget_Function/Sprite_Dun");
+        Client.Click("Panel_Battle(Clone)/" + entry);
+    }
+
+    // A single dungeon's entry panel, from its row on the battle menu's first page of single dungeons.
+    static void OpenEntry(int row)
+    {
+        BattleMenu("Single");
+        Client.Click("Panel_DungeonStage(Clone)/Dungeons/ScrollView/Table/ListItem_Dungeon(Clone)#" + row);
+    }
+
+    // The dungeon's result, once played, is tapped away, which leaves the dungeon.
+    static void LeaveResult()
+    {
+        Client.Until(() => UI.GetPanel<Panel_DungeonRes>().isFinish, 10, "the result played");
+        Client.Click("Panel_DungeonRes(Clone)");
+    }
+
     [Fact]
-    public void U1_U3_a_dungeon_above_the_level_is_not_entered_nor_one_without_three_stars_swept()
+    public void U1_U3_a_stage_above_the_level_lists_no_dungeons_nor_is_one_without_three_stars_swept()
     {
         Loaded();
-        PLAYER.GetDungeonInfo(1003).Go();
-        Client.Frames(2);
-        Assert.Contains("20", Client.Screen("Panel_DungeonEntry(Clone)/Label_Level"));
-        Client.Click("Panel_DungeonEntry(Clone)/Sprite_Enter");
-        Client.Frames(10);
-        Assert.False(PLAYER.IsInDungeonMode());
-        Assert.Equal(2, Singleton<MapManager>.inst.zoneID);
-        PLAYER.GetDungeonInfo(1002).Go();
-        Client.Frames(2);
+        if (!PLAYER.GetDungeonInfo(1002).CanEnter) RunDungeon(); // the Bandit Camp opens once the Wolf Den is cleared
+        BattleMenu("Single");
+        Client.Click("Panel_DungeonStage(Clone)/Stages/Grid/ListItem_DungeonStages(Clone)#2"); // the Burning Desert, from level 20
+        Assert.Contains("20", Client.Screen("Panel_DungeonStage(Clone)/Dungeons/Label_Unlock"));
+        Assert.Null(Player.ScreenText.Find("Panel_DungeonStage(Clone)/Dungeons/ScrollView/Table"));
+        Client.Click("Panel_DungeonStage(Clone)/Stages/Grid/ListItem_DungeonStages(Clone)#1");
+        Client.Click("Panel_DungeonStage(Clone)/Dungeons/ScrollView/Table/ListItem_Dungeon(Clone)#2");
         Client.Click("Panel_DungeonEntry(Clone)/Sprite_Raid1");
         Client.Frames(10);
         Assert.Equal(0, Client.WaitFor("Panel_DungeonEntry(Clone)/Raids/Grid").transform.childCount);
         Client.Click("Panel_DungeonEntry(Clone)/Sprite_Close");
-        Assert.False(UI.GetPanel<Panel_DungeonEntry>().IsVisible());
+        Client.Click("Panel_DungeonStage(Clone)/Sprite_Close");
+        Assert.False(UI.GetPanel<Panel_DungeonEntry>().IsVisible() || UI.GetPanel<Panel_DungeonStage>().IsVisible());
     }
 
     [Fact]
     public void U11_a_wonderland_stage_opens_from_the_map_and_buys_more_entries()
     {
         Loaded();
-        UI.GetPanel<Panel_WonderLandMap>().SetVisible(true); // as its tile in Panel_Battle does
-        Client.Frames(2);
+        BattleMenu("WonderLand");
         Client.Click("Panel_WonderLandMap(Clone)/Sprite_Enter");
         Assert.Contains("Sunny Meadow", Client.Screen("Panel_WonderLandStage(Clone)/Label_Title"));
         Client.WaitFor("Panel_WonderLandStage(Clone)/Stages/Grid/5001");
