@@ -22,8 +22,9 @@ namespace GameServer
                 { 4, new[] { 2201, 50, 3 } }, { 5, new[] { 2202, 50, 3 } }, { 6, new[] { 2203, 50, 3 } }, { 7, new[] { 54001, 100, 3 } } } },
             { 10, new Dictionary<int, int[]> { { 1, new[] { 7001, 100, 3 } }, { 2, new[] { 7002, 50, 1 } }, { 3, new[] { 7003, 80, 3 } },
                 { 4, new[] { 7004, 120, 3 } }, { 5, new[] { 7005, 60, 1 } }, { 6, new[] { 7006, 90, 1 } } } },
+            { 9, new Dictionary<int, int[]> { { 1, new[] { 3001, 50, 13 } }, { 2, new[] { 2001, 100, 13 } }, { 3, new[] { 2101, 200, 13 } } } }, // the arena's (Shop_Challenge), for challenge coins
         };
-        readonly Dictionary<int, int> Coins = new Dictionary<int, int> { { 1, 0 }, { 3, 10000 }, { 21, 0 }, { 27, 0 }, { 28, 0 } };
+        readonly Dictionary<int, int> Coins = new Dictionary<int, int> { { 1, 0 }, { 3, 10000 }, { 13, 0 }, { 21, 0 }, { 27, 0 }, { 28, 0 } };
         // Diamond cards (VipRecharge Type): days a purchase adds, the currency counting the claims left
         // (27 month, 28 week; 0: the card is for good), diamonds a day (ConstConfig), the claim's ActivityType.
         static readonly int[][] Cards = { new[] { 5001, 7, 28, 50, 4 }, new[] { 5005, 30, 27, 100, 3 }, new[] { 5010, 0, 0, 150, 5 } };

@@ -241,6 +241,7 @@ public class QuestTests
             Client.Click("Panel_Arena(Clone)/Sprite_Fight");
             Client.Until(() => Client.Screen().Contains("Not enough diamonds."), 5, "the refusal");
             Assert.Equal(0, PLAYER.challengeCnt);
+            Client.Click("Panel_Arena(Clone)/Sprite_InfoBack");
         }
         finally { PLAYER.challengeCnt = left; }
         CloseArena();
@@ -254,6 +255,25 @@ public class QuestTests
         var grid = Client.WaitFor("RankList/ScrollView/Grid/ListItem_RankRec(Clone)").transform.parent;
         Assert.Equal(5, grid.childCount);
         Assert.Contains("Fighter1", Client.Screen("RankList/ScrollView/Grid"));
+        Client.Click("Panel_Arena(Clone)/Sprite_RuleDetail"); // the rules, with the reward of the player's rank (51 to 100)
+        Assert.Contains("\"1000\"", Client.Screen("Panel_Arena(Clone)/RulePanel/RuleList/ScrollView/CurRewardGrid"));
+        Client.Click("Panel_Arena(Clone)/Sprite_RuleMask");
+        CloseArena();
+    }
+
+    [Fact]
+    public void T3_the_arena_shop_sells_its_goods_for_challenge_coins_and_refuses_without_them()
+    {
+        OpenArena();
+        int had = PLAYER.GetItemNum(3001);
+        Client.Click("Panel_Arena(Clone)/AllWidgets/Texture_Shop");
+        Assert.Contains("Refine Stone", Client.Screen("Panel_ShopSystem(Clone)/ScrollView/Grid"));
+        Client.Click("Panel_ShopSystem(Clone)/ScrollView/Grid/ListItem_Shop(Clone)#1/Sprite_Bg");
+        Client.Click("Panel_ShopChildren(Clone)/Panel_ShopDetail/Sprite_Buy");
+        Client.Frames(10);
+        Assert.Equal(had, PLAYER.GetItemNum(3001));
+        Client.Click("Panel_ShopSystem(Clone)/Sprite_Close"); // back to the arena
+        Client.Until(() => UI.GetPanel<Panel_Arena>().IsVisible(), 10, "the arena again");
         CloseArena();
     }
 
