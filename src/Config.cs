@@ -78,6 +78,7 @@ public static class Config
             {
                 ID = row.ID,
                 Name = row.Name,
+                OpenTime = row.GetString("openTime"),
                 IP = row.GetString("ip"),
                 ChatServerID = row.GetInt("chat"),
                 PayServerID = row.GetInt("pay"),

@@ -199,6 +199,11 @@ public class Panel_Pet : IPanel
         table2 = pageGroup.Find("Page4/Scroll View/Table").GetComponent<UITable>();
 
         togAry = tabGroup.GetComponentsInChildren<UIToggle>();
+        for (int i = 0; i < 4; i++) { togAry[i].group = 11; pageGroup.Find("Page" + (i + 1)).SetSiblingIndex(i); }
+        EventDelegate.Add(togAry[0].onChange, ShowPage1);
+        EventDelegate.Add(togAry[1].onChange, ShowPage2);
+        EventDelegate.Add(togAry[2].onChange, ShowPage3);
+        EventDelegate.Add(togAry[3].onChange, ShowPage4);
         item1 = transform.Find("PageGroup/Page1/item1");
         item2 = transform.Find("PageGroup/Page1/item2");
         item11 = transform.Find("PageGroup/Page1/item11");
@@ -640,6 +645,12 @@ public class Panel_Pet : IPanel
         if (!Util.Verification.Verify(88, PLAYER.CurrentActor))
         {
             UI.FloatingBox(TEXT.MESSAGE("Function_Closed"), 100, new Color(), 400, "UI", "Sound/system/button_click_2");
+        }
+        else
+        {
+            Panel_Mount panel = UI.GetPanel<Panel_Mount>();
+            panel.Init();
+            panel.SetVisible(true);
         }
     }
 

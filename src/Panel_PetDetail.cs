@@ -825,6 +825,11 @@ public class Panel_PetDetail : IPanel
 		this.hatchItem2 = base.transform.Find("PageGroup/Page4/Item2");
 		this.HMatGrid = base.transform.Find("PageGroup/Page4/HMatGrid");
 		this.togAry = this.tabGroup.GetComponentsInChildren<UIToggle>();
+		for (int i = 0; i < 4; i++) { this.togAry[i].group = 12; this.pageGroup.Find("Page" + (i + 1)).SetSiblingIndex(i); }
+		EventDelegate.Add(this.togAry[0].onChange, new EventDelegate.Callback(this.ShowPage1));
+		EventDelegate.Add(this.togAry[1].onChange, new EventDelegate.Callback(this.ShowPage2));
+		EventDelegate.Add(this.togAry[2].onChange, new EventDelegate.Callback(this.ShowPage3));
+		EventDelegate.Add(this.togAry[3].onChange, new EventDelegate.Callback(this.ShowPage4));
 		UIEventListener.Get(this.mSprites["Close"].gameObject).onClick = new UIEventListener.VoidDelegate(this.OnClickClose);
 		UIEventListener.Get(this.mSprites["Equip"].gameObject).onClick = new UIEventListener.VoidDelegate(this.OnClickEquip);
 		UIEventListener.Get(this.mSprites["Quality"].gameObject).onClick = new UIEventListener.VoidDelegate(this.OnClickQuality);

@@ -709,6 +709,10 @@ public class Widget_Action_new : UnityEngine.MonoBehaviour {
                 GuideDoneList.Done();
             }
         }
+		else if (go.name == "Sprite_MonsterList")
+        {
+            UI.SetVisiblePanel<Panel_MonsterCardMain>(true);
+        }
 		else if (go.name == "Sprite_System")
         {
             Panel_Option panel = UI.GetPanel<Panel_Option>() as Panel_Option;

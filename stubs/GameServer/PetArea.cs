@@ -21,6 +21,8 @@ namespace GameServer
 
         readonly Action<object> send;
         readonly Func<int> level;
+        readonly Func<PKS_ZC_CHARACTER_INFO> me;   // the character's info, which a ride sends again with its mount
+        PKS_CZ_CHARACTER_MOVE at;                  // where the character last moved to
         readonly List<PKS_ZC_PET> pets = new List<PKS_ZC_PET>
         {
             new PKS_ZC_PET { Uid = 1, TypeId = 40012101, Level = 1, Stars = 1, EquipIndex = 0, DeadTime = "" },
@@ -28,6 +30,8 @@ namespace GameServer
             new PKS_ZC_PET { Uid = 3, TypeId = 40012101, Level = 1, Stars = 1, EquipIndex = -1, DeadTime = "" },
             new PKS_ZC_PET { Uid = 4, TypeId = 40021108, Level = 1, Stars = 1, EquipIndex = -1, DeadTime = "" },
             new PKS_ZC_PET { Uid = 5, TypeId = 40012102, Level = 1, Stars = 1, EquipIndex = -1, DeadTime = Now() },
+            new PKS_ZC_PET { Uid = 6, TypeId = 40012101, Level = 1, Stars = 5, EquipIndex = -1, DeadTime = "" },
+            new PKS_ZC_PET { Uid = 7, TypeId = 40012101, Level = 1, Stars = 1, EquipIndex = -1, DeadTime = "" },
         };
         readonly PKS_ZC_PET piece = new PKS_ZC_PET { Uid = 10, TypeId = 40012201, Level = 1, Stars = 1, EquipIndex = -1, PieceCount = 10, DeadTime = "" };
         readonly List<PKS_ZC_MOUNT_PET> mounts = new List<PKS_ZC_MOUNT_PET>
@@ -41,13 +45,14 @@ namespace GameServer
             new PKS_ZC_MONSTERCARD_ITEM { CardUid = 2, CardId = 1003, CardSlot = -1 },
             new PKS_ZC_MONSTERCARD_ITEM { CardUid = 3, CardId = 1000, CardSlot = -1, CardExp = 100 },
         };
-        // Pet Biscuits (3101) feed pets; a Star Stone (3102) a star for each star held; Saddles (3104) strengthen mounts; a Mirror Shard (3106) is the illusion's.
+        // Pet Biscuits (3101) feed pets; a Star Stone (3102) a star for each star held; a Rebirth Stone (3103) a rebirth; Saddles (3104) strengthen mounts; a Mirror Shard (3106) is the illusion's.
         readonly List<PKS_ZC_ITEM> materials = new List<PKS_ZC_ITEM>
         {
             new PKS_ZC_ITEM { uid = 301, type_id = 3101, pileNum = 5, equip_index = -1 },
             new PKS_ZC_ITEM { uid = 302, type_id = 3104, pileNum = 5, equip_index = -1 },
             new PKS_ZC_ITEM { uid = 303, type_id = 3102, pileNum = 1, equip_index = -1 },
             new PKS_ZC_ITEM { uid = 304, type_id = Mirror, pileNum = 1, equip_index = -1 },
+            new PKS_ZC_ITEM { uid = 305, type_id = 3103, pileNum = 1, equip_index = -1 },
         };
         // Card id: exp to grow (GrowExp), the next stage (Next, 0 at the last).
         static readonly Dictionary<int, int[]> CardStages = new Dictionary<int, int[]> { { 1000, new[] { 100, 1001 } }, { 1001, new[] { 100, 1002 } }, { 1002, new[] { 0, 0 } }, { 1003, new[] { 100, 0 } } };
@@ -67,9 +72,9 @@ namespace GameServer
         int fruitFree = 4;
         bool loaded;
 
-        public PetArea(Action<object> send, Func<int> level)
+        public PetArea(Action<object> send, Func<int> level, Func<PKS_ZC_CHARACTER_INFO> me)
         {
-            this.send = send; this.level = level;
+            this.send = send; this.level = level; this.me = me;
         }
 
         static string Now() { return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); }
@@ -107,6 +112,9 @@ namespace GameServer
         {
             switch (req)
             {
+                case PKS_CZ_CHARACTER_MOVE m:
+                    at = m;
+                    return false;
                 case PKS_CZ_MAP_LOADING_DONE _:
                     if (loaded) { SendWisdom(); return false; }   // a zone entry's actor holds no currencies (as ItemsArea's coins)
                     loaded = true;
@@ -226,8 +234,8 @@ namespace GameServer
                 case PKS_CZ_PET_REINCARNATION m:
                 {
                     var pet = Find(m.Uid);
-                    var food = pet == null ? null : pets.Find(p => p != pet && p.TypeId == pet.TypeId && p.EquipIndex < 0);
-                    bool ok = food != null && Pets[pet.TypeId][1] != 0 && pet.Stars >= Pets[pet.TypeId][0];
+                    var food = pet == null ? null : pets.FindLast(p => p != pet && p.TypeId == pet.TypeId && p.EquipIndex < 0);
+                    bool ok = food != null && Pets[pet.TypeId][1] != 0 && pet.Stars >= Pets[pet.TypeId][0] && Spend(i => i.type_id == 3103);
                     if (ok)
                     {
                         pet.TypeId = Pets[pet.TypeId][1]; pet.Stars = 1;
@@ -324,6 +332,10 @@ namespace GameServer
                         var update = new PKS_ZC_UPDATE_MOUNT_PET_LIST();
                         update.Pets.AddRange(mounts);
                         send(update);
+                        var rider = me();
+                        rider.dummyMount = equip == 0 ? m.TypeId : 0;
+                        if (at != null) { rider.posX = at.x; rider.posY = at.y; }
+                        send(rider);
                     }
                     send(new PKS_ZC_PET_MOUNTS { Result = mount != null ? PKS_ZC_PET_MOUNTS.RESULT.SUCCEED : PKS_ZC_PET_MOUNTS.RESULT.FAIL, TypeId = m.TypeId });
                     return true;
