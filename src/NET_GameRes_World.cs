@@ -335,6 +335,14 @@ public static partial class NET
                     Coin.SetCoinInfo(msg.currencies, true);
                 PLAYER.BindExp();
                 PLAYER.UpdateBasicSkillLockStatus(info.level, 1);
+                // A menu function that this level opens (its Limit row's level; an icon to fly to the menu) is revealed.
+                foreach (Data limit in DataListManager.inst.GetDataList("Limit").AllData.Values)
+                    if (limit.GetInt("level") > oldLevel && limit.GetInt("level") <= info.level && limit.GetString("icon") != string.Empty)
+                    {
+                        Panel_MenuUnLock unlock = UI.GetPanel<Panel_MenuUnLock>();
+                        unlock.Init(limit.ID);
+                        unlock.SetVisible(true);
+                    }
                 UI.MessageLine(TEXT.MESSAGE("LevelUp") + " Lv" + info.level, false);
                 if (UI.GetPanelExist<Panel_PlayerInfoSimple>())
                     UI.GetPanel<Panel_PlayerInfoSimple>().Invalidate_PlayerHud();

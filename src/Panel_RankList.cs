@@ -68,6 +68,11 @@ public class Panel_RankList : IPanel
 		grid = base.transform.Find("ScrollView/Grid").GetComponent<UIGrid>();
 		bottom = base.transform.Find("Bottom");
 		togAry = base.transform.Find("TabGroup").GetComponentsInChildren<UIToggle>();
+		foreach (UIToggle tog in togAry)
+		{
+			tog.group = 41;	// one tab on at a time, as the prefab's group
+			EventDelegate.Add(tog.onChange, OnTogValueChanged);
+		}
 		myTexture = bottom.Find("Texture").GetComponent<UITexture>();
 		UIEventListener uIEventListener = UIEventListener.Get(mSprites["Close"].gameObject);
 		uIEventListener.onClick = OnClickClose;

@@ -56,6 +56,16 @@ public class Panel_WelfareActivity : IPanel
         UIEventListener.Get(mSprites["Gift4Get"].gameObject).onClick = OnClickGift4Get;
         UIEventListener.Get(mSprites["Info"].gameObject).onClick = OnClickInfo;
         UIEventListener.Get(mSprites["Mask"].gameObject).onClick = OnClickMask;
+        // Where the prefab held the widgets of one page: the first page's button on Page1, the others'
+        // under the layout of btmbg that EnableBtm shows with their page, each button's label on it.
+        Hold(page1, mSprites["Gift1Pay"]);
+        Hold(bottom.Find("1"), mSprites["Gift2Pay"], mTexture["Gift2Bg"], mLabels["Text1"], mLabels["Text2"]);
+        Hold(bottom.Find("2"), mSprites["Info"], mLabels["Text21"], mLabels["Text22"]);
+        Hold(bottom.Find("3"), mSprites["Gift4Get"], mLabels["Text3"]);
+        Hold(bottom.Find("4"), mLabels["Text4"]);
+        Hold(bottom.Find("5"), mLabels["Text51"], mLabels["Text52"]);
+        Hold(mSprites["Gift1Pay"].transform, mLabels["Gift1Pay"]);
+        Hold(mSprites["Gift2Pay"].transform, mLabels["Gift2Pay"]);
         mainModel = transform.Find("Page1/MainModel");
         mainModelPc = transform.Find("Page1/MainModelPC");
 
@@ -64,6 +74,11 @@ public class Panel_WelfareActivity : IPanel
         Texture2D gift2 = Singleton<ResManager>.inst.ResLoad("UI/Texture/Banner/show_02", typeof(Texture2D)) as Texture2D;
         bottom.Find("1/Texture_Gift2Bg").GetComponent<UITexture>().mainTexture = gift2;
         UIAdapterUtil.SetParticleEffectAdapter(transform.Find("Page1/eff_shouchong_kuang").gameObject);
+    }
+
+    static void Hold(Transform parent, params UIWidget[] widgets)
+    {
+        foreach (UIWidget w in widgets) w.transform.parent = parent;
     }
 
     protected override void OnUpdate()

@@ -1,6 +1,6 @@
 // Stand-in for the game server's welfare and activities: the answers that keep state between requests
 // (activity quests, 7-day gifts, sign-in, level and online rewards, Christmas days, red-packet wall, gift codes,
-// recharge dividend, lucky wheels, offline experience, goddess pools, honour, couple and family dungeon ranks,
+// recharge dividend, lucky wheels, offline experience, goddess pools, honour, couple and family dungeon ranks (first clears, single hits, total damage),
 // the PVE exp stage's drops).
 // Rows mirror Resources/XML/Server (Welfare*, WelfareConfig, GoddessPool, Quest 40001). Nothing here pays:
 // whatever needs a top-up or diamonds (the dividend, the wheels) is refused; the goddess pool takes no coin.
@@ -205,6 +205,12 @@ namespace GameServer
                     single.Infos.Add(new PKS_ZC_FAMILY_SINGLE_DAMAGE { uid = 900, name = "Aldo", job = 1, singleDamage = 52000 });
                     single.Infos.Add(new PKS_ZC_FAMILY_SINGLE_DAMAGE { uid = 901, name = "Ceda", job = 2, singleDamage = 31000 });
                     send(single); return true;
+                case PKS_CZ_GET_FAMILY_DUNGEON_ACCUMULATE m:   // its total damage, one page of two; this player has none
+                    var damage = new PKS_ZC_FAMILY_DUNGEON_ACCUMULATE_DAMAGE_LIST { DungeonId = m.Stage, rank = 10000, totle = 2 };
+                    damage.myself = new PKS_ZC_FAMILY_ACCUMULATE_DAMAGE { uid = character().uid, name = character().charName, job = 1 };
+                    damage.Infos.Add(new PKS_ZC_FAMILY_ACCUMULATE_DAMAGE { uid = 901, name = "Ceda", job = 2, accumulateDamage = 184000 });
+                    damage.Infos.Add(new PKS_ZC_FAMILY_ACCUMULATE_DAMAGE { uid = 900, name = "Aldo", job = 1, accumulateDamage = 96000 });
+                    send(damage); return true;
                 case PKS_CZ_GET_BONUS_TREASURE _:
                     send(new PKS_ZC_GET_BONUS_TREASURE { Result = 1 }); return true;
             }

@@ -332,13 +332,14 @@ public class FamilyTests
             Client.Click("Panel_Camp(Clone)/Camp/Celebrity");
             Client.Click("Panel_CampCelebrity(Clone)/Sprite_Rank");
             Client.WaitFor("Panel_RankList(Clone)");
-            CampManager.LeaderBoard(camp);   // what each camp's tab toggle calls (OnTogValueChanged): prefab wiring, not shipped
+            Client.Click("Panel_RankList(Clone)/TabGroup/" + camp);
             Client.Until(() => CampManager.celebrityList.Exists(c => c.Uid == Me));
             Assert.DoesNotContain(other.Name, Client.Screen("Panel_RankList(Clone)/ScrollView/Grid"));
             Client.WaitFor("Panel_RankList(Clone)/Bottom");   // the player's own row
             Assert.Contains("MyName: label \"" + PLAYER.CurrentActorInfo.name, Client.Screen("Panel_RankList(Clone)"));
-            CampManager.LeaderBoard(3 - camp);
+            Client.Click("Panel_RankList(Clone)/TabGroup/" + (3 - camp));
             Client.Until(() => CampManager.celebrityList.Exists(c => c.Uid == other.Uid));
+            Assert.False(Client.WaitFor("Panel_RankList(Clone)/TabGroup/" + camp).GetComponent<UIToggle>().value);   // one tab on
             Assert.Contains(other.Name, Client.Screen("Panel_RankList(Clone)/ScrollView/Grid"));
             Assert.Null(Player.ScreenText.Find("Panel_RankList(Clone)/Bottom"));   // not the player's camp: no own row
         }

@@ -554,7 +554,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void V4_family_dungeon_ranks_list_the_first_clears_then_the_best_single_hits()
+    public void V4_family_dungeon_ranks_list_the_first_clears_the_best_single_hits_and_the_total_damage()
     {
         try
         {
@@ -568,6 +568,10 @@ public class WelfareTests
             Client.Until(() => Client.Screen(Ranks + "/Content/FamilyDungeon/SingleDamage/Grid").Contains("Ceda"), 10, "the best hits");
             Assert.Null(Player.ScreenText.Find(Ranks + "/Content/FamilyDungeon/FastPass/Grid"));
             Assert.Equal(10000, FamilyDungeonManager.Inst.MSingleHis.Rank);   // not among them
+            ClickOn(dungeon.Find("Grid").GetChild(2).Find("Sprite_BG").gameObject);
+            Client.Until(() => Client.Screen(Ranks + "/Content/FamilyDungeon/FamilyDamage/Grid").Contains("Aldo"), 10, "the total damage");
+            Assert.Contains("Ceda", Client.Screen(Ranks + "/Content/FamilyDungeon/FamilyDamage/Grid"));
+            Assert.Equal(10000, FamilyDungeonManager.Inst.MFamilyHis.Rank);
         }
         finally
         {
@@ -672,22 +676,22 @@ public class WelfareTests
             // A top-up that another test paid may have opened the pack already.
             if (gift.State == 0)
             {
-                Assert.Contains("Top up now", Client.Screen(Recharge + "/Label_Gift1Pay"));
+                Assert.Contains("Top up now", Client.Screen(Recharge + "/Page1/Sprite_Gift1Pay/Label_Gift1Pay"));
                 int orders = PlatformSDK.PlatformSdk.Orders.Count;
-                Client.Click(Recharge + "/Sprite_Gift1Pay");
+                Client.Click(Recharge + "/Page1/Sprite_Gift1Pay");
                 var item = Client.WaitFor("Panel_VIP(Clone)/Content/ScrollView/Grid").GetComponentsInChildren<ListItem_VIPItem>().First(i => i.Info.Tag == 1);
                 ClickOn(item.transform.Find("bg").gameObject);
                 Assert.Equal(orders + 1, PlatformSDK.PlatformSdk.Orders.Count);
                 Assert.Equal(PlatformSDK.PayState.Unpaid, PlatformSDK.PlatformSdk.Orders.Last().State);
                 Assert.Equal(0, gift.State);
-                Assert.Contains("Top up now", Client.Screen(Recharge + "/Label_Gift1Pay"));
+                Assert.Contains("Top up now", Client.Screen(Recharge + "/Page1/Sprite_Gift1Pay/Label_Gift1Pay"));
                 PlatformSDK.PlatformSdk.SetPaidForTest(PlatformSDK.PlatformSdk.Orders.Last().OrderId);
                 Client.Until(() => gift.State == 1, 10, "the pack opened by the paid top-up");
                 UI.SetVisiblePanel<Panel_VIP>(false, false);
             }
             Client.Frames(5);
-            Assert.Contains("Claim", Client.Screen(Recharge + "/Label_Gift1Pay"));
-            Client.Click(Recharge + "/Sprite_Gift1Pay");
+            Assert.Contains("Claim", Client.Screen(Recharge + "/Page1/Sprite_Gift1Pay/Label_Gift1Pay"));
+            Client.Click(Recharge + "/Page1/Sprite_Gift1Pay");
             Client.Until(() => gift.State == 2, 10, "the claim");
             Assert.Null(Player.ScreenText.Find(Recharge + "/ScrollView1/grid/1"));
             Client.Click(Recharge + "/Sprite_Close");
@@ -698,6 +702,37 @@ public class WelfareTests
             UI.SetVisiblePanel<Panel_WelfareActivity>(false, false);
         }
         Assert.False(UI.IsPanelVisible<Panel_WelfareActivity>());
+    }
+
+    // S8: each page's bottom button acts on its own page only; the growth fund and a Santo fund offer
+    // reach the platform SDK, which leaves them unpaid.
+    [Fact]
+    public void S8_the_funds_purchases_are_refused_unpaid_and_a_page_shows_no_other_pages_button()
+    {
+        Ready();
+        const string Recharge = "Panel_WelfareActivity(Clone)", Btm = Recharge + "/PageOther/btmbg/";
+        int orders = PlatformSDK.PlatformSdk.Orders.Count;
+        try
+        {
+            Client.Click("Widget_Function/Sprite_Recharge");
+            Client.Click(Recharge + "/ScrollView1/grid/2");
+            Client.Click(Btm + "1/Sprite_Gift2Pay");
+            Assert.Equal(orders + 1, PlatformSDK.PlatformSdk.Orders.Count);
+            Client.Click(Recharge + "/ScrollView1/grid/3");
+            Assert.Null(Player.ScreenText.Find(Btm + "1/Sprite_Gift2Pay"));
+            Client.Click(Recharge + "/PageOther/ScrollView2/gift3/ListItem_WelfareActivity(Clone)#2/Sprite_Btn");
+            Assert.Equal("santo_2", PlatformSDK.PlatformSdk.Orders.Last().ProductName);
+            Assert.All(PlatformSDK.PlatformSdk.Orders.Skip(orders), o => Assert.Equal(PlatformSDK.PayState.Unpaid, o.State));
+            Assert.False(((GiftPack2)GiftPackManager.GetGiftByName("GrowthFund")).IsPay);
+            Client.Click(Recharge + "/ScrollView1/grid/4");
+            Assert.Same(GiftPackManager.GetGiftByName("Continous"), GiftPackManager.curGiftPack);
+            Assert.Null(Player.ScreenText.Find(Btm + "3/Sprite_Gift4Get"));
+            Client.Click(Recharge + "/Sprite_Close");
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_WelfareActivity>(false, false);
+        }
     }
 
     // S8: the diamond spend page's count of the day's diamonds (what the server last sent) is cleared when
