@@ -284,9 +284,9 @@ public static partial class NET
             // they redraw from the complete state.
             PLAYER.InvalidateWelfarePanel();
             PLAYER.InvalidateChristmasWelfarePanel();
-            // The HUD's menu (its Christmas button) checked before the days were known.
+            // The HUD's Christmas button was checked before the days were known.
             if (UI.IsPanelVisible<Panel_PlayerInfoSimple>())
-                UI.GetPanel<Panel_PlayerInfoSimple>().Invalidate_Function();
+                UI.GetPanel<Panel_PlayerInfoSimple>().function.CheckChristmasActivity();
 
             Singleton<RedEventManager>.inst.EventDic[RedEventManager.EventType.Welfare7Day].Changed = true;
             Singleton<RedEventManager>.inst.EventDic[RedEventManager.EventType.WelfareSign].Changed = true;

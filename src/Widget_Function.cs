@@ -806,7 +806,7 @@ public class Widget_Function : MonoBehaviour
         panel.SetVisible(true);
     }
 
-    private void CheckChristmasActivity()
+    public void CheckChristmasActivity()
     {
         if(Util.Verification.Verify(129, PLAYER.CurrentActor, null))
         {
