@@ -329,6 +329,7 @@ public class ListItem_ItemDetail : MonoBehaviour
         mLabels = UI.GetUIElement<UILabel>(transform);
         mSprites = UI.GetUIElement<UISprite>(transform);
         myTog = GetComponent<UIToggle>();
+        EventDelegate.Add(myTog.onChange, OnTogValueChanged);
         mSprites["Event"].enabled = false;
     }
     private void UpdateBg(Share.CardInfo info)

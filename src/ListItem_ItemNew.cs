@@ -597,6 +597,7 @@ public class ListItem_ItemNew : MonoBehaviour
 		this.uicamera = GameObject.Find("UI Root/Camera").GetComponent<Camera>();
 		// The toggle is allowed to turn off with nothing selected, so Unselect can clear it.
 		this.myTog.optionCanBeNone = true;
+		EventDelegate.Add(this.myTog.onChange, new EventDelegate.Callback(this.OnValueChage));
 		this.mSprites["Unlock"].enabled = false;
 	}
 

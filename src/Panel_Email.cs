@@ -40,6 +40,10 @@ public class Panel_Email : IPanel
     {
         UI.AddPanel<Panel_Email>(this);
         tabGroup = transform.Find("TabGroup");
+        UIToggle noticeTab = tabGroup.Find("Tab1").GetComponent<UIToggle>(), rewardTab = tabGroup.Find("Tab2").GetComponent<UIToggle>();
+        noticeTab.group = rewardTab.group = GetInstanceID();
+        EventDelegate.Add(noticeTab.onChange, ShowGongGao);
+        EventDelegate.Add(rewardTab.onChange, ShowWuZi);
         grid = transform.Find("ScrollView/grid");
         mailDetail = transform.Find("EmailDetail");
         rewardRoot = mailDetail.Find("ScrollView");

@@ -65,6 +65,11 @@ public class Panel_EquipOperation : IPanel
         mRaiseStarTog = transform.Find("tabGroup/Tab2").GetComponent<UIToggle>();
         mInlayTog = transform.Find("tabGroup/Tab3").GetComponent<UIToggle>();
         mBaptizeTog = transform.Find("tabGroup/Tab4").GetComponent<UIToggle>();
+        mRefineTog.group = mRaiseStarTog.group = mInlayTog.group = mBaptizeTog.group = GetInstanceID();
+        EventDelegate.Add(mRefineTog.onChange, OnTogValueChanged);
+        EventDelegate.Add(mRaiseStarTog.onChange, OnTogValueChanged);
+        EventDelegate.Add(mInlayTog.onChange, OnTogValueChanged);
+        EventDelegate.Add(mBaptizeTog.onChange, OnTogValueChanged);
 
         mOriginSVPos = mEquipGrid.parent.transform.localPosition;
         mRefine = transform.FindChild("ReFine");

@@ -26,6 +26,7 @@ public class Panel_PackageNew : IPanel
     protected override void OnOpen()
     {
         UI.GetPanel<Panel_Resources>().SetVisible(true, false);
+        Invalidate();
     }
 
     protected override void OnInvalidate()
@@ -90,8 +91,8 @@ public class Panel_PackageNew : IPanel
         List<CardInfo> list = type == Panel_ItemOperation.OptType.Sell ? PLAYER.SellList()
             : type == Panel_ItemOperation.OptType.Combine ? PLAYER.ComposableList() : PLAYER.DecomposableList();
         Panel_ItemOperation panel = UI.GetPanel<Panel_ItemOperation>();
-        panel.SetVisible(true);
         panel.Init(type, list);
+        panel.SetVisible(true);
     }
 
     /// <summary>Puts on a worn item from the bag and redraws the bag once the server agrees.</summary>

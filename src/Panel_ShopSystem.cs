@@ -481,6 +481,16 @@ public class Panel_ShopSystem : IPanel
 
 		btmGrid = transform.Find("BtmGrid");
 		tabGroup = transform.Find("TabGroup");
+		// What the prefab held: the tabs in togAry's order, named by a 13-letter prefix and their store, and
+		// the bottom buttons, named by their store.
+		foreach (int id in new int[] { 3, 4, 5, 6, 10, 11, 12, 13, 14, 1, 15 })
+		{
+			UIToggle tab = tabGroup.Find("Toggle_ShopID" + id).GetComponent<UIToggle>();
+			tab.group = GetInstanceID();
+			EventDelegate.Add(tab.onChange, OnTogValueChanged);
+		}
+		foreach (int id in new int[] { 1, 3, 10, 13 })
+			btmGrid.Find(id.ToString());
 		togAry = tabGroup.GetComponentsInChildren<UIToggle>();
 
 		curSalesclerk = transform.Find("NPC_Texture").GetComponent<UITexture>();

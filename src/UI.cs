@@ -1751,9 +1751,8 @@ public static class UI
                 case DelayType.EMAIL:
                     ReflushEmail();
                     break;
-                // QUICKEQUIP is accepted but does nothing here. ReflushQuickEquip is never called
-                // from this switch.
                 case DelayType.QUICKEQUIP:
+                    ReflushQuickEquip();
                     break;
                 case DelayType.UPDATE_SKILLLOCK:
                     PLAYER.UpdateBasicSkillLockStatus(PLAYER.CurrentActorInfo.level);
@@ -2057,6 +2056,12 @@ public static class UI
     /// </summary>
     static private void ReflushQuickEquip()
     {
+        // Not ready yet: retried on the next Process call, as the channel updates are.
+        if (PLAYER.CurrentActor == null)
+        {
+            DelayReflushQueBck.Enqueue(new DelayReflushUIMsg(DelayType.QUICKEQUIP));
+            return;
+        }
         PLAYER.CheckFastList(PLAYER.QuickEquipMode.OnLine);
     }
 

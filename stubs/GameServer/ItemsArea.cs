@@ -23,6 +23,9 @@ namespace GameServer
             { 10, new Dictionary<int, int[]> { { 1, new[] { 7001, 100, 3 } }, { 2, new[] { 7002, 50, 1 } }, { 3, new[] { 7003, 80, 3 } },
                 { 4, new[] { 7004, 120, 3 } }, { 5, new[] { 7005, 60, 1 } }, { 6, new[] { 7006, 90, 1 } } } },
         };
+        // Gold a piece fetches when sold (Card Cost); cards not named fetch none.
+        static readonly Dictionary<int, int> SellPrices = new Dictionary<int, int>
+            { { 1001, 50 }, { 1002, 40 }, { 1003, 20 }, { 1004, 200 }, { 2001, 30 }, { 2101, 10 }, { 2102, 2 }, { 2201, 5 }, { 2202, 5 }, { 2203, 5 }, { 3001, 10 } };
         readonly Dictionary<int, int> Coins = new Dictionary<int, int> { { 1, 0 }, { 3, 10000 }, { 21, 0 }, { 27, 0 }, { 28, 0 } };
         // Diamond cards (VipRecharge Type): days a purchase adds, the currency counting the claims left
         // (27 month, 28 week; 0: the card is for good), diamonds a day (ConstConfig), the claim's ActivityType.
@@ -147,8 +150,16 @@ namespace GameServer
                         if (item != null && item.equip_index >= 0) { r.Result = PKS_ZC_ITEM_SELL.RESULT.FAILED_EQUIPED_ITEM; send(r); return true; }
                     }
                     foreach (ulong uid in m.Uids)
-                        if (Bag.RemoveAll(i => i.uid == uid) > 0) gone.card_uid_list.Add(uid);
+                    {
+                        var item = Bag.Find(i => i.uid == uid);
+                        if (item == null) continue;
+                        Bag.Remove(item);
+                        gone.card_uid_list.Add(uid);
+                        r.SellGold += item.pileNum * (SellPrices.TryGetValue(item.type_id, out int price) ? price : 0);
+                    }
+                    Coins[3] += r.SellGold;
                     send(gone);
+                    if (r.SellGold > 0) SendCoins();
                     send(r);
                     return true;
                 }
