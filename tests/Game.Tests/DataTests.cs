@@ -1,4 +1,7 @@
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
+using System.Xml.Linq;
 using DataProperty;
 using GameServer;
 using UnityEngine;
@@ -245,5 +248,22 @@ public class DataTests
             UI.GetPanel<Panel_Option>().OnClose();
             Client.Frames(10);
         }
+    }
+
+    // Every text key that src/ passes as a literal (to TEXT.LABEL/MESSAGE, or to the boxes that look it up) has its row.
+    [Fact]
+    public void Every_literal_text_key_of_the_code_has_its_row()
+    {
+        string repo = System.AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(repo, "Game.slnx"))) repo = Path.GetDirectoryName(repo);
+        var rows = new[] { "Label", "Message" }.ToDictionary(t => t, t => XElement.Load(Path.Combine(repo, "Resources/XML/Client", t + ".xml"))
+            .Elements("row").SelectMany(r => new[] { (string)r.Attribute("Name"), (string)r.Attribute("ID") }).ToHashSet());
+        var call = new Regex(@"(TEXT\.LABEL|TEXT\.MESSAGE|UI\.(?:Wait|MessageBox\w*|MessageLine\w*)(?:<\w+>)?)\((?:[^;"",]*\?)?\s*(?:""(?<k>[^""]+)""|(?<k>\d+))\s*(?:[),]|:\s*(?:""(?<k>[^""]+)""\s*\))?)");
+        var missing = from file in Directory.GetFiles(Path.Combine(repo, "src"), "*.cs", SearchOption.AllDirectories)
+                      from Match m in call.Matches(File.ReadAllText(file))
+                      from Capture k in m.Groups["k"].Captures
+                      where !rows[m.Groups[1].Value == "TEXT.LABEL" ? "Label" : "Message"].Contains(k.Value)
+                      select m.Groups[1].Value + " " + k.Value + " in " + Path.GetFileName(file);
+        Assert.Empty(missing);
     }
 }
