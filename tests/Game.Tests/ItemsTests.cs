@@ -188,7 +188,7 @@ public class ItemsTests
         bag.PlayEquipAnim(armor);
         Client.Until(() => armor.IsEquipped, 10, "the armor worn");
         armor.Sell();
-        Assert.Contains("FAILED_EQUIPED_ITEM", Client.Screen("Panel_MessageBox(Clone)/Label_Message"));
+        Assert.Contains("Worn equipment cannot be sold.", Client.Screen("Panel_MessageBox(Clone)/Label_Message"));
         Client.Click("Panel_MessageBox(Clone)/Button_Close");
         Assert.NotNull(Held(1002));
 
@@ -571,7 +571,7 @@ public class ItemsTests
             string pack = Client.Screen("Panel_GiftPack(Clone)");
             Assert.Contains("Label_Title: label \"Adventurer Pack\"", pack);
             Assert.Contains("Label_Diamond: label \"200\"", pack);
-            Assert.Contains("Label_Timer: label \"23 h", pack);
+            Assert.Contains("Label_Timer: label \"" + TEXT.LABEL("PetGiftTime") + "23 h", pack);
             Assert.Equal(2, Client.WaitFor("Panel_GiftPack(Clone)/ScrollView/Grid").transform.childCount);
             int gold = PLAYER.Currrencise[CurrenciesType.GOLD];
             Client.Click("Panel_GiftPack(Clone)/Sprite_Btn");

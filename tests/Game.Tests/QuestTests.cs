@@ -411,7 +411,7 @@ public class QuestTests
         EnterDungeon(6001, 2101);
         Client.Click(Pass);
         var exp = Client.WaitFor("Panel_DungeonRes(Clone)/Label_ExpVal", 10).GetComponent<UILabel>();
-        Client.Until(() => exp.text == "100", 5, "the dungeon's exp reward");
+        Client.Until(() => exp.text == TEXT.LABEL("EXP") + "100", 5, "the dungeon's exp reward");
         UI.GetPanel<Panel_DungeonRes>().CloseUI = true; // the tap that sets it is not in the tree
         Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null, 20, "the way back");
     }
@@ -525,7 +525,7 @@ public class QuestTests
         Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
         Client.Click("Panel_MessageBox(Clone)/Button_Yes");
         var exp = Client.WaitFor("Panel_DungeonRes(Clone)/Label_ExpVal", 10).GetComponent<UILabel>();
-        Client.Until(() => exp.text == "100", 5, "the dungeon's exp reward");
+        Client.Until(() => exp.text == TEXT.LABEL("EXP") + "100", 5, "the dungeon's exp reward");
         atResults?.Invoke();
         UI.GetPanel<Panel_DungeonRes>().CloseUI = true; // the tap that sets it is not in the tree
         Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null, 20, "the way back");
