@@ -35,7 +35,7 @@ public class StartTests
     }
 
     [Fact]
-    public void A_taken_name_is_refused_and_a_character_is_deleted_after_yes()
+    public void A_taken_name_is_refused_one_with_hair_colour_3_and_eye_2_is_made_with_them_and_deleted_after_yes()
     {
         Client.InZone();
         BackToBarrack();
@@ -48,10 +48,14 @@ public class StartTests
         Client.Frames(10);
 
         Client.Type("Barracks/inputName", "Spare");
+        Client.Click("Barracks/selecthaircolor_3");
+        Client.Click("Barracks/selecteye_2");
         Client.Click("Barracks/BtnCreate");
         InZone();
         int spare = Characters().Single(c => c.charName == "Spare").uid;
         Assert.Equal(spare, PLAYER.current_character_uid);
+        Assert.Equal(3, Client.Server.Looks[spare].hairColor);
+        Assert.Equal(2, Client.Server.Looks[spare].dummyEye);
 
         BackToBarrack();
         Client.Click("Panel_Barracks(Clone)/Button_Delete");
@@ -61,6 +65,23 @@ public class StartTests
         Assert.DoesNotContain(Characters(), c => c.uid == spare);
         Assert.Equal(0, CFG.last_play_character_uid);
         EnterSelected();
+    }
+
+    [Fact]
+    public void The_second_server_of_the_list_is_chosen_and_logged_into()
+    {
+        Client.InZone();
+        BackToBarrack();
+        Player.Program.Run("key Escape"); // back to the login
+        Client.Click("Panel_Login(Clone)/Server");
+        Client.Click("Panel_ServerList(Clone)/ScrollView/Grid/ListItem_ServerGroup(Clone)#2/Sprite_Bg"); // the recent group comes first
+        Client.Click("Panel_ServerList(Clone)/Detail/ScrollView/Grid/ListItem_ServerItem(Clone)#2/Sprite_Bg");
+        Assert.Contains("title: label \"Local 2\"", Client.Screen("Panel_Login(Clone)/Server"));
+        Client.Type("Input_Id", "tester");
+        Client.Type("Input_Password", "secret1");
+        Client.Click("Button_Login");
+        EnterSelected();
+        Assert.Equal(2, PLAYER.GameServerID);
     }
 
     [Fact]
