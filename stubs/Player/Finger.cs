@@ -11,38 +11,42 @@ namespace Player
 {
     public static class Finger
     {
-        // The typed lines "tap PATH", "tap X Y", "hold PATH SECONDS", "hold X Y SECONDS", frame running each
-        // frame meanwhile; false when there is nothing to touch there.
+        // The typed lines "tap PATH", "tap X Y", "hold PATH SECONDS", "hold X Y SECONDS", "hold X Y X2 Y2 SECONDS"
+        // (slid from X Y to X2 Y2 at once and held there), frame running each frame meanwhile; false when there is
+        // nothing to touch there.
         public static bool Line(string line, Action frame)
         {
             string[] w = line.Trim().Split(' ');
             bool hold = w[0] == "hold";
-            float seconds = 0, x = 0, y = 0;
-            if (hold && (w.Length < 3 || !float.TryParse(w[w.Length - 1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))) return false;
+            float seconds = 0, x = 0, y = 0, x2 = 0, y2 = 0;
+            if (hold && (w.Length < 3 || !Number(w[w.Length - 1], out seconds))) return false;
             int words = w.Length - (hold ? 2 : 1);
-            if (words == 2 && float.TryParse(w[1], NumberStyles.Float, CultureInfo.InvariantCulture, out x) && float.TryParse(w[2], NumberStyles.Float, CultureInfo.InvariantCulture, out y))
+            if ((words == 2 || words == 4) && Number(w[1], out x) && Number(w[2], out y) && (words == 2 || Number(w[3], out x2) && Number(w[4], out y2)))
             {
-                Touch(new Vector2(x, y), seconds, frame);
+                Touch(new Vector2(x, y), words == 2 ? new Vector2(x, y) : new Vector2(x2, y2), seconds, frame);
                 return true;
             }
             GameObject go = words > 0 ? ScreenText.Find(string.Join(" ", w, 1, words).Trim('"')) : null;
             if (go != null && NGUITools.FindInParents<UIRoot>(go) != null) return hold ? UICamera.Hold(go, seconds, frame) : UICamera.Click(go);
             Vector2? at = PointOf(go);
-            if (at != null) Touch(at.Value, seconds, frame);
+            if (at != null) Touch(at.Value, at.Value, seconds, frame);
             return at != null;
         }
 
-        // Down, held that many seconds of frames (30 a second, the touch Stationary), lifted.
-        static void Touch(Vector2 at, float seconds, Action frame)
+        static bool Number(string s, out float f) => float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out f);
+
+        // Down at at, held at to (Moved there in the first frame, then Stationary) for that many seconds of frames
+        // (30 a second), lifted.
+        static void Touch(Vector2 at, Vector2 to, float seconds, Action frame)
         {
             Host.Touches(new Touch { position = at, phase = TouchPhase.Began });
             frame();
             for (int i = 0; i < seconds * 30; i++)
             {
-                Host.Touches(new Touch { position = at, phase = TouchPhase.Stationary });
+                Host.Touches(new Touch { position = to, deltaPosition = i == 0 ? to - at : Vector2.zero, phase = i == 0 && to != at ? TouchPhase.Moved : TouchPhase.Stationary });
                 frame();
             }
-            Host.Touches(new Touch { position = at, phase = TouchPhase.Ended });
+            Host.Touches(new Touch { position = to, phase = TouchPhase.Ended });
             frame();
             Host.Touches();
             frame();

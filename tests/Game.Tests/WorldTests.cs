@@ -501,32 +501,17 @@ public class WorldTests
     {
         Client.InZone();
         float x = PLAYER.CurrentActor.transform.position.x, z = PLAYER.CurrentActor.transform.position.z;
-        // The joystick shows while a finger is held on the ground (FrameWork_Zone.ProcessInput); that
-        // hold is found by a raycast on the ground, which the engine stand-in does not hit.
-        bool shown = PLAYER.Joystick.enable;
-        if (!shown) PLAYER.EnableJoystick();
         // The VirtualJoystick prefab carries PlayerJoystick; its blank gets it at its first lookup.
         Assert.NotNull(PLAYER.PlayersJoystick);
         try
         {
-            // The joystick stand-in takes its axis from held arrow keys.
-            Host.Key(KeyCode.RightArrow, true);
-            try
-            {
-                Client.Until(() => PLAYER.CurrentActor.State == Util.CharacterState.RUN, 5, "the run");
-                Client.Frames(20);
-            }
-            finally { Host.Key(KeyCode.RightArrow, false); }
+            // A finger held on the ground shows the joystick (FrameWork_Zone.ProcessInput); slid to the right, it runs him that way.
+            Client.Hold("640 100 840 100", 2);
             Client.Until(() => PLAYER.CurrentActor.State == Util.CharacterState.IDLE, 5, "the stop");
             Assert.True(PLAYER.CurrentActor.transform.position.x > x + 1);
             Assert.Equal(z, PLAYER.CurrentActor.transform.position.z, 2);
-            // Back to where he stood.
-            Host.Key(KeyCode.LeftArrow, true);
-            try { Client.Until(() => PLAYER.CurrentActor.transform.position.x < x + 0.5f, 5, "the way back"); }
-            finally { Host.Key(KeyCode.LeftArrow, false); }
-            Client.Until(() => PLAYER.CurrentActor.State == Util.CharacterState.IDLE, 5, "the stop");
         }
-        finally { if (!shown) PLAYER.DisableJoystick(true); }
+        finally { ToZone(Town); }
     }
 
     [Fact]
