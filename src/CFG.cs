@@ -5,7 +5,8 @@ using DataProperty;
 public static class CFG
 {
     public static bool DebugMode;
-    public static bool LoginInput = PlatformSDK.PlatformSdk.Channel == string.Empty;   // typed id and password where no platform channel signs in
+    // The typed id and password, where no platform channel signs in.
+    public static bool LoginInput { get { return PlatformSDK.PlatformSdk.Channel == string.Empty; } }
     public static string Version = "1.0.0";
     public static string Language = "cn";
     public static float CameraDistance = 15f;

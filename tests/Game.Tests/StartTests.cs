@@ -1,6 +1,7 @@
 using System.Linq;
 using Message.Server.Barrack.Protocol.Client;
 using UnityEngine;
+using UnityEngine.Internal;
 using Xunit;
 
 public class StartTests
@@ -23,7 +24,9 @@ public class StartTests
         var second = CreateCharacter("Second");
         var first = Characters().First(c => c.charName == "Tester");
 
-        BackToBarrack();
+        // The function bar's option button this time; the helper goes through the options screen.
+        Client.Click("Widget_Function/Sprite_Option");
+        QuitToBarrack();
         Assert.Contains("Char_Second", Client.Screen("Panel_Barracks(Clone)/Grid"));
         Client.Click("Panel_Barracks(Clone)/Grid/Char_Tester/Sprite_UnSelect");
         Assert.Contains("label \"Tester\"", Client.Screen("Panel_Barracks(Clone)/Label_Name"));
@@ -44,8 +47,9 @@ public class StartTests
         Client.Click("Barracks/BtnCreate");
         Assert.Contains("That name is taken.", Client.Screen("Panel_MessageBox(Clone)"));
         Assert.Single(Characters(), c => c.charName == "Tester");
-        Client.WaitFor("Panel_MessageBox(Clone)/Button_Close").transform.parent.GetComponent<Panel_MessageBox>().SetVisible(false);
+        Client.Click("Panel_MessageBox(Clone)/Button_Close");
         Client.Frames(10);
+        Assert.Null(Player.ScreenText.Find("Panel_MessageBox(Clone)"));
 
         Client.Type("Barracks/inputName", "Spare");
         Client.Click("Barracks/BtnCreate");
@@ -64,30 +68,24 @@ public class StartTests
     }
 
     [Fact]
-    public void Sound_and_effect_settings_changed_on_the_options_screen_take_effect_and_show_on_reopening()
+    public void Sound_and_display_settings_changed_on_the_options_screen_take_effect_and_show_on_reopening()
     {
         Client.InZone();
         var panel = OpenOptions();
-        // The prefab's toggles call the screen's handlers on change.
-        Toggle("_Group_Sound/CheckBox_Sound").onChange.Add(new EventDelegate(panel, "OnToggle_Sound_EnableSound"));
-        Toggle("_Group_Graphic/CheckBox_MaskEff").onChange.Add(new EventDelegate(panel, "OnToggle_MackEff"));
-
-        Client.Click("Panel_Option(Clone)/_Group_Sound/CheckBox_Sound");
-        Client.Click("Panel_Option(Clone)/_Group_Graphic/CheckBox_MaskEff");
-        Assert.False(CFG.isEnableSound);
-        Assert.True(CFG.isEnableMaskEff);
-        Assert.True(PLAYER.eff_mask);
+        string[] boxes = { "_Group_Sound/CheckBox_Sound", "_Group_Sound/CheckBox_BGM", "_Group_Graphic/CheckBox_MaskEff", "_Group_Graphic/CheckBox_MaskPC", "_Group_Graphic/CheckBox_DisPlayTeam" };
+        bool[] Settings() => new[] { CFG.isEnableSound, CFG.isEnableBGM, CFG.isEnableMaskEff, CFG.isEnableMaskPC, CFG.isEnableDisPlayTeam };
+        var before = Settings();
+        foreach (string box in boxes) Client.Click("Panel_Option(Clone)/" + box);
+        Assert.Equal(before.Select(b => !b), Settings());
+        Assert.Equal(CFG.isEnableMaskEff, PLAYER.eff_mask);
 
         panel.OnClose();
         OpenOptions();
         string screen = Client.Screen("Panel_Option(Clone)");
-        Assert.Contains("CheckBox_Sound: toggle off", screen);
-        Assert.Contains("CheckBox_MaskEff: toggle on", screen);
+        for (int i = 0; i < boxes.Length; i++) Assert.Contains(boxes[i].Split('/')[1] + ": toggle " + (before[i] ? "off" : "on"), screen);
 
-        Client.Click("Panel_Option(Clone)/_Group_Sound/CheckBox_Sound");
-        Client.Click("Panel_Option(Clone)/_Group_Graphic/CheckBox_MaskEff");
-        Assert.True(CFG.isEnableSound);
-        Assert.False(PLAYER.eff_mask);
+        foreach (string box in boxes) Client.Click("Panel_Option(Clone)/" + box);
+        Assert.Equal(before, Settings());
         panel.OnClose();
         Client.Frames(10);
     }
@@ -96,7 +94,8 @@ public class StartTests
     public void The_notice_board_opened_from_the_options_shows_the_shown_announcements_of_the_table()
     {
         Client.InZone();
-        OpenOptions().OnBulletin();
+        OpenOptions();
+        Client.Click("Panel_Option(Clone)/_Group_Menu/Sprite_Bulletin");
         string board = Client.Screen("Panel_Announcement(Clone)");
         Assert.Contains("Welcome to the game.", board);
         Assert.Contains("Maintenance", board);
@@ -129,6 +128,14 @@ public class StartTests
         Assert.Equal(info.ID, PLAYER.GuideId / 10);
         Assert.Equal(1, PLAYER.GuideId % 2);
         Assert.Null(Player.ScreenText.Find("Panel_Guide(Clone)"));
+
+        // The next entry, as after a new start (which holds no progress of its own): the done guide is not shown again.
+        BackToBarrack();
+        PLAYER.GuideId = 0;
+        EnterSelected();
+        Client.Frames(45);
+        Assert.True(PLAYER.GuideId / 10 > info.ID || PLAYER.GuideId == info.ID * 10 + 1, "guide " + PLAYER.GuideId);
+        Assert.NotEqual(info.ID, guide.CurGuideInfo?.ID);
     }
 
     [Fact]
@@ -182,8 +189,7 @@ public class StartTests
             other.GetStream().Write(f, 0, f.Length);
             Assert.Contains("from another device", Client.Screen("Panel_MessageBox(Clone)/Label_Message"));
         }
-        // The blank box's close button is not wired; it would call OnButtonClose.
-        Client.WaitFor("Panel_MessageBox(Clone)/Button_Close").transform.parent.GetComponent<Panel_MessageBox>().OnButtonClose();
+        Client.Click("Panel_MessageBox(Clone)/Button_Close");
         Client.Until(() => Application.loadedLevelName == "Login", 60, "the login");
         Client.Type("Input_Id", "tester");
         Client.Type("Input_Password", "secret1");
@@ -238,26 +244,172 @@ public class StartTests
         }
     }
 
-    static GiftPack7 Permanent() { return (GiftPack7)GiftPackManager.GetGiftByName("Permanent"); }
-
-    // The menu's option button (Widget_Menu "Sprite_Option").
-    static Panel_Option OpenOptions()
+    [Fact]
+    public void B2_with_a_platform_channel_the_login_goes_through_its_sign_in_screen_without_a_typed_password()
     {
-        var panel = UI.SetVisiblePanel<Panel_Option>(true, false);
-        Client.Frames(10);
-        return panel;
+        Client.InZone();
+        int uid = PLAYER.current_character_uid;
+        System.Environment.SetEnvironmentVariable("PLATFORM_SDK_CHANNEL", "test");
+        System.Environment.SetEnvironmentVariable("PLATFORM_SDK_USER", "tester");
+        try
+        {
+            SignOut();
+            Assert.Null(Player.ScreenText.Find("Input_Password"));
+            Client.Until(() => PlatformSDK.PlatformSdk.IsLogged, 10, "the platform's sign-in");
+            Client.Click("Panel_Barracks(Clone)/Button_Enter");
+            InZone();
+            Assert.Equal(uid, PLAYER.current_character_uid);
+        }
+        finally
+        {
+            System.Environment.SetEnvironmentVariable("PLATFORM_SDK_CHANNEL", null);
+            System.Environment.SetEnvironmentVariable("PLATFORM_SDK_USER", null);
+            CloseOfflineReward();
+        }
     }
 
-    static UIToggle Toggle(string path) { return Client.WaitFor("Panel_Option(Clone)/" + path).GetComponent<UIToggle>(); }
+    [Fact]
+    public void B5_a_full_zone_queues_the_character_with_its_place_which_moves_up_when_one_ahead_gives_up()
+    {
+        Client.InZone();
+        BackToBarrack();
+        var ahead = new System.Net.Sockets.TcpClient("127.0.0.1", HOST.barrack_port);
+        void Send(object m) { byte[] f = GameServer.Wire.Frame(m); ahead.GetStream().Write(f, 0, f.Length); }
+        string Place(int n) => string.Format(TEXT.MESSAGE("WaitQue"), n, n * 5 + TEXT.LABEL("Second"));
+        try
+        {
+            lock (Client.Server) Client.Server.ZoneCapacity = 0;
+            Send(new PKS_CB_USER_LOGIN { account_id = "ahead", password = "secret1" });
+            Send(new PKS_CB_CREATE_CHARACTER { charName = "Ahead", jobID = "" });
+            Client.Until(() => Client.Server.Accounts.TryGetValue("ahead", out var a) && a.Characters.Count > 0, 10, "the one ahead");
+            Send(new PKS_CB_TO_ZONE { character_uid = Client.Server.Accounts["ahead"].Characters[0].uid });
+            Client.Until(() => Client.Server.Queue.Count == 1, 10, "the one ahead queued");
+
+            Client.Click("Panel_Barracks(Clone)/Button_Enter");
+            var label = Client.WaitFor("Panel_MessageWait(Clone)/Label_Message").GetComponent<UILabel>();
+            Assert.Equal(Place(2), label.text);
+            Assert.Equal(2, Client.Server.Queue.Count);
+            ahead.Close();
+            Client.Until(() => Client.Server.Queue.Count == 1, 10, "the one ahead gone");
+            Client.Frames(10);
+            Assert.Equal(Place(1), label.text);
+
+            // Confirm: back to the login.
+            Client.Click("Panel_MessageWait(Clone)/Button_Yes");
+            Client.Until(() => Application.loadedLevelName == "Login", 60, "the login");
+        }
+        finally
+        {
+            ahead.Close();
+            lock (Client.Server) Client.Server.ZoneCapacity = int.MaxValue;
+        }
+        Client.Until(() => Client.Server.Queue.Count == 0, 10, "the queue left");
+        Client.Type("Input_Password", "secret1");
+        Client.Click("Button_Login");
+        EnterSelected();
+        CloseOfflineReward();
+    }
+
+    [Fact]
+    public void C6_the_back_key_in_the_world_offers_to_quit_and_quitting_leaves_the_world_and_ends_the_program()
+    {
+        Client.InZone();
+        Host.Key(KeyCode.Escape, true);
+        Client.Frames(1);
+        Host.Key(KeyCode.Escape, false);
+        Client.Click("Panel_Quit(Clone)/Button_Quit");
+        Assert.True(Host.QuitRequested);
+        // The player ends here. The shared client goes on: the leave cleared the character's packs, so it enters again.
+        BackToBarrack();
+        EnterSelected();
+    }
+
+    [Fact]
+    public void X3_signing_out_goes_back_to_the_login_where_a_short_password_is_refused()
+    {
+        Client.InZone();
+        int uid = PLAYER.current_character_uid;
+        SignOut();
+        Client.Type("Input_Id", "tester");
+        Client.Type("Input_Password", "abc");
+        Client.Click("Button_Login");
+        Client.Until(() => Client.Screen().Contains("密码太短"), 10, "the refusal");
+        Client.Type("Input_Password", "secret1");
+        Client.Click("Button_Login");
+        Assert.Equal(uid, CFG.last_play_character_uid);
+        EnterSelected();
+        Assert.Equal(uid, PLAYER.current_character_uid);
+        CloseOfflineReward();
+    }
+
+    [Fact]
+    public void X4_the_user_centre_of_the_options_opens_the_platforms_for_the_character()
+    {
+        Client.InZone();
+        var panel = OpenOptions();
+        Client.Click("Panel_Option(Clone)/_Group_Menu/Sprite_UserCenter");
+        Assert.Equal(PLAYER.CurrentActorInfo.name, PlatformSDK.PlatformSdk.UserCenterRole);
+        panel.OnClose();
+        Client.Frames(10);
+    }
+
+    [Fact]
+    public void X6_a_gift_code_typed_in_the_options_popup_is_sent_and_an_empty_one_is_refused()
+    {
+        Client.InZone();
+        var panel = OpenOptions();
+        Client.Click("Panel_Option(Clone)/_Group_Menu/Sprite_Gift");
+        foreach (var (code, answer) in new[] { ("", "Enter a code first."), ("NOPE", "Unknown gift code.") })
+        {
+            Client.Type("Panel_Option(Clone)/GiftsPackage", code);
+            Client.Click("Panel_Option(Clone)/GiftsPackage/Sprite_Ok");
+            Client.Until(() => Client.Screen().Contains(answer), 10, answer);
+        }
+        Assert.Null(Player.ScreenText.Find("Panel_Option(Clone)/GiftsPackage"));
+        panel.OnClose();
+        Client.Until(() => !Client.Screen().Contains("Unknown gift code."), 10, "the answer gone");
+    }
+
+    static GiftPack7 Permanent() { return (GiftPack7)GiftPackManager.GetGiftByName("Permanent"); }
+
+    // The HUD's system button.
+    static Panel_Option OpenOptions()
+    {
+        Client.Click("Widget_Action/Sprite_System");
+        Client.Frames(10);
+        return UI.GetPanel<Panel_Option>();
+    }
+
+    // The options' "switch account", yes: the login.
+    static void SignOut()
+    {
+        OpenOptions();
+        Client.Click("Panel_Option(Clone)/_Group_Menu/Sprite_ReplaceID");
+        Client.Click("Panel_MessageBox(Clone)/Button_Yes");
+        Client.Until(() => Application.loadedLevelName == "Login", 60, "the login");
+    }
+
+    // Back after an absence, the offline reward is offered.
+    static void CloseOfflineReward()
+    {
+        Client.Until(() => UI.IsPanelVisible<Panel_OfflineExp>(), 30, "the offline reward");
+        UI.SetVisiblePanel<Panel_OfflineExp>(false, false);
+        Client.Frames(10);
+    }
 
     static System.Collections.Generic.List<PKS_BC_CHARACTER_INFO> Characters() { return Client.Server.Accounts["tester"].Characters; }
 
-    // The character sheet's "change character": Panel_QuitToBarrack's quit button.
+    // The options' "change character", then Panel_QuitToBarrack's quit button.
     static void BackToBarrack()
     {
-        UI.SetVisiblePanel<Panel_QuitToBarrack>(true);
-        Client.Frames(2);
-        UI.GetPanel<Panel_QuitToBarrack>().OnButton_Quit();
+        OpenOptions();
+        Client.Click("Panel_Option(Clone)/_Group_Menu/Sprite_ReplaceChar");
+        QuitToBarrack();
+    }
+
+    static void QuitToBarrack()
+    {
+        Client.Click("Panel_QuitToBarrack(Clone)/Button_Quit");
         Client.Until(() => Application.loadedLevelName == "SelectCharacter", 90, "the barrack");
         Client.WaitFor("Panel_Barracks(Clone)/Button_Enter");
     }
