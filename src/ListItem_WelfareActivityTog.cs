@@ -23,6 +23,7 @@ public class ListItem_WelfareActivityTog : MonoBehaviour {
         // This replaces any earlier onChange list, so a reused tab keeps exactly one change
         // handler.
         myTog.onChange = list;
+        myTog.group = 42;   // one pack's tab on at a time, as the prefab's group
         UILabel label = transform.GetComponentInChildren<UILabel>();
         label.text = pack.Name;
         if (myPack.Event)

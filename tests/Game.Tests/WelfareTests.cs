@@ -668,10 +668,7 @@ public class WelfareTests
         try
         {
             Client.Click("Widget_Function/Sprite_Recharge");
-            // Pick the first-recharge tab afresh: another pack's tab may be the current one.
-            var tab = Client.WaitFor(Recharge + "/ScrollView1/grid/1").GetComponent<UIToggle>();
-            if (tab.value) Client.Click(Recharge + "/ScrollView1/grid/1");
-            Client.Click(Recharge + "/ScrollView1/grid/1");
+            RechargeTab(1);
             Assert.Same(gift, GiftPackManager.curGiftPack);
             // A top-up that another test paid may have opened the pack already.
             if (gift.State == 0)
@@ -704,6 +701,14 @@ public class WelfareTests
         Assert.False(UI.IsPanelVisible<Panel_WelfareActivity>());
     }
 
+    // A recharge pack's tab, shown afresh: the tab last shown is still on when the panel opens again.
+    static void RechargeTab(int n)
+    {
+        const string Tabs = "Panel_WelfareActivity(Clone)/ScrollView1/grid/";
+        if (Client.WaitFor(Tabs + n).GetComponent<UIToggle>().value) Client.Click(Tabs + (n == 2 ? 3 : 2));
+        Client.Click(Tabs + n);
+    }
+
     // S8: each page's bottom button acts on its own page only; the growth fund and a Santo fund offer
     // reach the platform SDK, which leaves them unpaid.
     [Fact]
@@ -715,16 +720,17 @@ public class WelfareTests
         try
         {
             Client.Click("Widget_Function/Sprite_Recharge");
-            Client.Click(Recharge + "/ScrollView1/grid/2");
+            RechargeTab(2);
             Client.Click(Btm + "1/Sprite_Gift2Pay");
             Assert.Equal(orders + 1, PlatformSDK.PlatformSdk.Orders.Count);
-            Client.Click(Recharge + "/ScrollView1/grid/3");
+            RechargeTab(3);
+            Assert.False(Client.WaitFor(Recharge + "/ScrollView1/grid/2").GetComponent<UIToggle>().value);   // one tab on
             Assert.Null(Player.ScreenText.Find(Btm + "1/Sprite_Gift2Pay"));
             Client.Click(Recharge + "/PageOther/ScrollView2/gift3/ListItem_WelfareActivity(Clone)#2/Sprite_Btn");
             Assert.Equal("santo_2", PlatformSDK.PlatformSdk.Orders.Last().ProductName);
             Assert.All(PlatformSDK.PlatformSdk.Orders.Skip(orders), o => Assert.Equal(PlatformSDK.PayState.Unpaid, o.State));
             Assert.False(((GiftPack2)GiftPackManager.GetGiftByName("GrowthFund")).IsPay);
-            Client.Click(Recharge + "/ScrollView1/grid/4");
+            RechargeTab(4);
             Assert.Same(GiftPackManager.GetGiftByName("Continous"), GiftPackManager.curGiftPack);
             Assert.Null(Player.ScreenText.Find(Btm + "3/Sprite_Gift4Get"));
             Client.Click(Recharge + "/Sprite_Close");
@@ -741,7 +747,6 @@ public class WelfareTests
     public void S8_the_diamond_spend_page_counts_the_days_diamonds_afresh_on_a_new_day()
     {
         Ready();
-        const string Tab = "Panel_WelfareActivity(Clone)/ScrollView1/grid/8";
         var gift = (GiftPack8)GiftPackManager.GetGiftByName("DailyCostDiamond");
         var days = (System.Collections.Generic.Dictionary<string, System.DateTime>)typeof(RefreshTimer)
             .GetField("mPackDays", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(RefreshTimer.inst);
@@ -752,8 +757,7 @@ public class WelfareTests
             for (int day = 0; day < 2; day++)
             {
                 Client.Click("Widget_Function/Sprite_Recharge");
-                if (Client.WaitFor(Tab).GetComponent<UIToggle>().value) Client.Click(Tab);
-                Client.Click(Tab);
+                RechargeTab(8);
                 Assert.Same(gift, GiftPackManager.curGiftPack);
                 Assert.Equal(day == 0 ? 7 : 0, gift.AlreadyPay);
                 Client.Click("Panel_WelfareActivity(Clone)/Sprite_Close");
