@@ -23,7 +23,12 @@ public class WelfareTests
     }
 
     static void ClickOn(GameObject go) { Assert.True(UICamera.Click(go), "click " + go.name); Client.Frames(10); }
-    static void ClickRow(string grid, int row, string button) { ClickOn(Client.WaitFor(Welfare + "/" + grid).transform.GetChild(row).Find(button).gameObject); }
+    static void ClickRow(string grid, int row, string button)
+    {
+        string path = Welfare + "/" + grid + "/";
+        Client.Click(path + Client.WaitFor(path).transform.GetChild(row).name + "#" + (row + 1) + "/" + button);   // the typed line of the row
+        Client.Frames(8);
+    }
 
     // The client's balance for a test (other tests win or spend gold and diamonds); the old one is given back after.
     static System.Action Balance(int gold, int diamonds)
@@ -216,9 +221,9 @@ public class WelfareTests
     [Fact]
     public void S2_activity_calendar_joins_the_team_tower_from_the_details_and_comes_back_after()
     {
-        var rows = OpenCalendar();
+        OpenCalendar();
         Assert.Contains("Team tower", Client.Screen(Entry + "/ScrollView/grid"));
-        ClickOn(rows.GetChild(0).Find("Sprite_Check").gameObject);
+        Client.Click(Entry + "/ScrollView/grid/ListItem_ActivityEntry(Clone)#1/Sprite_Check");
         Assert.Contains("Team tower", Client.Screen("Panel_ActivityDetail(Clone)/Label_Title"));
         Client.Click("Panel_ActivityDetail(Clone)/Sprite_Join");
         Assert.True(UI.IsPanelVisible<Panel_TeamDungeonItem>());
@@ -243,7 +248,7 @@ public class WelfareTests
             Assert.True(UI.IsPanelVisible<Panel_ActivityEntry>());
             Assert.False(PLAYER.IsInDungeonMode());
             int map = PLAYER.WrapToWorldMapIndex;
-            ClickOn(rows.GetChild(2).Find("Sprite_Join").gameObject);
+            Client.Click(Entry + "/ScrollView/grid/ListItem_ActivityEntry(Clone)#3/Sprite_Join");
             Assert.Contains("You need a ticket.", Client.Screen());
             Assert.Equal(map, PLAYER.WrapToWorldMapIndex);
         }
