@@ -23,7 +23,12 @@ public class WelfareTests
     }
 
     static void ClickOn(GameObject go) { Assert.True(UICamera.Click(go), "click " + go.name); Client.Frames(10); }
-    static void ClickRow(string grid, int row, string button) { ClickOn(Client.WaitFor(Welfare + "/" + grid).transform.GetChild(row).Find(button).gameObject); }
+    static void ClickRow(string grid, int row, string button)
+    {
+        string path = Welfare + "/" + grid + "/";
+        Client.Click(path + Client.WaitFor(path).transform.GetChild(row).name + "#" + (row + 1) + "/" + button);   // the typed line of the row
+        Client.Frames(8);
+    }
 
     // The client's balance for a test (other tests win or spend gold and diamonds); the old one is given back after.
     static System.Action Balance(int gold, int diamonds)
@@ -216,9 +221,9 @@ public class WelfareTests
     [Fact]
     public void S2_activity_calendar_joins_the_team_tower_from_the_details_and_comes_back_after()
     {
-        var rows = OpenCalendar();
+        OpenCalendar();
         Assert.Contains("Team tower", Client.Screen(Entry + "/ScrollView/grid"));
-        ClickOn(rows.GetChild(0).Find("Sprite_Check").gameObject);
+        Client.Click(Entry + "/ScrollView/grid/ListItem_ActivityEntry(Clone)#1/Sprite_Check");
         Assert.Contains("Team tower", Client.Screen("Panel_ActivityDetail(Clone)/Label_Title"));
         Client.Click("Panel_ActivityDetail(Clone)/Sprite_Join");
         Assert.True(UI.IsPanelVisible<Panel_TeamDungeonItem>());
@@ -243,7 +248,7 @@ public class WelfareTests
             Assert.True(UI.IsPanelVisible<Panel_ActivityEntry>());
             Assert.False(PLAYER.IsInDungeonMode());
             int map = PLAYER.WrapToWorldMapIndex;
-            ClickOn(rows.GetChild(2).Find("Sprite_Join").gameObject);
+            Client.Click(Entry + "/ScrollView/grid/ListItem_ActivityEntry(Clone)#3/Sprite_Join");
             Assert.Contains("You need a ticket.", Client.Screen());
             Assert.Equal(map, PLAYER.WrapToWorldMapIndex);
         }
@@ -668,10 +673,7 @@ public class WelfareTests
         try
         {
             Client.Click("Widget_Function/Sprite_Recharge");
-            // Pick the first-recharge tab afresh: another pack's tab may be the current one.
-            var tab = Client.WaitFor(Recharge + "/ScrollView1/grid/1").GetComponent<UIToggle>();
-            if (tab.value) Client.Click(Recharge + "/ScrollView1/grid/1");
-            Client.Click(Recharge + "/ScrollView1/grid/1");
+            RechargeTab(1);
             Assert.Same(gift, GiftPackManager.curGiftPack);
             // A top-up that another test paid may have opened the pack already.
             if (gift.State == 0)
@@ -704,6 +706,14 @@ public class WelfareTests
         Assert.False(UI.IsPanelVisible<Panel_WelfareActivity>());
     }
 
+    // A recharge pack's tab, shown afresh: the tab last shown is still on when the panel opens again.
+    static void RechargeTab(int n)
+    {
+        const string Tabs = "Panel_WelfareActivity(Clone)/ScrollView1/grid/";
+        if (Client.WaitFor(Tabs + n).GetComponent<UIToggle>().value) Client.Click(Tabs + (n == 2 ? 3 : 2));
+        Client.Click(Tabs + n);
+    }
+
     // S8: each page's bottom button acts on its own page only; the growth fund and a Santo fund offer
     // reach the platform SDK, which leaves them unpaid.
     [Fact]
@@ -715,16 +725,17 @@ public class WelfareTests
         try
         {
             Client.Click("Widget_Function/Sprite_Recharge");
-            Client.Click(Recharge + "/ScrollView1/grid/2");
+            RechargeTab(2);
             Client.Click(Btm + "1/Sprite_Gift2Pay");
             Assert.Equal(orders + 1, PlatformSDK.PlatformSdk.Orders.Count);
-            Client.Click(Recharge + "/ScrollView1/grid/3");
+            RechargeTab(3);
+            Assert.False(Client.WaitFor(Recharge + "/ScrollView1/grid/2").GetComponent<UIToggle>().value);   // one tab on
             Assert.Null(Player.ScreenText.Find(Btm + "1/Sprite_Gift2Pay"));
             Client.Click(Recharge + "/PageOther/ScrollView2/gift3/ListItem_WelfareActivity(Clone)#2/Sprite_Btn");
             Assert.Equal("santo_2", PlatformSDK.PlatformSdk.Orders.Last().ProductName);
             Assert.All(PlatformSDK.PlatformSdk.Orders.Skip(orders), o => Assert.Equal(PlatformSDK.PayState.Unpaid, o.State));
             Assert.False(((GiftPack2)GiftPackManager.GetGiftByName("GrowthFund")).IsPay);
-            Client.Click(Recharge + "/ScrollView1/grid/4");
+            RechargeTab(4);
             Assert.Same(GiftPackManager.GetGiftByName("Continous"), GiftPackManager.curGiftPack);
             Assert.Null(Player.ScreenText.Find(Btm + "3/Sprite_Gift4Get"));
             Client.Click(Recharge + "/Sprite_Close");
@@ -741,7 +752,6 @@ public class WelfareTests
     public void S8_the_diamond_spend_page_counts_the_days_diamonds_afresh_on_a_new_day()
     {
         Ready();
-        const string Tab = "Panel_WelfareActivity(Clone)/ScrollView1/grid/8";
         var gift = (GiftPack8)GiftPackManager.GetGiftByName("DailyCostDiamond");
         var days = (System.Collections.Generic.Dictionary<string, System.DateTime>)typeof(RefreshTimer)
             .GetField("mPackDays", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(RefreshTimer.inst);
@@ -752,8 +762,7 @@ public class WelfareTests
             for (int day = 0; day < 2; day++)
             {
                 Client.Click("Widget_Function/Sprite_Recharge");
-                if (Client.WaitFor(Tab).GetComponent<UIToggle>().value) Client.Click(Tab);
-                Client.Click(Tab);
+                RechargeTab(8);
                 Assert.Same(gift, GiftPackManager.curGiftPack);
                 Assert.Equal(day == 0 ? 7 : 0, gift.AlreadyPay);
                 Client.Click("Panel_WelfareActivity(Clone)/Sprite_Close");
