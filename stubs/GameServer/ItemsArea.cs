@@ -25,7 +25,7 @@ namespace GameServer
         };
         // Gold a piece fetches when sold (Card Cost); cards not named fetch none.
         static readonly Dictionary<int, int> SellPrices = new Dictionary<int, int>
-            { { 1001, 50 }, { 1002, 40 }, { 1003, 20 }, { 1004, 200 }, { 2001, 30 }, { 2101, 10 }, { 2102, 2 }, { 2201, 5 }, { 2202, 5 }, { 2203, 5 }, { 3001, 10 } };
+            { { 1001, 50 }, { 1002, 40 }, { 1003, 20 }, { 1004, 200 }, { 2001, 30 }, { 2101, 10 }, { 2102, 2 }, { 2201, 5 }, { 2202, 5 }, { 2203, 5 }, { 3001, 10 }, { 30001, 5 } };
         readonly Dictionary<int, int> Coins = new Dictionary<int, int> { { 1, 0 }, { 3, 10000 }, { 21, 0 }, { 27, 0 }, { 28, 0 } };
         // Diamond cards (VipRecharge Type): days a purchase adds, the currency counting the claims left
         // (27 month, 28 week; 0: the card is for good), diamonds a day (ConstConfig), the claim's ActivityType.
@@ -51,6 +51,7 @@ namespace GameServer
             new PKS_ZC_ITEM { uid = 106, type_id = 2101, pileNum = 3, equip_index = -1 },
             new PKS_ZC_ITEM { uid = 107, type_id = 2102, pileNum = 10, equip_index = -1 },
             new PKS_ZC_ITEM { uid = 108, type_id = 1003, pileNum = 1, equip_index = -1, Strengthen = Gear() },
+            new PKS_ZC_ITEM { uid = 109, type_id = 30001, pileNum = 2, equip_index = -1 },
         };
         // New gear: refine 0, one star, two empty gem slots (0).
         static PKS_ZC_ITEM_STRENGTHEN Gear() { var g = new PKS_ZC_ITEM_STRENGTHEN { StarLevel = 1 }; g.Mosaics.AddRange(new[] { 0, 0 }); return g; }

@@ -12,15 +12,24 @@ public class ItemsTests
         Client.Until(() => PLAYER.inven.Count > 0, 30, "the bag");
     }
 
-    // The blank Widget_Action has no Sprite_Inventory child in its menu list, so the bag opens as
-    // its OnMenuClick does.
     static Panel_PackageNew OpenBag()
     {
         Ready();
-        var bag = UI.GetPanel<Panel_PackageNew>();
-        bag.SetVisible(true);
-        Client.Frames(3);
-        return bag;
+        Client.Click("Widget_Action/Sprite_Inventory");
+        return UI.GetPanel<Panel_PackageNew>();
+    }
+
+    // The path of the first row of T under grid that matches, with the #N that a typed line takes.
+    static string Row<T>(string grid, System.Func<T, bool> match) where T : UnityEngine.MonoBehaviour
+    {
+        var rows = Client.Until(() => { var r = Client.WaitFor(grid).GetComponentsInChildren<T>(); return r.Any(match) ? r : null; }, 10, "a row in " + grid);
+        var row = rows.First(match);
+        return grid + "/" + row.name + "#" + (rows.TakeWhile(r => r != row).Count(r => r.name == row.name) + 1);
+    }
+
+    static string Cell(int typeId)
+    {
+        return Row<ListItem_ItemNew>("Panel_PackageNew(Clone)/ScrollView/Grid", c => c.CardInfo != null && c.CardInfo.type_id == typeId);
     }
 
     static void Close(IPanel panel) { panel.OnButtonClose(); Client.Frames(3); }
@@ -45,39 +54,26 @@ public class ItemsTests
         while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
     }
 
-    // Widget_Action_new builds its menu from the prefab's sprites, which a blank lacks, so the
-    // equipment screen opens as its OnMenuClick "Sprite_Equip" does; the prefab's tab toggles
-    // call OnTogValueChanged.
     static void OpenEquipScreen(int n)
     {
-        var panel = UI.GetPanel<Panel_EquipOperation>();
-        panel.Init();
-        panel.EnterFromEquipUI();
-        panel.SetVisible(true);
-        var tab = panel.transform.Find("tabGroup/Tab" + n).GetComponent<UIToggle>();
-        UIToggle.current = tab;
-        tab.value = true;
-        panel.OnTogValueChanged();
-        UIToggle.current = null;
+        Client.Click("Widget_Action/Sprite_Equip");
+        Client.Click(Equip + "tabGroup/Tab" + n);
         Client.Frames(10);
     }
 
-    // The bag's Combine/Decompose button opens the item operation screen; a row is picked as its
-    // prefab toggle calls ListItem_ItemDetail.OnTogValueChanged.
+    // The bag's Sell/Combine/Decompose button opens the item operation screen; a tap picks a row.
     const string Operation = "Panel_ItemOperation(Clone)/";
+
+    static string OperationRow(int typeId)
+    {
+        return Row<ListItem_ItemDetail>(Operation + "ScrollView/Grid", r => r.Card != null && r.Card.type_id == typeId);
+    }
 
     static void OpenOperation(string button, int typeId)
     {
         OpenBag();
         Client.Click("Panel_PackageNew(Clone)/" + button);
-        var row = Client.Until(() => UI.GetPanel<Panel_ItemOperation>().GetComponentsInChildren<ListItem_ItemDetail>()
-            .FirstOrDefault(r => r.Card != null && r.Card.type_id == typeId), 10, "the row of " + typeId);
-        var tog = row.GetComponent<UIToggle>();
-        UIToggle.current = tog;
-        tog.value = true;
-        row.OnTogValueChanged();
-        UIToggle.current = null;
-        Client.Frames(2);
+        Client.Click(OperationRow(typeId));
     }
 
     static void CloseOperation()
@@ -100,13 +96,29 @@ public class ItemsTests
         return id;
     }
 
+    const string Mail = "Panel_Email(Clone)/";
+
     static void OpenMailbox()
     {
         Client.InZone();
-        bool opened = false;
-        EmailManager.Open(msg => opened = true);
-        Client.Until(() => opened, 10, "the mailbox");
-        Assert.Equal(4, EmailManager.emailList.Count);
+        Client.Click("Widget_Function/Sprite_Mail");
+        Client.Until(() => Client.WaitFor(Mail + "ScrollView/grid").transform.childCount == 4, 10, "the four mails listed");
+        Assert.Contains("\"4\"", Client.Screen(Mail + "Label_MailCnt"));
+    }
+
+    // Back from a mail to the list (the list is hidden under it), then closed.
+    static void CloseMailbox()
+    {
+        if (!UI.IsPanelVisible<Panel_Email>()) return;
+        if (UI.GetPanel<Panel_Email>().transform.Find("EmailDetail").gameObject.activeSelf) Client.Click(Mail + "Sprite_DetailMask");
+        Client.Click(Mail + "Sprite_Close");
+    }
+
+    // Taps the mail of that title in the list and waits for its text.
+    static void ReadMail(string title)
+    {
+        Client.Click(Row<ListItem_Email>(Mail + "ScrollView/grid", r => r.transform.Find("Label_Desc").GetComponent<UILabel>().text == title) + "/Sprite_FuncBtn");
+        Client.Until(() => Client.Screen(Mail + "Label_TitleText").Contains(title), 10, title + " read");
     }
 
     const string Shop = "Panel_ShopSystem(Clone)/";
@@ -134,19 +146,30 @@ public class ItemsTests
         Assert.Contains("Label_Count: label \"" + Held(3001).pileNum + "\"", screen);
         Assert.Equal(PLAYER.GetPackgeItemCnt(), bag.transform.Find("ScrollView/Grid").childCount);
         Close(bag);
+
+        // A potion used while the bag is shut shows in the reopened bag.
+        int potions = PLAYER.GetItemNum(3001);
+        Held(3001).Use();
+        Client.Until(() => PLAYER.GetItemNum(3001) == potions - 1, 10, "a potion used");
+        OpenBag();
+        Assert.Contains("\"" + (potions - 1) + "\"", Client.Screen(Cell(3001) + "/Label_Count"));
+        Close(bag);
     }
 
     [Fact]
-    public void Gear_is_put_on_from_the_bag_and_taken_off_again()
+    public void Gear_is_put_on_from_a_bag_cell_and_taken_off_again()
     {
         var bag = OpenBag();
-        var sword = Held(1001);
-        bag.PlayEquipAnim(sword);
-        Client.Until(() => sword.IsEquipped, 10, "the sword worn");
-        Assert.Contains(sword.uid, PLAYER.equipSlots);
-
-        TakeOff(sword);
-        Assert.DoesNotContain(sword.uid, PLAYER.equipSlots);
+        foreach (var gear in new[] { Held(1001), Held(1002) })
+        {
+            Client.Click(Cell(gear.type_id));
+            Assert.Contains("\"" + gear.Name + "\"", Client.Screen("Panel_EquipDetail(Clone)/Label_Name"));
+            Client.Click("Panel_EquipDetail(Clone)/Sprite_Equip");
+            Client.Until(() => gear.IsEquipped, 10, gear.Name + " worn");
+            Assert.Contains(gear.uid, PLAYER.equipSlots);
+            TakeOff(gear);
+            Assert.DoesNotContain(gear.uid, PLAYER.equipSlots);
+        }
         Close(bag);
     }
 
@@ -170,33 +193,75 @@ public class ItemsTests
     }
 
     [Fact]
-    public void Using_a_potion_takes_one_from_its_pile()
+    public void Potions_are_used_from_their_cell_one_then_two()
     {
         var bag = OpenBag();
-        var potion = Held(3001);
-        int had = potion.pileNum;
-        potion.Use();
-        Client.Until(() => PLAYER.GetItemNum(3001) == had - 1, 10, "one potion used");
+        int had = PLAYER.GetItemNum(3001);
+        for (int n = 1; n <= 2; n++)
+        {
+            Client.Click(Cell(3001));
+            Client.Click("Panel_ItemDetail(Clone)/Btns/Sprite_Use");
+            if (n == 2) Client.Click("Panel_UseItem(Clone)/Sprite_Plus");
+            Client.Click("Panel_UseItem(Clone)/Sprite_Use");
+            Client.Until(() => PLAYER.GetItemNum(3001) == had - n, 10, n + " potions used");
+            had -= n;
+        }
         Close(bag);
     }
 
     [Fact]
-    public void Selling_removes_the_item_but_worn_gear_is_refused()
+    public void Two_picked_rows_are_sold_for_gold_and_worn_gear_is_refused()
     {
         var bag = OpenBag();
         var armor = Held(1002);
-        bag.PlayEquipAnim(armor);
+        Client.Click(Cell(1002));
+        Client.Click("Panel_EquipDetail(Clone)/Sprite_Equip");
         Client.Until(() => armor.IsEquipped, 10, "the armor worn");
         armor.Sell();
         Assert.Contains("FAILED_EQUIPED_ITEM", Client.Screen("Panel_MessageBox(Clone)/Label_Message"));
         Client.Click("Panel_MessageBox(Clone)/Button_Close");
         Assert.NotNull(Held(1002));
-
-        var stone = Held(2001);
-        stone.Sell();
-        Client.Until(() => Held(2001) == null, 10, "the stones sold");
         TakeOff(armor);
-        Close(bag);
+
+        Client.Click("Panel_PackageNew(Clone)/Sprite_Sell");
+        try
+        {
+            // The first row comes picked; a tap on it in the sell list puts it back, and nothing is sold.
+            Client.Click(Operation + "Sell/ScrollView/Grid/ListItem_ItemNew(Clone)");
+            int held = PLAYER.GetPackgeItemCnt();
+            Client.Click(Operation + "Sprite_SellConfirm");
+            Client.Frames(10);
+            Assert.Equal(held, PLAYER.GetPackgeItemCnt());
+
+            int gold = PLAYER.Currrencise[CurrenciesType.GOLD], price = Held(2001).pileNum * 30 + Held(30001).pileNum * 5;
+            Client.Click(OperationRow(2001));
+            Client.Click(OperationRow(30001));
+            Assert.Contains("\"" + price + "\"", Client.Screen(Operation + "Label_SellGoldValue"));
+            Client.Click(Operation + "Sprite_SellConfirm");
+            Client.Until(() => Held(2001) == null && Held(30001) == null, 10, "the stones and pelts sold");
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] == gold + price, 10, "the gold paid");
+        }
+        finally { CloseOperation(); }
+    }
+
+    // The world entry's check waits in the queue until the character is there (PLAYER.CheckFastList).
+    [Fact]
+    public void The_quick_equip_check_queued_at_the_world_entry_prompts_for_unworn_gear()
+    {
+        Ready();
+        while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
+        UI.DelayReflushQue.Enqueue(new UI.DelayReflushUIMsg(UI.DelayType.QUICKEQUIP));
+        Client.Until(() => UI.IsPanelVisible<Panel_EquipFast>(), 10, "the quick-equip prompt");
+        while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
+    }
+
+    [Fact]
+    public void The_equipment_screen_is_refused_while_nothing_is_worn()
+    {
+        Ready();
+        Assert.DoesNotContain(PLAYER.equipSlots, uid => PLAYER.GetCardByUID(uid) != null);
+        Client.Click("Widget_Action/Sprite_Equip");
+        Assert.False(UI.IsPanelVisible<Panel_EquipOperation>());
     }
 
     [Fact]
@@ -383,7 +448,6 @@ public class ItemsTests
         }
     }
 
-    // The fashion shop is a tab of the shop screen, whose prefab toggle calls Init with its shop.
     [Fact]
     public void A_robe_is_bought_from_the_fashion_preview_and_a_cape_for_diamonds_is_refused()
     {
@@ -392,7 +456,7 @@ public class ItemsTests
         try
         {
             Client.Click("Widget_Function/Sprite_Shop");
-            UI.GetPanel<Panel_ShopSystem>().Init(10);
+            Client.Click(Shop + "BtmGrid/10");
             int robes = PLAYER.GetItemNum(7001);
             PickGoods("Red Robe");
             Assert.Contains("\"100\"", Client.Screen(Preview + "Label_Cost"));
@@ -542,7 +606,7 @@ public class ItemsTests
             if (PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + 50)
             {
                 Client.Click("Widget_Function/Sprite_Shop");
-                UI.GetPanel<Panel_ShopSystem>().Init(10);
+                Client.Click(Shop + "BtmGrid/10");
                 PickGoods("Blue Cape");
                 Client.Click("Panel_ShopChildren(Clone)/Panel_ShopPreview/Sprite_Buy");
                 var cape = Client.Until(() => Held(7002), 10, "the cape");
@@ -588,29 +652,19 @@ public class ItemsTests
         }
     }
 
-    // The mailbox's first tab, as its prefab toggle calls ShowGongGao.
     [Fact]
     public void The_WeChat_mail_binds_the_character_through_the_binding_site()
     {
-        Client.InZone();
-        const string Mail = "Panel_Email(Clone)/";
+        OpenMailbox();
         try
         {
-            Client.Click("Widget_Function/Sprite_Mail");
-            var panel = UI.GetPanel<Panel_Email>();
-            UIToggle.current = panel.transform.Find("TabGroup").GetChild(0).GetComponent<UIToggle>();
-            panel.ShowGongGao();
-            UIToggle.current = null;
-            var row = Client.Until(() => panel.GetComponentsInChildren<ListItem_Email>()
-                .FirstOrDefault(r => r.transform.Find("Label_Desc").GetComponent<UILabel>().text == "微信绑定认证"), 10, "the WeChat mail");
-            Assert.True(UICamera.Click(row.transform.Find("Sprite_FuncBtn").gameObject));
-            Client.Until(() => Client.Screen(Mail + "Label_TitleText").Contains("微信绑定认证"), 10, "the mail read");
+            ReadMail("微信绑定认证");
             Client.Click(Mail + "Sprite_BindWXBtn");
             Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("BindSuccess")), 10, "the binding");
         }
         finally
         {
-            if (UI.IsPanelVisible<Panel_Email>()) Client.Click(Mail + "Sprite_Close");
+            CloseMailbox();
         }
     }
 
@@ -620,10 +674,10 @@ public class ItemsTests
     public void Materials_from_a_mail_prompt_forging_a_steel_sword()
     {
         OpenMailbox();
-        IEmail parcel = EmailManager.emailList.Find(m => m.Title == "Smith's Parcel");
         try
         {
-            parcel.Receive(null);
+            ReadMail("Smith's Parcel");
+            Client.Click(Mail + "Sprite_FuncBtn");
             Client.Until(() => UI.IsPanelVisible<Panel_ForgeFast>(), 10, "the forge prompt");
             Assert.Contains("Steel ..", Client.Screen("Panel_ForgeFast(Clone)/Label_EquipName"));
             Client.Click("Panel_ForgeFast(Clone)/Sprite_Equip");
@@ -640,31 +694,31 @@ public class ItemsTests
             UI.SetVisiblePanel<Panel_ForgeFast>(false);
             if (UI.IsPanelVisible<Panel_EquipForge>()) Client.Click("Panel_EquipForge(Clone)/Sprite_Mask");
             while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
+            CloseMailbox();
         }
     }
 
-    // Panel_Email's tabs are read by child index (TabGroup.GetChild), which a blank prefab lacks,
-    // so the mailbox is driven through EmailManager and IEmail as the panel and its list items call them.
     [Fact]
-    public void Mail_is_listed_read_and_its_attachment_picked_up_once()
+    public void Two_mails_are_read_and_the_welcome_gift_is_picked_up_once_only()
     {
         OpenMailbox();
-        IEmail welcome = EmailManager.emailList.Find(m => m.Title == "Welcome");
-        string detail = null;
-        welcome.GetDetail(msg => detail = msg.Detail);
-        Client.Until(() => detail != null, 10, "the mail read");
-        Assert.Equal("Welcome to the world.", welcome.Detail);
-        Assert.Equal(2, welcome.ItemRewardDic[3001]);
+        try
+        {
+            ReadMail("Maintenance");
+            Assert.Contains("Maintenance to the world.", Client.Screen(Mail));
+            Client.Click(Mail + "Sprite_DetailMask");
+            ReadMail("Welcome");
+            Assert.Contains("Welcome to the world.", Client.Screen(Mail));
+            IEmail welcome = EmailManager.emailList.Find(m => m.Title == "Welcome");
+            int potions = PLAYER.GetItemNum(3001);
+            Client.Click(Mail + "Sprite_FuncBtn");
+            Client.Until(() => PLAYER.GetItemNum(3001) == potions + 2, 10, "the potions in the bag");
 
-        int potions = PLAYER.GetItemNum(3001);
-        welcome.Receive(null);
-        Client.Until(() => welcome.IsReceive, 10, "the attachment picked up");
-        Client.Until(() => PLAYER.GetItemNum(3001) == potions + 2, 10, "the potions in the bag");
-
-        PKS_ZC_ATTACHMENT_PICKUP again = null;
-        welcome.Receive(msg => again = msg);
-        Client.Until(() => again != null, 10, "the second pick-up answered");
-        Assert.Equal(PKS_ZC_ATTACHMENT_PICKUP.RESULT.FAILED_ALREADY_PICKUP, again.Result);
-        Assert.Equal(potions + 2, PLAYER.GetItemNum(3001));
+            // Picked up, its button no longer takes a tap.
+            string row = Row<ListItem_Email>(Mail + "ScrollView/grid", r => r.myInfo.Title == "Welcome" && r.myInfo.IsReceive);
+            Assert.False(UICamera.Click(Client.WaitFor(row + "/Sprite_FuncBtn")));
+            Assert.Equal(potions + 2, PLAYER.GetItemNum(3001));
+        }
+        finally { CloseMailbox(); }
     }
 }
