@@ -420,7 +420,7 @@ public class ItemsTests
     }
 
     [Fact]
-    public void A_potion_is_bought_in_the_shop_for_gold_and_a_ruby_asks_for_diamonds()
+    public void Two_potions_are_bought_in_the_shop_for_gold_and_a_ruby_asks_for_diamonds()
     {
         Ready();
         try
@@ -428,10 +428,12 @@ public class ItemsTests
             Client.Click("Widget_Function/Sprite_Shop");
             int potions = PLAYER.GetItemNum(3001), gold = PLAYER.Currrencise[CurrenciesType.GOLD];
             PickGoods("Small Potion");
-            Assert.Contains("\"100\"", Client.Screen(Detail + "Label_Cost"));
+            Client.Click(Detail + "Sprite_Btn+");
+            Assert.Contains("\"2\"", Client.Screen(Detail + "Label_BuyCnt"));
+            Assert.Contains("\"200\"", Client.Screen(Detail + "Label_Cost"));
             Client.Click(Detail + "Sprite_Buy");
-            Client.Until(() => PLAYER.GetItemNum(3001) == potions + 1, 10, "the potion bought");
-            Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] == gold - 100, 10, "the gold paid");
+            Client.Until(() => PLAYER.GetItemNum(3001) == potions + 2, 10, "two potions bought");
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] == gold - 200, 10, "the gold paid");
             Client.Until(() => !UI.IsPanelVisible<Panel_ShopChildren>(), 10, "the detail closed");
 
             PickGoods("Ruby");
