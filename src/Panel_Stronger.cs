@@ -27,6 +27,8 @@ using System.Collections;using System.Collections.Generic;using System;using Uti
         mPet = transform.FindChild("Pet").GetComponent<StrongerPet>();
         mExp = transform.FindChild("Exp").GetComponent<StrongerItemGoTo>();
         mGold = transform.FindChild("Gold").GetComponent<StrongerItemGoTo>();
+        mExp.Key = "exp";
+        mGold.Key = "gold";
 
         // Builds one list entry per manager key and attaches the detail object for the five known
         // names; any other name keeps a null OpObj, and ChangeCur skips null objects.

@@ -27,6 +27,9 @@ using System.Collections;using System.Collections.Generic;using System;using Uti
             var grid = mGrid.GetChild(i).GetComponent<ListItem_StrongerEquip>();
             mEquips.Add(i, grid);
         }
+        // A row for each of the 13 equipment slots, as the prefab's grid held.
+        for (int i = mEquips.Count; i < 13; i++)
+            mEquips.Add(i, UI.CreateListItem<ListItem_StrongerEquip>(mGrid, Vector3.zero, null, "UI/ListItem/Stronger/"));
     }
 
     public void Init(StrongerItemInfo info) {

@@ -9,13 +9,13 @@ public class StrongerItemGoTo : MonoBehaviour
     private UIGrid mGrid;
     private Dictionary<string, ListItem_StrongerGoTo> mList = new Dictionary<string, ListItem_StrongerGoTo>();
     /// <summary>
-    /// Key must be set before Awake runs; Awake uses it once to look up StrongerManager.Inst.Dic,
+    /// Key must be set before Start runs; Start uses it once to look up StrongerManager.Inst.Dic,
     /// and a missing key throws there.
     /// </summary>
     public string Key = "";
    
 	// Use this for initialization
-    void Awake()
+    void Start()
     {
         mScroll = transform.Find("Scroll View").GetComponent<UIScrollView>();
         mGrid = mScroll.transform.FindChild("Grid").GetComponent<UIGrid>();

@@ -328,6 +328,43 @@ public class WorldTests
     }
 
     [Fact]
+    public void Become_strongers_exp_and_gold_tabs_list_their_hints_and_its_go_buttons_open_the_gold_exchange_and_a_conditions_detail()
+    {
+        Client.InZone();
+        var panel = UI.GetPanel<Panel_Stronger>();
+        void Tab(string name) { Assert.True(UICamera.Click(panel.GetComponentsInChildren<ListItem_StrongerItem>().First(i => i.Info.Name == name).transform.Find("Sprite_Bg").gameObject)); Client.Frames(2); }
+        try
+        {
+            Client.Click("Panel_PlayerInfoSimple(Clone)/Widget_Function/Sprite_Stronger");
+            Tab("exp");
+            Assert.Equal(new[] { "ExpDungeon", "RewardTask" }, panel.transform.Find("Exp").GetComponentsInChildren<ListItem_StrongerGoTo>().Select(i => i.Info.Name));
+            Tab("gold");
+            var exchange = panel.transform.Find("Gold").GetComponentsInChildren<ListItem_StrongerGoTo>().Last();
+            Assert.Equal("GoldExchange", exchange.Info.Name);
+            Assert.True(UICamera.Click(exchange.transform.Find("Sprite_Btn").gameObject));
+            Client.Frames(2);
+            Assert.True(UI.IsPanelVisible<Panel_BuyCoin>());
+            UI.SetVisiblePanel<Panel_BuyCoin>(false);
+            Client.Frames(2);
+            // A condition of the equipment tab: its detail, whose go button opens the equipment screen.
+            Tab("equip");
+            Assert.True(UICamera.Click(panel.transform.Find("Equip").GetComponentsInChildren<ListItem_StrongerCondition>().First().transform.Find("Sprite_Btn").gameObject));
+            Client.Frames(2);
+            Assert.True(UI.IsPanelVisible<Panel_StrongerEquip>());
+            Client.Click("Panel_StrongerEquip(Clone)/Sprite_Go");
+            Assert.True(UI.IsPanelVisible<Panel_EquipOperation>());
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_EquipOperation>(false);
+            UI.SetVisiblePanel<Panel_StrongerEquip>(false);
+            UI.SetVisiblePanel<Panel_BuyCoin>(false);
+            UI.SetVisiblePanel<Panel_Stronger>(false);
+            Client.Frames(2);
+        }
+    }
+
+    [Fact]
     public void A_rise_in_battle_power_shows_on_the_HUD_with_the_power_change_tip()
     {
         Client.InZone();
