@@ -94,6 +94,14 @@ public class Panel_WorldMap : IPanel
         UI.AddPanel<Panel_WorldMap>(this);
         EnableFade(0.35f, 0.25f);
 
+        // Each of the nine areas has its region (a PolygonButton) and its marker "Map_<area>" over the area's label, as the prefab held them.
+        for (int n = base.transform.GetComponentsInChildren<PolygonButton>().Length + 1; n <= 9; n++)
+        {
+            Transform marker = base.transform.Find("Map_" + n);
+            marker.GetComponent<UITexture>();
+            marker.GetComponent<PolygonButton>();
+            marker.Find("Label").GetComponent<UILabel>();
+        }
         buttonAry = base.transform.GetComponentsInChildren<PolygonButton>();
         checkMarkAry = base.transform.GetComponentsInChildren<UITexture>();
         mCampBattleStart = base.transform.FindChild("Label_CampBattleStart").GetComponent<UILabel>();

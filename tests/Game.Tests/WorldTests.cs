@@ -407,6 +407,21 @@ public class WorldTests
     }
 
     [Fact]
+    public void The_world_map_opens_from_the_minimap_with_the_areas_open_at_the_players_level_named()
+    {
+        Client.InZone();
+        try
+        {
+            Client.Click("Panel_MiniMap(Clone)/Sprite_WorldMap");
+            Assert.True(UI.IsPanelVisible<Panel_WorldMap>());
+            Assert.Contains("Label: label \"Rune-Midgarts\"", Client.Screen("Panel_WorldMap(Clone)/Map_1"));
+            Assert.Contains("Label: label \"Geffen\"", Client.Screen("Panel_WorldMap(Clone)/Map_3"));
+            Assert.Contains("Icon", Client.Screen("Panel_WorldMap(Clone)/Map_1/Label"));
+        }
+        finally { UI.SetVisiblePanel<Panel_WorldMap>(false); Client.Frames(2); }
+    }
+
+    [Fact]
     public void The_world_map_warp_takes_the_player_to_the_field()
     {
         Client.InZone();
