@@ -353,9 +353,23 @@ public class WorldTests
             Assert.True(UI.IsPanelVisible<Panel_StrongerEquip>());
             Client.Click("Panel_StrongerEquip(Clone)/Sprite_Go");
             Assert.True(UI.IsPanelVisible<Panel_EquipOperation>());
+            UI.SetVisiblePanel<Panel_EquipOperation>(false);
+            UI.SetVisiblePanel<Panel_StrongerEquip>(false);
+            // A skill condition's detail, whose go button opens the character sheet on its skills.
+            UI.SetVisiblePanel<Panel_Stronger>(true);
+            Tab("skill");
+            Assert.True(UICamera.Click(panel.transform.Find("Skill").GetComponentsInChildren<ListItem_StrongerCondition>().First().transform.Find("Sprite_Btn").gameObject));
+            Client.Frames(2);
+            Assert.True(UI.IsPanelVisible<Panel_StrongerSkill>());
+            Client.Click("Panel_StrongerSkill(Clone)/Sprite_Go");
+            Client.Frames(2);
+            Assert.True(UI.IsPanelVisible<Panel_RoleInfo>());
+            Assert.Contains("Tab2: toggle on", Client.Screen("Panel_RoleInfo(Clone)/tabGroup"));
         }
         finally
         {
+            try { UI.GetPanel<Panel_RoleInfo>().SetVisible(false); } catch (System.ArgumentOutOfRangeException) { }
+            UI.SetVisiblePanel<Panel_StrongerSkill>(false);
             UI.SetVisiblePanel<Panel_EquipOperation>(false);
             UI.SetVisiblePanel<Panel_StrongerEquip>(false);
             UI.SetVisiblePanel<Panel_BuyCoin>(false);
