@@ -328,6 +328,57 @@ public class WorldTests
     }
 
     [Fact]
+    public void Become_strongers_exp_and_gold_tabs_list_their_hints_and_its_go_buttons_open_the_gold_exchange_and_a_conditions_detail()
+    {
+        Client.InZone();
+        var panel = UI.GetPanel<Panel_Stronger>();
+        void Tab(string name) { Assert.True(UICamera.Click(panel.GetComponentsInChildren<ListItem_StrongerItem>().First(i => i.Info.Name == name).transform.Find("Sprite_Bg").gameObject)); Client.Frames(2); }
+        try
+        {
+            Client.Click("Panel_PlayerInfoSimple(Clone)/Widget_Function/Sprite_Stronger");
+            Tab("exp");
+            Assert.Equal(new[] { "ExpDungeon", "RewardTask" }, panel.transform.Find("Exp").GetComponentsInChildren<ListItem_StrongerGoTo>().Select(i => i.Info.Name));
+            Tab("gold");
+            var exchange = panel.transform.Find("Gold").GetComponentsInChildren<ListItem_StrongerGoTo>().Last();
+            Assert.Equal("GoldExchange", exchange.Info.Name);
+            Assert.True(UICamera.Click(exchange.transform.Find("Sprite_Btn").gameObject));
+            Client.Frames(2);
+            Assert.True(UI.IsPanelVisible<Panel_BuyCoin>());
+            UI.SetVisiblePanel<Panel_BuyCoin>(false);
+            Client.Frames(2);
+            // A condition of the equipment tab: its detail, whose go button opens the equipment screen.
+            Tab("equip");
+            Assert.True(UICamera.Click(panel.transform.Find("Equip").GetComponentsInChildren<ListItem_StrongerCondition>().First().transform.Find("Sprite_Btn").gameObject));
+            Client.Frames(2);
+            Assert.True(UI.IsPanelVisible<Panel_StrongerEquip>());
+            Client.Click("Panel_StrongerEquip(Clone)/Sprite_Go");
+            Assert.True(UI.IsPanelVisible<Panel_EquipOperation>());
+            UI.SetVisiblePanel<Panel_EquipOperation>(false);
+            UI.SetVisiblePanel<Panel_StrongerEquip>(false);
+            // A skill condition's detail, whose go button opens the character sheet on its skills.
+            UI.SetVisiblePanel<Panel_Stronger>(true);
+            Tab("skill");
+            Assert.True(UICamera.Click(panel.transform.Find("Skill").GetComponentsInChildren<ListItem_StrongerCondition>().First().transform.Find("Sprite_Btn").gameObject));
+            Client.Frames(2);
+            Assert.True(UI.IsPanelVisible<Panel_StrongerSkill>());
+            Client.Click("Panel_StrongerSkill(Clone)/Sprite_Go");
+            Client.Frames(2);
+            Assert.True(UI.IsPanelVisible<Panel_RoleInfo>());
+            Assert.Contains("Tab2: toggle on", Client.Screen("Panel_RoleInfo(Clone)/tabGroup"));
+        }
+        finally
+        {
+            try { UI.GetPanel<Panel_RoleInfo>().SetVisible(false); } catch (System.ArgumentOutOfRangeException) { }
+            UI.SetVisiblePanel<Panel_StrongerSkill>(false);
+            UI.SetVisiblePanel<Panel_EquipOperation>(false);
+            UI.SetVisiblePanel<Panel_StrongerEquip>(false);
+            UI.SetVisiblePanel<Panel_BuyCoin>(false);
+            UI.SetVisiblePanel<Panel_Stronger>(false);
+            Client.Frames(2);
+        }
+    }
+
+    [Fact]
     public void A_rise_in_battle_power_shows_on_the_HUD_with_the_power_change_tip()
     {
         Client.InZone();
@@ -367,6 +418,21 @@ public class WorldTests
         }
         Assert.Null(ActorOf(Poring));
         Assert.Equal(Town, Singleton<MapManager>.inst.zoneID);
+    }
+
+    [Fact]
+    public void The_world_map_opens_from_the_minimap_with_the_areas_open_at_the_players_level_named()
+    {
+        Client.InZone();
+        try
+        {
+            Client.Click("Panel_MiniMap(Clone)/Sprite_WorldMap");
+            Assert.True(UI.IsPanelVisible<Panel_WorldMap>());
+            Assert.Contains("Label: label \"Rune-Midgarts\"", Client.Screen("Panel_WorldMap(Clone)/Map_1"));
+            Assert.Contains("Label: label \"Geffen\"", Client.Screen("Panel_WorldMap(Clone)/Map_3"));
+            Assert.Contains("Icon", Client.Screen("Panel_WorldMap(Clone)/Map_1/Label"));
+        }
+        finally { UI.SetVisiblePanel<Panel_WorldMap>(false); Client.Frames(2); }
     }
 
     [Fact]
