@@ -29,7 +29,7 @@ namespace GameServer
         readonly Dictionary<int, PKS_ZC_QUEST> held = new Dictionary<int, PKS_ZC_QUEST>();
         readonly Dictionary<int, int> stars = new Dictionary<int, int> { { 6001, 3 } }; // the Gold Vault's boss beaten on an earlier day
         bool loaded;
-        int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3, wlEnter = 5;
+        int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3, wlEnter = 5, tower = 1; // the day's tower entries (ConstConfig TowerRewardCount)
 
         public QuestArea(Action<object> send, Func<int, object> enterZone, Func<int> startZone)
         {
@@ -63,8 +63,9 @@ namespace GameServer
                     send(new PKS_ZC_TAVERN_INFO { DealNum = deals });
                     return false;
                 case PKS_CZ_MAP_LOADING_DONE loadingDone:
-                    var counts = new PKS_ZC_Currencies(); // the day's world boss entry: the zone entry's currencies don't hold it
+                    var counts = new PKS_ZC_Currencies(); // the day's world boss and tower entries: the zone entry's currencies don't hold them
                     counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = 39, Count = 1 });
+                    counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = 37, Count = tower });
                     send(counts);
                     if (loadingDone.mapId == Scenes[22001]) // the world boss stands on its map
                     {
@@ -142,6 +143,7 @@ namespace GameServer
                     send(enter);
                     if (enter.Result != PKS_ZC_ENTER_DUNGEON.RESULT.SUCCESS) return true;
                     dungeon = m.DungeonId;
+                    if (dungeon == 23001 && tower > 0) tower--; // with none left the tower is still entered, for no reward
                     send(enterZone(Scenes[m.DungeonId]));
                     return true;
                 case PKS_CZ_ADD_WONDERLAND_C_NUMBER m:

@@ -263,9 +263,9 @@ namespace GameServer
                     send(new PKS_ZC_UNPUBLISH_TEAM { result = lead ? 1 : 0 });
                     return true;
                 case PKS_CZ_TEAM_TYPE_LIST m:
-                    // The day's team dungeon entries (normal 1-3, guard, tower): nothing here spends them.
+                    // The day's team dungeon entries (normal 1-3, guard): nothing here spends them. The tower's are the quest area's.
                     var counts = new PKS_ZC_Currencies();
-                    foreach (int coin in new[] { 57, 58, 59, 38, 37 }) counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = coin, Count = 3 });
+                    foreach (int coin in new[] { 57, 58, 59, 38 }) counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = coin, Count = 3 });
                     send(counts);
                     var types = new PKS_ZC_TEAM_TYPE_LIST();
                     foreach (var pt in Teams.Values)

@@ -425,7 +425,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U8_the_tower_shows_its_wave_score_and_countdown()
+    public void U8_the_tower_shows_its_wave_score_and_countdown_and_once_its_entry_is_used_up_asks_before_entering()
     {
         TeamDungeon(23, "Tower of Trials", 2301, () =>
         {
@@ -433,12 +433,15 @@ public class QuestTests
             Assert.Equal("1/5", Client.WaitFor("Panel_Tower(Clone)/Label_Wave").GetComponent<UILabel>().text);
             Assert.Equal("100/100", Client.WaitFor("Panel_Tower(Clone)/Label_Score").GetComponent<UILabel>().text);
             Assert.NotEqual(string.Empty, Client.WaitFor("Panel_Tower(Clone)/Label_Time").GetComponent<UILabel>().text);
-        });
+        }, "1");
         Assert.False(UI.IsPanelVisible<Panel_Tower>());
+        // The day's one entry spent: the captain is asked first, and a No keeps the team in town.
+        TeamDungeon(23, "Tower of Trials", 0, null, "0", refuse: true);
     }
 
-    // A team dungeon of a grade: its dungeon's team list, a team of one created, its captain's entry, and the leave button back.
-    static void TeamDungeon(int grade, string name, int zone, System.Action inside)
+    // A team dungeon of a grade from the battle menu: its dungeon's team list, a team of one created, its captain's entry
+    // (or, refused, the No to its question), and the leave button back.
+    static void TeamDungeon(int grade, string name, int zone, System.Action inside, string entriesLeft = null, bool refuse = false)
     {
         Loaded();
         try
@@ -446,6 +449,7 @@ public class QuestTests
             BattleMenu("Team");
             Client.Click("Panel_TeamDungeon(Clone)/" + grade);
             Assert.Contains(name, Client.Screen("Panel_TeamDungeonItem(Clone)/ScrollView/Grid"));
+            if (entriesLeft != null) Assert.EndsWith(entriesLeft + "\"", Client.Screen("Panel_TeamDungeonItem(Clone)/Label_Rest").Trim());
             Client.Click("Panel_TeamDungeonItem(Clone)/ScrollView/Grid/ListItem_TeamDungeonItem(Clone)");
             Client.Until(() => UI.IsPanelVisible<Panel_TeamNormalDungeon>(), 5, "the team list");
             Client.Click("Panel_TeamNormalDungeon(Clone)/Create");
@@ -455,7 +459,15 @@ public class QuestTests
             // a notice comes on creating and a question on entering: the tower is entered anyway, a team dungeon without buying more.
             if (Player.ScreenText.Find("Panel_MessageBox(Clone)") != null) Client.Click("Panel_MessageBox(Clone)/Button_No");
             Client.Click("Panel_TeamNormalDungeon(Clone)/ScrollView/Grid/ListItem_DungeonTeam(Clone)/Sprite_Entry");
-            if (Player.ScreenText.Find("Panel_MessageBox(Clone)") != null) Client.Click("Panel_MessageBox(Clone)/Button_" + (grade == 23 ? "Yes" : "No"));
+            bool asked = Player.ScreenText.Find("Panel_MessageBox(Clone)") != null;
+            if (asked) Client.Click("Panel_MessageBox(Clone)/Button_" + (grade == 23 && !refuse ? "Yes" : "No"));
+            if (refuse)
+            {
+                Assert.True(asked);
+                Client.Frames(10);
+                Assert.Equal(2, Singleton<MapManager>.inst.zoneID);
+                return;
+            }
             Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the dungeon");
             inside();
             Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
