@@ -549,14 +549,14 @@ public class QuestTests
     }
 
     // A single dungeon's entry panel, from its row on the battle menu's first page of single dungeons.
-    static void OpenEntry(int row)
+    internal static void OpenEntry(int row)
     {
         BattleMenu("Single");
         Client.Click("Panel_DungeonStage(Clone)/Dungeons/ScrollView/Table/ListItem_Dungeon(Clone)#" + row);
     }
 
     // The dungeon's result, once played, is tapped away, which leaves the dungeon.
-    static void LeaveResult()
+    internal static void LeaveResult()
     {
         Client.Until(() => UI.GetPanel<Panel_DungeonRes>().isFinish, 10, "the result played");
         Client.Click("Panel_DungeonRes(Clone)");

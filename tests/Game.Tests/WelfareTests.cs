@@ -628,7 +628,7 @@ public class WelfareTests
     public void S15_in_the_PVE_exp_stage_the_reward_view_lists_the_stages_drops()
     {
         Ready();
-        PLAYER.GetDungeonInfo(1001).Go();   // the Wolf Den's tile on the dungeon map
+        QuestTests.OpenEntry(1);   // the Wolf Den's row in the battle menu's single dungeons
         Client.Click("Panel_DungeonEntry(Clone)/Sprite_Enter");
         Client.Until(() => Singleton<MapManager>.inst.zoneID == 2001 && PLAYER.CurrentActor != null, 20, "the dungeon");
         try
@@ -650,7 +650,7 @@ public class WelfareTests
             Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
             Client.Click("Panel_MessageBox(Clone)/Button_Yes");
             Client.WaitFor("Panel_DungeonRes(Clone)/Label_ExpVal", 10);
-            UI.GetPanel<Panel_DungeonRes>().CloseUI = true;   // the tap that sets it is not in the tree
+            QuestTests.LeaveResult();
             Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null, 20, "the way back");
         }
     }
