@@ -21,12 +21,15 @@ namespace GameServer
             { 8001, 2103 }, { 9001, 2201 }, { 23001, 2301 }, { 22001, 3 }, { 5001, 3001 }, { 5002, 3002 }, { 5003, 3003 },
         };
 
+        // bonus dungeon -> the currency counting its day's entries (32 gold, 31 exp, 33 treasure)
+        static readonly Dictionary<int, int> BonusCoins = new Dictionary<int, int> { { 6001, 32 }, { 7001, 31 }, { 8001, 33 } };
         static readonly int[] Jackpot = { 3, 4, 1 };
         const int FieldGate = 7101;
         readonly Action<object> send, sendAsIs;
         readonly Func<int, object> enterZone;
         readonly Func<int> startZone;
         readonly Dictionary<int, PKS_ZC_QUEST> held = new Dictionary<int, PKS_ZC_QUEST>();
+        readonly Dictionary<int, int> bonusLeft = new Dictionary<int, int> { { 32, 2 }, { 31, 2 }, { 33, 2 } }; // Stage MaxNumber
         readonly Dictionary<int, int> stars = new Dictionary<int, int> { { 6001, 3 } }; // the Gold Vault's boss beaten on an earlier day
         bool loaded;
         int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3, wlEnter = 5, tower = 1; // the day's tower entries (ConstConfig TowerRewardCount)
@@ -66,6 +69,7 @@ namespace GameServer
                     var counts = new PKS_ZC_Currencies(); // the day's world boss and tower entries: the zone entry's currencies don't hold them
                     counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = 39, Count = 1 });
                     counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = 37, Count = tower });
+                    foreach (var left in bonusLeft) counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = left.Key, Count = left.Value });
                     send(counts);
                     if (loadingDone.mapId == Scenes[22001]) // the world boss stands on its map
                     {
@@ -144,6 +148,7 @@ namespace GameServer
                     if (enter.Result != PKS_ZC_ENTER_DUNGEON.RESULT.SUCCESS) return true;
                     dungeon = m.DungeonId;
                     if (dungeon == 23001 && tower > 0) tower--; // with none left the tower is still entered, for no reward
+                    if (BonusCoins.TryGetValue(dungeon, out int coin) && bonusLeft[coin] > 0) bonusLeft[coin]--;
                     send(enterZone(Scenes[m.DungeonId]));
                     return true;
                 case PKS_CZ_ADD_WONDERLAND_C_NUMBER m:

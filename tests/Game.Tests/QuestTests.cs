@@ -400,13 +400,13 @@ public class QuestTests
             Client.Until(() => VIPManager.Inst.VIPExp > had, 10, "the recharge credited");
         }
         const string Pass = "Widget_PassNow/Sprite_Pass";
-        EnterDungeon(7001, 2102); // its boss not beaten yet
+        EnterDungeon("Exp", 2102); // its boss not beaten yet
         Client.Click(Pass);
         Assert.Contains("Beat this dungeon's boss once", Client.Screen());
         Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
         Client.Click("Panel_MessageBox(Clone)/Button_Yes");
         Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null, 20, "the way back");
-        EnterDungeon(6001, 2101);
+        EnterDungeon("Gold", 2101);
         Client.Click(Pass);
         var exp = Client.WaitFor("Panel_DungeonRes(Clone)/Label_ExpVal", 10).GetComponent<UILabel>();
         Client.Until(() => exp.text == "100", 5, "the dungeon's exp reward");
@@ -514,10 +514,12 @@ public class QuestTests
         });
     }
 
-    static void EnterDungeon(int id, int zone)
+    // A bonus dungeon from its mode's tile in the battle menu's bonus dungeons, with an entry of the day left.
+    static void EnterDungeon(string mode, int zone)
     {
-        PLAYER.GetDungeonInfo(id).Go(); // as its tile does once an entry is left (ListItem_BenefitDungeonItem.OnClickImg)
-        Client.Frames(2);
+        BattleMenu("Benefit");
+        Client.Click("Panel_BenefitDungeon(Clone)/" + mode);
+        Client.Click("Panel_BenefitDungeonItem(Clone)/ScrollView/Grid/ListItem_BenefitDungeonItem(Clone)");
         Client.Click("Panel_DungeonEntry(Clone)/Sprite_Enter");
         Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the dungeon");
     }
