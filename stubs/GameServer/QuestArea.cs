@@ -23,15 +23,18 @@ namespace GameServer
 
         // monster name -> its zone and spot (ZoneMonster), where auto-pathing to a kill target leads
         static readonly Dictionary<string, (int zone, float x, float y)> Monsters = new Dictionary<string, (int, float, float)> { { "Wolf", (4, 3, 6) } };
+        // bonus dungeon -> the currency counting its day's entries (32 gold, 31 exp, 33 treasure)
+        static readonly Dictionary<int, int> BonusCoins = new Dictionary<int, int> { { 6001, 32 }, { 7001, 31 }, { 8001, 33 } };
         static readonly int[] Jackpot = { 3, 4, 1 };
         const int FieldGate = 7101;
         readonly Action<object> send, sendAsIs;
         readonly Func<int, object> enterZone;
         readonly Func<int> startZone;
         readonly Dictionary<int, PKS_ZC_QUEST> held = new Dictionary<int, PKS_ZC_QUEST>();
+        readonly Dictionary<int, int> bonusLeft = new Dictionary<int, int> { { 32, 2 }, { 31, 2 }, { 33, 2 } }; // Stage MaxNumber
         readonly Dictionary<int, int> stars = new Dictionary<int, int> { { 6001, 3 } }; // the Gold Vault's boss beaten on an earlier day
         bool loaded;
-        int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3, wlEnter = 5, zone;
+        int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3, wlEnter = 5, zone, tower = 1; // tower: the day's tower entries (ConstConfig TowerRewardCount)
         string walkTo; // a monster auto-pathed to in another zone: the walk starts once that zone has loaded
 
         public QuestArea(Action<object> send, Func<int, object> enterZone, Func<int> startZone)
@@ -77,8 +80,10 @@ namespace GameServer
                 case PKS_CZ_MAP_LOADING_DONE loadingDone:
                     zone = loadingDone.mapId;
                     if (walkTo != null && Monsters[walkTo].zone == zone) Walk(walkTo);
-                    var counts = new PKS_ZC_Currencies(); // the day's world boss entry: the zone entry's currencies don't hold it
+                    var counts = new PKS_ZC_Currencies(); // the day's world boss and tower entries: the zone entry's currencies don't hold them
                     counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = 39, Count = 1 });
+                    counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = 37, Count = tower });
+                    foreach (var left in bonusLeft) counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = left.Key, Count = left.Value });
                     send(counts);
                     if (loadingDone.mapId == Scenes[22001]) // the world boss stands on its map
                     {
@@ -164,6 +169,8 @@ namespace GameServer
                     send(enter);
                     if (enter.Result != PKS_ZC_ENTER_DUNGEON.RESULT.SUCCESS) return true;
                     dungeon = m.DungeonId;
+                    if (dungeon == 23001 && tower > 0) tower--; // with none left the tower is still entered, for no reward
+                    if (BonusCoins.TryGetValue(dungeon, out int coin) && bonusLeft[coin] > 0) bonusLeft[coin]--;
                     send(enterZone(Scenes[m.DungeonId]));
                     return true;
                 case PKS_CZ_ADD_WONDERLAND_C_NUMBER m:

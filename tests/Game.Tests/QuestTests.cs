@@ -413,13 +413,13 @@ public class QuestTests
             Client.Until(() => VIPManager.Inst.VIPExp > had, 10, "the recharge credited");
         }
         const string Pass = "Widget_PassNow/Sprite_Pass";
-        EnterDungeon(7001, 2102); // its boss not beaten yet
+        EnterDungeon("Exp", 2102); // its boss not beaten yet
         Client.Click(Pass);
         Assert.Contains("Beat this dungeon's boss once", Client.Screen());
         Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
         Client.Click("Panel_MessageBox(Clone)/Button_Yes");
         Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null, 20, "the way back");
-        EnterDungeon(6001, 2101);
+        EnterDungeon("Gold", 2101);
         Client.Click(Pass);
         var exp = Client.WaitFor("Panel_DungeonRes(Clone)/Label_ExpVal", 10).GetComponent<UILabel>();
         Client.Until(() => exp.text == TEXT.LABEL("EXP") + "100", 5, "the dungeon's exp reward");
@@ -438,7 +438,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U8_the_tower_shows_its_wave_score_and_countdown()
+    public void U8_the_tower_shows_its_wave_score_and_countdown_and_once_its_entry_is_used_up_asks_before_entering()
     {
         TeamDungeon(23, "Tower of Trials", 2301, () =>
         {
@@ -446,12 +446,15 @@ public class QuestTests
             Assert.Equal("1/5", Client.WaitFor("Panel_Tower(Clone)/Label_Wave").GetComponent<UILabel>().text);
             Assert.Equal("100/100", Client.WaitFor("Panel_Tower(Clone)/Label_Score").GetComponent<UILabel>().text);
             Assert.NotEqual(string.Empty, Client.WaitFor("Panel_Tower(Clone)/Label_Time").GetComponent<UILabel>().text);
-        });
+        }, "1");
         Assert.False(UI.IsPanelVisible<Panel_Tower>());
+        // The day's one entry spent: the captain is asked first, and a No keeps the team in town.
+        TeamDungeon(23, "Tower of Trials", 0, null, "0", refuse: true);
     }
 
-    // A team dungeon of a grade: its dungeon's team list, a team of one created, its captain's entry, and the leave button back.
-    static void TeamDungeon(int grade, string name, int zone, System.Action inside)
+    // A team dungeon of a grade from the battle menu: its dungeon's team list, a team of one created, its captain's entry
+    // (or, refused, the No to its question), and the leave button back.
+    static void TeamDungeon(int grade, string name, int zone, System.Action inside, string entriesLeft = null, bool refuse = false)
     {
         Loaded();
         try
@@ -459,6 +462,7 @@ public class QuestTests
             BattleMenu("Team");
             Client.Click("Panel_TeamDungeon(Clone)/" + grade);
             Assert.Contains(name, Client.Screen("Panel_TeamDungeonItem(Clone)/ScrollView/Grid"));
+            if (entriesLeft != null) Assert.EndsWith(entriesLeft + "\"", Client.Screen("Panel_TeamDungeonItem(Clone)/Label_Rest").Trim());
             Client.Click("Panel_TeamDungeonItem(Clone)/ScrollView/Grid/ListItem_TeamDungeonItem(Clone)");
             Client.Until(() => UI.IsPanelVisible<Panel_TeamNormalDungeon>(), 5, "the team list");
             Client.Click("Panel_TeamNormalDungeon(Clone)/Create");
@@ -468,7 +472,15 @@ public class QuestTests
             // a notice comes on creating and a question on entering: the tower is entered anyway, a team dungeon without buying more.
             if (Player.ScreenText.Find("Panel_MessageBox(Clone)") != null) Client.Click("Panel_MessageBox(Clone)/Button_No");
             Client.Click("Panel_TeamNormalDungeon(Clone)/ScrollView/Grid/ListItem_DungeonTeam(Clone)/Sprite_Entry");
-            if (Player.ScreenText.Find("Panel_MessageBox(Clone)") != null) Client.Click("Panel_MessageBox(Clone)/Button_" + (grade == 23 ? "Yes" : "No"));
+            bool asked = Player.ScreenText.Find("Panel_MessageBox(Clone)") != null;
+            if (asked) Client.Click("Panel_MessageBox(Clone)/Button_" + (grade == 23 && !refuse ? "Yes" : "No"));
+            if (refuse)
+            {
+                Assert.True(asked);
+                Client.Frames(10);
+                Assert.Equal(2, Singleton<MapManager>.inst.zoneID);
+                return;
+            }
             Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the dungeon");
             inside();
             Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
@@ -515,10 +527,12 @@ public class QuestTests
         });
     }
 
-    static void EnterDungeon(int id, int zone)
+    // A bonus dungeon from its mode's tile in the battle menu's bonus dungeons, with an entry of the day left.
+    static void EnterDungeon(string mode, int zone)
     {
-        PLAYER.GetDungeonInfo(id).Go(); // as its tile does once an entry is left (ListItem_BenefitDungeonItem.OnClickImg)
-        Client.Frames(2);
+        BattleMenu("Benefit");
+        Client.Click("Panel_BenefitDungeon(Clone)/" + mode);
+        Client.Click("Panel_BenefitDungeonItem(Clone)/ScrollView/Grid/ListItem_BenefitDungeonItem(Clone)");
         Client.Click("Panel_DungeonEntry(Clone)/Sprite_Enter");
         Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the dungeon");
     }
@@ -550,14 +564,14 @@ public class QuestTests
     }
 
     // A single dungeon's entry panel, from its row on the battle menu's first page of single dungeons.
-    static void OpenEntry(int row)
+    internal static void OpenEntry(int row)
     {
         BattleMenu("Single");
         Client.Click("Panel_DungeonStage(Clone)/Dungeons/ScrollView/Table/ListItem_Dungeon(Clone)#" + row);
     }
 
     // The dungeon's result, once played, is tapped away, which leaves the dungeon.
-    static void LeaveResult()
+    internal static void LeaveResult()
     {
         Client.Until(() => UI.GetPanel<Panel_DungeonRes>().isFinish, 10, "the result played");
         Client.Click("Panel_DungeonRes(Clone)");
