@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using DataProperty;
 
@@ -913,6 +914,8 @@ public class Panel_Mount : IPanel
         petTreePanel.Init(this);
         
         ListItem_MountCard[] cardArray = cardListPanel.GetComponentsInChildren<ListItem_MountCard>();
+        // The prefab held the five paging cards.
+        if (cardArray.Length == 0) cardArray = new[] { 0, 1, 2, 3, 4 }.Select(i => UI.CreateListItem<ListItem_MountCard>(cardListPanel)).ToArray();
         checkMark = cardListPanel.Find("Sprite_CheckMark").GetComponent<UISprite>();
         rideBtn = mainPanel.Find("Sprite_RideBtn").GetComponent<UISprite>();
         foreach (var card in cardArray)

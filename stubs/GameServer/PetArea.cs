@@ -21,8 +21,6 @@ namespace GameServer
 
         readonly Action<object> send;
         readonly Func<int> level;
-        readonly Func<PKS_ZC_CHARACTER_INFO> me;   // the character's info, which a ride sends again with its mount
-        PKS_CZ_CHARACTER_MOVE at;                  // where the character last moved to
         readonly List<PKS_ZC_PET> pets = new List<PKS_ZC_PET>
         {
             new PKS_ZC_PET { Uid = 1, TypeId = 40012101, Level = 1, Stars = 1, EquipIndex = 0, DeadTime = "" },
@@ -72,9 +70,10 @@ namespace GameServer
         int fruitFree = 4;
         bool loaded;
 
-        public PetArea(Action<object> send, Func<int> level, Func<PKS_ZC_CHARACTER_INFO> me)
+        public PetArea(Action<object> send, Func<int> level)
         {
-            this.send = send; this.level = level; this.me = me;
+            this.send = send; this.level = level;
+            books[1] = new PKS_ZC_AbilityBook { positionid = 1, A1 = Roll(), A2 = Closed(), A3 = Closed() };   // the first book is on the shelf
         }
 
         static string Now() { return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); }
@@ -112,9 +111,6 @@ namespace GameServer
         {
             switch (req)
             {
-                case PKS_CZ_CHARACTER_MOVE m:
-                    at = m;
-                    return false;
                 case PKS_CZ_MAP_LOADING_DONE _:
                     if (loaded) { SendWisdom(); return false; }   // a zone entry's actor holds no currencies (as ItemsArea's coins)
                     loaded = true;
@@ -332,10 +328,6 @@ namespace GameServer
                         var update = new PKS_ZC_UPDATE_MOUNT_PET_LIST();
                         update.Pets.AddRange(mounts);
                         send(update);
-                        var rider = me();
-                        rider.dummyMount = equip == 0 ? m.TypeId : 0;
-                        if (at != null) { rider.posX = at.x; rider.posY = at.y; }
-                        send(rider);
                     }
                     send(new PKS_ZC_PET_MOUNTS { Result = mount != null ? PKS_ZC_PET_MOUNTS.RESULT.SUCCEED : PKS_ZC_PET_MOUNTS.RESULT.FAIL, TypeId = m.TypeId });
                     return true;
