@@ -13,50 +13,32 @@ public class PetTests
         Client.Frames(5);
     }
 
-    // The action menu's buttons are blank here, so the menu's own click handler is called with the button it names.
     static void Menu(string button)
     {
-        Widget_Action_new menu = UI.GetPanel<Panel_PlayerInfoSimple>().action;
-        typeof(Widget_Action_new).GetMethod("OnMenuClick", BindingFlags.NonPublic | BindingFlags.Instance)
-            .Invoke(menu, new object[] { menu.transform.Find(button).gameObject });
+        Client.Click("Widget_Action/" + button);
         Client.Frames(5);
-    }
-
-    static UIToggle[] Tabs(Component panel)
-    {
-        return (UIToggle[])panel.GetType().GetField("togAry", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
-    }
-
-    // The prefab's tab toggles are one group, each calling its page's handler (ShowPage1..4) on change, which a blank lacks.
-    static void WireTabs(Component panel, int group)
-    {
-        UIToggle[] tabs = Tabs(panel);
-        if (tabs.Length < 4)
-        {
-            var root = (Transform)panel.GetType().GetField("tabGroup", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
-            tabs = tabs.Concat(Enumerable.Range(tabs.Length, 4 - tabs.Length).Select(i => new GameObject("Tab" + i)).Select(t => { t.transform.parent = root; return t.AddComponent<UIToggle>(); })).ToArray();
-            panel.GetType().GetField("togAry", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(panel, tabs);
-        }
-        for (int i = 0; i < 4; i++)
-            if (tabs[i].group != group)
-            {
-                tabs[i].group = group;
-                tabs[i].onChange.Add(new EventDelegate((MonoBehaviour)panel, "ShowPage" + (i + 1)));
-            }
-    }
-
-    // The prefab's pages Page1..Page4 in order under PageGroup, as Panel_Pet's tab handlers take them by index (GetChild).
-    static void OrderPages(Component panel)
-    {
-        Transform pages = panel.transform.Find("PageGroup");
-        for (int i = 1; i <= 4; i++) pages.Find("Page" + i).SetSiblingIndex(i - 1);
     }
 
     // A click on the page's tab (index from 0).
     static void Page(Component panel, int index)
     {
-        Assert.True(UICamera.Click(Tabs(panel)[index].gameObject));
-        Client.Frames(2);
+        Client.Click(panel.name + (panel is Panel_Pet ? "/TabGroup/" : "/tabGroup/") + (index + 1));
+    }
+
+    // The pet panel's handbook button opens the pet tree (Panel_Mount); a node's click, its pets and books.
+    static Panel_PetTreeChildren Tree(int node)
+    {
+        PetPanel();
+        Client.Click("Panel_Pet(Clone)/Sprite_Handbook");
+        Client.Click("ListItem_PetTreeNode(Clone)#" + node);
+        return UI.GetPanel<Panel_PetTreeChildren>();
+    }
+
+    static void CloseTree()
+    {
+        UI.GetPanel<Panel_PetTreeChildren>().SetVisible(false);
+        UI.GetPanel<Panel_Mount>().SetVisible(false);
+        UI.GetPanel<Panel_Pet>().SetVisible(false);
     }
 
     static GameObject Under(Component root, string name)
@@ -70,18 +52,9 @@ public class PetTests
         Client.Frames(frames);
     }
 
-    // The pet menu button opens Panel_Pet (on its treasure page). The server's open day, which the local server list does not carry, is set first.
-    static void PetPanels()
-    {
-        ServerManager.Instance.CurServer.OpenTime = "2026-01-01 00:00:00";
-        WireTabs(UI.GetPanel<Panel_Pet>(), 11);
-        OrderPages(UI.GetPanel<Panel_Pet>());
-        WireTabs(UI.GetPanel<Panel_PetDetail>(), 12);
-    }
-
+    // The pet menu button opens Panel_Pet (on its treasure page).
     static Panel_Pet PetPanel()
     {
-        PetPanels();
         Menu("Sprite_Pet");
         return UI.GetPanel<Panel_Pet>();
     }
@@ -125,11 +98,14 @@ public class PetTests
     public void I1_I2_monster_cards_equip_all_and_unequip()
     {
         InZone();
-        // Panel_MonsterCardMain maps computed keys ("Type" + i, "Equip" + j) that a blank lacks, so its one-click button's handler is called here.
-        MonsterCardControl.EquipAll(null);
+        Menu("Sprite_MonsterList");
+        var cards = UI.GetPanel<Panel_MonsterCardMain>();
+        Assert.Equal(MonsterCardControl.monsterCardDic.Count, cards.OgreList.Count);
+        Client.Click("Panel_MonsterCardMain(Clone)/Sprite_OneEquip");
         Client.Until(() => MonsterCardControl.equipedList.Count(c => c != null) == 2);
         MonsterCardControl.equipedList.First(c => c != null).Unequip(null);
         Client.Until(() => MonsterCardControl.equipedList.Count(c => c != null) == 1);
+        cards.SetVisible(false);
     }
 
     [Fact]
@@ -155,10 +131,10 @@ public class PetTests
     }
 
     [Fact]
-    public void G5_G6_a_star_stone_raises_a_star_the_next_star_waits_for_two_and_rebirth_below_max_stars_is_refused()
+    public void G5_G6_a_star_stone_raises_a_star_the_next_waits_for_two_and_a_full_star_pet_is_reborn_but_not_one_below()
     {
         InZone();
-        PetInfoNew pet = PLAYER.GetPetByUid(3);
+        PetInfoNew pet = PLAYER.GetPetByUid(3), full = PLAYER.GetPetByUid(6);
         int stars = pet.Stars;
         var detail = Detail(pet);
         try
@@ -175,8 +151,17 @@ public class PetTests
             Page(detail, 3);
             Press(detail, "Sprite_Hatch", 20);
             Assert.Equal(40012101, pet.Id);
+            detail.SetVisible(false);
+
+            // All five stars: reborn as the next form, for a rebirth stone and a pet of its kind.
+            int pets = PLAYER.m_pet_list.Count;
+            detail = Detail(full);
+            Page(detail, 3);
+            Press(detail, "Sprite_Hatch");
+            Client.Until(() => full.Id == 40012102);
+            Assert.Equal(pets - 1, PLAYER.m_pet_list.Count);
         }
-        finally { detail.SetVisible(false); }
+        finally { detail.SetVisible(false); UI.GetPanel<Panel_Pet>().SetVisible(false); }
     }
 
     [Fact]
@@ -185,13 +170,11 @@ public class PetTests
         InZone();
         var panel = UI.GetPanel<Panel_PetBookChildren>();
         var book = (AbiltyBook)PetTree.AbilityBooks[1];
-        panel.OpenAbilityBook(book, null);
-        Client.Frames(2);
-        if (!book.IsHavaBook)
-        {
-            Press(panel, "Sprite_Open");
-            Client.Until(() => book.IsHavaBook);
-        }
+        // The first book is on the shelf of the pet tree.
+        Tree(1);
+        Client.Click("Panel_PetTreeChildren(Clone)/Sprite_BookShelf");
+        Client.Click("ListItem_PetBookShelfItem(Clone)#1");
+        Assert.True(panel.IsVisible());
         if (book.A2.Type == Message.Server.Game.Protocol.ZC.PKS_ZC_AbilityType.RESULT.IS_CLOSED)
         {
             Press(panel, "Sprite_Slot2");
@@ -205,6 +188,7 @@ public class PetTests
         Press(panel, "Sprite_Open", 20);
         Assert.False(locked.IsHavaBook);
         panel.SetVisible(false);
+        CloseTree();
     }
 
     [Fact]
@@ -261,9 +245,10 @@ public class PetTests
         {
             for (int day = 0; day < 2; day++)
             {
-                panel.Init(null, CurrenciesType.VirtueValue, 2);
-                panel.SetVisible(true);
-                Client.Frames(2);
+                // The get sheet of a pet not held (the wolf's), its virtue button.
+                Tree(2);
+                Client.Click("ListItem_PetHuanHua(Clone)#1");
+                Client.Click("Panel_PetTreeChildren(Clone)/Panel_PetGet/Sprite_AddVirtue");
                 if (day == 1 || !PetTree.IsGetEveryday)
                 {
                     Press(panel, "Sprite_Way1");
@@ -283,6 +268,7 @@ public class PetTests
         {
             rewards.SetVisible(false);
             panel.SetVisible(false);
+            CloseTree();
         }
     }
 
@@ -460,6 +446,11 @@ public class PetTests
         // Next comes the pet gift, tomorrow: the button shows the gift box, still locked.
         Assert.Equal(PLAYER.GiftMountMode.Lock, PLAYER.GiftPetGot);
         Assert.Equal("main_btn_box1", Under(bar, "Sprite_Mount").GetComponent<UISprite>().spriteName);
+        // Its click shows the pet to come.
+        Client.Click("Widget_Function/Sprite_Mount");
+        var detail = UI.GetPanel<Panel_ItemDetail>();
+        Assert.Equal("Little Dragon", Under(detail, "Label_Name").GetComponent<UILabel>().text);
+        detail.SetVisible(false);
     }
 
     [Fact]
@@ -521,12 +512,12 @@ public class PetTests
         }
     }
 
-    // Panel_MonsterCardMain, whose handbook button opens the handbook, has no opener in the program: the button's own call is made.
+    // The HUD's card button opens the cards, whose handbook button opens the handbook.
     static Panel_HandBook HandBook()
     {
-        var book = UI.SetVisiblePanel<Panel_HandBook>(true);
-        Client.Frames(2);
-        return book;
+        Menu("Sprite_MonsterList");
+        Client.Click("Panel_MonsterCardMain(Clone)/Sprite_HandBook");
+        return UI.GetPanel<Panel_HandBook>();
     }
 
     [Fact]
