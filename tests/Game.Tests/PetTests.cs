@@ -108,6 +108,29 @@ public class PetTests
         cards.SetVisible(false);
     }
 
+    // A server opened today (its open day is the server list's): the ten-crystal draw shows its discount for PetTreasureDay days, an older one the full price.
+    [Fact]
+    public void G8_the_ten_crystal_draw_is_discounted_on_a_new_server_only()
+    {
+        InZone();
+        ServerItem server = ServerManager.Instance.CurServer;
+        string opened = server.OpenTime;
+        try
+        {
+            server.OpenTime = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            // The ten-draw button's price label, as the panel maps it.
+            string Ten() => ((System.Collections.Generic.Dictionary<string, UILabel>)typeof(Panel_Pet).GetField("mLabels", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(UI.GetPanel<Panel_Pet>()))["2Buy10"].text;
+            string price = ((int)(PLAYER.CrystalCostTen * 0.9f)).ToString();
+            Page(PetPanel(), 0);
+            Assert.Equal(price, Ten());
+            UI.GetPanel<Panel_Pet>().SetVisible(false);
+            server.OpenTime = opened;
+            PetPanel();
+            Assert.NotEqual(price, Ten());
+        }
+        finally { server.OpenTime = opened; UI.GetPanel<Panel_Pet>().SetVisible(false); }
+    }
+
     [Fact]
     public void G8_G2_free_treasure_draw_gives_a_pet_and_a_fourth_pet_is_not_deployed()
     {
