@@ -614,7 +614,7 @@ public class PetTests
         return detail;
     }
 
-    // A card's detail, with its upgrade button, as Panel_MonsterCardMain's card click opens it (that panel has no opener in the program).
+    // A card's detail, with its upgrade button, as Panel_MonsterCardMain's card click opens it.
     static Panel_MonsterCardUpgrade Upgrade(IMonsterCard_ItemInfo card)
     {
         var detail = OgreDetail();
@@ -656,7 +656,7 @@ public class PetTests
         InZone();
         IPetInfo griffin = PetTree.Pets[50027400];
         Assert.False(griffin.IsHave);
-        // The pet tree page (in Panel_Mount) that holds the nodes has no opener in the program: the node's click is made.
+        // The node is shaded until the node before it holds a pet (the pony of H2), which another test may not have got yet: the node's click is made.
         var children = UI.GetPanel<Panel_PetTreeChildren>();
         var get = children.transform.Find("Panel_PetGet").GetComponent<Panel_PetGet>();
         Widgets<UISprite>(get, "mSprites", "Mat1", "Mat2", "Mat3");
@@ -693,7 +693,7 @@ public class PetTests
         IPetInfo colt = PetTree.Pets[50027500], steed = PetTree.Pets[50027501];
         Assert.True(colt.IsHave);
         Assert.False(steed.IsHave);
-        // The pet tree page (in Panel_Mount) that holds the nodes has no opener in the program: the node's click is made.
+        // The node is shaded until the node before it holds a pet (the griffin, got in the other G7 test, which may not have run yet): the node's click is made.
         var children = UI.GetPanel<Panel_PetTreeChildren>();
         var hatch = children.transform.Find("Panel_PetHatch").GetComponent<Panel_PetHatch>();
         children.Open(steed.PetNode);
