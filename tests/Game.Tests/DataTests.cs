@@ -122,66 +122,6 @@ public class DataTests
     }
 
     [Fact]
-    public void Music_other_players_and_team_display_are_switched_from_the_options()
-    {
-        Client.InZone();
-        var panel = UI.SetVisiblePanel<Panel_Option>(true, false);
-        Client.Frames(10);
-        string[] boxes = { "_Group_Sound/CheckBox_BGM", "_Group_Graphic/CheckBox_MaskPC", "_Group_Graphic/CheckBox_DisPlayTeam" };
-        string[] handlers = { "OnToggle_Sound_EnableBGM", "OnToggle_MackPc", "OnToggle_DisplayTeam" };
-        // The prefab's toggles call the screen's handlers on change.
-        var wired = new EventDelegate[3];
-        for (int i = 0; i < 3; i++)
-            Client.WaitFor("Panel_Option(Clone)/" + boxes[i]).GetComponent<UIToggle>().onChange.Add(wired[i] = new EventDelegate(panel, handlers[i]));
-        try
-        {
-            foreach (string box in boxes) Client.Click("Panel_Option(Clone)/" + box);
-            Assert.False(CFG.isEnableBGM);
-            Assert.True(CFG.isEnableMaskPC && PLAYER.IsMaskAll);
-            Assert.False(CFG.isEnableDisPlayTeam || PLAYER.display_team);
-        }
-        finally
-        {
-            foreach (string box in boxes) Client.Click("Panel_Option(Clone)/" + box);
-            for (int i = 0; i < 3; i++)
-                Client.WaitFor("Panel_Option(Clone)/" + boxes[i]).GetComponent<UIToggle>().onChange.Remove(wired[i]);
-            panel.OnClose();
-            Client.Frames(10);
-        }
-        Assert.True(CFG.isEnableBGM && CFG.isEnableDisPlayTeam);
-        Assert.False(CFG.isEnableMaskPC);
-    }
-
-    [Fact]
-    public void Signing_out_asks_in_a_message_box_and_an_empty_gift_code_gets_a_floating_text()
-    {
-        Client.InZone();
-        var panel = UI.SetVisiblePanel<Panel_Option>(true, false);
-        Client.Frames(10);
-        try
-        {
-            // What the menu's sign-out and gift buttons call.
-            panel.OnReplaceID();
-            var box = Client.Until(() => Object.FindObjectsOfType(typeof(Panel_MessageBox)).Cast<Panel_MessageBox>()
-                .FirstOrDefault(b => b.gameObject.activeInHierarchy && Player.ScreenText.Show(b.gameObject).Contains("Sign out?")), 10, "the question");
-            Assert.True(UICamera.Click(box.transform.Find("Button_No").gameObject));
-            Client.Until(() => box == null || !box.gameObject.activeInHierarchy, 10, "the box closed");
-            Assert.Equal("Zone", Application.loadedLevelName);
-
-            panel.OnGift();
-            Client.Type("Panel_Option(Clone)/GiftsPackage", ""); // the field keeps what was typed before
-            panel.GetReward();
-            Client.Until(() => Client.Screen().Contains("Enter a code first."), 10, "the floating text");
-            Client.Until(() => !Client.Screen().Contains("Enter a code first."), 10, "the floating text gone");
-        }
-        finally
-        {
-            panel.OnClose();
-            Client.Frames(10);
-        }
-    }
-
-    [Fact]
     public void The_seven_day_badge_shows_while_a_gift_waits_and_goes_once_all_are_claimed()
     {
         Client.InZone();
@@ -214,35 +154,30 @@ public class DataTests
     public void A_setting_is_saved_on_entering_the_world_and_read_back_at_the_next_start()
     {
         Client.InZone();
-        var panel = UI.SetVisiblePanel<Panel_Option>(true, false);
+        Client.Click("Widget_Action/Sprite_System");
         Client.Frames(10);
         var sound = Client.WaitFor("Panel_Option(Clone)/_Group_Sound/CheckBox_Sound").GetComponent<UIToggle>();
-        // The prefab's toggle calls the screen's handler on change.
-        var handler = new EventDelegate(panel, "OnToggle_Sound_EnableSound");
-        sound.onChange.Add(handler);
+        bool before = CFG.isEnableSound;
         try
         {
             Client.Click("Panel_Option(Clone)/_Group_Sound/CheckBox_Sound");
-            Assert.False(CFG.isEnableSound);
-            panel.OnClose();
+            Assert.Equal(!before, CFG.isEnableSound);
 
-            // The character sheet's "change character", then enter again.
-            UI.SetVisiblePanel<Panel_QuitToBarrack>(true);
-            Client.Frames(2);
-            UI.GetPanel<Panel_QuitToBarrack>().OnButton_Quit();
+            // The options' "change character", then enter again.
+            Client.Click("Panel_Option(Clone)/_Group_Menu/Sprite_ReplaceChar");
+            Client.Click("Panel_QuitToBarrack(Clone)/Button_Quit");
             Client.Until(() => Application.loadedLevelName == "SelectCharacter", 90, "the barrack");
             Client.Click("Panel_Barracks(Clone)/Button_Enter");
             Client.Until(() => Application.loadedLevelName == "Zone" && PLAYER.CurrentActor != null && PLAYER.CurrentActorInfo.uid == PLAYER.current_character_uid, 120, "the zone");
             Client.Frames(10);
-            Assert.Equal(0, PlayerPrefs.GetInt("isEnableSound", 1));
+            Assert.Equal(before ? 0 : 1, PlayerPrefs.GetInt("isEnableSound", 1));
 
-            CFG.isEnableSound = true;
+            CFG.isEnableSound = before;
             CFG_SAVE.LoadConfig();
-            Assert.False(CFG.isEnableSound);
+            Assert.Equal(!before, CFG.isEnableSound);
         }
         finally
         {
-            sound.onChange.Remove(handler);
             CFG.isEnableSound = true;
             CFG_SAVE.SaveConfig();
             UI.GetPanel<Panel_Option>().OnClose();

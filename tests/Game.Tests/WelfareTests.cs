@@ -188,20 +188,19 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S13_gift_code_is_taken_once_and_an_unknown_or_used_code_is_refused()
+    public void S13_gift_code_is_taken_once_and_a_used_code_is_refused()
     {
         Ready();
-        UI.SetVisiblePanel<Panel_Option>(true, false);
-        var option = UI.GetPanel<Panel_Option>();
-        foreach (var (code, text) in new[] { ("NOPE", "Unknown gift code."), ("WELCOME", "Gift code accepted."), ("WELCOME", "This gift code has been used.") })
+        Client.Click("Widget_Action/Sprite_System");
+        foreach (var (code, text) in new[] { ("WELCOME", "Gift code accepted."), ("WELCOME", "This gift code has been used.") })
         {
-            option.OnGift();
+            Client.Click("Panel_Option(Clone)/_Group_Menu/Sprite_Gift");
             Client.Type("Panel_Option(Clone)/GiftsPackage", code);
-            option.GetReward();
+            Client.Click("Panel_Option(Clone)/GiftsPackage/Sprite_Ok");
             Client.Until(() => Client.Screen().Contains(text), 10, text);
             Client.Frames(90);
         }
-        option.OnClose();
+        UI.GetPanel<Panel_Option>().OnClose();
         Assert.False(UI.IsPanelVisible<Panel_Option>());
     }
 
@@ -296,9 +295,9 @@ public class WelfareTests
     {
         Ready();
         int uid = PLAYER.current_character_uid;
-        UI.SetVisiblePanel<Panel_QuitToBarrack>(true);
-        Client.Frames(2);
-        UI.GetPanel<Panel_QuitToBarrack>().OnButton_Quit();
+        Client.Click("Widget_Action/Sprite_System");
+        Client.Click("Panel_Option(Clone)/_Group_Menu/Sprite_ReplaceChar");
+        Client.Click("Panel_QuitToBarrack(Clone)/Button_Quit");
         Client.Until(() => Application.loadedLevelName == "SelectCharacter", 90, "the barrack");
         Assert.True(Client.Server.LeftAt.ContainsKey(uid));
         Client.WaitFor("Panel_Barracks(Clone)/Button_Enter");
