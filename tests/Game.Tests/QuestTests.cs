@@ -125,6 +125,7 @@ public class QuestTests
                 Client.Until(() => PLAYER.IsAlreadyJoin && CampManager.CurCamp != null, 10, "the camp");
                 UI.SetVisiblePanel<Panel_CampSelect>(false, false);
             }
+            Client.Frames(30); // the boss's map settled: a test that opens the team list at once sometimes loses it
             UI.GetPanel<Panel_TeamDungeonItem>().SetVisible(true);
             UI.GetPanel<Panel_TeamDungeonItem>().Init(12); // as the boss's tile in Panel_TeamDungeon does (prefab art)
             Client.Click("Panel_TeamDungeonItem(Clone)/ScrollView/Grid/ListItem_TeamDungeonItem(Clone)");
