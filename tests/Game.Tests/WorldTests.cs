@@ -668,7 +668,9 @@ public class WorldTests
             Assert.Contains("Label_level: label \"Lv5\"", Client.Screen("Panel_PlayerInfoSimple(Clone)/Widget_Hud_Player"));
             Assert.True(PLAYER.GetSkillInfoByID(1103).IsLocked);
             Assert.Contains("First Aid", Client.Screen("Panel_SkillUnLock(Clone)"));
-            Assert.Contains("Sprite_MenuIcon: sprite main_btn_rank", Client.Screen("Panel_MenuUnLock(Clone)"));   // the function level 5 opens (Limit 107)
+            string unlock = Client.Screen("Panel_MenuUnLock(Clone)");
+            Assert.Contains("Sprite_MenuIcon: sprite main_btn_rank", unlock);   // the function level 5 opens (Limit 107)
+            Assert.Contains("\"Rankings\"", unlock);
             // The reveals end by unlocking the skill and closing themselves.
             Client.Until(() => !UI.IsPanelVisible<Panel_SkillUnLock>() && !UI.IsPanelVisible<Panel_MenuUnLock>(), 15, "the reveals' end");
             Assert.False(PLAYER.GetSkillInfoByID(1103).IsLocked);
