@@ -15,11 +15,12 @@ public class QuestTests
         Assert.Contains("Wolves at the Gate", Client.Screen("Widget_Quest"));
         Assert.Equal(2, Client.WaitFor("Panel_TreasureReward(Clone)/Grid").transform.childCount);
         Client.Click("Panel_TreasureReward(Clone)/Confirm");
-        // The wolves' quest leads to the field (ZoneMonster) and up to the wolf, where auto-hunt starts.
+        // The wolves' quest leads to the field (ZoneMonster); pressed there, up to the wolf, where auto-hunt starts.
         try
         {
             Client.Click("Grid/Widget_QuestItem(Clone)");
             WorldTests.Loaded(4);
+            Client.Click("Grid/Widget_QuestItem(Clone)");
             Client.Until(() => PLAYER.auto_hunt, 10, "the walk's end");
             Assert.True(PLAYER.CurrentActor.Pos.IsInSquareRange(PLAYER.autoDestination, 2d, 2d));
         }
