@@ -115,7 +115,8 @@ public class StartTests
         var guide = Client.WaitFor("GuideManager").GetComponent<GuideManager>();
         Client.Frames(45);
         // A guide starts on entering the zone; when none is left from then, as a function unlocks.
-        if (guide.CurGuideInfo == null) guide.CheckGuideTrigger(true);
+        // Tests before may have ended every guide with the taps that end its steps (the auto-hunt toggle, the sheet's tabs): they start again.
+        if (guide.CurGuideInfo == null) { PLAYER.GuideId = 0; guide.CheckGuideTrigger(true); }
         GuideInfo info = Client.Until(() => guide.CurGuideInfo, 10, "a guide");
         foreach (GuideStep step in info.Steps)
         {
