@@ -29,7 +29,10 @@ public class ListItem_StrongerCondition : MonoBehaviour
             return;
         mLabels["Name"].text = TEXT.LABEL(Info.Name);
         string tip = Info.Status == StrongerItemInfo.State.MinPass ? Info.PerfectTip : Info.Status == StrongerItemInfo.State.PerfectPass ? Info.AllPassTip : Info.MinTip;
-        mLabels["Tip"].text = string.Format(TEXT.LABEL(tip), Info.Status == StrongerItemInfo.State.MinPass ? Info.PerfectNum : Info.MinNum, Info.Status == StrongerItemInfo.State.MinPass ? Info.Perfect : Info.Min, Info.CurNum, Info.MinNum);
+        int level = Info.Status == StrongerItemInfo.State.MinPass ? Info.Perfect : Info.Min;
+        // A skill's tip takes the level alone, as its detail page (Panel_StrongerSkill) fills it.
+        mLabels["Tip"].text = Info.Name.StartsWith("Skill") ? string.Format(TEXT.LABEL(tip), level)
+            : string.Format(TEXT.LABEL(tip), Info.Status == StrongerItemInfo.State.MinPass ? Info.PerfectNum : Info.MinNum, level, Info.CurNum, Info.MinNum);
         mSprites["Pass"].enabled = Info.Status == StrongerItemInfo.State.PerfectPass;
     }
 

@@ -20,9 +20,15 @@ public class Panel_PetTree : MonoBehaviour
         Refresh();
     }
 
+    // A hidden tree is drawn again when it shows: its rows' widgets can't be found while it is inactive.
+    void OnEnable()
+    {
+        Refresh();
+    }
+
     public void Refresh()
     {
-        if (grid == null)
+        if (grid == null || !gameObject.activeInHierarchy)
             return;
         while (grid.transform.childCount > 0)
             DestroyImmediate(grid.transform.GetChild(0).gameObject);

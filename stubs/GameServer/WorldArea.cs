@@ -129,6 +129,7 @@ namespace GameServer
                 case PKS_CZ_ZONE_CHANGECHANNEL m: // the same zone again, on the channel chosen (each zone has two); the one he is on: nothing to do
                     send(new PKS_ZC_CHANGECHANNEL());
                     if (m.channel == channel) return true;
+                    channel = m.channel; // he is on it from now: a second ask before the load is nothing to do
                     var again = enterZone(zone);
                     again.channel = again.myself.info.channel = m.channel;
                     send(again);

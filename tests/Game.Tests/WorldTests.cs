@@ -320,7 +320,7 @@ public class WorldTests
             Client.Frames(2);
             Assert.True(panel.transform.Find("Skill").gameObject.activeSelf);
             Assert.False(panel.transform.Find("Equip").gameObject.activeSelf);
-            Assert.Contains("3 pieces at 5 or more", Client.Screen("Panel_Stronger(Clone)/Skill"));
+            Assert.Contains("Every skill at level 5 or more", Client.Screen("Panel_Stronger(Clone)/Skill"));
             Client.Click("Panel_Stronger(Clone)/Sprite_Close");
         }
         finally { UI.SetVisiblePanel<Panel_Stronger>(false); Client.Frames(2); }
