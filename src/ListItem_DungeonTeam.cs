@@ -90,6 +90,7 @@ public class ListItem_DungeonTeam : MonoBehaviour
 		mLabels = UI.GetUIElement<UILabel>(transform);
 		mSprites = UI.GetUIElement<UISprite>(transform);
 		grid = transform.Find("grid");
+		for (int n = 0; n < 4; n++) grid.GetChild(n); // the grid's four member slots (the prefab's)
 		
 		UIEventListener.Get(mSprites["Leave"].gameObject).onClick = OnClickLeave;
 		UIEventListener.Get(mSprites["Join"].gameObject).onClick = OnClickJoin;
