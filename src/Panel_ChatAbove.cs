@@ -14,6 +14,17 @@ public class Panel_ChatAbove : IPanel
             mChannelInfo = ChatManager.Inst.Dic[Type];
             base.OnInit();
         }
+
+        // A line sent in the notice channel is a horn message: the game server takes a horn (Card ItemType Speaker)
+        // from the bag and announces the line to everyone (NoticeManager shows it to the others).
+        protected override void SendMessage(MsgBaseItem item, YunvaIM.MsgBase msg)
+        {
+            YunvaIM.TextMsgData line = msg as YunvaIM.TextMsgData;
+            if (Type != DEF_CHAT.Type.Notice || line == null) { base.SendMessage(item, msg); return; }
+            ulong horn = 0;
+            foreach (Share.CardInfo card in PLAYER.inven.Values) if (card.ItemType == SUBTYPE_CARD.Speaker) horn = card.uid;
+            NET.GAME_REQ.Requeset_Speaker(line.text, horn, PLAYER.CurrentActorInfo.hudIcon);
+        }
     }
 
     public Action<bool> AutoPlayCB;

@@ -52,6 +52,7 @@ namespace GameServer
             new PKS_ZC_ITEM { uid = 106, type_id = 2101, pileNum = 3, equip_index = -1 },
             new PKS_ZC_ITEM { uid = 107, type_id = 2102, pileNum = 10, equip_index = -1 },
             new PKS_ZC_ITEM { uid = 108, type_id = 1003, pileNum = 1, equip_index = -1, Strengthen = Gear() },
+            new PKS_ZC_ITEM { uid = 109, type_id = 3201, pileNum = 2, equip_index = -1 }, // horns (Card ItemType 104)
         };
         // New gear: refine 0, one star, two empty gem slots (0).
         static PKS_ZC_ITEM_STRENGTHEN Gear() { var g = new PKS_ZC_ITEM_STRENGTHEN { StarLevel = 1 }; g.Mosaics.AddRange(new[] { 0, 0 }); return g; }
@@ -102,6 +103,14 @@ namespace GameServer
                     r.result = PKS_ZC_ENTER_ZONE.RESULT.TICKET;
                     send(r);
                     return true;
+                }
+                case PKS_CZ_USE_SPEAKER m: // a horn line takes a horn from the bag; SocialArea sends the line out
+                {
+                    var horn = Bag.Find(i => i.uid == m.itemUid && i.type_id == 3201);
+                    if (horn == null) { send(new PKS_ZC_USE_SPEAKER { result = 0 }); return true; }
+                    if (--horn.pileNum == 0) Bag.Remove(horn);
+                    Update(horn);
+                    return false;
                 }
                 case PKS_CZ_ENTER_WORLD _:
                     var unpaid = (PKS_ZC_VIP_RECHARGE)Wire.New(typeof(PKS_ZC_VIP_RECHARGE));
