@@ -170,7 +170,20 @@ public class GameManager : Singleton<GameManager>
         UI.SetVisiblePanel<Panel_DungeonResCard>(true, false);
     }
 
-    public void CheckTeamHelp() { }
+    // A team's call for help that has reached this player (PLAYER.isNeedTeamHelp, not in a team) is put to them
+    // once: yes joins that team as a helper (the game server knows whose call it answers), no ignores the call.
+    public void CheckTeamHelp()
+    {
+        if (!PLAYER.isNeedTeamHelp || TeamManager.InTeam) return;
+        PLAYER.isNeedTeamHelp = false;
+        UI.MessageBox_YesNo(TEXT.MESSAGE("TeamHelpAsk"), OnTeamHelpAnswer);
+    }
+
+    void OnTeamHelpAnswer(bool isYes)
+    {
+        if (isYes) TeamManager.AskJoinTeam(0, 0, true);
+        else NET.GAME_REQ.Request_IgnoreTeamHelp();
+    }
 
     // The Christmas seven days run while the server gives them days.
     public bool ChristmasActivityCheck()

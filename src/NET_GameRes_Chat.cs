@@ -221,6 +221,7 @@ public static partial class NET
         {
             PKS_ZC_NEED_TEAM_HELP msg = m_protocol.OnMessageParse<PKS_ZC_NEED_TEAM_HELP>(stream);
             PLAYER.isNeedTeamHelp = msg.step > 0;
+            Singleton<GameManager>.inst.CheckTeamHelp();
             return true;
         }
         #endregion

@@ -1,5 +1,6 @@
 // The teams published for the chosen team dungeon
-// (TeamManager.teamList, one ListItem_DungeonTeam each); create a team for it or publish or unpublish the own one.
+// (TeamManager.teamList, one ListItem_DungeonTeam each); create a team for it or publish or unpublish the own one,
+// or call for help (players in no team are asked to join it).
 using UnityEngine;
 
 public class Panel_TeamNormalDungeon : IPanel
@@ -14,6 +15,7 @@ public class Panel_TeamNormalDungeon : IPanel
         UIEventListener.Get(transform.Find("Create").gameObject).onClick = go => TeamManager.CreateTeam(TeamManager.TeamType, TeamManager.TeamType);
         UIEventListener.Get(transform.Find("Publish").gameObject).onClick = go => TeamManager.PublishTeam();
         UIEventListener.Get(transform.Find("Unpublish").gameObject).onClick = go => TeamManager.UnpublishTeam();
+        UIEventListener.Get(transform.Find("Help").gameObject).onClick = go => TeamManager.NeedHelp();
     }
 
     protected override void OnOpen()

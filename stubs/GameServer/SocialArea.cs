@@ -17,6 +17,8 @@ namespace GameServer
         // receiver -> sender -> received
         static readonly Dictionary<int, Dictionary<int, bool>> Hearts = new Dictionary<int, Dictionary<int, bool>>();
         static readonly Dictionary<int, Team> Teams = new Dictionary<int, Team>();
+        // helper -> the team whose call for help reached them
+        static readonly Dictionary<int, int> HelpCalls = new Dictionary<int, int>();
         static int nextTeam = 1;
 
         readonly Action<object> send;
@@ -224,9 +226,12 @@ namespace GameServer
                     Team jt = null;
                     if (m.teamID > 0) Teams.TryGetValue(m.teamID, out jt);
                     else if (m.memberUid > 0) jt = TeamOf(m.memberUid);
+                    else if (m.help && HelpCalls.TryGetValue(my, out int called)) Teams.TryGetValue(called, out jt);
                     int jr = jt == null ? 3 : jt.Members.Count >= 4 ? 6 : 1;
                     send(new PKS_ZC_JOIN_TEAM { result = jr });
-                    if (jr == 1) To(jt.Captain, new PKS_ZC_ASK_JOIN_TEAM { applyUid = my, applyName = me.charName, applyLevel = Math.Max(1, me.level) });
+                    // A helper answering the team's call joins at once; anyone else waits for the captain's answer.
+                    if (jr == 1 && m.help && HelpCalls.Remove(my)) Join(w, jt, my);
+                    else if (jr == 1) To(jt.Captain, new PKS_ZC_ASK_JOIN_TEAM { applyUid = my, applyName = me.charName, applyLevel = Math.Max(1, me.level) });
                     return true;
                 case PKS_CZ_ANSWER_JOIN_TEAM m:
                     var at = TeamOf(my);
@@ -236,6 +241,15 @@ namespace GameServer
                     if (!can) return true;
                     if (m.agree) Join(w, at, m.applyUid);
                     else To(m.applyUid, new PKS_ZC_ANSWER_ASK_JOIN_TEAM { captainName = me.charName });
+                    return true;
+                case PKS_CZ_NEED_TEAM_HELP m:
+                    // A team's call for help goes to every online player in no team.
+                    if (team != null)
+                        foreach (int u in new List<int>(Online.Keys))
+                            if (TeamOf(u) == null) { HelpCalls[u] = team.Id; To(u, new PKS_ZC_NEED_TEAM_HELP { step = m.step }); }
+                    return true;
+                case PKS_CZ_IGNORE_TEAM_HELP _:
+                    HelpCalls.Remove(my);
                     return true;
                 case PKS_CZ_QUIT_TEAM _:
                     var qt = TeamOf(my);
