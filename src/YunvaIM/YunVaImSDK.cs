@@ -1,6 +1,7 @@
 // Stand-in for the Yunva IM SDK's API object YunVaImSDK: builds the commands for the IM service
 // stand-in (stubs/Plugins/YunvaIM) and calls each request's callback once with its typed reply.
 // Recording and playback have no device here: a recording is a small file, playback ends at once.
+// A recording lasts as long as the engine's real time ran between start and stop (the frames of a held press).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,7 +12,7 @@ namespace YunvaIM
     {
         readonly Dictionary<ProtocolEnum, Queue<Action<object>>> pending = new Dictionary<ProtocolEnum, Queue<Action<object>>>();
         string recordPath;
-        DateTime recordStart;
+        float recordStart;
 
         public override void Init()
         {
@@ -128,13 +129,13 @@ namespace YunvaIM
         public void RecordStartRequest(string filePath)
         {
             recordPath = filePath;
-            recordStart = DateTime.Now;
+            recordStart = UnityEngine.Time.realtimeSinceStartup;
         }
 
         public void RecordStopRequest(Action<ImRecordStopResp> response, string ext = "")
         {
             Expect(ProtocolEnum.IM_RECORD_STOP_RESP, response);
-            uint ms = (uint)(DateTime.Now - recordStart).TotalMilliseconds;
+            uint ms = (uint)((UnityEngine.Time.realtimeSinceStartup - recordStart) * 1000);
             if (!string.IsNullOrEmpty(recordPath)) File.WriteAllBytes(recordPath, BitConverter.GetBytes(ms));
             YunVaImInterface.LocalReply(ProtocolEnum.IM_RECORD_SPEECHLIMIT_RESP, ImService.F(1, ms, 2, recordPath ?? "", 3, ext, 4, 0, 5, ""));
         }
