@@ -251,19 +251,6 @@ public class ChatTests
         Client.Until(() => Client.Screen("Widget_Chat/ScrollView").Contains("hi from " + other.Name), 10, "the line on the main screen");
     }
 
-    // The NGUI camera stand-in has clicks only: a touch held on the button for ms and released on it, as NGUI sends it.
-    static void Hold(string path, int ms)
-    {
-        GameObject button = Client.WaitFor(path);
-        UICamera.currentTouch.current = button;
-        button.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-        Thread.Sleep(ms);
-        Client.Frames(2);
-        UICamera.currentTouch.current = button;
-        button.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-        Client.Frames(10);
-    }
-
     static VoiceItem[] Voices() => UI.GetPanel<Panel_ChatAbove>().transform.Find("Channel_Map/Channel/Table").GetComponentsInChildren<VoiceItem>();
 
     [Fact]
@@ -276,11 +263,11 @@ public class ChatTests
         int rows = Voices().Length;
         const string voice = "Panel_ChatAbove(Clone)/InputModule/Sprite_Switch";
 
-        Hold(voice, 300);
+        Client.Hold(voice, 0);
         Client.Frames(10);
         Assert.Equal(rows, Voices().Length);
 
-        Hold(voice, 1200);
+        Client.Hold(voice, 2);
         Client.Until(() => Voices().Length == rows + 1, 10, "the voice row");
         Client.Until(() => peer.Heard(".amr"), 10, "the other player hearing it");
 
@@ -326,7 +313,7 @@ public class ChatTests
     {
         using var other = new Other();
         Client.InZone();
-        other.Send(new PKS_CZ_USE_SPEAKER { content = "hear ye", hardFace = "" });
+        other.Send(new PKS_CZ_USE_SPEAKER { content = "hear ye", hardFace = "", itemUid = 109 }); // a horn of the bag it starts with
         Assert.Equal(1, other.Get<PKS_ZC_USE_SPEAKER>().result);
         Client.Until(() => Client.Screen().Contains(other.Name + ": hear ye"), 10, "the banner");
 
@@ -335,6 +322,30 @@ public class ChatTests
         Assert.Contains("hear ye", Client.Screen("Panel_ChatAbove(Clone)/Channel_Notice"));
         Client.Click("Panel_ChatAbove(Clone)/Sprite_Close");
         Client.Until(() => !UI.IsPanelVisible<Panel_NoticeBelow>(), 10, "the banner going");
+    }
+
+    [Fact]
+    public void Horn_lines_typed_in_the_notice_channel_reach_the_other_player_until_the_horns_run_out_and_an_empty_one_is_refused()
+    {
+        using var other = new Other();
+        Client.InZone();
+        Client.Click("Widget_Chat/ScrollView");
+        Client.Click("Panel_ChatAbove(Clone)/Tabs/Notice");
+        Client.Click(ChatSend);
+        Client.Until(() => Toast("InputTip"), 10, "the empty refusal");
+        foreach (string line in new[] { "first horn", "second horn" })
+        {
+            Client.Type(ChatInput, line);
+            Client.Click(ChatSend);
+            while (!other.Get<PKS_ZC_ANNOUNCEMENT>().list.Contains(line)) { }
+            Assert.True(Toast("SpeakerSuccess"));
+        }
+        Assert.Contains("second horn", Client.Screen("Panel_ChatAbove(Clone)/Channel_Notice"));
+        Client.Type(ChatInput, "third horn"); // the bag's two horns are spent
+        Client.Click(ChatSend);
+        Client.Until(() => Toast("SpeakerFail"), 10, "the refusal");
+        Client.Click("Panel_ChatAbove(Clone)/Sprite_Close");
+        Client.Until(() => !UI.IsPanelVisible<Panel_NoticeBelow>(), 20, "the banner going");
     }
 
     [Fact]
@@ -525,6 +536,61 @@ public class ChatTests
             Assert.Null(TeamManager.myTeam);
             Assert.False(UI.GetPanel<Panel_PlayerInfoSimple>().IsTeamVisible());
             Assert.DoesNotContain(TeamManager.teamList, t => t.captainUid == Me);
+        }
+        finally { LeaveTeam(); }
+    }
+
+    [Fact]
+    public void A_published_team_of_two_is_listed_with_its_members_names()
+    {
+        using var other = new Other();
+        try
+        {
+            CreateTeam();
+            Joins(other);
+            Client.Until(() => Client.Screen(TeamRow).Contains("\"" + other.Name + "\""), 10, "the member's name");
+            Assert.Contains("\"Tester\"", Client.Screen(TeamRow));
+        }
+        finally { LeaveTeam(); }
+    }
+
+    [Fact]
+    public void Calls_for_help_bring_players_in_no_team_and_one_within_20_seconds_of_the_last_waits()
+    {
+        using var first = new Other();
+        using var second = new Other();
+        try
+        {
+            CreateTeam();
+            foreach (var helper in new[] { first, second })
+            {
+                Client.Click("Panel_TeamNormalDungeon(Clone)/Help");
+                Assert.True(Toast("TeamInviteSend"));
+                helper.Get<PKS_ZC_NEED_TEAM_HELP>();
+                helper.Send(new PKS_CZ_JOIN_TEAM { help = true });
+                Client.Until(() => TeamManager.myTeam.IsContainsMember(helper.Uid), 10, "the helper");
+                Client.Click("Panel_TeamNormalDungeon(Clone)/Help");
+                Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("TeamInviteTip").Split('{')[0]), 10, "the wait");
+                Client.Frames(600);
+            }
+        }
+        finally { LeaveTeam(); }
+    }
+
+    [Fact]
+    public void A_teams_call_for_help_is_ignored_and_the_next_one_answered_joins_us_to_that_team()
+    {
+        using var other = Captain();
+        try
+        {
+            other.Send(new PKS_CZ_NEED_TEAM_HELP { step = 1 });
+            Client.Click("Panel_MessageBox(Clone)/Button_No");
+            Client.Frames(15);
+            Assert.False(TeamManager.InTeam);
+            other.Send(new PKS_CZ_NEED_TEAM_HELP { step = 1 });
+            Client.Click("Panel_MessageBox(Clone)/Button_Yes");
+            Client.Until(() => TeamManager.InTeam, 10, "the team");
+            Assert.Equal(other.Uid, TeamManager.myTeam.captainUid);
         }
         finally { LeaveTeam(); }
     }
