@@ -313,8 +313,7 @@ public class StartTests
             Assert.Equal(2, Client.Server.Queue.Count);
             ahead.Close();
             Client.Until(() => Client.Server.Queue.Count == 1, 10, "the one ahead gone");
-            Client.Frames(10);
-            Assert.Equal(Place(1), label.text);
+            Client.Until(() => label.text == Place(1), 10, "the place moved up");
 
             // Confirm: back to the login.
             Client.Click("Panel_MessageWait(Clone)/Button_Yes");
