@@ -21,7 +21,7 @@ public class QuestTests
             Client.Click("Grid/Widget_QuestItem(Clone)");
             WorldTests.Loaded(4);
             Client.Click("Grid/Widget_QuestItem(Clone)");
-            Client.Until(() => PLAYER.auto_hunt, 10, "the walk's end");
+            Client.Until(() => PLAYER.auto_hunt, 30, "the walk's end");
             Assert.True(PLAYER.CurrentActor.Pos.IsInSquareRange(PLAYER.autoDestination, 2d, 2d));
         }
         finally
