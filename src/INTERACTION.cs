@@ -3,13 +3,18 @@
 public static class INTERACTION
 {
     /// <summary>"EMOTICON": the actor plays emoticon argInt; "ZoneMove" (a warp NPC's, NPC type ZoneMove): the zone move
-    /// panel opens with its zone list; any other message with a text shows that text.</summary>
+    /// panel opens with its zone list; the world boss's (its trigger tapped): its entry panel opens for it; any other message with a text shows that text.</summary>
     public static void OnInteraction(Actor interactor, string message, string argString, int argInt, float argFloat)
     {
         if (interactor != null && message == "EMOTICON")
             interactor.PlayEmoticon(argInt);
         else if (message == "ZoneMove")
             UI.SetVisiblePanel<Panel_ZoneMove>(true);
+        else if (interactor != null && interactor.Info.IsWorldBoss)
+        {
+            PLAYER.curTBDInfo = new TeamBossDungeon(interactor.npcData);
+            UI.SetVisiblePanel<Panel_WorldBossEntry>(true);
+        }
         else if (!string.IsNullOrEmpty(argString))
             UI.MessageLine(argString, false);
     }

@@ -26,7 +26,7 @@ namespace GameServer
         // bonus dungeon -> the currency counting its day's entries (32 gold, 31 exp, 33 treasure)
         static readonly Dictionary<int, int> BonusCoins = new Dictionary<int, int> { { 6001, 32 }, { 7001, 31 }, { 8001, 33 } };
         static readonly int[] Jackpot = { 3, 4, 1 };
-        const int FieldGate = 7101;
+        const int FieldGate = 7101, WorldBoss = 7001;
         readonly Action<object> send, sendAsIs;
         readonly Func<int, object> enterZone;
         readonly Func<int> startZone;
@@ -88,7 +88,7 @@ namespace GameServer
                     if (loadingDone.mapId == Scenes[22001]) // the world boss stands on its map
                     {
                         var boss = new PKS_ZC_NPC_APPEAR();
-                        boss.npcList.Add(new PKS_ZC_NPC_INFO { instance_id = 7001, npcName = "OrcWarlord", x = 5, y = 5 });
+                        boss.npcList.Add(new PKS_ZC_NPC_INFO { instance_id = WorldBoss, npcName = "OrcWarlord", x = 5, y = 5 });
                         send(boss);
                     }
                     if (loadingDone.mapId == startZone()) // the town's warps (NPC ZoneMove): to the field, one above the level, one to any zone
@@ -106,6 +106,9 @@ namespace GameServer
                     return true;
                 case PKS_CZ_CHARACTER_TRIGGER m when m.target_instance_id == FieldGate + 2: // the gate's zone list opens
                     send(new PKS_ZC_INTERACTION { sender_instance_id = m.target_instance_id, message = "ZoneMove" });
+                    return true;
+                case PKS_CZ_CHARACTER_TRIGGER m when m.target_instance_id == WorldBoss: // the boss's entry opens
+                    send(new PKS_ZC_INTERACTION { sender_instance_id = m.target_instance_id });
                     return true;
                 case PKS_CZ_CHARACTER_AUTOPATHFINDING m when m.targetType == 2 && Monsters.ContainsKey(m.targetName):
                     if (Monsters[m.targetName].zone == zone) Walk(m.targetName);

@@ -107,7 +107,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U9_the_world_boss_list_from_the_calendar_takes_the_player_to_the_bosss_map_where_a_tap_on_it_triggers_it()
+    public void U9_the_world_boss_list_from_the_calendar_takes_the_player_to_the_bosss_map_where_a_tap_on_it_opens_its_entry()
     {
         try
         {
@@ -118,7 +118,8 @@ public class QuestTests
             Assert.False(PLAYER.isEnterByTrigger); // each map entry clears it (CharacterManager.FaceToCamera)
             WorldTests.Tap(boss);
             Assert.Same(boss, PLAYER.CurrentActor.TargetActor);
-            Assert.True(PLAYER.isEnterByTrigger); // set by Request_Trigger (FrameWork_Zone.ProcessInput); no reply of it is read
+            Assert.True(PLAYER.isEnterByTrigger); // set by Request_Trigger (FrameWork_Zone.ProcessInput), whose reply opens the boss's entry
+            Client.Until(() => UI.IsPanelVisible<Panel_WorldBossEntry>(), 5, "the boss's entry");
         }
         finally { BackToTown(); }
     }
@@ -138,14 +139,18 @@ public class QuestTests
                 Client.Until(() => PLAYER.IsAlreadyJoin && CampManager.CurCamp != null, 10, "the camp");
                 UI.SetVisiblePanel<Panel_CampSelect>(false, false);
             }
-            Client.Frames(30); // the boss's map settled: a test that opens the team list at once sometimes loses it
+            WorldTests.Tap(Client.Until(() => CharacterManager.inst.GetActor(7001), 5, "the boss")); // its entry's checks refuse a player with no team
+            Client.Until(() => UI.IsPanelVisible<Panel_WorldBossEntry>(), 5, "the boss's entry");
+            Assert.Contains("Orc Warlord", Client.Screen("Panel_WorldBossEntry(Clone)"));
+            Client.Click("Panel_WorldBossEntry(Clone)/Sprite_Entry");
+            Assert.Contains(TEXT.MESSAGE("Team_FAIL_NO_TEAM"), Client.Screen());
             UI.GetPanel<Panel_TeamDungeonItem>().SetVisible(true);
-            UI.GetPanel<Panel_TeamDungeonItem>().Init(12); // as the boss's tile in Panel_TeamDungeon does (prefab art)
+            UI.GetPanel<Panel_TeamDungeonItem>().Init(12); // the boss's team list, as its tile in Panel_TeamDungeon does (prefab art)
             Client.Click("Panel_TeamDungeonItem(Clone)/ScrollView/Grid/ListItem_TeamDungeonItem(Clone)");
             Client.Until(() => UI.IsPanelVisible<Panel_TeamNormalDungeon>(), 5, "the team list");
             Client.Click("Panel_TeamNormalDungeon(Clone)/Create");
             Client.Until(() => TeamManager.IsCaptain, 5, "the own team");
-            Client.Click("Panel_TeamNormalDungeon(Clone)/ScrollView/Grid/ListItem_DungeonTeam(Clone)/Sprite_Entry");
+            Client.Click("Panel_WorldBossEntry(Clone)/Sprite_Entry");
             Client.Until(() => PLAYER.DungeonResMode == PLAYER.DungeonMode.TeamBoss, 5, "the boss's dungeon");
             Client.Until(() => Singleton<MapManager>.inst.zoneID == 3 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 20, "its map");
         }
@@ -176,6 +181,7 @@ public class QuestTests
     static void BackToTown()
     {
         UI.SetVisiblePanel<Panel_WorldBoss>(false);
+        UI.SetVisiblePanel<Panel_WorldBossEntry>(false);
         if (UI.IsPanelVisible<Panel_ActivityEntry>()) Client.Click("Panel_ActivityEntry(Clone)/Sprite_Close");
         if (Singleton<MapManager>.inst.zoneID != 2) NET.GAME_REQ.MoveZone(2, 0);
         Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 20, "the town");
