@@ -86,6 +86,11 @@ public class Panel_CampEnergy : IPanel
         materialRoot = transform.Find("MaterialGrid");
         detailPanel = transform.Find("DetailPanel").gameObject;
         togAry = transform.Find("TabGroup").GetComponentsInChildren<UIToggle>();
+        for (int i = 0; i < 4; i++) togAry[i].group = 42;   // one tab on at a time, as the prefab's group
+        EventDelegate.Add(togAry[0].onChange, ShowPage1);
+        EventDelegate.Add(togAry[1].onChange, ShowPage2);
+        EventDelegate.Add(togAry[2].onChange, ShowPage3);
+        EventDelegate.Add(togAry[3].onChange, ShowPage4);
         UIEventListener.Get(mSprites["Close"].gameObject).onClick = OnClickClose;
         UIEventListener.Get(mSprites["Energy"].gameObject).onClick = OnClickEnergy;
         UIEventListener.Get(mSprites["Info"].gameObject).onClick = OnInfoClick;

@@ -297,7 +297,6 @@ public class FamilyTests
         {
             var totem = CampManager.CurCamp.totemList[0];
             int before = totem.EnergyCnt;
-            UI.GetPanel<Panel_CampEnergy>().Init(totem, 0);   // what the first tab's toggle calls (ShowPage1): prefab wiring, not shipped
             Client.Click("Panel_Camp(Clone)/Camp/Energy");
             Assert.Contains(totem.NeedMaterial, m => m.type_id == 2901 && m.CurrentCount == 0);   // no totem shard held: the charge sends the player to get one instead
             Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
@@ -309,6 +308,14 @@ public class FamilyTests
             Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
             Client.Until(() => totem.EnergyCnt > before);
             Assert.Contains(":" + totem.EnergyCnt, Client.Screen("Panel_CampEnergy(Clone)/Label_EnergyCnt"));
+
+            var second = CampManager.CurCamp.totemList[1];   // the second tab's totem
+            before = second.EnergyCnt;
+            Client.Click("Panel_CampEnergy(Clone)/TabGroup/2");
+            Assert.Contains(second.Name, Client.Screen("Panel_CampEnergy(Clone)/Label_Name"));
+            foreach (var m in second.NeedMaterial) if (m.CurrentCount < m.CombineNeedCnt) m.pileNum = m.CombineNeedCnt;
+            Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
+            Client.Until(() => second.EnergyCnt > before);
         }
         finally
         {
