@@ -3,13 +3,16 @@
 public static class INTERACTION
 {
     /// <summary>"EMOTICON": the actor plays emoticon argInt; "ZoneMove" (a warp NPC's, NPC type ZoneMove): the zone move
-    /// panel opens with its zone list; any other message with a text shows that text.</summary>
+    /// panel opens with its zone list; "Priest" (the priest NPC's): the registry is asked for, whose answer opens the
+    /// priest's panel; any other message with a text shows that text.</summary>
     public static void OnInteraction(Actor interactor, string message, string argString, int argInt, float argFloat)
     {
         if (interactor != null && message == "EMOTICON")
             interactor.PlayEmoticon(argInt);
         else if (message == "ZoneMove")
             UI.SetVisiblePanel<Panel_ZoneMove>(true);
+        else if (message == DEF.MuShiName)
+            NET.GAME_REQ.Request_WeddingGoRegistry(1);
         else if (!string.IsNullOrEmpty(argString))
             UI.MessageLine(argString, false);
     }

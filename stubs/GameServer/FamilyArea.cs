@@ -28,8 +28,9 @@ namespace GameServer
         readonly Action<object> send;
         readonly Func<PKS_BC_CHARACTER_INFO> me;
         readonly Func<int, object> enterZone;
+        readonly Func<int> town;
 
-        public FamilyArea(Action<object> send, Func<PKS_BC_CHARACTER_INFO> me, Func<int, object> enterZone) { this.send = send; this.me = me; this.enterZone = enterZone; }
+        public FamilyArea(Action<object> send, Func<PKS_BC_CHARACTER_INFO> me, Func<int, object> enterZone, Func<int> town = null) { this.send = send; this.me = me; this.enterZone = enterZone; this.town = town; }
 
         public static int CampOf(int uid) => Camps.TryGetValue(uid, out int c) ? c : 0;
 
@@ -284,6 +285,18 @@ namespace GameServer
                     send(goods);
                     send(NotifyOf(my));   // a family notice: the HUD checks its camp buttons again (CHECK_FAMILY), the task now held
                     return false;
+                case PKS_CZ_MAP_LOADING_DONE m when town != null && m.mapId == town():   // the town's priest (NPC Priest)
+                    var priest = new PKS_ZC_NPC_INFOList();
+                    priest.npc_list.Add(new PKS_ZC_NPC_INFO { instance_id = Priest, npcName = "Priest", x = 6, y = 12 });
+                    send(priest);
+                    return false;
+                case PKS_CZ_CHARACTER_TRIGGER m when m.target_instance_id == Priest:   // talking to him: the registry (LOVER_GET_ENGAGEMENT)
+                    send(new PKS_ZC_INTERACTION { sender_instance_id = Priest, message = "Priest" });
+                    return true;
+                case PKS_CZ_LOVER_GET_ENGAGEMENT _:   // the priest registers those in a team; his panel checks the partner, the time and the pair
+                    bool teamed = SocialArea.InTeam(my);
+                    send(new PKS_ZC_LOVER_GET_ENGAGEMENT { uid = my, Result = teamed ? PKS_ZC_LOVER_GET_ENGAGEMENT.RESULT.SUCCESS : PKS_ZC_LOVER_GET_ENGAGEMENT.RESULT.FAIL, ErrorCode = PKS_ZC_LOVER_GET_ENGAGEMENT.ERRORCODE.ANOTHERERROR });
+                    return true;
                 case PKS_CZ_CHARACTER_COLLECT m when m.TargetId == Flag && FlagTasks.Contains(my):
                     var planted = new PKS_ZC_QUEST { quest_id = 30002, Tag = 7, is_complete = true, complete_count = 1, Daily = new PKS_ZC_QUEST_DAILY { Stars = 3 } };
                     send(planted);
@@ -393,6 +406,7 @@ namespace GameServer
             return new PKS_ZC_CAMP_CANDIDATES { Uid = uid, Name = c.charName, Job = Job(c), Power = 100, VoteCnt = Votes.TryGetValue(uid, out int v) ? v : 0, Family = f?.Name ?? "", Prestige = 0 };
         }
 
+        const int Priest = 7301;   // the town's priest
         const int Flag = 110101;   // the camp field's flag (Goods XianFengQ1)
         static readonly HashSet<int> FlagTasks = new HashSet<int>();   // who holds the day's flag task
 

@@ -39,6 +39,7 @@ namespace GameServer
         static HashSet<int> Set<T>(Dictionary<int, HashSet<int>> d, int uid) { if (!d.TryGetValue(uid, out var s)) d[uid] = s = new HashSet<int>(); return s; }
         static Dictionary<int, bool> HeartsOf(int uid) { if (!Hearts.TryGetValue(uid, out var h)) Hearts[uid] = h = new Dictionary<int, bool>(); return h; }
         static Team TeamOf(int uid) { foreach (var t in Teams.Values) if (t.Members.Contains(uid)) return t; return null; }
+        public static bool InTeam(int uid) => TeamOf(uid) != null;
 
         static PKS_BC_CHARACTER_INFO Info(World w, int uid)
         {

@@ -386,6 +386,9 @@ public class FamilyTests
     {
         EnsureCamp();
         var me = PLAYER.CurrentActorInfo;
+        TalkToPriest(false);   // alone: refused
+        Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("WeddingRegistryFail")));
+        Assert.False(UI.IsPanelVisible<Panel_WeddingPriestCheck>());
         using var partner = new Other("Partner", me.GetSex(me.jobID) == "M" ? "ChuXinW" : "ChuXinZ");
         partner.Send(new PKS_CZ_CREATE_TEAM { teamType = 1 });
         partner.Read<PKS_ZC_CREATE_TEAM>();
@@ -394,15 +397,15 @@ public class FamilyTests
         Client.Until(() => TeamManager.InTeam);
         try
         {
-            NET.GAME_REQ.Request_WeddingGoRegistry(1);   // what talking to the priest asks: that NPC's talk is not in the scripts
+            TalkToPriest();
             Client.Until(() => Client.Screen("Panel_WeddingPriestCheck(Clone)/Label_PartnerName").Contains(partner.Name));
             Client.Click("Panel_WeddingPriestCheck(Clone)/Sprite_Mask");   // closing drops any time chosen before
-            NET.GAME_REQ.Request_WeddingGoRegistry(1);
+            TalkToPriest();
             Client.Click("Panel_WeddingPriestCheck(Clone)/Sprite_Registry");   // no time chosen yet: refused
             Assert.Contains(TEXT.MESSAGE("WeddingTimeChooseFail"), Client.Screen());
             Assert.False(UI.IsPanelVisible<Panel_WeddingPriestCheck>());
 
-            NET.GAME_REQ.Request_WeddingGoRegistry(1);
+            TalkToPriest();
             Client.Click("Panel_WeddingPriestCheck(Clone)/Sprite_ChooseDate");
             Client.Click("Panel_MessageBoxInfo1(Clone)/Button_Yes");   // the first free time, 20:00
             Client.Until(() => Client.Screen("Panel_WeddingPriestCheck(Clone)/Label_Time").Contains("20:00"));
@@ -767,6 +770,13 @@ public class FamilyTests
             Assert.Null(Player.ScreenText.Find("Panel_WeddingTrumpet(Clone)"));
         }
         finally { LeaveHall(); }
+    }
+
+    // A tap on the town's priest (NPC Priest) opens his registry panel.
+    static void TalkToPriest(bool opens = true)
+    {
+        Client.Tap(Client.Until(() => Singleton<CharacterManager>.inst.GetActor(7301), 10, "the priest").name);
+        if (opens) Client.Until(() => UI.IsPanelVisible<Panel_WeddingPriestCheck>(), 10, "the priest's panel");
     }
 
     // The other player proposes, the player says yes, and the engaged player enters the wedding hall.
