@@ -13,7 +13,7 @@ namespace GameServer
     {
         class Family
         {
-            public int Id, Level = 1;
+            public int Id, Level = 1, Contribution;   // what its members' blessings earned
             public string Name, Declaration = "", Announcement = "";
             public Dictionary<int, int> Titles = new Dictionary<int, int>();   // uid -> title (1 leader .. 4 normal)
             public List<int> Applicants = new List<int>();
@@ -52,7 +52,7 @@ namespace GameServer
             return new PKS_ZC_FAMILY_SIMPLE_INFO
             {
                 fid = f.Id, familyName = f.Name, level = f.Level, mamberCount = f.Titles.Count, applied = f.Applicants.Contains(viewer),
-                declaration = f.Declaration, rank = f.Id, contribution = 0, weekContribution = 0, chiefUid = chief, chiefName = c.charName,
+                declaration = f.Declaration, rank = f.Id, contribution = f.Contribution, weekContribution = 0, chiefUid = chief, chiefName = c.charName,
                 chiefJob = Job(c), sort = f.Id, uid = chief,
             };
         }
@@ -74,8 +74,17 @@ namespace GameServer
             return new PKS_ZC_FAMILY_NOTIFY { fild = f?.Id ?? -1, title = f != null ? f.Titles[uid] : 0, level = f?.Level ?? 0, hasApplication = f != null && f.Applicants.Count > 0 && f.Titles[uid] <= 2 };
         }
 
-        /// <summary>A test's own call: the family's level, as contributions would raise it.</summary>
-        public static void SetLevel(int fid, int level) => Families[fid].Level = level;
+        // FamilyLevel's Contribution: the family's total at which each level rises to the next (the last rises no more).
+        static readonly int[] LevelUp = { 20, 60, 120, 200, 0 };
+
+        // What a member's blessing earns the family; each level its total reaches raises it, and its members hear of it.
+        static void Earn(Family f, int add)
+        {
+            f.Contribution += add;
+            int was = f.Level;
+            while (LevelUp[f.Level - 1] > 0 && f.Contribution >= LevelUp[f.Level - 1]) f.Level++;
+            if (f.Level != was) foreach (int u in f.Titles.Keys) Notify(u);
+        }
 
         void SendInfo(int my)
         {
@@ -87,7 +96,7 @@ namespace GameServer
                 send(list);
                 return;
             }
-            var d = new PKS_ZC_FAMILY_DETAIL_INFO { info = Simple(f, my), announcement = f.Announcement, nextLevelContribution = 1000 };
+            var d = new PKS_ZC_FAMILY_DETAIL_INFO { info = Simple(f, my), announcement = f.Announcement, nextLevelContribution = LevelUp[f.Level - 1] };
             foreach (var kv in f.Titles)
             {
                 d.memberList.Add(Member(kv.Key, kv.Value));
@@ -128,6 +137,7 @@ namespace GameServer
                     int b = m.useDiamond ? 3 : 2;
                     if (fam == null || k[b] == 0) { send(new PKS_ZC_FAMILY_BLESS()); return true; }
                     k[b]--; k[0] += add[b - 2];
+                    Earn(fam, add[b - 2]);
                     send(new PKS_ZC_FAMILY_BLESS { result = 1, contribution = add[b - 2] });
                     SendCoins(my);
                     return true;

@@ -675,11 +675,13 @@ public class FamilyTests
     [Fact]
     public void O12_a_level_three_family_enters_the_open_stage_of_its_dungeon_and_leaves()
     {
-        CreateFamily("Hazels");
+        using var member = Recruit("Hazel");
         int town = Singleton<MapManager>.inst.zoneID;
         try
         {
-            FamilyArea.SetLevel(FamilyManager.Inst.RealTimeFamilyId, 3);   // as contributions would raise it
+            foreach (bool diamond in new[] { false, false, false, true })   // 10, 10, 10, 30: FamilyLevel's 20 and 60
+                member.Send(new PKS_CZ_FAMILY_BLESS { useDiamond = diamond });
+            Client.Until(() => FamilyManager.Inst.RealTimeLevel == 3);
             CloseCamp();
             OpenFamilyPage();
             Client.Click("Panel_FamilyDetail(Clone)/Sprite_Home");
