@@ -128,6 +128,7 @@ public class Panel_ActivityEntry : IPanel
             List<EventDelegate> list = new List<EventDelegate>();
             list.Add(new EventDelegate(OnTogChanged));
             tog.onChange = list;
+            tog.group = 43;   // one tab on at a time, as the prefab's group
             idx++;
         }
         tabGroup.GetComponent<UIGrid>().Reposition();

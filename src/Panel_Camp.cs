@@ -1,4 +1,4 @@
-// The camp window. Tab 0 is the player's camp (name, title, prestige, totems, election, worship, fame), tab 1 the family page (the family list with search and create, or the player's own family).
+// The camp window. Tab 0 is the player's camp (name, title, prestige, totems, election, worship, fame, the switch), tab 1 the family page (the family list with search and create, or the player's own family).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -25,6 +25,7 @@ public class Panel_Camp : IPanel
         UIEventListener.Get(transform.Find("Camp/Vote").gameObject).onClick = delegate { CampManager.OpenElection(1); };
         UIEventListener.Get(transform.Find("Camp/Worship").gameObject).onClick = delegate { CampManager.OpenWorship(); };
         UIEventListener.Get(transform.Find("Camp/Celebrity").gameObject).onClick = delegate { CampManager.OpenCelebrity(); };
+        UIEventListener.Get(transform.Find("Camp/Change").gameObject).onClick = delegate { var select = UI.GetPanel<Panel_CampSelect>(); select.Init(false); select.SetVisible(true); };   // the switch: Panel_CampSelect's joined layout
         UIEventListener.Get(transform.Find("Family/List/Search/Button").gameObject).onClick = delegate { FamilyManager.Inst.Search(mSearchInput.value); };
         UIEventListener.Get(transform.Find("Family/List/Create").gameObject).onClick = OnCreateClick;
         UIEventListener.Get(transform.Find("Family/List/Refresh").gameObject).onClick = delegate { FamilyManager.Inst.Open(); };

@@ -115,12 +115,14 @@ namespace GameServer
             Online[my] = this;
             var fam = FamilyOf(my);
             if (first && fam != null) Notify(my);   // a family kept from an earlier session
+            if (first && CampOf(my) != 0) SendBuilds(my);
             switch (req)
             {
                 case PKS_CZ_JOININ_CAMP m:
                     int camp = m.CampId == 0 ? new Random().Next(1, 3) : m.CampId;
                     Camps[my] = camp;
                     send(new PKS_ZC_JOININ_CAMP { Result = camp == 1 || camp == 2, CampId = camp });
+                    SendBuilds(my);
                     return true;
                 case PKS_CZ_REPLACE_CAMP m:
                     var rep = new PKS_ZC_REPLACE_CAMP { CampId = m.CampId };
@@ -422,6 +424,7 @@ namespace GameServer
 
         static readonly Dictionary<int, int> Builds = new Dictionary<int, int>();   // uid -> camp build tasks left
         static readonly HashSet<int> Building = new HashSet<int>();   // who holds one
+        void SendBuilds(int uid) => send(new PKS_ZC_ACQUISITION_TASK { AcquisitionCount = Builds.TryGetValue(uid, out int left) ? left : 6 });   // the tasks left this week
 
         // uid -> family contribution, frozen contribution, gold and diamond blesses left today
         static readonly Dictionary<int, int[]> Coins = new Dictionary<int, int[]>();

@@ -572,7 +572,8 @@ public class FamilyTests
         EnsureCamp();
         try
         {
-            UI.GetPanel<Panel_CampBuild>().SetVisible(true);   // what the activity list's camp build entry does (ListItem_ActivityEntry, Type 3)
+            JoinActivity("Camp build");
+            Client.WaitFor("Panel_CampBuild(Clone)");
             if (QuestManager.campBuildQuest == null)
             {
                 Client.Click("Panel_CampBuild(Clone)/Accept");
@@ -580,7 +581,8 @@ public class FamilyTests
                 Assert.Equal(60001, QuestManager.campBuildQuest.ID);
                 Assert.Equal(5, CampManager.AcquisitionCount);
                 Assert.False(UI.IsPanelVisible<Panel_CampBuild>());
-                UI.GetPanel<Panel_CampBuild>().SetVisible(true);
+                Client.Click("Panel_ActivityEntry(Clone)/Sprite_Close");   // the list came back
+                JoinActivity("Camp build");
             }
             Assert.Contains("label \"" + CampManager.AcquisitionCount + "\"", Client.Screen("Panel_CampBuild(Clone)/Count"));
             Client.Click("Panel_CampBuild(Clone)/Accept");   // one task at a time: refused
@@ -589,8 +591,8 @@ public class FamilyTests
         }
         finally
         {
-            var p = UI.GetPanelExist<Panel_CampBuild>();
-            if (p != null && p.IsVisible()) p.SetVisible(false, false);
+            foreach (var p in new IPanel[] { UI.GetPanelExist<Panel_CampBuild>(), UI.GetPanelExist<Panel_ActivityEntry>() })
+                if (p != null && p.IsVisible()) { p.OnCloseEvent = null; p.SetVisible(false, false); }
             Client.Frames(2);
         }
     }
@@ -716,7 +718,7 @@ public class FamilyTests
         int town = Singleton<MapManager>.inst.zoneID;
         try
         {
-            UI.GetPanel<Panel_CampWarEntry>().SetVisible(true);   // what the activity list's camp war entry does (ListItem_ActivityEntry, Type 4)
+            JoinActivity("Camp battle");
             Client.Click("Panel_CampWarEntry(Clone)/Sprite_Entry");
             Client.Until(() => Singleton<MapManager>.inst.zoneID == 1102 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
             Client.Frames(10);
@@ -726,8 +728,20 @@ public class FamilyTests
         }
         finally
         {
+            var p = UI.GetPanelExist<Panel_ActivityEntry>();
+            if (p != null && p.IsVisible()) { p.OnCloseEvent = null; p.SetVisible(false, false); }
             BackTo(town);
         }
+    }
+
+    // The activity calendar's row of that name (tab 2), joined.
+    static void JoinActivity(string name)
+    {
+        Client.Click("Widget_Function/Sprite_Activity");
+        Client.Click("Panel_ActivityEntry(Clone)/TabGroup/2");
+        var row = Client.Until(() => Array.Find(Client.WaitFor("Panel_ActivityEntry(Clone)/ScrollView/grid").GetComponentsInChildren<ListItem_ActivityEntry>(),
+            r => r.transform.Find("Label_Name").GetComponent<UILabel>().text == name), 5, name);
+        Assert.True(UICamera.Click(row.transform.Find("Sprite_Join").gameObject));
     }
 
     [Fact]
@@ -816,7 +830,8 @@ public class FamilyTests
 
     static void SwitchCamp()
     {
-        var p = UI.GetPanel<Panel_CampSelect>(); p.Init(false); p.SetVisible(true);
+        OpenGuild();
+        Client.Click("Panel_Camp(Clone)/Camp/Change");
         Client.Click("Panel_CampSelect(Clone)/Sprite_Change");
         Client.Click(Box);
         if (Singleton<HonorBattleManager>.inst.InBattleTime) Client.Click(Box);   // the honour battle's warning comes first
