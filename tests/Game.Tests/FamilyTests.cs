@@ -127,14 +127,20 @@ public class FamilyTests
     }
 
     [Fact]
-    public void O5_the_leader_makes_a_member_second()
+    public void O5_the_leader_makes_one_member_second_and_another_elite()
     {
         using var other = Recruit("Helper");
+        using var third = Join(new Other("Keeper"));
         OpenMember(other.Name);
         Client.Click("Panel_FamilyMemOp(Clone)/Sprite_Job");
         Client.Click("Panel_FamilyJobOp(Clone)/Sprite_Second");
         Client.Until(() => FamilyManager.Inst.CurInfo.MemDic[other.Uid].JobType == FamilyMemberInfo.Type.Second);
-        Assert.Contains(other.Name, Client.Screen("Panel_FamilyDetail(Clone)"));
+        OpenMember(third.Name);
+        Client.Click("Panel_FamilyMemOp(Clone)/Sprite_Job");
+        Client.Click("Panel_FamilyJobOp(Clone)/Sprite_Elite");
+        Client.Until(() => FamilyManager.Inst.CurInfo.MemDic[third.Uid].JobType == FamilyMemberInfo.Type.Elite);
+        Assert.Equal(FamilyMemberInfo.Type.Second, FamilyManager.Inst.CurInfo.MemDic[other.Uid].JobType);
+        Assert.Contains(third.Name, Client.Screen("Panel_FamilyDetail(Clone)"));
         LeaveFamily();
     }
 
@@ -895,7 +901,12 @@ public class FamilyTests
     static Other Recruit(string name)
     {
         CreateFamily(name.Substring(0, 4) + "s");
-        var other = new Other(name);
+        return Join(new Other(name));
+    }
+
+    // Another player applies to the player's family and is accepted.
+    static Other Join(Other other)
+    {
         other.Send(new PKS_CZ_JOIN_FAMILY { fid = FamilyManager.Inst.RealTimeFamilyId });
         other.Read<PKS_ZC_JOIN_FAMILY>();
         FamilyManager.Inst.SendAcceptMsg(other.Uid);
