@@ -126,7 +126,9 @@ public class Panel_Camp : IPanel
         if (CampManager.CurCamp == null)
             return;
         SetVisible(false, false);
-        UI.GetPanel<Panel_CampEnergy>().SetVisible(true);
+        Panel_CampEnergy energy = UI.GetPanel<Panel_CampEnergy>();
+        energy.Init(CampManager.CurCamp.totemList[0], 0);   // the first totem; its tab's toggle starts on the panel's first frame
+        energy.SetVisible(true);
     }
 
     public void UpdateTabRed(string tab, bool enable)
