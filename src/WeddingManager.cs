@@ -224,9 +224,16 @@ public class WeddingManager
         panel.SetVisible(true, false);
     }
 
-    public void ShowWeddingStartNotify()
+    /// <summary>The ceremony begins: the two parties pick the host gift of its first stage (the groom's or the bride's list).</summary>
+    public void ShowWeddingStartNotify(int uid1, int uid2)
     {
         UI.FloatingBox(TEXT.MESSAGE("WeddingStart"), 100, default(Color));
+        if (PLAYER.current_character_uid != uid1 && PLAYER.current_character_uid != uid2)
+            return;
+        var info = PLAYER.CurrentActorInfo;
+        Panel_WeddingSelectHostItem panel = UI.GetPanel<Panel_WeddingSelectHostItem>();
+        panel.Init(info.GetSex(info.jobID) == "M", 1);
+        panel.SetVisible(true);
     }
 
     public void AddToBarrageQueue(string name, string msg, int camp, int frame)

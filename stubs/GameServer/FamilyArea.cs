@@ -297,6 +297,9 @@ namespace GameServer
                     send(goods);
                     send(NotifyOf(my));   // a family notice: the HUD checks its camp buttons again (CHECK_FAMILY), the task now held
                     return false;
+                case PKS_CZ_MAP_LOADING_DONE m when m.mapId == 1201 && Engaged.ContainsKey(my):   // in the hall the ceremony begins: the parties pick host gifts
+                    send(new PKS_ZC_LOVER_NOTIFY_PARTIES { Uid1 = my, Name1 = c.charName, Uid2 = Engaged[my], Name2 = Info(Engaged[my]).charName });
+                    return false;
                 case PKS_CZ_MAP_LOADING_DONE m when town != null && m.mapId == town():   // the town's priest (NPC Priest)
                     var priest = new PKS_ZC_NPC_INFOList();
                     priest.npc_list.Add(new PKS_ZC_NPC_INFO { instance_id = Priest, npcName = "Priest", x = 6, y = 12 });
@@ -356,6 +359,13 @@ namespace GameServer
                     return true;
                 case PKS_CZ_LOVER_USE_WEDDINGSPEAKER _:
                     send(new PKS_ZC_LOVER_USE_WEDDINGSPEAKER { result = Engaged.ContainsKey(my) ? 1 : 79 });
+                    return true;
+                case PKS_CZ_LOVER_SELECT m when Engaged.TryGetValue(my, out int host):   // a host gift (WeddingConfig's HostGiftCost1), told to the couple; its diamonds are not taken here
+                    int[] giftCost = { 10, 20, 50 };
+                    Gifts[my] = (Gifts.TryGetValue(my, out int given) ? given : 0) + giftCost[Math.Clamp(m.SelectIndex, 0, 2)];
+                    var pick = new PKS_ZC_LOVER_SELECT { Uid = my, Name = c.charName, Identity = 1, State = 1, SelectIndex = m.SelectIndex, Camp = CampOf(my), TotalDiamond = Gifts[my] };
+                    send(pick);
+                    To(host, pick);
                     return true;
                 case PKS_CZ_LOVER_SEND_BULLET_SCREEN m:   // to the couple
                     var line = new PKS_ZC_LOVER_SEND_BULLET_SCREEN { Name = c.charName, BulletScreen = m.BulletScreen, Camp = CampOf(my) };
@@ -444,6 +454,7 @@ namespace GameServer
         }
 
         static readonly Dictionary<int, int> Engaged = new Dictionary<int, int>();   // uid -> lover
+        static readonly Dictionary<int, int> Gifts = new Dictionary<int, int>();   // uid -> diamonds of the host gifts chosen
 
         // the one asked -> the one asking
         static readonly Dictionary<int, int> Proposals = new Dictionary<int, int>();

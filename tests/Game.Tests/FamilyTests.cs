@@ -801,6 +801,30 @@ public class FamilyTests
         if (opens) Client.Until(() => UI.IsPanelVisible<Panel_WeddingPriestCheck>(), 10, "the priest's panel");
     }
 
+    [Fact]
+    public void W4_when_the_ceremony_begins_the_host_picks_a_gift_his_diamonds_pay_for()
+    {
+        using var spouse = EnterHall("Spouse");
+        try
+        {
+            const string P = "Panel_WeddingSelectHostItem(Clone)/";
+            var me = PLAYER.CurrentActorInfo;
+            var gifts = me.GetSex(me.jobID) == "M" ? WeddingManager.inst.GetGroomGiftList(1) : WeddingManager.inst.GetBrideGiftList(1);
+            Assert.Contains("\"" + gifts[0] + "\"", Client.Screen(P + "Label_Name1"));
+            Assert.Contains("10", Client.Screen(P + "Label_Cost0"));   // WeddingConfig's HostGiftCost1 (red where the diamonds fall short)
+            PLAYER.CurrentActorInfo.currencies[CurrenciesType.Diamond] = 5;
+            Client.Click(P + "Sprite_bg0/1");   // the first gift
+            Client.Click(P + "Sprite_Sure");   // refused: the window stays
+            Assert.Contains(TEXT.LABEL("DiamondNotEnough"), Client.Screen());
+            PLAYER.CurrentActorInfo.currencies[CurrenciesType.Diamond] = 10;
+            Client.Click(P + "Sprite_Sure");
+            Assert.Equal(0, spouse.Read<PKS_ZC_LOVER_SELECT>().SelectIndex);
+            Client.Until(() => WeddingManager.inst.rewardDiamond == 10);
+            Assert.False(UI.IsPanelVisible<Panel_WeddingSelectHostItem>());
+        }
+        finally { LeaveHall(); }
+    }
+
     // The other player proposes, the player says yes, and the engaged player enters the wedding hall.
     static Other EnterHall(string name)
     {
@@ -817,6 +841,7 @@ public class FamilyTests
 
     static void LeaveHall()
     {
+        UI.GetPanelExist<Panel_WeddingSelectHostItem>()?.Close();
         foreach (var p in new IPanel[] { UI.GetPanelExist<Panel_WeddingTrumpet>(), UI.GetPanelExist<Panel_MessageBox>() })
             if (p != null && p.IsVisible()) p.SetVisible(false, false);
         if (Singleton<MapManager>.inst.zoneID == 1201) PLAYER.SendDungeonLeave();
