@@ -419,7 +419,7 @@ public class WorldTests
             PLAYER.CurrentActor.OnDead();
             Client.Frames(2);
             Assert.True(UI.IsPanelVisible<Panel_Dead>());
-            PLAYER.Currrencise[CurrenciesType.Diamond] = 0;   // none held (a red packet opened before may have paid some)
+            Assert.Equal(0, PLAYER.Currrencise[CurrenciesType.Diamond]);
             Client.Click("Panel_Dead(Clone)/Sprite_Revive");
             Assert.Contains("Not enough diamonds.", Client.Screen("Panel_MessageBox(Clone)"));
             Client.Click("Panel_MessageBox(Clone)/Button_No");
