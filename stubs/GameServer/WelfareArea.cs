@@ -46,13 +46,9 @@ namespace GameServer
         readonly string poolOpen = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
         bool loaded, codeUsed, activities;
 
-        readonly Func<int, int, bool> earn;   // (coin, count): a prize paid into the currencies, a cost taken (false: too few held)
-        // The red-packet wall's prizes by star (RedPacket rows 1-3): 100 gold, 10 diamonds, 50 diamonds.
-        static readonly int[][] RedPrizes = { null, new[] { 3, 100 }, new[] { 1, 10 }, new[] { 1, 50 } };
-
-        public WelfareArea(Action<object> send, Func<PKS_BC_CHARACTER_INFO> character, World world, Func<int, int, bool> earn = null)
+        public WelfareArea(Action<object> send, Func<PKS_BC_CHARACTER_INFO> character, World world)
         {
-            this.send = send; this.character = character; this.world = world; this.earn = earn;
+            this.send = send; this.character = character; this.world = world;
         }
 
         int level() => character().level;
@@ -143,13 +139,11 @@ namespace GameServer
                     send(christmas); return true;
                 case PKS_CZ_GET_REDPACKET_WALL m:
                     var open = new PKS_ZC_GET_REDPACKET_WALL { Result = PKS_ZC_GET_REDPACKET_WALL.RESULT.ERROR };
-                    int opened = Array.FindAll(stars, x => x > 0).Length;   // each open costs WelfareConfig's RedPackCost (10 diamonds) times those opened
-                    if (m.index >= 0 && m.index < RedPacks && stars[m.index] == 0 && redDaily < RedPackDaily && (earn == null || earn(1, -10 * opened)))
+                    if (m.index >= 0 && m.index < RedPacks && stars[m.index] == 0 && redDaily < RedPackDaily)
                     {
                         stars[m.index] = random.Next(1, 4);
                         redDaily++; redHistory++;
                         open.Result = PKS_ZC_GET_REDPACKET_WALL.RESULT.SUCCESS;
-                        earn?.Invoke(RedPrizes[stars[m.index]][0], RedPrizes[stars[m.index]][1]);
                     }
                     open.Info = Wall();
                     send(open); return true;

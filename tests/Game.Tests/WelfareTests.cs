@@ -97,14 +97,10 @@ public class WelfareTests
         {
             if (RedPackManager.OpenedCount > 0) Client.Click(Welfare + "/RedPackView/Sprite_Reset");
             Client.Until(() => RedPackManager.OpenedCount == 0);
-            int gold = PLAYER.Currrencise[CurrenciesType.Gold];
             ClickOn(Pack(0));
             ClickOn(BoxWith("for free").Find("Button_Yes").gameObject);
             Client.Until(() => RedPackManager.OpenedCount == 1);
-            int star = RedPackManager.packList[0].star;
-            Assert.Equal("open" + star, Pack(0).GetComponent<UISprite>().spriteName);
-            Client.Until(() => star == 1 ? PLAYER.Currrencise[CurrenciesType.Gold] >= gold + 100 : PLAYER.Currrencise[CurrenciesType.Diamond] >= (star == 2 ? 10 : 50));   // the prize (RedPacket) reaches the currencies
-            PLAYER.Currrencise[CurrenciesType.Diamond] = 0;
+            Assert.Equal("open" + RedPackManager.packList[0].star, Pack(0).GetComponent<UISprite>().spriteName);
             ClickOn(Pack(1));
             ClickOn(BoxWith("for 10 Diamond").Find("Button_Yes").gameObject);
             ClickOn(BoxWith("Not enough diamonds").Find("Button_No").gameObject);
