@@ -13,7 +13,7 @@ namespace GameServer
     {
         class Family
         {
-            public int Id, Level = 1;
+            public int Id, Level = 1, Contribution;   // what its members' blessings earned
             public string Name, Declaration = "", Announcement = "";
             public Dictionary<int, int> Titles = new Dictionary<int, int>();   // uid -> title (1 leader .. 4 normal)
             public List<int> Applicants = new List<int>();
@@ -28,8 +28,9 @@ namespace GameServer
         readonly Action<object> send;
         readonly Func<PKS_BC_CHARACTER_INFO> me;
         readonly Func<int, object> enterZone;
+        readonly Func<int> town;
 
-        public FamilyArea(Action<object> send, Func<PKS_BC_CHARACTER_INFO> me, Func<int, object> enterZone) { this.send = send; this.me = me; this.enterZone = enterZone; }
+        public FamilyArea(Action<object> send, Func<PKS_BC_CHARACTER_INFO> me, Func<int, object> enterZone, Func<int> town = null) { this.send = send; this.me = me; this.enterZone = enterZone; this.town = town; }
 
         public static int CampOf(int uid) => Camps.TryGetValue(uid, out int c) ? c : 0;
 
@@ -51,7 +52,7 @@ namespace GameServer
             return new PKS_ZC_FAMILY_SIMPLE_INFO
             {
                 fid = f.Id, familyName = f.Name, level = f.Level, mamberCount = f.Titles.Count, applied = f.Applicants.Contains(viewer),
-                declaration = f.Declaration, rank = f.Id, contribution = 0, weekContribution = 0, chiefUid = chief, chiefName = c.charName,
+                declaration = f.Declaration, rank = f.Id, contribution = f.Contribution, weekContribution = 0, chiefUid = chief, chiefName = c.charName,
                 chiefJob = Job(c), sort = f.Id, uid = chief,
             };
         }
@@ -73,8 +74,17 @@ namespace GameServer
             return new PKS_ZC_FAMILY_NOTIFY { fild = f?.Id ?? -1, title = f != null ? f.Titles[uid] : 0, level = f?.Level ?? 0, hasApplication = f != null && f.Applicants.Count > 0 && f.Titles[uid] <= 2 };
         }
 
-        /// <summary>A test's own call: the family's level, as contributions would raise it.</summary>
-        public static void SetLevel(int fid, int level) => Families[fid].Level = level;
+        // FamilyLevel's Contribution: the family's total at which each level rises to the next (the last rises no more).
+        static readonly int[] LevelUp = { 20, 60, 120, 200, 0 };
+
+        // What a member's blessing earns the family; each level its total reaches raises it, and its members hear of it.
+        static void Earn(Family f, int add)
+        {
+            f.Contribution += add;
+            int was = f.Level;
+            while (LevelUp[f.Level - 1] > 0 && f.Contribution >= LevelUp[f.Level - 1]) f.Level++;
+            if (f.Level != was) foreach (int u in f.Titles.Keys) Notify(u);
+        }
 
         void SendInfo(int my)
         {
@@ -86,7 +96,7 @@ namespace GameServer
                 send(list);
                 return;
             }
-            var d = new PKS_ZC_FAMILY_DETAIL_INFO { info = Simple(f, my), announcement = f.Announcement, nextLevelContribution = 1000 };
+            var d = new PKS_ZC_FAMILY_DETAIL_INFO { info = Simple(f, my), announcement = f.Announcement, nextLevelContribution = LevelUp[f.Level - 1] };
             foreach (var kv in f.Titles)
             {
                 d.memberList.Add(Member(kv.Key, kv.Value));
@@ -105,12 +115,14 @@ namespace GameServer
             Online[my] = this;
             var fam = FamilyOf(my);
             if (first && fam != null) Notify(my);   // a family kept from an earlier session
+            if (first && CampOf(my) != 0) SendBuilds(my);
             switch (req)
             {
                 case PKS_CZ_JOININ_CAMP m:
                     int camp = m.CampId == 0 ? new Random().Next(1, 3) : m.CampId;
                     Camps[my] = camp;
                     send(new PKS_ZC_JOININ_CAMP { Result = camp == 1 || camp == 2, CampId = camp });
+                    SendBuilds(my);
                     return true;
                 case PKS_CZ_REPLACE_CAMP m:
                     var rep = new PKS_ZC_REPLACE_CAMP { CampId = m.CampId };
@@ -127,6 +139,7 @@ namespace GameServer
                     int b = m.useDiamond ? 3 : 2;
                     if (fam == null || k[b] == 0) { send(new PKS_ZC_FAMILY_BLESS()); return true; }
                     k[b]--; k[0] += add[b - 2];
+                    Earn(fam, add[b - 2]);
                     send(new PKS_ZC_FAMILY_BLESS { result = 1, contribution = add[b - 2] });
                     SendCoins(my);
                     return true;
@@ -284,6 +297,21 @@ namespace GameServer
                     send(goods);
                     send(NotifyOf(my));   // a family notice: the HUD checks its camp buttons again (CHECK_FAMILY), the task now held
                     return false;
+                case PKS_CZ_MAP_LOADING_DONE m when m.mapId == 1201 && Engaged.ContainsKey(my):   // in the hall the ceremony begins: the parties pick host gifts
+                    send(new PKS_ZC_LOVER_NOTIFY_PARTIES { Uid1 = my, Name1 = c.charName, Uid2 = Engaged[my], Name2 = Info(Engaged[my]).charName });
+                    return false;
+                case PKS_CZ_MAP_LOADING_DONE m when town != null && m.mapId == town():   // the town's priest (NPC Priest)
+                    var priest = new PKS_ZC_NPC_INFOList();
+                    priest.npc_list.Add(new PKS_ZC_NPC_INFO { instance_id = Priest, npcName = "Priest", x = 6, y = 12 });
+                    send(priest);
+                    return false;
+                case PKS_CZ_CHARACTER_TRIGGER m when m.target_instance_id == Priest:   // talking to him: the registry (LOVER_GET_ENGAGEMENT)
+                    send(new PKS_ZC_INTERACTION { sender_instance_id = Priest, message = "Priest" });
+                    return true;
+                case PKS_CZ_LOVER_GET_ENGAGEMENT _:   // the priest registers those in a team; his panel checks the partner, the time and the pair
+                    bool teamed = SocialArea.InTeam(my);
+                    send(new PKS_ZC_LOVER_GET_ENGAGEMENT { uid = my, Result = teamed ? PKS_ZC_LOVER_GET_ENGAGEMENT.RESULT.SUCCESS : PKS_ZC_LOVER_GET_ENGAGEMENT.RESULT.FAIL, ErrorCode = PKS_ZC_LOVER_GET_ENGAGEMENT.ERRORCODE.ANOTHERERROR });
+                    return true;
                 case PKS_CZ_CHARACTER_COLLECT m when m.TargetId == Flag && FlagTasks.Contains(my):
                     var planted = new PKS_ZC_QUEST { quest_id = 30002, Tag = 7, is_complete = true, complete_count = 1, Daily = new PKS_ZC_QUEST_DAILY { Stars = 3 } };
                     send(planted);
@@ -331,6 +359,13 @@ namespace GameServer
                     return true;
                 case PKS_CZ_LOVER_USE_WEDDINGSPEAKER _:
                     send(new PKS_ZC_LOVER_USE_WEDDINGSPEAKER { result = Engaged.ContainsKey(my) ? 1 : 79 });
+                    return true;
+                case PKS_CZ_LOVER_SELECT m when Engaged.TryGetValue(my, out int host):   // a host gift (WeddingConfig's HostGiftCost1), told to the couple; its diamonds are not taken here
+                    int[] giftCost = { 10, 20, 50 };
+                    Gifts[my] = (Gifts.TryGetValue(my, out int given) ? given : 0) + giftCost[Math.Clamp(m.SelectIndex, 0, 2)];
+                    var pick = new PKS_ZC_LOVER_SELECT { Uid = my, Name = c.charName, Identity = 1, State = 1, SelectIndex = m.SelectIndex, Camp = CampOf(my), TotalDiamond = Gifts[my] };
+                    send(pick);
+                    To(host, pick);
                     return true;
                 case PKS_CZ_LOVER_SEND_BULLET_SCREEN m:   // to the couple
                     var line = new PKS_ZC_LOVER_SEND_BULLET_SCREEN { Name = c.charName, BulletScreen = m.BulletScreen, Camp = CampOf(my) };
@@ -393,11 +428,13 @@ namespace GameServer
             return new PKS_ZC_CAMP_CANDIDATES { Uid = uid, Name = c.charName, Job = Job(c), Power = 100, VoteCnt = Votes.TryGetValue(uid, out int v) ? v : 0, Family = f?.Name ?? "", Prestige = 0 };
         }
 
+        const int Priest = 7301;   // the town's priest
         const int Flag = 110101;   // the camp field's flag (Goods XianFengQ1)
         static readonly HashSet<int> FlagTasks = new HashSet<int>();   // who holds the day's flag task
 
         static readonly Dictionary<int, int> Builds = new Dictionary<int, int>();   // uid -> camp build tasks left
         static readonly HashSet<int> Building = new HashSet<int>();   // who holds one
+        void SendBuilds(int uid) => send(new PKS_ZC_ACQUISITION_TASK { AcquisitionCount = Builds.TryGetValue(uid, out int left) ? left : 6 });   // the tasks left this week
 
         // uid -> family contribution, frozen contribution, gold and diamond blesses left today
         static readonly Dictionary<int, int[]> Coins = new Dictionary<int, int[]>();
@@ -417,6 +454,7 @@ namespace GameServer
         }
 
         static readonly Dictionary<int, int> Engaged = new Dictionary<int, int>();   // uid -> lover
+        static readonly Dictionary<int, int> Gifts = new Dictionary<int, int>();   // uid -> diamonds of the host gifts chosen
 
         // the one asked -> the one asking
         static readonly Dictionary<int, int> Proposals = new Dictionary<int, int>();

@@ -127,14 +127,20 @@ public class FamilyTests
     }
 
     [Fact]
-    public void O5_the_leader_makes_a_member_second()
+    public void O5_the_leader_makes_one_member_second_and_another_elite()
     {
         using var other = Recruit("Helper");
+        using var third = Join(new Other("Keeper"));
         OpenMember(other.Name);
         Client.Click("Panel_FamilyMemOp(Clone)/Sprite_Job");
         Client.Click("Panel_FamilyJobOp(Clone)/Sprite_Second");
         Client.Until(() => FamilyManager.Inst.CurInfo.MemDic[other.Uid].JobType == FamilyMemberInfo.Type.Second);
-        Assert.Contains(other.Name, Client.Screen("Panel_FamilyDetail(Clone)"));
+        OpenMember(third.Name);
+        Client.Click("Panel_FamilyMemOp(Clone)/Sprite_Job");
+        Client.Click("Panel_FamilyJobOp(Clone)/Sprite_Elite");
+        Client.Until(() => FamilyManager.Inst.CurInfo.MemDic[third.Uid].JobType == FamilyMemberInfo.Type.Elite);
+        Assert.Equal(FamilyMemberInfo.Type.Second, FamilyManager.Inst.CurInfo.MemDic[other.Uid].JobType);
+        Assert.Contains(third.Name, Client.Screen("Panel_FamilyDetail(Clone)"));
         LeaveFamily();
     }
 
@@ -297,7 +303,6 @@ public class FamilyTests
         {
             var totem = CampManager.CurCamp.totemList[0];
             int before = totem.EnergyCnt;
-            UI.GetPanel<Panel_CampEnergy>().Init(totem, 0);   // what the first tab's toggle calls (ShowPage1): prefab wiring, not shipped
             Client.Click("Panel_Camp(Clone)/Camp/Energy");
             Assert.Contains(totem.NeedMaterial, m => m.type_id == 2901 && m.CurrentCount == 0);   // no totem shard held: the charge sends the player to get one instead
             Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
@@ -309,6 +314,14 @@ public class FamilyTests
             Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
             Client.Until(() => totem.EnergyCnt > before);
             Assert.Contains(":" + totem.EnergyCnt, Client.Screen("Panel_CampEnergy(Clone)/Label_EnergyCnt"));
+
+            var second = CampManager.CurCamp.totemList[1];   // the second tab's totem
+            before = second.EnergyCnt;
+            Client.Click("Panel_CampEnergy(Clone)/TabGroup/2");
+            Assert.Contains(second.Name, Client.Screen("Panel_CampEnergy(Clone)/Label_Name"));
+            foreach (var m in second.NeedMaterial) if (m.CurrentCount < m.CombineNeedCnt) m.pileNum = m.CombineNeedCnt;
+            Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
+            Client.Until(() => second.EnergyCnt > before);
         }
         finally
         {
@@ -379,6 +392,9 @@ public class FamilyTests
     {
         EnsureCamp();
         var me = PLAYER.CurrentActorInfo;
+        TalkToPriest(false);   // alone: refused
+        Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("WeddingRegistryFail")));
+        Assert.False(UI.IsPanelVisible<Panel_WeddingPriestCheck>());
         using var partner = new Other("Partner", me.GetSex(me.jobID) == "M" ? "ChuXinW" : "ChuXinZ");
         partner.Send(new PKS_CZ_CREATE_TEAM { teamType = 1 });
         partner.Read<PKS_ZC_CREATE_TEAM>();
@@ -387,15 +403,15 @@ public class FamilyTests
         Client.Until(() => TeamManager.InTeam);
         try
         {
-            NET.GAME_REQ.Request_WeddingGoRegistry(1);   // what talking to the priest asks: that NPC's talk is not in the scripts
+            TalkToPriest();
             Client.Until(() => Client.Screen("Panel_WeddingPriestCheck(Clone)/Label_PartnerName").Contains(partner.Name));
             Client.Click("Panel_WeddingPriestCheck(Clone)/Sprite_Mask");   // closing drops any time chosen before
-            NET.GAME_REQ.Request_WeddingGoRegistry(1);
+            TalkToPriest();
             Client.Click("Panel_WeddingPriestCheck(Clone)/Sprite_Registry");   // no time chosen yet: refused
             Assert.Contains(TEXT.MESSAGE("WeddingTimeChooseFail"), Client.Screen());
             Assert.False(UI.IsPanelVisible<Panel_WeddingPriestCheck>());
 
-            NET.GAME_REQ.Request_WeddingGoRegistry(1);
+            TalkToPriest();
             Client.Click("Panel_WeddingPriestCheck(Clone)/Sprite_ChooseDate");
             Client.Click("Panel_MessageBoxInfo1(Clone)/Button_Yes");   // the first free time, 20:00
             Client.Until(() => Client.Screen("Panel_WeddingPriestCheck(Clone)/Label_Time").Contains("20:00"));
@@ -562,7 +578,8 @@ public class FamilyTests
         EnsureCamp();
         try
         {
-            UI.GetPanel<Panel_CampBuild>().SetVisible(true);   // what the activity list's camp build entry does (ListItem_ActivityEntry, Type 3)
+            JoinActivity("Camp build");
+            Client.WaitFor("Panel_CampBuild(Clone)");
             if (QuestManager.campBuildQuest == null)
             {
                 Client.Click("Panel_CampBuild(Clone)/Accept");
@@ -570,7 +587,8 @@ public class FamilyTests
                 Assert.Equal(60001, QuestManager.campBuildQuest.ID);
                 Assert.Equal(5, CampManager.AcquisitionCount);
                 Assert.False(UI.IsPanelVisible<Panel_CampBuild>());
-                UI.GetPanel<Panel_CampBuild>().SetVisible(true);
+                Client.Click("Panel_ActivityEntry(Clone)/Sprite_Close");   // the list came back
+                JoinActivity("Camp build");
             }
             Assert.Contains("label \"" + CampManager.AcquisitionCount + "\"", Client.Screen("Panel_CampBuild(Clone)/Count"));
             Client.Click("Panel_CampBuild(Clone)/Accept");   // one task at a time: refused
@@ -579,8 +597,8 @@ public class FamilyTests
         }
         finally
         {
-            var p = UI.GetPanelExist<Panel_CampBuild>();
-            if (p != null && p.IsVisible()) p.SetVisible(false, false);
+            foreach (var p in new IPanel[] { UI.GetPanelExist<Panel_CampBuild>(), UI.GetPanelExist<Panel_ActivityEntry>() })
+                if (p != null && p.IsVisible()) { p.OnCloseEvent = null; p.SetVisible(false, false); }
             Client.Frames(2);
         }
     }
@@ -665,11 +683,13 @@ public class FamilyTests
     [Fact]
     public void O12_a_level_three_family_enters_the_open_stage_of_its_dungeon_and_leaves()
     {
-        CreateFamily("Hazels");
+        using var member = Recruit("Hazel");
         int town = Singleton<MapManager>.inst.zoneID;
         try
         {
-            FamilyArea.SetLevel(FamilyManager.Inst.RealTimeFamilyId, 3);   // as contributions would raise it
+            foreach (bool diamond in new[] { false, false, false, true })   // 10, 10, 10, 30: FamilyLevel's 20 and 60
+                member.Send(new PKS_CZ_FAMILY_BLESS { useDiamond = diamond });
+            Client.Until(() => FamilyManager.Inst.RealTimeLevel == 3);
             CloseCamp();
             OpenFamilyPage();
             Client.Click("Panel_FamilyDetail(Clone)/Sprite_Home");
@@ -704,7 +724,7 @@ public class FamilyTests
         int town = Singleton<MapManager>.inst.zoneID;
         try
         {
-            UI.GetPanel<Panel_CampWarEntry>().SetVisible(true);   // what the activity list's camp war entry does (ListItem_ActivityEntry, Type 4)
+            JoinActivity("Camp battle");
             Client.Click("Panel_CampWarEntry(Clone)/Sprite_Entry");
             Client.Until(() => Singleton<MapManager>.inst.zoneID == 1102 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
             Client.Frames(10);
@@ -714,8 +734,20 @@ public class FamilyTests
         }
         finally
         {
+            var p = UI.GetPanelExist<Panel_ActivityEntry>();
+            if (p != null && p.IsVisible()) { p.OnCloseEvent = null; p.SetVisible(false, false); }
             BackTo(town);
         }
+    }
+
+    // The activity calendar's row of that name (tab 2), joined.
+    static void JoinActivity(string name)
+    {
+        Client.Click("Widget_Function/Sprite_Activity");
+        Client.Click("Panel_ActivityEntry(Clone)/TabGroup/2");
+        var row = Client.Until(() => Array.Find(Client.WaitFor("Panel_ActivityEntry(Clone)/ScrollView/grid").GetComponentsInChildren<ListItem_ActivityEntry>(),
+            r => r.transform.Find("Label_Name").GetComponent<UILabel>().text == name), 5, name);
+        Assert.True(UICamera.Click(row.transform.Find("Sprite_Join").gameObject));
     }
 
     [Fact]
@@ -762,6 +794,37 @@ public class FamilyTests
         finally { LeaveHall(); }
     }
 
+    // A tap on the town's priest (NPC Priest) opens his registry panel.
+    static void TalkToPriest(bool opens = true)
+    {
+        Client.Tap(Client.Until(() => Singleton<CharacterManager>.inst.GetActor(7301), 10, "the priest").name);
+        if (opens) Client.Until(() => UI.IsPanelVisible<Panel_WeddingPriestCheck>(), 10, "the priest's panel");
+    }
+
+    [Fact]
+    public void W4_when_the_ceremony_begins_the_host_picks_a_gift_his_diamonds_pay_for()
+    {
+        using var spouse = EnterHall("Spouse");
+        try
+        {
+            const string P = "Panel_WeddingSelectHostItem(Clone)/";
+            var me = PLAYER.CurrentActorInfo;
+            var gifts = me.GetSex(me.jobID) == "M" ? WeddingManager.inst.GetGroomGiftList(1) : WeddingManager.inst.GetBrideGiftList(1);
+            Assert.Contains("\"" + gifts[0] + "\"", Client.Screen(P + "Label_Name1"));
+            Assert.Contains("10", Client.Screen(P + "Label_Cost0"));   // WeddingConfig's HostGiftCost1 (red where the diamonds fall short)
+            PLAYER.CurrentActorInfo.currencies[CurrenciesType.Diamond] = 5;
+            Client.Click(P + "Sprite_bg0/1");   // the first gift
+            Client.Click(P + "Sprite_Sure");   // refused: the window stays
+            Assert.Contains(TEXT.LABEL("DiamondNotEnough"), Client.Screen());
+            PLAYER.CurrentActorInfo.currencies[CurrenciesType.Diamond] = 10;
+            Client.Click(P + "Sprite_Sure");
+            Assert.Equal(0, spouse.Read<PKS_ZC_LOVER_SELECT>().SelectIndex);
+            Client.Until(() => WeddingManager.inst.rewardDiamond == 10);
+            Assert.False(UI.IsPanelVisible<Panel_WeddingSelectHostItem>());
+        }
+        finally { LeaveHall(); }
+    }
+
     // The other player proposes, the player says yes, and the engaged player enters the wedding hall.
     static Other EnterHall(string name)
     {
@@ -778,6 +841,7 @@ public class FamilyTests
 
     static void LeaveHall()
     {
+        UI.GetPanelExist<Panel_WeddingSelectHostItem>()?.Close();
         foreach (var p in new IPanel[] { UI.GetPanelExist<Panel_WeddingTrumpet>(), UI.GetPanelExist<Panel_MessageBox>() })
             if (p != null && p.IsVisible()) p.SetVisible(false, false);
         if (Singleton<MapManager>.inst.zoneID == 1201) PLAYER.SendDungeonLeave();
@@ -797,7 +861,8 @@ public class FamilyTests
 
     static void SwitchCamp()
     {
-        var p = UI.GetPanel<Panel_CampSelect>(); p.Init(false); p.SetVisible(true);
+        OpenGuild();
+        Client.Click("Panel_Camp(Clone)/Camp/Change");
         Client.Click("Panel_CampSelect(Clone)/Sprite_Change");
         Client.Click(Box);
         if (Singleton<HonorBattleManager>.inst.InBattleTime) Client.Click(Box);   // the honour battle's warning comes first
@@ -861,7 +926,12 @@ public class FamilyTests
     static Other Recruit(string name)
     {
         CreateFamily(name.Substring(0, 4) + "s");
-        var other = new Other(name);
+        return Join(new Other(name));
+    }
+
+    // Another player applies to the player's family and is accepted.
+    static Other Join(Other other)
+    {
         other.Send(new PKS_CZ_JOIN_FAMILY { fid = FamilyManager.Inst.RealTimeFamilyId });
         other.Read<PKS_ZC_JOIN_FAMILY>();
         FamilyManager.Inst.SendAcceptMsg(other.Uid);
