@@ -86,7 +86,7 @@ public class Panel_CampEnergy : IPanel
         materialRoot = transform.Find("MaterialGrid");
         detailPanel = transform.Find("DetailPanel").gameObject;
         togAry = transform.Find("TabGroup").GetComponentsInChildren<UIToggle>();
-        for (int i = 0; i < 4; i++) togAry[i].group = 42;   // one tab on at a time, as the prefab's group
+        for (int i = 0; i < 4; i++) togAry[i].group = 44;   // one tab on at a time, as the prefab's group
         EventDelegate.Add(togAry[0].onChange, ShowPage1);
         EventDelegate.Add(togAry[1].onChange, ShowPage2);
         EventDelegate.Add(togAry[2].onChange, ShowPage3);
