@@ -32,6 +32,14 @@ public class Panel_CharacterInfo : IPanel
         DataProperty.Data job = DataProperty.DataListManager.inst.GetData("Job", me.jobID);
         mLabels["Job"].text = job != null ? job.GetString("JobName") : string.Empty;
         transform.FindChild("Equip").gameObject.SetActive(!mExterior);
+        // The worn gear, one cell a slot: a tap shows its detail with Take off.
+        Transform grid = transform.FindChild("Equip/Grid");
+        while (grid.childCount > 0)
+            DestroyImmediate(grid.GetChild(0).gameObject);
+        foreach (ulong uid in PLAYER.equipSlots)
+            if (PLAYER.GetCardByUID(uid) != null)
+                UI.CreateListItem<ListItem_ItemNew>(grid, Vector3.zero).Init(PLAYER.GetCardByUID(uid));
+        grid.GetComponent<UIGrid>().Reposition();
         transform.FindChild("Exterior").gameObject.SetActive(mExterior);
     }
 

@@ -26,7 +26,13 @@ public class Panel_PackageNew : IPanel
     protected override void OnOpen()
     {
         UI.GetPanel<Panel_Resources>().SetVisible(true, false);
+        UI.GetPanel<Panel_CharacterInfo>().SetVisible(true, false);
         Invalidate();
+    }
+
+    protected override void OnClose()
+    {
+        UI.GetPanel<Panel_CharacterInfo>().SetVisible(false, false);
     }
 
     protected override void OnInvalidate()
@@ -47,6 +53,7 @@ public class Panel_PackageNew : IPanel
         }
         grid.GetComponent<UIGrid>().Reposition();
         capacity.text = PLAYER.GetPackgeItemCnt() + "/" + PLAYER.PackCntMax;
+        UI.GetPanel<Panel_CharacterInfo>().Invalidate();
     }
 
     private void OnExpandClick(GameObject go)

@@ -167,7 +167,11 @@ public class ItemsTests
             Client.Click("Panel_EquipDetail(Clone)/Sprite_Equip");
             Client.Until(() => gear.IsEquipped, 10, gear.Name + " worn");
             Assert.Contains(gear.uid, PLAYER.equipSlots);
-            TakeOff(gear);
+            Client.Click(Row<ListItem_ItemNew>("Panel_CharacterInfo(Clone)/Equip/Grid", c => c.CardInfo == gear));
+            Client.Click("Panel_EquipDetail(Clone)/Sprite_TakeOff");
+            Client.Until(() => !gear.IsEquipped, 10, gear.Name + " taken off");
+            Client.Frames(3);
+            while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
             Assert.DoesNotContain(gear.uid, PLAYER.equipSlots);
         }
         Close(bag);
