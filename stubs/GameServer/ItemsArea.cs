@@ -53,6 +53,7 @@ namespace GameServer
             new PKS_ZC_ITEM { uid = 107, type_id = 2102, pileNum = 10, equip_index = -1 },
             new PKS_ZC_ITEM { uid = 108, type_id = 1003, pileNum = 1, equip_index = -1, Strengthen = Gear() },
             new PKS_ZC_ITEM { uid = 109, type_id = 30001, pileNum = 2, equip_index = -1 },
+            new PKS_ZC_ITEM { uid = 110, type_id = 1005, pileNum = 1, equip_index = -1, Strengthen = Gear() },
         };
         // New gear: refine 0, one star, two empty gem slots (0).
         static PKS_ZC_ITEM_STRENGTHEN Gear() { var g = new PKS_ZC_ITEM_STRENGTHEN { StarLevel = 1 }; g.Mosaics.AddRange(new[] { 0, 0 }); return g; }

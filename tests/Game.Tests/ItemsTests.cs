@@ -34,6 +34,12 @@ public class ItemsTests
 
     static void Close(IPanel panel) { panel.OnButtonClose(); Client.Frames(3); }
 
+    // The cell of worn gear on the character sheet beside the bag.
+    static string SheetCell(CardInfo gear)
+    {
+        return Row<ListItem_ItemNew>("Panel_CharacterInfo(Clone)/Equip/Grid", c => c.CardInfo == gear);
+    }
+
     static CardInfo Held(int typeId) { return PLAYER.inven.Values.FirstOrDefault(c => c.type_id == typeId); }
 
     // Puts the gear on for the test (undone by TakeOff), closing the quick-equip prompt that a
@@ -167,13 +173,26 @@ public class ItemsTests
             Client.Click("Panel_EquipDetail(Clone)/Sprite_Equip");
             Client.Until(() => gear.IsEquipped, 10, gear.Name + " worn");
             Assert.Contains(gear.uid, PLAYER.equipSlots);
-            Client.Click(Row<ListItem_ItemNew>("Panel_CharacterInfo(Clone)/Equip/Grid", c => c.CardInfo == gear));
+            Client.Click(SheetCell(gear));
             Client.Click("Panel_EquipDetail(Clone)/Sprite_TakeOff");
             Client.Until(() => !gear.IsEquipped, 10, gear.Name + " taken off");
             Client.Frames(3);
             while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
             Assert.DoesNotContain(gear.uid, PLAYER.equipSlots);
         }
+        Close(bag);
+    }
+
+    [Fact]
+    public void Gear_above_the_player_level_is_refused()
+    {
+        var bag = OpenBag();
+        var sword = Held(1005);
+        Client.Click(Cell(sword.type_id));
+        Client.Click("Panel_EquipDetail(Clone)/Sprite_Equip");
+        Assert.Contains("60" + TEXT.MESSAGE("ItemLevelLimit"), Client.Screen());
+        Client.Frames(10);
+        Assert.False(sword.IsEquipped);
         Close(bag);
     }
 
@@ -271,12 +290,13 @@ public class ItemsTests
     [Fact]
     public void Taking_gear_off_prompts_to_wear_it_again_and_the_prompt_puts_it_on()
     {
-        Ready();
+        var bag = OpenBag();
         var sword = Held(1001);
         bool worn = Wear(sword);
         try
         {
-            sword.Unequip();
+            Client.Click(SheetCell(sword));
+            Client.Click("Panel_EquipDetail(Clone)/Sprite_TakeOff");
             Client.Until(() => UI.IsPanelVisible<Panel_EquipFast>(), 10, "the quick-equip prompt");
             Assert.Contains("\"Iron Sword\"", Client.Screen("Panel_EquipFast(Clone)/Label_EquipName"));
             Client.Click("Panel_EquipFast(Clone)/Sprite_Equip");
@@ -287,6 +307,7 @@ public class ItemsTests
         {
             while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
             if (worn && sword.IsEquipped) TakeOff(sword);
+            Close(bag);
         }
     }
 
