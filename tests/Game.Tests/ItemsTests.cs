@@ -290,13 +290,12 @@ public class ItemsTests
     [Fact]
     public void Taking_gear_off_prompts_to_wear_it_again_and_the_prompt_puts_it_on()
     {
-        var bag = OpenBag();
+        Ready();
         var sword = Held(1001);
         bool worn = Wear(sword);
         try
         {
-            Client.Click(SheetCell(sword));
-            Client.Click("Panel_EquipDetail(Clone)/Sprite_TakeOff");
+            sword.Unequip();
             Client.Until(() => UI.IsPanelVisible<Panel_EquipFast>(), 10, "the quick-equip prompt");
             Assert.Contains("\"Iron Sword\"", Client.Screen("Panel_EquipFast(Clone)/Label_EquipName"));
             Client.Click("Panel_EquipFast(Clone)/Sprite_Equip");
@@ -307,7 +306,6 @@ public class ItemsTests
         {
             while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
             if (worn && sword.IsEquipped) TakeOff(sword);
-            Close(bag);
         }
     }
 
