@@ -372,6 +372,7 @@ public static partial class NET {
             PKS_CZ_CHARACTER_PET req = new PKS_CZ_CHARACTER_PET();
             req.isExist = isExist;
             req.owner_instance_id = owner_instance_id;
+            req.pet_uid = pet_uid;
             m_protocol.Send(req);
         }
         public static void Request_Mount(int typeid,bool isEquip,int owner_instance_id)

@@ -21,6 +21,8 @@ namespace GameServer
 
         readonly Action<object> send;
         readonly Func<int> level;
+        readonly Func<PKS_ZC_CHARACTER_INFO> me;   // the character's info, which a ride sends again with its mount
+        PKS_CZ_CHARACTER_MOVE at;                  // where the character last moved to
         readonly List<PKS_ZC_PET> pets = new List<PKS_ZC_PET>
         {
             new PKS_ZC_PET { Uid = 1, TypeId = 40012101, Level = 1, Stars = 1, EquipIndex = 0, DeadTime = "" },
@@ -70,9 +72,9 @@ namespace GameServer
         int fruitFree = 4;
         bool loaded;
 
-        public PetArea(Action<object> send, Func<int> level)
+        public PetArea(Action<object> send, Func<int> level, Func<PKS_ZC_CHARACTER_INFO> me)
         {
-            this.send = send; this.level = level;
+            this.send = send; this.level = level; this.me = me;
             books[1] = new PKS_ZC_AbilityBook { positionid = 1, A1 = Roll(), A2 = Closed(), A3 = Closed() };   // the first book is on the shelf
         }
 
@@ -111,6 +113,9 @@ namespace GameServer
         {
             switch (req)
             {
+                case PKS_CZ_CHARACTER_MOVE m:
+                    at = m;
+                    return false;
                 case PKS_CZ_MAP_LOADING_DONE _:
                     if (loaded) { SendWisdom(); return false; }   // a zone entry's actor holds no currencies (as ItemsArea's coins)
                     loaded = true;
@@ -328,8 +333,23 @@ namespace GameServer
                         var update = new PKS_ZC_UPDATE_MOUNT_PET_LIST();
                         update.Pets.AddRange(mounts);
                         send(update);
+                        var rider = me();
+                        rider.dummyMount = equip == 0 ? m.TypeId : 0;
+                        if (at != null) { rider.posX = at.x; rider.posY = at.y; }
+                        send(rider);
                     }
                     send(new PKS_ZC_PET_MOUNTS { Result = mount != null ? PKS_ZC_PET_MOUNTS.RESULT.SUCCEED : PKS_ZC_PET_MOUNTS.RESULT.FAIL, TypeId = m.TypeId });
+                    return true;
+                }
+                case PKS_CZ_CHARACTER_PET m:
+                {
+                    // A mount summoned beside its owner (or recalled): the pet actor's info, and on a recall its removal.
+                    var mount = mounts.Find(x => x.Uid == m.pet_uid);
+                    if (mount == null) return true;
+                    mount.IsExist = m.isExist ? 1 : 0;
+                    int id = 800000 + (int)mount.Uid;   // the summoned actor's instance id
+                    send(new PKS_ZC_PET_INFO { instance_id = id, pet_uid = mount.Uid, type_id = mount.TypeId, hp = 100, hp_max = 100, level = mount.Level, pos = new PKS_ZC_VEC2 { x = at?.x ?? 0, y = at?.y ?? 0 }, owner_instance_id = m.owner_instance_id, isExist = mount.IsExist, isEquip = mount.EquipIndex == -1 ? 0 : 1 });
+                    if (!m.isExist) { var gone = new PKS_ZC_INSTANCES_REMOVE(); gone.instanceList.Add(id); send(gone); }
                     return true;
                 }
                 case PKS_CZ_MOUNTS_STRENGTHEN_LEVEL _:

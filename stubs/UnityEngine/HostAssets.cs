@@ -36,8 +36,11 @@ namespace UnityEngine.Internal
                 var file = textExtensions.Select(e => pathNoExt + e).FirstOrDefault(File.Exists);
                 if (file != null) return new TextAsset(name, File.ReadAllBytes(file));
             }
-            if (type == typeof(Object) || type == typeof(GameObject)) return BlankPrefab(name);
-            return null;
+            if (type != typeof(Object) && type != typeof(GameObject)) return null;
+            var blank = BlankPrefab(name);
+            // A pet's model is rigged with the seat that a rider is put on, found by name (Dummy_Mount).
+            if (pathNoExt.Replace('\\', '/').Contains("Character/player/pet/")) BlankChild(blank, "Dummy_Mount", 0);
+            return blank;
         }
     }
 }

@@ -428,28 +428,33 @@ public class PetTests
     }
 
     [Fact]
-    public void H3_saddles_strengthen_the_mounts_level_until_none_is_left()
+    public void H3_saddles_strengthen_the_ridden_mounts_level_until_none_is_left()
     {
         InZone();
         var panel = Mounts();
         var level = UI.GetPanel<Panel_MountLevel>();
+        var horse = Select(panel, 50027099);
         try
         {
-            Select(panel, 50027099);
-            // The Upgrade button shows beside the preview of the player riding the mount, which needs the mount model's seat (art not shipped): its handler is called.
-            panel.OnUpgradeClick(null);
+            // The Upgrade button shows beside the ridden mount, once the ride's character info names it.
+            Client.Click("Panel_MountNew(Clone)/Sprite_GreenBtn");
+            Client.Until(() => PLAYER.CurrentActorInfo.mountId == 50027099);
+            Client.Click("Panel_MountNew(Clone)/Sprite_Upgrade");
             Assert.True(level.gameObject.activeInHierarchy);
             int saddles = PLAYER.GetCardByID(3104).CurrentCount, exp = Share.PetInfo.exp + 100 * Share.PetInfo.propLevel;
-            for (int i = 0; i < saddles; i++) Press(level, "Sprite_Level");
+            for (int i = 0; i < saddles; i++) { Client.Click("Panel_MountLevel(Clone)/Sprite_Level"); Client.Frames(8); }
             Client.Until(() => PLAYER.GetCardByID(3104) == null || PLAYER.GetCardByID(3104).CurrentCount == 0);
             Client.Until(() => Share.PetInfo.exp + 100 * Share.PetInfo.propLevel == exp + 10 * saddles);
-            Press(level, "Sprite_Level", 20);
+            // With no saddle left the click is refused before any request.
+            Client.Click("Panel_MountLevel(Clone)/Sprite_Level");
+            Client.Frames(20);
             Assert.Equal(exp + 10 * saddles, Share.PetInfo.exp + 100 * Share.PetInfo.propLevel);
-            Assert.Equal(Share.PetInfo.exp.ToString(), Under(level, "Label_Exp").GetComponent<UILabel>().text);
+            Assert.Contains("Label_Exp: label \"" + Share.PetInfo.exp + "\"", Client.Screen("Panel_MountLevel(Clone)"));
         }
         finally
         {
             level.SetVisible(false);
+            if (horse.IsEquip == 1) { Client.Click("Panel_MountNew(Clone)/Sprite_GreenBtn"); Client.Until(() => horse.IsEquip == 0 && PLAYER.CurrentActorInfo.mountId == 0); }
             panel.OnClickClose(null);
         }
     }

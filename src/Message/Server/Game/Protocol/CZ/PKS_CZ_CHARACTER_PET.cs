@@ -21,6 +21,13 @@ namespace Message.Server.Game.Protocol.CZ
 			get { return this._owner_instance_id; }
 			set { this._owner_instance_id = value; }
 		}
+		private ulong _pet_uid;
+		[global::ProtoBuf.ProtoMember(3, IsRequired=false, Name="pet_uid", DataFormat=global::ProtoBuf.DataFormat.TwosComplement)]
+		public ulong pet_uid
+		{
+			get { return this._pet_uid; }
+			set { this._pet_uid = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{
