@@ -460,6 +460,23 @@ public class PetTests
     }
 
     [Fact]
+    public void G2_the_pet_trees_use_button_summons_the_mount_beside_the_player_and_recalls_it()
+    {
+        InZone();
+        PetPanel();
+        Client.Click("Panel_Pet(Clone)/Sprite_Handbook");
+        try
+        {
+            Client.Click("Panel_Mount(Clone)/Panel_Main/Sprite_UseBtn");
+            ulong uid = Client.Until(() => PLAYER.CurrentActorInfo.fightMountIDList.FirstOrDefault());
+            Client.Until(() => CharacterManager.inst.GetActor(800000 + (int)uid) != null);
+            Client.Click("Panel_Mount(Clone)/Panel_Main/Sprite_UseBtn");
+            Client.Until(() => PLAYER.CurrentActorInfo.fightMountIDList.Count == 0);
+        }
+        finally { CloseTree(); }
+    }
+
+    [Fact]
     public void H4_the_legendary_gift_mount_is_claimed_from_the_function_bar_once()
     {
         InZone();
