@@ -471,7 +471,7 @@ public class PetTests
             ulong uid = Client.Until(() => PLAYER.CurrentActorInfo.fightMountIDList.FirstOrDefault());
             Client.Until(() => CharacterManager.inst.GetActor(800000 + (int)uid) != null);
             Client.Click("Panel_Mount(Clone)/Panel_Main/Sprite_UseBtn");
-            Client.Until(() => PLAYER.CurrentActorInfo.fightMountIDList.Count == 0);
+            Client.Until(() => PLAYER.CurrentActorInfo.fightMountIDList.Count == 0 && CharacterManager.inst.GetActor(800000 + (int)uid) == null);
         }
         finally { CloseTree(); }
     }
