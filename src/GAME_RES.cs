@@ -206,7 +206,7 @@ public static partial class NET
         private static bool OnWeddingNotifyParties(MemoryStream stream)
         {
             var msg = m_protocol.OnMessageParse<Message.Server.Game.Protocol.ZC.PKS_ZC_LOVER_NOTIFY_PARTIES>(stream);
-            WeddingManager.inst.ShowWeddingStartNotify(msg.Uid1, msg.Uid2);
+            WeddingManager.inst.ShowWeddingStartNotify(msg.Uid1, msg.Name1, msg.Uid2, msg.Name2);
             return true;
         }
 

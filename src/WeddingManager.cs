@@ -119,8 +119,15 @@ public class WeddingManager
         NET.GAME_REQ.Request_GetMarriedRequest(loverUid, time);
     }
 
+    /// <summary>The hall is entered alone: in a team the team is left first, and TeamManager.OnQuitTeam asks again once it is.</summary>
     public void Request_EnterMarriageDungeon()
     {
+        if (TeamManager.InTeam)
+        {
+            TeamManager.joinWeddingFlag = true;
+            TeamManager.QuitTeam();
+            return;
+        }
         NET.GAME_REQ.Request_EnterMarriageDungeon();
     }
 
@@ -224,9 +231,19 @@ public class WeddingManager
         panel.SetVisible(true, false);
     }
 
-    /// <summary>The ceremony begins: the two parties pick the host gift of its first stage (the groom's or the bride's list).</summary>
-    public void ShowWeddingStartNotify(int uid1, int uid2)
+    /// <summary>The wedding begins: outside the hall the couple and their invited guests are asked in; in the hall the
+    /// ceremony begins, and its two parties pick the host gift of its first stage (the groom's or the bride's list).</summary>
+    public void ShowWeddingStartNotify(int uid1, string name1, int uid2, string name2)
     {
+        if (Singleton<MapManager>.inst.zoneID != weddingConfig.GetInt("MapID"))
+        {
+            UI.MessageBox_YesNo(string.Format(TEXT.MESSAGE("WeddingEnter"), name1, name2), delegate(bool isYes)
+            {
+                if (isYes)
+                    Request_EnterMarriageDungeon();
+            });
+            return;
+        }
         UI.FloatingBox(TEXT.MESSAGE("WeddingStart"), 100, default(Color));
         if (PLAYER.current_character_uid != uid1 && PLAYER.current_character_uid != uid2)
             return;

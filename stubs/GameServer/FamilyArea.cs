@@ -297,8 +297,8 @@ namespace GameServer
                     send(goods);
                     send(NotifyOf(my));   // a family notice: the HUD checks its camp buttons again (CHECK_FAMILY), the task now held
                     return false;
-                case PKS_CZ_MAP_LOADING_DONE m when m.mapId == 1201 && Engaged.ContainsKey(my):   // in the hall the ceremony begins: the parties pick host gifts
-                    send(new PKS_ZC_LOVER_NOTIFY_PARTIES { Uid1 = my, Name1 = c.charName, Uid2 = Engaged[my], Name2 = Info(Engaged[my]).charName });
+                case PKS_CZ_MAP_LOADING_DONE m when m.mapId == 1201 && InHall.TryGetValue(my, out int wedding) && wedding == my:   // in the hall the ceremony begins: the parties pick host gifts
+                    send(Parties(my));
                     return false;
                 case PKS_CZ_MAP_LOADING_DONE m when town != null && m.mapId == town():   // the town's priest (NPC Priest)
                     var priest = new PKS_ZC_NPC_INFOList();
@@ -343,19 +343,24 @@ namespace GameServer
                 case PKS_CZ_LEAVE_FAMILY_DUNGEON _:
                     send(new PKS_ZC_FAMILY_DUNGEON_LEAVE_REWARD { PcUid = my });
                     return true;
-                case PKS_CZ_ENTER_MARRIAGE_DUNGEON _:   // the engaged enter the wedding hall: Stage 24001, WeddingConfig's MapID
-                    if (!Engaged.ContainsKey(my)) { send(new PKS_ZC_ENTER_MARRIAGE_DUNGEON()); return true; }
+                case PKS_CZ_ENTER_MARRIAGE_DUNGEON _:   // the engaged, or a guest whom their invitation reached, enter the wedding hall: Stage 24001, WeddingConfig's MapID
+                    if (Guests.Remove(my, out int lover)) InHall[my] = lover;
+                    else if (Engaged.ContainsKey(my)) InHall[my] = my;
+                    else { send(new PKS_ZC_ENTER_MARRIAGE_DUNGEON()); return true; }
                     send(new PKS_ZC_ENTER_MARRIAGE_DUNGEON { result = 1 });
                     send(new PKS_ZC_ENTER_DUNGEON { DungeonId = 24001, DungeonUid = my });
                     send(enterZone(1201));
                     return true;
                 case PKS_CZ_LOVER_GET_CURRENT_IDENTITY _:   // the couple of the hall
                     var couple = new PKS_ZC_LOVER_GET_CURRENT_IDENTITY { Name1 = "", Name2 = "", Sex1 = "", Sex2 = "" };
-                    if (Engaged.TryGetValue(my, out int mate)) { couple.Uid1 = my; couple.Name1 = c.charName; couple.Uid2 = mate; couple.Name2 = Info(mate).charName; }
+                    if (InHall.TryGetValue(my, out int h) && Engaged.TryGetValue(h, out int mate)) { couple.Uid1 = h; couple.Name1 = Info(h).charName; couple.Uid2 = mate; couple.Name2 = Info(mate).charName; }
                     send(couple);
                     return true;
-                case PKS_CZ_LOVER_SEND_WEDDINGINVITATION _:   // 79: no wedding
+                case PKS_CZ_LOVER_SEND_WEDDINGINVITATION _:   // 79: no wedding; the friends online are asked in
                     send(new PKS_ZC_LOVER_SEND_WEDDINGINVITATION { result = Engaged.ContainsKey(my) ? 1 : 79 });
+                    if (Engaged.ContainsKey(my))
+                        foreach (int f in SocialArea.Friends(my))
+                            if (Online.ContainsKey(f) && f != Engaged[my]) { Guests[f] = my; To(f, Parties(my)); }
                     return true;
                 case PKS_CZ_LOVER_USE_WEDDINGSPEAKER _:
                     send(new PKS_ZC_LOVER_USE_WEDDINGSPEAKER { result = Engaged.ContainsKey(my) ? 1 : 79 });
@@ -410,6 +415,7 @@ namespace GameServer
                     To(asker, new PKS_ZC_LOVER_GET_MARRIED_ANSWER { Result = ans, name = c.charName, weddingTime = m.weddingTime });
                     send(new PKS_ZC_LOVER_GET_MARRIED_ANSWER { Result = ans, name = Info(asker).charName, weddingTime = m.weddingTime });
                     if (ans == PKS_ZC_LOVER_GET_MARRIED_ANSWER.RESULT.AGREE) { To(asker, Lover(my)); send(Lover(asker)); Engaged[my] = asker; Engaged[asker] = my; }   // now each other's lover
+                    if (ans == PKS_ZC_LOVER_GET_MARRIED_ANSWER.RESULT.AGREE) { To(asker, Parties(asker)); send(Parties(my)); }   // the wedding begins (the stand-in keeps no clock: at once)
                     return true;
             }
             return false;
@@ -455,6 +461,9 @@ namespace GameServer
 
         static readonly Dictionary<int, int> Engaged = new Dictionary<int, int>();   // uid -> lover
         static readonly Dictionary<int, int> Gifts = new Dictionary<int, int>();   // uid -> diamonds of the host gifts chosen
+        static readonly Dictionary<int, int> Guests = new Dictionary<int, int>();   // an invited guest -> the lover who invited
+        static readonly Dictionary<int, int> InHall = new Dictionary<int, int>();   // who entered the hall -> the lover whose wedding it is
+        static PKS_ZC_LOVER_NOTIFY_PARTIES Parties(int uid) => new PKS_ZC_LOVER_NOTIFY_PARTIES { Uid1 = uid, Name1 = Info(uid).charName, Uid2 = Engaged[uid], Name2 = Info(Engaged[uid]).charName };
 
         // the one asked -> the one asking
         static readonly Dictionary<int, int> Proposals = new Dictionary<int, int>();

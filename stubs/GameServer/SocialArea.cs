@@ -42,6 +42,7 @@ namespace GameServer
         static Dictionary<int, bool> HeartsOf(int uid) { if (!Hearts.TryGetValue(uid, out var h)) Hearts[uid] = h = new Dictionary<int, bool>(); return h; }
         static Team TeamOf(int uid) { foreach (var t in Teams.Values) if (t.Members.Contains(uid)) return t; return null; }
         public static bool InTeam(int uid) => TeamOf(uid) != null;
+        public static IEnumerable<int> Friends(int uid) => Set<int>(FriendsOf, uid);
 
         static PKS_BC_CHARACTER_INFO Info(World w, int uid)
         {

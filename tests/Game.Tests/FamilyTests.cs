@@ -251,6 +251,7 @@ public class FamilyTests
         var answer = other.Read<PKS_ZC_LOVER_GET_MARRIED_ANSWER>();
         Assert.Equal(PKS_ZC_LOVER_GET_MARRIED_ANSWER.RESULT.AGREE, answer.Result);
         Client.Until(() => WeddingManager.inst.weddingTime == "20:30");
+        Client.Click(NotNow);   // the wedding begins: not into the hall now
     }
 
     [Fact]
@@ -420,6 +421,7 @@ public class FamilyTests
             Assert.Equal(PLAYER.CurrentActorInfo.name, asked.name);
             partner.Send(new PKS_CZ_LOVER_GET_MARRIED_ANSWER { Answer = PKS_CZ_LOVER_GET_MARRIED_ANSWER.ANSWER.AGREE, weddingTime = asked.weddingTime });
             Client.Until(() => WeddingManager.inst.weddingTime == "20:00");
+            Client.Click(NotNow);
         }
         finally
         {
@@ -643,6 +645,7 @@ public class FamilyTests
             other.Send(new PKS_CZ_LOVER_GET_MARRIED_REQUSET { loverUid = Me, weddingTime = "21:00" });
             Client.Click(Box);
             Client.Until(() => WeddingManager.inst.GetLoverInfo().loverUid == other.Uid);
+            Client.Click(NotNow);
             Client.Click("Panel_Friends(Clone)/Tab_Nearby");
             Client.Click("Panel_Friends(Clone)/Tab_Friends");
             var row = FriendRow(other.Name);
@@ -833,10 +836,55 @@ public class FamilyTests
         other.Send(new PKS_CZ_LOVER_GET_MARRIED_REQUSET { loverUid = Me, weddingTime = "21:30" });
         Client.Click(Box);
         Client.Until(() => WeddingManager.inst.GetLoverInfo().loverUid == other.Uid);
-        WeddingManager.inst.Request_EnterMarriageDungeon();   // what the hall's entry asks: TeamManager.OnQuitTeam asks it only once joinWeddingFlag is set, which nothing does
+        Client.Click("Panel_MessageBox(Clone)/Button_Yes");   // the wedding begins: into the hall
         Client.Until(() => Singleton<MapManager>.inst.zoneID == 1201 && !PLAYER.MapTransforming && UI.IsPanelVisible<Panel_Wedding>(), 30, "the wedding hall");
         Client.Frames(10);
         return other;
+    }
+
+    const string NotNow = "Panel_MessageBox(Clone)/Button_No";
+
+    [Fact]
+    public void W2_W3_invited_guests_enter_the_hall_one_leaving_his_team_first()
+    {
+        EnsureCamp();
+        using var groom = new Other("Host");
+        using var bride = new Other("Wife");
+        using var guest = new Other("Guest");
+        foreach (var o in new[] { bride, guest })
+        {
+            o.Send(new PKS_CZ_ENTER_MARRIAGE_DUNGEON());   // neither engaged nor invited: refused
+            Assert.Equal(0, o.Read<PKS_ZC_ENTER_MARRIAGE_DUNGEON>().result);
+        }
+        groom.Send(new PKS_CZ_LOVER_GET_MARRIED_REQUSET { loverUid = bride.Uid, weddingTime = "22:00" });
+        bride.Read<PKS_ZC_LOVER_GET_MARRIED_REQUSET>();
+        bride.Send(new PKS_CZ_LOVER_GET_MARRIED_ANSWER { Answer = PKS_CZ_LOVER_GET_MARRIED_ANSWER.ANSWER.AGREE, weddingTime = "22:00" });
+        groom.Read<PKS_ZC_LOVER_NOTIFY_PARTIES>();
+        guest.Send(new PKS_CZ_CREATE_TEAM { teamType = 1 });
+        guest.Read<PKS_ZC_CREATE_TEAM>();
+        guest.Send(new PKS_CZ_INVITE_JOIN_TEAM { inviteUid = Me });
+        Client.Click("Panel_MessageBoxCheckBox(Clone)/Button_Yes");
+        Client.Until(() => TeamManager.InTeam);
+        try
+        {
+            foreach (int friend in new[] { Me, guest.Uid }) groom.Send(new PKS_CZ_ADD_FRIEND { friend_uid = friend });
+            groom.Send(new PKS_CZ_LOVER_SEND_WEDDINGINVITATION());   // what the hall's Invite sends
+            Assert.Equal(groom.Name, guest.Read<PKS_ZC_LOVER_NOTIFY_PARTIES>().Name1);
+            guest.Send(new PKS_CZ_ENTER_MARRIAGE_DUNGEON());
+            Assert.Equal(1, guest.Read<PKS_ZC_ENTER_MARRIAGE_DUNGEON>().result);
+
+            Assert.Contains(bride.Name, Client.Screen("Panel_MessageBox(Clone)"));
+            Client.Click("Panel_MessageBox(Clone)/Button_Yes");   // in a team: it is left first, then the hall entered
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == 1201 && !PLAYER.MapTransforming && UI.IsPanelVisible<Panel_Wedding>(), 30, "the wedding hall");
+            Assert.False(TeamManager.InTeam);
+            Client.Until(() => Client.Screen("Panel_Wedding(Clone)/Name1").Contains(groom.Name));
+            Assert.Contains(bride.Name, Client.Screen("Panel_Wedding(Clone)/Name2"));
+        }
+        finally
+        {
+            if (TeamManager.InTeam) { TeamManager.QuitTeam(); Client.Until(() => !TeamManager.InTeam); }
+            LeaveHall();
+        }
     }
 
     static void LeaveHall()
