@@ -778,6 +778,7 @@ public class FamilyTests
     public void W2_W6_in_the_hall_invitations_go_out_and_the_trumpet_needs_its_diamonds()
     {
         using var bride = EnterHall("Bride");
+        int held = PLAYER.Currrencise[CurrenciesType.Diamond];   // none: the stand-in's account holds none
         try
         {
             Client.Click("Panel_Wedding(Clone)/Invite");
@@ -786,15 +787,15 @@ public class FamilyTests
 
             Client.Click("Panel_Wedding(Clone)/Trumpet");
             Assert.Contains("label \"50\"", Client.Screen("Panel_WeddingTrumpet(Clone)/Label_Money"));   // WeddingConfig's TrumpetCost
-            PLAYER.CurrentActorInfo.currencies[CurrenciesType.Diamond] = 49;
+            Assert.True(held < 50);
             Client.Click("Panel_WeddingTrumpet(Clone)/Sprite_SendTrumpet");   // refused: the pay prompt, the window stays
             Client.Click("Panel_MessageBox(Clone)/Button_No");
             Assert.True(UI.IsPanelVisible<Panel_WeddingTrumpet>());
-            PLAYER.CurrentActorInfo.currencies[CurrenciesType.Diamond] = 50;
+            PLAYER.Currrencise[CurrenciesType.Diamond] = 50;   // diamonds come only from a paid order, which only a test's own call pays
             Client.Click("Panel_WeddingTrumpet(Clone)/Sprite_SendTrumpet");
             Assert.Null(Player.ScreenText.Find("Panel_WeddingTrumpet(Clone)"));
         }
-        finally { LeaveHall(); }
+        finally { PLAYER.Currrencise[CurrenciesType.Diamond] = held; LeaveHall(); }
     }
 
     // A tap on the town's priest (NPC Priest) opens his registry panel.
@@ -808,6 +809,7 @@ public class FamilyTests
     public void W4_when_the_ceremony_begins_the_host_picks_a_gift_his_diamonds_pay_for()
     {
         using var spouse = EnterHall("Spouse");
+        int held = PLAYER.Currrencise[CurrenciesType.Diamond];   // none: the stand-in's account holds none
         try
         {
             const string P = "Panel_WeddingSelectHostItem(Clone)/";
@@ -815,17 +817,17 @@ public class FamilyTests
             var gifts = me.GetSex(me.jobID) == "M" ? WeddingManager.inst.GetGroomGiftList(1) : WeddingManager.inst.GetBrideGiftList(1);
             Assert.Contains("\"" + gifts[0] + "\"", Client.Screen(P + "Label_Name1"));
             Assert.Contains("10", Client.Screen(P + "Label_Cost0"));   // WeddingConfig's HostGiftCost1 (red where the diamonds fall short)
-            PLAYER.CurrentActorInfo.currencies[CurrenciesType.Diamond] = 5;
+            Assert.True(held < 10);
             Client.Click(P + "Sprite_bg0/1");   // the first gift
             Client.Click(P + "Sprite_Sure");   // refused: the window stays
             Assert.Contains(TEXT.LABEL("DiamondNotEnough"), Client.Screen());
-            PLAYER.CurrentActorInfo.currencies[CurrenciesType.Diamond] = 10;
+            PLAYER.Currrencise[CurrenciesType.Diamond] = 10;   // as in the trumpet's test
             Client.Click(P + "Sprite_Sure");
             Assert.Equal(0, spouse.Read<PKS_ZC_LOVER_SELECT>().SelectIndex);
             Client.Until(() => WeddingManager.inst.rewardDiamond == 10);
             Assert.False(UI.IsPanelVisible<Panel_WeddingSelectHostItem>());
         }
-        finally { LeaveHall(); }
+        finally { PLAYER.Currrencise[CurrenciesType.Diamond] = held; LeaveHall(); }
     }
 
     // The other player proposes, the player says yes, and the engaged player enters the wedding hall.
