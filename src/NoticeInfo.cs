@@ -99,6 +99,7 @@ public class NoticeInfo
 		PVPBossKilled = 97,		// （登记）战场BOSSz血量为零广播
 		SingleMapItem = 98,		// （登记）单一场景物品寻宝动态消息广播
 		FamilyDungeon = 99,	//家族副本广播
+        FamilyParty = 100,          // the family party's start: its line in the family chat enters the bar
         FamilyWarSemifinalsReady    = 101,
         FamilyWarSemifinalsStart    = 102,
         FamilyWarSemifinalsEnd      = 103,

@@ -215,7 +215,14 @@ public class NoticeManager
             UI.GetPanel<Panel_NoticeBelow>().SetVisible(true);
         }
 
-        if (notice.type != NoticeInfo.Type.Speaker)
+        if (notice.type == NoticeInfo.Type.FamilyParty)
+        {
+            // The party's start (HH:mm) is today's entry; its line goes to the family chat, where a tap enters the bar.
+            DateTime start = DateTime.Parse(msg.list[0]);
+            Singleton<GameManager>.inst.familyPartyDic[(int)start.DayOfWeek] = start;
+            AddFamilyMsg(notice.text);
+        }
+        else if (notice.type != NoticeInfo.Type.Speaker)
         {
             SendSystemChat(notice); 
         }
@@ -782,6 +789,7 @@ public class NoticeManager
                     info.text = string.Format(info.text, param[0], mapD.GetString("NameCHS"), param[2]);
                     break;
                 }
+            case NoticeInfo.Type.FamilyParty: info.text = string.Format(info.text, param[0]); break;
             case NoticeInfo.Type.FamilyWarSemifinalsReady: break;
             case NoticeInfo.Type.FamilyWarSemifinalsStart: break;
             case NoticeInfo.Type.FamilyWarSemifinalsEnd: info.text = string.Format(info.text, param[0]); break;

@@ -116,6 +116,7 @@ namespace GameServer
             var fam = FamilyOf(my);
             if (first && fam != null) Notify(my);   // a family kept from an earlier session
             if (first && CampOf(my) != 0) SendBuilds(my);
+            if (first) Party(my);
             switch (req)
             {
                 case PKS_CZ_JOININ_CAMP m:
@@ -149,6 +150,13 @@ namespace GameServer
                     send(new PKS_ZC_UNFREEZE_FAMILY_CONTRIBUTION { result = 1 });
                     SendCoins(my);
                     return true;
+                case PKS_CZ_ENTER_FAMILY_BAR _:   // during the party its members enter the bar (Stage 13001), where a drink is handed round
+                    if (fam == null || !PartyOn) { send(new PKS_ZC_ENTER_FAMILY_BAR()); return true; }
+                    send(new PKS_ZC_ENTER_FAMILY_BAR { result = 1 });
+                    send(new PKS_ZC_ENTER_DUNGEON { DungeonId = 13001, DungeonUid = my });
+                    send(enterZone(2601));
+                    send(new PKS_ZC_FAMILY_BAR_ITEM { itemId = 3001, count = 1 });
+                    return true;
                 case PKS_CZ_SEARCH_FAMILY m:
                     var found = new PKS_ZC_SEARCH_FAMILY { result = 1 };
                     foreach (var x in Families.Values) if (x.Name.Contains(m.name ?? "")) found.list.Add(Simple(x, my));
@@ -163,6 +171,7 @@ namespace GameServer
                     Families[nf.Id] = nf;
                     send(new PKS_ZC_CREATE_FAMILY { result = 1, fid = nf.Id });
                     Notify(my);
+                    Party(my);
                     return true;
                 case PKS_CZ_JOIN_FAMILY m:
                     if (fam != null || !Families.TryGetValue(m.fid, out var jf)) { send(new PKS_ZC_JOIN_FAMILY { result = 0, fid = m.fid }); return true; }
@@ -193,6 +202,7 @@ namespace GameServer
                         agree.result = 1;
                         agree.newMemberList.Add(Member(m.applyUid, 4));
                         Notify(m.applyUid);
+                        Party(m.applyUid);
                     }
                     send(agree);
                     return true;
@@ -426,6 +436,18 @@ namespace GameServer
             var c = Info(uid);
             var f = FamilyOf(uid);
             return new PKS_ZC_CAMP_CANDIDATES { Uid = uid, Name = c.charName, Job = Job(c), Power = 100, VoteCnt = Votes.TryGetValue(uid, out int v) ? v : 0, Family = f?.Name ?? "", Prestige = 0 };
+        }
+
+        // The family party: daily from GAME_FAMILY_PARTY (HH:mm; by default the time the stand-in started) for
+        // GameManager's partySeconds (30 minutes). A member in a family hears of it once while it runs: on entering
+        // the world, founding the family or being accepted into it.
+        static readonly DateTime PartyStart = DateTime.Parse(Environment.GetEnvironmentVariable("GAME_FAMILY_PARTY") ?? DateTime.Now.ToString("HH:mm"));
+        static bool PartyOn => DateTime.Now >= PartyStart && DateTime.Now <= PartyStart.AddMinutes(30);
+        static readonly HashSet<Tuple<int, int>> Heard = new HashSet<Tuple<int, int>>();   // (uid, family) told of the party
+        static void Party(int uid)
+        {
+            var f = FamilyOf(uid);
+            if (f != null && PartyOn && Heard.Add(Tuple.Create(uid, f.Id))) To(uid, NoticeArea.Line(100, PartyStart.ToString("HH:mm")));   // Announce FamilyParty
         }
 
         const int Priest = 7301;   // the town's priest

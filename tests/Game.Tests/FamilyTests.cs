@@ -851,13 +851,8 @@ public class FamilyTests
 
     static int Me => PLAYER.current_character_uid;
 
-    // What the menu's guild button does (Widget_Action_new, "Sprite_Guild").
-    static void OpenGuild()
-    {
-        if (PLAYER.IsAlreadyJoin) { var p = UI.GetPanel<Panel_Camp>(); p.Init(0); p.SetVisible(true); }
-        else { var p = UI.GetPanel<Panel_CampSelect>(); p.Init(false); p.SetVisible(true); }
-        Client.Frames(2);
-    }
+    // The menu's guild button: the camp window, or before a camp is joined its choice.
+    static void OpenGuild() => Client.Click("Widget_Action/Sprite_Guild");
 
     static void SwitchCamp()
     {
@@ -1009,6 +1004,31 @@ public class FamilyTests
         }
 
         public void Dispose() => tcp.Dispose();
+    }
+
+    [Fact]
+    public void O11_the_family_party_is_announced_in_the_family_chat_and_a_tap_on_its_line_enters_the_bar()
+    {
+        CreateFamily("Revels");
+        int town = Singleton<MapManager>.inst.zoneID;
+        try
+        {
+            Client.Until(() => Singleton<GameManager>.inst.CanJoinFamilyParty(), 10, "the party's announcement");   // the stand-in's party runs from its start
+            CloseCamp();
+            Client.Click("Widget_Chat/ScrollView");
+            Client.Click("Panel_ChatAbove(Clone)/Tabs/Family");
+            var line = Client.Until(() => UI.GetPanel<Panel_ChatAbove>().transform.Find("Channel_Family").GetComponentsInChildren<TextItem>().FirstOrDefault(t => t.Data is YunvaIM.TextMsgData d && d.FamilyPartyFlag), 10, "the party's line");
+            Assert.True(UICamera.Click(line.transform.Find("Box").gameObject));
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == 2601 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30, "the bar");
+            Assert.Equal(DEF_DungeonType.FamilyParty, PLAYER.CurDungeonInfo.DungeonType);
+            Client.Until(() => PLAYER.FamilyPartyRewards.Count == 1);   // the drink handed round
+        }
+        finally
+        {
+            UI.GetPanel<Panel_ChatAbove>().SetVisible(false);
+            BackTo(town);
+            LeaveFamily();
+        }
     }
 
     [Fact]
