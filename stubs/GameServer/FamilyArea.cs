@@ -3,6 +3,7 @@
 // contributions and blessings, camp build tasks, a proposal).
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using Message.Server.Barrack.Protocol.Client;
 using Message.Server.Game.Protocol.CZ;
 using Message.Server.Game.Protocol.ZC;
@@ -72,6 +73,22 @@ namespace GameServer
         {
             var f = FamilyOf(uid);
             return new PKS_ZC_FAMILY_NOTIFY { fild = f?.Id ?? -1, title = f != null ? f.Titles[uid] : 0, level = f?.Level ?? 0, hasApplication = f != null && f.Applicants.Count > 0 && f.Titles[uid] <= 2 };
+        }
+
+        // GAME_FAMILY_WAR: the family war's day and its semi-final's start, "D" or "D|HH:mm" (D the weekday from Sunday 0);
+        // by default today at FamilyConfig's own time. The stand-in serves FamilyConfig's war week moved by as much.
+        public static string WarWeek(string xml)
+        {
+            const int Week = 7 * 1440;
+            Func<string, string, int> minutes = (d, t) => int.Parse(d) * 1440 + (int)TimeSpan.Parse(t).TotalMinutes;
+            var semi = Regex.Match(xml, "SemiFinalsStart=\"(\\d)\\|([\\d:]+)\"");
+            string[] at = (Environment.GetEnvironmentVariable("GAME_FAMILY_WAR") ?? ((int)DateTime.Now.DayOfWeek).ToString()).Split('|');
+            int shift = minutes(at[0], at.Length > 1 ? at[1] : semi.Groups[2].Value) - minutes(semi.Groups[1].Value, semi.Groups[2].Value);
+            return Regex.Replace(xml, "=\"(\\d)\\|([\\d:]+)\"", m =>
+            {
+                int t = ((minutes(m.Groups[1].Value, m.Groups[2].Value) + shift) % Week + Week) % Week;
+                return "=\"" + t / 1440 + "|" + (t % 1440 / 60).ToString("00") + ":" + (t % 60).ToString("00") + ":00\"";
+            });
         }
 
         // FamilyLevel's Contribution: the family's total at which each level rises to the next (the last rises no more).

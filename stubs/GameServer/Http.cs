@@ -87,6 +87,8 @@ namespace GameServer
                 foreach (string f in Directory.GetFiles(dir, "*.xml"))
                     b["Resource/XML/" + group + "/" + Path.GetFileNameWithoutExtension(f)] = Zip(new Dictionary<string, string> { { Path.GetFileName(f), f } });
             }
+            string war = Path.Combine(root, "XML/Server/FamilyConfig.xml");   // its war week moved to the stand-in's war day
+            if (File.Exists(war)) b["Resource/XML/Server/FamilyConfig"] = Zip("FamilyConfig.xml", Encoding.UTF8.GetBytes(FamilyArea.WarWeek(File.ReadAllText(war))));
             Add(b, "Resource/XML/resXML", "XML/Client/AllResource.xml");
             Add(b, "Resource/XML/preloadXML", "XML/PreLoadRes.xml");
             return b;
@@ -96,6 +98,18 @@ namespace GameServer
         {
             string f = Path.Combine(root, file);
             if (File.Exists(f)) b[key] = Zip(new Dictionary<string, string> { { Path.GetFileName(f), f } });
+        }
+
+        static byte[] Zip(string name, byte[] data)
+        {
+            var ms = new MemoryStream();
+            using (var zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
+            {
+                ZipArchiveEntry z = zip.CreateEntry(name);
+                z.LastWriteTime = new DateTimeOffset(2000, 1, 1, 0, 0, 0, TimeSpan.Zero);
+                using (Stream s = z.Open()) s.Write(data);
+            }
+            return ms.ToArray();
         }
 
         // The same files give the same bytes, so the manifest's md5 stays valid across runs.
