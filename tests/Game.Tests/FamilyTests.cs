@@ -573,6 +573,45 @@ public class FamilyTests
     }
 
     [Fact]
+    public void O13_a_family_outside_the_contest_watches_the_final_once_it_is_under_way()
+    {
+        CreateFamily("Watchers");
+        var rivals = Enumerable.Range(0, 4).Select(i => new Other("Fighter")).ToList();   // four newer families contest
+        foreach (var o in rivals) { o.Send(new PKS_CZ_CREATE_FAMILY { name = "Fighters" + o.Uid, declaration = "" }); o.Read<PKS_ZC_CREATE_FAMILY>(); }
+        int town = Singleton<MapManager>.inst.zoneID;
+        var mgr = FamilyBattleManager.inst;
+        mgr.InitFromXML();
+        var week = typeof(FamilyBattleManager).GetFields().Where(f => f.FieldType == typeof(KeyValuePair<int, DateTime>)).ToArray();
+        var saved = week.Select(f => f.GetValue(mgr)).ToArray();
+        var state = mgr.myState;
+        try
+        {
+            int today = (int)DateTime.Now.DayOfWeek;   // the final's preparation whatever the day: every phase from midnight, it to the day's end
+            foreach (var f in week) f.SetValue(mgr, new KeyValuePair<int, DateTime>(today, DateTime.Today));
+            mgr.finalPrepareEnd = mgr.finalStart = mgr.finalEnd = new KeyValuePair<int, DateTime>(today, DateTime.Today.AddSeconds(86399));
+            Client.Click("Panel_FamilyDetail(Clone)/Sprite_Battle");
+            Client.Until(() => mgr.IsAudience && mgr.myState == FamilyBattleManager.State.FinalPrepare && Client.Screen("Panel_FamilyBattleEntry(Clone)/Label_Entry").Contains(TEXT.LABEL("SeeMatch")));
+            Client.Click("Panel_FamilyBattleEntry(Clone)/Sprite_Entry");   // not under way yet: refused
+            Assert.Contains(TEXT.MESSAGE("FamilyBattleCantWatch"), Client.Screen());
+            mgr.finalPrepareEnd = mgr.finalStart = new KeyValuePair<int, DateTime>(today, DateTime.Today);   // the final under way
+            Client.Until(() => mgr.myState == FamilyBattleManager.State.FinalProcess);
+            Client.Click("Panel_FamilyBattleEntry(Clone)/Sprite_Entry");
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == 2501 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30, "the final's field");
+        }
+        finally
+        {
+            for (int i = 0; i < week.Length; i++) week[i].SetValue(mgr, saved[i]);
+            mgr.myState = state;
+            foreach (var o in rivals) o.Dispose();
+            var p = UI.GetPanelExist<Panel_FamilyBattleEntry>();
+            if (p != null && p.IsVisible()) p.SetVisible(false, false);
+            UI.ReleaseWait();
+            BackTo(town);
+            LeaveFamily();
+        }
+    }
+
+    [Fact]
     public void P7_accept_a_camp_build_task_once()
     {
         EnsureCamp();
@@ -1014,11 +1053,12 @@ public class FamilyTests
         try
         {
             Client.Until(() => Singleton<GameManager>.inst.CanJoinFamilyParty(), 10, "the party's announcement");   // the stand-in's party runs from its start
+            LeaveFamily();
+            TapPartyLine();   // no longer a member: the bar refuses
+            Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("FamilyBarEnterFailed")));
+            CreateFamily("Revellers");
             CloseCamp();
-            Client.Click("Widget_Chat/ScrollView");
-            Client.Click("Panel_ChatAbove(Clone)/Tabs/Family");
-            var line = Client.Until(() => UI.GetPanel<Panel_ChatAbove>().transform.Find("Channel_Family").GetComponentsInChildren<TextItem>().FirstOrDefault(t => t.Data is YunvaIM.TextMsgData d && d.FamilyPartyFlag), 10, "the party's line");
-            Assert.True(UICamera.Click(line.transform.Find("Box").gameObject));
+            TapPartyLine();
             Client.Until(() => Singleton<MapManager>.inst.zoneID == 2601 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30, "the bar");
             Assert.Equal(DEF_DungeonType.FamilyParty, PLAYER.CurDungeonInfo.DungeonType);
             Client.Until(() => PLAYER.FamilyPartyRewards.Count == 1);   // the drink handed round
@@ -1029,6 +1069,16 @@ public class FamilyTests
             BackTo(town);
             LeaveFamily();
         }
+    }
+
+    // A tap on the party's line in the family chat.
+    static void TapPartyLine()
+    {
+        Client.Click("Widget_Chat/ScrollView");
+        Client.Click("Panel_ChatAbove(Clone)/Tabs/Family");
+        var line = Client.Until(() => UI.GetPanel<Panel_ChatAbove>().transform.Find("Channel_Family").GetComponentsInChildren<TextItem>().LastOrDefault(t => t.Data is YunvaIM.TextMsgData d && d.FamilyPartyFlag), 10, "the party's line");
+        Assert.True(UICamera.Click(line.transform.Find("Box").gameObject));
+        Client.Frames(2);
     }
 
     [Fact]
