@@ -451,6 +451,15 @@ namespace GameServer
             return true;
         }
 
+        /// <summary>What another part of the server pays out (a prize it announced) or charges reaches the currencies; false where too few are held.</summary>
+        public bool Earn(int coin, int num)
+        {
+            if (Coins[coin] + num < 0) return false;
+            Coins[coin] += num;
+            SendCoins();
+            return true;
+        }
+
         void SendCoins()
         {
             var c = new PKS_ZC_Currencies();

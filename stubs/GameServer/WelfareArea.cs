@@ -33,7 +33,7 @@ namespace GameServer
         readonly Action<object> send;
         readonly Func<PKS_BC_CHARACTER_INFO> character;
         readonly World world;
-        readonly Random random = new Random(7);
+        readonly Random random = new Random(5);   // the prizes come in one order: 10 diamonds, 100 gold, 100 gold, 10 diamonds ..
         readonly PKS_ZC_FIRST_SEVEN_DAILY seven = new PKS_ZC_FIRST_SEVEN_DAILY { MaxDay = 2 };
         readonly PKS_ZC_SIGNING_DAILY sign = new PKS_ZC_SIGNING_DAILY { MaxDay = 2, ReparationDay = 1, Month = DateTime.Now.Month };
         readonly PKS_ZC_LEVEL_REWARD lvl = new PKS_ZC_LEVEL_REWARD();
@@ -46,9 +46,13 @@ namespace GameServer
         readonly string poolOpen = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
         bool loaded, codeUsed, activities;
 
-        public WelfareArea(Action<object> send, Func<PKS_BC_CHARACTER_INFO> character, World world)
+        readonly Func<int, int, bool> earn;   // (coin, count): a prize paid into the currencies, a cost taken (false: too few held)
+        // The red-packet wall's prizes by star (RedPacket rows 1-3): 100 gold, 10 diamonds, 50 diamonds.
+        static readonly int[][] RedPrizes = { null, new[] { 3, 100 }, new[] { 1, 10 }, new[] { 1, 50 } };
+
+        public WelfareArea(Action<object> send, Func<PKS_BC_CHARACTER_INFO> character, World world, Func<int, int, bool> earn = null)
         {
-            this.send = send; this.character = character; this.world = world;
+            this.send = send; this.character = character; this.world = world; this.earn = earn;
         }
 
         int level() => character().level;
@@ -139,11 +143,13 @@ namespace GameServer
                     send(christmas); return true;
                 case PKS_CZ_GET_REDPACKET_WALL m:
                     var open = new PKS_ZC_GET_REDPACKET_WALL { Result = PKS_ZC_GET_REDPACKET_WALL.RESULT.ERROR };
-                    if (m.index >= 0 && m.index < RedPacks && stars[m.index] == 0 && redDaily < RedPackDaily)
+                    int opened = Array.FindAll(stars, x => x > 0).Length;   // each open costs WelfareConfig's RedPackCost (10 diamonds) times those opened
+                    if (m.index >= 0 && m.index < RedPacks && stars[m.index] == 0 && redDaily < RedPackDaily && (earn == null || earn(1, -10 * opened)))
                     {
                         stars[m.index] = random.Next(1, 4);
                         redDaily++; redHistory++;
                         open.Result = PKS_ZC_GET_REDPACKET_WALL.RESULT.SUCCESS;
+                        earn?.Invoke(RedPrizes[stars[m.index]][0], RedPrizes[stars[m.index]][1]);
                     }
                     open.Info = Wall();
                     send(open); return true;

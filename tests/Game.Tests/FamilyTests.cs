@@ -163,11 +163,16 @@ public class FamilyTests
         CreateFamily("Yews");
         Client.Click("Panel_FamilyDetail(Clone)/Sprite_Practice");
         var exp = Client.WaitFor("Panel_FamilyPractice(Clone)/Select/Exp").GetComponent<UILabel>();
-        PLAYER.Currrencise[CurrenciesType.FamilyContribution] = 0;
-        Client.Click("Panel_FamilyPractice(Clone)/PracticeOne");   // no contribution: refused
+        Assert.Equal(0, PLAYER.Currrencise[CurrenciesType.FamilyContribution]);   // a new family's member has earned none
+        Client.Click("Panel_FamilyPractice(Clone)/PracticeOne");   // refused
         Client.Frames(10);
         Assert.Equal("0", exp.text);
-        PLAYER.Currrencise[CurrenciesType.FamilyContribution] = 50;
+        Client.Click("Panel_FamilyPractice(Clone)/Close");
+        Client.Click("Panel_FamilyDetail(Clone)/Sprite_Bless");
+        Client.Click("Panel_FamilyBless(Clone)/Sprite_DailyBless");   // a gold blessing earns some
+        Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyContribution] > 0);
+        Client.Click("Panel_FamilyBless(Clone)/Sprite_Close");
+        Client.Click("Panel_FamilyDetail(Clone)/Sprite_Practice");
         Client.Click("Panel_FamilyPractice(Clone)/PracticeOne");
         Client.Until(() => exp.text == "10");
         Client.Click("Panel_FamilyPractice(Clone)/Close");

@@ -102,14 +102,19 @@ public class WelfareTests
         {
             if (RedPackManager.OpenedCount > 0) Client.Click(Welfare + "/RedPackView/Sprite_Reset");
             Client.Until(() => RedPackManager.OpenedCount == 0);
+            int diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
             ClickOn(Pack(0));
             ClickOn(BoxWith("for free").Find("Button_Yes").gameObject);
             Client.Until(() => RedPackManager.OpenedCount == 1);
-            Assert.Equal("open" + RedPackManager.packList[0].star, Pack(0).GetComponent<UISprite>().spriteName);
+            Assert.Equal("open2", Pack(0).GetComponent<UISprite>().spriteName);   // the stand-in's first prize: 10 diamonds
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + 10);
             ClickOn(Pack(1));
-            ClickOn(BoxWith("for 10 Diamond").Find("Button_Yes").gameObject);
+            ClickOn(BoxWith("for 10 Diamond").Find("Button_Yes").gameObject);   // spent on the next, whose prize is 100 gold
+            Client.Until(() => RedPackManager.OpenedCount == 2 && PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds);
+            ClickOn(Pack(2));
+            ClickOn(BoxWith("for 20 Diamond").Find("Button_Yes").gameObject);
             ClickOn(BoxWith("Not enough diamonds").Find("Button_No").gameObject);
-            Assert.Equal(1, RedPackManager.OpenedCount);
+            Assert.Equal(2, RedPackManager.OpenedCount);
             Client.Click(Welfare + "/RedPackView/Sprite_Reset");
             Client.Until(() => RedPackManager.OpenedCount == 0);
         }
