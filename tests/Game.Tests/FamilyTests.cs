@@ -266,34 +266,37 @@ public class FamilyTests
         try
         {
             Client.Click("Panel_FamilyDetail(Clone)/Sprite_Bless");
-            Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyBlessGold] == 3);
-            PLAYER.CurrentActorInfo.currencies[CurrenciesType.GOLD] = 999;
-            Client.Click(P + "Sprite_DailyBless");   // the first bless costs 1000: refused
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyBlessGold] > 0);
+            int left = PLAYER.Currrencise[CurrenciesType.FamilyBlessGold], cost = 1000 * (4 - left);   // FamilyBlessRest: the n-th bless of the day costs n thousand
+            int frozen = PLAYER.Currrencise[CurrenciesType.FamilyFreezeContribution];   // from families left before
+            Assert.Equal(cost.ToString(), Client.Screen(P + "Label_GoldCost").Split('"')[1]);
+            PLAYER.CurrentActorInfo.currencies[CurrenciesType.GOLD] = cost - 1;
+            Client.Click(P + "Sprite_DailyBless");   // refused
             Client.Click("Panel_MessageBox(Clone)/Button_No");
             Client.Frames(10);
-            Assert.Equal(3, PLAYER.Currrencise[CurrenciesType.FamilyBlessGold]);
-            PLAYER.CurrentActorInfo.currencies[CurrenciesType.GOLD] = 1000;
+            Assert.Equal(left, PLAYER.Currrencise[CurrenciesType.FamilyBlessGold]);
+            PLAYER.CurrentActorInfo.currencies[CurrenciesType.GOLD] = cost;
             Client.Click(P + "Sprite_DailyBless");
-            Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyBlessGold] == 2);
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyBlessGold] == left - 1);
             int kept = PLAYER.Currrencise[CurrenciesType.FamilyContribution];
-            Assert.Equal("2000", Client.Screen(P + "Label_GoldCost").Split('"')[1]);
-            Assert.Contains("[ffe238]2[-]/[e7d9c7]3[-] left today", Client.Screen(P + "Label_DailyRest"));
+            Assert.Equal((cost + 1000).ToString(), Client.Screen(P + "Label_GoldCost").Split('"')[1]);
+            Assert.Contains("[ffe238]" + (left - 1) + "[-]/[e7d9c7]3[-] left today", Client.Screen(P + "Label_DailyRest"));
             Assert.Contains(kept + "[-]", Client.Screen(P + "Label_ContributionValue"));
             CloseBless();
 
             CreateFamily("Birches");   // what was earned in the family left is frozen
             Client.Click("Panel_FamilyDetail(Clone)/Sprite_Bless");
-            Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyFreezeContribution] == kept);
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyFreezeContribution] == frozen + kept);
             Assert.Equal("10", Client.Screen(P + "Label_UnlockValue").Split('"')[1]);
             PLAYER.CurrentActorInfo.currencies[CurrenciesType.Diamond] = 9;
             Client.Click(P + "Sprite_Unlock");
             Client.Click("Panel_MessageBox(Clone)/Button_No");
             Client.Frames(10);
-            Assert.Equal(kept, PLAYER.Currrencise[CurrenciesType.FamilyFreezeContribution]);
+            Assert.Equal(frozen + kept, PLAYER.Currrencise[CurrenciesType.FamilyFreezeContribution]);
             PLAYER.CurrentActorInfo.currencies[CurrenciesType.Diamond] = 10;
             Client.Click(P + "Sprite_Unlock");
             Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyFreezeContribution] == 0);
-            Assert.Equal(kept, PLAYER.Currrencise[CurrenciesType.FamilyContribution]);
+            Assert.Equal(frozen + kept, PLAYER.Currrencise[CurrenciesType.FamilyContribution]);
             Assert.False(Client.WaitFor(P + "Label_GoldCost").transform.parent.Find("Sprite_Unlock").gameObject.activeSelf);
         }
         finally { CloseBless(); }
