@@ -19,6 +19,7 @@ namespace GameServer
             public Dictionary<int, int> Titles = new Dictionary<int, int>();   // uid -> title (1 leader .. 4 normal)
             public List<int> Applicants = new List<int>();
             public List<int> Roster = new List<int>();   // the war's fighters the leader saved
+            public readonly DateTime Founded = DateTime.Now;
         }
 
         static readonly Dictionary<int, FamilyArea> Online = new Dictionary<int, FamilyArea>();
@@ -168,7 +169,7 @@ namespace GameServer
                     SendCoins(my);
                     return true;
                 case PKS_CZ_ENTER_FAMILY_BAR _:   // during the party its members enter the bar (Stage 13001), where a drink is handed round
-                    if (fam == null || !PartyOn) { send(new PKS_ZC_ENTER_FAMILY_BAR()); return true; }
+                    if (fam == null || !PartyOn(fam)) { send(new PKS_ZC_ENTER_FAMILY_BAR()); return true; }
                     send(new PKS_ZC_ENTER_FAMILY_BAR { result = 1 });
                     send(new PKS_ZC_ENTER_DUNGEON { DungeonId = 13001, DungeonUid = my });
                     send(enterZone(2601));
@@ -455,16 +456,16 @@ namespace GameServer
             return new PKS_ZC_CAMP_CANDIDATES { Uid = uid, Name = c.charName, Job = Job(c), Power = 100, VoteCnt = Votes.TryGetValue(uid, out int v) ? v : 0, Family = f?.Name ?? "", Prestige = 0 };
         }
 
-        // The family party: daily from GAME_FAMILY_PARTY (HH:mm; by default the time the stand-in started) for
-        // GameManager's partySeconds (30 minutes). A member in a family hears of it once while it runs: on entering
-        // the world, founding the family or being accepted into it.
-        static readonly DateTime PartyStart = DateTime.Parse(Environment.GetEnvironmentVariable("GAME_FAMILY_PARTY") ?? DateTime.Now.ToString("HH:mm"));
-        static bool PartyOn => DateTime.Now >= PartyStart && DateTime.Now <= PartyStart.AddMinutes(30);
+        // The family party: daily from GAME_FAMILY_PARTY (HH:mm; by default from the family's founding) for GameManager's
+        // partySeconds (30 minutes). A member in a family hears of it once while it runs: on entering the world,
+        // founding the family or being accepted into it.
+        static DateTime PartyStart(Family f) => DateTime.Parse(Environment.GetEnvironmentVariable("GAME_FAMILY_PARTY") ?? f.Founded.ToString("HH:mm"));
+        static bool PartyOn(Family f) => DateTime.Now >= PartyStart(f) && DateTime.Now <= PartyStart(f).AddMinutes(30);
         static readonly HashSet<Tuple<int, int>> Heard = new HashSet<Tuple<int, int>>();   // (uid, family) told of the party
         static void Party(int uid)
         {
             var f = FamilyOf(uid);
-            if (f != null && PartyOn && Heard.Add(Tuple.Create(uid, f.Id))) To(uid, NoticeArea.Line(100, PartyStart.ToString("HH:mm")));   // Announce FamilyParty
+            if (f != null && PartyOn(f) && Heard.Add(Tuple.Create(uid, f.Id))) To(uid, NoticeArea.Line(100, PartyStart(f).ToString("HH:mm")));   // Announce FamilyParty
         }
 
         const int Priest = 7301;   // the town's priest

@@ -1060,7 +1060,7 @@ public class FamilyTests
         int town = Singleton<MapManager>.inst.zoneID;
         try
         {
-            Client.Until(() => Singleton<GameManager>.inst.CanJoinFamilyParty(), 10, "the party's announcement");   // the stand-in's party runs from its start
+            Client.Until(() => Singleton<GameManager>.inst.CanJoinFamilyParty(), 10, "the party's announcement");   // the stand-in holds a new family's party from its founding
             LeaveFamily();
             TapPartyLine();   // no longer a member: the bar refuses
             Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("FamilyBarEnterFailed")));
