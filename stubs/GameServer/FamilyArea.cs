@@ -3,6 +3,7 @@
 // contributions and blessings, camp build tasks, a proposal).
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using Message.Server.Barrack.Protocol.Client;
 using Message.Server.Game.Protocol.CZ;
 using Message.Server.Game.Protocol.ZC;
@@ -18,6 +19,7 @@ namespace GameServer
             public Dictionary<int, int> Titles = new Dictionary<int, int>();   // uid -> title (1 leader .. 4 normal)
             public List<int> Applicants = new List<int>();
             public List<int> Roster = new List<int>();   // the war's fighters the leader saved
+            public readonly DateTime Founded = DateTime.Now;
         }
 
         static readonly Dictionary<int, FamilyArea> Online = new Dictionary<int, FamilyArea>();
@@ -74,6 +76,22 @@ namespace GameServer
             return new PKS_ZC_FAMILY_NOTIFY { fild = f?.Id ?? -1, title = f != null ? f.Titles[uid] : 0, level = f?.Level ?? 0, hasApplication = f != null && f.Applicants.Count > 0 && f.Titles[uid] <= 2 };
         }
 
+        // GAME_FAMILY_WAR: the family war's day and its semi-final's start, "D" or "D|HH:mm" (D the weekday from Sunday 0);
+        // by default today at FamilyConfig's own time. The stand-in serves FamilyConfig's war week moved by as much.
+        public static string WarWeek(string xml)
+        {
+            const int Week = 7 * 1440;
+            Func<string, string, int> minutes = (d, t) => int.Parse(d) * 1440 + (int)TimeSpan.Parse(t).TotalMinutes;
+            var semi = Regex.Match(xml, "SemiFinalsStart=\"(\\d)\\|([\\d:]+)\"");
+            string[] at = (Environment.GetEnvironmentVariable("GAME_FAMILY_WAR") ?? ((int)DateTime.Now.DayOfWeek).ToString()).Split('|');
+            int shift = minutes(at[0], at.Length > 1 ? at[1] : semi.Groups[2].Value) - minutes(semi.Groups[1].Value, semi.Groups[2].Value);
+            return Regex.Replace(xml, "=\"(\\d)\\|([\\d:]+)\"", m =>
+            {
+                int t = ((minutes(m.Groups[1].Value, m.Groups[2].Value) + shift) % Week + Week) % Week;
+                return "=\"" + t / 1440 + "|" + (t % 1440 / 60).ToString("00") + ":" + (t % 60).ToString("00") + ":00\"";
+            });
+        }
+
         // FamilyLevel's Contribution: the family's total at which each level rises to the next (the last rises no more).
         static readonly int[] LevelUp = { 20, 60, 120, 200, 0 };
 
@@ -116,6 +134,7 @@ namespace GameServer
             var fam = FamilyOf(my);
             if (first && fam != null) Notify(my);   // a family kept from an earlier session
             if (first && CampOf(my) != 0) SendBuilds(my);
+            if (first) Party(my);
             switch (req)
             {
                 case PKS_CZ_JOININ_CAMP m:
@@ -149,6 +168,13 @@ namespace GameServer
                     send(new PKS_ZC_UNFREEZE_FAMILY_CONTRIBUTION { result = 1 });
                     SendCoins(my);
                     return true;
+                case PKS_CZ_ENTER_FAMILY_BAR _:   // during the party its members enter the bar (Stage 13001), where a drink is handed round
+                    if (fam == null || !PartyOn(fam)) { send(new PKS_ZC_ENTER_FAMILY_BAR()); return true; }
+                    send(new PKS_ZC_ENTER_FAMILY_BAR { result = 1 });
+                    send(new PKS_ZC_ENTER_DUNGEON { DungeonId = 13001, DungeonUid = my });
+                    send(enterZone(2601));
+                    send(new PKS_ZC_FAMILY_BAR_ITEM { itemId = 3001, count = 1 });
+                    return true;
                 case PKS_CZ_SEARCH_FAMILY m:
                     var found = new PKS_ZC_SEARCH_FAMILY { result = 1 };
                     foreach (var x in Families.Values) if (x.Name.Contains(m.name ?? "")) found.list.Add(Simple(x, my));
@@ -163,6 +189,7 @@ namespace GameServer
                     Families[nf.Id] = nf;
                     send(new PKS_ZC_CREATE_FAMILY { result = 1, fid = nf.Id });
                     Notify(my);
+                    Party(my);
                     return true;
                 case PKS_CZ_JOIN_FAMILY m:
                     if (fam != null || !Families.TryGetValue(m.fid, out var jf)) { send(new PKS_ZC_JOIN_FAMILY { result = 0, fid = m.fid }); return true; }
@@ -193,6 +220,7 @@ namespace GameServer
                         agree.result = 1;
                         agree.newMemberList.Add(Member(m.applyUid, 4));
                         Notify(m.applyUid);
+                        Party(m.applyUid);
                     }
                     send(agree);
                     return true;
@@ -432,6 +460,18 @@ namespace GameServer
             var c = Info(uid);
             var f = FamilyOf(uid);
             return new PKS_ZC_CAMP_CANDIDATES { Uid = uid, Name = c.charName, Job = Job(c), Power = 100, VoteCnt = Votes.TryGetValue(uid, out int v) ? v : 0, Family = f?.Name ?? "", Prestige = 0 };
+        }
+
+        // The family party: daily from GAME_FAMILY_PARTY (HH:mm; by default from the family's founding) for GameManager's
+        // partySeconds (30 minutes). A member in a family hears of it once while it runs: on entering the world,
+        // founding the family or being accepted into it.
+        static DateTime PartyStart(Family f) => DateTime.Parse(Environment.GetEnvironmentVariable("GAME_FAMILY_PARTY") ?? f.Founded.ToString("HH:mm"));
+        static bool PartyOn(Family f) => DateTime.Now >= PartyStart(f) && DateTime.Now <= PartyStart(f).AddMinutes(30);
+        static readonly HashSet<Tuple<int, int>> Heard = new HashSet<Tuple<int, int>>();   // (uid, family) told of the party
+        static void Party(int uid)
+        {
+            var f = FamilyOf(uid);
+            if (f != null && PartyOn(f) && Heard.Add(Tuple.Create(uid, f.Id))) To(uid, NoticeArea.Line(100, PartyStart(f).ToString("HH:mm")));   // Announce FamilyParty
         }
 
         const int Priest = 7301;   // the town's priest

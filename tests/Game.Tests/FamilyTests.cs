@@ -163,11 +163,16 @@ public class FamilyTests
         CreateFamily("Yews");
         Client.Click("Panel_FamilyDetail(Clone)/Sprite_Practice");
         var exp = Client.WaitFor("Panel_FamilyPractice(Clone)/Select/Exp").GetComponent<UILabel>();
-        PLAYER.Currrencise[CurrenciesType.FamilyContribution] = 0;
-        Client.Click("Panel_FamilyPractice(Clone)/PracticeOne");   // no contribution: refused
+        Assert.Equal(0, PLAYER.Currrencise[CurrenciesType.FamilyContribution]);   // a new family's member has earned none
+        Client.Click("Panel_FamilyPractice(Clone)/PracticeOne");   // refused
         Client.Frames(10);
         Assert.Equal("0", exp.text);
-        PLAYER.Currrencise[CurrenciesType.FamilyContribution] = 50;
+        Client.Click("Panel_FamilyPractice(Clone)/Close");
+        Client.Click("Panel_FamilyDetail(Clone)/Sprite_Bless");
+        Client.Click("Panel_FamilyBless(Clone)/Sprite_DailyBless");   // a gold blessing earns some
+        Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyContribution] > 0);
+        Client.Click("Panel_FamilyBless(Clone)/Sprite_Close");
+        Client.Click("Panel_FamilyDetail(Clone)/Sprite_Practice");
         Client.Click("Panel_FamilyPractice(Clone)/PracticeOne");
         Client.Until(() => exp.text == "10");
         Client.Click("Panel_FamilyPractice(Clone)/Close");
@@ -262,34 +267,37 @@ public class FamilyTests
         try
         {
             Client.Click("Panel_FamilyDetail(Clone)/Sprite_Bless");
-            Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyBlessGold] == 3);
-            PLAYER.CurrentActorInfo.currencies[CurrenciesType.GOLD] = 999;
-            Client.Click(P + "Sprite_DailyBless");   // the first bless costs 1000: refused
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyBlessGold] > 0);
+            int left = PLAYER.Currrencise[CurrenciesType.FamilyBlessGold], cost = 1000 * (4 - left);   // FamilyBlessRest: the n-th bless of the day costs n thousand
+            int frozen = PLAYER.Currrencise[CurrenciesType.FamilyFreezeContribution];   // from families left before
+            Assert.Equal(cost.ToString(), Client.Screen(P + "Label_GoldCost").Split('"')[1]);
+            PLAYER.CurrentActorInfo.currencies[CurrenciesType.GOLD] = cost - 1;
+            Client.Click(P + "Sprite_DailyBless");   // refused
             Client.Click("Panel_MessageBox(Clone)/Button_No");
             Client.Frames(10);
-            Assert.Equal(3, PLAYER.Currrencise[CurrenciesType.FamilyBlessGold]);
-            PLAYER.CurrentActorInfo.currencies[CurrenciesType.GOLD] = 1000;
+            Assert.Equal(left, PLAYER.Currrencise[CurrenciesType.FamilyBlessGold]);
+            PLAYER.CurrentActorInfo.currencies[CurrenciesType.GOLD] = cost;
             Client.Click(P + "Sprite_DailyBless");
-            Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyBlessGold] == 2);
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyBlessGold] == left - 1);
             int kept = PLAYER.Currrencise[CurrenciesType.FamilyContribution];
-            Assert.Equal("2000", Client.Screen(P + "Label_GoldCost").Split('"')[1]);
-            Assert.Contains("[ffe238]2[-]/[e7d9c7]3[-] left today", Client.Screen(P + "Label_DailyRest"));
+            Assert.Equal((cost + 1000).ToString(), Client.Screen(P + "Label_GoldCost").Split('"')[1]);
+            Assert.Contains("[ffe238]" + (left - 1) + "[-]/[e7d9c7]3[-] left today", Client.Screen(P + "Label_DailyRest"));
             Assert.Contains(kept + "[-]", Client.Screen(P + "Label_ContributionValue"));
             CloseBless();
 
             CreateFamily("Birches");   // what was earned in the family left is frozen
             Client.Click("Panel_FamilyDetail(Clone)/Sprite_Bless");
-            Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyFreezeContribution] == kept);
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyFreezeContribution] == frozen + kept);
             Assert.Equal("10", Client.Screen(P + "Label_UnlockValue").Split('"')[1]);
             PLAYER.CurrentActorInfo.currencies[CurrenciesType.Diamond] = 9;
             Client.Click(P + "Sprite_Unlock");
             Client.Click("Panel_MessageBox(Clone)/Button_No");
             Client.Frames(10);
-            Assert.Equal(kept, PLAYER.Currrencise[CurrenciesType.FamilyFreezeContribution]);
+            Assert.Equal(frozen + kept, PLAYER.Currrencise[CurrenciesType.FamilyFreezeContribution]);
             PLAYER.CurrentActorInfo.currencies[CurrenciesType.Diamond] = 10;
             Client.Click(P + "Sprite_Unlock");
             Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyFreezeContribution] == 0);
-            Assert.Equal(kept, PLAYER.Currrencise[CurrenciesType.FamilyContribution]);
+            Assert.Equal(frozen + kept, PLAYER.Currrencise[CurrenciesType.FamilyContribution]);
             Assert.False(Client.WaitFor(P + "Label_GoldCost").transform.parent.Find("Sprite_Unlock").gameObject.activeSelf);
         }
         finally { CloseBless(); }
@@ -568,6 +576,45 @@ public class FamilyTests
         {
             for (int i = 0; i < week.Length; i++) week[i].SetValue(mgr, saved[i]);
             mgr.myState = state;   // where no phase holds (Sunday), UpdateState leaves it as it was
+            UI.ReleaseWait();
+            BackTo(town);
+            LeaveFamily();
+        }
+    }
+
+    [Fact]
+    public void O13_a_family_outside_the_contest_watches_the_final_once_it_is_under_way()
+    {
+        CreateFamily("Watchers");
+        var rivals = Enumerable.Range(0, 4).Select(i => new Other("Fighter")).ToList();   // four newer families contest
+        foreach (var o in rivals) { o.Send(new PKS_CZ_CREATE_FAMILY { name = "Fighters" + o.Uid, declaration = "" }); o.Read<PKS_ZC_CREATE_FAMILY>(); }
+        int town = Singleton<MapManager>.inst.zoneID;
+        var mgr = FamilyBattleManager.inst;
+        mgr.InitFromXML();
+        var week = typeof(FamilyBattleManager).GetFields().Where(f => f.FieldType == typeof(KeyValuePair<int, DateTime>)).ToArray();
+        var saved = week.Select(f => f.GetValue(mgr)).ToArray();
+        var state = mgr.myState;
+        try
+        {
+            int today = (int)DateTime.Now.DayOfWeek;   // the final's preparation whatever the day: every phase from midnight, it to the day's end
+            foreach (var f in week) f.SetValue(mgr, new KeyValuePair<int, DateTime>(today, DateTime.Today));
+            mgr.finalPrepareEnd = mgr.finalStart = mgr.finalEnd = new KeyValuePair<int, DateTime>(today, DateTime.Today.AddSeconds(86399));
+            Client.Click("Panel_FamilyDetail(Clone)/Sprite_Battle");
+            Client.Until(() => mgr.IsAudience && mgr.myState == FamilyBattleManager.State.FinalPrepare && Client.Screen("Panel_FamilyBattleEntry(Clone)/Label_Entry").Contains(TEXT.LABEL("SeeMatch")));
+            Client.Click("Panel_FamilyBattleEntry(Clone)/Sprite_Entry");   // not under way yet: refused
+            Assert.Contains(TEXT.MESSAGE("FamilyBattleCantWatch"), Client.Screen());
+            mgr.finalPrepareEnd = mgr.finalStart = new KeyValuePair<int, DateTime>(today, DateTime.Today);   // the final under way
+            Client.Until(() => mgr.myState == FamilyBattleManager.State.FinalProcess);
+            Client.Click("Panel_FamilyBattleEntry(Clone)/Sprite_Entry");
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == 2501 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30, "the final's field");
+        }
+        finally
+        {
+            for (int i = 0; i < week.Length; i++) week[i].SetValue(mgr, saved[i]);
+            mgr.myState = state;
+            foreach (var o in rivals) o.Dispose();
+            var p = UI.GetPanelExist<Panel_FamilyBattleEntry>();
+            if (p != null && p.IsVisible()) p.SetVisible(false, false);
             UI.ReleaseWait();
             BackTo(town);
             LeaveFamily();
@@ -901,13 +948,8 @@ public class FamilyTests
 
     static int Me => PLAYER.current_character_uid;
 
-    // What the menu's guild button does (Widget_Action_new, "Sprite_Guild").
-    static void OpenGuild()
-    {
-        if (PLAYER.IsAlreadyJoin) { var p = UI.GetPanel<Panel_Camp>(); p.Init(0); p.SetVisible(true); }
-        else { var p = UI.GetPanel<Panel_CampSelect>(); p.Init(false); p.SetVisible(true); }
-        Client.Frames(2);
-    }
+    // The menu's guild button: the camp window, or before a camp is joined its choice.
+    static void OpenGuild() => Client.Click("Widget_Action/Sprite_Guild");
 
     static void SwitchCamp()
     {
@@ -1059,6 +1101,42 @@ public class FamilyTests
         }
 
         public void Dispose() => tcp.Dispose();
+    }
+
+    [Fact]
+    public void O11_the_family_party_is_announced_in_the_family_chat_and_a_tap_on_its_line_enters_the_bar()
+    {
+        CreateFamily("Revels");
+        int town = Singleton<MapManager>.inst.zoneID;
+        try
+        {
+            Client.Until(() => Singleton<GameManager>.inst.CanJoinFamilyParty(), 10, "the party's announcement");   // the stand-in holds a new family's party from its founding
+            LeaveFamily();
+            TapPartyLine();   // no longer a member: the bar refuses
+            Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("FamilyBarEnterFailed")));
+            CreateFamily("Revellers");
+            CloseCamp();
+            TapPartyLine();
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == 2601 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30, "the bar");
+            Assert.Equal(DEF_DungeonType.FamilyParty, PLAYER.CurDungeonInfo.DungeonType);
+            Client.Until(() => PLAYER.FamilyPartyRewards.Count == 1);   // the drink handed round
+        }
+        finally
+        {
+            UI.GetPanel<Panel_ChatAbove>().SetVisible(false);
+            BackTo(town);
+            LeaveFamily();
+        }
+    }
+
+    // A tap on the party's line in the family chat.
+    static void TapPartyLine()
+    {
+        Client.Click("Widget_Chat/ScrollView");
+        Client.Click("Panel_ChatAbove(Clone)/Tabs/Family");
+        var line = Client.Until(() => UI.GetPanel<Panel_ChatAbove>().transform.Find("Channel_Family").GetComponentsInChildren<TextItem>().LastOrDefault(t => t.Data is YunvaIM.TextMsgData d && d.FamilyPartyFlag), 10, "the party's line");
+        Assert.True(UICamera.Click(line.transform.Find("Box").gameObject));
+        Client.Frames(2);
     }
 
     [Fact]
