@@ -15,8 +15,12 @@ public class ListItem_PetBoxReward : MonoBehaviour
     {
         this.rewardInfo = rewardInfo;
         gameObject.SetActive(true);
-        mLabels = UI.GetUIElement<UILabel>(transform);
-        mSprites = UI.GetUIElement<UISprite>(transform);
+        // The next draw fills the hidden result panel before it shows again: its widgets are those found while it showed.
+        if (mSprites == null || mSprites.Count == 0)
+        {
+            mLabels = UI.GetUIElement<UILabel>(transform);
+            mSprites = UI.GetUIElement<UISprite>(transform);
+        }
         UI.UpdateItemIconSprite(mSprites["Icon"], rewardInfo.AtlasName, rewardInfo.IconName);
         mSprites["Border"].spriteName = rewardInfo.BorderName;
         mSprites["Piece"].enabled = rewardInfo.IsPiece;

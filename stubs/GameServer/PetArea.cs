@@ -70,6 +70,7 @@ namespace GameServer
         DateTime resourceDay;   // the day the pet tree's daily resources were last given
         ulong nextUid = 20;
         int fruitFree = 4;
+        DateTime fruitTime = DateTime.Now.AddHours(-1), crystalTime = DateTime.Now.AddHours(-25);   // the last fruit and crystal draws (PetConfig: a free crystal draw a day)
         bool loaded;
 
         public PetArea(Action<object> send, Func<int> level, Func<PKS_ZC_CHARACTER_INFO> me)
@@ -119,7 +120,7 @@ namespace GameServer
                 case PKS_CZ_MAP_LOADING_DONE _:
                     if (loaded) { SendWisdom(); return false; }   // a zone entry's actor holds no currencies (as ItemsArea's coins)
                     loaded = true;
-                    var list = new PKS_ZC_PET_LIST { FruitFreeNum = fruitFree, FruitNum = 0, CrystalNum = 0, CrystalTenNum = -1, FruitTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 3600, CrystalTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 90000 };
+                    var list = new PKS_ZC_PET_LIST { FruitFreeNum = fruitFree, FruitNum = 0, CrystalNum = 0, CrystalTenNum = -1, FruitTime = new DateTimeOffset(fruitTime).ToUnixTimeSeconds(), CrystalTime = new DateTimeOffset(crystalTime).ToUnixTimeSeconds() };
                     list.Pets.AddRange(pets); list.Pieces.Add(piece); list.Mounts.AddRange(mounts);
                     send(list);
                     var info = new PKS_ZC_MONSTERCARD_INFO();
@@ -278,11 +279,15 @@ namespace GameServer
                 }
                 case PKS_CZ_PET_TREASURE m:
                 {
-                    var r = new PKS_ZC_PET_TREASURE { FruitTime = Now(), CrystalTime = Now() };
-                    if (!m.IsFree || fruitFree <= 0) { r.Result = PKS_ZC_PET_TREASURE.RESULT.FAIL; r.FruitFreeNum = fruitFree; send(r); return true; }
-                    r.FruitFreeNum = --fruitFree;
-                    r.TypeIds.Add(40021108); r.Nums.Add(1);
-                    var pet = new PKS_ZC_PET { Uid = nextUid++, TypeId = 40021108, Level = 1, Stars = 1, EquipIndex = -1, DeadTime = "" };
+                    // A free fruit draw (a fox) or the day's free crystal draw (a dragon): each renews its own time only.
+                    bool ok = m.IsFree && (m.IsDiamond ? crystalTime.AddDays(1) <= DateTime.Now : fruitFree > 0);
+                    if (ok && m.IsDiamond) crystalTime = DateTime.Now;
+                    else if (ok) { fruitFree--; fruitTime = DateTime.Now; }
+                    var r = new PKS_ZC_PET_TREASURE { FruitFreeNum = fruitFree, FruitTime = fruitTime.ToString("yyyy-MM-dd HH:mm:ss"), CrystalTime = crystalTime.ToString("yyyy-MM-dd HH:mm:ss") };
+                    if (!ok) { r.Result = PKS_ZC_PET_TREASURE.RESULT.FAIL; send(r); return true; }
+                    int drawn = m.IsDiamond ? 40012101 : 40021108;
+                    r.TypeIds.Add(drawn); r.Nums.Add(1);
+                    var pet = new PKS_ZC_PET { Uid = nextUid++, TypeId = drawn, Level = 1, Stars = 1, EquipIndex = -1, DeadTime = "" };
                     pets.Add(pet);
                     var update = new PKS_ZC_UPDATE_PET_LIST();
                     update.Pets.Add(pet);
@@ -330,13 +335,14 @@ namespace GameServer
                         int equip = mount.EquipIndex == -1 ? 0 : -1;
                         foreach (var x in mounts) x.EquipIndex = -1;
                         mount.EquipIndex = equip;
-                        var update = new PKS_ZC_UPDATE_MOUNT_PET_LIST();
-                        update.Pets.AddRange(mounts);
-                        send(update);
+                        // The rider's info first: the mount list's update redraws the mount panel, which reads the ridden mount.
                         var rider = me();
                         rider.dummyMount = equip == 0 ? m.TypeId : 0;
                         if (at != null) { rider.posX = at.x; rider.posY = at.y; }
                         send(rider);
+                        var update = new PKS_ZC_UPDATE_MOUNT_PET_LIST();
+                        update.Pets.AddRange(mounts);
+                        send(update);
                     }
                     send(new PKS_ZC_PET_MOUNTS { Result = mount != null ? PKS_ZC_PET_MOUNTS.RESULT.SUCCEED : PKS_ZC_PET_MOUNTS.RESULT.FAIL, TypeId = m.TypeId });
                     return true;

@@ -34,11 +34,11 @@ public class PetTests
         return UI.GetPanel<Panel_PetTreeChildren>();
     }
 
+    // Their close buttons, of those still shown.
     static void CloseTree()
     {
-        UI.GetPanel<Panel_PetTreeChildren>().SetVisible(false);
-        UI.GetPanel<Panel_Mount>().SetVisible(false);
-        UI.GetPanel<Panel_Pet>().SetVisible(false);
+        foreach (string close in new[] { "Panel_PetTreeChildren(Clone)/Sprite_Close", "Panel_Mount(Clone)/Panel_Main/Sprite_Close", "Panel_Pet(Clone)/Sprite_Close" })
+            if (Player.ScreenText.Find(close) != null) Client.Click(close);
     }
 
     static GameObject Under(Component root, string name)
@@ -132,15 +132,20 @@ public class PetTests
     }
 
     [Fact]
-    public void G8_G2_free_treasure_draw_gives_a_pet_and_a_fourth_pet_is_not_deployed()
+    public void G8_G2_the_free_fruit_and_crystal_draws_give_a_pet_each_and_a_fourth_pet_is_not_deployed()
     {
         InZone();
         var list = PetPanel();
         int pets = PLAYER.m_pet_list.Count, free = PLAYER.fruitFreeNum;
         Page(list, 0);
-        Press(list, "Sprite_1Buy1", 30);
-        Client.Until(() => PLAYER.m_pet_list.Count == pets + 1);
-        Assert.Equal(free - 1, PLAYER.fruitFreeNum);
+        Client.Click("Panel_Pet(Clone)/Sprite_1Buy1");
+        Client.Until(() => PLAYER.m_pet_list.Count == pets + 1 && PLAYER.fruitFreeNum == free - 1);
+        // The fruit draw leaves the crystal's free draw of the day; once drawn, its button asks a price.
+        Client.Click("Panel_PetBoxRes(Clone)/Sprite_OK");
+        Client.Click("Panel_Pet(Clone)/Sprite_2Buy1");
+        Client.Until(() => PLAYER.m_pet_list.Count == pets + 2 && !PLAYER.CrystalRedDot);
+        Assert.Equal("yelBtn", Under(list, "Sprite_2Buy1").GetComponent<UISprite>().spriteName);
+        Client.Click("Panel_PetBoxRes(Clone)/Sprite_OK");
         list.SetVisible(false);
 
         foreach (PetInfoNew pet in PLAYER.m_pet_list.Where(p => !p.IsEquip && p.IsAlive).ToList())
@@ -339,21 +344,6 @@ public class PetTests
             Client.Until(() => horse.IsEquip != was);
             Press(panel, "Sprite_GreenBtn");
             Client.Until(() => horse.IsEquip == was);
-        }
-        finally { panel.OnClickClose(null); }
-    }
-
-    [Fact]
-    public void H2_activate_a_free_mount()
-    {
-        InZone();
-        var panel = Mounts();
-        try
-        {
-            var pony = Select(panel, 50027300);
-            Assert.False(pony.IsHave);
-            Press(panel, "Sprite_RedBtn");
-            Client.Until(() => pony.IsHave);
         }
         finally { panel.OnClickClose(null); }
     }
@@ -672,77 +662,54 @@ public class PetTests
         }
     }
 
+    // The pet tree's nodes open in turn: each is shaded until the node before it holds its pet. The
+    // pony's node waits for the VIP wolf; the pony, free from the mount panel (H2), opens the
+    // griffin's, got for gold; the griffin opens the sea colt's, whose next form comes by illusion.
     [Fact]
-    public void G7_a_pet_tree_pet_is_got_for_gold_and_then_shows_as_held()
+    public void H2_G7_a_free_mount_opens_the_next_node_whose_pet_is_got_for_gold_and_opens_the_next_for_an_illusion()
     {
         InZone();
-        IPetInfo griffin = PetTree.Pets[50027400];
+        IPetInfo pony = PetTree.Pets[50027300], griffin = PetTree.Pets[50027400], steed = PetTree.Pets[50027501];
         Assert.False(griffin.IsHave);
-        // The node is shaded until the node before it holds a pet (the pony of H2), which another test may not have got yet: the node's click is made.
-        var children = UI.GetPanel<Panel_PetTreeChildren>();
-        var get = children.transform.Find("Panel_PetGet").GetComponent<Panel_PetGet>();
-        Widgets<UISprite>(get, "mSprites", "Mat1", "Mat2", "Mat3");
-        Widgets<UILabel>(get, "mLabels", "Mat1Name", "Mat2Name", "Mat3Name", "Mat1Count", "Mat2Count", "Mat3Count");
-        children.Open(griffin.PetNode);
-        children.SetVisible(true);
-        Client.Frames(2);
         try
         {
-            var item = children.GetComponentsInChildren<ListItem_PetHuanHua>().Single(i => i.petInfo == griffin);
-            Assert.True(UICamera.Click(item.gameObject));
-            Client.Frames(2);
-            Assert.True(get.gameObject.activeInHierarchy);
-            Press(get, "Sprite_GetPet");
-            Client.Until(() => griffin.IsHave);
-            Client.Frames(10);
-            // Held now: its click previews it.
-            item = children.GetComponentsInChildren<ListItem_PetHuanHua>().Single(i => i.petInfo == griffin);
-            Assert.True(UICamera.Click(item.gameObject));
-            Client.Frames(2);
-            Assert.True(UI.GetPanel<Panel_PetPreviewNew>().IsVisible());
-        }
-        finally
-        {
-            UI.GetPanel<Panel_PetPreviewNew>().SetVisible(false);
-            children.SetVisible(false);
-        }
-    }
+            foreach (int shaded in new[] { 3, 4 })
+            {
+                Assert.False(Tree(shaded).IsVisible());
+                Assert.Contains(TEXT.MESSAGE("PetTreeLocked"), Client.Screen());
+                CloseTree();
+            }
+            var mounts = Mounts();
+            Assert.False(Select(mounts, 50027300).IsHave);
+            Client.Click("Panel_MountNew(Clone)/Sprite_RedBtn");
+            Client.Until(() => pony.IsHave);
+            Client.Click("Panel_MountNew(Clone)/Sprite_Exit");
 
-    [Fact]
-    public void G7_a_held_pet_tree_pet_turns_by_illusion_into_its_next_form_for_its_material()
-    {
-        InZone();
-        IPetInfo colt = PetTree.Pets[50027500], steed = PetTree.Pets[50027501];
-        Assert.True(colt.IsHave);
-        Assert.False(steed.IsHave);
-        // The node is shaded until the node before it holds a pet (the griffin, got in the other G7 test, which may not have run yet): the node's click is made.
-        var children = UI.GetPanel<Panel_PetTreeChildren>();
-        var hatch = children.transform.Find("Panel_PetHatch").GetComponent<Panel_PetHatch>();
-        children.Open(steed.PetNode);
-        children.SetVisible(true);
-        Client.Frames(2);
-        try
-        {
-            Assert.True(UICamera.Click(children.GetComponentsInChildren<ListItem_PetHuanHua>().Single(i => i.petInfo == steed).gameObject));
-            Client.Frames(2);
-            Assert.True(hatch.gameObject.activeInHierarchy);
+            Tree(4);
+            Client.Click("ListItem_PetHuanHua(Clone)#1");
+            Client.Click("Panel_PetTreeChildren(Clone)/Panel_PetGet/Sprite_GetPet");
+            Client.Until(() => griffin.IsHave);
+            // Held now: its click previews it.
+            Client.Click("ListItem_PetHuanHua(Clone)#1");
+            Client.Click("Panel_PetPreviewNew(Clone)/Sprite_Close");
+            Client.Click("Panel_PetTreeChildren(Clone)/Sprite_Close");
+
+            Client.Click("ListItem_PetTreeNode(Clone)#5");
+            Client.Click("ListItem_PetHuanHua(Clone)#2");
+            var hatch = Client.WaitFor("Panel_PetTreeChildren(Clone)/Panel_PetHatch");
             // The material's icon (a Mirror Shard) comes from its table's atlas.
-            UISprite mat = Under(hatch, "Sprite_Mat").GetComponent<UISprite>();
+            UISprite mat = Under(hatch.transform, "Sprite_Mat").GetComponent<UISprite>();
             Assert.Equal("ItemAtlas", mat.atlas.name);
             Assert.Equal("item3106", mat.spriteName);
-            Press(hatch, "Sprite_Hatch");
+            Client.Click("Panel_PetTreeChildren(Clone)/Panel_PetHatch/Sprite_Hatch");
             Client.Until(() => steed.IsHave);
             // After the effect the new form's preview opens.
-            Client.Until(() => UI.GetPanel<Panel_PetPreviewNew>().IsVisible());
-            Assert.False(hatch.gameObject.activeSelf);
+            Client.WaitFor("Panel_PetPreviewNew(Clone)");
+            Assert.False(hatch.activeSelf);
             Assert.Equal(0, PLAYER.GetMaterial(3106).CurrentCount);
+            Client.Click("Panel_PetPreviewNew(Clone)/Sprite_Close");
         }
-        finally
-        {
-            UI.GetPanel<Panel_PetPreviewNew>().SetVisible(false);
-            hatch.gameObject.SetActive(false);
-            children.SetVisible(false);
-        }
+        finally { CloseTree(); }
     }
 
     [Fact]
