@@ -76,7 +76,8 @@ namespace GameServer
         public PetArea(Action<object> send, Func<int> level, Func<PKS_ZC_CHARACTER_INFO> me)
         {
             this.send = send; this.level = level; this.me = me;
-            books[1] = new PKS_ZC_AbilityBook { positionid = 1, A1 = Roll(), A2 = Closed(), A3 = Closed() };   // the first book is on the shelf
+            for (int i = 1; i <= 2; i++)   // the two books of AbilitySlot are on the shelf
+                books[i] = new PKS_ZC_AbilityBook { positionid = i, A1 = Roll(), A2 = Closed(), A3 = Closed() };
         }
 
         static string Now() { return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); }

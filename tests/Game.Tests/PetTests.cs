@@ -34,11 +34,16 @@ public class PetTests
         return UI.GetPanel<Panel_PetTreeChildren>();
     }
 
-    // Their close buttons, of those still shown.
+    // The close buttons of those still shown.
+    static void Close(params string[] buttons)
+    {
+        foreach (string close in buttons)
+            if (Player.ScreenText.Find(close) != null) Client.Click(close);
+    }
+
     static void CloseTree()
     {
-        foreach (string close in new[] { "Panel_PetTreeChildren(Clone)/Sprite_Close", "Panel_Mount(Clone)/Panel_Main/Sprite_Close", "Panel_Pet(Clone)/Sprite_Close" })
-            if (Player.ScreenText.Find(close) != null) Client.Click(close);
+        Close("Panel_PetBookChildren(Clone)/Sprite_Close", "Panel_PetTreeChildren(Clone)/Sprite_Close", "Panel_Mount(Clone)/Panel_Main/Sprite_Close", "Panel_Pet(Clone)/Sprite_Close");
     }
 
     static GameObject Under(Component root, string name)
@@ -192,48 +197,48 @@ public class PetTests
         finally { detail.SetVisible(false); UI.GetPanel<Panel_Pet>().SetVisible(false); }
     }
 
+    // The pet tree's book shelf (from the first node), and a click on its row N opens that book.
+    static Panel_PetBookChildren Book(int row)
+    {
+        if (Player.ScreenText.Find("Panel_PetBookShelf") == null)
+        {
+            Tree(1);
+            Client.Click("Panel_PetTreeChildren(Clone)/Sprite_BookShelf");
+        }
+        Client.Click("ListItem_PetBookShelfItem(Clone)#" + row);
+        return UI.GetPanel<Panel_PetBookChildren>();
+    }
+
     [Fact]
-    public void G11_open_an_ability_book_and_its_second_row_but_not_a_book_whose_pet_is_missing()
+    public void G11_the_two_books_held_are_on_the_shelf_and_each_opens_a_closed_row()
     {
         InZone();
-        var panel = UI.GetPanel<Panel_PetBookChildren>();
-        var book = (AbiltyBook)PetTree.AbilityBooks[1];
-        // The first book is on the shelf of the pet tree.
-        Tree(1);
-        Client.Click("Panel_PetTreeChildren(Clone)/Sprite_BookShelf");
-        Client.Click("ListItem_PetBookShelfItem(Clone)#1");
-        Assert.True(panel.IsVisible());
-        if (book.A2.Type == Message.Server.Game.Protocol.ZC.PKS_ZC_AbilityType.RESULT.IS_CLOSED)
+        try
         {
-            Press(panel, "Sprite_Slot2");
-            Client.Until(() => book.A2.Type != Message.Server.Game.Protocol.ZC.PKS_ZC_AbilityType.RESULT.IS_CLOSED);
+            foreach (int row in new[] { 1, 2 })
+            {
+                var panel = Book(row);
+                var book = (AbiltyBook)Client.WaitFor("ListItem_PetBookShelfItem(Clone)#" + row).GetComponent<ListItem_PetBookShelfItem>().myBook;
+                Assert.Equal(row, book.ID);
+                Assert.Equal(Message.Server.Game.Protocol.ZC.PKS_ZC_AbilityType.RESULT.IS_CLOSED, book.A2.Type);
+                Client.Click("Panel_PetBookChildren(Clone)/Sprite_Slot2");
+                Client.Until(() => book.A2.Type != Message.Server.Game.Protocol.ZC.PKS_ZC_AbilityType.RESULT.IS_CLOSED);
+                Assert.EndsWith("+" + book.A2.Count + "[-]", Under(panel, "Label_A2").GetComponent<UILabel>().text);
+                Assert.Equal(Message.Server.Game.Protocol.ZC.PKS_ZC_AbilityType.RESULT.IS_CLOSED, book.A3.Type);
+                Client.Click("Panel_PetBookChildren(Clone)/Sprite_Close");
+            }
         }
-        Assert.Equal(Message.Server.Game.Protocol.ZC.PKS_ZC_AbilityType.RESULT.IS_CLOSED, book.A3.Type);
-
-        var locked = (AbiltyBook)PetTree.AbilityBooks[2];
-        panel.OpenAbilityBook(locked, null);
-        Client.Frames(2);
-        Press(panel, "Sprite_Open", 20);
-        Assert.False(locked.IsHavaBook);
-        panel.SetVisible(false);
-        CloseTree();
+        finally { CloseTree(); }
     }
 
     [Fact]
     public void G11_ten_recasts_cost_ten_times_and_the_result_chosen_becomes_the_book_until_intelligence_runs_short()
     {
         InZone();
-        var panel = UI.GetPanel<Panel_PetBookChildren>();
+        var panel = Book(1);
         var book = (AbiltyBook)PetTree.AbilityBooks[1];
         try
         {
-            panel.OpenAbilityBook(book, null);
-            Client.Frames(2);
-            if (!book.IsHavaBook)
-            {
-                Press(panel, "Sprite_Open");
-                Client.Until(() => book.IsHavaBook);
-            }
             // The pet area's wisdom comes with each zone entry's messages, which may still be on their way.
             Client.Until(() => PLAYER.Currrencise[CurrenciesType.WisdomValue] >= book.CostLock0X10, 10, "the wisdom");
             int wisdom = PLAYER.Currrencise[CurrenciesType.WisdomValue];
@@ -258,7 +263,7 @@ public class PetTests
             Assert.Equal(wisdom, PLAYER.Currrencise[CurrenciesType.WisdomValue]);
             Assert.False(panel.transform.Find("Grid10").gameObject.activeSelf);
         }
-        finally { panel.SetVisible(false); }
+        finally { CloseTree(); }
     }
 
     // The next day is made by putting the day of the claim flag that RefreshTimer keeps back a day; the
