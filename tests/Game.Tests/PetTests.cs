@@ -108,9 +108,13 @@ public class PetTests
         Assert.Equal(MonsterCardControl.monsterCardDic.Count, cards.OgreList.Count);
         Client.Click("Panel_MonsterCardMain(Clone)/Sprite_OneEquip");
         Client.Until(() => MonsterCardControl.equipedList.Count(c => c != null) == 2);
-        MonsterCardControl.equipedList.First(c => c != null).Unequip(null);
+        // A click on a slot's card opens its detail, whose shown take-off button (Btn1, at six stars Btn3) takes it off.
+        var worn = cards.GetComponentsInChildren<ListItem_OgreCard>().First(r => r.transform.parent.name.StartsWith("Sprite_Equip") && r.mOgreCard.NeedUpgrade);
+        Press(worn, worn.name, 2);
+        var detail = OgreDetail();
+        Press(detail, new[] { "Sprite_Btn1", "Sprite_Btn3" }.First(b => Under(detail, b).activeInHierarchy));
         Client.Until(() => MonsterCardControl.equipedList.Count(c => c != null) == 1);
-        cards.SetVisible(false);
+        Client.Click("Panel_MonsterCardMain(Clone)/Sprite_BackBtn");
     }
 
     // A server opened today (its open day is the server list's): the ten-crystal draw shows its discount for PetTreasureDay days, an older one the full price.
@@ -631,11 +635,21 @@ public class PetTests
         return detail;
     }
 
-    // A card's detail, with its upgrade button, as Panel_MonsterCardMain's card click opens it.
-    static Panel_MonsterCardUpgrade Upgrade(IMonsterCard_ItemInfo card)
+    // A click on the card's row (of the list or a slot) of the open cards opens its detail.
+    static Panel_OgreDetail CardDetail(int uid)
     {
         var detail = OgreDetail();
-        UI.SetVisiblePanel<Panel_OgreDetail>(true).Init(card, 1);
+        var row = UI.GetPanel<Panel_MonsterCardMain>().GetComponentsInChildren<ListItem_OgreCard>().First(r => r.mOgreCard.Uid == uid);
+        Press(row, row.name, 2);
+        Assert.True(detail.IsVisible());
+        return detail;
+    }
+
+    // The HUD's card button, the card's detail and its upgrade button.
+    static Panel_MonsterCardUpgrade Upgrade(int uid)
+    {
+        Menu("Sprite_MonsterList");
+        var detail = CardDetail(uid);
         Press(detail, "Sprite_Btn2", 5);
         Assert.False(detail.IsVisible());
         return UI.GetPanel<Panel_MonsterCardUpgrade>();
@@ -645,7 +659,7 @@ public class PetTests
     public void I3_a_card_with_full_exp_grows_into_its_next_stage_and_the_handbook_stage_goes_no_further()
     {
         InZone();
-        var upgrade = Upgrade(Card(3));
+        var upgrade = Upgrade(3);
         try
         {
             Assert.True(upgrade.IsVisible());
@@ -654,8 +668,7 @@ public class PetTests
             Client.Until(() => Card(3).ID == 1001);
             Client.Until(() => !upgrade.IsVisible());
 
-            var detail = UI.SetVisiblePanel<Panel_OgreDetail>(true);
-            detail.Init(Card(3), 1);
+            var detail = CardDetail(3);
             Assert.False(Under(detail, "Sprite_Btn2").activeInHierarchy);
             detail.SetVisible(false);
         }
