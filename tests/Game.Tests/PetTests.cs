@@ -96,7 +96,7 @@ public class PetTests
         Press(detail, "Sprite_Equip");
         Client.Until(() => !pet.IsEquip);
         Press(detail, "Sprite_Close");
-        UI.GetPanel<Panel_Pet>().SetVisible(false);
+        Close("Panel_Pet(Clone)/Sprite_Close");
     }
 
     [Fact]
@@ -132,12 +132,12 @@ public class PetTests
             string price = ((int)(PLAYER.CrystalCostTen * 0.9f)).ToString();
             Page(PetPanel(), 0);
             Assert.Equal(price, Ten());
-            UI.GetPanel<Panel_Pet>().SetVisible(false);
+            Close("Panel_Pet(Clone)/Sprite_Close");
             server.OpenTime = opened;
             PetPanel();
             Assert.NotEqual(price, Ten());
         }
-        finally { server.OpenTime = opened; UI.GetPanel<Panel_Pet>().SetVisible(false); }
+        finally { server.OpenTime = opened; Close("Panel_Pet(Clone)/Sprite_Close"); }
     }
 
     [Fact]
@@ -155,7 +155,7 @@ public class PetTests
         Client.Until(() => PLAYER.m_pet_list.Count == pets + 2 && !PLAYER.CrystalRedDot);
         Assert.Equal("yelBtn", Under(list, "Sprite_2Buy1").GetComponent<UISprite>().spriteName);
         Client.Click("Panel_PetBoxRes(Clone)/Sprite_OK");
-        list.SetVisible(false);
+        Close("Panel_Pet(Clone)/Sprite_Close");
 
         foreach (PetInfoNew pet in PLAYER.m_pet_list.Where(p => !p.IsEquip && p.IsAlive).ToList())
         {
@@ -164,7 +164,7 @@ public class PetTests
         }
         Assert.Equal(3, PLAYER.EquipPetList.Count);
         Assert.Equal(PLAYER.m_pet_list.Count - 3, PLAYER.m_pet_list.Count(p => !p.IsEquip));
-        UI.GetPanel<Panel_PetDetail>().SetVisible(false);
+        Close("Panel_PetDetail(Clone)/Sprite_Close");
     }
 
     [Fact]
@@ -188,7 +188,7 @@ public class PetTests
             Page(detail, 3);
             Press(detail, "Sprite_Hatch", 20);
             Assert.Equal(40012101, pet.Id);
-            detail.SetVisible(false);
+            Close("Panel_PetDetail(Clone)/Sprite_Close");
 
             // All five stars: reborn as the next form, for a rebirth stone and a pet of its kind.
             int pets = PLAYER.m_pet_list.Count;
@@ -198,7 +198,7 @@ public class PetTests
             Client.Until(() => full.Id == 40012102);
             Assert.Equal(pets - 1, PLAYER.m_pet_list.Count);
         }
-        finally { detail.SetVisible(false); UI.GetPanel<Panel_Pet>().SetVisible(false); }
+        finally { Close("Panel_PetDetail(Clone)/Sprite_Close"); Close("Panel_Pet(Clone)/Sprite_Close"); }
     }
 
     // The pet tree's book shelf (from the first node), and a click on its row N opens that book.
@@ -291,20 +291,20 @@ public class PetTests
                     Press(panel, "Sprite_Way1");
                     Client.Until(() => PetTree.IsGetEveryday);
                     Assert.True(rewards.IsVisible());
-                    rewards.SetVisible(false);
+                    Close("Panel_PetRewards(Clone)/Sprite_Close");
                 }
                 Assert.False(UICamera.Click(Under(panel, "Sprite_Way1")));
                 Client.Frames(20);
                 Assert.False(rewards.IsVisible());
-                panel.SetVisible(false);
+                Close("Panel_GetMaterial(Clone)/Sprite_Back");
                 if (day == 0)
                     PlayerPrefs.SetString("PetGetRefreshDay" + PLAYER.account_id, System.DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd"));
             }
         }
         finally
         {
-            rewards.SetVisible(false);
-            panel.SetVisible(false);
+            Close("Panel_PetRewards(Clone)/Sprite_Close");
+            Close("Panel_GetMaterial(Clone)/Sprite_Back");
             CloseTree();
         }
     }
@@ -354,7 +354,7 @@ public class PetTests
             Press(panel, "Sprite_GreenBtn");
             Client.Until(() => horse.IsEquip == was);
         }
-        finally { panel.OnClickClose(null); }
+        finally { Close("Panel_MountNew(Clone)/Sprite_Exit"); }
     }
 
     [Fact]
@@ -387,9 +387,9 @@ public class PetTests
         finally
         {
             PLAYER.CurrentActorInfo.level = level; me.level = serverLevel;
-            panel.SetVisible(false);
-            UI.GetPanel<Panel_PetDetail>().SetVisible(false);
-            UI.GetPanel<Panel_Pet>().SetVisible(false);
+            Close("Panel_PetLevel(Clone)/Sprite_Close");
+            Close("Panel_PetDetail(Clone)/Sprite_Close");
+            Close("Panel_Pet(Clone)/Sprite_Close");
         }
     }
 
@@ -419,10 +419,10 @@ public class PetTests
         }
         finally
         {
-            UI.GetPanel<Panel_PetQualityRes>().SetVisible(false);
-            panel.SetVisible(false);
-            UI.GetPanel<Panel_PetDetail>().SetVisible(false);
-            UI.GetPanel<Panel_Pet>().SetVisible(false);
+            Close("Panel_PetQualityRes(Clone)/Sprite_Close");
+            Close("Panel_PetQuality(Clone)/Sprite_Close");
+            Close("Panel_PetDetail(Clone)/Sprite_Close");
+            Close("Panel_Pet(Clone)/Sprite_Close");
         }
     }
 
@@ -452,9 +452,9 @@ public class PetTests
         }
         finally
         {
-            level.SetVisible(false);
+            Close("Panel_MountLevel(Clone)/Sprite_Close");
             if (horse.IsEquip == 1) { Client.Click("Panel_MountNew(Clone)/Sprite_GreenBtn"); Client.Until(() => horse.IsEquip == 0 && PLAYER.CurrentActorInfo.mountId == 0); }
-            panel.OnClickClose(null);
+            Close("Panel_MountNew(Clone)/Sprite_Exit");
         }
     }
 
@@ -494,7 +494,7 @@ public class PetTests
         Client.Click("Widget_Function/Sprite_Mount");
         var detail = UI.GetPanel<Panel_ItemDetail>();
         Assert.Equal("Little Dragon", Under(detail, "Label_Name").GetComponent<UILabel>().text);
-        detail.SetVisible(false);
+        Close("Panel_ItemDetail(Clone)/Sprite_Mask");
     }
 
     [Fact]
@@ -514,7 +514,7 @@ public class PetTests
             Client.Click("Panel_MessageBox(Clone)/Button_Yes");
             Client.Until(() => dead.IsAlive);
         }
-        finally { list.SetVisible(false); }
+        finally { Close("Panel_Pet(Clone)/Sprite_Close"); }
     }
 
     // The quest list's tip row goes (as a function's unlock takes it) and comes again for the level.
@@ -548,7 +548,7 @@ public class PetTests
         }
         finally
         {
-            preview.SetVisible(false);
+            Close("Panel_PetPreviewNew(Clone)/Sprite_Close");
             PLAYER.CurrentActorInfo.level = level;
             QuestManager.questDic.Clear();
             foreach (var q in quests) QuestManager.questDic.Add(q.Key, q.Value);
@@ -579,9 +579,9 @@ public class PetTests
             Client.Frames(2);
             Assert.True(detail.IsVisible());
             Assert.Equal(cards[0].mOgreCard.Name, Under(detail, "Label_CardName").GetComponent<UILabel>().text);
-            detail.SetVisible(false);
+            Close("Panel_OgreDetail(Clone)/Sprite_BackBtn");
         }
-        finally { book.SetVisible(false); }
+        finally { Close("Panel_HandBook(Clone)/Sprite_BackBtn"); }
     }
 
     [Fact]
@@ -670,13 +670,13 @@ public class PetTests
 
             var detail = CardDetail(3);
             Assert.False(Under(detail, "Sprite_Btn2").activeInHierarchy);
-            detail.SetVisible(false);
+            Close("Panel_OgreDetail(Clone)/Sprite_BackBtn");
         }
         finally
         {
             upgrade.SetVisible(false);
             UI.GetPanel<Panel_LevelAfter>().SetVisible(false);
-            UI.GetPanel<Panel_MonsterCardMain>().SetVisible(false);
+            Close("Panel_MonsterCardMain(Clone)/Sprite_BackBtn");
         }
     }
 
