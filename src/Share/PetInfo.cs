@@ -33,7 +33,7 @@ namespace Share
         {
             get
             {
-                int typeId = PetData.GetInt("TypeID");
+                int typeId = PetData.GetInt("type");
                 return typeId == 0 ? ID : typeId;
             }
         }

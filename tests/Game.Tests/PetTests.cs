@@ -111,7 +111,7 @@ public class PetTests
         // A click on a slot's card opens its detail, whose shown take-off button (Btn1, at six stars Btn3) takes it off.
         var worn = cards.GetComponentsInChildren<ListItem_OgreCard>().First(r => r.transform.parent.name.StartsWith("Sprite_Equip") && r.mOgreCard.NeedUpgrade);
         Press(worn, worn.name, 2);
-        var detail = OgreDetail();
+        var detail = UI.GetPanel<Panel_OgreDetail>();
         Press(detail, new[] { "Sprite_Btn1", "Sprite_Btn3" }.First(b => Under(detail, b).activeInHierarchy));
         Client.Until(() => MonsterCardControl.equipedList.Count(c => c != null) == 1);
         Client.Click("Panel_MonsterCardMain(Clone)/Sprite_BackBtn");
@@ -309,22 +309,8 @@ public class PetTests
         }
     }
 
-    // The prefab's widgets whose keys the panel computes ("Prop2" + i), which a blank lacks.
-    static void Widgets<W>(Component panel, string map, params string[] keys) where W : UIWidget
-    {
-        var widgets = (System.Collections.Generic.Dictionary<string, W>)panel.GetType().GetField(map, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
-        foreach (string key in keys.Where(k => !widgets.ContainsKey(k)))
-        {
-            var widget = new GameObject(typeof(W).Name.Substring(2) + "_" + key);
-            widget.transform.parent = panel.transform;
-            widget.AddComponent<BoxCollider>();
-            widgets[key] = widget.AddComponent<W>();
-        }
-    }
-
     static Panel_MountNew Mounts()
     {
-        Widgets<UILabel>(UI.GetPanel<Panel_MountNew>(), "mLabels", "Prop11", "Prop12", "Prop13", "Prop21", "Prop22", "Prop23", "Prop24");
         Menu("Sprite_Mount");
         var panel = UI.GetPanel<Panel_MountNew>();
         Assert.True(panel.gameObject.activeInHierarchy);
@@ -574,7 +560,7 @@ public class PetTests
             Assert.Equal("1/1", Under(book, "Label_Page").GetComponent<UILabel>().text);
             var cards = book.GetComponentsInChildren<ListItem_OgreCard>();
             Assert.Equal(MonsterCardControl.handBookDic.Count, cards.Length);
-            var detail = OgreDetail();
+            var detail = UI.GetPanel<Panel_OgreDetail>();
             Assert.True(UICamera.Click(cards[0].gameObject));
             Client.Frames(2);
             Assert.True(detail.IsVisible());
@@ -627,18 +613,10 @@ public class PetTests
         return MonsterCardControl.monsterCardDic.Values.Concat(MonsterCardControl.equipedList).First(c => c != null && c.Uid == uid);
     }
 
-    static Panel_OgreDetail OgreDetail()
-    {
-        var detail = UI.GetPanel<Panel_OgreDetail>();
-        Widgets<UILabel>(detail, "mLabels", "Ability1", "Ability2", "Ability3", "Ability4");
-        Widgets<UISprite>(detail, "mSprites", "ab1", "ab2", "ab3", "ab4");
-        return detail;
-    }
-
     // A click on the card's row (of the list or a slot) of the open cards opens its detail.
     static Panel_OgreDetail CardDetail(int uid)
     {
-        var detail = OgreDetail();
+        var detail = UI.GetPanel<Panel_OgreDetail>();
         var row = UI.GetPanel<Panel_MonsterCardMain>().GetComponentsInChildren<ListItem_OgreCard>().First(r => r.mOgreCard.Uid == uid);
         Press(row, row.name, 2);
         Assert.True(detail.IsVisible());
