@@ -183,7 +183,7 @@ public class PetTests
             Press(detail, "Sprite_LevelStar", 20);
             Assert.True(UI.GetPanel<Panel_GetMaterialNew>().IsVisible());
             Assert.Equal(stars + 1, pet.Stars);
-            UI.GetPanel<Panel_GetMaterialNew>().SetVisible(false);
+            Client.Click("Panel_GetMaterialNew(Clone)/Sprite_Mask");
             // Rebirth needs the last star first.
             Page(detail, 3);
             Press(detail, "Sprite_Hatch", 20);
@@ -652,8 +652,7 @@ public class PetTests
         }
         finally
         {
-            upgrade.SetVisible(false);
-            UI.GetPanel<Panel_LevelAfter>().SetVisible(false);
+            Close("Panel_MonsterCardUpgrade(Clone)/Sprite_Mask", "Panel_LevelAfter(Clone)/Sprite_Mask");
             Close("Panel_MonsterCardMain(Clone)/Sprite_BackBtn");
         }
     }
@@ -722,6 +721,6 @@ public class PetTests
             Assert.Equal("ItemAtlas", icon.atlas.name);
             Assert.Equal(DataProperty.DataListManager.inst.GetData("Card", item.mCardInfo.type_id).GetString("icon"), icon.spriteName);
         }
-        finally { bag.SetVisible(false); }
+        finally { Close("Panel_PackageNew(Clone)/Sprite_Close"); }
     }
 }
