@@ -34,11 +34,16 @@ public class PetTests
         return UI.GetPanel<Panel_PetTreeChildren>();
     }
 
+    // The close buttons of those still shown.
+    static void Close(params string[] buttons)
+    {
+        foreach (string close in buttons)
+            if (Player.ScreenText.Find(close) != null) Client.Click(close);
+    }
+
     static void CloseTree()
     {
-        UI.GetPanel<Panel_PetTreeChildren>().SetVisible(false);
-        UI.GetPanel<Panel_Mount>().SetVisible(false);
-        UI.GetPanel<Panel_Pet>().SetVisible(false);
+        Close("Panel_PetBookChildren(Clone)/Sprite_Close", "Panel_PetTreeChildren(Clone)/Sprite_Close", "Panel_Mount(Clone)/Panel_Main/Sprite_Close", "Panel_Pet(Clone)/Sprite_Close");
     }
 
     static GameObject Under(Component root, string name)
@@ -91,7 +96,7 @@ public class PetTests
         Press(detail, "Sprite_Equip");
         Client.Until(() => !pet.IsEquip);
         Press(detail, "Sprite_Close");
-        UI.GetPanel<Panel_Pet>().SetVisible(false);
+        Close("Panel_Pet(Clone)/Sprite_Close");
     }
 
     [Fact]
@@ -103,9 +108,13 @@ public class PetTests
         Assert.Equal(MonsterCardControl.monsterCardDic.Count, cards.OgreList.Count);
         Client.Click("Panel_MonsterCardMain(Clone)/Sprite_OneEquip");
         Client.Until(() => MonsterCardControl.equipedList.Count(c => c != null) == 2);
-        MonsterCardControl.equipedList.First(c => c != null).Unequip(null);
+        // A click on a slot's card opens its detail, whose shown take-off button (Btn1, at six stars Btn3) takes it off.
+        var worn = cards.GetComponentsInChildren<ListItem_OgreCard>().First(r => r.transform.parent.name.StartsWith("Sprite_Equip") && r.mOgreCard.NeedUpgrade);
+        Press(worn, worn.name, 2);
+        var detail = UI.GetPanel<Panel_OgreDetail>();
+        Press(detail, new[] { "Sprite_Btn1", "Sprite_Btn3" }.First(b => Under(detail, b).activeInHierarchy));
         Client.Until(() => MonsterCardControl.equipedList.Count(c => c != null) == 1);
-        cards.SetVisible(false);
+        Client.Click("Panel_MonsterCardMain(Clone)/Sprite_BackBtn");
     }
 
     // A server opened today (its open day is the server list's): the ten-crystal draw shows its discount for PetTreasureDay days, an older one the full price.
@@ -123,25 +132,30 @@ public class PetTests
             string price = ((int)(PLAYER.CrystalCostTen * 0.9f)).ToString();
             Page(PetPanel(), 0);
             Assert.Equal(price, Ten());
-            UI.GetPanel<Panel_Pet>().SetVisible(false);
+            Close("Panel_Pet(Clone)/Sprite_Close");
             server.OpenTime = opened;
             PetPanel();
             Assert.NotEqual(price, Ten());
         }
-        finally { server.OpenTime = opened; UI.GetPanel<Panel_Pet>().SetVisible(false); }
+        finally { server.OpenTime = opened; Close("Panel_Pet(Clone)/Sprite_Close"); }
     }
 
     [Fact]
-    public void G8_G2_free_treasure_draw_gives_a_pet_and_a_fourth_pet_is_not_deployed()
+    public void G8_G2_the_free_fruit_and_crystal_draws_give_a_pet_each_and_a_fourth_pet_is_not_deployed()
     {
         InZone();
         var list = PetPanel();
         int pets = PLAYER.m_pet_list.Count, free = PLAYER.fruitFreeNum;
         Page(list, 0);
-        Press(list, "Sprite_1Buy1", 30);
-        Client.Until(() => PLAYER.m_pet_list.Count == pets + 1);
-        Assert.Equal(free - 1, PLAYER.fruitFreeNum);
-        list.SetVisible(false);
+        Client.Click("Panel_Pet(Clone)/Sprite_1Buy1");
+        Client.Until(() => PLAYER.m_pet_list.Count == pets + 1 && PLAYER.fruitFreeNum == free - 1);
+        // The fruit draw leaves the crystal's free draw of the day; once drawn, its button asks a price.
+        Client.Click("Panel_PetBoxRes(Clone)/Sprite_OK");
+        Client.Click("Panel_Pet(Clone)/Sprite_2Buy1");
+        Client.Until(() => PLAYER.m_pet_list.Count == pets + 2 && !PLAYER.CrystalRedDot);
+        Assert.Equal("yelBtn", Under(list, "Sprite_2Buy1").GetComponent<UISprite>().spriteName);
+        Client.Click("Panel_PetBoxRes(Clone)/Sprite_OK");
+        Close("Panel_Pet(Clone)/Sprite_Close");
 
         foreach (PetInfoNew pet in PLAYER.m_pet_list.Where(p => !p.IsEquip && p.IsAlive).ToList())
         {
@@ -150,7 +164,7 @@ public class PetTests
         }
         Assert.Equal(3, PLAYER.EquipPetList.Count);
         Assert.Equal(PLAYER.m_pet_list.Count - 3, PLAYER.m_pet_list.Count(p => !p.IsEquip));
-        UI.GetPanel<Panel_PetDetail>().SetVisible(false);
+        Close("Panel_PetDetail(Clone)/Sprite_Close");
     }
 
     [Fact]
@@ -169,12 +183,12 @@ public class PetTests
             Press(detail, "Sprite_LevelStar", 20);
             Assert.True(UI.GetPanel<Panel_GetMaterialNew>().IsVisible());
             Assert.Equal(stars + 1, pet.Stars);
-            UI.GetPanel<Panel_GetMaterialNew>().SetVisible(false);
+            Client.Click("Panel_GetMaterialNew(Clone)/Sprite_Mask");
             // Rebirth needs the last star first.
             Page(detail, 3);
             Press(detail, "Sprite_Hatch", 20);
             Assert.Equal(40012101, pet.Id);
-            detail.SetVisible(false);
+            Close("Panel_PetDetail(Clone)/Sprite_Close");
 
             // All five stars: reborn as the next form, for a rebirth stone and a pet of its kind.
             int pets = PLAYER.m_pet_list.Count;
@@ -184,51 +198,51 @@ public class PetTests
             Client.Until(() => full.Id == 40012102);
             Assert.Equal(pets - 1, PLAYER.m_pet_list.Count);
         }
-        finally { detail.SetVisible(false); UI.GetPanel<Panel_Pet>().SetVisible(false); }
+        finally { Close("Panel_PetDetail(Clone)/Sprite_Close"); Close("Panel_Pet(Clone)/Sprite_Close"); }
+    }
+
+    // The pet tree's book shelf (from the first node), and a click on its row N opens that book.
+    static Panel_PetBookChildren Book(int row)
+    {
+        if (Player.ScreenText.Find("Panel_PetBookShelf") == null)
+        {
+            Tree(1);
+            Client.Click("Panel_PetTreeChildren(Clone)/Sprite_BookShelf");
+        }
+        Client.Click("ListItem_PetBookShelfItem(Clone)#" + row);
+        return UI.GetPanel<Panel_PetBookChildren>();
     }
 
     [Fact]
-    public void G11_open_an_ability_book_and_its_second_row_but_not_a_book_whose_pet_is_missing()
+    public void G11_the_two_books_held_are_on_the_shelf_and_each_opens_a_closed_row()
     {
         InZone();
-        var panel = UI.GetPanel<Panel_PetBookChildren>();
-        var book = (AbiltyBook)PetTree.AbilityBooks[1];
-        // The first book is on the shelf of the pet tree.
-        Tree(1);
-        Client.Click("Panel_PetTreeChildren(Clone)/Sprite_BookShelf");
-        Client.Click("ListItem_PetBookShelfItem(Clone)#1");
-        Assert.True(panel.IsVisible());
-        if (book.A2.Type == Message.Server.Game.Protocol.ZC.PKS_ZC_AbilityType.RESULT.IS_CLOSED)
+        try
         {
-            Press(panel, "Sprite_Slot2");
-            Client.Until(() => book.A2.Type != Message.Server.Game.Protocol.ZC.PKS_ZC_AbilityType.RESULT.IS_CLOSED);
+            foreach (int row in new[] { 1, 2 })
+            {
+                var panel = Book(row);
+                var book = (AbiltyBook)Client.WaitFor("ListItem_PetBookShelfItem(Clone)#" + row).GetComponent<ListItem_PetBookShelfItem>().myBook;
+                Assert.Equal(row, book.ID);
+                Assert.Equal(Message.Server.Game.Protocol.ZC.PKS_ZC_AbilityType.RESULT.IS_CLOSED, book.A2.Type);
+                Client.Click("Panel_PetBookChildren(Clone)/Sprite_Slot2");
+                Client.Until(() => book.A2.Type != Message.Server.Game.Protocol.ZC.PKS_ZC_AbilityType.RESULT.IS_CLOSED);
+                Assert.EndsWith("+" + book.A2.Count + "[-]", Under(panel, "Label_A2").GetComponent<UILabel>().text);
+                Assert.Equal(Message.Server.Game.Protocol.ZC.PKS_ZC_AbilityType.RESULT.IS_CLOSED, book.A3.Type);
+                Client.Click("Panel_PetBookChildren(Clone)/Sprite_Close");
+            }
         }
-        Assert.Equal(Message.Server.Game.Protocol.ZC.PKS_ZC_AbilityType.RESULT.IS_CLOSED, book.A3.Type);
-
-        var locked = (AbiltyBook)PetTree.AbilityBooks[2];
-        panel.OpenAbilityBook(locked, null);
-        Client.Frames(2);
-        Press(panel, "Sprite_Open", 20);
-        Assert.False(locked.IsHavaBook);
-        panel.SetVisible(false);
-        CloseTree();
+        finally { CloseTree(); }
     }
 
     [Fact]
     public void G11_ten_recasts_cost_ten_times_and_the_result_chosen_becomes_the_book_until_intelligence_runs_short()
     {
         InZone();
-        var panel = UI.GetPanel<Panel_PetBookChildren>();
+        var panel = Book(1);
         var book = (AbiltyBook)PetTree.AbilityBooks[1];
         try
         {
-            panel.OpenAbilityBook(book, null);
-            Client.Frames(2);
-            if (!book.IsHavaBook)
-            {
-                Press(panel, "Sprite_Open");
-                Client.Until(() => book.IsHavaBook);
-            }
             // The pet area's wisdom comes with each zone entry's messages, which may still be on their way.
             Client.Until(() => PLAYER.Currrencise[CurrenciesType.WisdomValue] >= book.CostLock0X10, 10, "the wisdom");
             int wisdom = PLAYER.Currrencise[CurrenciesType.WisdomValue];
@@ -253,7 +267,7 @@ public class PetTests
             Assert.Equal(wisdom, PLAYER.Currrencise[CurrenciesType.WisdomValue]);
             Assert.False(panel.transform.Find("Grid10").gameObject.activeSelf);
         }
-        finally { panel.SetVisible(false); }
+        finally { CloseTree(); }
     }
 
     // The next day is made by putting the day of the claim flag that RefreshTimer keeps back a day; the
@@ -277,40 +291,26 @@ public class PetTests
                     Press(panel, "Sprite_Way1");
                     Client.Until(() => PetTree.IsGetEveryday);
                     Assert.True(rewards.IsVisible());
-                    rewards.SetVisible(false);
+                    Close("Panel_PetRewards(Clone)/Sprite_Close");
                 }
                 Assert.False(UICamera.Click(Under(panel, "Sprite_Way1")));
                 Client.Frames(20);
                 Assert.False(rewards.IsVisible());
-                panel.SetVisible(false);
+                Close("Panel_GetMaterial(Clone)/Sprite_Back");
                 if (day == 0)
                     PlayerPrefs.SetString("PetGetRefreshDay" + PLAYER.account_id, System.DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd"));
             }
         }
         finally
         {
-            rewards.SetVisible(false);
-            panel.SetVisible(false);
+            Close("Panel_PetRewards(Clone)/Sprite_Close");
+            Close("Panel_GetMaterial(Clone)/Sprite_Back");
             CloseTree();
-        }
-    }
-
-    // The prefab's widgets whose keys the panel computes ("Prop2" + i), which a blank lacks.
-    static void Widgets<W>(Component panel, string map, params string[] keys) where W : UIWidget
-    {
-        var widgets = (System.Collections.Generic.Dictionary<string, W>)panel.GetType().GetField(map, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
-        foreach (string key in keys.Where(k => !widgets.ContainsKey(k)))
-        {
-            var widget = new GameObject(typeof(W).Name.Substring(2) + "_" + key);
-            widget.transform.parent = panel.transform;
-            widget.AddComponent<BoxCollider>();
-            widgets[key] = widget.AddComponent<W>();
         }
     }
 
     static Panel_MountNew Mounts()
     {
-        Widgets<UILabel>(UI.GetPanel<Panel_MountNew>(), "mLabels", "Prop11", "Prop12", "Prop13", "Prop21", "Prop22", "Prop23", "Prop24");
         Menu("Sprite_Mount");
         var panel = UI.GetPanel<Panel_MountNew>();
         Assert.True(panel.gameObject.activeInHierarchy);
@@ -340,22 +340,7 @@ public class PetTests
             Press(panel, "Sprite_GreenBtn");
             Client.Until(() => horse.IsEquip == was);
         }
-        finally { panel.OnClickClose(null); }
-    }
-
-    [Fact]
-    public void H2_activate_a_free_mount()
-    {
-        InZone();
-        var panel = Mounts();
-        try
-        {
-            var pony = Select(panel, 50027300);
-            Assert.False(pony.IsHave);
-            Press(panel, "Sprite_RedBtn");
-            Client.Until(() => pony.IsHave);
-        }
-        finally { panel.OnClickClose(null); }
+        finally { Close("Panel_MountNew(Clone)/Sprite_Exit"); }
     }
 
     [Fact]
@@ -388,9 +373,9 @@ public class PetTests
         finally
         {
             PLAYER.CurrentActorInfo.level = level; me.level = serverLevel;
-            panel.SetVisible(false);
-            UI.GetPanel<Panel_PetDetail>().SetVisible(false);
-            UI.GetPanel<Panel_Pet>().SetVisible(false);
+            Close("Panel_PetLevel(Clone)/Sprite_Close");
+            Close("Panel_PetDetail(Clone)/Sprite_Close");
+            Close("Panel_Pet(Clone)/Sprite_Close");
         }
     }
 
@@ -420,10 +405,10 @@ public class PetTests
         }
         finally
         {
-            UI.GetPanel<Panel_PetQualityRes>().SetVisible(false);
-            panel.SetVisible(false);
-            UI.GetPanel<Panel_PetDetail>().SetVisible(false);
-            UI.GetPanel<Panel_Pet>().SetVisible(false);
+            Close("Panel_PetQualityRes(Clone)/Sprite_Close");
+            Close("Panel_PetQuality(Clone)/Sprite_Close");
+            Close("Panel_PetDetail(Clone)/Sprite_Close");
+            Close("Panel_Pet(Clone)/Sprite_Close");
         }
     }
 
@@ -453,9 +438,9 @@ public class PetTests
         }
         finally
         {
-            level.SetVisible(false);
+            Close("Panel_MountLevel(Clone)/Sprite_Close");
             if (horse.IsEquip == 1) { Client.Click("Panel_MountNew(Clone)/Sprite_GreenBtn"); Client.Until(() => horse.IsEquip == 0 && PLAYER.CurrentActorInfo.mountId == 0); }
-            panel.OnClickClose(null);
+            Close("Panel_MountNew(Clone)/Sprite_Exit");
         }
     }
 
@@ -495,7 +480,7 @@ public class PetTests
         Client.Click("Widget_Function/Sprite_Mount");
         var detail = UI.GetPanel<Panel_ItemDetail>();
         Assert.Equal("Little Dragon", Under(detail, "Label_Name").GetComponent<UILabel>().text);
-        detail.SetVisible(false);
+        Close("Panel_ItemDetail(Clone)/Sprite_Mask");
     }
 
     [Fact]
@@ -515,7 +500,7 @@ public class PetTests
             Client.Click("Panel_MessageBox(Clone)/Button_Yes");
             Client.Until(() => dead.IsAlive);
         }
-        finally { list.SetVisible(false); }
+        finally { Close("Panel_Pet(Clone)/Sprite_Close"); }
     }
 
     // The quest list's tip row goes (as a function's unlock takes it) and comes again for the level.
@@ -549,7 +534,7 @@ public class PetTests
         }
         finally
         {
-            preview.SetVisible(false);
+            Close("Panel_PetPreviewNew(Clone)/Sprite_Close");
             PLAYER.CurrentActorInfo.level = level;
             QuestManager.questDic.Clear();
             foreach (var q in quests) QuestManager.questDic.Add(q.Key, q.Value);
@@ -575,14 +560,14 @@ public class PetTests
             Assert.Equal("1/1", Under(book, "Label_Page").GetComponent<UILabel>().text);
             var cards = book.GetComponentsInChildren<ListItem_OgreCard>();
             Assert.Equal(MonsterCardControl.handBookDic.Count, cards.Length);
-            var detail = OgreDetail();
+            var detail = UI.GetPanel<Panel_OgreDetail>();
             Assert.True(UICamera.Click(cards[0].gameObject));
             Client.Frames(2);
             Assert.True(detail.IsVisible());
             Assert.Equal(cards[0].mOgreCard.Name, Under(detail, "Label_CardName").GetComponent<UILabel>().text);
-            detail.SetVisible(false);
+            Close("Panel_OgreDetail(Clone)/Sprite_BackBtn");
         }
-        finally { book.SetVisible(false); }
+        finally { Close("Panel_HandBook(Clone)/Sprite_BackBtn"); }
     }
 
     [Fact]
@@ -628,19 +613,21 @@ public class PetTests
         return MonsterCardControl.monsterCardDic.Values.Concat(MonsterCardControl.equipedList).First(c => c != null && c.Uid == uid);
     }
 
-    static Panel_OgreDetail OgreDetail()
+    // A click on the card's row (of the list or a slot) of the open cards opens its detail.
+    static Panel_OgreDetail CardDetail(int uid)
     {
         var detail = UI.GetPanel<Panel_OgreDetail>();
-        Widgets<UILabel>(detail, "mLabels", "Ability1", "Ability2", "Ability3", "Ability4");
-        Widgets<UISprite>(detail, "mSprites", "ab1", "ab2", "ab3", "ab4");
+        var row = UI.GetPanel<Panel_MonsterCardMain>().GetComponentsInChildren<ListItem_OgreCard>().First(r => r.mOgreCard.Uid == uid);
+        Press(row, row.name, 2);
+        Assert.True(detail.IsVisible());
         return detail;
     }
 
-    // A card's detail, with its upgrade button, as Panel_MonsterCardMain's card click opens it.
-    static Panel_MonsterCardUpgrade Upgrade(IMonsterCard_ItemInfo card)
+    // The HUD's card button, the card's detail and its upgrade button.
+    static Panel_MonsterCardUpgrade Upgrade(int uid)
     {
-        var detail = OgreDetail();
-        UI.SetVisiblePanel<Panel_OgreDetail>(true).Init(card, 1);
+        Menu("Sprite_MonsterList");
+        var detail = CardDetail(uid);
         Press(detail, "Sprite_Btn2", 5);
         Assert.False(detail.IsVisible());
         return UI.GetPanel<Panel_MonsterCardUpgrade>();
@@ -650,7 +637,7 @@ public class PetTests
     public void I3_a_card_with_full_exp_grows_into_its_next_stage_and_the_handbook_stage_goes_no_further()
     {
         InZone();
-        var upgrade = Upgrade(Card(3));
+        var upgrade = Upgrade(3);
         try
         {
             Assert.True(upgrade.IsVisible());
@@ -659,90 +646,65 @@ public class PetTests
             Client.Until(() => Card(3).ID == 1001);
             Client.Until(() => !upgrade.IsVisible());
 
-            var detail = UI.SetVisiblePanel<Panel_OgreDetail>(true);
-            detail.Init(Card(3), 1);
+            var detail = CardDetail(3);
             Assert.False(Under(detail, "Sprite_Btn2").activeInHierarchy);
-            detail.SetVisible(false);
+            Close("Panel_OgreDetail(Clone)/Sprite_BackBtn");
         }
         finally
         {
-            upgrade.SetVisible(false);
-            UI.GetPanel<Panel_LevelAfter>().SetVisible(false);
-            UI.GetPanel<Panel_MonsterCardMain>().SetVisible(false);
+            Close("Panel_MonsterCardUpgrade(Clone)/Sprite_Mask", "Panel_LevelAfter(Clone)/Sprite_Mask");
+            Close("Panel_MonsterCardMain(Clone)/Sprite_BackBtn");
         }
     }
 
+    // The pet tree's nodes open in turn: each is shaded until the node before it holds its pet. The
+    // pony's node waits for the VIP wolf; the pony, free from the mount panel (H2), opens the
+    // griffin's, got for gold; the griffin opens the sea colt's, whose next form comes by illusion.
     [Fact]
-    public void G7_a_pet_tree_pet_is_got_for_gold_and_then_shows_as_held()
+    public void H2_G7_a_free_mount_opens_the_next_node_whose_pet_is_got_for_gold_and_opens_the_next_for_an_illusion()
     {
         InZone();
-        IPetInfo griffin = PetTree.Pets[50027400];
+        IPetInfo pony = PetTree.Pets[50027300], griffin = PetTree.Pets[50027400], steed = PetTree.Pets[50027501];
         Assert.False(griffin.IsHave);
-        // The node is shaded until the node before it holds a pet (the pony of H2), which another test may not have got yet: the node's click is made.
-        var children = UI.GetPanel<Panel_PetTreeChildren>();
-        var get = children.transform.Find("Panel_PetGet").GetComponent<Panel_PetGet>();
-        Widgets<UISprite>(get, "mSprites", "Mat1", "Mat2", "Mat3");
-        Widgets<UILabel>(get, "mLabels", "Mat1Name", "Mat2Name", "Mat3Name", "Mat1Count", "Mat2Count", "Mat3Count");
-        children.Open(griffin.PetNode);
-        children.SetVisible(true);
-        Client.Frames(2);
         try
         {
-            var item = children.GetComponentsInChildren<ListItem_PetHuanHua>().Single(i => i.petInfo == griffin);
-            Assert.True(UICamera.Click(item.gameObject));
-            Client.Frames(2);
-            Assert.True(get.gameObject.activeInHierarchy);
-            Press(get, "Sprite_GetPet");
-            Client.Until(() => griffin.IsHave);
-            Client.Frames(10);
-            // Held now: its click previews it.
-            item = children.GetComponentsInChildren<ListItem_PetHuanHua>().Single(i => i.petInfo == griffin);
-            Assert.True(UICamera.Click(item.gameObject));
-            Client.Frames(2);
-            Assert.True(UI.GetPanel<Panel_PetPreviewNew>().IsVisible());
-        }
-        finally
-        {
-            UI.GetPanel<Panel_PetPreviewNew>().SetVisible(false);
-            children.SetVisible(false);
-        }
-    }
+            foreach (int shaded in new[] { 3, 4 })
+            {
+                Assert.False(Tree(shaded).IsVisible());
+                Assert.Contains(TEXT.MESSAGE("PetTreeLocked"), Client.Screen());
+                CloseTree();
+            }
+            var mounts = Mounts();
+            Assert.False(Select(mounts, 50027300).IsHave);
+            Client.Click("Panel_MountNew(Clone)/Sprite_RedBtn");
+            Client.Until(() => pony.IsHave);
+            Client.Click("Panel_MountNew(Clone)/Sprite_Exit");
 
-    [Fact]
-    public void G7_a_held_pet_tree_pet_turns_by_illusion_into_its_next_form_for_its_material()
-    {
-        InZone();
-        IPetInfo colt = PetTree.Pets[50027500], steed = PetTree.Pets[50027501];
-        Assert.True(colt.IsHave);
-        Assert.False(steed.IsHave);
-        // The node is shaded until the node before it holds a pet (the griffin, got in the other G7 test, which may not have run yet): the node's click is made.
-        var children = UI.GetPanel<Panel_PetTreeChildren>();
-        var hatch = children.transform.Find("Panel_PetHatch").GetComponent<Panel_PetHatch>();
-        children.Open(steed.PetNode);
-        children.SetVisible(true);
-        Client.Frames(2);
-        try
-        {
-            Assert.True(UICamera.Click(children.GetComponentsInChildren<ListItem_PetHuanHua>().Single(i => i.petInfo == steed).gameObject));
-            Client.Frames(2);
-            Assert.True(hatch.gameObject.activeInHierarchy);
+            Tree(4);
+            Client.Click("ListItem_PetHuanHua(Clone)#1");
+            Client.Click("Panel_PetTreeChildren(Clone)/Panel_PetGet/Sprite_GetPet");
+            Client.Until(() => griffin.IsHave);
+            // Held now: its click previews it.
+            Client.Click("ListItem_PetHuanHua(Clone)#1");
+            Client.Click("Panel_PetPreviewNew(Clone)/Sprite_Close");
+            Client.Click("Panel_PetTreeChildren(Clone)/Sprite_Close");
+
+            Client.Click("ListItem_PetTreeNode(Clone)#5");
+            Client.Click("ListItem_PetHuanHua(Clone)#2");
+            var hatch = Client.WaitFor("Panel_PetTreeChildren(Clone)/Panel_PetHatch");
             // The material's icon (a Mirror Shard) comes from its table's atlas.
-            UISprite mat = Under(hatch, "Sprite_Mat").GetComponent<UISprite>();
+            UISprite mat = Under(hatch.transform, "Sprite_Mat").GetComponent<UISprite>();
             Assert.Equal("ItemAtlas", mat.atlas.name);
             Assert.Equal("item3106", mat.spriteName);
-            Press(hatch, "Sprite_Hatch");
+            Client.Click("Panel_PetTreeChildren(Clone)/Panel_PetHatch/Sprite_Hatch");
             Client.Until(() => steed.IsHave);
             // After the effect the new form's preview opens.
-            Client.Until(() => UI.GetPanel<Panel_PetPreviewNew>().IsVisible());
-            Assert.False(hatch.gameObject.activeSelf);
+            Client.WaitFor("Panel_PetPreviewNew(Clone)");
+            Assert.False(hatch.activeSelf);
             Assert.Equal(0, PLAYER.GetMaterial(3106).CurrentCount);
+            Client.Click("Panel_PetPreviewNew(Clone)/Sprite_Close");
         }
-        finally
-        {
-            UI.GetPanel<Panel_PetPreviewNew>().SetVisible(false);
-            hatch.gameObject.SetActive(false);
-            children.SetVisible(false);
-        }
+        finally { CloseTree(); }
     }
 
     [Fact]
@@ -759,6 +721,6 @@ public class PetTests
             Assert.Equal("ItemAtlas", icon.atlas.name);
             Assert.Equal(DataProperty.DataListManager.inst.GetData("Card", item.mCardInfo.type_id).GetString("icon"), icon.spriteName);
         }
-        finally { bag.SetVisible(false); }
+        finally { Close("Panel_PackageNew(Clone)/Sprite_Close"); }
     }
 }
