@@ -37,10 +37,31 @@ public class Panel_CharacterInfo : IPanel
         while (grid.childCount > 0)
             DestroyImmediate(grid.GetChild(0).gameObject);
         foreach (ulong uid in PLAYER.equipSlots)
-            if (PLAYER.GetCardByUID(uid) != null)
+            if (PLAYER.inven.ContainsKey(uid))
                 UI.CreateListItem<ListItem_ItemNew>(grid, Vector3.zero).Init(PLAYER.GetCardByUID(uid));
         grid.GetComponent<UIGrid>().Reposition();
+        // The always-worn gear (not in the bag) in its slot around the model: a tap opens its enchanting.
+        for (int i = 0; i < PLAYER.equipSlots.Length; i++)
+            if (PLAYER.invenInvisible.ContainsKey(PLAYER.equipSlots[i]))
+            {
+                Transform slot = transform.FindChild("EquipSlotRoot/Slot" + i);
+                slot.GetComponentInChildren<UILabel>().text = PLAYER.invenInvisible[PLAYER.equipSlots[i]].Name;
+                UIEventListener.Get(slot.gameObject).onClick = OnReInforceSlotClick;
+            }
         transform.FindChild("Exterior").gameObject.SetActive(mExterior);
+    }
+
+    // The sheet and its property page (here put away, with the job line it opens) step aside while
+    // the enchanting shows (its close moves them back).
+    private void OnReInforceSlotClick(GameObject go)
+    {
+        transform.position += new Vector3(2000f, 0f, 0f);
+        UI.SetVisiblePanel<Panel_JobChangingSystem>(false, true);
+        UI.SetVisiblePanel<Panel_PropertyDetail>(false, true).transform.position += new Vector3(2000f, 0f, 0f);
+        GetComponent<EquipCharViewer>().enabled = false;
+        Panel_EquipReInforceLeft panel = UI.GetPanel<Panel_EquipReInforceLeft>();
+        panel.SelectedIndexID = int.Parse(go.name.Substring(4));
+        panel.SetVisible(true);
     }
 
     public void OnClick_Exterior(GameObject go)

@@ -130,6 +130,7 @@ public class Panel_EquipReInforceLeft : IPanel
 		for (int i = 0; i < 6; i++)
 		{
 			this.mSlots[i] = base.transform.FindChild("Right/Slot").FindChild("ListItem_EquipReInforce" + (i + 1)).GetComponent<ListItem_EquipReInforceSlot>();
+			this.mSlots[i].SlotID = i + 1;
 		}
 		UIEventListener.Get(this.mSprites["ButtonClose"].gameObject).onClick += new UIEventListener.VoidDelegate(this.OnCloseClick);
 		UIEventListener.Get(this.mSprites["ReInforceBtnEnable"].gameObject).onClick += new UIEventListener.VoidDelegate(this.OnReInforceClick);

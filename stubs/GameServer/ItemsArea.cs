@@ -2,8 +2,8 @@
 // requests (the bag and what is worn, used, sold, bought and expanded; gold and diamonds; notice
 // mails, read and picked up), and the recharge state that the world entry carries (none recharged;
 // a paid order raises the VIP exp or gives the diamond card it paid for, whose diamonds are claimed once a day;
-// a pack offered at a level). Rows mirror Resources/XML/Server (Card, Shop_Items,
-// InventoryExchangeRate, ConstConfig, Shop_TriggerGift, VipRecharge).
+// a pack offered at a level; the enchant slots of the always-worn gear). Rows mirror Resources/XML/Server (Card, Shop_Items,
+// InventoryExchangeRate, ConstConfig, Shop_TriggerGift, VipRecharge, CardReinforce).
 using System;
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.CZ;
@@ -55,7 +55,13 @@ namespace GameServer
             new PKS_ZC_ITEM { uid = 109, type_id = 30001, pileNum = 2, equip_index = -1 },
             new PKS_ZC_ITEM { uid = 110, type_id = 3201, pileNum = 2, equip_index = -1 }, // horns (Card ItemType 104)
             new PKS_ZC_ITEM { uid = 111, type_id = 1005, pileNum = 1, equip_index = -1, Strengthen = Gear() },
+            new PKS_ZC_ITEM { uid = 112, type_id = 1101, pileNum = 1, equip_index = 6 }, // always worn, not in the bag (Card IsVisible 0)
+            new PKS_ZC_ITEM { uid = 113, type_id = 1201, pileNum = 1, equip_index = 7 },
+            new PKS_ZC_ITEM { uid = 114, type_id = 2301, pileNum = 12, equip_index = -1 },
         };
+        // Enchanting the always-worn gear (CardReinforce): card, its slots' material, the next tier, its gold; the slots filled by uid.
+        static readonly int[][] Enchants = { new[] { 1101, 2301, 1102, 1000 }, new[] { 1201, 2301, 1202, 1000 } };
+        readonly Dictionary<ulong, int[]> enchanted = new Dictionary<ulong, int[]> { { 112, new int[6] }, { 113, new int[6] } };
         // New gear: refine 0, one star, two empty gem slots (0).
         static PKS_ZC_ITEM_STRENGTHEN Gear() { var g = new PKS_ZC_ITEM_STRENGTHEN { StarLevel = 1 }; g.Mosaics.AddRange(new[] { 0, 0 }); return g; }
         readonly List<PKS_ZC_EMAIL_ITEM> Mails = new List<PKS_ZC_EMAIL_ITEM>
@@ -84,7 +90,7 @@ namespace GameServer
         public bool Handle(object req)
         {
             // The bag goes with the first request after the world entry (whose card list is empty).
-            if (entered && !loaded) { loaded = true; Update(Bag.ToArray()); SendCoins(); }
+            if (entered && !loaded) { loaded = true; Update(Bag.ToArray()); SendCoins(); SendEnchants(); }
             // A pack is offered once, with the first request made at its LevelMix.
             foreach (int[] g in Gifts)
                 if (level() == g[1] && !offered.Contains(g[0]))
@@ -366,6 +372,35 @@ namespace GameServer
                     send(r);
                     return true;
                 }
+                case PKS_CZ_ITEM_REINFORCE m:
+                {
+                    // A slot is filled with one of its material.
+                    var r = new PKS_ZC_ITEM_REINFORCE { item_uid = m.item_uid, slot_id = m.slot_id, slot_state = 1 };
+                    var item = Bag.Find(i => i.uid == m.item_uid);
+                    int[] e = item == null ? null : Array.Find(Enchants, x => x[0] == item.type_id);
+                    var mat = e == null ? null : Bag.Find(i => i.type_id == e[1]);
+                    if (mat == null || m.slot_id < 1 || m.slot_id > 6 || enchanted[item.uid][m.slot_id - 1] == 1) r.result = PKS_ZC_ITEM_REINFORCE.RESULT.FAIL;
+                    else
+                    {
+                        enchanted[item.uid][m.slot_id - 1] = 1;
+                        if (--mat.pileNum == 0) Bag.Remove(mat);
+                        Update(mat);
+                    }
+                    send(r);
+                    return true;
+                }
+                case PKS_CZ_ITEM_CALLREINFORCE m:
+                {
+                    // All six slots filled, the gold turns the gear into its next tier, whose slots start empty.
+                    var r = new PKS_ZC_ITEM_CALLREINFORCE { newItem_uid = m.item_uid };
+                    var item = Bag.Find(i => i.uid == m.item_uid);
+                    int[] e = item == null ? null : Array.Find(Enchants, x => x[0] == item.type_id);
+                    if (e == null || Array.IndexOf(enchanted[item.uid], 0) >= 0 || !Pay(3, e[3])) r.result = PKS_ZC_ITEM_CALLREINFORCE.RESULT.FAIL;
+                    else { r.newItem_type = item.type_id = e[2]; enchanted[item.uid] = new int[6]; }
+                    send(r);
+                    if (r.result == PKS_ZC_ITEM_CALLREINFORCE.RESULT.SUCCESS) SendEnchants();
+                    return true;
+                }
                 case PKS_CZ_EMAIL_OPENE_BOX _:
                 {
                     var r = new PKS_ZC_EMAIL_OPENE_BOX();
@@ -456,6 +491,14 @@ namespace GameServer
             var c = new PKS_ZC_Currencies();
             foreach (var pair in Coins) c.Currencies.Add(new PKS_ZC_Coin { CoinNum = pair.Key, Count = pair.Value });
             send(c);
+        }
+
+        void SendEnchants()
+        {
+            var r = new PKS_ZC_REINFORCE_STATES();
+            foreach (var pair in enchanted)
+                r.Reinforce.Add(new PKS_ZC_REINFORCE { ItemUid = pair.Key, Slot1 = pair.Value[0], Slot2 = pair.Value[1], Slot3 = pair.Value[2], Slot4 = pair.Value[3], Slot5 = pair.Value[4], Slot6 = pair.Value[5] });
+            send(r);
         }
 
         void Update(params PKS_ZC_ITEM[] items)
