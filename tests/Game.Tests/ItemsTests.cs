@@ -282,7 +282,7 @@ public class ItemsTests
     public void The_equipment_screen_is_refused_while_nothing_is_worn()
     {
         Ready();
-        Assert.DoesNotContain(PLAYER.equipSlots, uid => PLAYER.GetCardByUID(uid) != null);
+        Assert.DoesNotContain(PLAYER.equipSlots, uid => PLAYER.inven.ContainsKey(uid));
         Client.Click("Widget_Action/Sprite_Equip");
         Assert.False(UI.IsPanelVisible<Panel_EquipOperation>());
     }
@@ -409,6 +409,51 @@ public class ItemsTests
             Client.Click(Equip + "Sprite_Close");
             if (worn) TakeOff(sword);
         }
+    }
+
+    const string Enchant = "Panel_EquipReInforceLeft(Clone)/";
+
+    // The always-worn blade and mail (slots 6 and 7 of the sheet): each of the six enchant slots takes
+    // one Enchant Dust; then 1000 gold makes the next tier. With a slot empty the button refuses: its
+    // tap shows the next tier's preview and sends nothing.
+    [Fact]
+    public void The_always_worn_gear_is_enchanted_slot_by_slot_and_refused_before_all_six()
+    {
+        var bag = OpenBag();
+        foreach (int slot in new[] { 6, 7 })
+        {
+            var gear = PLAYER.GetCardByUID(PLAYER.equipSlots[slot]);
+            int next = DataProperty.DataListManager.inst.GetData("CardReinforce", gear.type_id).GetInt("nextItem");
+            int dust = PLAYER.GetItemNum(2301), gold = PLAYER.Currrencise[CurrenciesType.GOLD];
+            Client.Click("Panel_CharacterInfo(Clone)/EquipSlotRoot/Slot" + slot);
+            try
+            {
+                for (int n = 1; n <= 6; n++)
+                {
+                    if (n == 6)
+                    {
+                        Assert.Contains("Disable", Client.Screen(Enchant + "Right/ReInfroceBtn"));
+                        Client.Click(Enchant + "Sprite_ReInforceBtnDisable");
+                        Assert.True(Client.WaitFor(Enchant + "Preview").activeSelf);
+                        Client.Click(Enchant + "Sprite_Btn");
+                        Client.Frames(5);
+                        Assert.NotEqual(next, gear.type_id);
+                    }
+                    Client.Click(Enchant + "Right/Slot/ListItem_EquipReInforce" + n + "/Sprite_BG");
+                    Client.Click(Enchant + "Sprite_BtnEnable");
+                    Client.Until(() => PLAYER.ReInforceInven[gear.uid].Active[n - 1], 10, "slot " + n + " filled");
+                }
+                Assert.Equal(dust - 6, PLAYER.GetItemNum(2301));
+                Client.Click(Enchant + "Sprite_ReInforceBtnEnable");
+                Client.Until(() => gear.type_id == next, 10, "the next tier");
+                Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] == gold - 1000, 10, "the gold paid");
+                Client.WaitFor(Enchant + "Res");
+                Client.Click(Enchant + "Sprite_BtnRes");
+            }
+            finally { Client.Click(Enchant + "Sprite_ButtonClose"); }
+            Assert.Contains("\"" + gear.Name + "\"", Client.Screen("Panel_CharacterInfo(Clone)/EquipSlotRoot/Slot" + slot));
+        }
+        Close(bag);
     }
 
     [Fact]
