@@ -19,11 +19,14 @@ namespace GameServer
         static readonly Dictionary<int, Dictionary<int, int[]>> Shops = new Dictionary<int, Dictionary<int, int[]>>
         {
             { 1, new Dictionary<int, int[]> { { 1, new[] { 3001, 100, 3 } }, { 2, new[] { 2001, 300, 3 } }, { 3, new[] { 2101, 20, 1 } },
-                { 4, new[] { 2201, 50, 3 } }, { 5, new[] { 2202, 50, 3 } }, { 6, new[] { 2203, 50, 3 } }, { 7, new[] { 54001, 100, 3 } } } },
+                { 4, new[] { 2201, 50, 3 } }, { 5, new[] { 2202, 50, 3 } }, { 6, new[] { 2203, 50, 3 } }, { 7, new[] { 54001, 100, 3 } },
+                { 8, new[] { 1003, 1, 3 } } } },
             { 10, new Dictionary<int, int[]> { { 1, new[] { 7001, 100, 3 } }, { 2, new[] { 7002, 50, 1 } }, { 3, new[] { 7003, 80, 3 } },
                 { 4, new[] { 7004, 120, 3 } }, { 5, new[] { 7005, 60, 1 } }, { 6, new[] { 7006, 90, 1 } } } },
             { 9, new Dictionary<int, int[]> { { 1, new[] { 3001, 50, 13 } }, { 2, new[] { 2001, 100, 13 } }, { 3, new[] { 2101, 200, 13 } } } }, // the arena's (Shop_Challenge), for challenge coins
         };
+        // Gear (Card pileMaxNum 1): each piece bought is an entry of its own in the bag.
+        static readonly HashSet<int> Unstacked = new HashSet<int> { 1001, 1002, 1003, 1004, 1005 };
         // Gold a piece fetches when sold (Card Cost); cards not named fetch none.
         static readonly Dictionary<int, int> SellPrices = new Dictionary<int, int>
             { { 1001, 50 }, { 1002, 40 }, { 1003, 20 }, { 1004, 200 }, { 2001, 30 }, { 2101, 10 }, { 2102, 2 }, { 2201, 5 }, { 2202, 5 }, { 2203, 5 }, { 3001, 10 }, { 30001, 5 } };
@@ -440,7 +443,9 @@ namespace GameServer
                     {
                         Coins[g[2]] -= g[1] * m.num;
                         var item = Bag.Find(i => i.type_id == g[0]);
-                        if (item != null) { item.pileNum += m.num; r.itemsupdate.Add(item); }
+                        if (Unstacked.Contains(g[0]))
+                            for (int n = 0; n < m.num; n++) { Bag.Add(item = new PKS_ZC_ITEM { uid = nextUid++, type_id = g[0], pileNum = 1, equip_index = -1, Strengthen = Gear() }); r.itemsadd.Add(item); }
+                        else if (item != null) { item.pileNum += m.num; r.itemsupdate.Add(item); }
                         else { Bag.Add(item = new PKS_ZC_ITEM { uid = nextUid++, type_id = g[0], pileNum = m.num, equip_index = -1 }); r.itemsadd.Add(item); }
                         SendCoins();
                     }

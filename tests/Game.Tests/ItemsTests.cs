@@ -52,12 +52,17 @@ public class ItemsTests
         return true;
     }
 
+    // Takes the gear off as a user does: its cell on the character sheet beside the bag, then Take off.
     static void TakeOff(CardInfo gear)
     {
-        gear.Unequip();
+        bool open = UI.IsPanelVisible<Panel_PackageNew>();
+        if (!open) OpenBag();
+        Client.Click(SheetCell(gear));
+        Client.Click("Panel_EquipDetail(Clone)/Sprite_TakeOff");
         Client.Until(() => !gear.IsEquipped, 10, gear.Name + " taken off");
         Client.Frames(3);
         while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
+        if (!open) Close(UI.GetPanel<Panel_PackageNew>());
     }
 
     static void OpenEquipScreen(int n)
@@ -173,11 +178,7 @@ public class ItemsTests
             Client.Click("Panel_EquipDetail(Clone)/Sprite_Equip");
             Client.Until(() => gear.IsEquipped, 10, gear.Name + " worn");
             Assert.Contains(gear.uid, PLAYER.equipSlots);
-            Client.Click(SheetCell(gear));
-            Client.Click("Panel_EquipDetail(Clone)/Sprite_TakeOff");
-            Client.Until(() => !gear.IsEquipped, 10, gear.Name + " taken off");
-            Client.Frames(3);
-            while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
+            TakeOff(gear);
             Assert.DoesNotContain(gear.uid, PLAYER.equipSlots);
         }
         Close(bag);
@@ -290,12 +291,13 @@ public class ItemsTests
     [Fact]
     public void Taking_gear_off_prompts_to_wear_it_again_and_the_prompt_puts_it_on()
     {
-        Ready();
+        var bag = OpenBag();
         var sword = Held(1001);
         bool worn = Wear(sword);
         try
         {
-            sword.Unequip();
+            Client.Click(SheetCell(sword));
+            Client.Click("Panel_EquipDetail(Clone)/Sprite_TakeOff");
             Client.Until(() => UI.IsPanelVisible<Panel_EquipFast>(), 10, "the quick-equip prompt");
             Assert.Contains("\"Iron Sword\"", Client.Screen("Panel_EquipFast(Clone)/Label_EquipName"));
             Client.Click("Panel_EquipFast(Clone)/Sprite_Equip");
@@ -306,6 +308,7 @@ public class ItemsTests
         {
             while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
             if (worn && sword.IsEquipped) TakeOff(sword);
+            Close(bag);
         }
     }
 
@@ -765,6 +768,41 @@ public class ItemsTests
             if (UI.IsPanelVisible<Panel_EquipForge>()) Client.Click("Panel_EquipForge(Clone)/Sprite_Mask");
             while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
             CloseMailbox();
+        }
+    }
+
+    // Boots from the shop (gear: a cell each, a gold a pair) fill the bag; the mailbox's Get all is
+    // then refused with the bag full. The boots are sold again for the tests after.
+    [Fact]
+    public void A_bag_filled_with_bought_boots_refuses_the_mails_attachments()
+    {
+        Ready();
+        var held = PLAYER.inven.Keys.ToList();
+        try
+        {
+            Client.Click("Widget_Function/Sprite_Shop");
+            int room = PLAYER.PackCntMax - PLAYER.GetPackgeItemCnt();
+            PickGoods("Worn Boots");
+            for (int n = 1; n < room; n++) Client.Click(Detail + "Sprite_Btn+");
+            Assert.Contains("\"" + room + "\"", Client.Screen(Detail + "Label_BuyCnt"));
+            Client.Click(Detail + "Sprite_Buy");
+            Client.Until(() => PLAYER.GetPackgeItemCnt() == PLAYER.PackCntMax, 10, "the bag full");
+            Client.Until(() => !UI.IsPanelVisible<Panel_ShopChildren>(), 10, "the detail closed");
+            Client.Click(Shop + "Sprite_Close");
+            OpenMailbox();
+            Client.Click(Mail + "TabGroup/Tab2");
+            Client.Click(Mail + "Sprite_GetAllBtn");
+            Assert.Contains(TEXT.MESSAGE("PackFullMap"), Client.Screen());
+        }
+        finally
+        {
+            if (UI.IsPanelVisible<Panel_Email>()) Client.Click(Mail + "TabGroup/Tab1");
+            CloseMailbox();
+            if (UI.IsPanelVisible<Panel_ShopChildren>()) Client.Click(Detail + "Sprite_Mask");
+            if (UI.IsPanelVisible<Panel_ShopSystem>()) Client.Click(Shop + "Sprite_Close");
+            while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
+            PLAYER.Sell(PLAYER.inven.Values.Where(c => c.type_id == 1003 && !held.Contains(c.uid)).ToList(), null);
+            Client.Until(() => PLAYER.inven.Values.All(c => c.type_id != 1003 || held.Contains(c.uid)), 10, "the boots sold");
         }
     }
 

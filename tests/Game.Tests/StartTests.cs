@@ -166,9 +166,8 @@ public class StartTests
         Client.InZone();
         Client.Until(() => PLAYER.inven.Count > 0, 30, "the bag");
         int uid = PLAYER.current_character_uid;
+        Client.Click("Widget_Action/Sprite_Inventory");
         var bag = UI.GetPanel<Panel_PackageNew>();
-        bag.SetVisible(true);
-        Client.Frames(3);
         var sword = PLAYER.inven.Values.First(c => c.type_id == 1001);
         bag.PlayEquipAnim(sword);
         Client.Until(() => sword.IsEquipped, 10, "the sword worn");
@@ -186,8 +185,10 @@ public class StartTests
             Assert.False(Object.FindObjectsOfType(typeof(Panel_Wait)).Cast<Panel_Wait>().Any(p => p.IsVisible()));
             Assert.Equal(uid, PLAYER.CurrentActorInfo.uid);
             Assert.False(UI.IsPanelVisible<Panel_OfflineExp>());
-            // The server still knows the sword is worn: taking it off is agreed.
-            sword.Unequip();
+            // The server still knows the sword is worn: taking it off (its cell on the sheet beside the bag) is agreed.
+            var cell = Client.Until(() => Client.WaitFor("Panel_CharacterInfo(Clone)/Equip/Grid").GetComponentsInChildren<ListItem_ItemNew>().FirstOrDefault(c => c.CardInfo == sword), 10, "the sword's cell");
+            Assert.True(UICamera.Click(cell.gameObject));
+            Client.Click("Panel_EquipDetail(Clone)/Sprite_TakeOff");
             Client.Until(() => !sword.IsEquipped, 10, "the sword taken off");
         }
         finally
