@@ -570,11 +570,9 @@ public class ItemsTests
     [Fact]
     public void Buying_gold_with_no_diamonds_asks_for_a_top_up()
     {
-        Client.InZone();
+        var bag = OpenBag();
+        Client.Click("Panel_Resources(Clone)/Sprite_AddGold"); // the + by the gold over the bag
         var panel = UI.GetPanel<Panel_BuyCoin>();
-        panel.Init();
-        panel.SetVisible(true);
-        Client.Frames(3);
         Assert.Equal("10", Client.Screen("Panel_BuyCoin(Clone)/Label_Price").Split('"')[1]);
         int gold = PLAYER.Currrencise[CurrenciesType.GOLD];
         Client.Click("Panel_BuyCoin(Clone)/Sprite_OK");
@@ -583,6 +581,7 @@ public class ItemsTests
         Client.Click("Panel_BuyCoin(Clone)/Sprite_Cancel");
         Assert.Equal(gold, PLAYER.Currrencise[CurrenciesType.GOLD]);
         Assert.False(panel.IsVisible());
+        Close(bag);
     }
 
     [Fact]
