@@ -42,13 +42,16 @@ public class ItemsTests
 
     static CardInfo Held(int typeId) { return PLAYER.inven.Values.FirstOrDefault(c => c.type_id == typeId); }
 
-    // Puts the gear on for the test (undone by TakeOff), closing the quick-equip prompt that a
-    // take-off may pop.
+    // Puts the gear on for the test (undone by TakeOff) as a user does: its bag cell, then Equip.
     static bool Wear(CardInfo gear)
     {
         if (gear.IsEquipped) return false;
-        gear.Equip(null);
+        bool open = UI.IsPanelVisible<Panel_PackageNew>();
+        if (!open) OpenBag();
+        Client.Click(Row<ListItem_ItemNew>("Panel_PackageNew(Clone)/ScrollView/Grid", c => c.CardInfo == gear));
+        Client.Click("Panel_EquipDetail(Clone)/Sprite_Equip");
         Client.Until(() => gear.IsEquipped, 10, gear.Name + " worn");
+        if (!open) Close(UI.GetPanel<Panel_PackageNew>());
         return true;
     }
 
