@@ -2,8 +2,8 @@
 // requests (the bag and what is worn, used, sold, bought and expanded; gold and diamonds; notice
 // mails, read and picked up), and the recharge state that the world entry carries (none recharged;
 // a paid order raises the VIP exp or gives the diamond card it paid for, whose diamonds are claimed once a day;
-// a pack offered at a level). Rows mirror Resources/XML/Server (Card, Shop_Items,
-// InventoryExchangeRate, ConstConfig, Shop_TriggerGift, VipRecharge).
+// a pack offered at a level; the enchant slots of the always-worn gear). Rows mirror Resources/XML/Server (Card, Shop_Items,
+// InventoryExchangeRate, ConstConfig, Shop_TriggerGift, VipRecharge, CardReinforce).
 using System;
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.CZ;
@@ -19,11 +19,14 @@ namespace GameServer
         static readonly Dictionary<int, Dictionary<int, int[]>> Shops = new Dictionary<int, Dictionary<int, int[]>>
         {
             { 1, new Dictionary<int, int[]> { { 1, new[] { 3001, 100, 3 } }, { 2, new[] { 2001, 300, 3 } }, { 3, new[] { 2101, 20, 1 } },
-                { 4, new[] { 2201, 50, 3 } }, { 5, new[] { 2202, 50, 3 } }, { 6, new[] { 2203, 50, 3 } }, { 7, new[] { 54001, 100, 3 } } } },
+                { 4, new[] { 2201, 50, 3 } }, { 5, new[] { 2202, 50, 3 } }, { 6, new[] { 2203, 50, 3 } }, { 7, new[] { 54001, 100, 3 } },
+                { 8, new[] { 1003, 1, 3 } } } },
             { 10, new Dictionary<int, int[]> { { 1, new[] { 7001, 100, 3 } }, { 2, new[] { 7002, 50, 1 } }, { 3, new[] { 7003, 80, 3 } },
                 { 4, new[] { 7004, 120, 3 } }, { 5, new[] { 7005, 60, 1 } }, { 6, new[] { 7006, 90, 1 } } } },
             { 9, new Dictionary<int, int[]> { { 1, new[] { 3001, 50, 13 } }, { 2, new[] { 2001, 100, 13 } }, { 3, new[] { 2101, 200, 13 } } } }, // the arena's (Shop_Challenge), for challenge coins
         };
+        // Gear (Card pileMaxNum 1): each piece bought is an entry of its own in the bag.
+        static readonly HashSet<int> Unstacked = new HashSet<int> { 1001, 1002, 1003, 1004, 1005 };
         // Gold a piece fetches when sold (Card Cost); cards not named fetch none.
         static readonly Dictionary<int, int> SellPrices = new Dictionary<int, int>
             { { 1001, 50 }, { 1002, 40 }, { 1003, 20 }, { 1004, 200 }, { 2001, 30 }, { 2101, 10 }, { 2102, 2 }, { 2201, 5 }, { 2202, 5 }, { 2203, 5 }, { 3001, 10 }, { 30001, 5 } };
@@ -55,7 +58,13 @@ namespace GameServer
             new PKS_ZC_ITEM { uid = 109, type_id = 30001, pileNum = 2, equip_index = -1 },
             new PKS_ZC_ITEM { uid = 110, type_id = 3201, pileNum = 2, equip_index = -1 }, // horns (Card ItemType 104)
             new PKS_ZC_ITEM { uid = 111, type_id = 1005, pileNum = 1, equip_index = -1, Strengthen = Gear() },
+            new PKS_ZC_ITEM { uid = 112, type_id = 1101, pileNum = 1, equip_index = 6 }, // always worn, not in the bag (Card IsVisible 0)
+            new PKS_ZC_ITEM { uid = 113, type_id = 1201, pileNum = 1, equip_index = 7 },
+            new PKS_ZC_ITEM { uid = 114, type_id = 2301, pileNum = 12, equip_index = -1 },
         };
+        // Enchanting the always-worn gear (CardReinforce): card, its slots' material, the next tier, its gold; the slots filled by uid.
+        static readonly int[][] Enchants = { new[] { 1101, 2301, 1102, 1000 }, new[] { 1201, 2301, 1202, 1000 } };
+        readonly Dictionary<ulong, int[]> enchanted = new Dictionary<ulong, int[]> { { 112, new int[6] }, { 113, new int[6] } };
         // New gear: refine 0, one star, two empty gem slots (0).
         static PKS_ZC_ITEM_STRENGTHEN Gear() { var g = new PKS_ZC_ITEM_STRENGTHEN { StarLevel = 1 }; g.Mosaics.AddRange(new[] { 0, 0 }); return g; }
         readonly List<PKS_ZC_EMAIL_ITEM> Mails = new List<PKS_ZC_EMAIL_ITEM>
@@ -84,7 +93,7 @@ namespace GameServer
         public bool Handle(object req)
         {
             // The bag goes with the first request after the world entry (whose card list is empty).
-            if (entered && !loaded) { loaded = true; Update(Bag.ToArray()); SendCoins(); }
+            if (entered && !loaded) { loaded = true; Update(Bag.ToArray()); SendCoins(); SendEnchants(); }
             // A pack is offered once, with the first request made at its LevelMix.
             foreach (int[] g in Gifts)
                 if (level() == g[1] && !offered.Contains(g[0]))
@@ -366,6 +375,35 @@ namespace GameServer
                     send(r);
                     return true;
                 }
+                case PKS_CZ_ITEM_REINFORCE m:
+                {
+                    // A slot is filled with one of its material.
+                    var r = new PKS_ZC_ITEM_REINFORCE { item_uid = m.item_uid, slot_id = m.slot_id, slot_state = 1 };
+                    var item = Bag.Find(i => i.uid == m.item_uid);
+                    int[] e = item == null ? null : Array.Find(Enchants, x => x[0] == item.type_id);
+                    var mat = e == null ? null : Bag.Find(i => i.type_id == e[1]);
+                    if (mat == null || m.slot_id < 1 || m.slot_id > 6 || enchanted[item.uid][m.slot_id - 1] == 1) r.result = PKS_ZC_ITEM_REINFORCE.RESULT.FAIL;
+                    else
+                    {
+                        enchanted[item.uid][m.slot_id - 1] = 1;
+                        if (--mat.pileNum == 0) Bag.Remove(mat);
+                        Update(mat);
+                    }
+                    send(r);
+                    return true;
+                }
+                case PKS_CZ_ITEM_CALLREINFORCE m:
+                {
+                    // All six slots filled, the gold turns the gear into its next tier, whose slots start empty.
+                    var r = new PKS_ZC_ITEM_CALLREINFORCE { newItem_uid = m.item_uid };
+                    var item = Bag.Find(i => i.uid == m.item_uid);
+                    int[] e = item == null ? null : Array.Find(Enchants, x => x[0] == item.type_id);
+                    if (e == null || Array.IndexOf(enchanted[item.uid], 0) >= 0 || !Pay(3, e[3])) r.result = PKS_ZC_ITEM_CALLREINFORCE.RESULT.FAIL;
+                    else { r.newItem_type = item.type_id = e[2]; enchanted[item.uid] = new int[6]; }
+                    send(r);
+                    if (r.result == PKS_ZC_ITEM_CALLREINFORCE.RESULT.SUCCESS) SendEnchants();
+                    return true;
+                }
                 case PKS_CZ_EMAIL_OPENE_BOX _:
                 {
                     var r = new PKS_ZC_EMAIL_OPENE_BOX();
@@ -405,7 +443,9 @@ namespace GameServer
                     {
                         Coins[g[2]] -= g[1] * m.num;
                         var item = Bag.Find(i => i.type_id == g[0]);
-                        if (item != null) { item.pileNum += m.num; r.itemsupdate.Add(item); }
+                        if (Unstacked.Contains(g[0]))
+                            for (int n = 0; n < m.num; n++) { Bag.Add(item = new PKS_ZC_ITEM { uid = nextUid++, type_id = g[0], pileNum = 1, equip_index = -1, Strengthen = Gear() }); r.itemsadd.Add(item); }
+                        else if (item != null) { item.pileNum += m.num; r.itemsupdate.Add(item); }
                         else { Bag.Add(item = new PKS_ZC_ITEM { uid = nextUid++, type_id = g[0], pileNum = m.num, equip_index = -1 }); r.itemsadd.Add(item); }
                         SendCoins();
                     }
@@ -465,6 +505,14 @@ namespace GameServer
             var c = new PKS_ZC_Currencies();
             foreach (var pair in Coins) c.Currencies.Add(new PKS_ZC_Coin { CoinNum = pair.Key, Count = pair.Value });
             send(c);
+        }
+
+        void SendEnchants()
+        {
+            var r = new PKS_ZC_REINFORCE_STATES();
+            foreach (var pair in enchanted)
+                r.Reinforce.Add(new PKS_ZC_REINFORCE { ItemUid = pair.Key, Slot1 = pair.Value[0], Slot2 = pair.Value[1], Slot3 = pair.Value[2], Slot4 = pair.Value[3], Slot5 = pair.Value[4], Slot6 = pair.Value[5] });
+            send(r);
         }
 
         void Update(params PKS_ZC_ITEM[] items)

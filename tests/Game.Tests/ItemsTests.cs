@@ -42,22 +42,30 @@ public class ItemsTests
 
     static CardInfo Held(int typeId) { return PLAYER.inven.Values.FirstOrDefault(c => c.type_id == typeId); }
 
-    // Puts the gear on for the test (undone by TakeOff), closing the quick-equip prompt that a
-    // take-off may pop.
+    // Puts the gear on for the test (undone by TakeOff) as a user does: its bag cell, then Equip.
     static bool Wear(CardInfo gear)
     {
         if (gear.IsEquipped) return false;
-        gear.Equip(null);
+        bool open = UI.IsPanelVisible<Panel_PackageNew>();
+        if (!open) OpenBag();
+        Client.Click(Row<ListItem_ItemNew>("Panel_PackageNew(Clone)/ScrollView/Grid", c => c.CardInfo == gear));
+        Client.Click("Panel_EquipDetail(Clone)/Sprite_Equip");
         Client.Until(() => gear.IsEquipped, 10, gear.Name + " worn");
+        if (!open) Close(UI.GetPanel<Panel_PackageNew>());
         return true;
     }
 
+    // Takes the gear off as a user does: its cell on the character sheet beside the bag, then Take off.
     static void TakeOff(CardInfo gear)
     {
-        gear.Unequip();
+        bool open = UI.IsPanelVisible<Panel_PackageNew>();
+        if (!open) OpenBag();
+        Client.Click(SheetCell(gear));
+        Client.Click("Panel_EquipDetail(Clone)/Sprite_TakeOff");
         Client.Until(() => !gear.IsEquipped, 10, gear.Name + " taken off");
         Client.Frames(3);
         while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
+        if (!open) Close(UI.GetPanel<Panel_PackageNew>());
     }
 
     static void OpenEquipScreen(int n)
@@ -173,11 +181,7 @@ public class ItemsTests
             Client.Click("Panel_EquipDetail(Clone)/Sprite_Equip");
             Client.Until(() => gear.IsEquipped, 10, gear.Name + " worn");
             Assert.Contains(gear.uid, PLAYER.equipSlots);
-            Client.Click(SheetCell(gear));
-            Client.Click("Panel_EquipDetail(Clone)/Sprite_TakeOff");
-            Client.Until(() => !gear.IsEquipped, 10, gear.Name + " taken off");
-            Client.Frames(3);
-            while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
+            TakeOff(gear);
             Assert.DoesNotContain(gear.uid, PLAYER.equipSlots);
         }
         Close(bag);
@@ -282,7 +286,7 @@ public class ItemsTests
     public void The_equipment_screen_is_refused_while_nothing_is_worn()
     {
         Ready();
-        Assert.DoesNotContain(PLAYER.equipSlots, uid => PLAYER.GetCardByUID(uid) != null);
+        Assert.DoesNotContain(PLAYER.equipSlots, uid => PLAYER.inven.ContainsKey(uid));
         Client.Click("Widget_Action/Sprite_Equip");
         Assert.False(UI.IsPanelVisible<Panel_EquipOperation>());
     }
@@ -290,12 +294,13 @@ public class ItemsTests
     [Fact]
     public void Taking_gear_off_prompts_to_wear_it_again_and_the_prompt_puts_it_on()
     {
-        Ready();
+        var bag = OpenBag();
         var sword = Held(1001);
         bool worn = Wear(sword);
         try
         {
-            sword.Unequip();
+            Client.Click(SheetCell(sword));
+            Client.Click("Panel_EquipDetail(Clone)/Sprite_TakeOff");
             Client.Until(() => UI.IsPanelVisible<Panel_EquipFast>(), 10, "the quick-equip prompt");
             Assert.Contains("\"Iron Sword\"", Client.Screen("Panel_EquipFast(Clone)/Label_EquipName"));
             Client.Click("Panel_EquipFast(Clone)/Sprite_Equip");
@@ -306,6 +311,7 @@ public class ItemsTests
         {
             while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
             if (worn && sword.IsEquipped) TakeOff(sword);
+            Close(bag);
         }
     }
 
@@ -409,6 +415,51 @@ public class ItemsTests
             Client.Click(Equip + "Sprite_Close");
             if (worn) TakeOff(sword);
         }
+    }
+
+    const string Enchant = "Panel_EquipReInforceLeft(Clone)/";
+
+    // The always-worn blade and mail (slots 6 and 7 of the sheet): each of the six enchant slots takes
+    // one Enchant Dust; then 1000 gold makes the next tier. With a slot empty the button refuses: its
+    // tap shows the next tier's preview and sends nothing.
+    [Fact]
+    public void The_always_worn_gear_is_enchanted_slot_by_slot_and_refused_before_all_six()
+    {
+        var bag = OpenBag();
+        foreach (int slot in new[] { 6, 7 })
+        {
+            var gear = PLAYER.GetCardByUID(PLAYER.equipSlots[slot]);
+            int next = DataProperty.DataListManager.inst.GetData("CardReinforce", gear.type_id).GetInt("nextItem");
+            int dust = PLAYER.GetItemNum(2301), gold = PLAYER.Currrencise[CurrenciesType.GOLD];
+            Client.Click("Panel_CharacterInfo(Clone)/EquipSlotRoot/Slot" + slot);
+            try
+            {
+                for (int n = 1; n <= 6; n++)
+                {
+                    if (n == 6)
+                    {
+                        Assert.Contains("Disable", Client.Screen(Enchant + "Right/ReInfroceBtn"));
+                        Client.Click(Enchant + "Sprite_ReInforceBtnDisable");
+                        Assert.True(Client.WaitFor(Enchant + "Preview").activeSelf);
+                        Client.Click(Enchant + "Sprite_Btn");
+                        Client.Frames(5);
+                        Assert.NotEqual(next, gear.type_id);
+                    }
+                    Client.Click(Enchant + "Right/Slot/ListItem_EquipReInforce" + n + "/Sprite_BG");
+                    Client.Click(Enchant + "Sprite_BtnEnable");
+                    Client.Until(() => PLAYER.ReInforceInven[gear.uid].Active[n - 1], 10, "slot " + n + " filled");
+                }
+                Assert.Equal(dust - 6, PLAYER.GetItemNum(2301));
+                Client.Click(Enchant + "Sprite_ReInforceBtnEnable");
+                Client.Until(() => gear.type_id == next, 10, "the next tier");
+                Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] == gold - 1000, 10, "the gold paid");
+                Client.WaitFor(Enchant + "Res");
+                Client.Click(Enchant + "Sprite_BtnRes");
+            }
+            finally { Client.Click(Enchant + "Sprite_ButtonClose"); }
+            Assert.Contains("\"" + gear.Name + "\"", Client.Screen("Panel_CharacterInfo(Clone)/EquipSlotRoot/Slot" + slot));
+        }
+        Close(bag);
     }
 
     [Fact]
@@ -522,11 +573,9 @@ public class ItemsTests
     [Fact]
     public void Buying_gold_with_no_diamonds_asks_for_a_top_up()
     {
-        Client.InZone();
+        var bag = OpenBag();
+        Client.Click("Panel_Resources(Clone)/Sprite_AddGold"); // the + by the gold over the bag
         var panel = UI.GetPanel<Panel_BuyCoin>();
-        panel.Init();
-        panel.SetVisible(true);
-        Client.Frames(3);
         Assert.Equal("10", Client.Screen("Panel_BuyCoin(Clone)/Label_Price").Split('"')[1]);
         int gold = PLAYER.Currrencise[CurrenciesType.GOLD];
         Client.Click("Panel_BuyCoin(Clone)/Sprite_OK");
@@ -535,6 +584,7 @@ public class ItemsTests
         Client.Click("Panel_BuyCoin(Clone)/Sprite_Cancel");
         Assert.Equal(gold, PLAYER.Currrencise[CurrenciesType.GOLD]);
         Assert.False(panel.IsVisible());
+        Close(bag);
     }
 
     [Fact]
@@ -720,6 +770,41 @@ public class ItemsTests
             if (UI.IsPanelVisible<Panel_EquipForge>()) Client.Click("Panel_EquipForge(Clone)/Sprite_Mask");
             while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
             CloseMailbox();
+        }
+    }
+
+    // Boots from the shop (gear: a cell each, a gold a pair) fill the bag; the mailbox's Get all is
+    // then refused with the bag full. The boots are sold again for the tests after.
+    [Fact]
+    public void A_bag_filled_with_bought_boots_refuses_the_mails_attachments()
+    {
+        Ready();
+        var held = PLAYER.inven.Keys.ToList();
+        try
+        {
+            Client.Click("Widget_Function/Sprite_Shop");
+            int room = PLAYER.PackCntMax - PLAYER.GetPackgeItemCnt();
+            PickGoods("Worn Boots");
+            for (int n = 1; n < room; n++) Client.Click(Detail + "Sprite_Btn+");
+            Assert.Contains("\"" + room + "\"", Client.Screen(Detail + "Label_BuyCnt"));
+            Client.Click(Detail + "Sprite_Buy");
+            Client.Until(() => PLAYER.GetPackgeItemCnt() == PLAYER.PackCntMax, 10, "the bag full");
+            Client.Until(() => !UI.IsPanelVisible<Panel_ShopChildren>(), 10, "the detail closed");
+            Client.Click(Shop + "Sprite_Close");
+            OpenMailbox();
+            Client.Click(Mail + "TabGroup/Tab2");
+            Client.Click(Mail + "Sprite_GetAllBtn");
+            Assert.Contains(TEXT.MESSAGE("PackFullMap"), Client.Screen());
+        }
+        finally
+        {
+            if (UI.IsPanelVisible<Panel_Email>()) Client.Click(Mail + "TabGroup/Tab1");
+            CloseMailbox();
+            if (UI.IsPanelVisible<Panel_ShopChildren>()) Client.Click(Detail + "Sprite_Mask");
+            if (UI.IsPanelVisible<Panel_ShopSystem>()) Client.Click(Shop + "Sprite_Close");
+            while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
+            PLAYER.Sell(PLAYER.inven.Values.Where(c => c.type_id == 1003 && !held.Contains(c.uid)).ToList(), null);
+            Client.Until(() => PLAYER.inven.Values.All(c => c.type_id != 1003 || held.Contains(c.uid)), 10, "the boots sold");
         }
     }
 
