@@ -126,32 +126,34 @@ public class QuestTests
     }
 
     [Fact]
-    public void U7_at_the_world_boss_the_captain_takes_the_team_into_its_dungeon()
+    public void U7_at_the_world_boss_the_captain_of_a_team_for_it_takes_the_team_into_its_dungeon()
     {
         try
         {
             ToWorldBoss();
-            if (!PLAYER.IsAlreadyJoin) // the boss lets in no team without a camp: one joined as the camp panel does (P1)
+            if (!PLAYER.IsAlreadyJoin) // the boss lets in no team without a camp: one joined from the HUD's guild button (P1)
             {
-                UI.GetPanel<Panel_CampSelect>().Init(false);
-                UI.GetPanel<Panel_CampSelect>().SetVisible(true);
+                Client.Click("Widget_Action/Sprite_Guild");
                 Client.Click("Panel_CampSelect(Clone)/Sprite_selectL");
                 Client.Click("Panel_MessageBoxInfo1(Clone)/Button_Yes");
                 Client.Until(() => PLAYER.IsAlreadyJoin && CampManager.CurCamp != null, 10, "the camp");
-                UI.SetVisiblePanel<Panel_CampSelect>(false, false);
+                Client.Click("Panel_Camp(Clone)/Close");
             }
             WorldTests.Tap(Client.Until(() => CharacterManager.inst.GetActor(7001), 5, "the boss")); // its entry's checks refuse a player with no team
             Client.Until(() => UI.IsPanelVisible<Panel_WorldBossEntry>(), 5, "the boss's entry");
             Assert.Contains("Orc Warlord", Client.Screen("Panel_WorldBossEntry(Clone)"));
             Client.Click("Panel_WorldBossEntry(Clone)/Sprite_Entry");
             Assert.Contains(TEXT.MESSAGE("Team_FAIL_NO_TEAM"), Client.Screen());
-            UI.GetPanel<Panel_TeamDungeonItem>().SetVisible(true);
-            UI.GetPanel<Panel_TeamDungeonItem>().Init(12); // the boss's team list, as its tile in Panel_TeamDungeon does (prefab art)
+            Client.Click("Panel_WorldBossEntry(Clone)/Sprite_Close");
+            // The boss's team, from its grade's tile among the battle menu's team dungeons; its row's entry is the boss's.
+            BattleMenu("Team");
+            Client.Click("Panel_TeamDungeon(Clone)/12");
+            Assert.Contains("Orc Warlord", Client.Screen("Panel_TeamDungeonItem(Clone)/ScrollView/Grid"));
             Client.Click("Panel_TeamDungeonItem(Clone)/ScrollView/Grid/ListItem_TeamDungeonItem(Clone)");
             Client.Until(() => UI.IsPanelVisible<Panel_TeamNormalDungeon>(), 5, "the team list");
             Client.Click("Panel_TeamNormalDungeon(Clone)/Create");
             Client.Until(() => TeamManager.IsCaptain, 5, "the own team");
-            Client.Click("Panel_WorldBossEntry(Clone)/Sprite_Entry");
+            Client.Click("Panel_TeamNormalDungeon(Clone)/ScrollView/Grid/ListItem_DungeonTeam(Clone)/Sprite_Entry");
             Client.Until(() => PLAYER.DungeonResMode == PLAYER.DungeonMode.TeamBoss, 5, "the boss's dungeon");
             Client.Until(() => Singleton<MapManager>.inst.zoneID == 3 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 20, "its map");
         }
@@ -159,6 +161,7 @@ public class QuestTests
         {
             UI.SetVisiblePanel<Panel_TeamDungeonItem>(false);
             UI.SetVisiblePanel<Panel_TeamNormalDungeon>(false);
+            UI.SetVisiblePanel<Panel_TeamDungeon>(false);
             if (TeamManager.InTeam) TeamManager.QuitTeam();
             Client.Until(() => !TeamManager.InTeam, 5, "the team left");
             BackToTown();
