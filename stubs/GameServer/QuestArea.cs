@@ -34,7 +34,7 @@ namespace GameServer
         readonly Dictionary<int, int> bonusLeft = new Dictionary<int, int> { { 32, 2 }, { 31, 2 }, { 33, 2 } }; // Stage MaxNumber
         readonly Dictionary<int, int> stars = new Dictionary<int, int> { { 6001, 3 } }; // the Gold Vault's boss beaten on an earlier day
         bool loaded;
-        int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3, wlEnter = 5, zone, tower = 1; // tower: the day's tower entries (ConstConfig TowerRewardCount)
+        int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3, wlEnter = 5, zone, tower = 1, fought; // tower: the day's tower entries (ConstConfig TowerRewardCount); fought: the day's arena challenges
         string walkTo; // a monster auto-pathed to in another zone: the walk starts once that zone has loaded
 
         public QuestArea(Action<object> send, Func<int, object> enterZone, Func<int> startZone)
@@ -226,7 +226,7 @@ namespace GameServer
                     send(raids);
                     return true;
                 case PKS_CZ_JJC_ENTER _:
-                    var jjc = new PKS_ZC_JJC_ENTER { rank = rank, yesterdayRank = rank, highestRank = rank };
+                    var jjc = new PKS_ZC_JJC_ENTER { rank = rank, yesterdayRank = rank, highestRank = rank, challengedTime = fought };
                     for (int i = 1; i <= 3; i++)
                     {
                         jjc.topList.Add(Challenger(i));
@@ -248,6 +248,7 @@ namespace GameServer
                 case PKS_CZ_JJC_CHALLENGE_PC m:
                     send(new PKS_ZC_JJC_CHALLENGE_RESULT { isWin = 1 });
                     rank = Math.Max(1, rank - 1);
+                    fought++;
                     send(new PKS_ZC_JJC_VIDEO { info1 = "0,Me,ChuXinZ,10", info2 = m.challenge_uid + ",Rival,ChuXinZ,10", script1 = string.Empty, script2 = string.Empty });
                     return true;
                 case PKS_CZ_JJC_BUY_CHALLENGE _: // a bought challenge costs diamonds, and the stand-in's account holds none

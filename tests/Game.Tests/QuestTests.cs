@@ -52,11 +52,11 @@ public class QuestTests
     [Fact]
     public void K3_the_quest_log_lists_the_quests_and_shows_the_chosen_ones_details()
     {
-        var tabs = OpenQuestLog();
+        OpenQuestLog();
         try
         {
-            UICamera.Click(tabs.GetChild(1).gameObject);
-            UICamera.Click(tabs.GetChild(0).gameObject);
+            Client.Click("Panel_QuestDetail(Clone)/TabGroup/Child_1");
+            Client.Click("Panel_QuestDetail(Clone)/TabGroup/Child_0");
             Client.Frames(2);
             Assert.Contains("Herbs for the Healer", Client.Screen("Panel_QuestDetail(Clone)/quest1/ScrollView/Grid"));
             var first = Client.WaitFor("Panel_QuestDetail(Clone)/quest1/ScrollView/Grid").transform.GetChild(0).GetComponent<ListItem_QuestNew>();
@@ -69,10 +69,10 @@ public class QuestTests
     [Fact]
     public void K4_a_camp_daily_quests_stars_are_drawn_again()
     {
-        var tabs = OpenQuestLog();
+        OpenQuestLog();
         try
         {
-            UICamera.Click(tabs.GetChild(1).gameObject);
+            Client.Click("Panel_QuestDetail(Clone)/TabGroup/Child_1");
             Client.Frames(2);
             Assert.Contains("Camp Patrol", Client.Screen("Panel_QuestDetail(Clone)/quest2/ScrollView/Grid"));
             int stars = QuestManager.campDailyDic[30001].Daily.Stars;
@@ -86,11 +86,11 @@ public class QuestTests
     [Fact]
     public void K6_K5_the_treasure_hunt_joined_from_the_calendar_walks_to_the_spot_digs_and_shows_the_find()
     {
-        var row = OpenCalendarDaily().GetChild(0);
+        OpenCalendarDaily();
         try
         {
             Assert.Contains("Treasure hunt", Client.Screen("Panel_ActivityEntry(Clone)/ScrollView/grid"));
-            UICamera.Click(row.Find("Sprite_Join").gameObject);
+            Client.Click("Panel_ActivityEntry(Clone)/ScrollView/grid/ListItem_ActivityEntry(Clone)#1/Sprite_Join");
             Assert.True(PLAYER.AutoCommitQuest);
             Client.Until(() => UI.IsPanelVisible<Panel_TreasureReward>(), 20, "the dig at the spot");
             Assert.True(PLAYER.CurrentActor.Pos.IsInSquareRange(new Util.Vec2(3, 3), 10d, 10d));
@@ -171,9 +171,9 @@ public class QuestTests
     // The world boss list from the calendar, its boss chosen and the way to its map (U9).
     static void ToWorldBoss()
     {
-        var rows = OpenCalendarDaily();
+        OpenCalendarDaily();
         Assert.Contains("World boss", Client.Screen("Panel_ActivityEntry(Clone)/ScrollView/grid"));
-        UICamera.Click(rows.GetChild(1).Find("Sprite_Join").gameObject);
+        Client.Click("Panel_ActivityEntry(Clone)/ScrollView/grid/ListItem_ActivityEntry(Clone)#2/Sprite_Join");
         Client.Until(() => UI.IsPanelVisible<Panel_WorldBoss>(), 5, "the world boss list");
         Client.Frames(2);
         Assert.Contains("Orc Warlord", Client.Screen("Panel_WorldBoss(Clone)/ScrollView/Grid"));
@@ -191,17 +191,16 @@ public class QuestTests
         Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 20, "the town");
     }
 
-    // The activity calendar's first tab ("Daily"); gives its rows.
-    static Transform OpenCalendarDaily()
+    // The activity calendar, on its first tab ("Daily").
+    static void OpenCalendarDaily()
     {
         Loaded();
         Client.Click("Widget_Function/Sprite_Activity");
         Assert.True(Client.WaitFor("Panel_ActivityEntry(Clone)/TabGroup/1").GetComponent<UIToggle>().value);
-        return Client.WaitFor("Panel_ActivityEntry(Clone)/ScrollView/grid").transform;
     }
 
-    // The quest log from the quest list's button; gives its two tabs.
-    static Transform OpenQuestLog()
+    // The quest log from the quest list's button.
+    static void OpenQuestLog()
     {
         Loaded();
         const string Open = "Widget_Quest/menuGroup/btnGroup/openQuest";
@@ -211,7 +210,6 @@ public class QuestTests
         if (!UI.IsPanelVisible<Panel_QuestDetail>()) Client.Until(() => UICamera.Click(Client.WaitFor(Open)), 10, "the quest button");
         Client.Frames(2);
         Assert.True(UI.IsPanelVisible<Panel_QuestDetail>());
-        return Client.WaitFor("Panel_QuestDetail(Clone)/TabGroup").transform;
     }
 
     [Fact]
@@ -224,19 +222,31 @@ public class QuestTests
     }
 
     [Fact]
-    public void T2_an_opponent_is_challenged_and_the_fight_replayed_to_its_result_then_back_in_the_arena()
+    public void T2_T3_the_days_challenges_are_fought_each_replayed_to_its_result_then_one_more_is_priced_and_refused_without_the_diamonds()
     {
         OpenArena();
-        int rank = PLAYER.rank, left = PLAYER.challengeCnt;
-        Client.Click("Panel_Arena(Clone)/ModelRoot/bottom/4");
-        Assert.Equal("Fighter" + (rank - 2), Client.WaitFor("Panel_Arena(Clone)/Label_InfoNameValue").GetComponent<UILabel>().text);
+        Assert.Equal(PLAYER.challengeCntMax, PLAYER.challengeCnt);
+        while (PLAYER.challengeCnt > 0)
+        {
+            int rank = PLAYER.rank, left = PLAYER.challengeCnt;
+            Client.Click("Panel_Arena(Clone)/ModelRoot/bottom/4");
+            Assert.Equal("Fighter" + (rank - 2), Client.WaitFor("Panel_Arena(Clone)/Label_InfoNameValue").GetComponent<UILabel>().text);
+            Client.Click("Panel_Arena(Clone)/Sprite_Fight");
+            Client.Until(() => UI.IsPanelVisible<Panel_ArenaResult>(), 20, "the fight's result");
+            Assert.Equal(left - 1, PLAYER.challengeCnt);
+            Assert.Equal("Victory", Client.WaitFor("Panel_ArenaResult(Clone)/Label_Result").GetComponent<UILabel>().text);
+            Client.Click("Panel_ArenaResult(Clone)/Confirm");
+            Client.Until(() => UI.GetPanel<Panel_Arena>().IsVisible() && PLAYER.rank == rank - 1, 20, "the arena again, one rank up");
+            Assert.False(Singleton<JJCManager>.inst.isJJC);
+            Assert.Equal(left - 1, PLAYER.challengeCnt); // the arena opened again counts the challenges fought
+        }
+        // None left: the fight button buys one, at its price, and the stand-in's player holds no diamonds.
+        Client.Click("Panel_Arena(Clone)/ModelRoot/bottom/3");
+        Assert.Equal("10", Client.WaitFor("Panel_Arena(Clone)/Label_Count").GetComponent<UILabel>().text);
         Client.Click("Panel_Arena(Clone)/Sprite_Fight");
-        Client.Until(() => UI.IsPanelVisible<Panel_ArenaResult>(), 20, "the fight's result");
-        Assert.Equal(left - 1, PLAYER.challengeCnt);
-        Assert.Equal("Victory", Client.WaitFor("Panel_ArenaResult(Clone)/Label_Result").GetComponent<UILabel>().text);
-        Client.Click("Panel_ArenaResult(Clone)/Confirm");
-        Client.Until(() => UI.GetPanel<Panel_Arena>().IsVisible() && PLAYER.rank == rank - 1, 20, "the arena again, one rank up");
-        Assert.False(Singleton<JJCManager>.inst.isJJC);
+        Client.Until(() => Client.Screen().Contains("Not enough diamonds."), 5, "the refusal");
+        Assert.Equal(0, PLAYER.challengeCnt);
+        Client.Click("Panel_Arena(Clone)/Sprite_InfoBack");
         CloseArena();
     }
 
@@ -249,25 +259,6 @@ public class QuestTests
         Client.Click("Panel_Arena(Clone)/Sprite_ChangeList");
         Client.Until(() => Client.Screen("Panel_Arena(Clone)/ModelRoot/bottom").Contains("\"" + (rank - 4) + "\""), 5, "the new opponents");
         Assert.DoesNotContain("\"" + (rank - 1) + "\"", Client.Screen("Panel_Arena(Clone)/ModelRoot/bottom"));
-        CloseArena();
-    }
-
-    [Fact]
-    public void T3_with_no_challenges_left_one_is_priced_to_buy_and_refused_without_the_diamonds()
-    {
-        OpenArena();
-        int left = PLAYER.challengeCnt;
-        PLAYER.challengeCnt = 0; // as after the day's five fights (T2's): spent for real, they would be gone for the other tests
-        try
-        {
-            Client.Click("Panel_Arena(Clone)/ModelRoot/bottom/3");
-            Assert.Equal("10", Client.WaitFor("Panel_Arena(Clone)/Label_Count").GetComponent<UILabel>().text);
-            Client.Click("Panel_Arena(Clone)/Sprite_Fight");
-            Client.Until(() => Client.Screen().Contains("Not enough diamonds."), 5, "the refusal");
-            Assert.Equal(0, PLAYER.challengeCnt);
-            Client.Click("Panel_Arena(Clone)/Sprite_InfoBack");
-        }
-        finally { PLAYER.challengeCnt = left; }
         CloseArena();
     }
 
