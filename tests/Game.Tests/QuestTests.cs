@@ -599,6 +599,28 @@ public class QuestTests
     }
 
     [Fact]
+    public void U3_a_dungeon_cleared_with_three_stars_is_swept_for_its_rewards_with_an_entry()
+    {
+        Loaded();
+        if (PLAYER.GetDungeonInfo(1001).StarNum < 3) RunDungeon();
+        OpenEntry(1);
+        try
+        {
+            var count = Client.WaitFor("Panel_DungeonEntry(Clone)/Label_Count").GetComponent<UILabel>();
+            int left = int.Parse(count.text.Split('/')[0]);
+            Client.Click("Panel_DungeonEntry(Clone)/Sprite_Raid1");
+            Client.Until(() => Client.WaitFor("Panel_DungeonEntry(Clone)/Raids/Grid").transform.childCount == 1, 5, "the sweep's rewards");
+            Assert.Contains(":100\"", Client.Screen("Panel_DungeonEntry(Clone)/Raids/Grid"));
+            Assert.Equal(left - 1 + "/5", count.text);
+        }
+        finally
+        {
+            Client.Click("Panel_DungeonEntry(Clone)/Sprite_Close");
+            Client.Click("Panel_DungeonStage(Clone)/Sprite_Close");
+        }
+    }
+
+    [Fact]
     public void U11_a_wonderland_stage_opens_from_the_map_and_buys_more_entries()
     {
         Loaded();
