@@ -353,7 +353,6 @@ public class QuestTests
     static void CloseArena()
     {
         Client.Click("Panel_Arena(Clone)/Sprite_Close");
-        if (UI.GetPanel<Panel_Arena>().IsVisible()) UI.SetVisiblePanel<Panel_Arena>(false);
         Client.Until(() => !UI.GetPanel<Panel_Arena>().IsVisible(), 5, "the arena closed");
     }
 
@@ -406,13 +405,18 @@ public class QuestTests
     public void U5_a_vip2_clears_a_bonus_dungeon_at_once_once_its_boss_was_beaten()
     {
         Loaded();
-        while (VIPManager.Inst.VIPLevel < 2) // the test's own paid top-ups: each counts a VIP level
+        if (VIPManager.Inst.VIPLevel < 2)
         {
-            int orders = PlatformSDK.PlatformSdk.Orders.Count, had = VIPManager.Inst.VIPExp;
-            VIPManager.Inst.PayForProduct("1002", "Diamonds", 6, PLAYER.PayServerID.ToString(), 0);
-            Client.Until(() => PlatformSDK.PlatformSdk.Orders.Count > orders, 10, "the order");
-            PlatformSDK.PlatformSdk.SetPaidForTest(PlatformSDK.PlatformSdk.Orders[orders].OrderId);
-            Client.Until(() => VIPManager.Inst.VIPExp > had, 10, "the recharge credited");
+            Client.Click("Widget_Function/Sprite_VIP");
+            while (VIPManager.Inst.VIPLevel < 2) // top-ups of the 60 diamonds, each paid by the test's own call: each counts a VIP level
+            {
+                int orders = PlatformSDK.PlatformSdk.Orders.Count, had = VIPManager.Inst.VIPExp;
+                Client.Click("Panel_VIP(Clone)/Content/ScrollView/Grid/Child_3/bg");
+                Client.Until(() => PlatformSDK.PlatformSdk.Orders.Count > orders, 10, "the order");
+                PlatformSDK.PlatformSdk.SetPaidForTest(PlatformSDK.PlatformSdk.Orders[orders].OrderId);
+                Client.Until(() => VIPManager.Inst.VIPExp > had, 10, "the recharge credited");
+            }
+            Client.Click("Panel_VIP(Clone)/Sprite_Close");
         }
         const string Pass = "Widget_PassNow/Sprite_Pass";
         EnterDungeon("Exp", 2102); // its boss not beaten yet
