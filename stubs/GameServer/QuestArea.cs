@@ -35,6 +35,7 @@ namespace GameServer
         readonly Dictionary<int, int> stars = new Dictionary<int, int> { { 6001, 3 } }; // the Gold Vault's boss beaten on an earlier day
         bool loaded;
         int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3, wlEnter = 5, zone, tower = 1, fought; // tower: the day's tower entries (ConstConfig TowerRewardCount); fought: the day's arena challenges
+        readonly List<PKS_ZC_JJC_SHOW_VS_RECORD.Record> fights = new List<PKS_ZC_JJC_SHOW_VS_RECORD.Record>(); // the arena fights, newest first
         string walkTo; // a monster auto-pathed to in another zone: the walk starts once that zone has loaded
 
         public QuestArea(Action<object> send, Func<int, object> enterZone, Func<int> startZone)
@@ -248,8 +249,18 @@ namespace GameServer
                 case PKS_CZ_JJC_CHALLENGE_PC m:
                     send(new PKS_ZC_JJC_CHALLENGE_RESULT { isWin = 1 });
                     rank = Math.Max(1, rank - 1);
-                    fought++;
-                    send(new PKS_ZC_JJC_VIDEO { info1 = "0,Me,ChuXinZ,10", info2 = m.challenge_uid + ",Rival,ChuXinZ,10", script1 = string.Empty, script2 = string.Empty });
+                    fights.Insert(0, new PKS_ZC_JJC_SHOW_VS_RECORD.Record { uid = m.challenge_uid, index = fought++, name = "Fighter" + (m.challenge_uid - 9000), level = 20,
+                        time = DateTime.Now.ToString("HH:mm"), rankChange = 1, jobId = "ChuXinZ" });
+                    send(Video(m.challenge_uid));
+                    return true;
+                case PKS_CZ_JJC_SHOW_VS_RECORD _:
+                    var vs = new PKS_ZC_JJC_SHOW_VS_RECORD();
+                    vs.recordList.AddRange(fights);
+                    send(vs);
+                    return true;
+                case PKS_CZ_JJC_VIDEO m: // a fight's replay, from its record
+                    var fight = fights.Find(f => f.index == m.index);
+                    if (fight != null) send(Video(fight.uid));
                     return true;
                 case PKS_CZ_JJC_BUY_CHALLENGE _: // a bought challenge costs diamonds, and the stand-in's account holds none
                     send(new PKS_ZC_JJC_BUY_CHALLENGE { result = PKS_ZC_JJC_BUY_CHALLENGE.RESULT.NOT_ENOUGH_DIAMOND });
@@ -271,6 +282,11 @@ namespace GameServer
             var st = new PKS_ZC_DUNGEONSTATES();
             foreach (var kv in stars) st.DungeonStates.Add(new PKS_ZC_DUNGEON_STATE { DungeonUid = kv.Key, StarCount = kv.Value, StarState = "0111", CurrentNumber = 1 });
             return st;
+        }
+
+        static PKS_ZC_JJC_VIDEO Video(int rival)
+        {
+            return new PKS_ZC_JJC_VIDEO { info1 = "0,Me,ChuXinZ,10", info2 = rival + ",Rival,ChuXinZ,10", script1 = string.Empty, script2 = string.Empty };
         }
 
         static CHALLENGER_INFO Challenger(int rank)

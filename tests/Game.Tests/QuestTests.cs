@@ -225,21 +225,8 @@ public class QuestTests
     public void T2_T3_the_days_challenges_are_fought_each_replayed_to_its_result_then_one_more_is_priced_and_refused_without_the_diamonds()
     {
         OpenArena();
-        Assert.Equal(PLAYER.challengeCntMax, PLAYER.challengeCnt);
-        while (PLAYER.challengeCnt > 0)
-        {
-            int rank = PLAYER.rank, left = PLAYER.challengeCnt;
-            Client.Click("Panel_Arena(Clone)/ModelRoot/bottom/4");
-            Assert.Equal("Fighter" + (rank - 2), Client.WaitFor("Panel_Arena(Clone)/Label_InfoNameValue").GetComponent<UILabel>().text);
-            Client.Click("Panel_Arena(Clone)/Sprite_Fight");
-            Client.Until(() => UI.IsPanelVisible<Panel_ArenaResult>(), 20, "the fight's result");
-            Assert.Equal(left - 1, PLAYER.challengeCnt);
-            Assert.Equal("Victory", Client.WaitFor("Panel_ArenaResult(Clone)/Label_Result").GetComponent<UILabel>().text);
-            Client.Click("Panel_ArenaResult(Clone)/Confirm");
-            Client.Until(() => UI.GetPanel<Panel_Arena>().IsVisible() && PLAYER.rank == rank - 1, 20, "the arena again, one rank up");
-            Assert.False(Singleton<JJCManager>.inst.isJJC);
-            Assert.Equal(left - 1, PLAYER.challengeCnt); // the arena opened again counts the challenges fought
-        }
+        Assert.True(PLAYER.challengeCnt > 0);
+        while (PLAYER.challengeCnt > 0) Fight();
         // None left: the fight button buys one, at its price, and the stand-in's player holds no diamonds.
         Client.Click("Panel_Arena(Clone)/ModelRoot/bottom/3");
         Assert.Equal("10", Client.WaitFor("Panel_Arena(Clone)/Label_Count").GetComponent<UILabel>().text);
@@ -273,6 +260,23 @@ public class QuestTests
         Client.Click("Panel_Arena(Clone)/Sprite_RuleDetail"); // the rules, with the reward of the player's rank (51 to 100)
         Assert.Contains("\"1000\"", Client.Screen("Panel_Arena(Clone)/RulePanel/RuleList/ScrollView/CurRewardGrid"));
         Client.Click("Panel_Arena(Clone)/Sprite_RuleMask");
+        CloseArena();
+    }
+
+    [Fact]
+    public void T4_the_fight_records_list_the_players_fights_and_one_is_replayed_to_its_result()
+    {
+        OpenArena();
+        if (PLAYER.challengeCnt > 0) Fight(); // else the day's fights were fought already
+        int rank = PLAYER.rank;
+        Client.Click("Panel_Arena(Clone)/Sprite_FightRec");
+        const string Rec = "Panel_Arena(Clone)/RecordPanel/FightRecList/ScrollView/Grid/ListItem_ArenaRec(Clone)";
+        Assert.Contains("\"Fighter" + (rank - 1) + "\"", Client.Screen(Rec + "#1")); // the latest fight's opponent: two ranks up before it, one since
+        Client.Click(Rec + "#1/Replay");
+        Client.Until(() => UI.IsPanelVisible<Panel_ArenaResult>(), 20, "the replay's result");
+        Client.Click("Panel_ArenaResult(Clone)/Confirm");
+        Client.Until(() => UI.GetPanel<Panel_Arena>().IsVisible(), 20, "the arena again");
+        Assert.Equal(rank, PLAYER.rank);
         CloseArena();
     }
 
@@ -341,6 +345,22 @@ public class QuestTests
             if (UI.IsPanelVisible<Panel_ShopSystem>()) Client.Click("Panel_ShopSystem(Clone)/Sprite_Close");
             BackToTown();
         }
+    }
+
+    // The opponent two ranks up challenged, the fight replayed to its result, and back in the arena one rank up.
+    static void Fight()
+    {
+        int rank = PLAYER.rank, left = PLAYER.challengeCnt;
+        Client.Click("Panel_Arena(Clone)/ModelRoot/bottom/4");
+        Assert.Equal("Fighter" + (rank - 2), Client.WaitFor("Panel_Arena(Clone)/Label_InfoNameValue").GetComponent<UILabel>().text);
+        Client.Click("Panel_Arena(Clone)/Sprite_Fight");
+        Client.Until(() => UI.IsPanelVisible<Panel_ArenaResult>(), 20, "the fight's result");
+        Assert.Equal(left - 1, PLAYER.challengeCnt);
+        Assert.Equal("Victory", Client.WaitFor("Panel_ArenaResult(Clone)/Label_Result").GetComponent<UILabel>().text);
+        Client.Click("Panel_ArenaResult(Clone)/Confirm");
+        Client.Until(() => UI.GetPanel<Panel_Arena>().IsVisible() && PLAYER.rank == rank - 1, 20, "the arena again, one rank up");
+        Assert.False(Singleton<JJCManager>.inst.isJJC);
+        Assert.Equal(left - 1, PLAYER.challengeCnt); // the arena opened again counts the challenges fought
     }
 
     static void OpenArena()
