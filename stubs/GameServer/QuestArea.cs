@@ -73,9 +73,7 @@ namespace GameServer
                     Wire.Fill(list);
                     list.AcquisitionManager = null; // none held: a present one is a camp build task whose reward the client shows
                     sendAsIs(list);
-                    var ws = new PKS_ZC_WONDERLAND_STATE { EnterNumber = wlEnter };
-                    ws.Stages.Add(new PKS_ZC_WONDERLAND_STAGE { StageId = 5001 });
-                    send(ws);
+                    send(WonderLandState());
                     send(new PKS_ZC_TAVERN_INFO { DealNum = deals });
                     return false;
                 case PKS_CZ_MAP_LOADING_DONE loadingDone:
@@ -175,6 +173,7 @@ namespace GameServer
                     dungeon = m.DungeonId;
                     if (dungeon == 23001 && tower > 0) tower--; // with none left the tower is still entered, for no reward
                     if (BonusCoins.TryGetValue(dungeon, out int coin) && bonusLeft[coin] > 0) bonusLeft[coin]--;
+                    if (wl) { wlEnter--; send(WonderLandState()); } // a wonderland entry of the day spent
                     send(enterZone(Scenes[m.DungeonId]));
                     return true;
                 case PKS_CZ_ADD_WONDERLAND_C_NUMBER m:
@@ -282,6 +281,13 @@ namespace GameServer
             var st = new PKS_ZC_DUNGEONSTATES();
             foreach (var kv in stars) st.DungeonStates.Add(new PKS_ZC_DUNGEON_STATE { DungeonUid = kv.Key, StarCount = kv.Value, StarState = "0111", CurrentNumber = 1 });
             return st;
+        }
+
+        PKS_ZC_WONDERLAND_STATE WonderLandState()
+        {
+            var ws = new PKS_ZC_WONDERLAND_STATE { EnterNumber = wlEnter };
+            ws.Stages.Add(new PKS_ZC_WONDERLAND_STAGE { StageId = 5001 });
+            return ws;
         }
 
         static PKS_ZC_JJC_VIDEO Video(int rival)

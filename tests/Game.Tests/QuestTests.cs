@@ -645,7 +645,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U11_a_wonderland_stage_opens_from_the_map_and_buys_more_entries()
+    public void U11_a_wonderland_stage_opens_from_the_map_buys_more_entries_and_is_entered_for_one()
     {
         Loaded();
         BattleMenu("WonderLand");
@@ -656,6 +656,15 @@ public class QuestTests
         Client.Click("Panel_WonderLandStage(Clone)/Buy");
         Client.Until(() => PLAYER.WonderLandEnterNumber == before + 1, 5, "one entry more");
         Assert.Contains((before + 1).ToString(), Client.Screen("Panel_WonderLandStage(Clone)/Label_Count"));
+        // Its first stage entered for an entry, and left: back in town with the stages shown again.
+        Client.Click("Panel_WonderLandStage(Clone)/Stages/Grid/5001");
+        Client.Click("Panel_WonderLandStage(Clone)/Enter");
+        Client.Until(() => Singleton<MapManager>.inst.zoneID == 3001 && PLAYER.CurrentActor != null, 20, "the stage");
+        Assert.Equal(PLAYER.DungeonMode.WonderLand, PLAYER.DungeonModeInfo);
+        Assert.Equal(before, PLAYER.WonderLandEnterNumber);
+        Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
+        Client.Click("Panel_MessageBox(Clone)/Button_Yes");
+        Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null && UI.IsPanelVisible<Panel_WonderLandStage>(), 20, "the way back");
         Client.Click("Panel_WonderLandStage(Clone)/Close");
         Client.Click("Panel_WonderLandMap(Clone)/Sprite_Close");
         Assert.False(UI.GetPanel<Panel_WonderLandMap>().IsVisible());
