@@ -363,6 +363,24 @@ public class QuestTests
         Assert.Equal(left - 1, PLAYER.challengeCnt); // the arena opened again counts the challenges fought
     }
 
+    [Fact]
+    public void T6_without_a_ticket_the_exp_field_is_refused_from_the_calendar()
+    {
+        try
+        {
+            OpenCalendarDaily();
+            Assert.Equal(0, PLAYER.GetItemNum(54001)); // bought and used up within the other T6 test only
+            Client.Click("Panel_ActivityEntry(Clone)/TabGroup/2");
+            var row = Client.Until(() => System.Array.Find(Client.WaitFor("Panel_ActivityEntry(Clone)/ScrollView/grid").GetComponentsInChildren<ListItem_ActivityEntry>(),
+                r => r.transform.Find("Label_Name").GetComponent<UILabel>().text == "Exp field"), 5, "the exp field's row");
+            UICamera.Click(row.transform.Find("Sprite_Join").gameObject);
+            Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("PVPExpTicketNotEnough")), 5, "the refusal");
+            Client.Frames(10);
+            Assert.Equal(2, Singleton<MapManager>.inst.zoneID);
+        }
+        finally { if (UI.IsPanelVisible<Panel_ActivityEntry>()) Client.Click("Panel_ActivityEntry(Clone)/Sprite_Close"); }
+    }
+
     static void OpenArena()
     {
         Loaded();
