@@ -153,9 +153,10 @@ public class QuestTests
             Client.Until(() => UI.IsPanelVisible<Panel_TeamNormalDungeon>(), 5, "the team list");
             Client.Click("Panel_TeamNormalDungeon(Clone)/Create");
             Client.Until(() => TeamManager.IsCaptain, 5, "the own team");
+            var before = PLAYER.CurrentActor;
             Client.Click("Panel_TeamNormalDungeon(Clone)/ScrollView/Grid/ListItem_DungeonTeam(Clone)/Sprite_Entry");
-            Client.Until(() => PLAYER.DungeonResMode == PLAYER.DungeonMode.TeamBoss, 5, "the boss's dungeon");
-            Client.Until(() => Singleton<MapManager>.inst.zoneID == 3 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 20, "its map");
+            // The boss's dungeon is on its map: the entry's zone entry makes the player anew there (and drops the dungeon mode the reply set).
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == 3 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null && PLAYER.CurrentActor != before, 20, "the boss's dungeon");
         }
         finally
         {
