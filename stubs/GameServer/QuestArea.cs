@@ -1,5 +1,5 @@
 // Stand-in for the game server's quests, dungeons and arena: the answers that keep state between requests
-// (the quests held and their progress, the dungeon entered and its stars, the arena rank). Rows mirror Resources/XML/Server.
+// (the quests held and their progress, the dungeon entered and its stars, the wonderland entries, the arena rank, challenges and fights). Rows mirror Resources/XML/Server.
 using System;
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.CZ;
