@@ -1,5 +1,5 @@
 // Stand-in for the game server's quests, dungeons and arena: the answers that keep state between requests
-// (the quests held and their progress, the dungeon entered and its stars, the arena rank). Rows mirror Resources/XML/Server.
+// (the quests held and their progress, the dungeon entered and its stars, the wonderland entries, the arena rank, challenges and fights). Rows mirror Resources/XML/Server.
 using System;
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.CZ;
@@ -34,7 +34,8 @@ namespace GameServer
         readonly Dictionary<int, int> bonusLeft = new Dictionary<int, int> { { 32, 2 }, { 31, 2 }, { 33, 2 } }; // Stage MaxNumber
         readonly Dictionary<int, int> stars = new Dictionary<int, int> { { 6001, 3 } }; // the Gold Vault's boss beaten on an earlier day
         bool loaded;
-        int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3, wlEnter = 5, zone, tower = 1; // tower: the day's tower entries (ConstConfig TowerRewardCount)
+        int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3, wlEnter = 5, zone, tower = 1, fought; // tower: the day's tower entries (ConstConfig TowerRewardCount); fought: the day's arena challenges
+        readonly List<PKS_ZC_JJC_SHOW_VS_RECORD.Record> fights = new List<PKS_ZC_JJC_SHOW_VS_RECORD.Record>(); // the arena fights, newest first
         string walkTo; // a monster auto-pathed to in another zone: the walk starts once that zone has loaded
 
         public QuestArea(Action<object> send, Func<int, object> enterZone, Func<int> startZone)
@@ -72,9 +73,7 @@ namespace GameServer
                     Wire.Fill(list);
                     list.AcquisitionManager = null; // none held: a present one is a camp build task whose reward the client shows
                     sendAsIs(list);
-                    var ws = new PKS_ZC_WONDERLAND_STATE { EnterNumber = wlEnter };
-                    ws.Stages.Add(new PKS_ZC_WONDERLAND_STAGE { StageId = 5001 });
-                    send(ws);
+                    send(WonderLandState());
                     send(new PKS_ZC_TAVERN_INFO { DealNum = deals });
                     return false;
                 case PKS_CZ_MAP_LOADING_DONE loadingDone:
@@ -174,6 +173,7 @@ namespace GameServer
                     dungeon = m.DungeonId;
                     if (dungeon == 23001 && tower > 0) tower--; // with none left the tower is still entered, for no reward
                     if (BonusCoins.TryGetValue(dungeon, out int coin) && bonusLeft[coin] > 0) bonusLeft[coin]--;
+                    if (wl) { wlEnter--; send(WonderLandState()); } // a wonderland entry of the day spent
                     send(enterZone(Scenes[m.DungeonId]));
                     return true;
                 case PKS_CZ_ADD_WONDERLAND_C_NUMBER m:
@@ -226,7 +226,7 @@ namespace GameServer
                     send(raids);
                     return true;
                 case PKS_CZ_JJC_ENTER _:
-                    var jjc = new PKS_ZC_JJC_ENTER { rank = rank, yesterdayRank = rank, highestRank = rank };
+                    var jjc = new PKS_ZC_JJC_ENTER { rank = rank, yesterdayRank = rank, highestRank = rank, challengedTime = fought };
                     for (int i = 1; i <= 3; i++)
                     {
                         jjc.topList.Add(Challenger(i));
@@ -248,7 +248,18 @@ namespace GameServer
                 case PKS_CZ_JJC_CHALLENGE_PC m:
                     send(new PKS_ZC_JJC_CHALLENGE_RESULT { isWin = 1 });
                     rank = Math.Max(1, rank - 1);
-                    send(new PKS_ZC_JJC_VIDEO { info1 = "0,Me,ChuXinZ,10", info2 = m.challenge_uid + ",Rival,ChuXinZ,10", script1 = string.Empty, script2 = string.Empty });
+                    fights.Insert(0, new PKS_ZC_JJC_SHOW_VS_RECORD.Record { uid = m.challenge_uid, index = fought++, name = "Fighter" + (m.challenge_uid - 9000), level = 20,
+                        time = DateTime.Now.ToString("HH:mm"), rankChange = 1, jobId = "ChuXinZ" });
+                    send(Video(m.challenge_uid));
+                    return true;
+                case PKS_CZ_JJC_SHOW_VS_RECORD _:
+                    var vs = new PKS_ZC_JJC_SHOW_VS_RECORD();
+                    vs.recordList.AddRange(fights);
+                    send(vs);
+                    return true;
+                case PKS_CZ_JJC_VIDEO m: // a fight's replay, from its record
+                    var fight = fights.Find(f => f.index == m.index);
+                    if (fight != null) send(Video(fight.uid));
                     return true;
                 case PKS_CZ_JJC_BUY_CHALLENGE _: // a bought challenge costs diamonds, and the stand-in's account holds none
                     send(new PKS_ZC_JJC_BUY_CHALLENGE { result = PKS_ZC_JJC_BUY_CHALLENGE.RESULT.NOT_ENOUGH_DIAMOND });
@@ -270,6 +281,18 @@ namespace GameServer
             var st = new PKS_ZC_DUNGEONSTATES();
             foreach (var kv in stars) st.DungeonStates.Add(new PKS_ZC_DUNGEON_STATE { DungeonUid = kv.Key, StarCount = kv.Value, StarState = "0111", CurrentNumber = 1 });
             return st;
+        }
+
+        PKS_ZC_WONDERLAND_STATE WonderLandState()
+        {
+            var ws = new PKS_ZC_WONDERLAND_STATE { EnterNumber = wlEnter };
+            ws.Stages.Add(new PKS_ZC_WONDERLAND_STAGE { StageId = 5001 });
+            return ws;
+        }
+
+        static PKS_ZC_JJC_VIDEO Video(int rival)
+        {
+            return new PKS_ZC_JJC_VIDEO { info1 = "0,Me,ChuXinZ,10", info2 = rival + ",Rival,ChuXinZ,10", script1 = string.Empty, script2 = string.Empty };
         }
 
         static CHALLENGER_INFO Challenger(int rank)

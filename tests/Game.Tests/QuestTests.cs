@@ -52,11 +52,11 @@ public class QuestTests
     [Fact]
     public void K3_the_quest_log_lists_the_quests_and_shows_the_chosen_ones_details()
     {
-        var tabs = OpenQuestLog();
+        OpenQuestLog();
         try
         {
-            UICamera.Click(tabs.GetChild(1).gameObject);
-            UICamera.Click(tabs.GetChild(0).gameObject);
+            Client.Click("Panel_QuestDetail(Clone)/TabGroup/Child_1");
+            Client.Click("Panel_QuestDetail(Clone)/TabGroup/Child_0");
             Client.Frames(2);
             Assert.Contains("Herbs for the Healer", Client.Screen("Panel_QuestDetail(Clone)/quest1/ScrollView/Grid"));
             var first = Client.WaitFor("Panel_QuestDetail(Clone)/quest1/ScrollView/Grid").transform.GetChild(0).GetComponent<ListItem_QuestNew>();
@@ -69,10 +69,10 @@ public class QuestTests
     [Fact]
     public void K4_a_camp_daily_quests_stars_are_drawn_again()
     {
-        var tabs = OpenQuestLog();
+        OpenQuestLog();
         try
         {
-            UICamera.Click(tabs.GetChild(1).gameObject);
+            Client.Click("Panel_QuestDetail(Clone)/TabGroup/Child_1");
             Client.Frames(2);
             Assert.Contains("Camp Patrol", Client.Screen("Panel_QuestDetail(Clone)/quest2/ScrollView/Grid"));
             int stars = QuestManager.campDailyDic[30001].Daily.Stars;
@@ -86,11 +86,11 @@ public class QuestTests
     [Fact]
     public void K6_K5_the_treasure_hunt_joined_from_the_calendar_walks_to_the_spot_digs_and_shows_the_find()
     {
-        var row = OpenCalendarDaily().GetChild(0);
+        OpenCalendarDaily();
         try
         {
             Assert.Contains("Treasure hunt", Client.Screen("Panel_ActivityEntry(Clone)/ScrollView/grid"));
-            UICamera.Click(row.Find("Sprite_Join").gameObject);
+            Client.Click("Panel_ActivityEntry(Clone)/ScrollView/grid/ListItem_ActivityEntry(Clone)#1/Sprite_Join");
             Assert.True(PLAYER.AutoCommitQuest);
             Client.Until(() => UI.IsPanelVisible<Panel_TreasureReward>(), 20, "the dig at the spot");
             Assert.True(PLAYER.CurrentActor.Pos.IsInSquareRange(new Util.Vec2(3, 3), 10d, 10d));
@@ -126,39 +126,43 @@ public class QuestTests
     }
 
     [Fact]
-    public void U7_at_the_world_boss_the_captain_takes_the_team_into_its_dungeon()
+    public void U7_at_the_world_boss_the_captain_of_a_team_for_it_takes_the_team_into_its_dungeon()
     {
         try
         {
             ToWorldBoss();
-            if (!PLAYER.IsAlreadyJoin) // the boss lets in no team without a camp: one joined as the camp panel does (P1)
+            if (!PLAYER.IsAlreadyJoin) // the boss lets in no team without a camp: one joined from the HUD's guild button (P1)
             {
-                UI.GetPanel<Panel_CampSelect>().Init(false);
-                UI.GetPanel<Panel_CampSelect>().SetVisible(true);
+                Client.Click("Widget_Action/Sprite_Guild");
                 Client.Click("Panel_CampSelect(Clone)/Sprite_selectL");
                 Client.Click("Panel_MessageBoxInfo1(Clone)/Button_Yes");
                 Client.Until(() => PLAYER.IsAlreadyJoin && CampManager.CurCamp != null, 10, "the camp");
-                UI.SetVisiblePanel<Panel_CampSelect>(false, false);
+                Client.Click("Panel_Camp(Clone)/Close");
             }
             WorldTests.Tap(Client.Until(() => CharacterManager.inst.GetActor(7001), 5, "the boss")); // its entry's checks refuse a player with no team
             Client.Until(() => UI.IsPanelVisible<Panel_WorldBossEntry>(), 5, "the boss's entry");
             Assert.Contains("Orc Warlord", Client.Screen("Panel_WorldBossEntry(Clone)"));
             Client.Click("Panel_WorldBossEntry(Clone)/Sprite_Entry");
             Assert.Contains(TEXT.MESSAGE("Team_FAIL_NO_TEAM"), Client.Screen());
-            UI.GetPanel<Panel_TeamDungeonItem>().SetVisible(true);
-            UI.GetPanel<Panel_TeamDungeonItem>().Init(12); // the boss's team list, as its tile in Panel_TeamDungeon does (prefab art)
+            Client.Click("Panel_WorldBossEntry(Clone)/Sprite_Close");
+            // The boss's team, from its grade's tile among the battle menu's team dungeons; its row's entry is the boss's.
+            BattleMenu("Team");
+            Client.Click("Panel_TeamDungeon(Clone)/12");
+            Assert.Contains("Orc Warlord", Client.Screen("Panel_TeamDungeonItem(Clone)/ScrollView/Grid"));
             Client.Click("Panel_TeamDungeonItem(Clone)/ScrollView/Grid/ListItem_TeamDungeonItem(Clone)");
             Client.Until(() => UI.IsPanelVisible<Panel_TeamNormalDungeon>(), 5, "the team list");
             Client.Click("Panel_TeamNormalDungeon(Clone)/Create");
             Client.Until(() => TeamManager.IsCaptain, 5, "the own team");
-            Client.Click("Panel_WorldBossEntry(Clone)/Sprite_Entry");
-            Client.Until(() => PLAYER.DungeonResMode == PLAYER.DungeonMode.TeamBoss, 5, "the boss's dungeon");
-            Client.Until(() => Singleton<MapManager>.inst.zoneID == 3 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 20, "its map");
+            var before = PLAYER.CurrentActor;
+            Client.Click("Panel_TeamNormalDungeon(Clone)/ScrollView/Grid/ListItem_DungeonTeam(Clone)/Sprite_Entry");
+            // The boss's dungeon is on its map: the entry's zone entry makes the player anew there (and drops the dungeon mode the reply set).
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == 3 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null && PLAYER.CurrentActor != before, 20, "the boss's dungeon");
         }
         finally
         {
             UI.SetVisiblePanel<Panel_TeamDungeonItem>(false);
             UI.SetVisiblePanel<Panel_TeamNormalDungeon>(false);
+            UI.SetVisiblePanel<Panel_TeamDungeon>(false);
             if (TeamManager.InTeam) TeamManager.QuitTeam();
             Client.Until(() => !TeamManager.InTeam, 5, "the team left");
             BackToTown();
@@ -168,9 +172,9 @@ public class QuestTests
     // The world boss list from the calendar, its boss chosen and the way to its map (U9).
     static void ToWorldBoss()
     {
-        var rows = OpenCalendarDaily();
+        OpenCalendarDaily();
         Assert.Contains("World boss", Client.Screen("Panel_ActivityEntry(Clone)/ScrollView/grid"));
-        UICamera.Click(rows.GetChild(1).Find("Sprite_Join").gameObject);
+        Client.Click("Panel_ActivityEntry(Clone)/ScrollView/grid/ListItem_ActivityEntry(Clone)#2/Sprite_Join");
         Client.Until(() => UI.IsPanelVisible<Panel_WorldBoss>(), 5, "the world boss list");
         Client.Frames(2);
         Assert.Contains("Orc Warlord", Client.Screen("Panel_WorldBoss(Clone)/ScrollView/Grid"));
@@ -188,17 +192,16 @@ public class QuestTests
         Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 20, "the town");
     }
 
-    // The activity calendar's first tab ("Daily"); gives its rows.
-    static Transform OpenCalendarDaily()
+    // The activity calendar, on its first tab ("Daily").
+    static void OpenCalendarDaily()
     {
         Loaded();
         Client.Click("Widget_Function/Sprite_Activity");
         Assert.True(Client.WaitFor("Panel_ActivityEntry(Clone)/TabGroup/1").GetComponent<UIToggle>().value);
-        return Client.WaitFor("Panel_ActivityEntry(Clone)/ScrollView/grid").transform;
     }
 
-    // The quest log from the quest list's button; gives its two tabs.
-    static Transform OpenQuestLog()
+    // The quest log from the quest list's button.
+    static void OpenQuestLog()
     {
         Loaded();
         const string Open = "Widget_Quest/menuGroup/btnGroup/openQuest";
@@ -208,7 +211,6 @@ public class QuestTests
         if (!UI.IsPanelVisible<Panel_QuestDetail>()) Client.Until(() => UICamera.Click(Client.WaitFor(Open)), 10, "the quest button");
         Client.Frames(2);
         Assert.True(UI.IsPanelVisible<Panel_QuestDetail>());
-        return Client.WaitFor("Panel_QuestDetail(Clone)/TabGroup").transform;
     }
 
     [Fact]
@@ -221,19 +223,18 @@ public class QuestTests
     }
 
     [Fact]
-    public void T2_an_opponent_is_challenged_and_the_fight_replayed_to_its_result_then_back_in_the_arena()
+    public void T2_T3_the_days_challenges_are_fought_each_replayed_to_its_result_then_one_more_is_priced_and_refused_without_the_diamonds()
     {
         OpenArena();
-        int rank = PLAYER.rank, left = PLAYER.challengeCnt;
-        Client.Click("Panel_Arena(Clone)/ModelRoot/bottom/4");
-        Assert.Equal("Fighter" + (rank - 2), Client.WaitFor("Panel_Arena(Clone)/Label_InfoNameValue").GetComponent<UILabel>().text);
+        Assert.True(PLAYER.challengeCnt > 0);
+        while (PLAYER.challengeCnt > 0) Fight();
+        // None left: the fight button buys one, at its price, and the stand-in's player holds no diamonds.
+        Client.Click("Panel_Arena(Clone)/ModelRoot/bottom/3");
+        Assert.Equal("10", Client.WaitFor("Panel_Arena(Clone)/Label_Count").GetComponent<UILabel>().text);
         Client.Click("Panel_Arena(Clone)/Sprite_Fight");
-        Client.Until(() => UI.IsPanelVisible<Panel_ArenaResult>(), 20, "the fight's result");
-        Assert.Equal(left - 1, PLAYER.challengeCnt);
-        Assert.Equal("Victory", Client.WaitFor("Panel_ArenaResult(Clone)/Label_Result").GetComponent<UILabel>().text);
-        Client.Click("Panel_ArenaResult(Clone)/Confirm");
-        Client.Until(() => UI.GetPanel<Panel_Arena>().IsVisible() && PLAYER.rank == rank - 1, 20, "the arena again, one rank up");
-        Assert.False(Singleton<JJCManager>.inst.isJJC);
+        Client.Until(() => Client.Screen().Contains("Not enough diamonds."), 5, "the refusal");
+        Assert.Equal(0, PLAYER.challengeCnt);
+        Client.Click("Panel_Arena(Clone)/Sprite_InfoBack");
         CloseArena();
     }
 
@@ -250,25 +251,6 @@ public class QuestTests
     }
 
     [Fact]
-    public void T3_with_no_challenges_left_one_is_priced_to_buy_and_refused_without_the_diamonds()
-    {
-        OpenArena();
-        int left = PLAYER.challengeCnt;
-        PLAYER.challengeCnt = 0; // as after the day's five fights (T2's): spent for real, they would be gone for the other tests
-        try
-        {
-            Client.Click("Panel_Arena(Clone)/ModelRoot/bottom/3");
-            Assert.Equal("10", Client.WaitFor("Panel_Arena(Clone)/Label_Count").GetComponent<UILabel>().text);
-            Client.Click("Panel_Arena(Clone)/Sprite_Fight");
-            Client.Until(() => Client.Screen().Contains("Not enough diamonds."), 5, "the refusal");
-            Assert.Equal(0, PLAYER.challengeCnt);
-            Client.Click("Panel_Arena(Clone)/Sprite_InfoBack");
-        }
-        finally { PLAYER.challengeCnt = left; }
-        CloseArena();
-    }
-
-    [Fact]
     public void T4_the_arena_ranking_lists_the_top_fighters()
     {
         OpenArena();
@@ -279,6 +261,23 @@ public class QuestTests
         Client.Click("Panel_Arena(Clone)/Sprite_RuleDetail"); // the rules, with the reward of the player's rank (51 to 100)
         Assert.Contains("\"1000\"", Client.Screen("Panel_Arena(Clone)/RulePanel/RuleList/ScrollView/CurRewardGrid"));
         Client.Click("Panel_Arena(Clone)/Sprite_RuleMask");
+        CloseArena();
+    }
+
+    [Fact]
+    public void T4_the_fight_records_list_the_players_fights_and_one_is_replayed_to_its_result()
+    {
+        OpenArena();
+        if (PLAYER.challengeCnt > 0) Fight(); // else the day's fights were fought already
+        int rank = PLAYER.rank;
+        Client.Click("Panel_Arena(Clone)/Sprite_FightRec");
+        const string Rec = "Panel_Arena(Clone)/RecordPanel/FightRecList/ScrollView/Grid/ListItem_ArenaRec(Clone)";
+        Assert.Contains("\"Fighter" + (rank - 1) + "\"", Client.Screen(Rec + "#1")); // the latest fight's opponent: two ranks up before it, one since
+        Client.Click(Rec + "#1/Replay");
+        Client.Until(() => UI.IsPanelVisible<Panel_ArenaResult>(), 20, "the replay's result");
+        Client.Click("Panel_ArenaResult(Clone)/Confirm");
+        Client.Until(() => UI.GetPanel<Panel_Arena>().IsVisible(), 20, "the arena again");
+        Assert.Equal(rank, PLAYER.rank);
         CloseArena();
     }
 
@@ -349,6 +348,40 @@ public class QuestTests
         }
     }
 
+    // The opponent two ranks up challenged, the fight replayed to its result, and back in the arena one rank up.
+    static void Fight()
+    {
+        int rank = PLAYER.rank, left = PLAYER.challengeCnt;
+        Client.Click("Panel_Arena(Clone)/ModelRoot/bottom/4");
+        Assert.Equal("Fighter" + (rank - 2), Client.WaitFor("Panel_Arena(Clone)/Label_InfoNameValue").GetComponent<UILabel>().text);
+        Client.Click("Panel_Arena(Clone)/Sprite_Fight");
+        Client.Until(() => UI.IsPanelVisible<Panel_ArenaResult>(), 20, "the fight's result");
+        Assert.Equal(left - 1, PLAYER.challengeCnt);
+        Assert.Equal("Victory", Client.WaitFor("Panel_ArenaResult(Clone)/Label_Result").GetComponent<UILabel>().text);
+        Client.Click("Panel_ArenaResult(Clone)/Confirm");
+        Client.Until(() => UI.GetPanel<Panel_Arena>().IsVisible() && PLAYER.rank == rank - 1, 20, "the arena again, one rank up");
+        Assert.False(Singleton<JJCManager>.inst.isJJC);
+        Assert.Equal(left - 1, PLAYER.challengeCnt); // the arena opened again counts the challenges fought
+    }
+
+    [Fact]
+    public void T6_without_a_ticket_the_exp_field_is_refused_from_the_calendar()
+    {
+        try
+        {
+            OpenCalendarDaily();
+            Assert.Equal(0, PLAYER.GetItemNum(54001)); // bought and used up within the other T6 test only
+            Client.Click("Panel_ActivityEntry(Clone)/TabGroup/2");
+            var row = Client.Until(() => System.Array.Find(Client.WaitFor("Panel_ActivityEntry(Clone)/ScrollView/grid").GetComponentsInChildren<ListItem_ActivityEntry>(),
+                r => r.transform.Find("Label_Name").GetComponent<UILabel>().text == "Exp field"), 5, "the exp field's row");
+            UICamera.Click(row.transform.Find("Sprite_Join").gameObject);
+            Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("PVPExpTicketNotEnough")), 5, "the refusal");
+            Client.Frames(10);
+            Assert.Equal(2, Singleton<MapManager>.inst.zoneID);
+        }
+        finally { if (UI.IsPanelVisible<Panel_ActivityEntry>()) Client.Click("Panel_ActivityEntry(Clone)/Sprite_Close"); }
+    }
+
     static void OpenArena()
     {
         Loaded();
@@ -359,7 +392,6 @@ public class QuestTests
     static void CloseArena()
     {
         Client.Click("Panel_Arena(Clone)/Sprite_Close");
-        if (UI.GetPanel<Panel_Arena>().IsVisible()) UI.SetVisiblePanel<Panel_Arena>(false);
         Client.Until(() => !UI.GetPanel<Panel_Arena>().IsVisible(), 5, "the arena closed");
     }
 
@@ -412,13 +444,18 @@ public class QuestTests
     public void U5_a_vip2_clears_a_bonus_dungeon_at_once_once_its_boss_was_beaten()
     {
         Loaded();
-        while (VIPManager.Inst.VIPLevel < 2) // the test's own paid top-ups: each counts a VIP level
+        if (VIPManager.Inst.VIPLevel < 2)
         {
-            int orders = PlatformSDK.PlatformSdk.Orders.Count, had = VIPManager.Inst.VIPExp;
-            VIPManager.Inst.PayForProduct("1002", "Diamonds", 6, PLAYER.PayServerID.ToString(), 0);
-            Client.Until(() => PlatformSDK.PlatformSdk.Orders.Count > orders, 10, "the order");
-            PlatformSDK.PlatformSdk.SetPaidForTest(PlatformSDK.PlatformSdk.Orders[orders].OrderId);
-            Client.Until(() => VIPManager.Inst.VIPExp > had, 10, "the recharge credited");
+            Client.Click("Widget_Function/Sprite_VIP");
+            while (VIPManager.Inst.VIPLevel < 2) // top-ups of the 60 diamonds, each paid by the test's own call: each counts a VIP level
+            {
+                int orders = PlatformSDK.PlatformSdk.Orders.Count, had = VIPManager.Inst.VIPExp;
+                Client.Click("Panel_VIP(Clone)/Content/ScrollView/Grid/Child_3/bg");
+                Client.Until(() => PlatformSDK.PlatformSdk.Orders.Count > orders, 10, "the order");
+                PlatformSDK.PlatformSdk.SetPaidForTest(PlatformSDK.PlatformSdk.Orders[orders].OrderId);
+                Client.Until(() => VIPManager.Inst.VIPExp > had, 10, "the recharge credited");
+            }
+            Client.Click("Panel_VIP(Clone)/Sprite_Close");
         }
         const string Pass = "Widget_PassNow/Sprite_Pass";
         EnterDungeon("Exp", 2102); // its boss not beaten yet
@@ -605,7 +642,29 @@ public class QuestTests
     }
 
     [Fact]
-    public void U11_a_wonderland_stage_opens_from_the_map_and_buys_more_entries()
+    public void U3_a_dungeon_cleared_with_three_stars_is_swept_for_its_rewards_with_an_entry()
+    {
+        Loaded();
+        if (PLAYER.GetDungeonInfo(1001).StarNum < 3) RunDungeon();
+        OpenEntry(1);
+        try
+        {
+            var count = Client.WaitFor("Panel_DungeonEntry(Clone)/Label_Count").GetComponent<UILabel>();
+            int left = int.Parse(count.text.Split('/')[0]);
+            Client.Click("Panel_DungeonEntry(Clone)/Sprite_Raid1");
+            Client.Until(() => Client.WaitFor("Panel_DungeonEntry(Clone)/Raids/Grid").transform.childCount == 1, 5, "the sweep's rewards");
+            Assert.Contains(":100\"", Client.Screen("Panel_DungeonEntry(Clone)/Raids/Grid"));
+            Assert.Equal(left - 1 + "/5", count.text);
+        }
+        finally
+        {
+            Client.Click("Panel_DungeonEntry(Clone)/Sprite_Close");
+            Client.Click("Panel_DungeonStage(Clone)/Sprite_Close");
+        }
+    }
+
+    [Fact]
+    public void U11_a_wonderland_stage_opens_from_the_map_buys_more_entries_and_is_entered_for_one()
     {
         Loaded();
         BattleMenu("WonderLand");
@@ -616,6 +675,15 @@ public class QuestTests
         Client.Click("Panel_WonderLandStage(Clone)/Buy");
         Client.Until(() => PLAYER.WonderLandEnterNumber == before + 1, 5, "one entry more");
         Assert.Contains((before + 1).ToString(), Client.Screen("Panel_WonderLandStage(Clone)/Label_Count"));
+        // Its first stage entered for an entry, and left: back in town with the stages shown again.
+        Client.Click("Panel_WonderLandStage(Clone)/Stages/Grid/5001");
+        Client.Click("Panel_WonderLandStage(Clone)/Enter");
+        Client.Until(() => Singleton<MapManager>.inst.zoneID == 3001 && PLAYER.CurrentActor != null, 20, "the stage");
+        Assert.Equal(PLAYER.DungeonMode.WonderLand, PLAYER.DungeonModeInfo);
+        Assert.Equal(before, PLAYER.WonderLandEnterNumber);
+        Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
+        Client.Click("Panel_MessageBox(Clone)/Button_Yes");
+        Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null && UI.IsPanelVisible<Panel_WonderLandStage>(), 20, "the way back");
         Client.Click("Panel_WonderLandStage(Clone)/Close");
         Client.Click("Panel_WonderLandMap(Clone)/Sprite_Close");
         Assert.False(UI.GetPanel<Panel_WonderLandMap>().IsVisible());
