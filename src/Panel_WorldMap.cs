@@ -94,12 +94,14 @@ public class Panel_WorldMap : IPanel
         UI.AddPanel<Panel_WorldMap>(this);
         EnableFade(0.35f, 0.25f);
 
-        // Each of the nine areas has its region (a PolygonButton) and its marker "Map_<area>" over the area's label, as the prefab held them.
+        // Each of the nine areas has its region (a PolygonButton with its collider) and its marker "Map_<area>" over the area's label, as the prefab held them, in a row across the map.
         for (int n = base.transform.GetComponentsInChildren<PolygonButton>().Length + 1; n <= 9; n++)
         {
             Transform marker = base.transform.Find("Map_" + n);
             marker.GetComponent<UITexture>();
             marker.GetComponent<PolygonButton>();
+            marker.GetComponent<PolygonCollider2D>();
+            marker.localPosition = new Vector3(n * 120 - 600, 0f, 0f);
             marker.Find("Label").GetComponent<UILabel>();
         }
         buttonAry = base.transform.GetComponentsInChildren<PolygonButton>();
@@ -169,6 +171,7 @@ public class Panel_WorldMap : IPanel
         for (int i = 0; i < mapList.Count; i++)
         {
             Transform tran = grid.transform.GetChild(i);
+            tran.name = "Map" + (i + 1);   // the entry's number, which OnMapBtnClick reads, as the prefab named it
             tran.gameObject.SetActive(true);
             UILabel label = tran.GetComponentInChildren<UILabel>();
             label.text = mapList[i].Name;

@@ -27,6 +27,7 @@ namespace Player
                 return true;
             }
             GameObject go = words > 0 ? ScreenText.Find(string.Join(" ", w, 1, words).Trim('"')) : null;
+            if (go != null && go.activeInHierarchy && go.GetComponents<Collider2D>().Length > 0) return Mouse(UICamera.mainCamera.WorldToScreenPoint(go.transform.position), frame);
             if (go != null && NGUITools.FindInParents<UIRoot>(go) != null) return hold ? UICamera.Hold(go, seconds, frame) : UICamera.Click(go);
             Vector2? at = PointOf(go);
             if (at != null) Touch(at.Value, at.Value, seconds, frame);
@@ -50,6 +51,18 @@ namespace Player
             frame();
             Host.Touches();
             frame();
+        }
+
+        // A region of the interface that its script picks from the mouse (a 2D collider, as the world map's areas): on a
+        // phone a finger is mouse button 0 too, pressed at the region's point on the interface camera's screen and lifted.
+        static bool Mouse(Vector3 at, Action frame)
+        {
+            Host.MousePosition = at;
+            Host.MouseButton(0, true);
+            frame();
+            Host.MouseButton(0, false);
+            frame();
+            return true;
         }
 
         // Where the main camera shows an active object of the world, at its feet: there the ray meets the ground

@@ -88,7 +88,10 @@ namespace Player
             root.AddComponent<UIRoot>();
             GameObject cam = new GameObject("Camera");
             cam.transform.parent = root.transform;
-            cam.AddComponent<Camera>();
+            // NGUI's camera is orthographic; the root is not scaled here, so a unit is a pixel from the screen's middle.
+            Camera c = cam.AddComponent<Camera>();
+            c.orthographic = true;
+            c.orthographicSize = 360;
             cam.AddComponent<UICamera>();
         }
     }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: colliders, layers, raycasts (against box colliders as world-axis boxes).
+// Stand-in for the Unity engine: colliders, layers, raycasts (against box colliders as world-axis boxes), a 2D polygon's point test.
 namespace UnityEngine
 {
     public class Collider : Component
@@ -13,9 +13,27 @@ namespace UnityEngine
 
     public class Collider2D : Behaviour
     {
-        public bool OverlapPoint(Vector2 point) => false;
+        public virtual bool OverlapPoint(Vector2 point) => false;
     }
-    public class PolygonCollider2D : Collider2D { }
+    public class PolygonCollider2D : Collider2D
+    {
+        // A new collider's shape, where nothing set its points: a square of one unit at its object's place.
+        public Vector2[] points = { new Vector2(-0.5f, -0.5f), new Vector2(-0.5f, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0.5f, -0.5f) };
+        public Vector2 offset;
+
+        // Whether the world point lies in the polygon, its points placed by the object's transform (even-odd rule).
+        public override bool OverlapPoint(Vector2 point)
+        {
+            Vector3 p = transform.InverseTransformPoint(new Vector3(point.x, point.y, transform.position.z));
+            bool inside = false;
+            for (int i = 0, j = points.Length - 1; i < points.Length; j = i++)
+            {
+                Vector2 a = points[i] + offset, b = points[j] + offset;
+                if ((a.y > p.y) != (b.y > p.y) && p.x < a.x + (p.y - a.y) * (b.x - a.x) / (b.y - a.y)) inside = !inside;
+            }
+            return inside;
+        }
+    }
 
     public struct RaycastHit
     {
