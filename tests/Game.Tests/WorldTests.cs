@@ -420,37 +420,54 @@ public class WorldTests
         Assert.Equal(Town, Singleton<MapManager>.inst.zoneID);
     }
 
+    const string WorldMap = "Panel_WorldMap(Clone)/";
+
     [Fact]
-    public void The_world_map_opens_from_the_minimap_with_the_areas_open_at_the_players_level_named()
+    public void The_world_maps_areas_list_their_maps_and_a_pick_takes_the_player_there_and_home_again()
     {
         Client.InZone();
         try
         {
             Client.Click("Panel_MiniMap(Clone)/Sprite_WorldMap");
-            Assert.True(UI.IsPanelVisible<Panel_WorldMap>());
-            Assert.Contains("Label: label \"Rune-Midgarts\"", Client.Screen("Panel_WorldMap(Clone)/Map_1"));
-            Assert.Contains("Label: label \"Geffen\"", Client.Screen("Panel_WorldMap(Clone)/Map_3"));
-            Assert.Contains("Icon", Client.Screen("Panel_WorldMap(Clone)/Map_1/Label"));
+            Assert.Contains("Label: label \"Geffen\"", Client.Screen(WorldMap + "Map_3"));
+            Assert.Contains("Icon", Client.Screen(WorldMap + "Map_1/Label"));
+            Client.Tap(WorldMap + "Map_3");
+            Assert.Contains("Map1: label \"Geffen Field\"", Client.Screen(WorldMap + "SubMenu/Grid"));
+            Client.Click(WorldMap + "SubMenu/Sprite_CloseMenu");
+            Client.Tap(WorldMap + "Map_1");
+            Assert.Contains("Map3: label \"Prontera Field\"", Client.Screen(WorldMap + "SubMenu/Grid"));
+            Client.Click(WorldMap + "SubMenu/Grid/Map1");
+            Loaded(1);
+            Assert.Contains("Label_MapName: label \"Prontera\"", Client.Screen("Panel_MiniMap(Clone)"));
+            Client.Click("Panel_MiniMap(Clone)/Sprite_WorldMap");
+            Client.Tap(WorldMap + "Map_1");
+            Client.Click(WorldMap + "SubMenu/Grid/Map2");
+            Loaded(Town);
+            Assert.False(UI.IsPanelVisible<Panel_WorldMap>());
         }
-        finally { UI.SetVisiblePanel<Panel_WorldMap>(false); Client.Frames(2); }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_WorldMap>(false);
+            if (Singleton<MapManager>.inst.zoneID != Town) ToZone(Town);
+        }
     }
 
     [Fact]
-    public void The_world_map_warp_takes_the_player_to_the_field()
+    public void The_world_maps_battlefield_asks_for_a_yes_and_refuses_a_player_without_a_ticket()
     {
         Client.InZone();
         try
         {
-            var map = UI.GetPanel<Panel_WorldMap>();
-            // What a map button of the world map starts (WorldMapInfo.Wrap); its areas are picked by a
-            // raycast on the map's art, which is not shipped.
-            map.StartCoroutine(map.WrapToMap(Field));
-            Client.Until(() => PLAYER.CurrentActor.State == Util.CharacterState.WRAP, 5, "the warp");
-            Loaded(Field);
-            Assert.Equal(Util.CharacterState.IDLE, PLAYER.CurrentActor.State);
-            Assert.Equal(-1, PLAYER.WrapToWorldMapIndex);
+            Client.Click("Panel_MiniMap(Clone)/Sprite_WorldMap");
+            Client.Tap(WorldMap + "Map_9");
+            Assert.Contains("Enter the battlefield?", Client.Screen("Panel_MessageBoxInfo1(Clone)"));
+            Client.Click("Panel_MessageBoxInfo1(Clone)/Button_Yes");
+            Assert.Contains("You need a ticket.", Client.Screen("Panel_DungeonToast(Clone)"));
+            Client.Frames(10);
+            Assert.Equal(Town, Singleton<MapManager>.inst.zoneID);
+            Assert.True(UI.IsPanelVisible<Panel_WorldMap>());
         }
-        finally { ToZone(Town); }
+        finally { UI.SetVisiblePanel<Panel_WorldMap>(false); Client.Frames(2); }
     }
 
     [Fact]
