@@ -148,6 +148,7 @@ public class Panel_Arena : IPanel
         UIEventListener.Get(spriteDic["PIcon2"].gameObject).onClick = OnPetBtnClick;
         UIEventListener.Get(spriteDic["PIcon3"].gameObject).onClick = OnPetBtnClick;
         UIEventListener.Get(spriteDic["PetSkillIcon"].gameObject).onPress = OnClickSkillIcon;
+        UIEventListener.Get(spriteDic["SkillStrategy"].gameObject).onClick = OnSkillStrategyBtnClick;
         UIEventListener.Get(mArenaShop.gameObject).onClick = OnShopClick;
 
         topModelParent = transform.Find("ModelRoot/top");

@@ -11,13 +11,12 @@ public class WorldTests
 {
     const string Hud = "Panel_PlayerInfoSimple(Clone)/Widget_Action/";
 
-    // Panel_RoleInfo opens as the HUD menu's Sprite_Char opens it (Widget_Action_new.OnMenuClick). On the
-    // engine stand-in its preview model (a blank shader_mananger) throws after the panel is shown, and
-    // closing throws on its page toggles (a blank togGroup has no children) after the panel is hidden.
+    // Panel_RoleInfo opens from the HUD menu's Sprite_Char (Widget_Action_new.OnMenuClick). On the engine
+    // stand-in closing throws on its page toggles (a blank togGroup has no children) after the panel is hidden.
     static void OpenSheet()
     {
         Client.InZone();
-        try { UI.SetVisiblePanel<Panel_RoleInfo>(true); } catch (System.NullReferenceException) { }
+        Client.Click(Hud + "Sprite_Char");
         Client.Until(() => UI.IsPanelVisible<Panel_RoleInfo>(), 10, "the character sheet");
         Client.Frames(2);
     }
@@ -122,10 +121,10 @@ public class WorldTests
         var mode = PLAYER.SkillInventoryMode;
         try
         {
-            // What the arena's skill button does (Panel_Arena.OnSkillStrategyBtnClick, wired by its prefab only).
-            PLAYER.SkillInventoryMode = PLAYER.InventoryMode.JJC;
-            UI.GetPanel<Panel_SkillOP>().SetVisible(true);
-            Client.Frames(2);
+            // The arena's skill button opens the skills in arena mode (Panel_Arena.OnSkillStrategyBtnClick).
+            Client.Click("Widget_Function/Sprite_Arena");
+            Client.Click("Panel_Arena(Clone)/Sprite_SkillStrategy");
+            Assert.Equal(PLAYER.InventoryMode.JJC, PLAYER.SkillInventoryMode);
             Transform op = Client.WaitFor("Panel_SkillOP(Clone)").transform;
             var item = op.GetComponentsInChildren<ListItem_SkillInventoryItem>().First(x => x.SkillInfo.skillID == skill);
             var target = op.GetComponentsInChildren<ListItem_SkillInventorySlot>().First(x => x.EquippedSlotID == slot + 1);
@@ -142,7 +141,9 @@ public class WorldTests
         finally
         {
             UI.SetVisiblePanel<Panel_SkillOP>(false);
+            UI.SetVisiblePanel<Panel_Arena>(false);
             PLAYER.SkillInventoryMode = mode;
+            Client.Frames(2);
         }
     }
 
@@ -195,22 +196,26 @@ public class WorldTests
     [Fact]
     public void The_name_is_changed_from_the_rename_panel_and_a_too_long_name_is_refused()
     {
-        Client.InZone();
-        Rename("ABCDEFGHIJKLMNOPQ");
-        Client.Frames(10);
-        Assert.Equal("Tester", PLAYER.CurrentActorInfo.name);
-        Assert.True(UI.IsPanelVisible<Panel_ChangeName>());
-        Rename("Tester2");
-        Client.Until(() => PLAYER.CurrentActorInfo.name == "Tester2", 10, "the new name");
-        Rename("Tester");
-        Client.Until(() => PLAYER.CurrentActorInfo.name == "Tester", 10, "the old name back");
-        Assert.False(UI.IsPanelVisible<Panel_ChangeName>());
+        OpenSheet();
+        try
+        {
+            Rename("ABCDEFGHIJKLMNOPQ");
+            Client.Frames(10);
+            Assert.Equal("Tester", PLAYER.CurrentActorInfo.name);
+            Assert.True(UI.IsPanelVisible<Panel_ChangeName>());
+            Rename("Tester2");
+            Client.Until(() => PLAYER.CurrentActorInfo.name == "Tester2", 10, "the new name");
+            Rename("Tester");
+            Client.Until(() => PLAYER.CurrentActorInfo.name == "Tester", 10, "the old name back");
+            Assert.False(UI.IsPanelVisible<Panel_ChangeName>());
+        }
+        finally { UI.SetVisiblePanel<Panel_ChangeName>(false); CloseSheet(); }
     }
 
-    // What the character sheet's EditName sprite opens (Panel_RoleInfo.OnEditName).
+    // The character sheet's EditName sprite opens the rename panel (Panel_RoleInfo.OnEditName).
     static void Rename(string name)
     {
-        UI.GetPanel<Panel_ChangeName>().SetVisible(true);
+        Client.Click("Panel_RoleInfo(Clone)/Sprite_EditName");
         Client.Type("Panel_ChangeName(Clone)/Input", name);
         Client.Click("Panel_ChangeName(Clone)/Sprite_Confirm");
     }
@@ -356,7 +361,7 @@ public class WorldTests
             UI.SetVisiblePanel<Panel_EquipOperation>(false);
             UI.SetVisiblePanel<Panel_StrongerEquip>(false);
             // A skill condition's detail, whose go button opens the character sheet on its skills.
-            UI.SetVisiblePanel<Panel_Stronger>(true);
+            Client.Click("Panel_PlayerInfoSimple(Clone)/Widget_Function/Sprite_Stronger");
             Tab("skill");
             Assert.True(UICamera.Click(panel.transform.Find("Skill").GetComponentsInChildren<ListItem_StrongerCondition>().First().transform.Find("Sprite_Btn").gameObject));
             Client.Frames(2);
