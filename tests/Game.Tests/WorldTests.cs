@@ -55,6 +55,7 @@ public class WorldTests
             ToZone(Field); // the HUD's skill slots show outside town
             // The normal set, as a long press on a HUD slot picks it (ListItem_SkillIcon.LongPressEvent), and the
             // slots in inventory mode, as the detail's change button leaves them (Panel_BasicSkillDetail.OnChangeClick).
+            // Nothing in the program shows Panel_SkillSlot itself (no caller sets it visible), so it is shown here.
             var slots = UI.GetPanel<Panel_SkillSlot>();
             PLAYER.SkillInventoryMode = PLAYER.InventoryMode.Normal;
             slots.mIsEventoryMode = true;
@@ -154,21 +155,39 @@ public class WorldTests
         Client.Until(() => PLAYER.GetEquippedSkill(1) != null, 10, "the skill list");
         SkillInfo info = PLAYER.GetEquippedSkill(1);
         int level = info.Level;
-        // What a tap on a slotted skill opens (ListItem_SkillIcon.ShowSkillsDetail).
-        var panel = UI.GetPanel<Panel_BasicSkillDetail>();
-        panel.Init(info, Panel_BaseSkillDetail.STATE.CHANGE);
-        panel.SetVisible(true, true);
+        try
+        {
+            var panel = SkillDetail(info.skillID);
+            const string detail = "Panel_BasicSkillDetail(Clone)/DetailInfo/";
+            Assert.False(Client.WaitFor(detail + "Button_upgrade").GetComponent<UIButton>().isEnabled);
+            Assert.False(Client.WaitFor(detail + "Button_break").GetComponent<UIButton>().isEnabled);
+            // What the upgrade button sends (Panel_BasicSkillDetail.OnUpgradeClick).
+            PLAYER.RequestSkillLevelUp(info.skillID, panel.Invalidate);
+            Client.Until(() => PLAYER.GetSkillInfoByID(info.skillID).Level == level + 1, 10, "the level up");
+            Client.Frames(2);
+            Assert.Contains("\"LV " + (level + 1) + "\"", Client.Screen("Panel_BasicSkillDetail(Clone)"));
+        }
+        finally { CloseSkills(); }
+    }
+
+    // A skill's detail as the player opens it: a long press on a HUD skill slot (shown outside town) opens the
+    // skills (Panel_SkillOP), a tap on one of them its detail (ListItem_SkillInventoryItem).
+    static Panel_BasicSkillDetail SkillDetail(int skill)
+    {
+        ToZone(Field);
+        Client.Hold("Panel_Attack(Clone)/SkillRoot/ListItem_SkillIcon(Clone)#2", 1);
+        var item = Client.WaitFor("Panel_SkillOP(Clone)").GetComponentsInChildren<ListItem_SkillInventoryItem>().First(i => i.SkillInfo.skillID == skill);
+        Assert.True(UICamera.Click(item.gameObject));
         Client.Frames(2);
-        const string detail = "Panel_BasicSkillDetail(Clone)/DetailInfo/";
-        Assert.False(Client.WaitFor(detail + "Button_upgrade").GetComponent<UIButton>().isEnabled);
-        Assert.False(Client.WaitFor(detail + "Button_break").GetComponent<UIButton>().isEnabled);
-        // What the upgrade button sends (Panel_BasicSkillDetail.OnUpgradeClick).
-        PLAYER.RequestSkillLevelUp(info.skillID, panel.Invalidate);
-        Client.Until(() => PLAYER.GetSkillInfoByID(info.skillID).Level == level + 1, 10, "the level up");
-        Client.Frames(2);
-        Assert.Contains("\"LV " + (level + 1) + "\"", Client.Screen("Panel_BasicSkillDetail(Clone)"));
-        panel.SetVisible(false);
-        Client.Frames(2);
+        Assert.True(UI.IsPanelVisible<Panel_BasicSkillDetail>());
+        return UI.GetPanel<Panel_BasicSkillDetail>();
+    }
+
+    static void CloseSkills()
+    {
+        UI.SetVisiblePanel<Panel_BasicSkillDetail>(false);
+        UI.SetVisiblePanel<Panel_SkillOP>(false);
+        ToZone(Town);
     }
 
     [Fact]
@@ -714,16 +733,12 @@ public class WorldTests
         var me = Client.Server.Accounts["tester"].Characters.First(c => c.uid == PLAYER.current_character_uid);
         SkillInfo info = Client.Until(() => PLAYER.GetSkillInfoByID(1101), 10, "the skill list");
         int breaks = info.BreakLevel;
-        var panel = UI.GetPanel<Panel_BasicSkillDetail>();
         const string detail = "Panel_BasicSkillDetail(Clone)/DetailInfo/";
         try
         {
             // Level 10, as level-ups would give on both sides: a skill levels up to below the player's level.
             PLAYER.CurrentActorInfo.level = me.level = 10;
-            // What a tap on a slotted skill opens (ListItem_SkillIcon.ShowSkillsDetail).
-            panel.Init(info, Panel_BaseSkillDetail.STATE.CHANGE);
-            panel.SetVisible(true, true);
-            Client.Frames(2);
+            SkillDetail(info.skillID);
             for (int lv = info.Level; lv < info.MaxLevel; lv++)
             {
                 Client.Click(detail + "Button_upgrade");
@@ -736,9 +751,8 @@ public class WorldTests
         }
         finally
         {
-            panel.SetVisible(false);
             PLAYER.CurrentActorInfo.level = me.level = 1;
-            Client.Frames(2);
+            CloseSkills();
         }
     }
 
