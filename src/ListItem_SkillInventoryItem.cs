@@ -12,6 +12,7 @@ public class ListItem_SkillInventoryItem : MonoBehaviour
     {
         mSkillInfo = info;
         UI.UpdateItemIconSprite(transform.FindChild("Sprite_icon").GetComponent<UISprite>(), info.AtlasName, info.icon);
+        transform.FindChild("Sprite_icon").GetComponent<DragDropSkillItem>();   // the icon's drag, as the prefab held it
         transform.FindChild("Label_name").GetComponent<UILabel>().text = info.skillName;
         transform.FindChild("Label_level").GetComponent<UILabel>().text = "LV " + info.Level;
         transform.FindChild("Sprite_lock").gameObject.SetActive(info.IsLocked);

@@ -129,10 +129,8 @@ public class WorldTests
             Transform op = Client.WaitFor("Panel_SkillOP(Clone)").transform;
             var item = op.GetComponentsInChildren<ListItem_SkillInventoryItem>().First(x => x.SkillInfo.skillID == skill);
             var target = op.GetComponentsInChildren<ListItem_SkillInventorySlot>().First(x => x.EquippedSlotID == slot + 1);
-            // The item prefab's icon carries its drag (DragDropSkillItem); on the blank it is added here.
+            // The item's icon carries its drag (DragDropSkillItem).
             GameObject icon = item.transform.Find("Sprite_icon").gameObject;
-            icon.GetComponent<DragDropSkillItem>();
-            Client.Frames(2);
             Assert.True(UICamera.DragDrop(icon, new Vector2(0f, 200f), target.transform.Find("Sprite_icon").gameObject));
             Client.Until(() => PLAYER.GetEquippedSkillPVP(slot)?.skillID == skill, 10, "the arena slot");
             Client.Frames(2);
