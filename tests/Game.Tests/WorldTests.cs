@@ -11,13 +11,12 @@ public class WorldTests
 {
     const string Hud = "Panel_PlayerInfoSimple(Clone)/Widget_Action/";
 
-    // Panel_RoleInfo opens as the HUD menu's Sprite_Char opens it (Widget_Action_new.OnMenuClick). On the
-    // engine stand-in its preview model (a blank shader_mananger) throws after the panel is shown, and
-    // closing throws on its page toggles (a blank togGroup has no children) after the panel is hidden.
+    // Panel_RoleInfo opens from the HUD menu's Sprite_Char (Widget_Action_new.OnMenuClick). On the engine
+    // stand-in closing throws on its page toggles (a blank togGroup has no children) after the panel is hidden.
     static void OpenSheet()
     {
         Client.InZone();
-        try { UI.SetVisiblePanel<Panel_RoleInfo>(true); } catch (System.NullReferenceException) { }
+        Client.Click(Hud + "Sprite_Char");
         Client.Until(() => UI.IsPanelVisible<Panel_RoleInfo>(), 10, "the character sheet");
         Client.Frames(2);
     }
@@ -56,6 +55,7 @@ public class WorldTests
             ToZone(Field); // the HUD's skill slots show outside town
             // The normal set, as a long press on a HUD slot picks it (ListItem_SkillIcon.LongPressEvent), and the
             // slots in inventory mode, as the detail's change button leaves them (Panel_BasicSkillDetail.OnChangeClick).
+            // Nothing in the program shows Panel_SkillSlot itself (no caller sets it visible), so it is shown here.
             var slots = UI.GetPanel<Panel_SkillSlot>();
             PLAYER.SkillInventoryMode = PLAYER.InventoryMode.Normal;
             slots.mIsEventoryMode = true;
@@ -122,17 +122,15 @@ public class WorldTests
         var mode = PLAYER.SkillInventoryMode;
         try
         {
-            // What the arena's skill button does (Panel_Arena.OnSkillStrategyBtnClick, wired by its prefab only).
-            PLAYER.SkillInventoryMode = PLAYER.InventoryMode.JJC;
-            UI.GetPanel<Panel_SkillOP>().SetVisible(true);
-            Client.Frames(2);
+            // The arena's skill button opens the skills in arena mode (Panel_Arena.OnSkillStrategyBtnClick).
+            Client.Click("Widget_Function/Sprite_Arena");
+            Client.Click("Panel_Arena(Clone)/Sprite_SkillStrategy");
+            Assert.Equal(PLAYER.InventoryMode.JJC, PLAYER.SkillInventoryMode);
             Transform op = Client.WaitFor("Panel_SkillOP(Clone)").transform;
             var item = op.GetComponentsInChildren<ListItem_SkillInventoryItem>().First(x => x.SkillInfo.skillID == skill);
             var target = op.GetComponentsInChildren<ListItem_SkillInventorySlot>().First(x => x.EquippedSlotID == slot + 1);
-            // The item prefab's icon carries its drag (DragDropSkillItem); on the blank it is added here.
+            // The item's icon carries its drag (DragDropSkillItem).
             GameObject icon = item.transform.Find("Sprite_icon").gameObject;
-            icon.GetComponent<DragDropSkillItem>();
-            Client.Frames(2);
             Assert.True(UICamera.DragDrop(icon, new Vector2(0f, 200f), target.transform.Find("Sprite_icon").gameObject));
             Client.Until(() => PLAYER.GetEquippedSkillPVP(slot)?.skillID == skill, 10, "the arena slot");
             Client.Frames(2);
@@ -142,7 +140,9 @@ public class WorldTests
         finally
         {
             UI.SetVisiblePanel<Panel_SkillOP>(false);
+            UI.SetVisiblePanel<Panel_Arena>(false);
             PLAYER.SkillInventoryMode = mode;
+            Client.Frames(2);
         }
     }
 
@@ -153,21 +153,39 @@ public class WorldTests
         Client.Until(() => PLAYER.GetEquippedSkill(1) != null, 10, "the skill list");
         SkillInfo info = PLAYER.GetEquippedSkill(1);
         int level = info.Level;
-        // What a tap on a slotted skill opens (ListItem_SkillIcon.ShowSkillsDetail).
-        var panel = UI.GetPanel<Panel_BasicSkillDetail>();
-        panel.Init(info, Panel_BaseSkillDetail.STATE.CHANGE);
-        panel.SetVisible(true, true);
+        try
+        {
+            var panel = SkillDetail(info.skillID);
+            const string detail = "Panel_BasicSkillDetail(Clone)/DetailInfo/";
+            Assert.False(Client.WaitFor(detail + "Button_upgrade").GetComponent<UIButton>().isEnabled);
+            Assert.False(Client.WaitFor(detail + "Button_break").GetComponent<UIButton>().isEnabled);
+            // What the upgrade button sends (Panel_BasicSkillDetail.OnUpgradeClick).
+            PLAYER.RequestSkillLevelUp(info.skillID, panel.Invalidate);
+            Client.Until(() => PLAYER.GetSkillInfoByID(info.skillID).Level == level + 1, 10, "the level up");
+            Client.Frames(2);
+            Assert.Contains("\"LV " + (level + 1) + "\"", Client.Screen("Panel_BasicSkillDetail(Clone)"));
+        }
+        finally { CloseSkills(); }
+    }
+
+    // A skill's detail as the player opens it: a long press on a HUD skill slot (shown outside town) opens the
+    // skills (Panel_SkillOP), a tap on one of them its detail (ListItem_SkillInventoryItem).
+    static Panel_BasicSkillDetail SkillDetail(int skill)
+    {
+        ToZone(Field);
+        Client.Hold("Panel_Attack(Clone)/SkillRoot/ListItem_SkillIcon(Clone)#2", 1);
+        var item = Client.WaitFor("Panel_SkillOP(Clone)").GetComponentsInChildren<ListItem_SkillInventoryItem>().First(i => i.SkillInfo.skillID == skill);
+        Assert.True(UICamera.Click(item.gameObject));
         Client.Frames(2);
-        const string detail = "Panel_BasicSkillDetail(Clone)/DetailInfo/";
-        Assert.False(Client.WaitFor(detail + "Button_upgrade").GetComponent<UIButton>().isEnabled);
-        Assert.False(Client.WaitFor(detail + "Button_break").GetComponent<UIButton>().isEnabled);
-        // What the upgrade button sends (Panel_BasicSkillDetail.OnUpgradeClick).
-        PLAYER.RequestSkillLevelUp(info.skillID, panel.Invalidate);
-        Client.Until(() => PLAYER.GetSkillInfoByID(info.skillID).Level == level + 1, 10, "the level up");
-        Client.Frames(2);
-        Assert.Contains("\"LV " + (level + 1) + "\"", Client.Screen("Panel_BasicSkillDetail(Clone)"));
-        panel.SetVisible(false);
-        Client.Frames(2);
+        Assert.True(UI.IsPanelVisible<Panel_BasicSkillDetail>());
+        return UI.GetPanel<Panel_BasicSkillDetail>();
+    }
+
+    static void CloseSkills()
+    {
+        UI.SetVisiblePanel<Panel_BasicSkillDetail>(false);
+        UI.SetVisiblePanel<Panel_SkillOP>(false);
+        ToZone(Town);
     }
 
     [Fact]
@@ -195,22 +213,26 @@ public class WorldTests
     [Fact]
     public void The_name_is_changed_from_the_rename_panel_and_a_too_long_name_is_refused()
     {
-        Client.InZone();
-        Rename("ABCDEFGHIJKLMNOPQ");
-        Client.Frames(10);
-        Assert.Equal("Tester", PLAYER.CurrentActorInfo.name);
-        Assert.True(UI.IsPanelVisible<Panel_ChangeName>());
-        Rename("Tester2");
-        Client.Until(() => PLAYER.CurrentActorInfo.name == "Tester2", 10, "the new name");
-        Rename("Tester");
-        Client.Until(() => PLAYER.CurrentActorInfo.name == "Tester", 10, "the old name back");
-        Assert.False(UI.IsPanelVisible<Panel_ChangeName>());
+        OpenSheet();
+        try
+        {
+            Rename("ABCDEFGHIJKLMNOPQ");
+            Client.Frames(10);
+            Assert.Equal("Tester", PLAYER.CurrentActorInfo.name);
+            Assert.True(UI.IsPanelVisible<Panel_ChangeName>());
+            Rename("Tester2");
+            Client.Until(() => PLAYER.CurrentActorInfo.name == "Tester2", 10, "the new name");
+            Rename("Tester");
+            Client.Until(() => PLAYER.CurrentActorInfo.name == "Tester", 10, "the old name back");
+            Assert.False(UI.IsPanelVisible<Panel_ChangeName>());
+        }
+        finally { UI.SetVisiblePanel<Panel_ChangeName>(false); CloseSheet(); }
     }
 
-    // What the character sheet's EditName sprite opens (Panel_RoleInfo.OnEditName).
+    // The character sheet's EditName sprite opens the rename panel (Panel_RoleInfo.OnEditName).
     static void Rename(string name)
     {
-        UI.GetPanel<Panel_ChangeName>().SetVisible(true);
+        Client.Click("Panel_RoleInfo(Clone)/Sprite_EditName");
         Client.Type("Panel_ChangeName(Clone)/Input", name);
         Client.Click("Panel_ChangeName(Clone)/Sprite_Confirm");
     }
@@ -356,7 +378,7 @@ public class WorldTests
             UI.SetVisiblePanel<Panel_EquipOperation>(false);
             UI.SetVisiblePanel<Panel_StrongerEquip>(false);
             // A skill condition's detail, whose go button opens the character sheet on its skills.
-            UI.SetVisiblePanel<Panel_Stronger>(true);
+            Client.Click("Panel_PlayerInfoSimple(Clone)/Widget_Function/Sprite_Stronger");
             Tab("skill");
             Assert.True(UICamera.Click(panel.transform.Find("Skill").GetComponentsInChildren<ListItem_StrongerCondition>().First().transform.Find("Sprite_Btn").gameObject));
             Client.Frames(2);
@@ -420,37 +442,54 @@ public class WorldTests
         Assert.Equal(Town, Singleton<MapManager>.inst.zoneID);
     }
 
+    const string WorldMap = "Panel_WorldMap(Clone)/";
+
     [Fact]
-    public void The_world_map_opens_from_the_minimap_with_the_areas_open_at_the_players_level_named()
+    public void The_world_maps_areas_list_their_maps_and_a_pick_takes_the_player_there_and_home_again()
     {
         Client.InZone();
         try
         {
             Client.Click("Panel_MiniMap(Clone)/Sprite_WorldMap");
-            Assert.True(UI.IsPanelVisible<Panel_WorldMap>());
-            Assert.Contains("Label: label \"Rune-Midgarts\"", Client.Screen("Panel_WorldMap(Clone)/Map_1"));
-            Assert.Contains("Label: label \"Geffen\"", Client.Screen("Panel_WorldMap(Clone)/Map_3"));
-            Assert.Contains("Icon", Client.Screen("Panel_WorldMap(Clone)/Map_1/Label"));
+            Assert.Contains("Label: label \"Geffen\"", Client.Screen(WorldMap + "Map_3"));
+            Assert.Contains("Icon", Client.Screen(WorldMap + "Map_1/Label"));
+            Client.Tap(WorldMap + "Map_3");
+            Assert.Contains("Map1: label \"Geffen Field\"", Client.Screen(WorldMap + "SubMenu/Grid"));
+            Client.Click(WorldMap + "SubMenu/Sprite_CloseMenu");
+            Client.Tap(WorldMap + "Map_1");
+            Assert.Contains("Map3: label \"Prontera Field\"", Client.Screen(WorldMap + "SubMenu/Grid"));
+            Client.Click(WorldMap + "SubMenu/Grid/Map1");
+            Loaded(1);
+            Assert.Contains("Label_MapName: label \"Prontera\"", Client.Screen("Panel_MiniMap(Clone)"));
+            Client.Click("Panel_MiniMap(Clone)/Sprite_WorldMap");
+            Client.Tap(WorldMap + "Map_1");
+            Client.Click(WorldMap + "SubMenu/Grid/Map2");
+            Loaded(Town);
+            Assert.False(UI.IsPanelVisible<Panel_WorldMap>());
         }
-        finally { UI.SetVisiblePanel<Panel_WorldMap>(false); Client.Frames(2); }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_WorldMap>(false);
+            if (Singleton<MapManager>.inst.zoneID != Town) ToZone(Town);
+        }
     }
 
     [Fact]
-    public void The_world_map_warp_takes_the_player_to_the_field()
+    public void The_world_maps_battlefield_asks_for_a_yes_and_refuses_a_player_without_a_ticket()
     {
         Client.InZone();
         try
         {
-            var map = UI.GetPanel<Panel_WorldMap>();
-            // What a map button of the world map starts (WorldMapInfo.Wrap); its areas are picked by a
-            // raycast on the map's art, which is not shipped.
-            map.StartCoroutine(map.WrapToMap(Field));
-            Client.Until(() => PLAYER.CurrentActor.State == Util.CharacterState.WRAP, 5, "the warp");
-            Loaded(Field);
-            Assert.Equal(Util.CharacterState.IDLE, PLAYER.CurrentActor.State);
-            Assert.Equal(-1, PLAYER.WrapToWorldMapIndex);
+            Client.Click("Panel_MiniMap(Clone)/Sprite_WorldMap");
+            Client.Tap(WorldMap + "Map_9");
+            Assert.Contains("Enter the battlefield?", Client.Screen("Panel_MessageBoxInfo1(Clone)"));
+            Client.Click("Panel_MessageBoxInfo1(Clone)/Button_Yes");
+            Assert.Contains("You need a ticket.", Client.Screen("Panel_DungeonToast(Clone)"));
+            Client.Frames(10);
+            Assert.Equal(Town, Singleton<MapManager>.inst.zoneID);
+            Assert.True(UI.IsPanelVisible<Panel_WorldMap>());
         }
-        finally { ToZone(Town); }
+        finally { UI.SetVisiblePanel<Panel_WorldMap>(false); Client.Frames(2); }
     }
 
     [Fact]
@@ -692,16 +731,12 @@ public class WorldTests
         var me = Client.Server.Accounts["tester"].Characters.First(c => c.uid == PLAYER.current_character_uid);
         SkillInfo info = Client.Until(() => PLAYER.GetSkillInfoByID(1101), 10, "the skill list");
         int breaks = info.BreakLevel;
-        var panel = UI.GetPanel<Panel_BasicSkillDetail>();
         const string detail = "Panel_BasicSkillDetail(Clone)/DetailInfo/";
         try
         {
             // Level 10, as level-ups would give on both sides: a skill levels up to below the player's level.
             PLAYER.CurrentActorInfo.level = me.level = 10;
-            // What a tap on a slotted skill opens (ListItem_SkillIcon.ShowSkillsDetail).
-            panel.Init(info, Panel_BaseSkillDetail.STATE.CHANGE);
-            panel.SetVisible(true, true);
-            Client.Frames(2);
+            SkillDetail(info.skillID);
             for (int lv = info.Level; lv < info.MaxLevel; lv++)
             {
                 Client.Click(detail + "Button_upgrade");
@@ -714,9 +749,8 @@ public class WorldTests
         }
         finally
         {
-            panel.SetVisible(false);
             PLAYER.CurrentActorInfo.level = me.level = 1;
-            Client.Frames(2);
+            CloseSkills();
         }
     }
 
