@@ -652,15 +652,29 @@ public class FamilyTests
         }
     }
 
+    const string WorldMap = "Panel_WorldMap(Clone)/";
+
     [Fact]
-    public void P8_in_the_camp_field_the_flag_button_plants_the_days_flag()
+    public void P8_the_camp_field_opens_on_the_world_map_at_level_10_and_its_flag_button_plants_the_days_flag()
     {
         EnsureCamp();
         int town = Singleton<MapManager>.inst.zoneID;
+        var me = Client.Server.Accounts["tester"].Characters.First(c => c.uid == Me);
         try
         {
-            var map = UI.GetPanel<Panel_WorldMap>();   // what the camp field's button on the world map starts: areas are picked on its art, not shipped
-            map.StartCoroutine(map.WrapToMap(DEF_PVP.ZONE1));
+            Client.Click("Panel_MiniMap(Clone)/Sprite_WorldMap");
+            Client.Tap(WorldMap + "Map_8");   // the camp lands open at level 10 (Zone mapLv): below it the tap opens nothing
+            Assert.DoesNotContain("Camp Field", Client.Screen("Panel_WorldMap(Clone)"));
+            Client.Tap(WorldMap + "Map_3");
+            Client.Click(WorldMap + "SubMenu/Grid/Map1");   // the Geffen Field, whose Poring's 10 exp end level 9 (exp table: 8100)
+            me.exp = 8090;
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == 4 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
+            Client.Until(() => { Client.Click("Panel_Attack(Clone)/Button_Attack"); Client.Frames(10); return PLAYER.CurrentActorInfo.level == 10; }, 60, "level 10");
+            Client.Until(() => !UI.IsPanelVisible<Panel_SkillUnLock>() && !UI.IsPanelVisible<Panel_MenuUnLock>(), 30, "the reveals' end");
+            Client.Click("Panel_MiniMap(Clone)/Sprite_WorldMap");
+            Client.Tap(WorldMap + "Map_8");
+            Assert.Contains("Map2: label \"Camp Field\"", Client.Screen(WorldMap + "SubMenu/Grid"));
+            Client.Click(WorldMap + "SubMenu/Grid/Map2");
             Client.Until(() => Singleton<MapManager>.inst.zoneID == DEF_PVP.ZONE1 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
             GameObject flag = null;   // shown once the day's flag task is held; its flag stands in the field
             Client.Until(() => (flag = UI.GetPanel<Panel_PlayerInfoSimple>().LeaveDungeon.transform.Find("Grid/Sprite_Flag").gameObject).activeInHierarchy && CharacterManager.inst.FindNPCByQuestID(30002) != null);
@@ -669,7 +683,10 @@ public class FamilyTests
         }
         finally
         {
+            UI.SetVisiblePanel<Panel_WorldMap>(false);
+            me.exp = 0; me.level = 1;   // back to level 1 for the other tests: the next zone entry carries the server's level
             BackTo(town);
+            PLAYER.UpdateBasicSkillLockStatus(PLAYER.CurrentActorInfo.level);
         }
     }
 
