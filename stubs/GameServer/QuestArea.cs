@@ -50,6 +50,12 @@ namespace GameServer
             return q;
         }
 
+        // The dungeon's last monster killed: it is won, in time and unhurt, as a client-run dungeon's end would tell.
+        public void Cleared()
+        {
+            if (dungeon != 0) Handle(new PKS_CZ_DUNGEON_END { DungeonId = dungeon, stars = 7 });
+        }
+
         // The player runs from where he entered toward the monster's spot.
         void Walk(string monster)
         {

@@ -1,4 +1,4 @@
-// Stand-in for the game server's skills, titles, emotes, revive, combat (the field's and a dungeon's one monster, its exp and the level-ups; a player killed by another in the field), battle power and job change: the answers
+// Stand-in for the game server's skills, titles, emotes, revive, combat (the field's and a dungeon's one monster, its exp, the dungeon won at its death and the level-ups; a player killed by another in the field), battle power and job change: the answers
 // that keep state between requests or name the player. Rows mirror Resources/XML/Server (Skill, Title, Job, Monster, exp).
 using System;
 using System.Collections.Generic;
@@ -19,6 +19,7 @@ namespace GameServer
         readonly Func<int, PKS_ZC_ENTER_ZONE> enterZone;
         readonly Action<string> setJob;
         readonly Func<PKS_BC_CHARACTER_INFO> me;
+        readonly Action cleared; // a dungeon's last monster killed
         readonly int[] slots = (int[])FirstSkills.Clone();
         readonly Dictionary<int, int> levels = new Dictionary<int, int>();
         readonly HashSet<int> titles = new HashSet<int> { 1 };
@@ -28,9 +29,9 @@ namespace GameServer
         bool loaded, killed;
         const int Field = 4, Poring = 90001, PoringExp = 10, Exp = 4, Town = 2, Crate = 7201;
 
-        public WorldArea(Action<object> send, Func<int> instanceId, Func<int, PKS_ZC_ENTER_ZONE> enterZone, Action<string> setJob, Func<PKS_BC_CHARACTER_INFO> me)
+        public WorldArea(Action<object> send, Func<int> instanceId, Func<int, PKS_ZC_ENTER_ZONE> enterZone, Action<string> setJob, Func<PKS_BC_CHARACTER_INFO> me, Action cleared)
         {
-            this.send = m => send(Wire.Fill(m)); this.instanceId = instanceId; this.enterZone = enterZone; myInfo = () => enterZone(Town).myself.info; this.setJob = setJob; this.me = me;
+            this.send = m => send(Wire.Fill(m)); this.instanceId = instanceId; this.enterZone = enterZone; myInfo = () => enterZone(Town).myself.info; this.setJob = setJob; this.me = me; this.cleared = cleared;
         }
 
         PKS_ZC_SKILL_LIST SkillList()
@@ -55,6 +56,7 @@ namespace GameServer
         {
             if (!killed) return;
             killed = false;
+            if (zone != Field) cleared(); // the dungeon's one monster was its last
             var c = me();
             c.exp += PoringExp;
             var r = new PKS_ZC_REWARD { OwnerId = instanceId(), TargetId = Poring };

@@ -582,8 +582,8 @@ public class QuestTests
         Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the dungeon");
     }
 
-    // A dungeon from its entry panel: in, what inside does, leave through the leave button (which ends it), its results, and back.
-    internal static void RunDungeon(int id = 1001, string name = "Wolf Den", int zone = 2001, System.Action inside = null, System.Action atResults = null)
+    // A dungeon from its entry panel: in, what inside does, leave through the leave button (which ends it) unless inside won it, its results, and back.
+    internal static void RunDungeon(int id = 1001, string name = "Wolf Den", int zone = 2001, System.Action inside = null, System.Action atResults = null, bool won = false)
     {
         Loaded();
         OpenEntry(id - 1000);
@@ -592,8 +592,11 @@ public class QuestTests
         Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the dungeon");
         Assert.True(PLAYER.IsInDungeonMode());
         inside?.Invoke();
-        Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
-        Client.Click("Panel_MessageBox(Clone)/Button_Yes");
+        if (!won)
+        {
+            Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
+            Client.Click("Panel_MessageBox(Clone)/Button_Yes");
+        }
         var exp = Client.WaitFor("Panel_DungeonRes(Clone)/Label_ExpVal", 10).GetComponent<UILabel>();
         Client.Until(() => exp.text == TEXT.LABEL("EXP") + "100", 5, "the dungeon's exp reward");
         atResults?.Invoke();

@@ -755,7 +755,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void In_a_dungeon_its_monster_comes_and_the_attack_button_hits_it_until_it_dies()
+    public void In_a_dungeon_its_monster_comes_and_the_attack_button_hits_it_until_its_death_wins_the_dungeon()
     {
         Client.InZone();
         var me = Client.Server.Accounts["tester"].Characters.First(c => c.uid == PLAYER.current_character_uid);
@@ -774,7 +774,7 @@ public class WorldTests
                     return poring.IsDead;
                 }, 30, "the monster's death");
                 Assert.Equal(0, poring.Info.hp);
-            });
+            }, won: true);
         }
         finally { me.exp = exp; }
         Loaded(Town);
