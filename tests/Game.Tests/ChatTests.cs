@@ -63,8 +63,7 @@ public class ChatTests
     static void OpenFriends(string tab)
     {
         Client.InZone();
-        // What Widget_Action_new.OnMenuClick does for "Sprite_Firends" (the button shows from level 18 on).
-        UI.GetPanel<Panel_Friends>().SetVisible(true);
+        Client.Click("Widget_Action/Sprite_Firends");
         Client.Click("Panel_Friends(Clone)/" + tab);
         Client.Frames(10);
     }
@@ -210,6 +209,8 @@ public class ChatTests
                 catch (Exception) { }
             }) { IsBackground = true }.Start();
             Send(YunvaIM.ProtocolEnum.IM_THIRD_LOGIN_REQ, 1, "{\"nickname\":\"" + o.Name + "\",\"uid\":\"" + PLAYER.GetChatID(o.Uid) + "\"}", 3, new[] { wildcard });
+            // The service signs it in on a thread of its own: a line sent to the channel before then would miss it.
+            Client.Until(() => Heard("{\"c\":" + (uint)YunvaIM.ProtocolEnum.IM_CHANNEL_LOGIN_RESP + ","), 10, "the other player in the channel");
         }
 
         public void Send(YunvaIM.ProtocolEnum cmd, params object[] f) => w.WriteLine(YunvaIM.ImService.Encode((uint)cmd, YunvaIM.ImService.F(f)));
@@ -441,7 +442,9 @@ public class ChatTests
         NET.GAME_REQ.FamilyCreate("Callers" + other.Uid, ""); // a family of our own, as Panel_FamilyCreate asks for it (FamilyTests O3)
         try
         {
-            string family = Client.Until(() => ChatManager.Inst.GetWildCardArray()[3] is string w && w.EndsWith(FamilyManager.Inst.RealTimeFamilyId.ToString()) && FamilyManager.Inst.RealTimeFamilyId > 0 ? w : null, 10, "the family channel");
+            // The family's channel name is set at once; the client joins it once the channel changes queued before are through.
+            string family = Client.Until(() => ChatManager.Inst.GetWildCardArray()[3] is string w && w.EndsWith(FamilyManager.Inst.RealTimeFamilyId.ToString()) && FamilyManager.Inst.RealTimeFamilyId > 0
+                && PLAYER.LogChannelQue.Count == 0 && PLAYER.LogChannelStateInfo == PLAYER.LogChannelState.Done ? w : null, 10, "the family channel");
             using var peer = new ImPeer(other, family);
             Client.Click("Widget_LeaveDungeon/Grid/Sprite_Help");
             Client.Until(() => peer.Heard("Help needed"), 10, "the family hearing it");
@@ -467,14 +470,13 @@ public class ChatTests
         }
     }
 
-    // What ListItem_TeamDungeonEntry.OnClick does (Panel_TeamDungeon's grade tiles are prefab children, not shipped),
-    // then the first dungeon's tile, which looks up its published teams.
+    // The HUD's battle menu, its team dungeons' first grade, then that grade's first dungeon, which looks up its published teams.
     static void OpenTeamDungeon()
     {
         Client.InZone();
-        var list = UI.GetPanel<Panel_TeamDungeonItem>();
-        list.SetVisible(true);
-        list.Init((int)DungeonCharacterGrade.DCG_TEAM_NORMAL_1);
+        Client.Click("Widget_Function/Sprite_Dun");
+        Client.Click("Panel_Battle(Clone)/Team");
+        Client.Click("Panel_TeamDungeon(Clone)/" + (int)DungeonCharacterGrade.DCG_TEAM_NORMAL_1);
         Client.Click("Panel_TeamDungeonItem(Clone)/ScrollView/Grid/ListItem_TeamDungeonItem(Clone)");
         Client.WaitFor("Panel_TeamNormalDungeon(Clone)/Create");
     }
@@ -492,6 +494,7 @@ public class ChatTests
         Client.Frames(15); // a refresh of the team list on its way would open it again
         UI.GetPanel<Panel_TeamNormalDungeon>().SetVisible(false);
         UI.GetPanel<Panel_TeamDungeonItem>().SetVisible(false);
+        UI.GetPanel<Panel_TeamDungeon>().SetVisible(false);
         if (TeamManager.InTeam) TeamManager.QuitTeam();
         Client.Until(() => !TeamManager.InTeam, 10, "leaving the team");
     }

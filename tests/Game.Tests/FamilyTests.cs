@@ -680,7 +680,7 @@ public class FamilyTests
         using var other = new Other("Beloved");
         other.Send(new PKS_CZ_FRIEND_LIST());
         other.Read<PKS_ZC_FRIEND_LIST>();
-        UI.GetPanel<Panel_Friends>().SetVisible(true);   // what the menu's friends button does (Widget_Action_new.OnMenuClick)
+        Client.Click("Widget_Action/Sprite_Firends");
         try
         {
             Client.Click("Panel_Friends(Clone)/Tab_Nearby");
