@@ -407,9 +407,7 @@ public class FamilyTests
         using var partner = new Other("Partner", me.GetSex(me.jobID) == "M" ? "ChuXinW" : "ChuXinZ");
         partner.Send(new PKS_CZ_CREATE_TEAM { teamType = 1 });
         partner.Read<PKS_ZC_CREATE_TEAM>();
-        partner.Send(new PKS_CZ_INVITE_JOIN_TEAM { inviteUid = Me });
-        Client.Click("Panel_MessageBoxCheckBox(Clone)/Button_Yes");
-        Client.Until(() => TeamManager.InTeam);
+        JoinInvitedBy(partner);
         try
         {
             TalkToPriest();
@@ -928,9 +926,7 @@ public class FamilyTests
         groom.Read<PKS_ZC_LOVER_NOTIFY_PARTIES>();
         guest.Send(new PKS_CZ_CREATE_TEAM { teamType = 1 });
         guest.Read<PKS_ZC_CREATE_TEAM>();
-        guest.Send(new PKS_CZ_INVITE_JOIN_TEAM { inviteUid = Me });
-        Client.Click("Panel_MessageBoxCheckBox(Clone)/Button_Yes");
-        Client.Until(() => TeamManager.InTeam);
+        JoinInvitedBy(guest);
         try
         {
             foreach (int friend in new[] { Me, guest.Uid }) groom.Send(new PKS_CZ_ADD_FRIEND { friend_uid = friend });
@@ -964,6 +960,14 @@ public class FamilyTests
     }
 
     static int Me => PLAYER.current_character_uid;
+
+    // Their team's invitation, accepted.
+    static void JoinInvitedBy(Other captain)
+    {
+        captain.Send(new PKS_CZ_INVITE_JOIN_TEAM { inviteUid = Me });
+        Client.Click("Panel_MessageBoxCheckBox(Clone)/Button_Yes");
+        Client.Until(() => TeamManager.InTeam);
+    }
 
     // The menu's guild button: the camp window, or before a camp is joined its choice.
     static void OpenGuild() => Client.Click("Widget_Action/Sprite_Guild");
