@@ -23,7 +23,7 @@ public class Panel_DungeonEntry : IPanel
         UIEventListener.Get(mSprites["Raid1"].gameObject).onClick = go => Raid(1);
         UIEventListener.Get(mSprites["Raid10"].gameObject).onClick = go => Raid(10);
         UIEventListener.Get(mSprites["Reset"].gameObject).onClick = go => NET.GAME_REQ.Request_DungeonResetEnterNum(ID);
-        UIEventListener.Get(mSprites["Stamina"].gameObject).onClick = go => NET.GAME_REQ.Request_DungeonStamina(ID);
+        UIEventListener.Get(mSprites["Stamina"].gameObject).onClick = go => NET.GAME_REQ.Request_DungeonStamina(PLAYER.CurrentActorInfo.uid);
     }
 
     private DungeonInfo Info { get { return PLAYER.GetDungeonInfo(ID); } }

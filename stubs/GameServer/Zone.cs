@@ -31,12 +31,14 @@ namespace GameServer
         FamilyArea family;
         ItemsArea items;
         SocialArea social;
+        StaminaArea stamina;
 
         Zone owner;   // after a reconnect: the zone the character entered with, which answers for this connection
 
         protected override void Handle(uint id, object req)
         {
             if (owner != null) { owner.Handle(id, req); return; }
+            if (character != null && (stamina ??= new StaminaArea(Send, (coin, n) => items?.Earn(coin, n) ?? false)).Handle(req)) return;
             if (character != null && Quests.Handle(req)) return;
             if (character != null && (world ??= new WorldArea(Send, () => instanceId, EnterZone, j => character.jobID = j, () => character, () => Quests.Cleared())).Handle(req)) return;
             if (character != null && (welfare ??= new WelfareArea(Send, () => character, World, (coin, n) => items?.Earn(coin, n) ?? false)).Handle(req)) return;

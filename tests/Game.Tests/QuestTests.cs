@@ -416,6 +416,64 @@ public class QuestTests
     }
 
     [Fact]
+    public void U4_stamina_spent_on_sweeps_runs_out_and_refuses_the_entry_until_a_paid_cards_diamonds_buy_more()
+    {
+        const string Entry = "Panel_DungeonEntry(Clone)/", Month = "Panel_VIP(Clone)/Content/ScrollView/Grid/Child_1/bg";
+        Loaded();
+        if (PLAYER.GetDungeonInfo(1001).StarNum < 3) RunDungeon();
+        OpenEntry(1);
+        try
+        {
+            int stamina = Stamina, diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
+            Client.Click(Entry + "Sprite_Stamina"); // none sold without the diamonds
+            Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("BuyStamina_FAIL_NO_DIAMOND")), 5, "the refusal");
+            Assert.Equal(stamina, Stamina);
+            while (Stamina >= 6) // each run of a sweep spends 6, ten runs at a time while they last
+            {
+                int had = Stamina;
+                Client.Click(Entry + (had >= 60 ? "Sprite_Raid10" : "Sprite_Raid1"));
+                Client.Until(() => Stamina < had, 5, "the sweep's stamina");
+            }
+            Client.Click(Entry + "Sprite_Raid1");
+            Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("DungeonRaids_FAIL_NO_STAMINA")), 5, "the sweep refused");
+            Client.Click(Entry + "Sprite_Reset"); // the day's entries back, as the sweeps used them
+            Client.Until(() => Client.WaitFor(Entry + "Label_Count").GetComponent<UILabel>().text == "5/5", 5, "the entries back");
+            Client.Click(Entry + "Sprite_Enter");
+            Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("EnterDungeon_FAIL_NO_STAMINA")), 5, "the entry refused");
+            Assert.Equal(2, Singleton<MapManager>.inst.zoneID);
+            Client.Click(Entry + "Sprite_Close");
+            Client.Click("Panel_DungeonStage(Clone)/Sprite_Close");
+            // A month card, paid by the test's own call, gives its day's 100 diamonds: they buy 120 stamina.
+            Client.Click("Widget_Function/Sprite_VIP");
+            int orders = PlatformSDK.PlatformSdk.Orders.Count;
+            Client.Click(Month);
+            Client.Until(() => PlatformSDK.PlatformSdk.Orders.Count > orders, 10, "the order");
+            PlatformSDK.PlatformSdk.SetPaidForTest(PlatformSDK.PlatformSdk.Orders[orders].OrderId);
+            Client.Until(() => ((GiftPack7)GiftPackManager.GetGiftByName("Permanent")).stateList[1] == 1, 10, "the card held");
+            Client.Frames(10);
+            Client.Click(Month);
+            Client.Click("Panel_VIP(Clone)/MsgPanel/Sprite_OK");
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + 100, 10, "the day's diamonds");
+            Client.Click("Panel_VIP(Clone)/Sprite_Close");
+            OpenEntry(1);
+            stamina = Stamina;
+            Client.Click(Entry + "Sprite_Stamina");
+            Client.Until(() => Stamina == stamina + 120, 5, "the stamina bought");
+            Assert.Contains(TEXT.MESSAGE("BuyStaminaSuccess"), Client.Screen());
+            Assert.Equal(diamonds, PLAYER.Currrencise[CurrenciesType.Diamond]);
+        }
+        finally
+        {
+            if (UI.IsPanelVisible<Panel_VIP>()) Client.Click("Panel_VIP(Clone)/Sprite_Close");
+            if (UI.GetPanel<Panel_DungeonEntry>().IsVisible()) Client.Click(Entry + "Sprite_Close");
+            if (UI.GetPanel<Panel_DungeonStage>().IsVisible()) Client.Click("Panel_DungeonStage(Clone)/Sprite_Close");
+        }
+        RunDungeon(); // entered again for its stamina
+    }
+
+    static int Stamina => PLAYER.Currrencise[CurrenciesType.Physical];
+
+    [Fact]
     public void U5_a_bonus_dungeons_extra_entry_is_priced_then_refused_without_the_diamonds()
     {
         Loaded();
