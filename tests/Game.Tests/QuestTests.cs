@@ -416,16 +416,24 @@ public class QuestTests
     }
 
     [Fact]
-    public void U4_stamina_spent_on_sweeps_runs_out_and_refuses_the_entry_until_a_paid_cards_diamonds_buy_more()
+    public void U4_stamina_runs_out_on_sweeps_refusing_the_entry_and_is_bought_with_a_paid_cards_diamonds_at_the_entry_and_the_bonus_dungeons()
     {
         const string Entry = "Panel_DungeonEntry(Clone)/", Month = "Panel_VIP(Clone)/Content/ScrollView/Grid/Child_1/bg";
         Loaded();
         if (PLAYER.GetDungeonInfo(1001).StarNum < 3) RunDungeon();
+        int stamina = Stamina, diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
+        // Without diamonds none is sold: the bonus dungeons' + prices the day's first 60 and asks for a top-up, the entry's button is refused.
+        BonusStamina(() =>
+        {
+            Assert.Contains("\"50\"", Client.Screen("Panel_MessageBoxInfo(Clone)"));
+            Client.Click("Panel_MessageBoxInfo(Clone)/Button_Yes");
+            Assert.Contains(TEXT.LABEL("BuyDiamond"), Client.Screen("Panel_MessageBox(Clone)"));
+            Client.Click("Panel_MessageBox(Clone)/Button_No");
+        });
         OpenEntry(1);
         try
         {
-            int stamina = Stamina, diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
-            Client.Click(Entry + "Sprite_Stamina"); // none sold without the diamonds
+            Client.Click(Entry + "Sprite_Stamina");
             Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("BuyStamina_FAIL_NO_DIAMOND")), 5, "the refusal");
             Assert.Equal(stamina, Stamina);
             while (Stamina >= 6) // each run of a sweep spends 6, ten runs at a time while they last
@@ -443,7 +451,7 @@ public class QuestTests
             Assert.Equal(2, Singleton<MapManager>.inst.zoneID);
             Client.Click(Entry + "Sprite_Close");
             Client.Click("Panel_DungeonStage(Clone)/Sprite_Close");
-            // A month card, paid by the test's own call, gives its day's 100 diamonds: they buy 120 stamina.
+            // A month card, paid by the test's own call, gives its day's 100 diamonds: they buy 60 stamina at each place.
             Client.Click("Widget_Function/Sprite_VIP");
             int orders = PlatformSDK.PlatformSdk.Orders.Count;
             Client.Click(Month);
@@ -458,9 +466,8 @@ public class QuestTests
             OpenEntry(1);
             stamina = Stamina;
             Client.Click(Entry + "Sprite_Stamina");
-            Client.Until(() => Stamina == stamina + 120, 5, "the stamina bought");
+            Client.Until(() => Stamina == stamina + 60, 5, "the stamina bought");
             Assert.Contains(TEXT.MESSAGE("BuyStaminaSuccess"), Client.Screen());
-            Assert.Equal(diamonds, PLAYER.Currrencise[CurrenciesType.Diamond]);
         }
         finally
         {
@@ -468,7 +475,29 @@ public class QuestTests
             if (UI.GetPanel<Panel_DungeonEntry>().IsVisible()) Client.Click(Entry + "Sprite_Close");
             if (UI.GetPanel<Panel_DungeonStage>().IsVisible()) Client.Click("Panel_DungeonStage(Clone)/Sprite_Close");
         }
+        BonusStamina(() => Client.Click("Panel_MessageBoxInfo(Clone)/Button_Yes"));
+        Assert.Equal(diamonds, PLAYER.Currrencise[CurrenciesType.Diamond]);
+        Assert.Equal(stamina + 120, Stamina);
         RunDungeon(); // entered again for its stamina
+    }
+
+    // The bonus dungeons' stamina + (on the gold mode's list, which shows the stamina held), what asked does, and back.
+    static void BonusStamina(System.Action asked)
+    {
+        BattleMenu("Benefit");
+        Client.Click("Panel_BenefitDungeon(Clone)/Gold");
+        try
+        {
+            Client.Click("Panel_BenefitDungeonItem(Clone)/Sprite_EnergyAdd");
+            asked();
+            Client.Until(() => Client.Screen("Panel_BenefitDungeonItem(Clone)/Label_Energy").Contains(":" + Stamina + "\""), 5, "the stamina shown");
+        }
+        finally
+        {
+            Client.Click("Panel_BenefitDungeonItem(Clone)/Sprite_Close");
+            Client.Click("Panel_BenefitDungeon(Clone)/Close");
+            Client.Click("Panel_Battle(Clone)/Close");
+        }
     }
 
     static int Stamina => PLAYER.Currrencise[CurrenciesType.Physical];
