@@ -160,7 +160,8 @@ public static partial class NET
             PKS_ZC_DUNGEON_REWARD msg = m_protocol.OnMessageParse<PKS_ZC_DUNGEON_REWARD>(stream);
             if (PLAYER.DungeonResMode == PLAYER.DungeonMode.TeamBoss)
             {
-                PLAYER.teamBossResMsg = msg;
+                PLAYER.teamBossResMsg = msg; // shown back in the world (FrameWork_Zone), once the boss-over panel has left the dungeon
+                UI.SetVisiblePanel<Panel_WorldBossOver>(true, false);
                 return true;
             }
             DungeonInfo info = PLAYER.GetDungeonInfo(msg.DungeonId);
@@ -294,7 +295,14 @@ public static partial class NET
         {
             PKS_ZC_ENTER_TEAM_BOSS_DUNGEON msg = m_protocol.OnMessageParse<PKS_ZC_ENTER_TEAM_BOSS_DUNGEON>(stream);
             if (msg.result == 0)
-                PLAYER.DungeonResMode = PLAYER.DungeonMode.TeamBoss;
+            {
+                // As an entered dungeon's: the boss's zone that the server sends next is its dungeon, whose leave reads its id.
+                PLAYER.CurDungeonInfo = PLAYER.GetDungeonInfo(PLAYER.curTBDInfo.DungeonID);
+                PLAYER.DungeonModeInfo = PLAYER.DungeonResMode = PLAYER.DungeonMode.TeamBoss;
+                PLAYER.SetDungeonInClient(false);
+                PLAYER.IsInDungeon = true;
+                PLAYER.EnteringDungeon = true;
+            }
             PLAYER.OnEnterTeamBossDungeon(msg);
             return true;
         }

@@ -90,7 +90,7 @@ namespace GameServer
                     counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = 37, Count = tower });
                     foreach (var left in bonusLeft) counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = left.Key, Count = left.Value });
                     send(counts);
-                    if (loadingDone.mapId == Scenes[22001]) // the world boss stands on its map
+                    if (loadingDone.mapId == Scenes[22001] && dungeon != 22001) // the world boss stands on its map (in its dungeon it is the monster to fight)
                     {
                         var boss = new PKS_ZC_NPC_APPEAR();
                         boss.npcList.Add(new PKS_ZC_NPC_INFO { instance_id = WorldBoss, npcName = "OrcWarlord", x = 5, y = 5 });
@@ -189,6 +189,13 @@ namespace GameServer
                     send(new PKS_ZC_ENTER_TEAM_BOSS_DUNGEON());
                     dungeon = m.dungeonId;
                     send(enterZone(Scenes.TryGetValue(m.dungeonId, out int bossZone) ? bossZone : startZone()));
+                    return true;
+                case PKS_CZ_DUNGEON_END m when m.DungeonId == 22001: // the world boss beaten by a team of one: its killer, first of the damage ranks, and the team's camp coins
+                    var me = ((PKS_ZC_ENTER_ZONE)enterZone(zone)).myself.info;
+                    var beaten = new PKS_ZC_DUNGEON_REWARD { DungeonId = m.DungeonId, teamBossReward = new PKS_ZC_DUNGEON_REWARD.TeamBossReward { rank = 1, heroName = me.name } };
+                    beaten.teamBossReward.rankList.Add(new PKS_ZC_DAMAGE_RANK { rank = 1, uid = me.uid, name = me.name, camp = me.camp, damage = 100 });
+                    beaten.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 12, Number = 50 });
+                    send(beaten);
                     return true;
                 case PKS_CZ_DUNGEON_END m:
                     int got = 0;

@@ -28,6 +28,7 @@ namespace GameServer
         static readonly Dictionary<int, WorldArea> Players = new Dictionary<int, WorldArea>();
         bool loaded, killed;
         const int Field = 4, Poring = 90001, PoringExp = 10, Exp = 4, Town = 2, Crate = 7201;
+        const int BossMap = 3, OrcWarlord = 2003; // the world boss's dungeon is on its map: its one monster is the boss
 
         public WorldArea(Action<object> send, Func<int> instanceId, Func<int, PKS_ZC_ENTER_ZONE> enterZone, Action<string> setJob, Func<PKS_BC_CHARACTER_INFO> me, Action cleared)
         {
@@ -92,7 +93,7 @@ namespace GameServer
             var mon = new PKS_ZC_MONSTER_INFOList();
             mon.monster_list.Add(new PKS_ZC_MONSTER_SIMPLE_INFO
             {
-                monsterInfo = new PKS_ZC_MONSTER_INFO { instance_id = Poring, type_id = 2001, hp = poringHp, hp_max = 100, pos = new PKS_ZC_VEC2 { x = x, y = y } },
+                monsterInfo = new PKS_ZC_MONSTER_INFO { instance_id = Poring, type_id = zone == BossMap ? OrcWarlord : 2001, hp = poringHp, hp_max = 100, pos = new PKS_ZC_VEC2 { x = x, y = y } },
                 moveInfo = new PKS_ZC_MONSTER_SIMPLE_INFO.MOVE_INFO { destX = x, destY = y, speedScale = 1 },
             });
             send(mon);

@@ -126,7 +126,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U7_at_the_world_boss_the_captain_of_a_team_for_it_takes_the_team_into_its_dungeon()
+    public void U7_at_the_world_boss_the_captain_of_a_team_for_it_takes_the_team_into_its_dungeon_where_the_boss_is_fought_down_to_its_result()
     {
         try
         {
@@ -155,14 +155,24 @@ public class QuestTests
             Client.Until(() => TeamManager.IsCaptain, 5, "the own team");
             var before = PLAYER.CurrentActor;
             Client.Click("Panel_TeamNormalDungeon(Clone)/ScrollView/Grid/ListItem_DungeonTeam(Clone)/Sprite_Entry");
-            // The boss's dungeon is on its map: the entry's zone entry makes the player anew there (and drops the dungeon mode the reply set).
+            // The boss's dungeon is on its map: the entry's zone entry makes the player anew there, in the dungeon mode its reply set.
             Client.Until(() => Singleton<MapManager>.inst.zoneID == 3 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null && PLAYER.CurrentActor != before, 20, "the boss's dungeon");
+            Assert.Equal(PLAYER.DungeonMode.TeamBoss, PLAYER.DungeonModeInfo);
+            // The boss fought down with the attack button: the boss-over panel, its exit, and the boss's result back in town.
+            var orc = Client.Until(() => CharacterManager.inst.GetActor(90001), 10, "the boss");
+            Assert.Equal("Orc Warlord", orc.Info.name);
+            Client.Until(() => { Client.Click("Panel_Attack(Clone)/Button_Attack"); Client.Frames(10); return orc.IsDead; }, 30, "the boss's death");
+            Client.Click("Panel_WorldBossOver(Clone)");
+            Client.Until(() => UI.IsPanelVisible<Panel_WorldBossRes>() && Singleton<MapManager>.inst.zoneID == 2, 20, "the boss's result in town");
+            Assert.Contains("Orc Warlord was killed by " + PLAYER.CurrentActorInfo.name, Client.Screen("Panel_WorldBossRes(Clone)"));
+            Client.Click("Panel_WorldBossRes(Clone)/Sprite_Close");
         }
         finally
         {
             UI.SetVisiblePanel<Panel_TeamDungeonItem>(false);
             UI.SetVisiblePanel<Panel_TeamNormalDungeon>(false);
             UI.SetVisiblePanel<Panel_TeamDungeon>(false);
+            UI.SetVisiblePanel<Panel_WorldBossRes>(false);
             if (TeamManager.InTeam) TeamManager.QuitTeam();
             Client.Until(() => !TeamManager.InTeam, 5, "the team left");
             BackToTown();
