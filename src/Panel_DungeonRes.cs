@@ -311,7 +311,7 @@ public class Panel_DungeonRes : IPanel {
 		mLabels["ExpVal"].enabled =true;
 		mLabels["ExpVal"].text = TEXT.LABEL("EXP") + exp;
 		// The experience label is purple for dungeon type 7 and green otherwise.
-		if(PLAYER.CurDungeonInfo.DungeonType == 7)
+		if(PLAYER.CurDungeonInfo != null && PLAYER.CurDungeonInfo.DungeonType == 7)
 		{
 			mLabels["ExpVal"].color = COLOR.Tip_Purple;
 		}

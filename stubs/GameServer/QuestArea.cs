@@ -37,10 +37,12 @@ namespace GameServer
         int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3, wlEnter = 5, zone, tower = 1, fought; // tower: the day's tower entries (ConstConfig TowerRewardCount); fought: the day's arena challenges
         readonly List<PKS_ZC_JJC_SHOW_VS_RECORD.Record> fights = new List<PKS_ZC_JJC_SHOW_VS_RECORD.Record>(); // the arena fights, newest first
         string walkTo; // a monster auto-pathed to in another zone: the walk starts once that zone has loaded
+        readonly WonderLandArea wonder;
 
         public QuestArea(Action<object> send, Func<int, object> enterZone, Func<int> startZone)
         {
             this.send = m => send(Wire.Fill(m)); sendAsIs = send; this.enterZone = enterZone; this.startZone = startZone;
+            wonder = new WonderLandArea(this.send, () => wlEnter);
         }
 
         static PKS_ZC_QUEST Quest(int id, bool done = false)
@@ -68,6 +70,7 @@ namespace GameServer
         /// <summary>True when the request is answered here.</summary>
         public bool Handle(object req)
         {
+            if (wonder.Handle(req)) return true;
             switch (req)
             {
                 case PKS_CZ_ENTER_WORLD _:
@@ -79,7 +82,7 @@ namespace GameServer
                     Wire.Fill(list);
                     list.AcquisitionManager = null; // none held: a present one is a camp build task whose reward the client shows
                     sendAsIs(list);
-                    send(WonderLandState());
+                    send(wonder.State());
                     send(new PKS_ZC_TAVERN_INFO { DealNum = deals });
                     return false;
                 case PKS_CZ_MAP_LOADING_DONE loadingDone:
@@ -179,7 +182,7 @@ namespace GameServer
                     dungeon = m.DungeonId;
                     if (dungeon == 23001 && tower > 0) tower--; // with none left the tower is still entered, for no reward
                     if (BonusCoins.TryGetValue(dungeon, out int coin) && bonusLeft[coin] > 0) bonusLeft[coin]--;
-                    if (wl) { wlEnter--; send(WonderLandState()); } // a wonderland entry of the day spent
+                    if (wl) { wlEnter--; send(wonder.State()); } // a wonderland entry of the day spent
                     send(enterZone(Scenes[m.DungeonId]));
                     return true;
                 case PKS_CZ_ADD_WONDERLAND_C_NUMBER m:
@@ -199,6 +202,7 @@ namespace GameServer
                     res.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 3, Number = 50 });
                     send(res);
                     send(States());
+                    wonder.Won(m.DungeonId, got);
                     if (m.DungeonId == 1002) // the Bandit Camp holds a jackpot: cards over gold, diamonds, exp
                     {
                         var lottery = new PKS_ZC_DUNGEON_LOTTERY_LIST();
@@ -287,13 +291,6 @@ namespace GameServer
             var st = new PKS_ZC_DUNGEONSTATES();
             foreach (var kv in stars) st.DungeonStates.Add(new PKS_ZC_DUNGEON_STATE { DungeonUid = kv.Key, StarCount = kv.Value, StarState = "0111", CurrentNumber = 1 });
             return st;
-        }
-
-        PKS_ZC_WONDERLAND_STATE WonderLandState()
-        {
-            var ws = new PKS_ZC_WONDERLAND_STATE { EnterNumber = wlEnter };
-            ws.Stages.Add(new PKS_ZC_WONDERLAND_STAGE { StageId = 5001 });
-            return ws;
         }
 
         static PKS_ZC_JJC_VIDEO Video(int rival)

@@ -139,9 +139,10 @@ namespace UnityEngine.Internal
                     {
                         var called = m.Module.ResolveMethod(BitConverter.ToInt32(il, i), ta, ma);
                         refs?.Add(called);
-                        // A key built at run time, map["Energy" + i + "Fg"]: its forms for i from 0 to 9.
-                        if (called.Name == "get_Item" && concat != null && concat.Count is 1 or 2 && called.DeclaringType.IsGenericType
-                            && called.DeclaringType.GetGenericTypeDefinition() == typeof(Dictionary<,>) && called.DeclaringType.GetGenericArguments()[0] == typeof(string))
+                        // A key built at run time, map["Energy" + i + "Fg"] (or handed first to a method of the script's own that maps it): its forms for i from 0 to 9.
+                        if (concat != null && concat.Count is 1 or 2 && (called.Name == "get_Item" && called.DeclaringType.IsGenericType
+                            && called.DeclaringType.GetGenericTypeDefinition() == typeof(Dictionary<,>) && called.DeclaringType.GetGenericArguments()[0] == typeof(string)
+                            || called.DeclaringType == m.DeclaringType && called.GetParameters().FirstOrDefault()?.ParameterType == typeof(string)))
                             for (int n = 0; n < 10; n++) keys.Add(concat[0] + n + (concat.Count == 2 ? concat[1] : ""));
                         concat = called.Name == "Concat" && called.DeclaringType == typeof(string) ? parts : null;
                         if (called.Name != "ToString") parts = new List<string>();

@@ -669,9 +669,7 @@ public class QuestTests
     [Fact]
     public void U11_a_wonderland_stage_opens_from_the_map_buys_more_entries_and_is_entered_for_one()
     {
-        Loaded();
-        BattleMenu("WonderLand");
-        Client.Click("Panel_WonderLandMap(Clone)/Sprite_Enter");
+        OpenWonderLand();
         Assert.Contains("Sunny Meadow", Client.Screen("Panel_WonderLandStage(Clone)/Label_Title"));
         Client.WaitFor("Panel_WonderLandStage(Clone)/Stages/Grid/5001");
         int before = PLAYER.WonderLandEnterNumber;
@@ -687,9 +685,91 @@ public class QuestTests
         Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
         Client.Click("Panel_MessageBox(Clone)/Button_Yes");
         Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null && UI.IsPanelVisible<Panel_WonderLandStage>(), 20, "the way back");
+        CloseWonderLand();
+        Assert.False(UI.GetPanel<Panel_WonderLandMap>().IsVisible());
+    }
+
+    [Fact]
+    public void U11_wonderland_stages_are_fought_to_their_results_each_opening_the_next_and_the_maps_box_opens_once_its_stars_are_won()
+    {
+        OpenWonderLand();
+        try
+        {
+            Client.Click("Panel_WonderLandStage(Clone)/Box"); // the map's stars not won yet
+            Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("DungeonBox_FAIL_NO_STAR")), 5, "the refusal");
+            FightStage(5001, 3001);
+            Assert.Equal(3, PLAYER.GetWLDungeonInfo(5001).StarNum);
+            Assert.Equal(5002, PLAYER.ProcessingWLInfo.ID);
+            Client.Click("Panel_WonderLandStage(Clone)/Box");
+            Assert.Contains("\"300\"", Client.Screen("Panel_TreasureReward(Clone)/Grid"));
+            Client.Click("Panel_TreasureReward(Clone)/Confirm");
+            FightStage(5002, 3002);
+            Assert.Equal(3, PLAYER.GetWLDungeonInfo(5002).StarNum);
+            Assert.Equal(5003, PLAYER.ProcessingWLInfo.ID); // on the next map
+        }
+        finally { CloseWonderLand(); }
+    }
+
+    [Fact]
+    public void U11_a_wonderland_prayer_is_made_for_free_raised_only_for_diamonds_dropped_and_made_again_for_its_reward()
+    {
+        OpenWonderLand();
+        const string Pray = "Panel_WonderLandPray(Clone)/";
+        try
+        {
+            Client.Click("Panel_WonderLandStage(Clone)/Pray");
+            Client.Click(Pray + "Obtain"); // nothing prayed for yet
+            Assert.Contains(TEXT.MESSAGE("Pray_FAIL_NO_PRAYER"), Client.Screen());
+            var degree = Client.WaitFor(Pray + "Label_Degree").GetComponent<UILabel>();
+            Client.Click(Pray + "Pray");
+            Client.Until(() => degree.text == TEXT.LABEL("PrayDegree1"), 5, "the first degree");
+            Client.Click(Pray + "Pray");
+            Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("Pray_FAIL_NO_DIAMOND")), 5, "the refusal");
+            Client.Click(Pray + "Redeem");
+            Client.Until(() => degree.text == string.Empty, 5, "the prayer dropped");
+            Client.Click(Pray + "Pray");
+            Client.Until(() => degree.text == TEXT.LABEL("PrayDegree1"), 5, "the first degree again");
+            Client.Click(Pray + "Obtain");
+            Assert.Contains("\"100\"", Client.Screen("Panel_TreasureReward(Clone)/Grid"));
+            Assert.Equal(string.Empty, degree.text);
+        }
+        finally { CloseWonderLand(); }
+    }
+
+    // The stages of a map, from the battle menu's wonderland map.
+    static void OpenWonderLand(int map = 1)
+    {
+        Loaded();
+        BattleMenu("WonderLand");
+        Client.Click("Panel_WonderLandMap(Clone)/Sprite_Stage" + map);
+        Client.Click("Panel_WonderLandMap(Clone)/Sprite_Enter");
+    }
+
+    static void CloseWonderLand()
+    {
+        if (UI.IsPanelVisible<Panel_TreasureReward>()) Client.Click("Panel_TreasureReward(Clone)/Confirm");
+        if (UI.IsPanelVisible<Panel_WonderLandPray>()) Client.Click("Panel_WonderLandPray(Clone)/Close");
         Client.Click("Panel_WonderLandStage(Clone)/Close");
         Client.Click("Panel_WonderLandMap(Clone)/Sprite_Close");
-        Assert.False(UI.GetPanel<Panel_WonderLandMap>().IsVisible());
+    }
+
+    // A stage entered for an entry, its monster hit with the attack button until the stage is won, its result tapped away, and back at the stages.
+    static void FightStage(int id, int zone)
+    {
+        Client.Click("Panel_WonderLandStage(Clone)/Stages/Grid/" + id);
+        Client.Click("Panel_WonderLandStage(Clone)/Enter");
+        Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the stage");
+        Client.Until(() =>
+        {
+            if (UI.IsPanelVisible<Panel_DungeonRes>()) return true;
+            Client.Click("Panel_Attack(Clone)/Button_Attack");
+            Client.Frames(10);
+            return false;
+        }, 30, "the stage won");
+        var exp = Client.WaitFor("Panel_DungeonRes(Clone)/Label_ExpVal", 10).GetComponent<UILabel>();
+        Client.Until(() => exp.text == TEXT.LABEL("EXP") + "100", 5, "the stage's exp reward");
+        LeaveResult();
+        Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null && UI.IsPanelVisible<Panel_WonderLandStage>(), 20, "back at the stages");
     }
 
     // In the zone with the quest list in hand.
