@@ -1,5 +1,6 @@
 // The single dungeon list by area, normal or elite,
-// the areas (ListItem_DungeonStages) on the left and the chosen area's dungeons (ScrollViewItem_Dungeon) on the right.
+// the areas (ListItem_DungeonStages) on the left and the chosen area's dungeons (ScrollViewItem_Dungeon) on the right;
+// the box of the chosen area's stars.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -22,6 +23,7 @@ public class Panel_DungeonStage : IPanel
         UIEventListener.Get(mSprites["Close"].gameObject).onClick = go => SetVisible(false);
         UIEventListener.Get(mSprites["Normal"].gameObject).onClick = go => SwitchTab(true);
         UIEventListener.Get(mSprites["Elite"].gameObject).onClick = go => SwitchTab(false);
+        UIEventListener.Get(mSprites["Box"].gameObject).onClick = go => { UI.Wait(true, null); NET.GAME_REQ.Requeset_OpenDungeonRewardBox(mMode == Mode.Normal ? 1 : 2, mCurStage.Info.ID, 0); };
     }
 
     protected override void OnOpen()

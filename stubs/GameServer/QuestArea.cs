@@ -26,6 +26,9 @@ namespace GameServer
         // bonus dungeon -> the currency counting its day's entries (32 gold, 31 exp, 33 treasure)
         static readonly Dictionary<int, int> BonusCoins = new Dictionary<int, int> { { 6001, 32 }, { 7001, 31 }, { 8001, 33 } };
         static readonly int[] Jackpot = { 3, 4, 1 };
+        // single dungeon -> its area (Stage Map), whose box its stars open
+        static readonly Dictionary<int, int> Areas = new Dictionary<int, int> { { 1001, 1 }, { 1002, 1 }, { 1003, 2 } };
+        readonly HashSet<int> boxes = new HashSet<int>(); // the areas whose box was opened
         const int FieldGate = 7101, WorldBoss = 7001;
         readonly Action<object> send, sendAsIs;
         readonly Func<int, object> enterZone;
@@ -209,6 +212,15 @@ namespace GameServer
                         lottery.itemList.AddRange(Jackpot);
                         send(lottery);
                     }
+                    return true;
+                case PKS_CZ_DUNGEON_AREA_REWARD m: // an area's box: opened once, when its dungeons hold 3 stars
+                    var area = new PKS_ZC_DUNGEON_AREA_REWARD { type = m.dungeonType, areaId = m.areaId, step = m.step };
+                    int won = 0;
+                    foreach (var d in Areas) if (d.Value == m.areaId && stars.TryGetValue(d.Key, out int n)) won += n;
+                    if (won < 3) area.Result = PKS_ZC_DUNGEON_AREA_REWARD.RESULT.FAIL_NO_STAR;
+                    else if (!boxes.Add(m.areaId)) area.Result = PKS_ZC_DUNGEON_AREA_REWARD.RESULT.FAIL_TAKEN;
+                    else { area.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 1, Number = 200 }); area.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 3, Number = 300 }); }
+                    send(area);
                     return true;
                 case PKS_CZ_DUNGEON_LOTTERY m:
                     send(new PKS_ZC_DUNGEON_LOTTERY_REWARD { step = m.step, itemId = Jackpot[(Math.Max(1, m.step) - 1) % 3] });

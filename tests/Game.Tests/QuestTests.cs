@@ -736,6 +736,25 @@ public class QuestTests
         finally { CloseWonderLand(); }
     }
 
+    [Fact]
+    public void U11_a_dungeon_areas_box_opens_once_with_its_stars_and_not_in_an_area_without_them()
+    {
+        Loaded();
+        if (PLAYER.GetDungeonInfo(1001).StarNum < 3) RunDungeon();
+        BattleMenu("Single");
+        try
+        {
+            Client.Click("Panel_DungeonStage(Clone)/Stages/Grid/ListItem_DungeonStages(Clone)#2"); // the Burning Desert, none won
+            Client.Click("Panel_DungeonStage(Clone)/Sprite_Box");
+            Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("DungeonBox_FAIL_NO_STAR")), 5, "the refusal");
+            Client.Click("Panel_DungeonStage(Clone)/Stages/Grid/ListItem_DungeonStages(Clone)#1");
+            Client.Click("Panel_DungeonStage(Clone)/Sprite_Box");
+            Assert.Contains("\"300\"", Client.Screen("Panel_TreasureReward(Clone)/Grid"));
+            Client.Click("Panel_TreasureReward(Clone)/Confirm");
+        }
+        finally { Client.Click("Panel_DungeonStage(Clone)/Sprite_Close"); }
+    }
+
     // The stages of a map, from the battle menu's wonderland map.
     static void OpenWonderLand(int map = 1)
     {
