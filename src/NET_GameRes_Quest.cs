@@ -154,7 +154,7 @@ public static partial class NET
         }
 
         /// <summary>The result of a dungeon: the team boss one waits for the return to the world, the others
-        /// mark the dungeon passed and show the result panel.</summary>
+        /// mark the dungeon passed and show the result panel (the tower its own).</summary>
         private static bool OnDungeonResult(MemoryStream stream)
         {
             PKS_ZC_DUNGEON_REWARD msg = m_protocol.OnMessageParse<PKS_ZC_DUNGEON_REWARD>(stream);
@@ -168,6 +168,11 @@ public static partial class NET
             {
                 info.StarNum = System.Math.Max(info.StarNum, msg.StarCount);
                 PLAYER.PassDungeon(info);
+            }
+            if (info != null && info.DungeonType == (int)DungeonType.Tower) // its waves held and score kept, which TeamManager.RefreshTower keeps current
+            {
+                UI.GetPanel<Panel_TowerResult>().SetVisible(true);
+                return true;
             }
             Panel_DungeonRes panel = UI.GetPanel<Panel_DungeonRes>();
             panel.SetRes(msg);

@@ -26,7 +26,7 @@ namespace GameServer
         // bonus dungeon -> the currency counting its day's entries (32 gold, 31 exp, 33 treasure)
         static readonly Dictionary<int, int> BonusCoins = new Dictionary<int, int> { { 6001, 32 }, { 7001, 31 }, { 8001, 33 } };
         static readonly int[] Jackpot = { 3, 4, 1 };
-        const int FieldGate = 7101, WorldBoss = 7001;
+        const int FieldGate = 7101, WorldBoss = 7001, TowerWaves = 5; // the tower's waves (Zone MaxCount)
         readonly Action<object> send, sendAsIs;
         readonly Func<int, object> enterZone;
         readonly Func<int> startZone;
@@ -34,7 +34,7 @@ namespace GameServer
         readonly Dictionary<int, int> bonusLeft = new Dictionary<int, int> { { 32, 2 }, { 31, 2 }, { 33, 2 } }; // Stage MaxNumber
         readonly Dictionary<int, int> stars = new Dictionary<int, int> { { 6001, 3 } }; // the Gold Vault's boss beaten on an earlier day
         bool loaded;
-        int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3, wlEnter = 5, zone, tower = 1, fought; // tower: the day's tower entries (ConstConfig TowerRewardCount); fought: the day's arena challenges
+        int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3, wlEnter = 5, zone, tower = 1, wave, fought; // tower: the day's tower entries (ConstConfig TowerRewardCount); wave: the tower's; fought: the day's arena challenges
         readonly List<PKS_ZC_JJC_SHOW_VS_RECORD.Record> fights = new List<PKS_ZC_JJC_SHOW_VS_RECORD.Record>(); // the arena fights, newest first
         string walkTo; // a monster auto-pathed to in another zone: the walk starts once that zone has loaded
 
@@ -51,9 +51,16 @@ namespace GameServer
         }
 
         // The dungeon's last monster killed: it is won, in time and unhurt, as a client-run dungeon's end would tell.
-        public void Cleared()
+        // In the tower a wave's monster: the next wave comes (true), with the countdown to the one after it; the last wave's wins it.
+        public bool Cleared()
         {
+            if (dungeon == 23001 && wave < TowerWaves)
+            {
+                send(new PKS_ZC_DUNGEON_COUNT_DOWN { Count = ++wave, Time = wave < TowerWaves ? 10000 : 0, Score = 100 });
+                return true;
+            }
             if (dungeon != 0) Handle(new PKS_CZ_DUNGEON_END { DungeonId = dungeon, stars = 7 });
+            return false;
         }
 
         // The player runs from where he entered toward the monster's spot.
@@ -104,7 +111,7 @@ namespace GameServer
                         gates.npc_list.Add(new PKS_ZC_NPC_INFO { instance_id = FieldGate + 2, npcName = "TravelGate", x = 0, y = 12 });
                         send(gates);
                     }
-                    if (dungeon == 23001 && loadingDone.mapId == Scenes[23001]) send(new PKS_ZC_DUNGEON_COUNT_DOWN { Count = 1, Time = 10000, Score = 100 }); // the tower's first wave
+                    if (dungeon == 23001 && loadingDone.mapId == Scenes[23001]) send(new PKS_ZC_DUNGEON_COUNT_DOWN { Count = wave = 1, Time = 10000, Score = 100 }); // the tower's first wave
                     return false;
                 case PKS_CZ_CHARACTER_TRIGGER m when m.target_instance_id == FieldGate:
                     send(enterZone(4));

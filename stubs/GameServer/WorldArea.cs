@@ -19,17 +19,17 @@ namespace GameServer
         readonly Func<int, PKS_ZC_ENTER_ZONE> enterZone;
         readonly Action<string> setJob;
         readonly Func<PKS_BC_CHARACTER_INFO> me;
-        readonly Action cleared; // a dungeon's last monster killed
+        readonly Func<bool> cleared; // a dungeon's last monster killed: true where another wave comes
         readonly int[] slots = (int[])FirstSkills.Clone();
         readonly Dictionary<int, int> levels = new Dictionary<int, int>();
         readonly HashSet<int> titles = new HashSet<int> { 1 };
-        int worn = -1, zone, channel, power = 1000, poringHp, hp = World.MaxHp;
+        int worn = -1, zone, channel, power = 1000, poringHp, hp = World.MaxHp, poring = Poring; // poring: its instance id, one more for each wave of the tower
         // The players in the world by instance id, for the field's player kills (all sessions answer under one lock).
         static readonly Dictionary<int, WorldArea> Players = new Dictionary<int, WorldArea>();
         bool loaded, killed;
         const int Field = 4, Poring = 90001, PoringExp = 10, Exp = 4, Town = 2, Crate = 7201;
 
-        public WorldArea(Action<object> send, Func<int> instanceId, Func<int, PKS_ZC_ENTER_ZONE> enterZone, Action<string> setJob, Func<PKS_BC_CHARACTER_INFO> me, Action cleared)
+        public WorldArea(Action<object> send, Func<int> instanceId, Func<int, PKS_ZC_ENTER_ZONE> enterZone, Action<string> setJob, Func<PKS_BC_CHARACTER_INFO> me, Func<bool> cleared)
         {
             this.send = m => send(Wire.Fill(m)); this.instanceId = instanceId; this.enterZone = enterZone; myInfo = () => enterZone(Town).myself.info; this.setJob = setJob; this.me = me; this.cleared = cleared;
         }
@@ -48,7 +48,7 @@ namespace GameServer
         {
             poringHp = Math.Max(0, poringHp - damage);
             killed = poringHp == 0;
-            return new PKS_ZC_DAMAGE { target_id = Poring, damage = damage, is_hit = true, hp_result = poringHp, type = poringHp > 0 ? PKS_ZC_DAMAGE.RESULT_TYPE.NONE : PKS_ZC_DAMAGE.RESULT_TYPE.DEAD };
+            return new PKS_ZC_DAMAGE { target_id = poring, damage = damage, is_hit = true, hp_result = poringHp, type = poringHp > 0 ? PKS_ZC_DAMAGE.RESULT_TYPE.NONE : PKS_ZC_DAMAGE.RESULT_TYPE.DEAD };
         }
 
         // The kill's exp (Monster EXP) and, once the total reaches the level's end (exp "player": 100·N²), the level-up.
@@ -56,12 +56,13 @@ namespace GameServer
         {
             if (!killed) return;
             killed = false;
-            if (zone != Field) cleared(); // the dungeon's one monster was its last
+            bool wave = zone != Field && cleared(); // the dungeon's one monster was its last, or its wave's: the next one comes
             var c = me();
             c.exp += PoringExp;
-            var r = new PKS_ZC_REWARD { OwnerId = instanceId(), TargetId = Poring };
+            var r = new PKS_ZC_REWARD { OwnerId = instanceId(), TargetId = poring };
             r.RewardId.Add(Exp); r.RewardNum.Add(PoringExp);
             send(r);
+            if (wave) { poring++; Spawn(); }
             var coins = new PKS_ZC_Currencies();
             coins.Currencies.Add(new PKS_ZC_Coin { CoinNum = Exp, Count = c.exp });
             int lv = Math.Max(1, c.level);
@@ -92,7 +93,7 @@ namespace GameServer
             var mon = new PKS_ZC_MONSTER_INFOList();
             mon.monster_list.Add(new PKS_ZC_MONSTER_SIMPLE_INFO
             {
-                monsterInfo = new PKS_ZC_MONSTER_INFO { instance_id = Poring, type_id = 2001, hp = poringHp, hp_max = 100, pos = new PKS_ZC_VEC2 { x = x, y = y } },
+                monsterInfo = new PKS_ZC_MONSTER_INFO { instance_id = poring, type_id = 2001, hp = poringHp, hp_max = 100, pos = new PKS_ZC_VEC2 { x = x, y = y } },
                 moveInfo = new PKS_ZC_MONSTER_SIMPLE_INFO.MOVE_INFO { destX = x, destY = y, speedScale = 1 },
             });
             send(mon);
@@ -126,6 +127,7 @@ namespace GameServer
                         send(crate);
                     }
                     poringHp = 0;
+                    poring = Poring;
                     if (zone == Field) Spawn();
                     return false;
                 case PKS_CZ_ZONE_CHANGECHANNEL m: // the same zone again, on the channel chosen (each zone has two); the one he is on: nothing to do
@@ -196,7 +198,7 @@ namespace GameServer
                     return true;
                 case PKS_CZ_CHARACTER_ATTACK m:
                     var hit = new PKS_ZC_CHARACTER_ATTACK { attacker_id = instanceId(), attack_speed = 100 };
-                    if (m.target_instance_id == Poring && poringHp > 0) hit.damage_list.Add(Hurt(10));
+                    if (m.target_instance_id == poring && poringHp > 0) hit.damage_list.Add(Hurt(10));
                     else if (zone == Field && Players.TryGetValue(m.target_instance_id, out var foe) && foe != this && foe.zone == Field && foe.hp > 0) HitPlayer(foe, hit);
                     send(hit);
                     Reward();

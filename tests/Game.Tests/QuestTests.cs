@@ -441,7 +441,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U5_a_vip2_clears_a_bonus_dungeon_at_once_once_its_boss_was_beaten()
+    public void U5_a_bonus_dungeon_is_fought_to_its_result_and_a_vip2_clears_one_at_once_once_its_boss_was_beaten()
     {
         Loaded();
         if (VIPManager.Inst.VIPLevel < 2)
@@ -461,21 +461,17 @@ public class QuestTests
         EnterDungeon("Exp", 2102); // its boss not beaten yet
         Client.Click(Pass);
         Assert.Contains("Beat this dungeon's boss once", Client.Screen());
-        Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
-        Client.Click("Panel_MessageBox(Clone)/Button_Yes");
-        Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null, 20, "the way back");
+        AttackToResult(); // so it is fought: its monster's death wins it
+        Result();
         EnterDungeon("Gold", 2101);
         Client.Click(Pass);
-        var exp = Client.WaitFor("Panel_DungeonRes(Clone)/Label_ExpVal", 10).GetComponent<UILabel>();
-        Client.Until(() => exp.text == TEXT.LABEL("EXP") + "100", 5, "the dungeon's exp reward");
-        LeaveResult();
-        Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null, 20, "the way back");
+        Result();
     }
 
     [Fact]
-    public void U6_a_team_dungeon_is_entered_by_the_captain_of_its_team()
+    public void U6_a_team_dungeon_is_entered_by_the_captain_of_its_team_and_fought_to_its_result()
     {
-        TeamDungeon(9, "Goblin Fort", 2201, () => Assert.Equal(9001, PLAYER.CurDungeonInfo.ID));
+        TeamDungeon(9, "Goblin Fort", 2201, () => Assert.Equal(9001, PLAYER.CurDungeonInfo.ID), () => Result());
         Assert.False(PLAYER.IsInDungeonMode());
         // Out of the team, the quest tracker drops its team tab and shows the quests again.
         Assert.Null(Player.ScreenText.Find("Widget_Quest/menuGroup/btnGroup/openTeam"));
@@ -483,7 +479,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U8_the_tower_shows_its_wave_score_and_countdown_and_once_its_entry_is_used_up_asks_before_entering()
+    public void U8_the_tower_shows_its_wave_score_and_countdown_its_last_wave_fought_ends_it_and_once_its_entry_is_used_up_asks_before_entering()
     {
         TeamDungeon(23, "Tower of Trials", 2301, () =>
         {
@@ -491,15 +487,22 @@ public class QuestTests
             Assert.Equal("1/5", Client.WaitFor("Panel_Tower(Clone)/Label_Wave").GetComponent<UILabel>().text);
             Assert.Equal("100/100", Client.WaitFor("Panel_Tower(Clone)/Label_Score").GetComponent<UILabel>().text);
             Assert.NotEqual(string.Empty, Client.WaitFor("Panel_Tower(Clone)/Label_Time").GetComponent<UILabel>().text);
+        }, () =>
+        {
+            // Each wave's monster killed brings the next; the last one's death shows the waves held and the score kept.
+            Assert.Contains("\"5/5\"", Client.Screen("Panel_TowerResult(Clone)/Label_Wave"));
+            Assert.Contains("\"100/100\"", Client.Screen("Panel_TowerResult(Clone)/Label_Score"));
+            Client.Click("Panel_TowerResult(Clone)/Leave");
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null, 20, "the way back");
         }, "1");
         Assert.False(UI.IsPanelVisible<Panel_Tower>());
         // The day's one entry spent: the captain is asked first, and a No keeps the team in town.
-        TeamDungeon(23, "Tower of Trials", 0, null, "0", refuse: true);
+        TeamDungeon(23, "Tower of Trials", 0, null, null, "0", refuse: true);
     }
 
     // A team dungeon of a grade from the battle menu: its dungeon's team list, a team of one created, its captain's entry
-    // (or, refused, the No to its question), and the leave button back.
-    static void TeamDungeon(int grade, string name, int zone, System.Action inside, string entriesLeft = null, bool refuse = false)
+    // (or, refused, the No to its question), and its fight to the result, from which atResult leaves.
+    static void TeamDungeon(int grade, string name, int zone, System.Action inside, System.Action atResult, string entriesLeft = null, bool refuse = false)
     {
         Loaded();
         try
@@ -528,9 +531,8 @@ public class QuestTests
             }
             Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the dungeon");
             inside();
-            Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
-            Client.Click("Panel_MessageBox(Clone)/Button_Yes");
-            Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null, 20, "the way back");
+            AttackToResult();
+            atResult();
         }
         finally
         {
@@ -597,11 +599,29 @@ public class QuestTests
             Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
             Client.Click("Panel_MessageBox(Clone)/Button_Yes");
         }
+        Result(atResults);
+    }
+
+    // The dungeon's result with its exp reward, what atResults does, the result tapped away, and back in town.
+    static void Result(System.Action atResults = null)
+    {
         var exp = Client.WaitFor("Panel_DungeonRes(Clone)/Label_ExpVal", 10).GetComponent<UILabel>();
         Client.Until(() => exp.text == TEXT.LABEL("EXP") + "100", 5, "the dungeon's exp reward");
         atResults?.Invoke();
         LeaveResult();
         Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null, 20, "the way back");
+    }
+
+    // The attack button pressed again and again (each press a hit on the nearest monster, a new wave's too) until the result shows.
+    static void AttackToResult()
+    {
+        Client.Until(() =>
+        {
+            if (UI.IsPanelVisible<Panel_DungeonRes>() || UI.IsPanelVisible<Panel_TowerResult>()) return true;
+            Client.Click("Panel_Attack(Clone)/Button_Attack");
+            Client.Frames(10);
+            return false;
+        }, 60, "the dungeon's result");
     }
 
     // The battle menu from the HUD's dungeon button, and one of its entries.
