@@ -461,7 +461,7 @@ public class QuestTests
         EnterDungeon("Exp", 2102); // its boss not beaten yet
         Client.Click(Pass);
         Assert.Contains("Beat this dungeon's boss once", Client.Screen());
-        AttackToResult(); // so it is fought: its monster's death wins it
+        AttackToResult(); // fought instead: its monster's death wins it
         Result();
         EnterDungeon("Gold", 2101);
         Client.Click(Pass);
