@@ -429,8 +429,7 @@ public class QuestTests
     public void U4_stamina_runs_out_on_sweeps_refusing_the_entry_and_is_bought_with_a_paid_cards_diamonds_at_the_entry_and_the_bonus_dungeons()
     {
         const string Entry = "Panel_DungeonEntry(Clone)/", Month = "Panel_VIP(Clone)/Content/ScrollView/Grid/Child_1/bg";
-        Loaded();
-        if (PLAYER.GetDungeonInfo(1001).StarNum < 3) RunDungeon();
+        RunDungeon(); // three stars on this connection, which the sweeps need (the stand-in keeps them a connection)
         int stamina = Stamina, diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
         // Without diamonds none is sold: the bonus dungeons' + prices the day's first 60 and asks for a top-up, the entry's button is refused.
         BonusStamina(() =>
@@ -764,8 +763,7 @@ public class QuestTests
     [Fact]
     public void U3_a_dungeon_cleared_with_three_stars_is_swept_for_its_rewards_with_an_entry()
     {
-        Loaded();
-        if (PLAYER.GetDungeonInfo(1001).StarNum < 3) RunDungeon();
+        RunDungeon(); // three stars on this connection, which the sweeps need (the stand-in keeps them a connection)
         OpenEntry(1);
         try
         {
@@ -856,8 +854,7 @@ public class QuestTests
     [Fact]
     public void U11_a_dungeon_areas_box_opens_once_with_its_stars_and_not_in_an_area_without_them()
     {
-        Loaded();
-        if (PLAYER.GetDungeonInfo(1001).StarNum < 3) RunDungeon();
+        RunDungeon(); // the Forest's stars won on this connection (the stand-in keeps them a connection; the client keeps an earlier one's)
         BattleMenu("Single");
         try
         {
