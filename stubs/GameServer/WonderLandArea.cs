@@ -34,13 +34,12 @@ namespace GameServer
             return ws;
         }
 
-        /// <summary>A dungeon won: true when it is a wonderland stage, whose stars are kept and the state sent.</summary>
-        public bool Won(int stage, int stars)
+        /// <summary>A dungeon won: a wonderland stage's stars are kept and the state sent.</summary>
+        public void Won(int stage, int stars)
         {
-            if (!Stages.Any(s => s.id == stage)) return false;
+            if (!Stages.Any(s => s.id == stage)) return;
             won[stage] = Math.Max(stars, won.TryGetValue(stage, out int had) ? had : 0);
             send(State());
-            return true;
         }
 
         /// <summary>True when the request is answered here.</summary>
