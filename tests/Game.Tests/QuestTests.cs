@@ -892,17 +892,9 @@ public class QuestTests
         Client.Click("Panel_WonderLandStage(Clone)/Stages/Grid/" + id);
         Client.Click("Panel_WonderLandStage(Clone)/Enter");
         Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the stage");
-        Client.Until(() =>
-        {
-            if (UI.IsPanelVisible<Panel_DungeonRes>()) return true;
-            Client.Click("Panel_Attack(Clone)/Button_Attack");
-            Client.Frames(10);
-            return false;
-        }, 30, "the stage won");
-        var exp = Client.WaitFor("Panel_DungeonRes(Clone)/Label_ExpVal", 10).GetComponent<UILabel>();
-        Client.Until(() => exp.text == TEXT.LABEL("EXP") + "100", 5, "the stage's exp reward");
-        LeaveResult();
-        Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null && UI.IsPanelVisible<Panel_WonderLandStage>(), 20, "back at the stages");
+        AttackToResult();
+        Result();
+        Client.Until(() => UI.IsPanelVisible<Panel_WonderLandStage>(), 20, "back at the stages");
     }
 
     // In the zone with the quest list in hand.
