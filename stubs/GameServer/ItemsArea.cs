@@ -14,7 +14,7 @@ namespace GameServer
     public class ItemsArea
     {
         // Card id: equip slot (Card ItemType) of the worn kinds.
-        static readonly Dictionary<int, int> Slots = new Dictionary<int, int> { { 1001, 0 }, { 1002, 2 } };
+        static readonly Dictionary<int, int> Slots = new Dictionary<int, int> { { 1001, 0 }, { 1002, 2 }, { 1003, 5 }, { 1004, 0 }, { 1005, 0 } };
         // Goods of shop 1 (Shop_Items) and 10 (Shop_Fashion): card, price, currency (1 diamond, 3 gold).
         static readonly Dictionary<int, Dictionary<int, int[]>> Shops = new Dictionary<int, Dictionary<int, int[]>>
         {
@@ -135,7 +135,11 @@ namespace GameServer
                     var item = Bag.Find(i => i.uid == m.card_uid);
                     r.card_uid = m.card_uid; r.character_uid = instanceId();
                     if (item == null || !Slots.ContainsKey(item.type_id)) r.result = PKS_ZC_CARD_EQUIP.RESULT.FAILED_NOTFOUND_CARD;
-                    else { r.card_type_id = item.type_id; r.equip_index = item.equip_index = Slots[item.type_id]; }
+                    else
+                    {
+                        foreach (var worn in Bag.FindAll(i => i.equip_index == Slots[item.type_id])) worn.equip_index = -1; // the piece it replaces
+                        r.card_type_id = item.type_id; r.equip_index = item.equip_index = Slots[item.type_id];
+                    }
                     send(r);
                     return true;
                 }

@@ -173,10 +173,20 @@ public class ItemsTests
     [Fact]
     public void Gear_is_put_on_from_a_bag_cell_and_taken_off_again()
     {
-        var bag = OpenBag();
-        foreach (var gear in new[] { Held(1001), Held(1002) })
+        Ready();
+        if (Held(1003) == null) // the boots held at the start may have been taken apart: a pair from the shop
         {
-            Client.Click(Cell(gear.type_id));
+            Client.Click("Widget_Function/Sprite_Shop");
+            PickGoods("Worn Boots");
+            Client.Click(Detail + "Sprite_Buy");
+            Client.Until(() => Held(1003) != null, 10, "the boots bought");
+            Client.Click(Shop + "Sprite_Close");
+            while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
+        }
+        var bag = OpenBag();
+        foreach (var gear in new[] { Held(1001), Held(1002), Held(1003) })
+        {
+            Client.Click(Row<ListItem_ItemNew>("Panel_PackageNew(Clone)/ScrollView/Grid", c => c.CardInfo == gear));
             Assert.Contains("\"" + gear.Name + "\"", Client.Screen("Panel_EquipDetail(Clone)/Label_Name"));
             Client.Click("Panel_EquipDetail(Clone)/Sprite_Equip");
             Client.Until(() => gear.IsEquipped, 10, gear.Name + " worn");
