@@ -353,7 +353,7 @@ public class ItemsTests
     }
 
     [Fact]
-    public void A_star_is_raised_on_the_star_tab()
+    public void Stars_are_raised_on_the_star_tab_up_to_five()
     {
         Ready();
         var sword = Held(1001);
@@ -361,11 +361,15 @@ public class ItemsTests
         try
         {
             OpenEquipScreen(2);
-            int star = sword.Star;
-            Assert.Contains("\"" + star + "/5\"", Client.Screen(Equip + "RaiseStar/Label_Star"));
+            for (int star = sword.Star; star < 5; star++)
+            {
+                Assert.Contains("\"" + star + "/5\"", Client.Screen(Equip + "RaiseStar/Label_Star"));
+                Client.Click(Equip + "RaiseStar/Sprite_RaiseStar");
+                Client.Until(() => Client.Screen(Equip + "RaiseStar/Label_Star").Contains("\"" + (star + 1) + "/5\""), 10, "the star shown");
+                Assert.Equal(star + 1, sword.Star);
+            }
             Client.Click(Equip + "RaiseStar/Sprite_RaiseStar");
-            Client.Until(() => Client.Screen(Equip + "RaiseStar/Label_Star").Contains("\"" + (star + 1) + "/5\""), 10, "the star shown");
-            Assert.Equal(star + 1, sword.Star);
+            Assert.Contains(TEXT.MESSAGE("RaiseStarMax"), Client.Screen());
         }
         finally
         {
