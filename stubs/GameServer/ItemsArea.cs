@@ -1,6 +1,6 @@
 // Stand-in for the game server's bag, shop, currencies and mail: the answers that keep state between
 // requests (the bag and what is worn, used, sold, bought and expanded; gold and diamonds; notice
-// mails, read and picked up), and the recharge state that the world entry carries (none recharged;
+// mails, read and picked up; reward mails, claimed), and the recharge state that the world entry carries (none recharged;
 // a paid order raises the VIP exp or gives the diamond card it paid for, whose diamonds are claimed once a day;
 // a pack offered at a level; the enchant slots of the always-worn gear). Rows mirror Resources/XML/Server (Card, Shop_Items,
 // InventoryExchangeRate, ConstConfig, Shop_TriggerGift, VipRecharge, CardReinforce).
@@ -77,6 +77,13 @@ namespace GameServer
         // Attachments by mail title: card, count, ...
         static readonly Dictionary<string, int[]> Attachments = new Dictionary<string, int[]>
             { { "Welcome", new[] { 3001, 2 } }, { "Smith's Parcel", new[] { 2201, 2, 2202, 2, 2203, 2 } } };
+        // Reward mails, each a currency (TypeId up to 1000, its coin) or cards, claimed one by one or all at once.
+        readonly List<PKS_ZC_EMAILITEM> Rewards = new List<PKS_ZC_EMAILITEM>
+        {
+            new PKS_ZC_EMAILITEM { Uid = 11, TypeId = 3, PileNum = 500, SendTime = "2026-01-05" },
+            new PKS_ZC_EMAILITEM { Uid = 12, TypeId = 3001, PileNum = 3, SendTime = "2026-01-06" },
+            new PKS_ZC_EMAILITEM { Uid = 13, TypeId = 2201, PileNum = 2, SendTime = "2026-01-07" },
+        };
         readonly List<PKS_ZC_RECHARGE_INFO> Orders = new List<PKS_ZC_RECHARGE_INFO>();
         readonly List<int> VipRewards = new List<int>();
         readonly Random roll = new Random();
@@ -93,7 +100,13 @@ namespace GameServer
         public bool Handle(object req)
         {
             // The bag goes with the first request after the world entry (whose card list is empty).
-            if (entered && !loaded) { loaded = true; Update(Bag.ToArray()); SendCoins(); SendEnchants(); }
+            if (entered && !loaded)
+            {
+                loaded = true; Update(Bag.ToArray()); SendCoins(); SendEnchants();
+                var mails = new PKS_ZC_UPDATE_EMAILITEMS { InstanceId = instanceId() };
+                mails.UpdateList.AddRange(Rewards);
+                send(mails);
+            }
             // A pack is offered once, with the first request made at its LevelMix.
             foreach (int[] g in Gifts)
                 if (level() == g[1] && !offered.Contains(g[0]))
@@ -435,6 +448,22 @@ namespace GameServer
                         for (int i = 0; i < Attachments[mail.Title].Length; i += 2) got.Add(Give(Attachments[mail.Title][i], Attachments[mail.Title][i + 1]));
                         Update(got.ToArray());
                     }
+                    send(r);
+                    return true;
+                }
+                case PKS_CZ_GET_EMAILITEMS m:
+                {
+                    var r = new PKS_ZC_UPDATE_EMAILITEMS { InstanceId = instanceId() };
+                    var got = new List<PKS_ZC_ITEM>();
+                    foreach (var mail in Rewards.FindAll(e => m.IsGetAll == 1 || e.Uid == m.ItemUid))
+                    {
+                        if (mail.TypeId <= 1000) Coins[mail.TypeId] += mail.PileNum;
+                        else got.Add(Give(mail.TypeId, mail.PileNum));
+                        Rewards.Remove(mail);
+                        r.RemoveList.Add(mail.Uid);
+                    }
+                    if (got.Count > 0) Update(got.ToArray());
+                    SendCoins();
                     send(r);
                     return true;
                 }

@@ -823,6 +823,30 @@ public class ItemsTests
     }
 
     [Fact]
+    public void A_reward_mail_is_claimed_on_its_own_and_the_other_two_by_Get_all()
+    {
+        OpenMailbox();
+        try
+        {
+            const string list = Mail + "ScrollView/grid";
+            Client.Click(Mail + "TabGroup/Tab2");
+            Client.Until(() => Client.WaitFor(list).transform.childCount == 3, 10, "the three reward mails listed");
+            int potions = PLAYER.GetItemNum(3001), shards = PLAYER.GetItemNum(2201), gold = PLAYER.Currrencise[CurrenciesType.GOLD];
+            Client.Click(Row<ListItem_Email>(list, r => r.myInfo.RewardName == Held(3001).Name) + "/Sprite_FuncBtn");
+            Client.Until(() => PLAYER.GetItemNum(3001) == potions + 3, 10, "the potions claimed");
+            Client.Until(() => Client.WaitFor(list).transform.childCount == 2, 10, "two reward mails left");
+            Client.Click(Mail + "Sprite_GetAllBtn");
+            Client.Until(() => PLAYER.GetItemNum(2201) == shards + 2 && PLAYER.Currrencise[CurrenciesType.GOLD] == gold + 500, 10, "the rest claimed");
+            Client.Until(() => Client.WaitFor(list).transform.childCount == 0, 10, "no reward mail left");
+        }
+        finally
+        {
+            if (UI.IsPanelVisible<Panel_Email>()) Client.Click(Mail + "TabGroup/Tab1");
+            CloseMailbox();
+        }
+    }
+
+    [Fact]
     public void Two_mails_are_read_and_the_welcome_gift_is_picked_up_once_only()
     {
         OpenMailbox();
