@@ -449,7 +449,10 @@ public class Panel_EquipOperation : IPanel
                 slot.gameObject.SetActive(true);
             }
             else
+            {
                 slot = UI.CreateListItem<ListItem_ItemDetail>(mEquipGrid, Vector3.zero);
+                slot.SetSellMode(false); // the prefab's toggle group: one row picked at a time
+            }
 
             Share.CardInfo card = PLAYER.GetCardByUID(PLAYER.equipSlots[i]);
 

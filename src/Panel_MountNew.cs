@@ -63,6 +63,7 @@ public class Panel_MountNew : IPanel
             var temp = UI.CreateListItem<ListItem_MountNew>(grid, Vector3.zero, null, null);
             temp.Init(item.Value);
             UIToggle toggle = temp.GetComponent<UIToggle>();
+            toggle.group = GetInstanceID(); // one row picked at a time, as the prefab's group
             List<EventDelegate> onChange = new List<EventDelegate>();
             onChange.Add(new EventDelegate(OnTogValueChanged));
             // Assigning a fresh list replaces any handler the prefab carried, so each row fires

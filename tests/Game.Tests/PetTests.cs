@@ -327,18 +327,23 @@ public class PetTests
     }
 
     [Fact]
-    public void H1_ride_and_dismount_a_mount()
+    public void H1_two_mounts_are_picked_back_and_forth_and_each_ridden_then_dismounted()
     {
         InZone();
         var panel = Mounts();
         try
         {
             var horse = Select(panel, 50027099);
-            int was = horse.IsEquip;
+            var colt = Select(panel, 50027500);
+            Assert.Same(horse, Select(panel, 50027099));
+            foreach (var (mount, other) in new[] { (horse, colt), (colt, horse) })
+            {
+                Select(panel, mount.ID);
+                Press(panel, "Sprite_GreenBtn");
+                Client.Until(() => mount.IsEquip == 1 && other.IsEquip == 0, 10, mount.Name + " ridden");
+            }
             Press(panel, "Sprite_GreenBtn");
-            Client.Until(() => horse.IsEquip != was);
-            Press(panel, "Sprite_GreenBtn");
-            Client.Until(() => horse.IsEquip == was);
+            Client.Until(() => colt.IsEquip == 0, 10, "dismounted");
         }
         finally { Close("Panel_MountNew(Clone)/Sprite_Exit"); }
     }
