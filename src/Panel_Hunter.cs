@@ -52,7 +52,7 @@ public class Panel_Hunter : IPanel
         while (mBoxGrid.childCount > 0)
             Object.DestroyImmediate(mBoxGrid.GetChild(0).gameObject);
         foreach (int card in mgr.BoxCards)
-            UI.CreateListItem<ListItem_ItemNew>(mBoxGrid, Vector3.zero).Init(card, 1, true);
+            UI.CreateListItem<ListItem_ItemNew>(mBoxGrid, Vector3.zero).Init(new Share.CardInfo(0, card));
         mBoxGrid.GetComponent<UIGrid>().Reposition();
     }
 }

@@ -587,6 +587,10 @@ public class PetTests
         {
             Assert.True(tavern.IsVisible());
             Assert.False(book.IsVisible());
+            // The box's cards show as items, with their table's icons.
+            string box = Client.Screen("Panel_Hunter(Clone)/Box/Grid");
+            Assert.NotEmpty(hunters.BoxCards);
+            foreach (int card in hunters.BoxCards) Assert.Contains("sprite item" + card, box);
             int deals = hunters.DealNum;
             if (hunters.HunterId <= 0)
             {
