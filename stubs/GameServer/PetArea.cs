@@ -21,6 +21,7 @@ namespace GameServer
 
         readonly Action<object> send;
         readonly Func<int> level;
+        readonly Func<int, int, bool> earn;   // gold and diamonds, held by ItemsArea
         readonly Func<PKS_ZC_CHARACTER_INFO> me;   // the character's info, which a ride sends again with its mount
         PKS_CZ_CHARACTER_MOVE at;                  // where the character last moved to
         readonly List<PKS_ZC_PET> pets = new List<PKS_ZC_PET>
@@ -59,7 +60,7 @@ namespace GameServer
         readonly PKS_ZC_PET_MOUNTS_STRENGTHEN strengthen = new PKS_ZC_PET_MOUNTS_STRENGTHEN();
         const int ImmuneLevels = 3;
         const int LegendMount = 50027100; // PetConfig LegendMounts
-        const int TreePet = 50027400;     // the pet tree's pet got for gold
+        const int TreePet = 50027400, TreePetGold = 500;     // the pet tree's pet got for gold (PetMounts Coin)
         const int IllusionFrom = 50027500, IllusionPet = 50027501, Mirror = 3106; // PetMounts: the next form of a held pet, for its IllusionMaterial
         readonly Dictionary<int, PKS_ZC_AbilityBook> books = new Dictionary<int, PKS_ZC_AbilityBook>();
         readonly Dictionary<int, List<PKS_ZC_AbilityBook>> tenRolls = new Dictionary<int, List<PKS_ZC_AbilityBook>>();   // a ten-roll's results until one is chosen
@@ -73,9 +74,9 @@ namespace GameServer
         DateTime fruitTime = DateTime.Now.AddHours(-1), crystalTime = DateTime.Now.AddHours(-25);   // the last fruit and crystal draws (PetConfig: a free crystal draw a day)
         bool loaded;
 
-        public PetArea(Action<object> send, Func<int> level, Func<PKS_ZC_CHARACTER_INFO> me)
+        public PetArea(Action<object> send, Func<int> level, Func<PKS_ZC_CHARACTER_INFO> me, Func<int, int, bool> earn)
         {
-            this.send = send; this.level = level; this.me = me;
+            this.send = send; this.level = level; this.me = me; this.earn = earn;
             for (int i = 1; i <= 2; i++)   // the two books of AbilitySlot are on the shelf
                 books[i] = new PKS_ZC_AbilityBook { positionid = i, A1 = Roll(), A2 = Closed(), A3 = Closed() };
         }
@@ -310,8 +311,9 @@ namespace GameServer
                 case PKS_CZ_PET_BUY m:
                 {
                     bool ok = m.pet_id == TreePet && !mounts.Exists(x => x.TypeId == TreePet);
-                    if (ok) AddMount(TreePet);
-                    send(new PKS_ZC_PetBuy { result = ok ? PKS_ZC_PetBuy.RESULT.SUCCESS : PKS_ZC_PetBuy.RESULT.NOT_ENOUGH_MATERIAL });
+                    bool paid = ok && earn(3, -TreePetGold);
+                    if (paid) AddMount(TreePet);
+                    send(new PKS_ZC_PetBuy { result = paid ? PKS_ZC_PetBuy.RESULT.SUCCESS : ok ? PKS_ZC_PetBuy.RESULT.NOT_ENOUGH_GOLD : PKS_ZC_PetBuy.RESULT.NOT_ENOUGH_MATERIAL });
                     return true;
                 }
                 case PKS_CZ_PET_HATCH m:

@@ -690,9 +690,11 @@ public class PetTests
             Client.Click("Panel_MountNew(Clone)/Sprite_Exit");
 
             Tree(4);
+            int gold = PLAYER.Currrencise[CurrenciesType.GOLD];
             Client.Click("ListItem_PetHuanHua(Clone)#1");
             Client.Click("Panel_PetTreeChildren(Clone)/Panel_PetGet/Sprite_GetPet");
             Client.Until(() => griffin.IsHave);
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] == gold - griffin.CoinNum, 10, "the gold paid");
             // Held now: its click previews it.
             Client.Click("ListItem_PetHuanHua(Clone)#1");
             Client.Click("Panel_PetPreviewNew(Clone)/Sprite_Close");
