@@ -132,6 +132,7 @@ public class PetTests
             string price = ((int)(PLAYER.CrystalCostTen * 0.9f)).ToString();
             Page(PetPanel(), 0);
             Assert.Equal(price, Ten());
+            Assert.Contains("\"90% of the price\"", Client.Screen("Panel_Pet(Clone)"));
             Close("Panel_Pet(Clone)/Sprite_Close");
             server.OpenTime = opened;
             PetPanel();
@@ -149,6 +150,7 @@ public class PetTests
         Page(list, 0);
         Client.Click("Panel_Pet(Clone)/Sprite_1Buy1");
         Client.Until(() => PLAYER.m_pet_list.Count == pets + 1 && PLAYER.fruitFreeNum == free - 1);
+        Assert.DoesNotContain("ten", Client.Screen("Panel_PetBoxRes(Clone)/Label_Msg"));   // one drawn
         // The fruit draw leaves the crystal's free draw of the day; once drawn, its button asks a price.
         Client.Click("Panel_PetBoxRes(Clone)/Sprite_OK");
         Client.Click("Panel_Pet(Clone)/Sprite_2Buy1");

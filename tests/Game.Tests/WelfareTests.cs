@@ -742,6 +742,7 @@ public class WelfareTests
             RechargeTab(4);
             Assert.Same(GiftPackManager.GetGiftByName("Continous"), GiftPackManager.curGiftPack);
             Assert.Null(Player.ScreenText.Find(Btm + "3/Sprite_Gift4Get"));
+            Assert.Matches("Label_Text51: label \"Ends in [0-9]+ d ", Client.Screen(Recharge));   // its timer, said once
             Client.Click(Recharge + "/Sprite_Close");
         }
         finally
