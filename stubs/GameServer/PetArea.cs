@@ -59,6 +59,10 @@ namespace GameServer
         static readonly Dictionary<int, int[]> CardStages = new Dictionary<int, int[]> { { 1000, new[] { 100, 1001 } }, { 1001, new[] { 100, 1002 } }, { 1002, new[] { 0, 0 } }, { 1003, new[] { 100, 0 } } };
         readonly PKS_ZC_PET_MOUNTS_STRENGTHEN strengthen = new PKS_ZC_PET_MOUNTS_STRENGTHEN();
         const int ImmuneLevels = 3;
+        // PetMountImmune: the gold, Saddles (3104) and Star Stones (3102) that each immune level takes.
+        static readonly int[][] ImmuneCost = { new[] { 1000, 1, 1 }, new[] { 2000, 2, 2 }, new[] { 4000, 3, 3 } };
+        // PetMounts Condition 3|N: the gold that a mount's activation takes.
+        static readonly Dictionary<int, int> ActivateGold = new Dictionary<int, int> { { 50027100, 100 }, { 50027400, 500 } };
         const int LegendMount = 50027100; // PetConfig LegendMounts
         const int TreePet = 50027400, TreePetGold = 500;     // the pet tree's pet got for gold (PetMounts Coin)
         const int IllusionFrom = 50027500, IllusionPet = 50027501, Mirror = 3106; // PetMounts: the next form of a held pet, for its IllusionMaterial
@@ -299,6 +303,11 @@ namespace GameServer
                 }
                 case PKS_CZ_ACTIVATE_MOUNTS m:
                 {
+                    if (ActivateGold.TryGetValue(m.TypeId, out int gold) && !earn(3, -gold))
+                    {
+                        send(new PKS_ZC_ACTIVATE_MOUNTS { Result = PKS_ZC_ACTIVATE_MOUNTS.RESULT.GOLD_ERROR, TypeId = m.TypeId });
+                        return true;
+                    }
                     var mount = new PKS_ZC_MOUNT_PET { TypeId = m.TypeId, Level = 1, EquipIndex = -1, Uid = nextUid++ };
                     mount.InstanceId = (int)mount.Uid;
                     mounts.Add(mount);
@@ -373,8 +382,9 @@ namespace GameServer
                     return true;
                 case PKS_CZ_MOUNTS_STRENGTHEN_STAR _:
                 {
-                    bool ok = strengthen.StarLevel < ImmuneLevels;
-                    if (ok) strengthen.StarLevel++;
+                    int[] cost = strengthen.StarLevel < ImmuneLevels ? ImmuneCost[strengthen.StarLevel] : null;
+                    bool ok = cost != null && materials.Exists(i => i.type_id == 3104 && i.pileNum >= cost[1]) && materials.Exists(i => i.type_id == 3102 && i.pileNum >= cost[2]) && earn(3, -cost[0]);
+                    if (ok) { Spend(i => i.type_id == 3104, cost[1]); Spend(i => i.type_id == 3102, cost[2]); strengthen.StarLevel++; }
                     send(new PKS_ZC_MOUNTS_STRENGTHEN_STAR { Result = ok ? PKS_ZC_MOUNTS_STRENGTHEN_STAR.RESULT.SUCCEED : PKS_ZC_MOUNTS_STRENGTHEN_STAR.RESULT.FAIL, Info = strengthen });
                     return true;
                 }
