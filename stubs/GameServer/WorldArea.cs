@@ -22,6 +22,7 @@ namespace GameServer
         readonly Func<bool> cleared; // a dungeon's last monster killed: true where another wave comes
         readonly int[] slots = (int[])FirstSkills.Clone();
         readonly Dictionary<int, int> levels = new Dictionary<int, int>();
+        public Func<int, int, bool> Earn = (coin, n) => true;   // gold and diamonds, held by ItemsArea
         readonly HashSet<int> titles = new HashSet<int> { 1 };
         int worn = -1, zone, channel, power = 1000, poringHp, hp = World.MaxHp, poring = Poring; // poring: its instance id, one more for each wave of the tower
         // The players in the world by instance id, for the field's player kills (all sessions answer under one lock).
@@ -156,7 +157,7 @@ namespace GameServer
                     return true;
                 case PKS_CZ_SKILLUP m:
                     int lv = (levels.TryGetValue(m.skillid, out int had) ? had : 1) + 1;
-                    bool ok = lv <= 10;
+                    bool ok = lv <= 10 && Earn(3, -100 * lv);   // SkillCost: 100 gold a level reached
                     if (ok) levels[m.skillid] = lv;
                     send(new PKS_ZC_SKILLUP { skillid = m.skillid, skilllevel = ok ? lv : lv - 1, Result = ok ? PKS_ZC_SKILLUP.RESULT.SUCCESS : PKS_ZC_SKILLUP.RESULT.FAILED });
                     if (ok) send(new PKS_ZC_POWER { Power = power += 10 });

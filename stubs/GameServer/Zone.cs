@@ -40,7 +40,7 @@ namespace GameServer
             if (owner != null) { owner.Handle(id, req); return; }
             if (character != null && (stamina ??= new StaminaArea(Send, (coin, n) => items?.Earn(coin, n) ?? false)).Handle(req)) return;
             if (character != null && Quests.Handle(req)) return;
-            if (character != null && (world ??= new WorldArea(Send, () => instanceId, EnterZone, j => character.jobID = j, () => character, () => Quests.Cleared())).Handle(req)) return;
+            if (character != null && (world ??= new WorldArea(Send, () => instanceId, EnterZone, j => character.jobID = j, () => character, () => Quests.Cleared()) { Earn = (coin, n) => items?.Earn(coin, n) ?? false }).Handle(req)) return;
             if (character != null && (welfare ??= new WelfareArea(Send, () => character, World, (coin, n) => items?.Earn(coin, n) ?? false)).Handle(req)) return;
             if (character != null && (pets ??= new PetArea(Send, () => Math.Max(1, character.level), () => EnterZone(World.StartZone).myself.info, (coin, n) => items?.Earn(coin, n) ?? false)).Handle(req)) return;
             if ((items ??= new ItemsArea(Send, () => instanceId, () => character?.level ?? 0)).Handle(req)) return;
