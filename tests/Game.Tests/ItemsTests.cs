@@ -357,10 +357,17 @@ public class ItemsTests
     {
         Ready();
         var sword = Held(1001);
-        bool worn = Wear(sword);
+        var armor = Held(1002);
+        bool worn = Wear(sword), armorWorn = Wear(armor);
         try
         {
             OpenEquipScreen(2);
+            // A row picked after another is picked at once.
+            foreach (var gear in new[] { armor, sword })
+            {
+                Client.Click(Row<ListItem_ItemDetail>(Equip + "ScrollView/Grid", r => r.Card == gear));
+                Client.Until(() => Client.Screen(Equip + "RaiseStar/Label_Name").Contains("\"" + gear.Name), 10, gear.Name + " picked");
+            }
             for (int star = sword.Star; star < 5; star++)
             {
                 Assert.Contains("\"" + star + "/5\"", Client.Screen(Equip + "RaiseStar/Label_Star"));
@@ -375,6 +382,7 @@ public class ItemsTests
         {
             Client.Click(Equip + "Sprite_Close");
             if (worn) TakeOff(sword);
+            if (armorWorn) TakeOff(armor);
         }
     }
 
