@@ -475,7 +475,7 @@ public static partial class NET
                 uids.Add(r.pc_uid);
                 names.Add(r.name);
                 levels.Add(r.level);
-                ranks.Add(ranks.Count + 1);
+                ranks.Add(ranks.Count);
                 roots.Add(r.Root);
                 jobs.Add(r.Job);
             }

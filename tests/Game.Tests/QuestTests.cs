@@ -268,6 +268,7 @@ public class QuestTests
         var grid = Client.WaitFor("RankList/ScrollView/Grid/ListItem_RankRec(Clone)").transform.parent;
         Assert.Equal(5, grid.childCount);
         Assert.Contains("Fighter1", Client.Screen("RankList/ScrollView/Grid"));
+        for (int i = 1; i <= 3; i++) Assert.Contains("Label_Rank: label \"" + i + "\"", Client.Screen("RankList/ScrollView/Grid/ListItem_RankRec(Clone)#" + i));
         Client.Click("Panel_Arena(Clone)/Sprite_RuleDetail"); // the rules, with the reward of the player's rank (51 to 100)
         Assert.Contains("\"1000\"", Client.Screen("Panel_Arena(Clone)/RulePanel/RuleList/ScrollView/CurRewardGrid"));
         Client.Click("Panel_Arena(Clone)/Sprite_RuleMask");
