@@ -573,9 +573,11 @@ public class WelfareTests
             ClickOn(dungeon.Find("Grid").GetChild(0).Find("Sprite_BG").gameObject);
             Client.Until(() => Client.Screen(Ranks + "/Content/FamilyDungeon/FastPass/Grid").Contains("Ravens"), 10, "the first clears");
             Assert.Contains("Leader Aldo", Client.Screen(Ranks + "/Content/FamilyDungeon/FastPass/Grid"));
+            Assert.Equal(6, Client.WaitFor(Ranks + "/Content/FamilyDungeon/FastPass/Grid").transform.childCount); // its rows, the blank ones too
             ClickOn(dungeon.Find("Grid").GetChild(1).Find("Sprite_BG").gameObject);
             Client.Until(() => Client.Screen(Ranks + "/Content/FamilyDungeon/SingleDamage/Grid").Contains("Ceda"), 10, "the best hits");
             Assert.Null(Player.ScreenText.Find(Ranks + "/Content/FamilyDungeon/FastPass/Grid"));
+            Assert.Equal(10, Client.WaitFor(Ranks + "/Content/FamilyDungeon/SingleDamage/Grid").transform.childCount);
             Assert.Equal(10000, FamilyDungeonManager.Inst.MSingleHis.Rank);   // not among them
             ClickOn(dungeon.Find("Grid").GetChild(2).Find("Sprite_BG").gameObject);
             Client.Until(() => Client.Screen(Ranks + "/Content/FamilyDungeon/FamilyDamage/Grid").Contains("Aldo"), 10, "the total damage");
