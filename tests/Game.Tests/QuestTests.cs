@@ -676,6 +676,8 @@ public class QuestTests
     {
         BattleMenu("Benefit");
         Client.Click("Panel_BenefitDungeon(Clone)/" + mode);
+        var grid = Client.WaitFor("Panel_BenefitDungeonItem(Clone)/ScrollView/Grid").transform; // its carousel centred within its edges
+        Client.Until(() => grid.GetComponent<UICenterOnChild>().centeredObject == grid.GetChild(1).gameObject, 5, "the second dungeon centred");
         Client.Click("Panel_BenefitDungeonItem(Clone)/ScrollView/Grid/ListItem_BenefitDungeonItem(Clone)");
         Client.Click("Panel_DungeonEntry(Clone)/Sprite_Enter");
         Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the dungeon");
