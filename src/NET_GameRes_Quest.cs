@@ -165,7 +165,7 @@ public static partial class NET
                 return true;
             }
             DungeonInfo info = PLAYER.GetDungeonInfo(msg.DungeonId);
-            if (info != null)
+            if (info != null && msg.StarCount > 0) // one ended without a star (left unwon) is not passed
             {
                 info.StarNum = System.Math.Max(info.StarNum, msg.StarCount);
                 PLAYER.PassDungeon(info);

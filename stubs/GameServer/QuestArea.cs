@@ -1,5 +1,5 @@
 // Stand-in for the game server's quests, dungeons and arena: the answers that keep state between requests
-// (the quests held and their progress, the dungeon entered and its stars, the wonderland entries, the arena rank, challenges and fights). Rows mirror Resources/XML/Server.
+// (the quests held and their progress, the dungeon entered, its stars and the day's entries, the wonderland entries, the arena rank, challenges and fights). Rows mirror Resources/XML/Server.
 using System;
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.CZ;
@@ -28,6 +28,10 @@ namespace GameServer
         static readonly int[] Jackpot = { 3, 4, 1 };
         // single dungeon -> its area (Stage Map), whose box its stars open
         static readonly Dictionary<int, int> Areas = new Dictionary<int, int> { { 1001, 1 }, { 1002, 1 }, { 1003, 2 } };
+        // single dungeon -> its entries a day (Stage MaxNumber), which its wins and sweeps spend
+        static readonly Dictionary<int, int> Entries = new Dictionary<int, int> { { 1001, 5 }, { 1002, 5 }, { 1003, 5 }, { 2001, 3 }, { 2002, 3 } };
+        readonly Dictionary<int, int> used = new Dictionary<int, int>(); // dungeon -> the day's entries spent
+        bool cleared; // the dungeon's monster killed (or the dungeon quick-cleared): only then does its end win it
         readonly HashSet<int> boxes = new HashSet<int>(); // the areas whose box was opened
         const int FieldGate = 7101, WorldBoss = 7001, TowerWaves = 5; // the tower's waves (Zone MaxCount)
         readonly Action<object> send, sendAsIs;
@@ -64,7 +68,7 @@ namespace GameServer
                 send(new PKS_ZC_DUNGEON_COUNT_DOWN { Count = ++wave, Time = wave < TowerWaves ? 10000 : 0, Score = 100 });
                 return true;
             }
-            if (dungeon != 0) Handle(new PKS_CZ_DUNGEON_END { DungeonId = dungeon, stars = 7 });
+            if (dungeon != 0) { cleared = true; Handle(new PKS_CZ_DUNGEON_END { DungeonId = dungeon, stars = 7 }); }
             return false;
         }
 
@@ -189,7 +193,7 @@ namespace GameServer
                     if (!Scenes.ContainsKey(m.DungeonId)) enter.Result = PKS_ZC_ENTER_DUNGEON.RESULT.FAIL_NO_DUNGEON;
                     send(enter);
                     if (enter.Result != PKS_ZC_ENTER_DUNGEON.RESULT.SUCCESS) return true;
-                    dungeon = m.DungeonId;
+                    dungeon = m.DungeonId; cleared = false;
                     if (dungeon == 23001 && tower > 0) tower--; // with none left the tower is still entered, for no reward
                     if (BonusCoins.TryGetValue(dungeon, out int coin) && bonusLeft[coin] > 0) bonusLeft[coin]--;
                     if (wl) { wlEnter--; send(wonder.State()); } // a wonderland entry of the day spent
@@ -210,10 +214,14 @@ namespace GameServer
                     beaten.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 12, Number = 50 });
                     send(beaten);
                     return true;
+                case PKS_CZ_DUNGEON_END m when !cleared: // ended before its monster died (a normal dungeon's leave): no stars, no rewards
+                    send(new PKS_ZC_DUNGEON_REWARD { DungeonId = m.DungeonId });
+                    return true;
                 case PKS_CZ_DUNGEON_END m:
                     int got = 0;
                     for (int b = m.stars < 0 ? 7 : m.stars; b != 0; b >>= 1) got += b & 1;
                     stars[m.DungeonId] = Math.Max(got, stars.TryGetValue(m.DungeonId, out int had) ? had : 0);
+                    used[m.DungeonId] = Used(m.DungeonId) + 1;
                     var res = new PKS_ZC_DUNGEON_REWARD { DungeonId = m.DungeonId, StarCount = got };
                     res.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 1, Number = 100 });
                     res.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 3, Number = 50 });
@@ -243,22 +251,26 @@ namespace GameServer
                     send(new PKS_ZC_PVE_EXP_BOSS { bossId = 3 }); // the stage boss of ZoneMonster
                     return true;
                 case PKS_CZ_QUICK_FINISH_DUNGEON _:
+                    cleared = true;
                     return Handle(new PKS_CZ_DUNGEON_END { DungeonId = dungeon, stars = 7 });
                 case PKS_CZ_LEAVE_DUNGEON _:
                     dungeon = 0;
                     send(enterZone(startZone()));
                     return true;
+                case PKS_CZ_RESET_DUNGEON_NUMBER m: // the day's entries back: the generic reply tells none spent
+                    used.Remove(m.DungeonId);
+                    return false;
                 case PKS_CZ_DUNGEON_RAIDS m:
+                    if (Refused(m)) return true;
                     var raids = new PKS_ZC_DUNGEON_RAIDS { DungeonId = m.DungeonId };
-                    if (!stars.TryGetValue(m.DungeonId, out int s) || s < 3) raids.Result = PKS_ZC_DUNGEON_RAIDS.RESULT.FAIL_NO_STAR;
-                    else
-                        for (int i = 0; i < Math.Max(1, m.Count); i++)
-                        {
-                            var r = new PKS_ZC_DUNGEON_RAIDS.Raid();
-                            r.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 1, Number = 100 });
-                            r.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 3, Number = 50 });
-                            raids.Raids.Add(r);
-                        }
+                    used[m.DungeonId] = Used(m.DungeonId) + Math.Max(1, m.Count);
+                    for (int i = 0; i < Math.Max(1, m.Count); i++)
+                    {
+                        var r = new PKS_ZC_DUNGEON_RAIDS.Raid();
+                        r.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 1, Number = 100 });
+                        r.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 3, Number = 50 });
+                        raids.Raids.Add(r);
+                    }
                     send(raids);
                     return true;
                 case PKS_CZ_JJC_ENTER _:
@@ -312,10 +324,21 @@ namespace GameServer
             return false;
         }
 
+        int Used(int id) => used.TryGetValue(id, out int n) ? n : 0;
+
+        /// <summary>A sweep of a dungeon not won with three stars, or of more runs than its entries left, is refused (before its stamina is spent).</summary>
+        public bool Refused(PKS_CZ_DUNGEON_RAIDS m)
+        {
+            var no = !stars.TryGetValue(m.DungeonId, out int s) || s < 3 ? PKS_ZC_DUNGEON_RAIDS.RESULT.FAIL_NO_STAR
+                : Entries.TryGetValue(m.DungeonId, out int max) && Used(m.DungeonId) + Math.Max(1, m.Count) > max ? PKS_ZC_DUNGEON_RAIDS.RESULT.FAIL_NO_NUMBER : PKS_ZC_DUNGEON_RAIDS.RESULT.SUCCESS;
+            if (no != PKS_ZC_DUNGEON_RAIDS.RESULT.SUCCESS) send(new PKS_ZC_DUNGEON_RAIDS { DungeonId = m.DungeonId, Result = no });
+            return no != PKS_ZC_DUNGEON_RAIDS.RESULT.SUCCESS;
+        }
+
         PKS_ZC_DUNGEONSTATES States()
         {
             var st = new PKS_ZC_DUNGEONSTATES();
-            foreach (var kv in stars) st.DungeonStates.Add(new PKS_ZC_DUNGEON_STATE { DungeonUid = kv.Key, StarCount = kv.Value, StarState = "0111", CurrentNumber = 1 });
+            foreach (var kv in stars) st.DungeonStates.Add(new PKS_ZC_DUNGEON_STATE { DungeonUid = kv.Key, StarCount = kv.Value, StarState = "0111", CurrentNumber = Used(kv.Key) });
             return st;
         }
 

@@ -38,6 +38,7 @@ namespace GameServer
         protected override void Handle(uint id, object req)
         {
             if (owner != null) { owner.Handle(id, req); return; }
+            if (character != null && req is PKS_CZ_DUNGEON_RAIDS raid && Quests.Refused(raid)) return; // a sweep refused costs no stamina
             if (character != null && (stamina ??= new StaminaArea(Send, (coin, n) => items?.Earn(coin, n) ?? false)).Handle(req)) return;
             if (character != null && Quests.Handle(req)) return;
             if (character != null && (world ??= new WorldArea(Send, () => instanceId, EnterZone, j => character.jobID = j, () => character, () => Quests.Cleared())).Handle(req)) return;

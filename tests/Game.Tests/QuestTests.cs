@@ -407,23 +407,13 @@ public class QuestTests
     }
 
     [Fact]
-    public void U1_U2_a_dungeon_is_entered_from_its_entry_panel_then_ended_with_its_results()
+    public void U1_U2_a_dungeon_left_before_its_monster_dies_ends_without_stars_or_rewards_and_one_fought_down_ends_with_its_stars()
     {
+        RunDungeon(leave: true);
         RunDungeon();
         Assert.False(PLAYER.IsInDungeonMode());
         Assert.Equal(3, PLAYER.GetDungeonInfo(1001).StarNum); // in time and above half hp
-    }
-
-    [Fact]
-    public void U4_a_dungeons_entries_are_bought_back()
-    {
-        RunDungeon();
-        OpenEntry(1);
-        Assert.NotEqual("5/5", Client.WaitFor("Panel_DungeonEntry(Clone)/Label_Count").GetComponent<UILabel>().text);
-        Client.Click("Panel_DungeonEntry(Clone)/Sprite_Reset");
-        Client.Until(() => Client.WaitFor("Panel_DungeonEntry(Clone)/Label_Count").GetComponent<UILabel>().text == "5/5", 5, "the entries back");
-        Client.Click("Panel_DungeonEntry(Clone)/Sprite_Close");
-        Client.Click("Panel_DungeonStage(Clone)/Sprite_Close");
+        RunDungeon(1002, "Bandit Camp", 2002, leave: true); // the next dungeon, opened by the win
     }
 
     [Fact]
@@ -446,16 +436,14 @@ public class QuestTests
             Client.Click(Entry + "Sprite_Stamina");
             Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("BuyStamina_FAIL_NO_DIAMOND")), 5, "the refusal");
             Assert.Equal(stamina, Stamina);
-            while (Stamina >= 6) // each run of a sweep spends 6, ten runs at a time while they last
+            while (Stamina >= 6) // each run of a sweep spends 6 and an entry, the day's entries bought back as the sweeps use them
             {
-                int had = Stamina;
-                Client.Click(Entry + (had >= 60 ? "Sprite_Raid10" : "Sprite_Raid1"));
-                Client.Until(() => Stamina < had, 5, "the sweep's stamina");
+                Sweep();
+                Client.Click(Entry + "Sprite_Reset");
+                Client.Until(() => Client.WaitFor(Entry + "Label_Count").GetComponent<UILabel>().text == "5/5", 5, "the entries back");
             }
             Client.Click(Entry + "Sprite_Raid1");
             Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("DungeonRaids_FAIL_NO_STAMINA")), 5, "the sweep refused");
-            Client.Click(Entry + "Sprite_Reset"); // the day's entries back, as the sweeps used them
-            Client.Until(() => Client.WaitFor(Entry + "Label_Count").GetComponent<UILabel>().text == "5/5", 5, "the entries back");
             Client.Click(Entry + "Sprite_Enter");
             Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("EnterDungeon_FAIL_NO_STAMINA")), 5, "the entry refused");
             Assert.Equal(2, Singleton<MapManager>.inst.zoneID);
@@ -488,7 +476,19 @@ public class QuestTests
         BonusStamina(() => Client.Click("Panel_MessageBoxInfo(Clone)/Button_Yes"));
         Assert.Equal(diamonds, PLAYER.Currrencise[CurrenciesType.Diamond]);
         Assert.Equal(stamina + 120, Stamina);
-        RunDungeon(); // entered again for its stamina
+        RunDungeon(leave: true); // entered again for its stamina
+    }
+
+    // Sweeps at the open entry panel one at a time, each spending an entry and 6 stamina, while both last.
+    static void Sweep()
+    {
+        var count = Client.WaitFor("Panel_DungeonEntry(Clone)/Label_Count").GetComponent<UILabel>();
+        while (!count.text.StartsWith("0/") && Stamina >= 6)
+        {
+            string had = count.text;
+            Client.Click("Panel_DungeonEntry(Clone)/Sprite_Raid1");
+            Client.Until(() => count.text != had, 5, "the sweep");
+        }
     }
 
     // The bonus dungeons' stamina + (on the gold mode's list, which shows the stamina held), what asked does, and back.
@@ -649,7 +649,7 @@ public class QuestTests
             Client.Click("Widget_LeaveDungeon/Sprite_OnHook");
             Client.Until(() => Client.Screen().Contains("Baphomet has appeared!"), 5, "the boss's call");
             Assert.False(Client.WaitFor("Widget_LeaveDungeon").transform.Find("Sprite_OnHook").gameObject.activeSelf);
-        });
+        }, leave: true);
     }
 
     [Fact]
@@ -683,22 +683,33 @@ public class QuestTests
         Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the dungeon");
     }
 
-    // A dungeon from its entry panel: in, what inside does, leave through the leave button (which ends it) unless inside won it, its results, and back.
-    internal static void RunDungeon(int id = 1001, string name = "Wolf Den", int zone = 2001, System.Action inside = null, System.Action atResults = null, bool won = false)
+    // A dungeon from its entry panel: in, what inside does, fought to its result unless inside won it, its results, and back.
+    // Or left through the leave button before its monster dies: that ends it unwon, its result without stars or rewards.
+    internal static void RunDungeon(int id = 1001, string name = "Wolf Den", int zone = 2001, System.Action inside = null, System.Action atResults = null, bool won = false, bool leave = false)
     {
         Loaded();
         OpenEntry(id - 1000);
         Assert.Contains(name, Client.Screen("Panel_DungeonEntry(Clone)/Label_Name"));
+        int stars = PLAYER.GetDungeonInfo(id).StarNum;
         Client.Click("Panel_DungeonEntry(Clone)/Sprite_Enter");
         Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the dungeon");
         Assert.True(PLAYER.IsInDungeonMode());
         inside?.Invoke();
-        if (!won)
+        if (!leave)
         {
-            Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
-            Client.Click("Panel_MessageBox(Clone)/Button_Yes");
+            if (!won) AttackToResult();
+            Result(atResults);
+            return;
         }
-        Result(atResults);
+        Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
+        Client.Click("Panel_MessageBox(Clone)/Button_Yes");
+        Client.Until(() => UI.IsPanelVisible<Panel_DungeonRes>() && UI.GetPanel<Panel_DungeonRes>().isFinish, 10, "the result played");
+        Assert.Contains("\"" + TEXT.LABEL("EXP") + "0\"", Client.Screen("Panel_DungeonRes(Clone)/Label_ExpVal"));
+        Assert.Contains("\"" + TEXT.LABEL("Gold") + "0\"", Client.Screen("Panel_DungeonRes(Clone)/Label_GoldVal"));
+        Assert.Equal(0, Client.WaitFor("Panel_DungeonRes(Clone)/Sprite_Star1Enable").GetComponent<UISprite>().alpha);
+        LeaveResult();
+        Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null, 20, "the way back");
+        Assert.Equal(stars, PLAYER.GetDungeonInfo(id).StarNum);
     }
 
     // The dungeon's result with its exp reward, what atResults does, the result tapped away, and back in town.
@@ -730,11 +741,14 @@ public class QuestTests
         Client.Click("Panel_Battle(Clone)/" + entry);
     }
 
-    // A single dungeon's entry panel, from its row on the battle menu's first page of single dungeons.
+    // A single dungeon's entry panel, from its row on the battle menu's first page of single dungeons, its day's entries bought back where none is left.
     internal static void OpenEntry(int row)
     {
         BattleMenu("Single");
         Client.Click("Panel_DungeonStage(Clone)/Dungeons/ScrollView/Table/ListItem_Dungeon(Clone)#" + row);
+        var count = Client.WaitFor("Panel_DungeonEntry(Clone)/Label_Count").GetComponent<UILabel>();
+        if (count.text.StartsWith("0/")) Client.Click("Panel_DungeonEntry(Clone)/Sprite_Reset");
+        Client.Until(() => !count.text.StartsWith("0/"), 5, "an entry left");
     }
 
     // The dungeon's result, once played, is tapped away, which leaves the dungeon.
@@ -764,7 +778,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U3_a_dungeon_cleared_with_three_stars_is_swept_for_its_rewards_with_an_entry()
+    public void U3_U4_a_dungeon_cleared_with_three_stars_is_swept_for_its_rewards_with_an_entry_until_none_is_left_and_they_are_bought_back()
     {
         RunDungeon(); // three stars on this connection, which the sweeps need (the stand-in keeps them a connection)
         OpenEntry(1);
@@ -776,6 +790,16 @@ public class QuestTests
             Client.Until(() => Client.WaitFor("Panel_DungeonEntry(Clone)/Raids/Grid").transform.childCount == 1, 5, "the sweep's rewards");
             Assert.Contains(":100\"", Client.Screen("Panel_DungeonEntry(Clone)/Raids/Grid"));
             Assert.Equal(left - 1 + "/5", count.text);
+            // Ten sweeps with fewer entries left are refused; one at a time they go on until none is left.
+            Client.Click("Panel_DungeonEntry(Clone)/Sprite_Raid10");
+            Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("DungeonRaids_FAIL_NO_NUMBER")), 5, "the refusal");
+            Assert.Equal(left - 1 + "/5", count.text);
+            Sweep();
+            Client.Click("Panel_DungeonEntry(Clone)/Sprite_Raid1");
+            Client.Frames(10);
+            Assert.Equal("0/5", count.text);
+            Client.Click("Panel_DungeonEntry(Clone)/Sprite_Reset");
+            Client.Until(() => count.text == "5/5", 5, "the entries back");
         }
         finally
         {
