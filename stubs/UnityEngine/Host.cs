@@ -52,7 +52,7 @@ namespace UnityEngine.Internal
             if (!g.activeInHierarchy) return;
             foreach (var o in broadcast ? Subtree(g).Where(x => x.activeInHierarchy) : new[] { g })
                 foreach (var c in o.comps.ToArray())
-                    if (c is MonoBehaviour mb && !mb.destroyed && Call(mb, name, value, true)) found = true;
+                    if (c is MonoBehaviour mb && !mb.destroyed && Call(mb, name, value, value != null)) found = true;
             if (!found && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + name + " has no receiver!");
         }

@@ -70,7 +70,8 @@ namespace UnityEngine.Internal
                     {
                         var mi = c.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.Instance, null, Type.EmptyTypes, null);
                         if (mi == null || CalledInCode(c.GetType(), mi)) continue;
-                        mi.Invoke(c, null);
+                        try { mi.Invoke(c, null); }
+                        catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException ?? ex); }
                         return true;
                     }
             return false;
