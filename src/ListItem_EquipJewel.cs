@@ -19,7 +19,6 @@ public class ListItem_EquipJewel : MonoBehaviour
     {
         icon = transform.Find("Sprite_Icon").GetComponent<UISprite>();
         tip = transform.Find("Label_Tip").GetComponent<UILabel>();
-        UIEventListener.Get(gameObject).onClick = OnClick;
     }
 
     public void Init(CardInfo equip, CardInfo jewel, int slot, bool isVip, int index)
@@ -32,6 +31,7 @@ public class ListItem_EquipJewel : MonoBehaviour
         tip.text = jewel != null ? jewel.JewelPropAddition : string.Empty;
         if (jewel != null)
             UI.UpdateItemIconSprite(icon, jewel.AtlasName, jewel.IconName);
+        UIEventListener.Get(gameObject).onClick = OnClick;
     }
 
     public void SetTipText(string text)

@@ -6,11 +6,6 @@ public class ListItem_FamilyDungeonItem : MonoBehaviour
     public int Index;
     public DungeonInfo Info;
 
-    void Awake()
-    {
-        UIEventListener.Get(gameObject).onClick = OnClick;
-    }
-
     void OnClick(GameObject obj)
     {
         if (Info == null)
@@ -33,6 +28,7 @@ public class ListItem_FamilyDungeonItem : MonoBehaviour
             transform.Find("Blood").GetComponent<UILabel>().text = fInfo.RestBlood + "/" + fInfo.MaxBlood;
         transform.Find("Lock").gameObject.SetActive(info.DungeonStat == DungeonInfo.Stat.Lock);
         UpdateRedEvent();
+        UIEventListener.Get(gameObject).onClick = OnClick;
     }
 
     public void UpdateRedEvent()

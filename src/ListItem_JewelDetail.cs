@@ -7,11 +7,6 @@ public class ListItem_JewelDetail : MonoBehaviour
     private CardInfo equip;
     private CardInfo jewel;
 
-    void Awake()
-    {
-        UIEventListener.Get(gameObject).onClick = OnClick;
-    }
-
     public void Init(CardInfo equip, CardInfo jewel)
     {
         this.equip = equip;
@@ -19,6 +14,7 @@ public class ListItem_JewelDetail : MonoBehaviour
         UI.UpdateItemIconSprite(transform.Find("Sprite_Icon").GetComponent<UISprite>(), jewel.AtlasName, jewel.IconName);
         transform.Find("Label_Prop").GetComponent<UILabel>().text = jewel.JewelPropAddition;
         transform.Find("Label_Count").GetComponent<UILabel>().text = "x" + jewel.pileNum;
+        UIEventListener.Get(gameObject).onClick = OnClick;
     }
 
     private void OnClick(GameObject go)

@@ -12,7 +12,6 @@ public class ListItem_TeamDungeonItem : MonoBehaviour
     void Awake()
     {
         mLabels = UI.GetUIElement<UILabel>(transform);
-        UIEventListener.Get(gameObject).onClick = OnClick;
     }
 
     public void OnInvalidate(DungeonInfo info, int index)
@@ -21,6 +20,7 @@ public class ListItem_TeamDungeonItem : MonoBehaviour
         Index = index;
         mLabels["Name"].text = info.Name;
         mLabels["Level"].text = info.LevelReq.ToString();
+        UIEventListener.Get(gameObject).onClick = OnClick;
     }
 
     void OnClick(GameObject go)
