@@ -105,7 +105,7 @@ namespace GameServer
             else if (string.IsNullOrEmpty(m.charName) || World.NameTaken(m.charName)) r.result = PKS_BC_CREATE_CHARACTER.Result.FAILED_EXIST_ID;
             else
             {
-                r.character = new PKS_BC_CHARACTER_INFO { uid = World.NextUid++, charName = m.charName, jobID = m.jobID ?? "", level = 1, exp = 0 };
+                r.character = new PKS_BC_CHARACTER_INFO { uid = World.NextUid++, charName = m.charName, jobID = m.jobID ?? "", level = World.StartLevel, exp = 100 * (World.StartLevel - 1) * (World.StartLevel - 1) };
                 account.Characters.Add(r.character);
                 World.Looks[r.character.uid] = m;
             }

@@ -25,6 +25,8 @@ namespace GameServer
         public readonly Dictionary<int, int> Guides = new Dictionary<int, int>();   // each character's last saved guide step
         // How many characters the zone takes (GAME_ZONE_CAPACITY; no limit by default); those past it wait in the queue.
         public int ZoneCapacity = int.TryParse(System.Environment.GetEnvironmentVariable("GAME_ZONE_CAPACITY"), out int n) ? n : int.MaxValue;
+        // The level that a new character starts at, with that level's first exp (GAME_START_LEVEL; 1 by default).
+        public int StartLevel = int.TryParse(System.Environment.GetEnvironmentVariable("GAME_START_LEVEL"), out int l) ? l : 1;
         public readonly List<Barrack> Queue = new List<Barrack>();
         public int NextUid = 1000, NextToken = 5000;
         public string Host = "127.0.0.1";
