@@ -364,6 +364,9 @@ public class PetTests
             // One level more, as a level-up would give on both sides: two biscuits (50 exp each) make a level.
             PLAYER.CurrentActorInfo.level = me.level = petLevel + 1;
             Press(biscuit, biscuit.name);
+            Client.Until(() => PLAYER.GetCardByID(3101).CurrentCount < held);
+            Client.Frames(5);
+            Assert.Equal(held - 1, PLAYER.GetCardByID(3101).CurrentCount);   // one click, one biscuit
             Press(biscuit, biscuit.name);
             Client.Until(() => pet.Level == petLevel + 1);
             Client.Frames(2);
@@ -497,6 +500,7 @@ public class PetTests
             Assert.True(UICamera.Click(row.gameObject));
             Client.Frames(5);
             Assert.False(UI.GetPanel<Panel_PetDetail>().IsVisible());
+            Assert.Null(Player.ScreenText.Find("Panel_MessageBox(Clone)#2"));   // one click, one box
             Client.Click("Panel_MessageBox(Clone)/Button_Yes");
             Client.Until(() => dead.IsAlive);
         }

@@ -459,4 +459,26 @@ public class StartTests
         InZone();
         return Characters().Single(c => c.charName == name);
     }
+
+    // A new character made at the barrack while the game server's start level (GAME_START_LEVEL) is level.
+    internal static void NewCharacterAt(int level, string name)
+    {
+        Client.InZone();
+        Client.Server.StartLevel = level;
+        try { CreateCharacter(name); }
+        finally { Client.Server.StartLevel = 1; }
+        Assert.Equal(level, PLAYER.CurrentActorInfo.level);
+    }
+
+    // The character played is deleted at the barrack and Tester enters again.
+    internal static void DeleteAndBackToTester(string name)
+    {
+        BackToBarrack();
+        Client.Click("Panel_Barracks(Clone)/Button_Delete");
+        Client.Click("Panel_MessageBox(Clone)/Button_Yes");
+        Client.Until(() => !Client.Screen("Panel_Barracks(Clone)/Grid").Contains("Char_" + name), 30, "the deleted slot gone");
+        if (Player.ScreenText.Find("Panel_Barracks(Clone)/Grid/Char_Tester/Sprite_UnSelect") != null) Client.Click("Panel_Barracks(Clone)/Grid/Char_Tester/Sprite_UnSelect");
+        EnterSelected();
+        Assert.Equal("Tester", PLAYER.CurrentActorInfo.name);
+    }
 }

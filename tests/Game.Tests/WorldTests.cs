@@ -725,17 +725,35 @@ public class WorldTests
         Assert.Equal(1, PLAYER.CurrentActorInfo.level);
     }
     [Fact]
-    public void A_skill_raised_to_its_max_level_breaks_through_from_its_detail_panel()
+    public void A_yes_whose_handler_fails_logs_the_fault_and_the_game_runs_on()
     {
         Client.InZone();
-        var me = Client.Server.Accounts["tester"].Characters.First(c => c.uid == PLAYER.current_character_uid);
+        ToZone(Town);
+        var log = new System.IO.StringWriter();
+        var output = System.Console.Out;
+        System.Console.SetOut(log);
+        try
+        {
+            // The leave button's Yes in town, outside a dungeon (Widget_LeaveDungeon.ConfirmLeaveDungeon reads no dungeon).
+            Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
+            Client.Click("Panel_MessageBox(Clone)/Button_Yes");
+            Client.Frames(10);
+        }
+        finally { System.Console.SetOut(output); }
+        Assert.Contains("NullReferenceException", log.ToString());
+        Assert.Contains("Label_level", Client.Screen("Widget_Hud_Player"));
+    }
+
+    [Fact]
+    public void A_skill_raised_to_its_max_level_breaks_through_from_its_detail_panel()
+    {
+        // A character that starts at level 10: a skill levels up to below the player's level.
+        StartTests.NewCharacterAt(10, "Breaker");
         SkillInfo info = Client.Until(() => PLAYER.GetSkillInfoByID(1101), 10, "the skill list");
         int breaks = info.BreakLevel;
         const string detail = "Panel_BasicSkillDetail(Clone)/DetailInfo/";
         try
         {
-            // Level 10, as level-ups would give on both sides: a skill levels up to below the player's level.
-            PLAYER.CurrentActorInfo.level = me.level = 10;
             SkillDetail(info.skillID);
             for (int lv = info.Level; lv < info.MaxLevel; lv++)
             {
@@ -749,8 +767,8 @@ public class WorldTests
         }
         finally
         {
-            PLAYER.CurrentActorInfo.level = me.level = 1;
             CloseSkills();
+            StartTests.DeleteAndBackToTester("Breaker");
         }
     }
 
