@@ -519,16 +519,15 @@ public class PetTests
     [Fact]
     public void H5_the_quest_list_s_pet_tip_previews_the_pet()
     {
+        // Levels 21-30 bring the pet's tip (QuestLevelTip): a character that starts at level 21.
+        StartTests.NewCharacterAt(21, "Tamer");
         InZone();
         var hud = UI.GetPanel<Panel_PlayerInfoSimple>();
         var preview = UI.GetPanel<Panel_PetPreviewNew>();
-        int level = PLAYER.CurrentActorInfo.level;
         var quests = QuestManager.questDic.ToList();
         try
         {
-            // Levels 21-30 bring the pet's tip (QuestLevelTip), as a level-up would. The tip has room beside
-            // fewer than three quests (Widget_Quest.InitItems): all but the main quest are set aside, as turn-ins would.
-            PLAYER.CurrentActorInfo.level = 21;
+            // The tip has room beside fewer than three quests (Widget_Quest.InitItems): all but the main quest are set aside, as turn-ins would.
             foreach (var q in quests.Where(q => q.Value != QuestManager.curMainQuest)) QuestManager.questDic.Remove(q.Key);
             Tip(hud);
             Assert.Equal("activity_btn_pet", hud.GetGuideIcon());
@@ -539,10 +538,10 @@ public class PetTests
         finally
         {
             Close("Panel_PetPreviewNew(Clone)/Sprite_Close");
-            PLAYER.CurrentActorInfo.level = level;
             QuestManager.questDic.Clear();
             foreach (var q in quests) QuestManager.questDic.Add(q.Key, q.Value);
             Tip(hud);
+            StartTests.DeleteAndBackToTester("Tamer");
         }
     }
 
