@@ -741,7 +741,9 @@ public class WorldTests
         }
         finally { System.Console.SetOut(output); }
         Assert.Contains("NullReferenceException", log.ToString());
-        Assert.Contains("Label_level", Client.Screen("Widget_Hud_Player"));
+        // The frames run on: the box left up still answers.
+        Client.Click("Panel_MessageBox(Clone)/Button_No");
+        Client.Until(() => Player.ScreenText.Find("Panel_MessageBox(Clone)") == null, 5, "the box gone");
     }
 
     [Fact]
