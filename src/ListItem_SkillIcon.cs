@@ -36,6 +36,7 @@ public class ListItem_SkillIcon : MonoBehaviour
     private int                         mCanUsedIndex = -1;
     private float                       mPressStart;
     private int                         mEquippedSlotID = -1;
+    private float                       mCoolLeft;
 
     private BoxCollider                 mCollider;
 
@@ -400,6 +401,19 @@ public class ListItem_SkillIcon : MonoBehaviour
             mIsCooltime                         = false;
             return;
         }
+
+        // A cast sets IsOnCD (Panel_Attack.SetEquipSlotSkillIsCooltime): the cool sprite covers the slot and
+        // empties over the skill's CoolTime seconds, then the skill may be cast again.
+        if (false == mIsCooltime)
+            return;
+        float total                             = SkillInfo.totalCooltime.ToFloat();
+        if (mCoolLeft <= 0)
+            mCoolLeft                           = total;
+        mCoolLeft                              -= deltaTime;
+        mIsCooltime                             = mCoolLeft > 0;
+        mSprites["cool"].enabled                = mIsCooltime;
+        mSprites["cool"].fillAmount             = total > 0 ? mCoolLeft / total : 0;
+        SetBasicSkillCDStatus(mIsCooltime, mSprites["cool"].fillAmount);
     }
 
     private void SetBasicSkillCDStatus(bool CDStatus, float ratio)
@@ -413,6 +427,7 @@ public class ListItem_SkillIcon : MonoBehaviour
             PLAYER.GetBasicSkillInfoBySkillID(secondChildID).IsOnCD = CDStatus;
             return;
         }
+        SkillInfo.IsOnCD                        = CDStatus;
     }
 
     public void SetPressStatus(bool press)

@@ -58,6 +58,7 @@ public class Panel_Option : IPanel
         UIEventListener.Get(transform.Find("_Group_Menu/Sprite_Bulletin").gameObject).onClick = go => OnBulletin();
         UIEventListener.Get(gitActive).onClick = go => OnGift();
         UIEventListener.Get(transform.Find("GiftsPackage/Sprite_Ok").gameObject).onClick = go => GetReward();
+        UIEventListener.Get(transform.Find("Button_Close").gameObject).onClick = go => OnClose();
 	}
 
     void CloseGift(GameObject go)

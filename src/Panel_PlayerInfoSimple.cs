@@ -49,8 +49,8 @@ public class Panel_PlayerInfoSimple : IPanel
     protected override void OnOpen()
     {
         Share.Actor_Info me = PLAYER.CurrentActorInfo;
-        if (me != null)
-            hudPlayer.OnInit(me.jobID, me.name, me.level, me.hp, me.nature[NatureType.PRO_MAX_HP], me.power);
+        if (me != null) // the power from PLAYER, as OnInvalidate reads it: a zone's new actor info has none until POWER
+            hudPlayer.OnInit(me.jobID, me.name, me.level, me.hp, me.nature[NatureType.PRO_MAX_HP], PLAYER.Power);
         hudTarget.gameObject.SetActive(false);
         worldBoss.gameObject.SetActive(false);
         team.SetActive(false);
@@ -186,6 +186,7 @@ public class Panel_PlayerInfoSimple : IPanel
     {
         battleMode = isBattle;
         action.SetSkillWidgetEnable(isBattle);
+        LeaveDungeon.transform.Find("Grid/Sprite_LeaveDungeon").gameObject.SetActive(isBattle); // a leave is for dungeons and camp maps
     }
 
     public void HideHud()

@@ -41,6 +41,7 @@ namespace GameServer
         readonly List<PKS_ZC_JJC_SHOW_VS_RECORD.Record> fights = new List<PKS_ZC_JJC_SHOW_VS_RECORD.Record>(); // the arena fights, newest first
         string walkTo; // a monster auto-pathed to in another zone: the walk starts once that zone has loaded
         readonly WonderLandArea wonder;
+        public Action<int> Earned; // a dungeon result's exp, added to the character's at the zone (WorldArea.Gain)
 
         public QuestArea(Action<object> send, Func<int, object> enterZone, Func<int> startZone)
         {
@@ -218,6 +219,7 @@ namespace GameServer
                     res.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 1, Number = 100 });
                     res.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 3, Number = 50 });
                     send(res);
+                    Earned?.Invoke(100);
                     send(States());
                     wonder.Won(m.DungeonId, got);
                     if (m.DungeonId == 1002) // the Bandit Camp holds a jackpot: cards over gold, diamonds, exp

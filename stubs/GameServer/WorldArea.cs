@@ -52,18 +52,24 @@ namespace GameServer
             return new PKS_ZC_DAMAGE { target_id = poring, damage = damage, is_hit = true, hp_result = poringHp, type = poringHp > 0 ? PKS_ZC_DAMAGE.RESULT_TYPE.NONE : PKS_ZC_DAMAGE.RESULT_TYPE.DEAD };
         }
 
-        // The kill's exp (Monster EXP) and, once the total reaches the level's end (exp "player": 100·N²), the level-up.
+        // The kill's exp (Monster EXP).
         void Reward()
         {
             if (!killed) return;
             killed = false;
             bool wave = zone != Field && cleared(); // the dungeon's one monster was its last, or its wave's: the next one comes
-            var c = me();
-            c.exp += PoringExp;
             var r = new PKS_ZC_REWARD { OwnerId = instanceId(), TargetId = poring };
             r.RewardId.Add(Exp); r.RewardNum.Add(PoringExp);
             send(r);
             if (wave) { poring++; Spawn(); }
+            Gain(PoringExp);
+        }
+
+        // Exp earned (a kill's, a dungeon result's) and, once the total reaches the level's end (exp "player": 100·N²), the level-up.
+        public void Gain(int exp)
+        {
+            var c = me();
+            c.exp += exp;
             var coins = new PKS_ZC_Currencies();
             coins.Currencies.Add(new PKS_ZC_Coin { CoinNum = Exp, Count = c.exp });
             int lv = Math.Max(1, c.level);

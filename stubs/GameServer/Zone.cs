@@ -24,7 +24,7 @@ namespace GameServer
         public Zone(TcpClient c, World w) : base(c, w, "zone") { }
 
         QuestArea quests;
-        QuestArea Quests => quests ??= new QuestArea(Send, EnterZone, () => World.StartZone);
+        QuestArea Quests => quests ??= new QuestArea(Send, EnterZone, () => World.StartZone) { Earned = n => world?.Gain(n) };
         WorldArea world;
         WelfareArea welfare;
         PetArea pets;
@@ -126,6 +126,7 @@ namespace GameServer
             info.level = Math.Max(1, character.level); info.zoneID = zoneId; info.channel = 1;
             info.camp = FamilyArea.CampOf(character.uid);
             info.posX = World.StartX; info.posY = World.StartY;
+            z.myself.currencies.Currencies.Add(new PKS_ZC_Coin { CoinNum = 4, Count = character.exp }); // the exp toward the level (CurrenciesType.Exp)
             z.myself.stat.instance_id = instanceId;
             z.myself.nature.InstanceId = instanceId;
             // Max HP and HP under the nature keys 1 and 32 (GAME_RES.2.cs GetCharNature).

@@ -408,7 +408,10 @@ public class QuestTests
     [Fact]
     public void U1_U2_a_dungeon_is_entered_from_its_entry_panel_then_ended_with_its_results()
     {
+        Client.InZone();
+        int exp = PLAYER.Currrencise[CurrenciesType.Exp];
         RunDungeon();
+        Client.Until(() => PLAYER.Currrencise[CurrenciesType.Exp] == exp + 100, 10, "the result's exp"); // toward the level, at the server too
         Assert.False(PLAYER.IsInDungeonMode());
         Assert.Equal(3, PLAYER.GetDungeonInfo(1001).StarNum); // in time and above half hp
     }

@@ -92,7 +92,7 @@ public class StartTests
     public void Sound_and_display_settings_changed_on_the_options_screen_take_effect_and_show_on_reopening()
     {
         Client.InZone();
-        var panel = OpenOptions();
+        OpenOptions();
         string[] boxes = { "_Group_Sound/CheckBox_Sound", "_Group_Sound/CheckBox_BGM", "_Group_Graphic/CheckBox_MaskEff", "_Group_Graphic/CheckBox_MaskPC", "_Group_Graphic/CheckBox_DisPlayTeam" };
         bool[] Settings() => new[] { CFG.isEnableSound, CFG.isEnableBGM, CFG.isEnableMaskEff, CFG.isEnableMaskPC, CFG.isEnableDisPlayTeam };
         var before = Settings();
@@ -100,15 +100,17 @@ public class StartTests
         Assert.Equal(before.Select(b => !b), Settings());
         Assert.Equal(CFG.isEnableMaskEff, PLAYER.eff_mask);
 
-        panel.OnClose();
+        Client.Click("Panel_Option(Clone)/Button_Close");
+        Client.Until(() => !UI.IsPanelVisible<Panel_Option>(), 5, "the options closed");
         OpenOptions();
         string screen = Client.Screen("Panel_Option(Clone)");
         for (int i = 0; i < boxes.Length; i++) Assert.Contains(boxes[i].Split('/')[1] + ": toggle " + (before[i] ? "off" : "on"), screen);
 
         foreach (string box in boxes) Client.Click("Panel_Option(Clone)/" + box);
         Assert.Equal(before, Settings());
-        panel.OnClose();
+        Client.Click("Panel_Option(Clone)/Button_Close");
         Client.Frames(10);
+        Assert.False(UI.IsPanelVisible<Panel_Option>());
     }
 
     [Fact]
@@ -124,7 +126,7 @@ public class StartTests
         Client.Click("Panel_Announcement(Clone)/Sprite_Ok");
         Client.Frames(10);
         Assert.Null(Player.ScreenText.Find("Panel_Announcement(Clone)"));
-        UI.GetPanel<Panel_Option>().OnClose();
+        Client.Click("Panel_Option(Clone)/Button_Close");
         Client.Frames(10);
     }
 
@@ -368,10 +370,10 @@ public class StartTests
     public void X4_the_user_centre_of_the_options_opens_the_platforms_for_the_character()
     {
         Client.InZone();
-        var panel = OpenOptions();
+        OpenOptions();
         Client.Click("Panel_Option(Clone)/_Group_Menu/Sprite_UserCenter");
         Assert.Equal(PLAYER.CurrentActorInfo.name, PlatformSDK.PlatformSdk.UserCenterRole);
-        panel.OnClose();
+        Client.Click("Panel_Option(Clone)/Button_Close");
         Client.Frames(10);
     }
 
@@ -379,7 +381,7 @@ public class StartTests
     public void X6_a_gift_code_typed_in_the_options_popup_is_sent_and_an_empty_one_is_refused()
     {
         Client.InZone();
-        var panel = OpenOptions();
+        OpenOptions();
         Client.Click("Panel_Option(Clone)/_Group_Menu/Sprite_Gift");
         foreach (var (code, answer) in new[] { ("", "Enter a code first."), ("NOPE", "Unknown gift code.") })
         {
@@ -388,7 +390,7 @@ public class StartTests
             Client.Until(() => Client.Screen().Contains(answer), 10, answer);
         }
         Assert.Null(Player.ScreenText.Find("Panel_Option(Clone)/GiftsPackage"));
-        panel.OnClose();
+        Client.Click("Panel_Option(Clone)/Button_Close");
         Client.Until(() => !Client.Screen().Contains("Unknown gift code."), 10, "the answer gone");
     }
 

@@ -428,6 +428,7 @@ public class WorldTests
             Assert.True(UICamera.Click(field.gameObject));
             Loaded(Field);
             Assert.Equal("Zone", Application.loadedLevelName);
+            Client.Until(() => PLAYER.Power > 0 && Client.Screen(Power).Contains("\"Power:" + PLAYER.Power + "\""), 10, "the power in the field");
             Client.Until(() => ActorOf(Poring), 10, "the Poring");
             Assert.Equal("Poring", ActorOf(Poring).Info.name);
             Assert.Equal(100, ActorOf(Poring).Info.hp);
@@ -440,7 +441,11 @@ public class WorldTests
         }
         Assert.Null(ActorOf(Poring));
         Assert.Equal(Town, Singleton<MapManager>.inst.zoneID);
+        Client.Until(() => PLAYER.Power > 0 && Client.Screen(Power).Contains("\"Power:" + PLAYER.Power + "\""), 10, "the power in town");
+        Assert.Null(ScreenText.Find("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon")); // a leave is for dungeons
     }
+
+    const string Power = "Panel_PlayerInfoSimple(Clone)/Widget_Hud_Player/Label_power";
 
     const string WorldMap = "Panel_WorldMap(Clone)/";
 
@@ -510,6 +515,19 @@ public class WorldTests
             Assert.Null(PLAYER.CurrentActor.TargetActor);
             Client.Click("Panel_Attack(Clone)/Button_Attack");
             Client.Until(() => PLAYER.CurrentActor.TargetActor == ActorOf(Poring), 10, "the attack's target");
+            // On a new Poring, whirlwind and first aid are cast once their cooldowns (Skill CoolTime, 5 s) end, and again after them.
+            ToZone(Field);
+            slot = PLAYER.mESkillSlots.First(s => s.SkillInfo?.skillID == 1102);
+            var aid = PLAYER.mESkillSlots.First(s => s.SkillInfo?.skillID == 1103);
+            for (int round = 0; round < 2; round++)
+            {
+                Client.Until(() => !slot.IsOnCD && !aid.IsOnCD, 10, "the cooldowns' end");
+                int hp = ActorOf(Poring).Info.hp;
+                Assert.True(UICamera.Click(slot.gameObject));
+                Client.Until(() => ActorOf(Poring)?.Info.hp == hp - 30, 10, "the whirlwind");
+                Assert.True(UICamera.Click(aid.gameObject));
+                Client.Until(() => (ActorOf(Poring)?.Info.hp ?? 0) == System.Math.Max(0, hp - 60), 10, "first aid");
+            }
         }
         finally { ToZone(Town); }
     }
@@ -635,6 +653,8 @@ public class WorldTests
             // Auto-hunt fights the target with the first skill that is ready (Actor.UpdateAutoAttack).
             var bash = PLAYER.mESkillSlots.First(s => s.SkillInfo?.skillID == 1101);
             Client.Until(() => bash.IsOnCD, 10, "the auto cast");
+            // While that cools down it goes on with the other skills and the plain attack, down to the Poring's death.
+            Client.Until(() => ActorOf(Poring) == null || ActorOf(Poring).IsDead, 20, "the Poring hunted down");
             Client.Click(toggle);
             Assert.False(PLAYER.auto_hunt);
             Assert.False(PLAYER.auto_hunt_mode);
