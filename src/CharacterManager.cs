@@ -1138,6 +1138,7 @@ public class CharacterManager : Singleton<CharacterManager>
     {
         GameObject actorTemplate = (GameObject)ResManager.inst.ResLoad("Character/BasePrefab/Character", typeof(GameObject));
         GameObject selfobj = (GameObject)GameObject.Instantiate(actorTemplate);
+        selfobj.layer = LayerMask.NameToLayer("Character"); // as the prefab held it: a tap picks the player
         selfobj.name = actorInfo.id.ToString();
         Actor actor = selfobj.GetComponent<Actor>();
         actor.SetActorInfo(actorInfo);

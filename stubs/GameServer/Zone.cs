@@ -1,6 +1,7 @@
 // Stand-in for the game's zone server: world and zone entry, and for every other request the reply the client registered for it.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net.Sockets;
 using Message.Server.Barrack.Protocol.Client;
 using Message.Server.Game.Protocol.CZ;
@@ -34,13 +35,15 @@ namespace GameServer
         StaminaArea stamina;
 
         Zone owner;   // after a reconnect: the zone the character entered with, which answers for this connection
+        int at, atChannel;   // the zone and channel whose map the character has loaded (0: none), where the players there see him
 
         protected override void Handle(uint id, object req)
         {
             if (owner != null) { owner.Handle(id, req); return; }
+            if (character != null && req is PKS_CZ_MAP_LOADING_DONE loaded) Arrive(loaded.mapId, loaded.channel);
             if (character != null && (stamina ??= new StaminaArea(Send, (coin, n) => items?.Earn(coin, n) ?? false)).Handle(req)) return;
             if (character != null && Quests.Handle(req)) return;
-            if (character != null && (world ??= new WorldArea(Send, () => instanceId, EnterZone, j => character.jobID = j, () => character, () => Quests.Cleared())).Handle(req)) return;
+            if (character != null && (world ??= new WorldArea(m => { Send(m); Shown(m); }, () => instanceId, EnterZone, j => character.jobID = j, () => character, () => Quests.Cleared())).Handle(req)) return;
             if (character != null && (welfare ??= new WelfareArea(Send, () => character, World, (coin, n) => items?.Earn(coin, n) ?? false)).Handle(req)) return;
             if (character != null && (pets ??= new PetArea(Send, () => Math.Max(1, character.level), () => EnterZone(World.StartZone).myself.info)).Handle(req)) return;
             if ((items ??= new ItemsArea(Send, () => instanceId, () => character?.level ?? 0)).Handle(req)) return;
@@ -64,6 +67,7 @@ namespace GameServer
                 case PKS_CZ_BACK_TO_BARRACK _:
                     var back = (PKS_ZC_BACK_TO_BARRACK)Wire.New(typeof(PKS_ZC_BACK_TO_BARRACK));
                     if (account != null) { back.token = World.NextToken++; World.Tokens[back.token] = account; }
+                    Leave();
                     Send(back);
                     return;
             }
@@ -83,7 +87,49 @@ namespace GameServer
         protected override void Closed()
         {
             var o = owner ?? this;
-            if (o.character != null && (o.Via ?? o) == this) World.LeftAt[o.character.uid] = DateTime.Now;
+            if (o.character != null && (o.Via ?? o) == this) { World.LeftAt[o.character.uid] = DateTime.Now; o.Leave(); }
+        }
+
+        // The other characters whose loaded map is the same zone and channel.
+        List<Zone> Near() => at == 0 ? new List<Zone>() : World.Zones.Values.Distinct().Where(z => z != this && z.character != null && z.at == at && z.atChannel == atChannel).ToList();
+
+        void ToNear(object m)
+        {
+            foreach (var z in Near()) try { z.Send(m); } catch (Exception) { }   // a connection gone meanwhile
+        }
+
+        // The character as the others there see him come in.
+        PKS_ZC_CHARACTER_ENTERList Seen()
+        {
+            var s = (PKS_ZC_CHAR_SIMPLE_INFO)Wire.New(typeof(PKS_ZC_CHAR_SIMPLE_INFO));
+            Wire.CopySameNames(EnterZone(at).myself.info, s);
+            s.hp = s.maxHp = World.MaxHp;
+            var list = new PKS_ZC_CHARACTER_ENTERList();
+            list.character_list.Add(s);
+            return list;
+        }
+
+        // His map loaded: he and the players there see each other.
+        void Arrive(int zone, int channel)
+        {
+            Leave();
+            at = zone; atChannel = channel;
+            ToNear(Seen());
+            foreach (var z in Near()) Send(z.Seen());
+        }
+
+        void Leave()
+        {
+            var gone = new PKS_ZC_CHARACTER_LEAVE();
+            gone.instance_id_list.Add(instanceId);
+            ToNear(gone);
+            at = 0;
+        }
+
+        // What the players there see him do: a hit on one of them, his revive.
+        void Shown(object m)
+        {
+            if (m is PKS_ZC_REVIVE || m is PKS_ZC_CHARACTER_ATTACK hit && hit.damage_list.Exists(d => World.Zones.ContainsKey(d.target_id))) ToNear(m);
         }
 
         void Reply(object req, Type type)

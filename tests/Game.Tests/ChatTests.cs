@@ -17,7 +17,7 @@ public class ChatTests
 
     // A second player: a character of its own in the game server stand-in, in the zone on a connection
     // of the test's own, speaking the wire through the Protocol messages.
-    class Other : IDisposable
+    internal class Other : IDisposable
     {
         public readonly int Uid;
         public readonly string Name = "Other" + ++others;

@@ -532,32 +532,6 @@ public class WorldTests
         finally { ToZone(Town); }
     }
 
-    [Fact]
-    public void A_dead_player_without_diamonds_is_refused_the_paid_revive_and_recalls_home()
-    {
-        Client.InZone();
-        try
-        {
-            // What a killing hit calls (Actor.OnHit); no monster attacks in town.
-            PLAYER.CurrentActor.OnDead();
-            Client.Frames(2);
-            Assert.True(UI.IsPanelVisible<Panel_Dead>());
-            Assert.Equal(0, PLAYER.Currrencise[CurrenciesType.Diamond]);
-            Client.Click("Panel_Dead(Clone)/Sprite_Revive");
-            Assert.Contains("Not enough diamonds.", Client.Screen("Panel_MessageBox(Clone)"));
-            Client.Click("Panel_MessageBox(Clone)/Button_No");
-            Assert.True(PLAYER.CurrentActor.IsDead);
-            Client.Click("Panel_Dead(Clone)/Sprite_Recall");
-            Client.Until(() => PLAYER.CurrentActor.State == Util.CharacterState.IDLE, 10, "the revive");
-            Assert.False(UI.IsPanelVisible<Panel_Dead>());
-        }
-        finally
-        {
-            UI.SetVisiblePanel<Panel_Dead>(false);
-            Client.Frames(2);
-        }
-    }
-
     // A finger put down on the actor and lifted: the typed line tap (GestureInputOnPhone picks it by raycast).
     internal static void Tap(Actor actor) { Client.Tap(actor.name); }
 
@@ -666,36 +640,45 @@ public class WorldTests
         }
     }
     [Fact]
-    public void A_player_killed_by_another_in_the_field_is_told_who_killed_him()
+    public void Two_players_in_the_field_see_each_other_one_kills_the_other_who_revives_and_the_killed_player_without_diamonds_is_refused_the_paid_revive()
     {
         Client.InZone();
-        System.Net.Sockets.TcpClient rival = null;
+        using var rival = new ChatTests.Other(); // a second player on a connection of his own
         try
         {
-            ToZone(Field);
-            // A second player on a connection of his own (as ChatTests' Other), who enters the field and hits ours.
-            int token;
-            lock (Client.Server)
-            {
-                var a = new GameServer.Account { Uid = Client.Server.NextUid++, Id = "Rival" };
-                a.Characters.Add(new Message.Server.Barrack.Protocol.Client.PKS_BC_CHARACTER_INFO { uid = Client.Server.NextUid++, charName = "Rival", jobID = "ChuXinZ", level = 10 });
-                Client.Server.Accounts[a.Id] = a;
-                Client.Server.Tokens[token = Client.Server.NextToken++] = a;
-            }
-            rival = new System.Net.Sockets.TcpClient("127.0.0.1", Client.Server.ZonePort);
-            var s = rival.GetStream();
-            new System.Threading.Thread(() => { try { while (GameServer.Wire.ReadFrame(s, out _, out _)) { } } catch (System.Exception) { } }) { IsBackground = true }.Start();
-            void Send(object m) { byte[] f = GameServer.Wire.Frame(m); s.Write(f, 0, f.Length); System.Threading.Thread.Sleep(50); }
-            Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_ENTER_WORLD { character_uid = Client.Server.NextUid - 1, CAPTCHA = token });
-            Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_MOVE_ZONE { zone_id = Field });
-            Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_MAP_LOADING_DONE { mapId = Field, channel = 1 });
-            // Ten hits of 10 on a player of 100 hp.
-            for (int i = 0; i < 10; i++) Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_CHARACTER_ATTACK { target_instance_id = PLAYER.CurrentActorInfo.id });
-            Client.Until(() => ScreenText.Find("Panel_UIFloating(Clone)") != null && Client.Screen("Panel_UIFloating(Clone)").Contains("Rival defeated you."), 10, "the notice");
+            ToZone(Field); // at peace within a camp (Zone PVPType 3): he joins the other one
+            rival.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_JOININ_CAMP { CampId = PLAYER.CurrentActorInfo.Camp == Util.CampType.Freedom ? 2 : 1 });
+            rival.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_MOVE_ZONE { zone_id = Field });
+            rival.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_MAP_LOADING_DONE { mapId = Field, channel = 1 });
+            var foe = Client.Until(() => ActorOf(rival.Uid), 10, "the rival seen");
+            Assert.Contains(rival.Get<Message.Server.Game.Protocol.ZC.PKS_ZC_CHARACTER_ENTERList>().character_list, c => c.id == PLAYER.CurrentActorInfo.id);
+            // Tapped, he is the target; the attack button hits him down (10 a hit of his 100 hp), then he revives.
+            Tap(foe);
+            Client.Until(() => PLAYER.CurrentActor.TargetActor == foe, 10, "the rival targeted");
+            Client.Until(() => { if (foe.IsDead) return true; Client.Click("Panel_Attack(Clone)/Button_Attack"); Client.Frames(10); return false; }, 40, "the rival killed");
+            Assert.NotNull(rival.Get<Message.Server.Game.Protocol.ZC.PKS_ZC_PVP_DEAD>());
+            rival.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_REVIVE());
+            Client.Until(() => !foe.IsDead, 10, "the rival revived");
+            // He hits back ten times: the player dies, told who killed him; without diamonds the paid revive is refused.
+            for (int i = 0; i < 10; i++) rival.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_CHARACTER_ATTACK { target_instance_id = PLAYER.CurrentActorInfo.id });
+            Client.Until(() => UI.IsPanelVisible<Panel_Dead>(), 10, "the death");
+            Client.Until(() => Client.Screen().Contains(rival.Name + " defeated you."), 10, "the notice");
+            Assert.Equal(0, PLAYER.Currrencise[CurrenciesType.Diamond]);
+            Client.Click("Panel_Dead(Clone)/Sprite_Revive");
+            Assert.Contains("Not enough diamonds.", Client.Screen("Panel_MessageBox(Clone)"));
+            Client.Click("Panel_MessageBox(Clone)/Button_No");
+            Assert.True(PLAYER.CurrentActor.IsDead);
+            Client.Click("Panel_Dead(Clone)/Sprite_Recall");
+            Client.Until(() => PLAYER.CurrentActor.State == Util.CharacterState.IDLE, 10, "the revive");
+            Assert.False(UI.IsPanelVisible<Panel_Dead>());
+            // He goes to town: gone from the field.
+            rival.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_MOVE_ZONE { zone_id = Town });
+            rival.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_MAP_LOADING_DONE { mapId = Town, channel = 1 });
+            Client.Until(() => ActorOf(rival.Uid) == null, 10, "the rival gone");
         }
         finally
         {
-            rival?.Close();
+            UI.SetVisiblePanel<Panel_Dead>(false);
             UI.SetVisiblePanel<Panel_UIFloating>(false);
             ToZone(Town);
         }
