@@ -23,7 +23,7 @@ public class ListItem_SkillInventoryItem : MonoBehaviour
         if (mSkillInfo == null)
             return;
         Panel_BaseSkillDetail panel = Share.SkillInfo.IsComboSkill(mSkillInfo.skillID) ? (Panel_BaseSkillDetail)UI.GetPanel<Panel_ComboSkillDetail>() : UI.GetPanel<Panel_BasicSkillDetail>();
-        panel.Init(mSkillInfo, Panel_BaseSkillDetail.STATE.HIDE);
+        panel.Init(mSkillInfo, mSkillInfo.IsLocked ? Panel_BaseSkillDetail.STATE.HIDE : Panel_BaseSkillDetail.STATE.CHANGE); // a skill learnt: its Change opens the slots
         panel.SetVisible(true, true);
     }
 }

@@ -72,6 +72,7 @@ public class Panel_BasicSkillDetail : Panel_BaseSkillDetail
             Panel_SkillSlot skillSlot = UI.GetPanel<Panel_SkillSlot>();
             skillSlot.mIsEventoryMode = true;
             skillSlot.Invalidate();
+            skillSlot.SetVisible(true); // the slots, where a skill is dragged or tapped in
         }
         SetVisible(false);
     }

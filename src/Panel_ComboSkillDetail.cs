@@ -187,6 +187,7 @@ public class Panel_ComboSkillDetail : Panel_BaseSkillDetail
             // the basic detail panel are closed below either way.
             skillSlot.mIsEventoryMode = true;
             skillSlot.Invalidate();
+            skillSlot.SetVisible(true);
         }
 
         SetVisible(false);

@@ -30,6 +30,7 @@ public class Panel_SkillOP : IPanel
         HideMode = false;
         PLAYER.SkillInventoryMode = PLAYER.InventoryMode.Normal;
         DisableDetailInfo();
+        UI.SetVisiblePanel<Panel_SkillSlot>(false); // the slots that its skills' Change opened
     }
 
     protected override void OnInvalidate()

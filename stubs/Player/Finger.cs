@@ -34,6 +34,14 @@ namespace Player
             return at != null;
         }
 
+        // The typed line "drag PATH PATH": a finger put down on an object of the interface, slid onto another and lifted
+        // there, as NGUI's camera delivers a drag and drop.
+        public static bool Drag(GameObject from, GameObject onto)
+        {
+            Vector3 d = onto.transform.position - from.transform.position;
+            return UICamera.DragDrop(from, new Vector2(d.x, d.y), onto);
+        }
+
         static bool Number(string s, out float f) => float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out f);
 
         // Down at at, held at to (Moved there in the first frame, then Stationary) for that many seconds of frames

@@ -1,7 +1,7 @@
 // Stand-in for the Unity player, the start program: points the engine at Resources/ and a data folder, loads
 // scene 0 as Unity would, runs 30 frames a second, and does with typed lines what the screen and touch would:
-//   click PATH | type PATH TEXT | tap PATH|X Y | hold PATH|X Y SECONDS | key NAME | wait SECONDS | screen [PATH] | quit
-//   (PATH may hold spaces; in type, quote it)
+//   click PATH | type PATH TEXT | tap PATH|X Y | hold PATH|X Y SECONDS | drag PATH PATH | key NAME | wait SECONDS | screen [PATH] | quit
+//   (PATH may hold spaces; in type and as drag's first, quote it)
 // Usage: Player [--resources DIR] [--data DIR] [--server]   (--server also starts the game server stand-in)
 using System;
 using System.Collections.Concurrent;
@@ -109,6 +109,12 @@ namespace Player
                     GameObject input = path.Length > 0 ? ScreenText.Find(path) : null;
                     if (input == null || !UICamera.Type(input, text)) Console.WriteLine("! cannot type into " + path);
                     break;
+                case "drag":
+                    // The first PATH is the first word, or "a quoted path"; the second is the rest.
+                    int cut = rest.StartsWith("\"") ? rest.IndexOf('"', 1) + 1 : rest.IndexOf(' ');
+                    GameObject from = cut > 0 ? ScreenText.Find(Unquote(rest.Substring(0, cut))) : null, onto = cut > 0 ? ScreenText.Find(Unquote(rest.Substring(cut).Trim())) : null;
+                    if (from == null || onto == null || !Finger.Drag(from, onto)) Console.WriteLine("! cannot " + line);
+                    break;
                 case "tap":
                 case "hold":
                     if (!Finger.Line(line, Tick)) Console.WriteLine("! cannot " + line);
@@ -120,7 +126,7 @@ namespace Player
                     Host.Key(key, false);
                     break;
                 default:
-                    Console.WriteLine("! commands: click PATH, type PATH TEXT, tap PATH|X Y, hold PATH|X Y SECONDS, key NAME, wait SECONDS, screen [PATH], quit");
+                    Console.WriteLine("! commands: click PATH, type PATH TEXT, tap PATH|X Y, hold PATH|X Y SECONDS, drag PATH PATH, key NAME, wait SECONDS, screen [PATH], quit");
                     break;
             }
             return true;

@@ -70,6 +70,7 @@ static class Client
     // The typed lines tap (PATH, or X Y on the screen) and hold (the same, for that many seconds), as the player runs them.
     public static void Tap(string where) { Assert.True(Finger.Line("tap " + where, () => Frames(1)), "tap " + where); Frames(2); }
     public static void Hold(string where, int seconds) { Assert.True(Finger.Line("hold " + where + " " + seconds, () => Frames(1)), "hold " + where); Frames(2); }
+    public static void Drag(string from, string onto) { Assert.True(Finger.Drag(WaitFor(from), WaitFor(onto)), "drag " + from); Frames(2); }
     public static string Screen(string path = null) { return ScreenText.Show(path == null ? null : WaitFor(path)); }
 
     // From the first scene to the game world: update, a new account's login, a new character.

@@ -43,71 +43,78 @@ public class WorldTests
         Client.Frames(2);
     }
 
+    const string SkillScreen = "Panel_SkillOP(Clone)/", Skills = SkillScreen + "SkillList/Grid/ListItem_SkillInventoryItem(Clone)#",
+        Slots = "Panel_SkillSlot(Clone)/EquipSlotRoot/ListItem_SkillIcon(Clone)#", HudSlots = "Panel_Attack(Clone)/SkillRoot/ListItem_SkillIcon(Clone)#";
+
+    // The skill screen from a long press on a HUD slot, a learnt skill's detail there, and its Change: the slots.
+    static void ChangeSlots(int skill)
+    {
+        if (!UI.IsPanelVisible<Panel_SkillOP>()) Client.Hold(HudSlots + "1", 1);
+        Client.Click(Skills + skill);
+        Assert.Contains("Label_change: label \"Change\"", Client.Screen("Panel_BasicSkillDetail(Clone)"));
+        Client.Click("Panel_BasicSkillDetail(Clone)/DetailInfo/Button_change");
+        Client.Until(() => UI.IsPanelVisible<Panel_SkillSlot>(), 5, "the slots");
+    }
+
     [Fact]
     public void A_skill_is_taken_out_of_its_slot_from_its_detail_and_put_back_by_a_tap_on_the_empty_slot()
     {
         Client.InZone();
         Client.Until(() => PLAYER.GetEquippedSkill(0) != null, 10, "the skill list");
         int skill = PLAYER.GetEquippedSkill(0).skillID;
-        var mode = PLAYER.SkillInventoryMode;
         try
         {
             ToZone(Field); // the HUD's skill slots show outside town
-            // The normal set, as a long press on a HUD slot picks it (ListItem_SkillIcon.LongPressEvent), and the
-            // slots in inventory mode, as the detail's change button leaves them (Panel_BasicSkillDetail.OnChangeClick).
-            // Nothing in the program shows Panel_SkillSlot itself (no caller sets it visible), so it is shown here.
-            var slots = UI.GetPanel<Panel_SkillSlot>();
-            PLAYER.SkillInventoryMode = PLAYER.InventoryMode.Normal;
-            slots.mIsEventoryMode = true;
-            slots.SetVisible(true);
-            Client.Frames(2);
-            Assert.True(UICamera.Click(slots.ESkillSlots[0].gameObject));
-            Client.Frames(2);
+            ChangeSlots(1);
+            Client.Click(Slots + "1");
             Assert.Contains("Label_change: label \"Remove\"", Client.Screen("Panel_BasicSkillDetail(Clone)"));
             Client.Click("Panel_BasicSkillDetail(Clone)/DetailInfo/Button_change");
             Client.Until(() => PLAYER.GetEquippedSkill(0) == null, 10, "the slot emptied");
             Assert.False(UI.IsPanelVisible<Panel_BasicSkillDetail>());
             // The HUD's empty slot now offers the free skill; a tap puts it there.
-            Client.Frames(2);
-            Assert.True(UICamera.Click(PLAYER.mESkillSlots[0].gameObject));
+            Client.Click(HudSlots + "1");
             Client.Until(() => PLAYER.GetEquippedSkill(0)?.skillID == skill, 10, "the skill back in slot 1");
         }
         finally
         {
-            PLAYER.SkillInventoryMode = mode;
-            UI.SetVisiblePanel<Panel_SkillSlot>(false);
+            UI.SetVisiblePanel<Panel_SkillOP>(false);
             UI.SetVisiblePanel<Panel_BasicSkillDetail>(false);
             ToZone(Town);
         }
     }
 
     [Fact]
-    public void A_skill_dragged_from_its_slot_onto_an_empty_slot_moves_there()
+    public void Skills_go_into_slots_dragged_from_the_skill_screens_list_and_between_the_slots_after_a_Change_but_not_onto_one_cooling_down()
     {
         Client.InZone();
-        Client.Until(() => PLAYER.GetEquippedSkill(2) != null && PLAYER.GetEquippedSkill(3) == null, 10, "the skill list");
-        int skill = PLAYER.GetEquippedSkill(2).skillID;
-        var mode = PLAYER.SkillInventoryMode;
-        var slots = UI.GetPanel<Panel_SkillSlot>();
+        Client.Until(() => PLAYER.GetEquippedSkill(2) != null && PLAYER.GetEquippedSkill(3) == null && PLAYER.GetEquippedSkill(4) == null, 10, "the skill list");
+        int bash = PLAYER.GetEquippedSkill(0).skillID, whirlwind = PLAYER.GetEquippedSkill(1).skillID;
         try
         {
-            // The slots in inventory mode, as in the test above; a slot's drag is its UI_DragDropSkill.
-            PLAYER.SkillInventoryMode = PLAYER.InventoryMode.Normal;
-            slots.mIsEventoryMode = true;
-            slots.SetVisible(true);
-            Client.Frames(2);
-            Assert.True(UICamera.DragDrop(slots.ESkillSlots[2].gameObject, new Vector2(100f, 0f), slots.ESkillSlots[3].gameObject));
-            Client.Until(() => PLAYER.GetEquippedSkill(3)?.skillID == skill && PLAYER.GetEquippedSkill(2) == null, 10, "the skill in slot 4");
-            Client.Frames(2);
-            Assert.Equal(PLAYER.GetSkillInfoByID(skill).icon, slots.ESkillSlots[3].transform.Find("Skill_Small/Sprite_icon").GetComponent<UISprite>().spriteName);
-            Assert.True(UICamera.DragDrop(slots.ESkillSlots[3].gameObject, new Vector2(-100f, 0f), slots.ESkillSlots[2].gameObject));
-            Client.Until(() => PLAYER.GetEquippedSkill(2)?.skillID == skill && PLAYER.GetEquippedSkill(3) == null, 10, "the skill back in slot 3");
+            ToZone(Field);
+            // Whirlwind cast, then the skill screen: another skill dropped onto its cooling slot is refused.
+            Client.Click(HudSlots + "2");
+            Client.Until(() => PLAYER.GetEquippedSkill(1).IsOnCD, 5, "the cooldown");
+            Client.Hold(HudSlots + "1", 1);
+            Client.Drag(Skills + "3/Sprite_icon", SkillScreen + "SlotRoot/ListItem_SkillInventorySlot(Clone)#2/Sprite_icon");
+            Assert.Contains("can't equip when skill is on CD", Client.Screen());
+            // Whirlwind dragged from the list onto the empty fourth slot.
+            Client.Drag(Skills + "2/Sprite_icon", SkillScreen + "SlotRoot/ListItem_SkillInventorySlot(Clone)#4/Sprite_icon");
+            Client.Until(() => PLAYER.GetEquippedSkill(3)?.skillID == whirlwind && PLAYER.GetEquippedSkill(1) == null, 10, "whirlwind in slot 4");
+            // Bash's Change: in the slots it is dragged from the first onto the fifth; then both go back.
+            ChangeSlots(1);
+            Client.Drag(Slots + "1", Slots + "5");
+            Client.Until(() => PLAYER.GetEquippedSkill(4)?.skillID == bash && PLAYER.GetEquippedSkill(0) == null, 10, "bash in slot 5");
+            Client.Drag(Slots + "4", Slots + "2");
+            Client.Until(() => PLAYER.GetEquippedSkill(1)?.skillID == whirlwind && PLAYER.GetEquippedSkill(3) == null, 10, "whirlwind back");
+            Client.Drag(Slots + "5", Slots + "1");
+            Client.Until(() => PLAYER.GetEquippedSkill(0)?.skillID == bash && PLAYER.GetEquippedSkill(4) == null, 10, "bash back");
         }
         finally
         {
-            PLAYER.SkillInventoryMode = mode;
-            UI.SetVisiblePanel<Panel_SkillSlot>(false);
-            // The drop's wait (UI_DragDropSkill.OnDragDropRelease) closes by itself after 5 s (UI.Wait).
+            UI.SetVisiblePanel<Panel_SkillOP>(false);
+            ToZone(Town);
+            // A drop's wait (UI_DragDropSkill.OnDragDropRelease) closes by itself after 5 s (UI.Wait).
             Client.Until(() => Object.FindObjectOfType(typeof(Panel_Wait)) == null, 10, "the wait closed");
         }
     }
@@ -131,7 +138,7 @@ public class WorldTests
             var target = op.GetComponentsInChildren<ListItem_SkillInventorySlot>().First(x => x.EquippedSlotID == slot + 1);
             // The item's icon carries its drag (DragDropSkillItem).
             GameObject icon = item.transform.Find("Sprite_icon").gameObject;
-            Assert.True(UICamera.DragDrop(icon, new Vector2(0f, 200f), target.transform.Find("Sprite_icon").gameObject));
+            Assert.True(Finger.Drag(icon, target.transform.Find("Sprite_icon").gameObject));
             Client.Until(() => PLAYER.GetEquippedSkillPVP(slot)?.skillID == skill, 10, "the arena slot");
             Client.Frames(2);
             Assert.Equal(PLAYER.GetSkillInfoByID(skill).icon, target.transform.Find("Sprite_icon").GetComponent<UISprite>().spriteName);
