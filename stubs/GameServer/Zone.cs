@@ -1,4 +1,4 @@
-// Stand-in for the game's zone server: world and zone entry, and for every other request the reply the client registered for it.
+// Stand-in for the game's zone server: world and zone entry, the players of one zone and channel shown to each other, and for every other request the reply the client registered for it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
