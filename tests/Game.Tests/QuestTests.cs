@@ -410,7 +410,9 @@ public class QuestTests
     public void U1_U2_a_dungeon_left_before_its_monster_dies_ends_without_stars_or_rewards_and_one_fought_down_ends_with_its_stars()
     {
         RunDungeon(leave: true);
+        int exp = PLAYER.Currrencise[CurrenciesType.Exp];
         RunDungeon();
+        Client.Until(() => PLAYER.Currrencise[CurrenciesType.Exp] == exp + 100, 10, "the result's exp"); // toward the level, at the server too
         Assert.False(PLAYER.IsInDungeonMode());
         Assert.Equal(3, PLAYER.GetDungeonInfo(1001).StarNum); // in time and above half hp
         RunDungeon(1002, "Bandit Camp", 2002, leave: true); // the next dungeon, opened by the win

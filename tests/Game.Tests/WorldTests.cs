@@ -43,71 +43,78 @@ public class WorldTests
         Client.Frames(2);
     }
 
+    const string SkillScreen = "Panel_SkillOP(Clone)/", Skills = SkillScreen + "SkillList/Grid/ListItem_SkillInventoryItem(Clone)#",
+        Slots = "Panel_SkillSlot(Clone)/EquipSlotRoot/ListItem_SkillIcon(Clone)#", HudSlots = "Panel_Attack(Clone)/SkillRoot/ListItem_SkillIcon(Clone)#";
+
+    // The skill screen from a long press on a HUD slot, a learnt skill's detail there, and its Change: the slots.
+    static void ChangeSlots(int skill)
+    {
+        if (!UI.IsPanelVisible<Panel_SkillOP>()) Client.Hold(HudSlots + "1", 1);
+        Client.Click(Skills + skill);
+        Assert.Contains("Label_change: label \"Change\"", Client.Screen("Panel_BasicSkillDetail(Clone)"));
+        Client.Click("Panel_BasicSkillDetail(Clone)/DetailInfo/Button_change");
+        Client.Until(() => UI.IsPanelVisible<Panel_SkillSlot>(), 5, "the slots");
+    }
+
     [Fact]
     public void A_skill_is_taken_out_of_its_slot_from_its_detail_and_put_back_by_a_tap_on_the_empty_slot()
     {
         Client.InZone();
         Client.Until(() => PLAYER.GetEquippedSkill(0) != null, 10, "the skill list");
         int skill = PLAYER.GetEquippedSkill(0).skillID;
-        var mode = PLAYER.SkillInventoryMode;
         try
         {
             ToZone(Field); // the HUD's skill slots show outside town
-            // The normal set, as a long press on a HUD slot picks it (ListItem_SkillIcon.LongPressEvent), and the
-            // slots in inventory mode, as the detail's change button leaves them (Panel_BasicSkillDetail.OnChangeClick).
-            // Nothing in the program shows Panel_SkillSlot itself (no caller sets it visible), so it is shown here.
-            var slots = UI.GetPanel<Panel_SkillSlot>();
-            PLAYER.SkillInventoryMode = PLAYER.InventoryMode.Normal;
-            slots.mIsEventoryMode = true;
-            slots.SetVisible(true);
-            Client.Frames(2);
-            Assert.True(UICamera.Click(slots.ESkillSlots[0].gameObject));
-            Client.Frames(2);
+            ChangeSlots(1);
+            Client.Click(Slots + "1");
             Assert.Contains("Label_change: label \"Remove\"", Client.Screen("Panel_BasicSkillDetail(Clone)"));
             Client.Click("Panel_BasicSkillDetail(Clone)/DetailInfo/Button_change");
             Client.Until(() => PLAYER.GetEquippedSkill(0) == null, 10, "the slot emptied");
             Assert.False(UI.IsPanelVisible<Panel_BasicSkillDetail>());
             // The HUD's empty slot now offers the free skill; a tap puts it there.
-            Client.Frames(2);
-            Assert.True(UICamera.Click(PLAYER.mESkillSlots[0].gameObject));
+            Client.Click(HudSlots + "1");
             Client.Until(() => PLAYER.GetEquippedSkill(0)?.skillID == skill, 10, "the skill back in slot 1");
         }
         finally
         {
-            PLAYER.SkillInventoryMode = mode;
-            UI.SetVisiblePanel<Panel_SkillSlot>(false);
+            UI.SetVisiblePanel<Panel_SkillOP>(false);
             UI.SetVisiblePanel<Panel_BasicSkillDetail>(false);
             ToZone(Town);
         }
     }
 
     [Fact]
-    public void A_skill_dragged_from_its_slot_onto_an_empty_slot_moves_there()
+    public void Skills_go_into_slots_dragged_from_the_skill_screens_list_and_between_the_slots_after_a_Change_but_not_onto_one_cooling_down()
     {
         Client.InZone();
-        Client.Until(() => PLAYER.GetEquippedSkill(2) != null && PLAYER.GetEquippedSkill(3) == null, 10, "the skill list");
-        int skill = PLAYER.GetEquippedSkill(2).skillID;
-        var mode = PLAYER.SkillInventoryMode;
-        var slots = UI.GetPanel<Panel_SkillSlot>();
+        Client.Until(() => PLAYER.GetEquippedSkill(2) != null && PLAYER.GetEquippedSkill(3) == null && PLAYER.GetEquippedSkill(4) == null, 10, "the skill list");
+        int bash = PLAYER.GetEquippedSkill(0).skillID, whirlwind = PLAYER.GetEquippedSkill(1).skillID;
         try
         {
-            // The slots in inventory mode, as in the test above; a slot's drag is its UI_DragDropSkill.
-            PLAYER.SkillInventoryMode = PLAYER.InventoryMode.Normal;
-            slots.mIsEventoryMode = true;
-            slots.SetVisible(true);
-            Client.Frames(2);
-            Assert.True(UICamera.DragDrop(slots.ESkillSlots[2].gameObject, new Vector2(100f, 0f), slots.ESkillSlots[3].gameObject));
-            Client.Until(() => PLAYER.GetEquippedSkill(3)?.skillID == skill && PLAYER.GetEquippedSkill(2) == null, 10, "the skill in slot 4");
-            Client.Frames(2);
-            Assert.Equal(PLAYER.GetSkillInfoByID(skill).icon, slots.ESkillSlots[3].transform.Find("Skill_Small/Sprite_icon").GetComponent<UISprite>().spriteName);
-            Assert.True(UICamera.DragDrop(slots.ESkillSlots[3].gameObject, new Vector2(-100f, 0f), slots.ESkillSlots[2].gameObject));
-            Client.Until(() => PLAYER.GetEquippedSkill(2)?.skillID == skill && PLAYER.GetEquippedSkill(3) == null, 10, "the skill back in slot 3");
+            ToZone(Field);
+            // Whirlwind cast, then the skill screen: another skill dropped onto its cooling slot is refused.
+            Client.Click(HudSlots + "2");
+            Client.Until(() => PLAYER.GetEquippedSkill(1).IsOnCD, 5, "the cooldown");
+            Client.Hold(HudSlots + "1", 1);
+            Client.Drag(Skills + "3/Sprite_icon", SkillScreen + "SlotRoot/ListItem_SkillInventorySlot(Clone)#2/Sprite_icon");
+            Assert.Contains("can't equip when skill is on CD", Client.Screen());
+            // Whirlwind dragged from the list onto the empty fourth slot.
+            Client.Drag(Skills + "2/Sprite_icon", SkillScreen + "SlotRoot/ListItem_SkillInventorySlot(Clone)#4/Sprite_icon");
+            Client.Until(() => PLAYER.GetEquippedSkill(3)?.skillID == whirlwind && PLAYER.GetEquippedSkill(1) == null, 10, "whirlwind in slot 4");
+            // Bash's Change: in the slots it is dragged from the first onto the fifth; then both go back.
+            ChangeSlots(1);
+            Client.Drag(Slots + "1", Slots + "5");
+            Client.Until(() => PLAYER.GetEquippedSkill(4)?.skillID == bash && PLAYER.GetEquippedSkill(0) == null, 10, "bash in slot 5");
+            Client.Drag(Slots + "4", Slots + "2");
+            Client.Until(() => PLAYER.GetEquippedSkill(1)?.skillID == whirlwind && PLAYER.GetEquippedSkill(3) == null, 10, "whirlwind back");
+            Client.Drag(Slots + "5", Slots + "1");
+            Client.Until(() => PLAYER.GetEquippedSkill(0)?.skillID == bash && PLAYER.GetEquippedSkill(4) == null, 10, "bash back");
         }
         finally
         {
-            PLAYER.SkillInventoryMode = mode;
-            UI.SetVisiblePanel<Panel_SkillSlot>(false);
-            // The drop's wait (UI_DragDropSkill.OnDragDropRelease) closes by itself after 5 s (UI.Wait).
+            UI.SetVisiblePanel<Panel_SkillOP>(false);
+            ToZone(Town);
+            // A drop's wait (UI_DragDropSkill.OnDragDropRelease) closes by itself after 5 s (UI.Wait).
             Client.Until(() => Object.FindObjectOfType(typeof(Panel_Wait)) == null, 10, "the wait closed");
         }
     }
@@ -131,7 +138,7 @@ public class WorldTests
             var target = op.GetComponentsInChildren<ListItem_SkillInventorySlot>().First(x => x.EquippedSlotID == slot + 1);
             // The item's icon carries its drag (DragDropSkillItem).
             GameObject icon = item.transform.Find("Sprite_icon").gameObject;
-            Assert.True(UICamera.DragDrop(icon, new Vector2(0f, 200f), target.transform.Find("Sprite_icon").gameObject));
+            Assert.True(Finger.Drag(icon, target.transform.Find("Sprite_icon").gameObject));
             Client.Until(() => PLAYER.GetEquippedSkillPVP(slot)?.skillID == skill, 10, "the arena slot");
             Client.Frames(2);
             Assert.Equal(PLAYER.GetSkillInfoByID(skill).icon, target.transform.Find("Sprite_icon").GetComponent<UISprite>().spriteName);
@@ -428,6 +435,7 @@ public class WorldTests
             Assert.True(UICamera.Click(field.gameObject));
             Loaded(Field);
             Assert.Equal("Zone", Application.loadedLevelName);
+            Client.Until(() => PLAYER.Power > 0 && Client.Screen(Power).Contains("\"Power:" + PLAYER.Power + "\""), 10, "the power in the field");
             Client.Until(() => ActorOf(Poring), 10, "the Poring");
             Assert.Equal("Poring", ActorOf(Poring).Info.name);
             Assert.Equal(100, ActorOf(Poring).Info.hp);
@@ -440,7 +448,11 @@ public class WorldTests
         }
         Assert.Null(ActorOf(Poring));
         Assert.Equal(Town, Singleton<MapManager>.inst.zoneID);
+        Client.Until(() => PLAYER.Power > 0 && Client.Screen(Power).Contains("\"Power:" + PLAYER.Power + "\""), 10, "the power in town");
+        Assert.Null(ScreenText.Find("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon")); // a leave is for dungeons
     }
+
+    const string Power = "Panel_PlayerInfoSimple(Clone)/Widget_Hud_Player/Label_power";
 
     const string WorldMap = "Panel_WorldMap(Clone)/";
 
@@ -510,34 +522,21 @@ public class WorldTests
             Assert.Null(PLAYER.CurrentActor.TargetActor);
             Client.Click("Panel_Attack(Clone)/Button_Attack");
             Client.Until(() => PLAYER.CurrentActor.TargetActor == ActorOf(Poring), 10, "the attack's target");
+            // On a new Poring, whirlwind and first aid are cast once their cooldowns (Skill CoolTime, 5 s) end, and again after them.
+            ToZone(Field);
+            slot = PLAYER.mESkillSlots.First(s => s.SkillInfo?.skillID == 1102);
+            var aid = PLAYER.mESkillSlots.First(s => s.SkillInfo?.skillID == 1103);
+            for (int round = 0; round < 2; round++)
+            {
+                Client.Until(() => !slot.IsOnCD && !aid.IsOnCD, 10, "the cooldowns' end");
+                int hp = ActorOf(Poring).Info.hp;
+                Assert.True(UICamera.Click(slot.gameObject));
+                Client.Until(() => ActorOf(Poring)?.Info.hp == hp - 30, 10, "the whirlwind");
+                Assert.True(UICamera.Click(aid.gameObject));
+                Client.Until(() => (ActorOf(Poring)?.Info.hp ?? 0) == System.Math.Max(0, hp - 60), 10, "first aid");
+            }
         }
         finally { ToZone(Town); }
-    }
-
-    [Fact]
-    public void A_dead_player_without_diamonds_is_refused_the_paid_revive_and_recalls_home()
-    {
-        Client.InZone();
-        try
-        {
-            // What a killing hit calls (Actor.OnHit); no monster attacks in town.
-            PLAYER.CurrentActor.OnDead();
-            Client.Frames(2);
-            Assert.True(UI.IsPanelVisible<Panel_Dead>());
-            Assert.Equal(0, PLAYER.Currrencise[CurrenciesType.Diamond]);
-            Client.Click("Panel_Dead(Clone)/Sprite_Revive");
-            Assert.Contains("Not enough diamonds.", Client.Screen("Panel_MessageBox(Clone)"));
-            Client.Click("Panel_MessageBox(Clone)/Button_No");
-            Assert.True(PLAYER.CurrentActor.IsDead);
-            Client.Click("Panel_Dead(Clone)/Sprite_Recall");
-            Client.Until(() => PLAYER.CurrentActor.State == Util.CharacterState.IDLE, 10, "the revive");
-            Assert.False(UI.IsPanelVisible<Panel_Dead>());
-        }
-        finally
-        {
-            UI.SetVisiblePanel<Panel_Dead>(false);
-            Client.Frames(2);
-        }
     }
 
     // A finger put down on the actor and lifted: the typed line tap (GestureInputOnPhone picks it by raycast).
@@ -635,6 +634,8 @@ public class WorldTests
             // Auto-hunt fights the target with the first skill that is ready (Actor.UpdateAutoAttack).
             var bash = PLAYER.mESkillSlots.First(s => s.SkillInfo?.skillID == 1101);
             Client.Until(() => bash.IsOnCD, 10, "the auto cast");
+            // While that cools down it goes on with the other skills and the plain attack, down to the Poring's death.
+            Client.Until(() => ActorOf(Poring) == null || ActorOf(Poring).IsDead, 20, "the Poring hunted down");
             Client.Click(toggle);
             Assert.False(PLAYER.auto_hunt);
             Assert.False(PLAYER.auto_hunt_mode);
@@ -646,36 +647,45 @@ public class WorldTests
         }
     }
     [Fact]
-    public void A_player_killed_by_another_in_the_field_is_told_who_killed_him()
+    public void Two_players_in_the_field_see_each_other_one_kills_the_other_who_revives_and_the_killed_player_without_diamonds_is_refused_the_paid_revive()
     {
         Client.InZone();
-        System.Net.Sockets.TcpClient rival = null;
+        using var rival = new ChatTests.Other(); // a second player on a connection of his own
         try
         {
-            ToZone(Field);
-            // A second player on a connection of his own (as ChatTests' Other), who enters the field and hits ours.
-            int token;
-            lock (Client.Server)
-            {
-                var a = new GameServer.Account { Uid = Client.Server.NextUid++, Id = "Rival" };
-                a.Characters.Add(new Message.Server.Barrack.Protocol.Client.PKS_BC_CHARACTER_INFO { uid = Client.Server.NextUid++, charName = "Rival", jobID = "ChuXinZ", level = 10 });
-                Client.Server.Accounts[a.Id] = a;
-                Client.Server.Tokens[token = Client.Server.NextToken++] = a;
-            }
-            rival = new System.Net.Sockets.TcpClient("127.0.0.1", Client.Server.ZonePort);
-            var s = rival.GetStream();
-            new System.Threading.Thread(() => { try { while (GameServer.Wire.ReadFrame(s, out _, out _)) { } } catch (System.Exception) { } }) { IsBackground = true }.Start();
-            void Send(object m) { byte[] f = GameServer.Wire.Frame(m); s.Write(f, 0, f.Length); System.Threading.Thread.Sleep(50); }
-            Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_ENTER_WORLD { character_uid = Client.Server.NextUid - 1, CAPTCHA = token });
-            Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_MOVE_ZONE { zone_id = Field });
-            Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_MAP_LOADING_DONE { mapId = Field, channel = 1 });
-            // Ten hits of 10 on a player of 100 hp.
-            for (int i = 0; i < 10; i++) Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_CHARACTER_ATTACK { target_instance_id = PLAYER.CurrentActorInfo.id });
-            Client.Until(() => ScreenText.Find("Panel_UIFloating(Clone)") != null && Client.Screen("Panel_UIFloating(Clone)").Contains("Rival defeated you."), 10, "the notice");
+            ToZone(Field); // at peace within a camp (Zone PVPType 3): he joins the other one
+            rival.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_JOININ_CAMP { CampId = PLAYER.CurrentActorInfo.Camp == Util.CampType.Freedom ? 2 : 1 });
+            rival.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_MOVE_ZONE { zone_id = Field });
+            rival.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_MAP_LOADING_DONE { mapId = Field, channel = 1 });
+            var foe = Client.Until(() => ActorOf(rival.Uid), 10, "the rival seen");
+            Assert.Contains(rival.Get<Message.Server.Game.Protocol.ZC.PKS_ZC_CHARACTER_ENTERList>().character_list, c => c.id == PLAYER.CurrentActorInfo.id);
+            // Tapped, he is the target; the attack button hits him down (10 a hit of his 100 hp), then he revives.
+            Tap(foe);
+            Client.Until(() => PLAYER.CurrentActor.TargetActor == foe, 10, "the rival targeted");
+            Client.Until(() => { if (foe.IsDead) return true; Client.Click("Panel_Attack(Clone)/Button_Attack"); Client.Frames(10); return false; }, 40, "the rival killed");
+            Assert.NotNull(rival.Get<Message.Server.Game.Protocol.ZC.PKS_ZC_PVP_DEAD>());
+            rival.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_REVIVE());
+            Client.Until(() => !foe.IsDead, 10, "the rival revived");
+            // He hits back ten times: the player dies, told who killed him; without diamonds the paid revive is refused.
+            for (int i = 0; i < 10; i++) rival.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_CHARACTER_ATTACK { target_instance_id = PLAYER.CurrentActorInfo.id });
+            Client.Until(() => UI.IsPanelVisible<Panel_Dead>(), 10, "the death");
+            Client.Until(() => Client.Screen().Contains(rival.Name + " defeated you."), 10, "the notice");
+            Assert.Equal(0, PLAYER.Currrencise[CurrenciesType.Diamond]);
+            Client.Click("Panel_Dead(Clone)/Sprite_Revive");
+            Assert.Contains("Not enough diamonds.", Client.Screen("Panel_MessageBox(Clone)"));
+            Client.Click("Panel_MessageBox(Clone)/Button_No");
+            Assert.True(PLAYER.CurrentActor.IsDead);
+            Client.Click("Panel_Dead(Clone)/Sprite_Recall");
+            Client.Until(() => PLAYER.CurrentActor.State == Util.CharacterState.IDLE, 10, "the revive");
+            Assert.False(UI.IsPanelVisible<Panel_Dead>());
+            // He goes to town: gone from the field.
+            rival.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_MOVE_ZONE { zone_id = Town });
+            rival.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_MAP_LOADING_DONE { mapId = Town, channel = 1 });
+            Client.Until(() => ActorOf(rival.Uid) == null, 10, "the rival gone");
         }
         finally
         {
-            rival?.Close();
+            UI.SetVisiblePanel<Panel_Dead>(false);
             UI.SetVisiblePanel<Panel_UIFloating>(false);
             ToZone(Town);
         }
@@ -724,28 +734,6 @@ public class WorldTests
         }
         Assert.Equal(1, PLAYER.CurrentActorInfo.level);
     }
-    [Fact]
-    public void A_yes_whose_handler_fails_logs_the_fault_and_the_game_runs_on()
-    {
-        Client.InZone();
-        ToZone(Town);
-        var log = new System.IO.StringWriter();
-        var output = System.Console.Out;
-        System.Console.SetOut(log);
-        try
-        {
-            // The leave button's Yes in town, outside a dungeon (Widget_LeaveDungeon.ConfirmLeaveDungeon reads no dungeon).
-            Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
-            Client.Click("Panel_MessageBox(Clone)/Button_Yes");
-            Client.Frames(10);
-        }
-        finally { System.Console.SetOut(output); }
-        Assert.Contains("NullReferenceException", log.ToString());
-        // The frames run on: the box left up still answers.
-        Client.Click("Panel_MessageBox(Clone)/Button_No");
-        Client.Until(() => Player.ScreenText.Find("Panel_MessageBox(Clone)") == null, 5, "the box gone");
-    }
-
     [Fact]
     public void A_skill_raised_to_its_max_level_breaks_through_from_its_detail_panel()
     {
