@@ -20,7 +20,7 @@ namespace GameServer
         {
             { 1, new Dictionary<int, int[]> { { 1, new[] { 3001, 100, 3 } }, { 2, new[] { 2001, 300, 3 } }, { 3, new[] { 2101, 20, 1 } },
                 { 4, new[] { 2201, 50, 3 } }, { 5, new[] { 2202, 50, 3 } }, { 6, new[] { 2203, 50, 3 } }, { 7, new[] { 54001, 100, 3 } },
-                { 8, new[] { 1003, 1, 3 } } } },
+                { 8, new[] { 1003, 1, 3 } }, { 9, new[] { 2901, 200, 3 } } } },
             { 10, new Dictionary<int, int[]> { { 1, new[] { 7001, 100, 3 } }, { 2, new[] { 7002, 50, 1 } }, { 3, new[] { 7003, 80, 3 } },
                 { 4, new[] { 7004, 120, 3 } }, { 5, new[] { 7005, 60, 1 } }, { 6, new[] { 7006, 90, 1 } } } },
             { 9, new Dictionary<int, int[]> { { 1, new[] { 3001, 50, 13 } }, { 2, new[] { 2001, 100, 13 } }, { 3, new[] { 2101, 200, 13 } } } }, // the arena's (Shop_Challenge), for challenge coins
@@ -121,6 +121,14 @@ namespace GameServer
                     if (horn == null) { send(new PKS_ZC_USE_SPEAKER { result = 0 }); return true; }
                     if (--horn.pileNum == 0) Bag.Remove(horn);
                     Update(horn);
+                    return false;
+                }
+                case PKS_CZ_TOTEM_CHARGED m: // a charge takes one of each of its materials (CampTotemCharged Id, Num 1); FamilyArea charges the totem
+                {
+                    var mats = Bag.FindAll(i => i.type_id == 2001 || i.type_id == 2101 || i.type_id == 3001 || i.type_id == 2901);
+                    if (mats.Count < 4) { send(new PKS_ZC_TOTEM_CHARGED { TotemId = m.TotemId, Result = PKS_ZC_TOTEM_CHARGED.RESULT.FAIL }); return true; }
+                    foreach (var mat in mats) if (--mat.pileNum == 0) Bag.Remove(mat);
+                    Update(mats.ToArray());
                     return false;
                 }
                 case PKS_CZ_ENTER_WORLD _:

@@ -15,6 +15,7 @@ using Xunit;
 public class FamilyTests
 {
     const string Box = "Panel_MessageBoxInfo1(Clone)/Button_Yes";
+    const string Detail = "Panel_ShopChildren(Clone)/Panel_ShopDetail/";
 
     [Fact]
     public void P1_join_a_camp_and_switch_it_refused_while_in_a_family()
@@ -304,7 +305,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void P2_charge_a_totem_once_its_materials_are_held()
+    public void P2_a_totem_is_charged_twice_with_shards_bought_in_the_shop_and_refused_without()
     {
         EnsureCamp();
         OpenGuild();
@@ -317,24 +318,35 @@ public class FamilyTests
             Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
             Assert.True(UI.IsPanelVisible<Panel_GetMaterialNew>());
             Assert.Equal(before, totem.EnergyCnt);
-            UI.GetPanel<Panel_GetMaterialNew>().SetVisible(false, false);
 
-            foreach (var m in totem.NeedMaterial) if (m.CurrentCount < m.CombineNeedCnt) m.pileNum = m.CombineNeedCnt;   // as if gathered
+            // Each material short of two is bought in the shop that the material screen leads to.
+            while (UI.IsPanelVisible<Panel_GetMaterialNew>())
+            {
+                var card = totem.NeedMaterial.First(m => m.CurrentCount < m.CombineNeedCnt);
+                int held = PLAYER.GetItemNum(card.type_id);
+                Client.Click("Panel_GetMaterialNew(Clone)/ScrollView/grid/ListItem_GetMaterial(Clone)/Sprite_Button");
+                ItemsTests.PickGoods(card.Name);
+                Client.Click(Detail + "Sprite_Btn+");
+                Client.Click(Detail + "Sprite_Buy");
+                Client.Until(() => PLAYER.GetItemNum(card.type_id) == held + 2, 10, "two bought");
+                Client.Click("Panel_ShopSystem(Clone)/Sprite_Close");
+                Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
+            }
+            Client.Until(() => totem.EnergyCnt == before + 1);
             Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
-            Client.Until(() => totem.EnergyCnt > before);
+            Client.Until(() => totem.EnergyCnt == before + 2);
             Assert.Contains(":" + totem.EnergyCnt, Client.Screen("Panel_CampEnergy(Clone)/Label_EnergyCnt"));
+            Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");   // the bought shards are used up
+            Assert.True(UI.IsPanelVisible<Panel_GetMaterialNew>());
+            Assert.Equal(before + 2, totem.EnergyCnt);
+            Client.Click("Panel_GetMaterialNew(Clone)/Sprite_Mask");
 
-            var second = CampManager.CurCamp.totemList[1];   // the second tab's totem
-            before = second.EnergyCnt;
-            Client.Click("Panel_CampEnergy(Clone)/TabGroup/2");
-            Assert.Contains(second.Name, Client.Screen("Panel_CampEnergy(Clone)/Label_Name"));
-            foreach (var m in second.NeedMaterial) if (m.CurrentCount < m.CombineNeedCnt) m.pileNum = m.CombineNeedCnt;
-            Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
-            Client.Until(() => second.EnergyCnt > before);
+            Client.Click("Panel_CampEnergy(Clone)/TabGroup/2");   // the second tab's totem
+            Assert.Contains(CampManager.CurCamp.totemList[1].Name, Client.Screen("Panel_CampEnergy(Clone)/Label_Name"));
         }
         finally
         {
-            foreach (var p in new IPanel[] { UI.GetPanelExist<Panel_CampEnergy>(), UI.GetPanelExist<Panel_GetMaterialNew>() })
+            foreach (var p in new IPanel[] { UI.GetPanelExist<Panel_CampEnergy>(), UI.GetPanelExist<Panel_GetMaterialNew>(), UI.GetPanelExist<Panel_ShopChildren>(), UI.GetPanelExist<Panel_ShopSystem>() })
                 if (p != null && p.IsVisible()) p.SetVisible(false, false);
             CloseCamp();
         }

@@ -139,7 +139,7 @@ public class ItemsTests
     const string Detail = "Panel_ShopChildren(Clone)/Panel_ShopDetail/";
 
     // Taps the goods of that name in the open shop.
-    static void PickGoods(string name)
+    internal static void PickGoods(string name)
     {
         var row = Client.Until(() => Client.WaitFor(Shop + "ScrollView/Grid").GetComponentsInChildren<ListItem_Shop>()
             .FirstOrDefault(r => r.transform.Find("Label_Name").GetComponent<UILabel>().text == name), 10, name);
