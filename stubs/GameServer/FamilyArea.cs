@@ -405,6 +405,11 @@ namespace GameServer
                     send(line);
                     if (Engaged.TryGetValue(my, out mate)) To(mate, line);
                     return true;
+                case PKS_CZ_LOVER_SEND_FIREWORKS m:   // to the couple, as the barrage
+                    var fireworks = new PKS_ZC_LOVER_SEND_FIREWORKS { Name = c.charName, SelectIndex = m.SelectIndex, Camp = CampOf(my) };
+                    send(fireworks);
+                    if (Engaged.TryGetValue(my, out mate)) To(mate, fireworks);
+                    return true;
                 case PKS_CZ_CAMP_LEADERBOARD m:
                     var board = new PKS_ZC_CAMP_LEADERBOARD { Ranking = new PKS_ZC_CAMP_RANKING { CampId = m.CampId } };
                     foreach (var kv in Camps) if (kv.Value == m.CampId) board.Ranking.PcList.Add(Candidate(kv.Key));

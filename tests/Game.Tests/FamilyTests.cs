@@ -319,7 +319,7 @@ public class FamilyTests
             Assert.True(UI.IsPanelVisible<Panel_GetMaterialNew>());
             Assert.Equal(before, totem.EnergyCnt);
 
-            // Each material short of two is bought in the shop that the material screen leads to.
+            // Each material short is bought, two of it, in the shop that the material screen leads to.
             while (UI.IsPanelVisible<Panel_GetMaterialNew>())
             {
                 var card = totem.NeedMaterial.First(m => m.CurrentCount < m.CombineNeedCnt);
@@ -828,7 +828,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void W3_W5_the_engaged_enter_the_wedding_hall_see_the_couple_and_send_a_barrage()
+    public void W3_W5_the_engaged_enter_the_wedding_hall_see_the_couple_and_send_a_barrage_and_fireworks()
     {
         using var groom = EnterHall("Groom");
         try
@@ -839,6 +839,9 @@ public class FamilyTests
             Client.Click("Panel_Wedding(Clone)/Barrage/Send");
             Assert.Equal("Congratulations", groom.Read<PKS_ZC_LOVER_SEND_BULLET_SCREEN>().BulletScreen);
             Client.Until(() => Client.Screen("Panel_Wedding(Clone)/BarrageRoot").Contains(PLAYER.CurrentActorInfo.name + ": Congratulations"));
+            Client.Click("Panel_Wedding(Clone)/Firework");
+            Assert.Equal(PLAYER.CurrentActorInfo.name, groom.Read<PKS_ZC_LOVER_SEND_FIREWORKS>().Name);
+            Client.Until(() => Client.Screen("Panel_Wedding(Clone)/BarrageRoot").Contains(PLAYER.CurrentActorInfo.name + ": " + TEXT.MESSAGE("WeddingFirework")));
 
             Assert.True(UICamera.Click(UI.GetPanel<Panel_PlayerInfoSimple>().LeaveDungeon.transform.Find("Grid/Sprite_LeaveDungeon").gameObject));
             Client.Click("Panel_MessageBox(Clone)/Button_Yes");   // leave the hall? yes
