@@ -57,11 +57,11 @@ namespace GameServer
             return new PKS_ZC_TEAM_MEMBER { uid = uid, charName = c.charName, job = c.jobID, level = Math.Max(1, c.level), hp = World.MaxHp, maxHp = World.MaxHp, isOnline = Online.ContainsKey(uid) };
         }
 
-        // The team as its member uid sees it: the others in memberList.
-        static PKS_ZC_CREATE_TEAM TeamFor(World w, Team t, int uid)
+        // The team as its members see it: all of them in memberList.
+        static PKS_ZC_CREATE_TEAM TeamFor(World w, Team t)
         {
             var m = new PKS_ZC_CREATE_TEAM { result = 1, teamID = t.Id, teamType = t.Type, captainUid = t.Captain };
-            foreach (int o in t.Members) if (o != uid) m.memberList.Add(Member(w, o));
+            foreach (int o in t.Members) m.memberList.Add(Member(w, o));
             return m;
         }
 
@@ -75,7 +75,7 @@ namespace GameServer
         {
             foreach (int o in t.Members) To(o, Member(w, uid));
             t.Members.Add(uid);
-            To(uid, TeamFor(w, t, uid));
+            To(uid, TeamFor(w, t));
         }
 
         // A member's hp changed (a hit or a revive in WorldArea): the rest of the team is told.
@@ -102,7 +102,10 @@ namespace GameServer
                 return false;
             }
             if (team != null && (!Online.TryGetValue(my, out var known) || known != this))
+            {
                 foreach (int o in team.Members) if (o != my) To(o, new PKS_ZC_TEAM_MEMBER_ONLINE { memberUid = my });
+                send(TeamFor(w, team));   // and the member back gets her team
+            }
             Online[my] = this;
             switch (req)
             {
@@ -202,7 +205,8 @@ namespace GameServer
                     if (TeamOf(my) != null) { send(new PKS_ZC_CREATE_TEAM { result = 0 }); return true; }
                     var t = new Team { Id = nextTeam++, Type = m.teamType, Captain = my };
                     Teams[t.Id] = t;
-                    Join(w, t, my);
+                    t.Members.Add(my);
+                    send(new PKS_ZC_CREATE_TEAM { result = 1, teamID = t.Id, teamType = t.Type, captainUid = my });   // no members: the creator's client puts itself first (Team's AddSelf)
                     return true;
                 case PKS_CZ_INVITE_JOIN_TEAM m:
                     var mine = TeamOf(my);
@@ -219,7 +223,7 @@ namespace GameServer
                         ct = new Team { Id = nextTeam++, Captain = m.captainUid };
                         Teams[ct.Id] = ct;
                         ct.Members.AddRange(new[] { m.captainUid, my });
-                        foreach (int o in ct.Members) To(o, TeamFor(w, ct, o));
+                        foreach (int o in ct.Members) To(o, TeamFor(w, ct));
                         return true;
                     }
                     if (ct.Members.Count < 4) Join(w, ct, my);

@@ -580,8 +580,12 @@ public class ChatTests
         finally { LeaveTeam(); }
     }
 
+    // Both names in the HUD's team list.
+    static void SeesBoth(Other o) =>
+        Client.Until(() => Client.Screen("Widget_Team").Contains("\"Tester\"") && Client.Screen("Widget_Team").Contains("\"" + o.Name + "\""), 10, "both names");
+
     [Fact]
-    public void A_teams_call_for_help_is_ignored_and_the_next_one_answered_joins_us_to_that_team()
+    public void A_teams_call_for_help_is_ignored_then_answered_and_the_team_lists_both_of_us_also_back_from_the_barrack()
     {
         using var other = Captain();
         try
@@ -594,6 +598,14 @@ public class ChatTests
             Client.Click("Panel_MessageBox(Clone)/Button_Yes");
             Client.Until(() => TeamManager.InTeam, 10, "the team");
             Assert.Equal(other.Uid, TeamManager.myTeam.captainUid);
+            SeesBoth(other);
+            Assert.Equal("Tester", other.Get<PKS_ZC_TEAM_MEMBER>().charName);   // and the captain's list takes us
+
+            StartTests.BackToBarrack();
+            Assert.Equal(Me, other.Get<PKS_ZC_TEAM_MEMBER_OFFLINE>().memberUid);
+            StartTests.EnterSelected();
+            SeesBoth(other);
+            Assert.Equal(Me, other.Get<PKS_ZC_TEAM_MEMBER_ONLINE>().memberUid);
         }
         finally { LeaveTeam(); }
     }

@@ -422,7 +422,7 @@ public class StartTests
     static System.Collections.Generic.List<PKS_BC_CHARACTER_INFO> Characters() { return Client.Server.Accounts["tester"].Characters; }
 
     // The options' "change character", then Panel_QuitToBarrack's quit button.
-    static void BackToBarrack()
+    internal static void BackToBarrack()
     {
         OpenOptions();
         Client.Click("Panel_Option(Clone)/_Group_Menu/Sprite_ReplaceChar");
@@ -436,7 +436,7 @@ public class StartTests
         Client.WaitFor("Panel_Barracks(Clone)/Button_Enter");
     }
 
-    static void EnterSelected()
+    internal static void EnterSelected()
     {
         Client.Click("Panel_Barracks(Clone)/Button_Enter");
         InZone();
