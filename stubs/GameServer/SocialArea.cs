@@ -101,12 +101,13 @@ namespace GameServer
                 foreach (int o in team.Members) To(o, new PKS_ZC_TEAM_MEMBER_OFFLINE { memberUid = my, captainUid = team.Captain });
                 return false;
             }
-            if (team != null && (!Online.TryGetValue(my, out var known) || known != this))
+            bool back = team != null && (!Online.TryGetValue(my, out var known) || known != this);
+            Online[my] = this;
+            if (back)
             {
                 foreach (int o in team.Members) if (o != my) To(o, new PKS_ZC_TEAM_MEMBER_ONLINE { memberUid = my });
-                send(TeamFor(w, team));   // and the member back gets her team
+                send(TeamFor(w, team));   // and the member back gets her team, herself online in it
             }
-            Online[my] = this;
             switch (req)
             {
                 case PKS_CZ_FRIEND_LIST _:

@@ -605,6 +605,7 @@ public class ChatTests
             Assert.Equal(Me, other.Get<PKS_ZC_TEAM_MEMBER_OFFLINE>().memberUid);
             StartTests.EnterSelected();
             SeesBoth(other);
+            Assert.DoesNotContain("Sprite_Offline", Client.Screen("Widget_Team"));   // both online
             Assert.Equal(Me, other.Get<PKS_ZC_TEAM_MEMBER_ONLINE>().memberUid);
         }
         finally { LeaveTeam(); }
