@@ -123,14 +123,6 @@ namespace GameServer
                     Update(horn);
                     return false;
                 }
-                case PKS_CZ_TOTEM_CHARGED m: // a charge takes one of each of its materials (CampTotemCharged Id, Num 1); FamilyArea charges the totem
-                {
-                    var mats = Bag.FindAll(i => i.type_id == 2001 || i.type_id == 2101 || i.type_id == 3001 || i.type_id == 2901);
-                    if (mats.Count < 4) { send(new PKS_ZC_TOTEM_CHARGED { TotemId = m.TotemId, Result = PKS_ZC_TOTEM_CHARGED.RESULT.FAIL }); return true; }
-                    foreach (var mat in mats) if (--mat.pileNum == 0) Bag.Remove(mat);
-                    Update(mats.ToArray());
-                    return false;
-                }
                 case PKS_CZ_ENTER_WORLD _:
                     var unpaid = (PKS_ZC_VIP_RECHARGE)Wire.New(typeof(PKS_ZC_VIP_RECHARGE));
                     unpaid.firstRechage = -1; // -1: no top-up yet, so the first-recharge pack stays locked

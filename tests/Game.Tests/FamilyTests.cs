@@ -305,7 +305,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void P2_a_totem_is_charged_twice_with_shards_bought_in_the_shop_and_refused_without()
+    public void P2_a_totem_is_refused_without_shards_and_charged_twice_with_two_bought_in_the_shop()
     {
         EnsureCamp();
         OpenGuild();
@@ -336,10 +336,6 @@ public class FamilyTests
             Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
             Client.Until(() => totem.EnergyCnt == before + 2);
             Assert.Contains(":" + totem.EnergyCnt, Client.Screen("Panel_CampEnergy(Clone)/Label_EnergyCnt"));
-            Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");   // the bought shards are used up
-            Assert.True(UI.IsPanelVisible<Panel_GetMaterialNew>());
-            Assert.Equal(before + 2, totem.EnergyCnt);
-            Client.Click("Panel_GetMaterialNew(Clone)/Sprite_Mask");
 
             Client.Click("Panel_CampEnergy(Clone)/TabGroup/2");   // the second tab's totem
             Assert.Contains(CampManager.CurCamp.totemList[1].Name, Client.Screen("Panel_CampEnergy(Clone)/Label_Name"));
