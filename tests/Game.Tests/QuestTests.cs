@@ -412,7 +412,7 @@ public class QuestTests
         RunDungeon(leave: true);
         int exp = PLAYER.Currrencise[CurrenciesType.Exp];
         RunDungeon();
-        Client.Until(() => PLAYER.Currrencise[CurrenciesType.Exp] == exp + 100, 10, "the result's exp"); // toward the level, at the server too
+        Client.Until(() => PLAYER.Currrencise[CurrenciesType.Exp] >= exp + 100, 10, "the result's exp"); // the kill's and the result's, toward the level
         Assert.False(PLAYER.IsInDungeonMode());
         Assert.Equal(3, PLAYER.GetDungeonInfo(1001).StarNum); // in time and above half hp
         RunDungeon(1002, "Bandit Camp", 2002, leave: true); // the next dungeon, opened by the win
