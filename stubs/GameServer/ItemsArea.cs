@@ -123,6 +123,14 @@ namespace GameServer
                     Update(horn);
                     return false;
                 }
+                case PKS_CZ_TOTEM_CHARGED m: // a charge takes one each of its materials (every CampTotemCharged row: Id<totem>1..4, Num 1); FamilyArea charges the totem
+                {
+                    var mats = Array.ConvertAll(new[] { 2001, 2101, 3001, 2901 }, t => Bag.Find(i => i.type_id == t));
+                    if (Array.Exists(mats, i => i == null)) { send(new PKS_ZC_TOTEM_CHARGED { Result = PKS_ZC_TOTEM_CHARGED.RESULT.FAIL, TotemId = m.TotemId }); return true; }
+                    foreach (var i in mats) if (--i.pileNum == 0) Bag.Remove(i);
+                    Update(mats);
+                    return false;
+                }
                 case PKS_CZ_ENTER_WORLD _:
                     var unpaid = (PKS_ZC_VIP_RECHARGE)Wire.New(typeof(PKS_ZC_VIP_RECHARGE));
                     unpaid.firstRechage = -1; // -1: no top-up yet, so the first-recharge pack stays locked

@@ -305,7 +305,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void P2_a_totem_is_refused_without_shards_and_charged_twice_with_two_bought_in_the_shop()
+    public void P2_a_totem_is_refused_without_shards_charged_twice_with_two_bought_in_the_shop_and_refused_again()
     {
         EnsureCamp();
         OpenGuild();
@@ -319,16 +319,22 @@ public class FamilyTests
             Assert.True(UI.IsPanelVisible<Panel_GetMaterialNew>());
             Assert.Equal(before, totem.EnergyCnt);
 
-            // Each material short is bought, two of it, in the shop that the material screen leads to.
-            while (UI.IsPanelVisible<Panel_GetMaterialNew>())
+            // Each material short is bought, two of it, in the shop that the material screen leads to; with the shards
+            // two potions too, for the two that the charges take (the bag's are for other uses).
+            void BuyTwo(Share.CardInfo card)
             {
-                var card = totem.NeedMaterial.First(m => m.CurrentCount < m.CombineNeedCnt);
                 int held = PLAYER.GetItemNum(card.type_id);
-                Client.Click("Panel_GetMaterialNew(Clone)/ScrollView/grid/ListItem_GetMaterial(Clone)/Sprite_Button");
                 ItemsTests.PickGoods(card.Name);
                 Client.Click(Detail + "Sprite_Btn+");
                 Client.Click(Detail + "Sprite_Buy");
                 Client.Until(() => PLAYER.GetItemNum(card.type_id) == held + 2, 10, "two bought");
+            }
+            while (UI.IsPanelVisible<Panel_GetMaterialNew>())
+            {
+                var card = totem.NeedMaterial.First(m => m.CurrentCount < m.CombineNeedCnt);
+                Client.Click("Panel_GetMaterialNew(Clone)/ScrollView/grid/ListItem_GetMaterial(Clone)/Sprite_Button");
+                BuyTwo(card);
+                if (card.type_id == 2901) BuyTwo(totem.NeedMaterial.First(m => m.type_id == 3001));
                 Client.Click("Panel_ShopSystem(Clone)/Sprite_Close");
                 Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
             }
@@ -336,6 +342,11 @@ public class FamilyTests
             Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
             Client.Until(() => totem.EnergyCnt == before + 2);
             Assert.Contains(":" + totem.EnergyCnt, Client.Screen("Panel_CampEnergy(Clone)/Label_EnergyCnt"));
+            Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");   // the bought shards are used up
+            Assert.True(UI.IsPanelVisible<Panel_GetMaterialNew>());
+            Assert.Equal(0, PLAYER.GetItemNum(2901));
+            Assert.Equal(before + 2, totem.EnergyCnt);
+            Client.Click("Panel_GetMaterialNew(Clone)/Sprite_Mask");
 
             Client.Click("Panel_CampEnergy(Clone)/TabGroup/2");   // the second tab's totem
             Assert.Contains(CampManager.CurCamp.totemList[1].Name, Client.Screen("Panel_CampEnergy(Clone)/Label_Name"));
