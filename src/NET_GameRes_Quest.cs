@@ -165,7 +165,7 @@ public static partial class NET
                 return true;
             }
             DungeonInfo info = PLAYER.GetDungeonInfo(msg.DungeonId);
-            if (info != null)
+            if (info != null && msg.StarCount > 0) // one ended without a star (left unwon) is not passed
             {
                 info.StarNum = System.Math.Max(info.StarNum, msg.StarCount);
                 PLAYER.PassDungeon(info);
@@ -475,7 +475,7 @@ public static partial class NET
                 uids.Add(r.pc_uid);
                 names.Add(r.name);
                 levels.Add(r.level);
-                ranks.Add(ranks.Count + 1);
+                ranks.Add(ranks.Count);
                 roots.Add(r.Root);
                 jobs.Add(r.Job);
             }

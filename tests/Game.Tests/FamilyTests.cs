@@ -15,6 +15,7 @@ using Xunit;
 public class FamilyTests
 {
     const string Box = "Panel_MessageBoxInfo1(Clone)/Button_Yes";
+    const string Detail = "Panel_ShopChildren(Clone)/Panel_ShopDetail/";
 
     [Fact]
     public void P1_join_a_camp_and_switch_it_refused_while_in_a_family()
@@ -304,7 +305,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void P2_charge_a_totem_once_its_materials_are_held()
+    public void P2_a_totem_is_refused_without_shards_charged_twice_with_two_bought_in_the_shop_and_refused_again()
     {
         EnsureCamp();
         OpenGuild();
@@ -317,24 +318,42 @@ public class FamilyTests
             Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
             Assert.True(UI.IsPanelVisible<Panel_GetMaterialNew>());
             Assert.Equal(before, totem.EnergyCnt);
-            UI.GetPanel<Panel_GetMaterialNew>().SetVisible(false, false);
 
-            foreach (var m in totem.NeedMaterial) if (m.CurrentCount < m.CombineNeedCnt) m.pileNum = m.CombineNeedCnt;   // as if gathered
+            // Each material short is bought, two of it, in the shop that the material screen leads to; with the shards
+            // two potions too, for the two that the charges take (the bag's are for other uses).
+            void BuyTwo(Share.CardInfo card)
+            {
+                int held = PLAYER.GetItemNum(card.type_id);
+                ItemsTests.PickGoods(card.Name);
+                Client.Click(Detail + "Sprite_Btn+");
+                Client.Click(Detail + "Sprite_Buy");
+                Client.Until(() => PLAYER.GetItemNum(card.type_id) == held + 2, 10, "two bought");
+            }
+            while (UI.IsPanelVisible<Panel_GetMaterialNew>())
+            {
+                var card = totem.NeedMaterial.First(m => m.CurrentCount < m.CombineNeedCnt);
+                Client.Click("Panel_GetMaterialNew(Clone)/ScrollView/grid/ListItem_GetMaterial(Clone)/Sprite_Button");
+                BuyTwo(card);
+                if (card.type_id == 2901) BuyTwo(totem.NeedMaterial.First(m => m.type_id == 3001));
+                Client.Click("Panel_ShopSystem(Clone)/Sprite_Close");
+                Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
+            }
+            Client.Until(() => totem.EnergyCnt == before + 1);
             Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
-            Client.Until(() => totem.EnergyCnt > before);
+            Client.Until(() => totem.EnergyCnt == before + 2);
             Assert.Contains(":" + totem.EnergyCnt, Client.Screen("Panel_CampEnergy(Clone)/Label_EnergyCnt"));
+            Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");   // the bought shards are used up
+            Assert.True(UI.IsPanelVisible<Panel_GetMaterialNew>());
+            Assert.Equal(0, PLAYER.GetItemNum(2901));
+            Assert.Equal(before + 2, totem.EnergyCnt);
+            Client.Click("Panel_GetMaterialNew(Clone)/Sprite_Mask");
 
-            var second = CampManager.CurCamp.totemList[1];   // the second tab's totem
-            before = second.EnergyCnt;
-            Client.Click("Panel_CampEnergy(Clone)/TabGroup/2");
-            Assert.Contains(second.Name, Client.Screen("Panel_CampEnergy(Clone)/Label_Name"));
-            foreach (var m in second.NeedMaterial) if (m.CurrentCount < m.CombineNeedCnt) m.pileNum = m.CombineNeedCnt;
-            Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
-            Client.Until(() => second.EnergyCnt > before);
+            Client.Click("Panel_CampEnergy(Clone)/TabGroup/2");   // the second tab's totem
+            Assert.Contains(CampManager.CurCamp.totemList[1].Name, Client.Screen("Panel_CampEnergy(Clone)/Label_Name"));
         }
         finally
         {
-            foreach (var p in new IPanel[] { UI.GetPanelExist<Panel_CampEnergy>(), UI.GetPanelExist<Panel_GetMaterialNew>() })
+            foreach (var p in new IPanel[] { UI.GetPanelExist<Panel_CampEnergy>(), UI.GetPanelExist<Panel_GetMaterialNew>(), UI.GetPanelExist<Panel_ShopChildren>(), UI.GetPanelExist<Panel_ShopSystem>() })
                 if (p != null && p.IsVisible()) p.SetVisible(false, false);
             CloseCamp();
         }
@@ -816,7 +835,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void W3_W5_the_engaged_enter_the_wedding_hall_see_the_couple_and_send_a_barrage()
+    public void W3_W5_the_engaged_enter_the_wedding_hall_see_the_couple_and_send_a_barrage_and_fireworks()
     {
         using var groom = EnterHall("Groom");
         try
@@ -827,6 +846,9 @@ public class FamilyTests
             Client.Click("Panel_Wedding(Clone)/Barrage/Send");
             Assert.Equal("Congratulations", groom.Read<PKS_ZC_LOVER_SEND_BULLET_SCREEN>().BulletScreen);
             Client.Until(() => Client.Screen("Panel_Wedding(Clone)/BarrageRoot").Contains(PLAYER.CurrentActorInfo.name + ": Congratulations"));
+            Client.Click("Panel_Wedding(Clone)/Firework");
+            Assert.Equal(PLAYER.CurrentActorInfo.name, groom.Read<PKS_ZC_LOVER_SEND_FIREWORKS>().Name);
+            Client.Until(() => Client.Screen("Panel_Wedding(Clone)/BarrageRoot").Contains(PLAYER.CurrentActorInfo.name + ": " + TEXT.MESSAGE("WeddingFirework")));
 
             Assert.True(UICamera.Click(UI.GetPanel<Panel_PlayerInfoSimple>().LeaveDungeon.transform.Find("Grid/Sprite_LeaveDungeon").gameObject));
             Client.Click("Panel_MessageBox(Clone)/Button_Yes");   // leave the hall? yes

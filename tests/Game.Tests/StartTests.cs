@@ -92,7 +92,7 @@ public class StartTests
     public void Sound_and_display_settings_changed_on_the_options_screen_take_effect_and_show_on_reopening()
     {
         Client.InZone();
-        var panel = OpenOptions();
+        OpenOptions();
         string[] boxes = { "_Group_Sound/CheckBox_Sound", "_Group_Sound/CheckBox_BGM", "_Group_Graphic/CheckBox_MaskEff", "_Group_Graphic/CheckBox_MaskPC", "_Group_Graphic/CheckBox_DisPlayTeam" };
         bool[] Settings() => new[] { CFG.isEnableSound, CFG.isEnableBGM, CFG.isEnableMaskEff, CFG.isEnableMaskPC, CFG.isEnableDisPlayTeam };
         var before = Settings();
@@ -100,15 +100,17 @@ public class StartTests
         Assert.Equal(before.Select(b => !b), Settings());
         Assert.Equal(CFG.isEnableMaskEff, PLAYER.eff_mask);
 
-        panel.OnClose();
+        Client.Click("Panel_Option(Clone)/Button_Close");
+        Client.Until(() => !UI.IsPanelVisible<Panel_Option>(), 5, "the options closed");
         OpenOptions();
         string screen = Client.Screen("Panel_Option(Clone)");
         for (int i = 0; i < boxes.Length; i++) Assert.Contains(boxes[i].Split('/')[1] + ": toggle " + (before[i] ? "off" : "on"), screen);
 
         foreach (string box in boxes) Client.Click("Panel_Option(Clone)/" + box);
         Assert.Equal(before, Settings());
-        panel.OnClose();
+        Client.Click("Panel_Option(Clone)/Button_Close");
         Client.Frames(10);
+        Assert.False(UI.IsPanelVisible<Panel_Option>());
     }
 
     [Fact]
@@ -124,7 +126,7 @@ public class StartTests
         Client.Click("Panel_Announcement(Clone)/Sprite_Ok");
         Client.Frames(10);
         Assert.Null(Player.ScreenText.Find("Panel_Announcement(Clone)"));
-        UI.GetPanel<Panel_Option>().OnClose();
+        Client.Click("Panel_Option(Clone)/Button_Close");
         Client.Frames(10);
     }
 
@@ -368,10 +370,10 @@ public class StartTests
     public void X4_the_user_centre_of_the_options_opens_the_platforms_for_the_character()
     {
         Client.InZone();
-        var panel = OpenOptions();
+        OpenOptions();
         Client.Click("Panel_Option(Clone)/_Group_Menu/Sprite_UserCenter");
         Assert.Equal(PLAYER.CurrentActorInfo.name, PlatformSDK.PlatformSdk.UserCenterRole);
-        panel.OnClose();
+        Client.Click("Panel_Option(Clone)/Button_Close");
         Client.Frames(10);
     }
 
@@ -379,7 +381,7 @@ public class StartTests
     public void X6_a_gift_code_typed_in_the_options_popup_is_sent_and_an_empty_one_is_refused()
     {
         Client.InZone();
-        var panel = OpenOptions();
+        OpenOptions();
         Client.Click("Panel_Option(Clone)/_Group_Menu/Sprite_Gift");
         foreach (var (code, answer) in new[] { ("", "Enter a code first."), ("NOPE", "Unknown gift code.") })
         {
@@ -388,7 +390,7 @@ public class StartTests
             Client.Until(() => Client.Screen().Contains(answer), 10, answer);
         }
         Assert.Null(Player.ScreenText.Find("Panel_Option(Clone)/GiftsPackage"));
-        panel.OnClose();
+        Client.Click("Panel_Option(Clone)/Button_Close");
         Client.Until(() => !Client.Screen().Contains("Unknown gift code."), 10, "the answer gone");
     }
 
@@ -422,7 +424,7 @@ public class StartTests
     static System.Collections.Generic.List<PKS_BC_CHARACTER_INFO> Characters() { return Client.Server.Accounts["tester"].Characters; }
 
     // The options' "change character", then Panel_QuitToBarrack's quit button.
-    static void BackToBarrack()
+    internal static void BackToBarrack()
     {
         OpenOptions();
         Client.Click("Panel_Option(Clone)/_Group_Menu/Sprite_ReplaceChar");
@@ -436,7 +438,7 @@ public class StartTests
         Client.WaitFor("Panel_Barracks(Clone)/Button_Enter");
     }
 
-    static void EnterSelected()
+    internal static void EnterSelected()
     {
         Client.Click("Panel_Barracks(Clone)/Button_Enter");
         InZone();
@@ -458,5 +460,27 @@ public class StartTests
         Client.Click("Barracks/BtnCreate");
         InZone();
         return Characters().Single(c => c.charName == name);
+    }
+
+    // A new character made at the barrack while the game server's start level (GAME_START_LEVEL) is level.
+    internal static void NewCharacterAt(int level, string name)
+    {
+        Client.InZone();
+        Client.Server.StartLevel = level;
+        try { CreateCharacter(name); }
+        finally { Client.Server.StartLevel = 1; }
+        Assert.Equal(level, PLAYER.CurrentActorInfo.level);
+    }
+
+    // The character played is deleted at the barrack and Tester enters again.
+    internal static void DeleteAndBackToTester(string name)
+    {
+        BackToBarrack();
+        Client.Click("Panel_Barracks(Clone)/Button_Delete");
+        Client.Click("Panel_MessageBox(Clone)/Button_Yes");
+        Client.Until(() => !Client.Screen("Panel_Barracks(Clone)/Grid").Contains("Char_" + name), 30, "the deleted slot gone");
+        if (Player.ScreenText.Find("Panel_Barracks(Clone)/Grid/Char_Tester/Sprite_UnSelect") != null) Client.Click("Panel_Barracks(Clone)/Grid/Char_Tester/Sprite_UnSelect");
+        EnterSelected();
+        Assert.Equal("Tester", PLAYER.CurrentActorInfo.name);
     }
 }
