@@ -31,6 +31,7 @@ namespace GameServer
         readonly Func<PKS_BC_CHARACTER_INFO> me;
         readonly Func<int, object> enterZone;
         readonly Func<int> town;
+        public Func<int, int, bool> Pay = (coin, n) => false;   // gold and diamonds, held by ItemsArea
 
         public FamilyArea(Action<object> send, Func<PKS_BC_CHARACTER_INFO> me, Func<int, object> enterZone, Func<int> town = null) { this.send = send; this.me = me; this.enterZone = enterZone; this.town = town; }
 
@@ -146,6 +147,7 @@ namespace GameServer
                 case PKS_CZ_REPLACE_CAMP m:
                     var rep = new PKS_ZC_REPLACE_CAMP { CampId = m.CampId };
                     if (fam != null) rep.Result = PKS_ZC_REPLACE_CAMP.RESULT.IN_FAMILY;
+                    else if (!Pay(1, -100)) rep.Result = PKS_ZC_REPLACE_CAMP.RESULT.NO_DIAMOND;   // CampConfig's ReplaceCost
                     else Camps[my] = m.CampId;
                     send(rep);
                     return true;
@@ -391,10 +393,11 @@ namespace GameServer
                             if (Online.ContainsKey(f) && f != Engaged[my]) { Guests[f] = my; To(f, Parties(my)); }
                     return true;
                 case PKS_CZ_LOVER_USE_WEDDINGSPEAKER _:
-                    send(new PKS_ZC_LOVER_USE_WEDDINGSPEAKER { result = Engaged.ContainsKey(my) ? 1 : 79 });
+                    send(new PKS_ZC_LOVER_USE_WEDDINGSPEAKER { result = !Engaged.ContainsKey(my) ? 79 : Pay(1, -50) ? 1 : 0 });   // WeddingConfig's TrumpetCost
                     return true;
-                case PKS_CZ_LOVER_SELECT m when Engaged.TryGetValue(my, out int host):   // a host gift (WeddingConfig's HostGiftCost1), told to the couple; its diamonds are not taken here
+                case PKS_CZ_LOVER_SELECT m when Engaged.TryGetValue(my, out int host):   // a host gift (WeddingConfig's HostGiftCost1), told to the couple
                     int[] giftCost = { 10, 20, 50 };
+                    if (!Pay(1, -giftCost[Math.Clamp(m.SelectIndex, 0, 2)])) return true;
                     Gifts[my] = (Gifts.TryGetValue(my, out int given) ? given : 0) + giftCost[Math.Clamp(m.SelectIndex, 0, 2)];
                     var pick = new PKS_ZC_LOVER_SELECT { Uid = my, Name = c.charName, Identity = 1, State = 1, SelectIndex = m.SelectIndex, Camp = CampOf(my), TotalDiamond = Gifts[my] };
                     send(pick);
@@ -414,6 +417,9 @@ namespace GameServer
                     var board = new PKS_ZC_CAMP_LEADERBOARD { Ranking = new PKS_ZC_CAMP_RANKING { CampId = m.CampId } };
                     foreach (var kv in Camps) if (kv.Value == m.CampId) board.Ranking.PcList.Add(Candidate(kv.Key));
                     send(board);
+                    return true;
+                case PKS_CZ_CAMP_WORSHIP m:   // CampConfig's DiamondCost or GoldCost
+                    send(new PKS_ZC_CAMP_WORSHIP { IsDiamond = m.IsDiamond, Result = Pay(m.IsDiamond ? 1 : 3, m.IsDiamond ? -20 : -1000) ? PKS_ZC_CAMP_WORSHIP.RESULT.OK : PKS_ZC_CAMP_WORSHIP.RESULT.NO_DIAMOND });
                     return true;
                 case PKS_CZ_OPEN_CAMP_WORSHIP _:
                     int lead = 0;   // the camp's leader: its candidate with the most votes

@@ -18,7 +18,7 @@ public class FamilyTests
     const string Detail = "Panel_ShopChildren(Clone)/Panel_ShopDetail/";
 
     [Fact]
-    public void P1_join_a_camp_and_switch_it_refused_while_in_a_family()
+    public void P1_join_a_camp_and_switch_it_for_its_diamonds_refused_without_them_or_while_in_a_family()
     {
         Client.InZone();
         LeaveFamily();
@@ -32,8 +32,14 @@ public class FamilyTests
             CloseCamp();
         }
         int camp = FamilyArea.CampOf(Me);
+        SwitchCamp();   // CampConfig's ReplaceCost, 100 diamonds: refused without them
+        Assert.Contains(TEXT.MESSAGE("NOTENOUGH_DIAMOND"), Client.Screen("Panel_MessageBox(Clone)"));
+        Client.Click("Panel_MessageBox(Clone)/Button_No");
+        CloseCamp();
+        QuestTests.MonthCardDiamonds();
         SwitchCamp();
         Client.Until(() => FamilyArea.CampOf(Me) == 3 - camp);
+        Assert.Equal(0, PLAYER.Currrencise[CurrenciesType.Diamond]);
         Assert.Equal(3 - camp, (int)PLAYER.campType);
         CloseCamp();
 
@@ -861,6 +867,7 @@ public class FamilyTests
     [Fact]
     public void W2_W6_in_the_hall_invitations_go_out_and_the_trumpet_needs_its_diamonds()
     {
+        QuestTests.MonthCardDiamonds(claim: false);   // held, its diamonds claimed in the hall
         using var bride = EnterHall("Bride");
         int held = PLAYER.Currrencise[CurrenciesType.Diamond];   // none: the stand-in's account holds none
         try
@@ -875,11 +882,14 @@ public class FamilyTests
             Client.Click("Panel_WeddingTrumpet(Clone)/Sprite_SendTrumpet");   // refused: the pay prompt, the window stays
             Client.Click("Panel_MessageBox(Clone)/Button_No");
             Assert.True(UI.IsPanelVisible<Panel_WeddingTrumpet>());
-            PLAYER.Currrencise[CurrenciesType.Diamond] = 50;   // diamonds come only from a paid order, which only a test's own call pays
+            QuestTests.MonthCardDiamonds();
             Client.Click("Panel_WeddingTrumpet(Clone)/Sprite_SendTrumpet");
             Assert.Null(Player.ScreenText.Find("Panel_WeddingTrumpet(Clone)"));
+            Client.Click("Panel_Wedding(Clone)/Trumpet");   // and again: the card's 100 diamonds are spent
+            Client.Click("Panel_WeddingTrumpet(Clone)/Sprite_SendTrumpet");
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == held, 10, "the diamonds spent");
         }
-        finally { PLAYER.Currrencise[CurrenciesType.Diamond] = held; LeaveHall(); }
+        finally { LeaveHall(); }
     }
 
     // A tap on the town's priest (NPC Priest) opens his registry panel.
@@ -892,6 +902,7 @@ public class FamilyTests
     [Fact]
     public void W4_when_the_ceremony_begins_the_host_picks_a_gift_his_diamonds_pay_for()
     {
+        QuestTests.MonthCardDiamonds(claim: false);   // held, its diamonds claimed in the hall
         using var spouse = EnterHall("Spouse");
         int held = PLAYER.Currrencise[CurrenciesType.Diamond];   // none: the stand-in's account holds none
         try
@@ -900,18 +911,21 @@ public class FamilyTests
             var me = PLAYER.CurrentActorInfo;
             var gifts = me.GetSex(me.jobID) == "M" ? WeddingManager.inst.GetGroomGiftList(1) : WeddingManager.inst.GetBrideGiftList(1);
             Assert.Contains("\"" + gifts[0] + "\"", Client.Screen(P + "Label_Name1"));
-            Assert.Contains("10", Client.Screen(P + "Label_Cost0"));   // WeddingConfig's HostGiftCost1 (red where the diamonds fall short)
-            Assert.True(held < 10);
-            Client.Click(P + "Sprite_bg0/1");   // the first gift
+            Assert.Contains("50", Client.Screen(P + "Label_Cost2"));   // WeddingConfig's HostGiftCost1 (red where the diamonds fall short)
+            Assert.True(held < 50);
+            Client.Click(P + "Sprite_bg0/3");   // the third gift
             Client.Click(P + "Sprite_Sure");   // refused: the window stays
             Assert.Contains(TEXT.LABEL("DiamondNotEnough"), Client.Screen());
-            PLAYER.Currrencise[CurrenciesType.Diamond] = 10;   // as in the trumpet's test
+            QuestTests.MonthCardDiamonds();
             Client.Click(P + "Sprite_Sure");
-            Assert.Equal(0, spouse.Read<PKS_ZC_LOVER_SELECT>().SelectIndex);
-            Client.Until(() => WeddingManager.inst.rewardDiamond == 10);
+            Assert.Equal(2, spouse.Read<PKS_ZC_LOVER_SELECT>().SelectIndex);
+            Client.Until(() => WeddingManager.inst.rewardDiamond == 50);
             Assert.False(UI.IsPanelVisible<Panel_WeddingSelectHostItem>());
+            Client.Click("Panel_Wedding(Clone)/Trumpet");   // the card's other 50 diamonds
+            Client.Click("Panel_WeddingTrumpet(Clone)/Sprite_SendTrumpet");
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == held, 10, "the diamonds spent");
         }
-        finally { PLAYER.Currrencise[CurrenciesType.Diamond] = held; LeaveHall(); }
+        finally { LeaveHall(); }
     }
 
     // The other player proposes, the player says yes, and the engaged player enters the wedding hall.

@@ -421,7 +421,7 @@ public class QuestTests
     [Fact]
     public void U4_stamina_runs_out_on_sweeps_refusing_the_entry_and_is_bought_with_a_paid_cards_diamonds_at_the_entry_and_the_bonus_dungeons()
     {
-        const string Entry = "Panel_DungeonEntry(Clone)/", Month = "Panel_VIP(Clone)/Content/ScrollView/Grid/Child_1/bg";
+        const string Entry = "Panel_DungeonEntry(Clone)/";
         RunDungeon(); // three stars on this connection, which the sweeps need (the stand-in keeps them a connection)
         int stamina = Stamina, diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
         // Without diamonds none is sold: the bonus dungeons' + prices the day's first 60 and asks for a top-up, the entry's button is refused.
@@ -451,18 +451,7 @@ public class QuestTests
             Assert.Equal(2, Singleton<MapManager>.inst.zoneID);
             Client.Click(Entry + "Sprite_Close");
             Client.Click("Panel_DungeonStage(Clone)/Sprite_Close");
-            // A month card, paid by the test's own call, gives its day's 100 diamonds: they buy 60 stamina at each place.
-            Client.Click("Widget_Function/Sprite_VIP");
-            int orders = PlatformSDK.PlatformSdk.Orders.Count;
-            Client.Click(Month);
-            Client.Until(() => PlatformSDK.PlatformSdk.Orders.Count > orders, 10, "the order");
-            PlatformSDK.PlatformSdk.SetPaidForTest(PlatformSDK.PlatformSdk.Orders[orders].OrderId);
-            Client.Until(() => ((GiftPack7)GiftPackManager.GetGiftByName("Permanent")).stateList[1] == 1, 10, "the card held");
-            Client.Frames(10);
-            Client.Click(Month);
-            Client.Click("Panel_VIP(Clone)/MsgPanel/Sprite_OK");
-            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + 100, 10, "the day's diamonds");
-            Client.Click("Panel_VIP(Clone)/Sprite_Close");
+            MonthCardDiamonds();   // they buy 60 stamina at each place
             OpenEntry(1);
             stamina = Stamina;
             Client.Click(Entry + "Sprite_Stamina");
@@ -479,6 +468,35 @@ public class QuestTests
         Assert.Equal(diamonds, PLAYER.Currrencise[CurrenciesType.Diamond]);
         Assert.Equal(stamina + 120, Stamina);
         RunDungeon(leave: true); // entered again for its stamina
+    }
+
+    // A month card, paid by the test's own call, gives its day's 100 diamonds; the stand-in keeps a card a connection:
+    // claimed today, the character enters again first (or buys it only, to claim it later).
+    internal static void MonthCardDiamonds(bool claim = true)
+    {
+        const string Month = "Panel_VIP(Clone)/Content/ScrollView/Grid/Child_1/bg";
+        System.Func<GiftPack7> card = () => (GiftPack7)GiftPackManager.GetGiftByName("Permanent");
+        Client.InZone();
+        Client.Until(() => GiftPackManager.IsInited, 10, "the packs");
+        if (card().stateList[1] == 2) { StartTests.BackToBarrack(); StartTests.EnterSelected(); Client.Until(() => GiftPackManager.IsInited && card().stateList[1] == 0, 10, "the packs"); }
+        int diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
+        Client.Click("Widget_Function/Sprite_VIP");
+        if (card().stateList[1] == 0)
+        {
+            int orders = PlatformSDK.PlatformSdk.Orders.Count;
+            Client.Click(Month);
+            Client.Until(() => PlatformSDK.PlatformSdk.Orders.Count > orders, 10, "the order");
+            PlatformSDK.PlatformSdk.SetPaidForTest(PlatformSDK.PlatformSdk.Orders[orders].OrderId);
+            Client.Until(() => card().stateList[1] == 1, 10, "the card held");
+            Client.Frames(10);
+        }
+        if (claim)
+        {
+            Client.Click(Month);
+            Client.Click("Panel_VIP(Clone)/MsgPanel/Sprite_OK");
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + 100, 10, "the day's diamonds");
+        }
+        Client.Click("Panel_VIP(Clone)/Sprite_Close");
     }
 
     // Sweeps at the open entry panel one at a time, each spending an entry and 6 stamina, while both last.
