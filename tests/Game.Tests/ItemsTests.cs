@@ -546,6 +546,28 @@ public class ItemsTests
         }
     }
 
+    // A character of its own (the stand-in keeps the gold a connection) spends its gold in the shop: the refusal names gold.
+    [Fact]
+    public void Q1_spent_down_a_shop_refusal_names_gold()
+    {
+        StartTests.NewCharacterAt(10, "Spender");
+        try
+        {
+            Ready();
+            Client.Click("Widget_Function/Sprite_Shop");
+            PickGoods("Refine Stone");   // 300 gold each
+            Client.Click(Detail + "Sprite_Max");
+            Client.Click(Detail + "Sprite_Buy");
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] < 300 && !UI.IsPanelVisible<Panel_ShopChildren>(), 10, "the gold spent");
+            PickGoods("Totem Shard");   // 200 gold, more than the 100 left
+            Client.Click(Detail + "Sprite_Buy");
+            Client.Until(() => Client.Screen().Contains(string.Format(TEXT.MESSAGE("CombineNoCnt"), "Gold")), 10, "the refusal");
+            Client.Click(Detail + "Sprite_Mask");
+            Client.Click(Shop + "Sprite_Close");
+        }
+        finally { StartTests.DeleteAndBackToTester("Spender"); }
+    }
+
     [Fact]
     public void A_robe_is_bought_from_the_fashion_preview_and_a_cape_for_diamonds_is_refused()
     {
