@@ -181,13 +181,21 @@ public static partial class NET
             return true;
         }
 
-        /// <summary>Monster drops in the dungeon, added to what the result will show.</summary>
+        /// <summary>Monster drops in the dungeon, added to what the result will show: exp and gold counted, the rest listed.</summary>
         private static bool OnDungeonRewards(MemoryStream stream)
         {
             PKS_ZC_DUNGEON_MONSTER_REWARDS msg = m_protocol.OnMessageParse<PKS_ZC_DUNGEON_MONSTER_REWARDS>(stream);
             foreach (PKS_ZC_DUNGEON_MONSTER_REWARD monster in msg.MonsterRewards)
                 foreach (PKS_ZC_REWARD_ITEM item in monster.Rewards)
-                    PLAYER.PVERewards.Add(PLAYER.ParseReward(item.RewardId.ToString(), item.Number));
+                {
+                    PLAYER.RewardInfo reward = PLAYER.ParseReward(item.RewardId.ToString(), item.Number);
+                    if (reward.Type == PLAYER.RewardInfo.RewardType.EXP)
+                        PLAYER.PVEExp += item.Number;
+                    else if (reward.Type == PLAYER.RewardInfo.RewardType.GOLD)
+                        PLAYER.PVEGolds += item.Number;
+                    else
+                        PLAYER.PVERewards.Add(reward);
+                }
             return true;
         }
 

@@ -77,6 +77,7 @@ public class Panel_DiamondLuckyDraw : IPanel
         mTable = transform.Find("Reward/ScrollView/Grid").GetComponent<UITable>();
         mManager = LuckDraw.Inst;
         mWheel = mArrow.GetComponent<SpinWheel>();
+        mWheel.animationCurves = new List<AnimationCurve> { new AnimationCurve(), new AnimationCurve() };   // its fast and slow-down curves, as the prefab held them
     }
 
     protected override void OnOpen()

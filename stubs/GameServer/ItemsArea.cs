@@ -1,9 +1,9 @@
 // Stand-in for the game server's bag, shop, currencies and mail: the answers that keep state between
 // requests (the bag and what is worn, used, sold, bought and expanded; gold and diamonds; notice
 // mails, read and picked up; reward mails, claimed), and the recharge state that the world entry carries (none recharged;
-// a paid order raises the VIP exp or gives the diamond card it paid for, whose diamonds are claimed once a day;
+// a paid order raises the VIP exp or gives the diamond card it paid for, whose diamonds are claimed once a day; the diamond wheel's single spins;
 // a pack offered at a level; the enchant slots of the always-worn gear). Rows mirror Resources/XML/Server (Card, Shop_Items,
-// InventoryExchangeRate, ConstConfig, Shop_TriggerGift, VipRecharge, CardReinforce).
+// InventoryExchangeRate, ConstConfig, Shop_TriggerGift, VipRecharge, CardReinforce, Turntable, TurntableExt).
 using System;
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.CZ;
@@ -88,7 +88,7 @@ namespace GameServer
         readonly List<int> VipRewards = new List<int>();
         readonly Random roll = new Random();
         bool entered, loaded;
-        int recharged;
+        int recharged, wheelSpins;
         ulong nextUid = 200;
 
         public ItemsArea(Action<object> send, Func<int> instanceId, Func<int> level)
@@ -233,12 +233,19 @@ namespace GameServer
                     if (card < 0) recharged += 100;
                     else { cardsBought[card]++; if (Cards[card][2] > 0) Coins[Cards[card][2]] += Cards[card][1]; SendCoins(); }
                     Orders.Add(new PKS_ZC_RECHARGE_INFO { OrderId = m.OrderId, Money = 100, Time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") });
-                    var vip = (PKS_ZC_VIP_RECHARGE)Wire.New(typeof(PKS_ZC_VIP_RECHARGE));
-                    vip.accumulate_total = recharged;
-                    vip.vip_reward = string.Join("|", VipRewards);
-                    vip.recharge13 = cardsBought[0]; vip.recharge1 = cardsBought[1]; vip.recharge14 = cardsBought[2];
-                    vip.recharge13_reward = Claimed(0); vip.recharge1_reward = Claimed(1); vip.recharge14_reward = Claimed(2);
-                    send(vip);
+                    send(Vip());
+                    return true;
+                }
+                case PKS_CZ_GET_DIAMOND_TURNTABLE_REWARD m:
+                {
+                    // The diamond wheel's single normal spin (WelfareArea refuses the others), counted in the recharge state: the day's
+                    // first is free, then Turntable's NormalDiamondCostSingle (2:98) or NormalDiamondCost; its prize is a TurntableExt
+                    // row of group 3 in turn (3000 gold, 30 diamonds, 15000 gold).
+                    if (!Pay(1, wheelSpins == 0 ? 0 : wheelSpins == 1 ? 98 : 100)) { send(new PKS_ZC_GET_TURNTABLE_REWARD { Result = 1, Group = m.Group }); return true; }
+                    int prize = wheelSpins++ % 3;
+                    Earn(prize == 1 ? 1 : 3, new[] { 3000, 30, 15000 }[prize]);
+                    send(Vip());
+                    send(new PKS_ZC_GET_TURNTABLE_REWARD { Group = m.Group, Id = 9 + prize });
                     return true;
                 }
                 case PKS_CZ_GET_ACTIVITY_REWARD m when Array.Exists(Cards, c => c[4] == (int)m.Type):
@@ -523,6 +530,18 @@ namespace GameServer
         }
 
         int Claimed(int card) { return cardClaimed[card] == DateTime.Today ? 1 : 0; }
+
+        PKS_ZC_VIP_RECHARGE Vip()
+        {
+            var vip = (PKS_ZC_VIP_RECHARGE)Wire.New(typeof(PKS_ZC_VIP_RECHARGE));
+            vip.firstRechage = recharged == 0 && Array.TrueForAll(cardsBought, n => n == 0) ? -1 : 0;
+            vip.accumulate_total = recharged;
+            vip.vip_reward = string.Join("|", VipRewards);
+            vip.recharge13 = cardsBought[0]; vip.recharge1 = cardsBought[1]; vip.recharge14 = cardsBought[2];
+            vip.recharge13_reward = Claimed(0); vip.recharge1_reward = Claimed(1); vip.recharge14_reward = Claimed(2);
+            vip.daily_turntable3 = wheelSpins;
+            return vip;
+        }
 
         bool Pay(int coin, int cost)
         {

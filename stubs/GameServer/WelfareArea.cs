@@ -3,7 +3,7 @@
 // recharge dividend, lucky wheels, offline experience, goddess pools, honour, couple and family dungeon ranks (first clears, single hits, total damage),
 // the PVE exp stage's drops).
 // Rows mirror Resources/XML/Server (Welfare*, WelfareConfig, GoddessPool, Quest 40001). Nothing here pays:
-// whatever needs a top-up or diamonds (the dividend, the wheels) is refused; the goddess pool takes no coin.
+// whatever needs a top-up or diamonds (the dividend, the wheels but the diamond wheel's single spin, ItemsArea's) is refused; the goddess pool takes no coin.
 using System;
 using System.Collections.Generic;
 using Message.Server.Barrack.Protocol.Client;
@@ -27,8 +27,9 @@ namespace GameServer
         // The happiest couples (the happiness ranking); this player's is not among them.
         static readonly string[][] Couples = { new[] { "Aldo", "Rinne", "520" }, new[] { "Boris", "Ceda", "300" } };
 
-        // The PVE exp stage (Wolf Den's scene, ZoneMonster 3's KillStage): its monsters' drops come with the arrival.
-        const int PveStage = 2001;
+        // The PVE exp stage (Wolf Den's scene, ZoneMonster 3's KillStage): its monsters' drops come with the arrival, their exp
+        // (a Poring's, Monster EXP) and gold credited then.
+        const int PveStage = 2001, StageExp = 10;
 
         readonly Action<object> send;
         readonly Func<PKS_BC_CHARACTER_INFO> character;
@@ -47,6 +48,7 @@ namespace GameServer
         bool loaded, codeUsed, activities;
 
         readonly Func<int, int, bool> earn;   // (coin, count): a prize paid into the currencies, a cost taken (false: too few held)
+        public Action<int> Earned;   // exp earned, added to the character's at the zone (WorldArea.Gain)
         // The red-packet wall's prizes by star (RedPacket rows 1-3): 100 gold, 10 diamonds, 50 diamonds.
         static readonly int[][] RedPrizes = { null, new[] { 3, 100 }, new[] { 1, 10 }, new[] { 1, 50 } };
 
@@ -80,10 +82,11 @@ namespace GameServer
         static PKS_ZC_DUNGEON_MONSTER_REWARDS StageDrops()
         {
             var drops = new PKS_ZC_DUNGEON_MONSTER_REWARDS();
-            foreach (var (monster, id, n) in new[] { (1, 30001, 2), (2, 3, 300) })   // Wolf Pelts (Card 30001), gold
+            foreach (var (monster, id, n) in new[] { (1, 30001, 2), (2, 3, 300) })   // Wolf Pelts (Card 30001), gold; each with its exp
             {
                 var r = new PKS_ZC_DUNGEON_MONSTER_REWARD { InstanceId = monster };
                 r.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = id, Number = n });
+                r.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 1, Number = StageExp });
                 drops.MonsterRewards.Add(r);
             }
             return drops;
@@ -97,7 +100,7 @@ namespace GameServer
             switch (req)
             {
                 case PKS_CZ_MAP_LOADING_DONE m:
-                    if (m.mapId == PveStage) send(StageDrops());
+                    if (m.mapId == PveStage) { send(StageDrops()); earn?.Invoke(3, 300); Earned?.Invoke(2 * StageExp); }
                     if (loaded) return false;
                     loaded = true;
                     send(Welfare());
@@ -167,7 +170,7 @@ namespace GameServer
                     send(new PKS_ZC_TURNTABLE_HISTORY { Group = m.Group }); return true;
                 case PKS_CZ_GET_TURNTABLE_REWARD m:
                     send(new PKS_ZC_GET_TURNTABLE_REWARD { Result = 1, Group = m.Group }); return true;
-                case PKS_CZ_GET_DIAMOND_TURNTABLE_REWARD m:
+                case PKS_CZ_GET_DIAMOND_TURNTABLE_REWARD m when m.IsTen || m.Group != 3:   // the single normal spin is ItemsArea's
                     send(new PKS_ZC_GET_TURNTABLE_REWARD { Result = 1, Group = m.Group }); return true;
                 case PKS_CZ_GET_OFFLINE_REWARD m:
                     send(new PKS_ZC_GET_OFFLINE_REWARD { result = offline == 0 ? 63 : m.free ? 1 : 25 });

@@ -561,7 +561,7 @@ public class ItemsTests
             Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] < 300 && !UI.IsPanelVisible<Panel_ShopChildren>(), 10, "the gold spent");
             PickGoods("Totem Shard");   // 200 gold, more than the 100 left
             Client.Click(Detail + "Sprite_Buy");
-            Client.Until(() => Client.Screen().Contains(string.Format(TEXT.MESSAGE("CombineNoCnt"), "Gold")), 10, "the refusal");
+            Client.Until(() => Client.Screen().Contains("\"Not enough Gold.\""), 10, "the refusal");
             Client.Click(Detail + "Sprite_Mask");
             Client.Click(Shop + "Sprite_Close");
         }

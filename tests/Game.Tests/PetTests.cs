@@ -150,12 +150,13 @@ public class PetTests
         Page(list, 0);
         Client.Click("Panel_Pet(Clone)/Sprite_1Buy1");
         Client.Until(() => PLAYER.m_pet_list.Count == pets + 1 && PLAYER.fruitFreeNum == free - 1);
-        Assert.DoesNotContain("ten", Client.Screen("Panel_PetBoxRes(Clone)/Label_Msg"));   // one drawn
+        Client.Until(() => Client.Screen("Panel_PetBoxRes(Clone)/Label_Msg").Contains("\"You got:\""), 5, "one drawn, a common fox");
         // The fruit draw leaves the crystal's free draw of the day; once drawn, its button asks a price.
         Client.Click("Panel_PetBoxRes(Clone)/Sprite_OK");
         Client.Click("Panel_Pet(Clone)/Sprite_2Buy1");
         Client.Until(() => PLAYER.m_pet_list.Count == pets + 2 && !PLAYER.CrystalRedDot);
         Assert.Equal("yelBtn", Under(list, "Sprite_2Buy1").GetComponent<UISprite>().spriteName);
+        Client.Until(() => Client.Screen("Panel_PetBoxRes(Clone)/Label_Msg").Contains("\"You got a rare pet!\""), 5, "the dragon");
         Client.Click("Panel_PetBoxRes(Clone)/Sprite_OK");
         Close("Panel_Pet(Clone)/Sprite_Close");
 

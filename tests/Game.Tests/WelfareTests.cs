@@ -159,7 +159,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S10_lucky_wheel_opens_with_its_history_and_refuses_a_spin_without_draws()
+    public void S10_lucky_wheel_refuses_a_spin_without_draws_and_the_diamond_wheels_first_spin_is_free_the_second_priced()
     {
         Ready();
         Client.Click("Widget_Function/Sprite_LuckyDraw");
@@ -173,6 +173,12 @@ public class WelfareTests
         Assert.False(UI.IsPanelVisible<Panel_LuckyDraw>());
         Client.Click("Widget_Function/Sprite_DiamondLuckyDraw");
         Client.Until(() => UI.IsPanelVisible<Panel_DiamondLuckyDraw>(), 10, "the diamond wheel");
+        // The day's first single spin is free and goes through (its prize 3000 gold); then the next asks Turntable's 98.
+        int gold = PLAYER.Currrencise[CurrenciesType.GOLD];
+        Assert.Contains("Free", Client.Screen("Panel_DiamondLuckyDraw(Clone)/Sprite_Single"));
+        Client.Click("Panel_DiamondLuckyDraw(Clone)/Sprite_Single");
+        Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] == gold + 3000 && Client.Screen("Panel_DiamondLuckyDraw(Clone)/Sprite_Single").Contains("Pay"), 20, "the free spin");
+        Assert.Contains("Label_Single: label \"98\"", Client.Screen("Panel_DiamondLuckyDraw(Clone)"));
         UI.GetPanel<Panel_DiamondLuckyDraw>().SetVisible(false);
     }
 
@@ -640,22 +646,24 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S15_in_the_PVE_exp_stage_the_reward_view_lists_the_stages_drops()
+    public void S15_in_the_PVE_exp_stage_the_reward_view_lists_the_stages_drops_with_their_exp_and_gold_credited()
     {
         Ready();
+        int exp = PLAYER.Currrencise[CurrenciesType.Exp], gold = PLAYER.Currrencise[CurrenciesType.GOLD];
         QuestTests.OpenEntry(1);   // the Wolf Den's row in the battle menu's single dungeons
         Client.Click("Panel_DungeonEntry(Clone)/Sprite_Enter");
         Client.Until(() => Singleton<MapManager>.inst.zoneID == 2001 && PLAYER.CurrentActor != null, 20, "the dungeon");
         try
         {
-            Client.Until(() => PLAYER.PVERewards.Count == 2, 10, "the stage's drops");
+            // The stand-in's drops on arrival: 2 Wolf Pelts, 300 gold and two monsters' 10 exp, the exp and gold the player's too.
+            Client.Until(() => PLAYER.PVERewards.Count == 1 && PLAYER.Currrencise[CurrenciesType.Exp] == exp + 20 && PLAYER.Currrencise[CurrenciesType.GOLD] == gold + 300, 10, "the stage's drops");
             Client.Click("Widget_LeaveDungeon/Sprite_CheckReward");
             Assert.True(UI.IsPanelVisible<Panel_PVEReward>());
-            // The stand-in's drops on arrival: 2 Wolf Pelts and 300 gold.
-            string grid = Client.Screen("Panel_PVEReward(Clone)/ScrollView/Grid");
-            Assert.Equal(2, Client.WaitFor("Panel_PVEReward(Clone)/ScrollView/Grid").transform.childCount);
-            Assert.Contains("Label_ResCount: label \"x2\"", grid);
-            Assert.Contains("Label_ResCount: label \"300\"", grid);
+            string view = Client.Screen("Panel_PVEReward(Clone)");
+            Assert.Equal(1, Client.WaitFor("Panel_PVEReward(Clone)/ScrollView/Grid").transform.childCount);
+            Assert.Contains("Label_ResCount: label \"x2\"", view);
+            Assert.Contains("\"Exp +20\"", view);
+            Assert.Contains("\"Gold +300\"", view);
             Client.Click("Panel_PVEReward(Clone)/Sprite_Close");
             Assert.False(UI.IsPanelVisible<Panel_PVEReward>());
         }
