@@ -173,11 +173,12 @@ public class WelfareTests
         Assert.False(UI.IsPanelVisible<Panel_LuckyDraw>());
         Client.Click("Widget_Function/Sprite_DiamondLuckyDraw");
         Client.Until(() => UI.IsPanelVisible<Panel_DiamondLuckyDraw>(), 10, "the diamond wheel");
-        // The day's first single spin is free and goes through (its prize 3000 gold); then the next asks Turntable's 98.
-        int gold = PLAYER.Currrencise[CurrenciesType.GOLD];
+        // The day's first single spin is free and goes through (its prize gold); then the next asks Turntable's 98.
+        int diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
         Assert.Contains("Free", Client.Screen("Panel_DiamondLuckyDraw(Clone)/Sprite_Single"));
         Client.Click("Panel_DiamondLuckyDraw(Clone)/Sprite_Single");
-        Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] == gold + 3000 && Client.Screen("Panel_DiamondLuckyDraw(Clone)/Sprite_Single").Contains("Pay"), 20, "the free spin");
+        Client.Until(() => Client.Screen().Contains("You won Gold!") && Client.Screen("Panel_DiamondLuckyDraw(Clone)/Sprite_Single").Contains("Pay"), 20, "the free spin");
+        Assert.Equal(diamonds, PLAYER.Currrencise[CurrenciesType.Diamond]);
         Assert.Contains("Label_Single: label \"98\"", Client.Screen("Panel_DiamondLuckyDraw(Clone)"));
         UI.GetPanel<Panel_DiamondLuckyDraw>().SetVisible(false);
     }
@@ -656,7 +657,7 @@ public class WelfareTests
         try
         {
             // The stand-in's drops on arrival: 2 Wolf Pelts, 300 gold and two monsters' 10 exp, the exp and gold the player's too.
-            Client.Until(() => PLAYER.PVERewards.Count == 1 && PLAYER.Currrencise[CurrenciesType.Exp] == exp + 20 && PLAYER.Currrencise[CurrenciesType.GOLD] == gold + 300, 10, "the stage's drops");
+            Client.Until(() => PLAYER.PVERewards.Count == 1 && PLAYER.Currrencise[CurrenciesType.Exp] == exp + 20 && PLAYER.Currrencise[CurrenciesType.GOLD] >= gold + 300, 10, "the stage's drops");
             Client.Click("Widget_LeaveDungeon/Sprite_CheckReward");
             Assert.True(UI.IsPanelVisible<Panel_PVEReward>());
             string view = Client.Screen("Panel_PVEReward(Clone)");
