@@ -212,7 +212,7 @@ namespace GameServer
                     single.Infos.Add(new PKS_ZC_FAMILY_SINGLE_DAMAGE { uid = 901, name = "Ceda", job = 2, singleDamage = 31000 });
                     send(single); return true;
                 case PKS_CZ_GET_FAMILY_DUNGEON_ACCUMULATE m:   // its total damage, one page of two; this player has none
-                    var damage = new PKS_ZC_FAMILY_DUNGEON_ACCUMULATE_DAMAGE_LIST { DungeonId = m.Stage, rank = 10000, totle = 2 };
+                    var damage = new PKS_ZC_FAMILY_DUNGEON_ACCUMULATE_DAMAGE_LIST { DungeonId = m.Stage, rank = -1, totle = 2 };
                     damage.myself = new PKS_ZC_FAMILY_ACCUMULATE_DAMAGE { uid = character().uid, name = character().charName, job = 1 };
                     damage.Infos.Add(new PKS_ZC_FAMILY_ACCUMULATE_DAMAGE { uid = 901, name = "Ceda", job = 2, accumulateDamage = 184000 });
                     damage.Infos.Add(new PKS_ZC_FAMILY_ACCUMULATE_DAMAGE { uid = 900, name = "Aldo", job = 1, accumulateDamage = 96000 });

@@ -582,7 +582,7 @@ public class WelfareTests
             ClickOn(dungeon.Find("Grid").GetChild(2).Find("Sprite_BG").gameObject);
             Client.Until(() => Client.Screen(Ranks + "/Content/FamilyDungeon/FamilyDamage/Grid").Contains("Aldo"), 10, "the total damage");
             Assert.Contains("Ceda", Client.Screen(Ranks + "/Content/FamilyDungeon/FamilyDamage/Grid"));
-            Assert.Equal(10000, FamilyDungeonManager.Inst.MFamilyHis.Rank);
+            Assert.Contains("label \"My rankUnranked\"", Client.Screen(Ranks + "/Content/FamilyDungeon"));   // no rank: -1
         }
         finally
         {
