@@ -282,14 +282,20 @@ namespace GameServer
                 }
                 case PKS_CZ_EQUIP_STAR m:
                 {
-                    // EquipRaiseStar's Cost is 200 a star; Card MaxRaiseStar 5.
+                    // EquipRaiseStar's Cost is 200 a star and its material a Refine Stone (2001) a star; Card MaxRaiseStar 5.
                     var r = (PKS_ZC_EQUIP_STAR)Wire.New(typeof(PKS_ZC_EQUIP_STAR));
                     var item = Bag.Find(i => i.uid == m.ItemUid && i.Strengthen != null);
+                    var stones = Bag.Find(i => i.type_id == 2001);
                     r.ItemUid = m.ItemUid;
                     if (item == null) r.Result = PKS_ZC_EQUIP_STAR.RESULT.FAILED_NOTFOUND_ITEM;
                     else if (item.Strengthen.StarLevel >= 5) r.Result = PKS_ZC_EQUIP_STAR.RESULT.FAILED_MAX_STAR;
-                    else if (!Pay(3, 200 * item.Strengthen.StarLevel)) r.Result = PKS_ZC_EQUIP_STAR.RESULT.FAILED_NOTENOUGH_COST;
-                    else { item.Strengthen.StarLevel++; Update(item); }
+                    else if (stones == null || stones.pileNum < item.Strengthen.StarLevel || !Pay(3, 200 * item.Strengthen.StarLevel)) r.Result = PKS_ZC_EQUIP_STAR.RESULT.FAILED_NOTENOUGH_COST;
+                    else
+                    {
+                        if ((stones.pileNum -= item.Strengthen.StarLevel) == 0) Bag.Remove(stones);
+                        item.Strengthen.StarLevel++;
+                        Update(item, stones);
+                    }
                     send(r);
                     return true;
                 }

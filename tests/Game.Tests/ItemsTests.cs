@@ -353,7 +353,7 @@ public class ItemsTests
     }
 
     [Fact]
-    public void Stars_are_raised_on_the_star_tab_up_to_five()
+    public void F8_stars_are_raised_on_the_star_tab_up_to_five_for_refine_stones_and_refused_without_them()
     {
         Ready();
         var sword = Held(1001);
@@ -363,20 +363,13 @@ public class ItemsTests
         {
             OpenEquipScreen(2);
             // A row picked after another is picked at once.
-            foreach (var gear in new[] { armor, sword })
-            {
-                Client.Click(Row<ListItem_ItemDetail>(Equip + "ScrollView/Grid", r => r.Card == gear));
-                Client.Until(() => Client.Screen(Equip + "RaiseStar/Label_Name").Contains("\"" + gear.Name), 10, gear.Name + " picked");
-            }
-            for (int star = sword.Star; star < 5; star++)
-            {
-                Assert.Contains("\"" + star + "/5\"", Client.Screen(Equip + "RaiseStar/Label_Star"));
-                Client.Click(Equip + "RaiseStar/Sprite_RaiseStar");
-                Client.Until(() => Client.Screen(Equip + "RaiseStar/Label_Star").Contains("\"" + (star + 1) + "/5\""), 10, "the star shown");
-                Assert.Equal(star + 1, sword.Star);
-            }
+            foreach (var gear in new[] { armor, sword }) Pick(gear);
+            while (sword.Star < 5) RaiseStar(sword);
             Client.Click(Equip + "RaiseStar/Sprite_RaiseStar");
             Assert.Contains(TEXT.MESSAGE("RaiseStarMax"), Client.Screen());
+            Pick(armor);
+            while (PLAYER.GetItemNum(2001) >= armor.Star) RaiseStar(armor);   // the stones left
+            RaiseStar(armor);   // short of them: refused, then bought
         }
         finally
         {
@@ -384,6 +377,42 @@ public class ItemsTests
             if (worn) TakeOff(sword);
             if (armorWorn) TakeOff(armor);
         }
+    }
+
+    static void Pick(CardInfo gear)
+    {
+        Client.Click(Row<ListItem_ItemDetail>(Equip + "ScrollView/Grid", r => r.Card == gear));
+        Client.Until(() => Client.Screen(Equip + "RaiseStar/Label_Name").Contains("\"" + gear.Name), 10, gear.Name + " picked");
+    }
+
+    // A star takes as many Refine Stones as the gear has stars (EquipRaiseStar Num). Short of them the raise is
+    // refused and the star tab's mark is out; bought in the shop, the mark lights and the raise takes them.
+    static void RaiseStar(CardInfo gear)
+    {
+        int star = gear.Star, stones = PLAYER.GetItemNum(2001);
+        if (stones < star)
+        {
+            Assert.Null(Player.ScreenText.Find(Equip + "tabGroup/Tab2/Event"));
+            Client.Click(Equip + "RaiseStar/Sprite_RaiseStar");
+            Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("RefineFailed")), 10, "the refusal");
+            Assert.Equal(star, gear.Star);
+            Client.Click(Equip + "Sprite_Close");
+            Client.Click("Widget_Function/Sprite_Shop");
+            PickGoods("Refine Stone");
+            for (int i = 1; i < star - stones; i++) Client.Click(Detail + "Sprite_Btn+");
+            Client.Click(Detail + "Sprite_Buy");
+            Client.Until(() => PLAYER.GetItemNum(2001) == star, 10, "the stones bought");
+            Client.Click(Shop + "Sprite_Close");
+            OpenEquipScreen(2);
+            Pick(gear);
+            Client.Until(() => Player.ScreenText.Find(Equip + "tabGroup/Tab2/Event") != null, 10, "the star tab's mark");
+            stones = star;
+        }
+        Assert.Contains("\"" + star + "/5\"", Client.Screen(Equip + "RaiseStar/Label_Star"));
+        Client.Click(Equip + "RaiseStar/Sprite_RaiseStar");
+        Client.Until(() => Client.Screen(Equip + "RaiseStar/Label_Star").Contains("\"" + (star + 1) + "/5\""), 10, "the star shown");
+        Assert.Equal(star + 1, gear.Star);
+        Client.Until(() => PLAYER.GetItemNum(2001) == stones - star, 10, "the stones taken");
     }
 
     [Fact]
