@@ -320,10 +320,11 @@ namespace GameServer
                     arena.myself.info.posX = 8;   // by the centre where members score (FamilyConfig CollectPositionX/Y, Length 5)
                     send(arena);
                     return true;
-                case PKS_CZ_MAP_LOADING_DONE m when m.mapId == 1101 && CampOf(my) != 0:   // the camp field: the day's flag task (Quest 30002) and its flag
+                case PKS_CZ_MAP_LOADING_DONE m when m.mapId == 1101 && CampOf(my) != 0:   // the camp field: the day's flag task (Quest 30002) and its flag, the build task's crystal
                     if (FlagTasks.Add(my)) send(new PKS_ZC_QUEST { quest_id = 30002, Tag = 7, Daily = new PKS_ZC_QUEST_DAILY { Stars = 3 } });
                     var goods = new PKS_ZC_NPC_INFOList();
                     goods.goods_list.Add(new PKS_ZC_GOODS_INFO { InstanceId = Flag, Name = "XianFengQ1", X = 10, Y = 12 });
+                    if (Building.Contains(my)) goods.goods_list.Add(CrystalGoods);
                     send(goods);
                     send(NotifyOf(my));   // a family notice: the HUD checks its camp buttons again (CHECK_FAMILY), the task now held
                     return false;
@@ -348,6 +349,9 @@ namespace GameServer
                     var done = new PKS_ZC_UPDATE_QUESTS();   // done for the day: it leaves the list
                     done.RemoveList.Add(planted);
                     send(done);
+                    return true;
+                case PKS_CZ_CHARACTER_COLLECT m when m.TargetId == Crystal && Building.Contains(my):   // the crystal collected: the build task's one gem (Quest 60001 prog_arg1)
+                    send(new PKS_ZC_QUEST { quest_id = 60001, Tag = 6, is_complete = true, complete_count = 1 });
                     return true;
                 case PKS_CZ_GET_ACQUISITION_TASK _:   // a camp build task (Quest 60001) while none is held; six a week
                     int left = Builds.TryGetValue(my, out int bl) ? bl : 6;
@@ -488,6 +492,8 @@ namespace GameServer
         const int Priest = 7301;   // the town's priest
         const int Flag = 110101;   // the camp field's flag (Goods XianFengQ1)
         static readonly HashSet<int> FlagTasks = new HashSet<int>();   // who holds the day's flag task
+        const int Crystal = 110102;   // the camp field's crystal (Goods BanZhuan1), there while a camp build task is held
+        static PKS_ZC_GOODS_INFO CrystalGoods => new PKS_ZC_GOODS_INFO { InstanceId = Crystal, Name = "BanZhuan1", X = 14, Y = 12 };
 
         static readonly Dictionary<int, int> Builds = new Dictionary<int, int>();   // uid -> camp build tasks left
         static readonly HashSet<int> Building = new HashSet<int>();   // who holds one

@@ -678,13 +678,20 @@ public class FamilyTests
     const string WorldMap = "Panel_WorldMap(Clone)/";
 
     [Fact]
-    public void P8_the_camp_field_opens_on_the_world_map_at_level_10_and_its_flag_button_plants_the_days_flag()
+    public void P8_the_camp_field_opens_on_the_world_map_at_level_10_its_flag_button_plants_the_days_flag_and_its_crystal_button_collects_the_crystal()
     {
         EnsureCamp();
         int town = Singleton<MapManager>.inst.zoneID;
         var me = Client.Server.Accounts["tester"].Characters.First(c => c.uid == Me);
         try
         {
+            if (QuestManager.campBuildQuest == null)   // a camp build task (Quest 60001): its crystal stands in the camp field
+            {
+                JoinActivity("Camp build");
+                Client.Click("Panel_CampBuild(Clone)/Accept");
+                Client.Until(() => QuestManager.campBuildQuest != null);
+                Client.Click("Panel_ActivityEntry(Clone)/Sprite_Close");
+            }
             Client.Click("Panel_MiniMap(Clone)/Sprite_WorldMap");
             Client.Tap(WorldMap + "Map_8");   // the camp lands open at level 10 (Zone mapLv): below it the tap opens nothing
             Assert.DoesNotContain("Camp Field", Client.Screen("Panel_WorldMap(Clone)"));
@@ -703,6 +710,9 @@ public class FamilyTests
             Client.Until(() => (flag = UI.GetPanel<Panel_PlayerInfoSimple>().LeaveDungeon.transform.Find("Grid/Sprite_Flag").gameObject).activeInHierarchy && CharacterManager.inst.FindNPCByQuestID(30002) != null);
             Assert.True(UICamera.Click(flag));
             Client.Until(() => !QuestManager.campDailyDic.ContainsKey(30002));   // planted: done for the day
+            Client.Click("Widget_LeaveDungeon/Grid/Sprite_Crystal");
+            Client.Until(() => QuestManager.campBuildQuest.IsComplete, 10, "the crystal collected");
+            Client.Until(() => Client.Screen().Contains("Camp Build[7adb4c]" + TEXT.LABEL("MissionFinish")), 5, "the task's completion line");
         }
         finally
         {

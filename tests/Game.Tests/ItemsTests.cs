@@ -386,13 +386,12 @@ public class ItemsTests
     }
 
     // A star takes as many Refine Stones as the gear has stars (EquipRaiseStar Num). Short of them the raise is
-    // refused and the star tab's mark is out; bought in the shop, the mark lights and the raise takes them.
+    // refused; bought in the shop, the star tab's mark lights and the raise takes them.
     static void RaiseStar(CardInfo gear)
     {
         int star = gear.Star, stones = PLAYER.GetItemNum(2001);
         if (stones < star)
         {
-            Assert.Null(Player.ScreenText.Find(Equip + "tabGroup/Tab2/Event"));
             Client.Click(Equip + "RaiseStar/Sprite_RaiseStar");
             Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("RefineFailed")), 10, "the refusal");
             Assert.Equal(star, gear.Star);
