@@ -135,6 +135,7 @@ namespace GameServer
             var fam = FamilyOf(my);
             if (first && fam != null) Notify(my);   // a family kept from an earlier session
             if (first && CampOf(my) != 0) SendBuilds(my);
+            if (first && Building.Contains(my)) send(new PKS_ZC_QUEST { quest_id = 60001, Tag = 6 });   // the camp build task held, after the world entry's quests
             if (first) Party(my);
             switch (req)
             {
