@@ -340,7 +340,7 @@ public class Panel_Login : IPanel
                 if (m_input_password.gameObject.activeSelf == true)
                 {
                     // In debug or input mode a visible password field needs at least 6 characters;
-                    // the login request still sends the SDK token.
+                    // the login request sends the typed password with the SDK token.
                     if (m_input_password.value.Length < 6)
                     {
                         UI.FloatingBox("密码太短",99, default(Color), 400, "UI", "Sound/system/button_click_2");
@@ -350,7 +350,7 @@ public class Panel_Login : IPanel
                     {
                         CFG.last_logined_id = m_input_id.value;
                         CFG.last_logined_pw = m_input_password.value;
-						NET.BARRACK_REQ.Request_Login(CFG.last_logined_id, Singleton<SDKUtil>.inst.Token, 1); //登陆服务器
+						NET.BARRACK_REQ.Request_Login(CFG.last_logined_id, Singleton<SDKUtil>.inst.Token, 1, CFG.last_logined_pw); //登陆服务器
 					}
                 }
                 else

@@ -367,6 +367,25 @@ public class StartTests
     }
 
     [Fact]
+    public void B2_a_wrong_typed_password_is_refused_and_the_right_one_opens_the_barrack()
+    {
+        Client.InZone();
+        int uid = PLAYER.current_character_uid;
+        SignOut();
+        Client.Type("Input_Id", "tester");
+        Client.Type("Input_Password", "wrongpw9");
+        Client.Click("Button_Login");
+        Client.Until(() => Client.Screen().Contains("Wrong account or password."), 10, "the refusal");
+        Assert.Equal("Login", Application.loadedLevelName);
+        Client.Click("Panel_MessageBox(Clone)/Button_Close");
+        Client.Type("Input_Password", "secret1");
+        Client.Click("Button_Login");
+        EnterSelected();
+        Assert.Equal(uid, PLAYER.current_character_uid);
+        CloseOfflineReward();
+    }
+
+    [Fact]
     public void X4_the_user_centre_of_the_options_opens_the_platforms_for_the_character()
     {
         Client.InZone();
