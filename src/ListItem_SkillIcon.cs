@@ -403,9 +403,11 @@ public class ListItem_SkillIcon : MonoBehaviour
         }
 
         // A cast sets IsOnCD (Panel_Attack.SetEquipSlotSkillIsCooltime): the cool sprite covers the slot and
-        // empties over the skill's CoolTime seconds, then the skill may be cast again.
-        if (false == mIsCooltime)
+        // empties over the skill's CoolTime seconds, then the skill may be cast again. A slot made again
+        // (a zone change) takes up the cooldown that its skill still has.
+        if (false == mIsCooltime && false == SkillInfo.IsOnCD)
             return;
+        mIsCooltime                             = true;
         float total                             = SkillInfo.totalCooltime.ToFloat();
         if (mCoolLeft <= 0)
             mCoolLeft                           = total;

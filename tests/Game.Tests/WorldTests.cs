@@ -802,4 +802,34 @@ public class WorldTests
         Loaded(Town);
         Client.Click(menu + "Sprite_menu");
     }
+
+    [Fact]
+    public void D10_a_skill_cast_just_before_a_channel_change_is_cast_again_by_auto_hunt_in_the_new_channel()
+    {
+        Client.InZone();
+        const string menu = "Panel_PlayerInfoSimple(Clone)/Widget_Menu/";
+        try
+        {
+            ToZone(Field);
+            var whirlwind = Client.Until(() => PLAYER.mESkillSlots.FirstOrDefault(s => s.SkillInfo?.skillID == 1102), 10, "the whirlwind slot");
+            Client.Click(HudSlots + (PLAYER.mESkillSlots.IndexOf(whirlwind) + 1));
+            var info = whirlwind.SkillInfo;
+            Client.Until(() => info.IsOnCD, 10, "the whirlwind's cooldown");
+            Client.Click(menu + "Sprite_menu");
+            Client.Type(menu + "PopupList_mapBranch", "频道 2");
+            Client.Until(() => PLAYER.Channel == 2, 10, "channel 2");
+            Loaded(Field);
+            Client.Click(menu + "Sprite_menu");
+            Client.Until(() => !info.IsOnCD, 10, "the cooldown's end");
+            Client.Click("Panel_Attack(Clone)/Button_Attack");
+            Client.Until(() => PLAYER.CurrentActor.TargetActor, 10, "the target");
+            Client.Click(Hud + "Toggle_AutoHunt");
+            Client.Until(() => info.IsOnCD, 10, "the whirlwind cast by auto-hunt");
+        }
+        finally
+        {
+            PLAYER.auto_hunt = PLAYER.auto_hunt_mode = false;
+            ToZone(Town);
+        }
+    }
 }
