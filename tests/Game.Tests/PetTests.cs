@@ -390,6 +390,26 @@ public class PetTests
     }
 
     [Fact]
+    public void G3_the_pet_level_panel_opened_again_for_another_pet_levels_it_with_biscuits_too()
+    {
+        StartTests.NewCharacterAt(5, "Feeder");
+        try
+        {
+            InZone();
+            foreach (ulong uid in new ulong[] { 2, 3 })
+            {
+                PetInfoNew pet = PLAYER.GetPetByUid(uid);
+                Press(Detail(pet), "Sprite_LevelUp");
+                Client.Click("ListItem_PetLevelMaterial(Clone)");
+                Client.Click("ListItem_PetLevelMaterial(Clone)");   // two biscuits (50 exp each) make a level
+                Client.Until(() => pet.Level == 2, 10, "the pet's level");
+                Close("Panel_PetLevel(Clone)/Sprite_Close", "Panel_PetDetail(Clone)/Sprite_Close", "Panel_Pet(Clone)/Sprite_Close");
+            }
+        }
+        finally { StartTests.DeleteAndBackToTester("Feeder"); }
+    }
+
+    [Fact]
     public void G4_refining_feeds_a_pet_of_the_same_quality_and_makes_the_next_form_but_not_with_none_fed()
     {
         InZone();
