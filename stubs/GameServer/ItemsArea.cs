@@ -47,8 +47,8 @@ namespace GameServer
         readonly Func<int> instanceId, level;
         readonly List<PKS_ZC_ITEM> Bag = new List<PKS_ZC_ITEM>
         {
-            new PKS_ZC_ITEM { uid = 101, type_id = 1001, pileNum = 1, equip_index = -1, Strengthen = Gear() },
-            new PKS_ZC_ITEM { uid = 102, type_id = 1002, pileNum = 1, equip_index = -1, Strengthen = Gear() },
+            new PKS_ZC_ITEM { uid = 101, type_id = 1001, pileNum = 1, equip_index = 0, Strengthen = Gear() }, // a new character wears its sword and armor
+            new PKS_ZC_ITEM { uid = 102, type_id = 1002, pileNum = 1, equip_index = 2, Strengthen = Gear() },
             new PKS_ZC_ITEM { uid = 103, type_id = 3001, pileNum = 5, equip_index = -1 },
             new PKS_ZC_ITEM { uid = 104, type_id = 2001, pileNum = 10, equip_index = -1 },
             new PKS_ZC_ITEM { uid = 105, type_id = 6001, pileNum = 1, equip_index = -1 },

@@ -408,6 +408,27 @@ public class WorldTests
     }
 
     [Fact]
+    public void E5_become_strongers_equipment_go_button_opens_the_equipment_screen_on_a_new_character()
+    {
+        StartTests.NewCharacterAt(1, "Newbie");
+        try
+        {
+            Client.Click("Panel_PlayerInfoSimple(Clone)/Widget_Function/Sprite_Stronger");
+            Client.Click("ListItem_StrongerCondition(Clone)#1/Sprite_Btn");
+            Client.Click("Panel_StrongerEquip(Clone)/Sprite_Go");
+            Assert.True(UI.IsPanelVisible<Panel_EquipOperation>());
+            Assert.Contains("Iron Sword", Client.Screen("Panel_EquipOperation(Clone)"));
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_EquipOperation>(false);
+            UI.SetVisiblePanel<Panel_StrongerEquip>(false);
+            UI.SetVisiblePanel<Panel_Stronger>(false);
+            StartTests.DeleteAndBackToTester("Newbie");
+        }
+    }
+
+    [Fact]
     public void A_rise_in_battle_power_shows_on_the_HUD_with_the_power_change_tip()
     {
         Client.InZone();
