@@ -186,6 +186,7 @@ public class ItemsTests
         var bag = OpenBag();
         foreach (var gear in new[] { Held(1001), Held(1002), Held(1003) })
         {
+            if (gear.IsEquipped) TakeOff(gear);   // a new character wears its sword and armor
             Client.Click(Row<ListItem_ItemNew>("Panel_PackageNew(Clone)/ScrollView/Grid", c => c.CardInfo == gear));
             Assert.Contains("\"" + gear.Name + "\"", Client.Screen("Panel_EquipDetail(Clone)/Label_Name"));
             Client.Click("Panel_EquipDetail(Clone)/Sprite_Equip");
@@ -251,6 +252,7 @@ public class ItemsTests
     {
         var bag = OpenBag();
         var armor = Held(1002);
+        if (armor.IsEquipped) TakeOff(armor);
         Client.Click(Cell(1002));
         Client.Click("Panel_EquipDetail(Clone)/Sprite_Equip");
         Client.Until(() => armor.IsEquipped, 10, "the armor worn");
@@ -286,19 +288,25 @@ public class ItemsTests
     public void The_quick_equip_check_queued_at_the_world_entry_prompts_for_unworn_gear()
     {
         Ready();
+        var sword = Held(1001);
+        if (sword.IsEquipped) TakeOff(sword);   // the boots may have been taken apart: the sword is the unworn gear
         while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
         UI.DelayReflushQue.Enqueue(new UI.DelayReflushUIMsg(UI.DelayType.QUICKEQUIP));
         Client.Until(() => UI.IsPanelVisible<Panel_EquipFast>(), 10, "the quick-equip prompt");
         while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
+        Wear(sword);
     }
 
     [Fact]
     public void The_equipment_screen_is_refused_while_nothing_is_worn()
     {
         Ready();
+        var worn = PLAYER.inven.Values.Where(c => c.IsEquipped).ToList();   // a new character wears its sword and armor
+        worn.ForEach(TakeOff);
         Assert.DoesNotContain(PLAYER.equipSlots, uid => PLAYER.inven.ContainsKey(uid));
         Client.Click("Widget_Action/Sprite_Equip");
         Assert.False(UI.IsPanelVisible<Panel_EquipOperation>());
+        worn.ForEach(gear => Wear(gear));
     }
 
     [Fact]
