@@ -408,6 +408,27 @@ public class WorldTests
     }
 
     [Fact]
+    public void E5_become_strongers_equipment_go_button_opens_the_equipment_screen_on_a_new_character()
+    {
+        StartTests.NewCharacterAt(1, "Newbie");
+        try
+        {
+            Client.Click("Panel_PlayerInfoSimple(Clone)/Widget_Function/Sprite_Stronger");
+            Client.Click("ListItem_StrongerCondition(Clone)#1/Sprite_Btn");
+            Client.Click("Panel_StrongerEquip(Clone)/Sprite_Go");
+            Assert.True(UI.IsPanelVisible<Panel_EquipOperation>());
+            Assert.Contains("Iron Sword", Client.Screen("Panel_EquipOperation(Clone)"));
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_EquipOperation>(false);
+            UI.SetVisiblePanel<Panel_StrongerEquip>(false);
+            UI.SetVisiblePanel<Panel_Stronger>(false);
+            StartTests.DeleteAndBackToTester("Newbie");
+        }
+    }
+
+    [Fact]
     public void A_rise_in_battle_power_shows_on_the_HUD_with_the_power_change_tip()
     {
         Client.InZone();
@@ -801,5 +822,35 @@ public class WorldTests
         Client.Until(() => PLAYER.Channel == 1, 10, "channel 1");
         Loaded(Town);
         Client.Click(menu + "Sprite_menu");
+    }
+
+    [Fact]
+    public void D10_a_skill_cast_just_before_a_channel_change_is_cast_again_by_auto_hunt_in_the_new_channel()
+    {
+        Client.InZone();
+        const string menu = "Panel_PlayerInfoSimple(Clone)/Widget_Menu/";
+        try
+        {
+            ToZone(Field);
+            var whirlwind = Client.Until(() => PLAYER.mESkillSlots.FirstOrDefault(s => s.SkillInfo?.skillID == 1102), 10, "the whirlwind slot");
+            Client.Click(HudSlots + (PLAYER.mESkillSlots.IndexOf(whirlwind) + 1));
+            var info = whirlwind.SkillInfo;
+            Client.Until(() => info.IsOnCD, 10, "the whirlwind's cooldown");
+            Client.Click(menu + "Sprite_menu");
+            Client.Type(menu + "PopupList_mapBranch", "频道 2");
+            Client.Until(() => PLAYER.Channel == 2, 10, "channel 2");
+            Loaded(Field);
+            Client.Click(menu + "Sprite_menu");
+            Client.Until(() => !info.IsOnCD, 10, "the cooldown's end");
+            Client.Click("Panel_Attack(Clone)/Button_Attack");
+            Client.Until(() => PLAYER.CurrentActor.TargetActor, 10, "the target");
+            Client.Click(Hud + "Toggle_AutoHunt");
+            Client.Until(() => info.IsOnCD, 10, "the whirlwind cast by auto-hunt");
+        }
+        finally
+        {
+            PLAYER.auto_hunt = PLAYER.auto_hunt_mode = false;
+            ToZone(Town);
+        }
     }
 }
