@@ -1368,7 +1368,7 @@ namespace Share
         {
             get
             {
-                return this.levelLimit <= PLAYER.CurrentActor.Info.level;
+                return this.levelLimit <= PLAYER.CurrentActorInfo.level;
             }
         }
 

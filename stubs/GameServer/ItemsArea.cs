@@ -87,7 +87,7 @@ namespace GameServer
         readonly List<PKS_ZC_RECHARGE_INFO> Orders = new List<PKS_ZC_RECHARGE_INFO>();
         readonly List<int> VipRewards = new List<int>();
         readonly Random roll = new Random();
-        bool entered, loaded;
+        bool entered, loaded, mapped;
         int recharged;
         ulong nextUid = 200;
 
@@ -107,9 +107,10 @@ namespace GameServer
                 mails.UpdateList.AddRange(Rewards);
                 send(mails);
             }
-            // A pack is offered once, with the first request made at its LevelMix.
+            // A pack is offered once, with the first request made at its LevelMix once the map has loaded (its pop-up reads the actor).
+            if (req is PKS_CZ_MAP_LOADING_DONE) mapped = true;
             foreach (int[] g in Gifts)
-                if (level() == g[1] && !offered.Contains(g[0]))
+                if (mapped && level() == g[1] && !offered.Contains(g[0]))
                 {
                     offered.Add(g[0]);
                     send(new PKS_ZC_ADD_GIFT_SHOP { Id = g[0], EndTime = DateTime.Now.AddHours(g[2]).ToString("yyyy/MM/dd HH:mm:ss") });

@@ -46,6 +46,7 @@ namespace GameServer
         string walkTo; // a monster auto-pathed to in another zone: the walk starts once that zone has loaded
         readonly WonderLandArea wonder;
         public Action<int> Earned; // a dungeon result's exp, added to the character's at the zone (WorldArea.Gain)
+        public Func<int, int, bool> Earn = (coin, n) => true;   // gold and diamonds, held by ItemsArea
 
         public QuestArea(Action<object> send, Func<int, object> enterZone, Func<int> startZone)
         {
@@ -274,6 +275,8 @@ namespace GameServer
                         raids.Raids.Add(r);
                     }
                     send(raids);
+                    Earned?.Invoke(100 * raids.Raids.Count); // each sweep's exp and gold, as its rewards show them
+                    Earn(3, 50 * raids.Raids.Count);
                     return true;
                 case PKS_CZ_JJC_ENTER _:
                     var jjc = new PKS_ZC_JJC_ENTER { rank = rank, yesterdayRank = rank, highestRank = rank, challengedTime = fought };

@@ -110,6 +110,9 @@ namespace GameServer
             }
             switch (req)
             {
+                case PKS_CZ_MAP_LOADING_DONE _:   // a zone entry's HUD holds no team: the member gets hers again
+                    if (team != null && !back) send(TeamFor(w, team));
+                    return false;
                 case PKS_CZ_FRIEND_LIST _:
                     var list = new PKS_ZC_FRIEND_LIST { uid = my };
                     foreach (int f in Set<int>(FriendsOf, my))

@@ -738,18 +738,13 @@ public class ItemsTests
         Assert.Equal(diamonds, PLAYER.Currrencise[CurrenciesType.Diamond]);
     }
 
-    // Level 20 on both sides, as a level-up gives: the server offers its level-20 pack with the
-    // next request (here the shop's), and the pack pops up.
+    // A character made at level 20 (GAME_START_LEVEL): once its map has loaded, its level-20 pack pops up with both rows.
     [Fact]
     public void A_pack_offered_at_level_20_pops_up_and_is_bought_for_gold()
     {
-        Ready();
-        Client.Server.FindByCharacter(PLAYER.current_character_uid, out var me);
-        int level = PLAYER.CurrentActorInfo.level, serverLevel = me.level;
+        StartTests.NewCharacterAt(20, "Gifted");
         try
         {
-            PLAYER.CurrentActorInfo.level = me.level = 20;
-            Client.Click("Widget_Function/Sprite_Shop");
             Client.Until(() => UI.IsPanelVisible<Panel_GiftPack>(), 10, "the pack");
             string pack = Client.Screen("Panel_GiftPack(Clone)");
             Assert.Contains("Label_Title: label \"Adventurer Pack\"", pack);
@@ -760,14 +755,12 @@ public class ItemsTests
             Client.Click("Panel_GiftPack(Clone)/Sprite_Btn");
             Client.Until(() => PLAYER.GetItemNum(8001) == 1, 10, "the pack in the bag");
             Assert.Equal(gold - 200, PLAYER.Currrencise[CurrenciesType.GOLD]);
-            Assert.Contains("\"" + UI.CoinFormat(gold - 200) + "\"", Client.Screen(Shop + "Label_Coin")); // the open shop redrawn
         }
         finally
         {
-            PLAYER.CurrentActorInfo.level = level; me.level = serverLevel;
             if (UI.IsPanelVisible<Panel_GiftPack>()) Client.Click("Panel_GiftPack(Clone)/Sprite_Close");
             while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
-            if (UI.IsPanelVisible<Panel_ShopSystem>()) Client.Click(Shop + "Sprite_Close");
+            StartTests.DeleteAndBackToTester("Gifted");
         }
     }
 

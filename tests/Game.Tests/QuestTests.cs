@@ -588,7 +588,8 @@ public class QuestTests
     [Fact]
     public void U6_a_team_dungeon_is_entered_by_the_captain_of_its_team_and_fought_to_its_result()
     {
-        TeamDungeon(9, "Goblin Fort", 2201, () => Assert.Equal(9001, PLAYER.CurDungeonInfo.ID), () => Result());
+        // Back in town its captain still, the HUD shows the team tab again.
+        TeamDungeon(9, "Goblin Fort", 2201, () => Assert.Equal(9001, PLAYER.CurDungeonInfo.ID), () => { Result(); Client.Until(() => Player.ScreenText.Find("Widget_Quest/menuGroup/btnGroup/openTeam") != null, 5, "the team tab"); });
         Assert.False(PLAYER.IsInDungeonMode());
         // Out of the team, the quest tracker drops its team tab and shows the quests again.
         Assert.Null(Player.ScreenText.Find("Widget_Quest/menuGroup/btnGroup/openTeam"));
@@ -805,10 +806,11 @@ public class QuestTests
         try
         {
             var count = Client.WaitFor("Panel_DungeonEntry(Clone)/Label_Count").GetComponent<UILabel>();
-            int left = int.Parse(count.text.Split('/')[0]);
+            int left = int.Parse(count.text.Split('/')[0]), exp = PLAYER.Currrencise[CurrenciesType.Exp], gold = PLAYER.Currrencise[CurrenciesType.GOLD];
             Client.Click("Panel_DungeonEntry(Clone)/Sprite_Raid1");
             Client.Until(() => Client.WaitFor("Panel_DungeonEntry(Clone)/Raids/Grid").transform.childCount == 1, 5, "the sweep's rewards");
-            Assert.Contains(":100\"", Client.Screen("Panel_DungeonEntry(Clone)/Raids/Grid"));
+            Assert.Contains("Exp:100\"", Client.Screen("Panel_DungeonEntry(Clone)/Raids/Grid"));
+            Assert.Contains("Gold:50\"", Client.Screen("Panel_DungeonEntry(Clone)/Raids/Grid"));
             Assert.Equal(left - 1 + "/5", count.text);
             // Ten sweeps with fewer entries left are refused; one at a time they go on until none is left.
             Client.Click("Panel_DungeonEntry(Clone)/Sprite_Raid10");
@@ -818,6 +820,9 @@ public class QuestTests
             Client.Click("Panel_DungeonEntry(Clone)/Sprite_Raid1");
             Client.Frames(10);
             Assert.Equal("0/5", count.text);
+            // Each sweep made raised the exp and gold by what it showed; the refused ones gave nothing.
+            Assert.Equal(exp + 100 * left, PLAYER.Currrencise[CurrenciesType.Exp]);
+            Assert.Equal(gold + 50 * left, PLAYER.Currrencise[CurrenciesType.GOLD]);
             Client.Click("Panel_DungeonEntry(Clone)/Sprite_Reset");
             Client.Until(() => count.text == "5/5", 5, "the entries back");
         }
