@@ -809,8 +809,8 @@ public class QuestTests
             int left = int.Parse(count.text.Split('/')[0]), exp = PLAYER.Currrencise[CurrenciesType.Exp], gold = PLAYER.Currrencise[CurrenciesType.GOLD];
             Client.Click("Panel_DungeonEntry(Clone)/Sprite_Raid1");
             Client.Until(() => Client.WaitFor("Panel_DungeonEntry(Clone)/Raids/Grid").transform.childCount == 1, 5, "the sweep's rewards");
-            Assert.Contains("Exp:100\"", Client.Screen("Panel_DungeonEntry(Clone)/Raids/Grid"));
-            Assert.Contains("Gold:50\"", Client.Screen("Panel_DungeonEntry(Clone)/Raids/Grid"));
+            Assert.Contains(TEXT.LABEL("rewardEXP") + ":100\"", Client.Screen("Panel_DungeonEntry(Clone)/Raids/Grid"));
+            Assert.Contains(TEXT.LABEL("rewardGold") + ":50\"", Client.Screen("Panel_DungeonEntry(Clone)/Raids/Grid"));
             Assert.Equal(left - 1 + "/5", count.text);
             // Ten sweeps with fewer entries left are refused; one at a time they go on until none is left.
             Client.Click("Panel_DungeonEntry(Clone)/Sprite_Raid10");
