@@ -407,7 +407,6 @@ public class ListItem_SkillIcon : MonoBehaviour
         // (a zone change) takes up the cooldown that its skill still has.
         if (false == mIsCooltime && false == SkillInfo.IsOnCD)
             return;
-        mIsCooltime                             = true;
         float total                             = SkillInfo.totalCooltime.ToFloat();
         if (mCoolLeft <= 0)
             mCoolLeft                           = total;
