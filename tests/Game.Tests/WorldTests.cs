@@ -715,9 +715,10 @@ public class WorldTests
     [Fact]
     public void The_Porings_exp_raises_the_level_on_the_HUD_and_reveals_the_skill_it_unlocks()
     {
-        Client.InZone();
+        // A character of its own at level 4 (the tester's level depends on the tests before), ten short of its end
+        // (exp table: 1600): the Poring's 10 make level 5, where First Aid opens.
+        StartTests.NewCharacterAt(4, "Climber");
         var me = Client.Server.Accounts["tester"].Characters.First(c => c.uid == PLAYER.current_character_uid);
-        // Ten short of level 4's end (exp table: 1600): the Poring's 10 make level 5, where First Aid opens.
         me.exp = 1590;
         try
         {
@@ -748,12 +749,9 @@ public class WorldTests
         finally
         {
             UI.SetVisiblePanel<Panel_SkillUnLock>(false);
-            // Back to level 1 for the other tests: the next zone entry carries the server's level.
-            me.exp = 0; me.level = 1;
             ToZone(Town);
-            PLAYER.UpdateBasicSkillLockStatus(PLAYER.CurrentActorInfo.level);
+            StartTests.DeleteAndBackToTester("Climber");
         }
-        Assert.Equal(1, PLAYER.CurrentActorInfo.level);
     }
     [Fact]
     public void A_skill_raised_to_its_max_level_breaks_through_from_its_detail_panel()
