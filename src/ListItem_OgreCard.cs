@@ -16,8 +16,8 @@ public class ListItem_OgreCard : MonoBehaviour
     {
         mOgreCard = card;
         this.mode = mode;
-        mLabels = Map(UI.GetUIElement<UILabel>(transform), GetComponentsInChildren<UILabel>(true));
-        mSprites = Map(UI.GetUIElement<UISprite>(transform), GetComponentsInChildren<UISprite>(true));
+        mLabels = UI.GetUIElement<UILabel>(transform, true);
+        mSprites = UI.GetUIElement<UISprite>(transform, true);
         gameObject.SetActive(card != null);
         if (card == null)
             return;
@@ -28,15 +28,6 @@ public class ListItem_OgreCard : MonoBehaviour
         mLabels["Star"].text = card.Star.ToString();
         mLabels["Exp"].text = card.Exp.ToString();
         mSprites["Upgrade"].enabled = mode == 0 && card.NeedUpgrade;
-    }
-
-    // As UI.GetUIElement, inactive widgets too: a card may be filled while its panel is still hidden.
-    private static Dictionary<string, T> Map<T>(Dictionary<string, T> map, T[] all) where T : UIWidget
-    {
-        foreach (T widget in all)
-            if (widget.name.Split('_').Length > 1)
-                map[widget.name.Split('_')[1]] = widget;
-        return map;
     }
 
     /// <summary>Raises (or with a negative value lowers back) every widget of the card.</summary>

@@ -21,8 +21,8 @@ public class ListItem_PetLevelMaterial : MonoBehaviour
         this.material = material;
         this.Index = index;
         this.onClick = onClick;
-        Dictionary<string, UILabel> mLabels = Map(UI.GetUIElement<UILabel>(transform), GetComponentsInChildren<UILabel>(true));
-        Dictionary<string, UISprite> mSprites = Map(UI.GetUIElement<UISprite>(transform), GetComponentsInChildren<UISprite>(true));
+        Dictionary<string, UILabel> mLabels = UI.GetUIElement<UILabel>(transform, true);
+        Dictionary<string, UISprite> mSprites = UI.GetUIElement<UISprite>(transform, true);
         UI.UpdateItemIconSprite(mSprites["Icon"], material.AtlasName, material.IconName);
         mLabels["Name"].text = material.Name;
         mLabels["Count"].text = material.CurrentCount.ToString();
@@ -54,14 +54,5 @@ public class ListItem_PetLevelMaterial : MonoBehaviour
     public void OnResetClickTime()
     {
         clickTime = 0;
-    }
-
-    // As UI.GetUIElement, inactive widgets too: Panel_PetLevel.Init fills its rows while it is still hidden.
-    private static Dictionary<string, T> Map<T>(Dictionary<string, T> map, T[] all) where T : UIWidget
-    {
-        foreach (T widget in all)
-            if (widget.name.Split('_').Length > 1)
-                map[widget.name.Split('_')[1]] = widget;
-        return map;
     }
 }

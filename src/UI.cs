@@ -696,10 +696,10 @@ public static class UI
         return template;
     }
 
-    public static Dictionary<string, T> GetUIElement<T>(Transform root) where T : UIWidget
+    public static Dictionary<string, T> GetUIElement<T>(Transform root, bool includeInactive = false) where T : UIWidget
     {
         Dictionary<string, T> map = new Dictionary<string,T>();
-        T[] list = root.GetComponentsInChildren<T>();
+        T[] list = root.GetComponentsInChildren<T>(includeInactive);
         for (int i = 0; i < list.Length; i++)
         {
             // Widgets are keyed by the second '_'-separated part of their name, for example
