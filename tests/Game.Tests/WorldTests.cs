@@ -156,7 +156,8 @@ public class WorldTests
     [Fact]
     public void A_skill_levels_up_from_its_detail_panel_whose_buttons_refuse_without_gold_or_max_level()
     {
-        Client.InZone();
+        // A character of its own at level 1, where its skill is at the player's level (the tester's level depends on the tests before).
+        StartTests.NewCharacterAt(1, "Learner");
         Client.Until(() => PLAYER.GetEquippedSkill(1) != null, 10, "the skill list");
         SkillInfo info = PLAYER.GetEquippedSkill(1);
         int level = info.Level;
@@ -172,7 +173,7 @@ public class WorldTests
             Client.Frames(2);
             Assert.Contains("\"LV " + (level + 1) + "\"", Client.Screen("Panel_BasicSkillDetail(Clone)"));
         }
-        finally { CloseSkills(); }
+        finally { CloseSkills(); StartTests.DeleteAndBackToTester("Learner"); }
     }
 
     // A skill's detail as the player opens it: a long press on a HUD skill slot (shown outside town) opens the
