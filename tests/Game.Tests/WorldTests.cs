@@ -292,7 +292,8 @@ public class WorldTests
     [Fact]
     public void The_job_changes_from_the_sheet_after_yes_and_a_job_above_the_players_level_is_refused()
     {
-        Client.InZone();
+        // A character of its own at level 1, below the Assassin's level 5 (the tester's level depends on the tests before).
+        StartTests.NewCharacterAt(1, "Changer");
         var character = Client.Server.Accounts["tester"].Characters.First(c => c.uid == PLAYER.current_character_uid);
         const string job = "Panel_JobChangingNew(Clone)/", confirm = "Panel_JobChangingConfirm(Clone)/";
         try
@@ -325,12 +326,7 @@ public class WorldTests
             UI.SetVisiblePanel<Panel_JobChangingConfirm>(false);
             UI.SetVisiblePanel<Panel_JobChangingNew>(false);
             CloseSheet();
-            // Back to the novice for the other tests: the same request with the first job.
-            if (PLAYER.CurrentActor.Info.jobID != "ChuXinZ")
-            {
-                new JobChangingInfo(DataListManager.inst.GetData("Job", "ChuXinZ")).Change();
-                Client.Until(() => PLAYER.CurrentActor.Info.jobID == "ChuXinZ", 10, "the novice again");
-            }
+            StartTests.DeleteAndBackToTester("Changer");
         }
     }
 
