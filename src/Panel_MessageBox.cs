@@ -39,6 +39,7 @@ public class Panel_MessageBox : IPanel
         m_button_yes = transform.FindChild("Button_Yes").gameObject;
         m_button_no = transform.FindChild("Button_No").gameObject;
         UIEventListener.Get(m_button_close).onClick = go => OnButtonClose();
+        SetYesNoMsgKey("MESSAGE_YES", "MESSAGE_NO");
 
         // The panel is cached once because SetMessage resizes its clip region on every call.
         catchedPanel = GetUIPanel();

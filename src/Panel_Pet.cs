@@ -881,7 +881,7 @@ public class Panel_Pet : IPanel
 
     void OnFruitBuy(GameObject go)
     {
-        if (PLAYER.Currrencise[CurrenciesType.GOLD, null] > PLAYER.FruitCostOne)
+        if (PLAYER.Currrencise[CurrenciesType.GOLD, null] >= PLAYER.FruitCostOne)
         {
             UI.Wait(true);
             // Records the currency for this draw before the request is sent.
@@ -911,7 +911,7 @@ public class Panel_Pet : IPanel
 
     void OnFruitBuy10(GameObject go)
     {
-        if (PLAYER.Currrencise[CurrenciesType.GOLD, null] > PLAYER.FruitCostTen)
+        if (PLAYER.Currrencise[CurrenciesType.GOLD, null] >= PLAYER.FruitCostTen)
         {
             UI.Wait(true);
             PLAYER.isCostDiamond = false;

@@ -533,10 +533,7 @@ public class Panel_PetBoxRes : IPanel
         {
             if (!isDiamond)
             {
-                // A strict greater-than is used here, so a balance exactly equal to the cost is
-                // rejected and shows the not-enough message. The single diamond draw uses
-                // greater-than-or-equal instead.
-                if (PLAYER.Currrencise[CurrenciesType.GOLD] > PLAYER.FruitCostTen)
+                if (PLAYER.Currrencise[CurrenciesType.GOLD] >= PLAYER.FruitCostTen)
                 {
                     // UI.Wait is called before the server request, ahead of the purchase.
                     UI.Wait();
@@ -573,7 +570,7 @@ public class Panel_PetBoxRes : IPanel
         {
             if (!isDiamond)
             {
-                if (PLAYER.Currrencise[CurrenciesType.GOLD] > PLAYER.FruitCostOne)
+                if (PLAYER.Currrencise[CurrenciesType.GOLD] >= PLAYER.FruitCostOne)
                 {
                     UI.Wait();
                     NET.GAME_REQ.Request_PetTreasure(1, isDiamond);

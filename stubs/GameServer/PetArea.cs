@@ -286,17 +286,21 @@ namespace GameServer
                 case PKS_CZ_PET_TREASURE m:
                 {
                     // A free fruit draw (a fox) or the day's free crystal draw (a dragon): each renews its own time only.
-                    bool ok = m.IsFree && (m.IsDiamond ? crystalTime.AddDays(1) <= DateTime.Now : fruitFree > 0);
+                    // A fruit draw bought takes its gold (PetConfig FruitCostOne, FruitCostTen) and gives a fox a draw.
+                    bool ok = m.IsFree ? (m.IsDiamond ? crystalTime.AddDays(1) <= DateTime.Now : fruitFree > 0) : !m.IsDiamond && earn(3, m.BuyNum == 10 ? -90000 : -10000 * m.BuyNum);
                     if (ok && m.IsDiamond) crystalTime = DateTime.Now;
-                    else if (ok) { fruitFree--; fruitTime = DateTime.Now; }
+                    else if (ok && m.IsFree) { fruitFree--; fruitTime = DateTime.Now; }
                     var r = new PKS_ZC_PET_TREASURE { FruitFreeNum = fruitFree, FruitTime = fruitTime.ToString("yyyy-MM-dd HH:mm:ss"), CrystalTime = crystalTime.ToString("yyyy-MM-dd HH:mm:ss") };
                     if (!ok) { r.Result = PKS_ZC_PET_TREASURE.RESULT.FAIL; send(r); return true; }
                     int drawn = m.IsDiamond ? 40012101 : 40021108;
-                    r.TypeIds.Add(drawn); r.Nums.Add(1);
-                    var pet = new PKS_ZC_PET { Uid = nextUid++, TypeId = drawn, Level = 1, Stars = 1, EquipIndex = -1, DeadTime = "" };
-                    pets.Add(pet);
                     var update = new PKS_ZC_UPDATE_PET_LIST();
-                    update.Pets.Add(pet);
+                    for (int i = 0; i < m.BuyNum; i++)
+                    {
+                        r.TypeIds.Add(drawn); r.Nums.Add(1);
+                        var pet = new PKS_ZC_PET { Uid = nextUid++, TypeId = drawn, Level = 1, Stars = 1, EquipIndex = -1, DeadTime = "" };
+                        pets.Add(pet);
+                        update.Pets.Add(pet);
+                    }
                     send(update);
                     send(r);
                     return true;
