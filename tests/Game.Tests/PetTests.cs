@@ -141,6 +141,33 @@ public class PetTests
         finally { server.OpenTime = opened; Close("Panel_Pet(Clone)/Sprite_Close"); }
     }
 
+    // The server's gold set to n (its balance goes to the client): setup for a price check.
+    static void Gold(int n)
+    {
+        var items = (GameServer.ItemsArea)typeof(GameServer.Zone).GetField("items", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Client.Server.Zones[PLAYER.current_character_uid]);
+        lock (Client.Server) items.Earn(3, n - PLAYER.Currrencise[CurrenciesType.GOLD]);
+        Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] == n, 10, "the gold set");
+    }
+
+    [Fact]
+    public void G8_the_ten_fruit_draw_is_refused_one_gold_short_and_goes_through_with_exactly_its_price()
+    {
+        InZone();
+        int gold = PLAYER.Currrencise[CurrenciesType.GOLD], pets = PLAYER.m_pet_list.Count;
+        try
+        {
+            Page(PetPanel(), 0);
+            Gold(PLAYER.FruitCostTen - 1);
+            Client.Click("Panel_Pet(Clone)/Sprite_1Buy10");
+            Assert.Matches("(?s)\"Not enough gold. Buy more\\?\".*\"Yes\".*\"No\"", Client.Screen("Panel_MessageBox(Clone)"));
+            Client.Click("Panel_MessageBox(Clone)/Button_No");
+            Gold(PLAYER.FruitCostTen);
+            Client.Click("Panel_Pet(Clone)/Sprite_1Buy10");
+            Client.Until(() => PLAYER.m_pet_list.Count == pets + 10 && PLAYER.Currrencise[CurrenciesType.GOLD] == 0, 10, "ten foxes for all the gold");
+        }
+        finally { Gold(gold); Close("Panel_PetBoxRes(Clone)/Sprite_OK", "Panel_Pet(Clone)/Sprite_Close"); }
+    }
+
     [Fact]
     public void G8_G2_the_free_fruit_and_crystal_draws_give_a_pet_each_and_a_fourth_pet_is_not_deployed()
     {

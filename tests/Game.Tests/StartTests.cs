@@ -63,7 +63,7 @@ public class StartTests
 
         BackToBarrack();
         Client.Click("Panel_Barracks(Clone)/Button_Delete");
-        Assert.Contains("Delete this character?", Client.Screen("Panel_MessageBox(Clone)"));
+        Assert.Matches("(?s)Delete this character\\?.*\"Yes\".*\"No\"", Client.Screen("Panel_MessageBox(Clone)"));
         Client.Click("Panel_MessageBox(Clone)/Button_Yes");
         Client.Until(() => !Client.Screen("Panel_Barracks(Clone)/Grid").Contains("Char_Spare"), 30, "the deleted slot gone");
         Assert.DoesNotContain(Characters(), c => c.uid == spare);
@@ -428,6 +428,7 @@ public class StartTests
     {
         OpenOptions();
         Client.Click("Panel_Option(Clone)/_Group_Menu/Sprite_ReplaceID");
+        Assert.Matches("(?s)Sign out\\?.*\"Yes\".*\"No\"", Client.Screen("Panel_MessageBox(Clone)"));
         Client.Click("Panel_MessageBox(Clone)/Button_Yes");
         Client.Until(() => Application.loadedLevelName == "Login", 60, "the login");
     }
