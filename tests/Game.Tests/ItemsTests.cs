@@ -68,7 +68,7 @@ public class ItemsTests
         if (!open) Close(UI.GetPanel<Panel_PackageNew>());
     }
 
-    static void OpenEquipScreen(int n)
+    internal static void OpenEquipScreen(int n)
     {
         Client.Click("Widget_Action/Sprite_Equip");
         Client.Click(Equip + "tabGroup/Tab" + n);
@@ -147,7 +147,7 @@ public class ItemsTests
         Client.Frames(2);
     }
 
-    const string Equip = "Panel_EquipOperation(Clone)/";
+    internal const string Equip = "Panel_EquipOperation(Clone)/";
 
     static string Capacity() { return Client.Screen("Panel_PackageNew(Clone)/Label_Capacity"); }
 
@@ -387,7 +387,7 @@ public class ItemsTests
         }
     }
 
-    static void Pick(CardInfo gear)
+    internal static void Pick(CardInfo gear)
     {
         Client.Click(Row<ListItem_ItemDetail>(Equip + "ScrollView/Grid", r => r.Card == gear));
         Client.Until(() => Client.Screen(Equip + "RaiseStar/Label_Name").Contains("\"" + gear.Name), 10, gear.Name + " picked");
@@ -395,7 +395,7 @@ public class ItemsTests
 
     // A star takes as many Refine Stones as the gear has stars (EquipRaiseStar Num). Short of them the raise is
     // refused; bought in the shop, the star tab's mark lights and the raise takes them.
-    static void RaiseStar(CardInfo gear)
+    internal static void RaiseStar(CardInfo gear)
     {
         int star = gear.Star, stones = PLAYER.GetItemNum(2001);
         if (stones < star)
@@ -843,6 +843,49 @@ public class ItemsTests
             if (UI.IsPanelVisible<Panel_EquipForge>()) Client.Click("Panel_EquipForge(Clone)/Sprite_Mask");
             while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click("Panel_EquipFast(Clone)/Sprite_Close");
             CloseMailbox();
+            PLAYER.Sell(PLAYER.inven.Values.Where(c => c.type_id == 1004).ToList(), null);   // it would be offered over the Iron Sword after
+            Client.Until(() => Held(1004) == null, 10, "the steel sword sold");
+        }
+    }
+
+    // F6: a new character's boots are offered for their empty slot at the world entry; the Steel Sword (Card Score 40)
+    // forged from the smith's mail is offered over the worn Iron Sword (20), and again when the Iron Sword is taken off.
+    [Fact]
+    public void F6_the_boots_and_a_forged_steel_sword_are_offered_over_the_empty_and_the_worn_iron_sword_slot()
+    {
+        const string Fast = "Panel_EquipFast(Clone)/";
+        StartTests.NewCharacterAt(1, "Smith");
+        try
+        {
+            var offered = new System.Collections.Generic.List<string>();   // a prompt left from the tester's play may come first
+            Client.Until(() => UI.IsPanelVisible<Panel_EquipFast>(), 10, "the world entry's prompt");
+            while (UI.IsPanelVisible<Panel_EquipFast>()) { offered.Add(Client.Screen(Fast + "Label_EquipName")); Client.Click(Fast + "Sprite_Close"); }
+            Assert.Contains(offered, name => name.Contains("\"Worn Boots\""));
+            OpenMailbox();
+            ReadMail("Smith's Parcel");
+            Client.Click(Mail + "Sprite_FuncBtn");
+            Client.Click("Panel_ForgeFast(Clone)/Sprite_Equip");
+            Client.Click("Panel_EquipForge(Clone)/Sprite_Forge");
+            Client.Until(() => UI.IsPanelVisible<Panel_EquipFast>(), 10, "the steel sword offered");
+            Assert.Contains("\"Steel Sword\"", Client.Screen(Fast + "Label_EquipName"));
+            Client.Click(Fast + "Sprite_Close");
+            Client.Click("Panel_EquipForge(Clone)/Sprite_Mask");
+            CloseMailbox();
+            OpenBag();
+            Client.Click(SheetCell(Held(1001)));
+            Client.Click("Panel_EquipDetail(Clone)/Sprite_TakeOff");
+            Client.Until(() => UI.IsPanelVisible<Panel_EquipFast>(), 10, "the prompt after the iron sword");
+            Assert.Contains("\"Steel Sword\"", Client.Screen(Fast + "Label_EquipName"));
+            Client.Click(Fast + "Sprite_Equip");
+            Client.Until(() => Held(1004).IsEquipped, 10, "the steel sword worn");
+        }
+        finally
+        {
+            while (UI.IsPanelVisible<Panel_EquipFast>()) Client.Click(Fast + "Sprite_Close");
+            if (UI.IsPanelVisible<Panel_EquipForge>()) Client.Click("Panel_EquipForge(Clone)/Sprite_Mask");
+            CloseMailbox();
+            if (UI.IsPanelVisible<Panel_PackageNew>()) Close(UI.GetPanel<Panel_PackageNew>());
+            StartTests.DeleteAndBackToTester("Smith");
         }
     }
 
