@@ -33,7 +33,7 @@ public class ListItem_StrongerEquip : MonoBehaviour
         }
         mSprites["Icon"].enabled = true;
         UI.UpdateItemIconSprite(mSprites["Icon"], mCard.AtlasName, mCard.IconName);
-        int value = mInfo.Name == "EquipRefine" ? mCard.RefineLevel : mInfo.Name == "EquipStar" ? mCard.ReinforeLevel : mInfo.Name == "EquipJewel" ? mCard.JewelLevel : 0;
+        int value = mInfo.Name == "EquipRefine" ? mCard.RefineLevel : mInfo.Name == "EquipStar" ? mCard.Star : mInfo.Name == "EquipJewel" ? mCard.jewelMaxLevel : 0;
         mLabels["Tip"].text = "+" + value;
         int need = mInfo.Status == StrongerItemInfo.State.MinPass ? mInfo.Perfect : mInfo.Min;
         mSprites["Arrow"].enabled = mInfo.Status != StrongerItemInfo.State.PerfectPass && value < need;

@@ -81,7 +81,7 @@ public class StrongerManager
             {
                 if (card.equip_index == -1)
                     continue;
-                int value = item.Name == "EquipRefine" ? card.RefineLevel : item.Name == "EquipStar" ? card.ReinforeLevel : item.Name == "EquipJewel" ? card.JewelLevel : 0;
+                int value = item.Name == "EquipRefine" ? card.RefineLevel : item.Name == "EquipStar" ? card.Star : item.Name == "EquipJewel" ? card.jewelMaxLevel : 0;
                 if (value >= item.Min) minCount++;
                 if (value >= item.Perfect) perfectCount++;
                 if (value < curMin) curMin = value;

@@ -425,6 +425,41 @@ public class WorldTests
         }
     }
 
+    // A star raised on the sword and a ruby set in it: the stars row counts the pieces at their stars, the jewels row the
+    // pieces with a gem, and the details show each piece's stars and highest gem.
+    [Fact]
+    public void E5_become_strongers_equipment_rows_count_a_raised_star_and_a_set_gem()
+    {
+        StartTests.NewCharacterAt(1, "Striver");
+        const string Grid = "Panel_StrongerEquip(Clone)/Grid/ListItem_StrongerEquip(Clone)#";
+        try
+        {
+            var sword = PLAYER.inven.Values.First(c => c.type_id == 1001);
+            ItemsTests.OpenEquipScreen(2);
+            ItemsTests.Pick(sword);
+            ItemsTests.RaiseStar(sword);
+            Client.Click(ItemsTests.Equip + "tabGroup/Tab3");
+            Client.Click(ItemsTests.Equip + "Inlay/SV2/Grid/ListItem_JewelDetail(Clone)");
+            Client.Until(() => sword.jewelList[0] != null, 10, "the ruby set");
+            Client.Click(ItemsTests.Equip + "Sprite_Close");
+            Client.Click("Panel_PlayerInfoSimple(Clone)/Widget_Function/Sprite_Stronger");
+            Assert.Contains("at 1 or more: 2/4", Client.Screen("ListItem_StrongerCondition(Clone)#2/Label_Tip"));
+            Assert.Contains("at 1 or more: 1/4", Client.Screen("ListItem_StrongerCondition(Clone)#3/Label_Tip"));
+            Client.Click("ListItem_StrongerCondition(Clone)#2/Sprite_Btn");
+            Assert.Equal(new[] { "+2", "+1" }, new[] { 1, 3 }.Select(n => Client.Screen(Grid + n + "/Label_Tip").Split('"')[1]));
+            Client.Click("Panel_StrongerEquip(Clone)/Sprite_Close");
+            Client.Click("ListItem_StrongerCondition(Clone)#3/Sprite_Btn");
+            Assert.Equal(new[] { "+1", "+0" }, new[] { 1, 3 }.Select(n => Client.Screen(Grid + n + "/Label_Tip").Split('"')[1]));
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_EquipOperation>(false);
+            UI.SetVisiblePanel<Panel_StrongerEquip>(false);
+            UI.SetVisiblePanel<Panel_Stronger>(false);
+            StartTests.DeleteAndBackToTester("Striver");
+        }
+    }
+
     [Fact]
     public void A_rise_in_battle_power_shows_on_the_HUD_with_the_power_change_tip()
     {
