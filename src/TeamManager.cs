@@ -153,7 +153,7 @@ public class TeamManager
             UI.FloatingBox(TEXT.MESSAGE("LevelNotEnough"), 100, default(Color), 400);
             return;
         }
-        if (msg.result != 1) return;
+        if (msg.result != 1) { isSingleTeam = false; return; }
         InTeam = true;
         var ps = UI.GetPanel<Panel_PlayerInfoSimple>();
         if (msg.captainUid == PLAYER.CurrentActorInfo.uid)

@@ -196,7 +196,6 @@ namespace GameServer
                     send(enter);
                     if (enter.Result != PKS_ZC_ENTER_DUNGEON.RESULT.SUCCESS) return true;
                     dungeon = m.DungeonId; cleared = false;
-                    if (dungeon == 23001 && tower > 0) tower--; // with none left the tower is still entered, for no reward
                     if (BonusCoins.TryGetValue(dungeon, out int coin) && bonusLeft[coin] > 0) bonusLeft[coin]--;
                     if (wl) { wlEnter--; send(wonder.State()); } // a wonderland entry of the day spent
                     send(enterZone(Scenes[m.DungeonId]));
@@ -224,6 +223,7 @@ namespace GameServer
                     for (int b = m.stars < 0 ? 7 : m.stars; b != 0; b >>= 1) got += b & 1;
                     stars[m.DungeonId] = Math.Max(got, stars.TryGetValue(m.DungeonId, out int had) ? had : 0);
                     used[m.DungeonId] = Used(m.DungeonId) + 1;
+                    if (m.DungeonId == 23001 && tower > 0) tower--; // the day's tower entry is spent once won, so inside it the count still holds it; with none left the tower is still entered, for no reward
                     var res = new PKS_ZC_DUNGEON_REWARD { DungeonId = m.DungeonId, StarCount = got };
                     res.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 1, Number = 100 });
                     res.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 3, Number = 50 });

@@ -65,6 +65,14 @@ namespace GameServer
             return m;
         }
 
+        // The day's team dungeon entries (normal 1-3, guard): nothing here spends them. The tower's are the quest area's.
+        static PKS_ZC_Currencies Entries()
+        {
+            var counts = new PKS_ZC_Currencies();
+            foreach (int coin in new[] { 57, 58, 59, 38 }) counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = coin, Count = 3 });
+            return counts;
+        }
+
         static string Duelist(World w, int uid)
         {
             var c = Info(w, uid);
@@ -110,7 +118,8 @@ namespace GameServer
             }
             switch (req)
             {
-                case PKS_CZ_MAP_LOADING_DONE _:   // a zone entry's HUD holds no team: the member gets hers again
+                case PKS_CZ_MAP_LOADING_DONE _:   // a zone entry's currencies hold no team entries and its HUD no team: the member gets both again (the entries first: the team checks them)
+                    send(Entries());
                     if (team != null && !back) send(TeamFor(w, team));
                     return false;
                 case PKS_CZ_FRIEND_LIST _:
@@ -287,10 +296,7 @@ namespace GameServer
                     send(new PKS_ZC_UNPUBLISH_TEAM { result = lead ? 1 : 0 });
                     return true;
                 case PKS_CZ_TEAM_TYPE_LIST m:
-                    // The day's team dungeon entries (normal 1-3, guard): nothing here spends them. The tower's are the quest area's.
-                    var counts = new PKS_ZC_Currencies();
-                    foreach (int coin in new[] { 57, 58, 59, 38 }) counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = coin, Count = 3 });
-                    send(counts);
+                    send(Entries());
                     var types = new PKS_ZC_TEAM_TYPE_LIST();
                     foreach (var pt in Teams.Values)
                         if (pt.Type > 0 && pt.Type == m.teamType)

@@ -500,7 +500,7 @@ public class ChatTests
     }
 
     // The other player asks to join our team and we say yes.
-    static void Joins(Other o)
+    internal static void Joins(Other o)
     {
         o.Send(new PKS_CZ_JOIN_TEAM { memberUid = Me });
         Client.Click("Panel_MessageBox(Clone)/Button_Yes");
@@ -581,7 +581,7 @@ public class ChatTests
     }
 
     // Both names in the HUD's team list.
-    static void SeesBoth(Other o) =>
+    internal static void SeesBoth(Other o) =>
         Client.Until(() => Client.Screen("Widget_Team").Contains("\"Tester\"") && Client.Screen("Widget_Team").Contains("\"" + o.Name + "\""), 10, "both names");
 
     [Fact]
@@ -704,6 +704,35 @@ public class ChatTests
             Assert.True(Lists(other, other.Uid));
         }
         finally { LeaveTeam(); }
+    }
+
+    [Fact]
+    public void Create_pressed_while_in_a_team_is_refused_and_after_a_channel_change_the_team_lists_each_of_us_once()
+    {
+        using var other = new Other();
+        const string menu = "Panel_PlayerInfoSimple(Clone)/Widget_Menu/";
+        try
+        {
+            JoinInvitedBy(other);
+            OpenTeamDungeon();
+            Client.Click("Panel_TeamNormalDungeon(Clone)/Create");
+            Client.Frames(15);
+            Client.Click("Panel_TeamNormalDungeon(Clone)/Close");
+            Client.Click(menu + "Sprite_menu");
+            Client.Type(menu + "PopupList_mapBranch", "频道 2");
+            Client.Until(() => PLAYER.Channel == 2, 10, "channel 2");
+            WorldTests.Loaded(2);
+            SeesBoth(other);
+            Assert.Equal(new[] { "Tester", other.Name }, TeamManager.myTeam.memberList.Select(m => m.name).OrderBy(n => n != "Tester"));
+        }
+        finally
+        {
+            Client.Type(menu + "PopupList_mapBranch", "频道 1");
+            Client.Until(() => PLAYER.Channel == 1, 10, "channel 1");
+            WorldTests.Loaded(2);
+            Client.Click(menu + "Sprite_menu");
+            LeaveTeam();
+        }
     }
 
     // The other player leaves the world for the barrack and comes back on the same connection.

@@ -1,3 +1,5 @@
+using Message.Server.Game.Protocol.CZ;
+using Message.Server.Game.Protocol.ZC;
 using UnityEngine;
 using Xunit;
 
@@ -588,8 +590,7 @@ public class QuestTests
     [Fact]
     public void U6_a_team_dungeon_is_entered_by_the_captain_of_its_team_and_fought_to_its_result()
     {
-        // Back in town its captain still, the HUD shows the team tab again.
-        TeamDungeon(9, "Goblin Fort", 2201, () => Assert.Equal(9001, PLAYER.CurDungeonInfo.ID), () => { Result(); Client.Until(() => Player.ScreenText.Find("Widget_Quest/menuGroup/btnGroup/openTeam") != null, 5, "the team tab"); });
+        TeamDungeon(9, "Goblin Fort", 2201, () => Assert.Equal(9001, PLAYER.CurDungeonInfo.ID), () => Result(), "3");
         Assert.False(PLAYER.IsInDungeonMode());
         // Out of the team, the quest tracker drops its team tab and shows the quests again.
         Assert.Null(Player.ScreenText.Find("Widget_Quest/menuGroup/btnGroup/openTeam"));
@@ -618,11 +619,13 @@ public class QuestTests
         TeamDungeon(23, "Tower of Trials", 0, null, null, "0", refuse: true);
     }
 
-    // A team dungeon of a grade from the battle menu: its dungeon's team list, a team of one created, its captain's entry
-    // (or, refused, the No to its question), and its fight to the result, from which atResult leaves.
+    // A team dungeon of a grade from the battle menu: its dungeon's team list, a team created that a second player joins, its
+    // captain's entry (or, refused, the No to its question), and its fight to the result, from which atResult leaves.
+    // With entries left no box asks, neither on creating nor in the dungeon; back in town both members are in the team.
     static void TeamDungeon(int grade, string name, int zone, System.Action inside, System.Action atResult, string entriesLeft = null, bool refuse = false)
     {
         Loaded();
+        using var other = new ChatTests.Other();
         try
         {
             BattleMenu("Team");
@@ -634,23 +637,29 @@ public class QuestTests
             Client.Click("Panel_TeamNormalDungeon(Clone)/Create");
             Client.Until(() => TeamManager.IsCaptain, 5, "the own team");
             Assert.NotNull(Player.ScreenText.Find("Widget_Quest/menuGroup/btnGroup/openTeam"));
-            // With the day's entries used up (the stand-in gives them once a session and a zone change drops them),
-            // a notice comes on creating and a question on entering: the tower is entered anyway, a team dungeon without buying more.
-            if (Player.ScreenText.Find("Panel_MessageBox(Clone)") != null) Client.Click("Panel_MessageBox(Clone)/Button_No");
+            // With the day's entries used up a notice comes on creating and a question on entering, whose No keeps the team in town.
+            Assert.Equal(refuse, Player.ScreenText.Find("Panel_MessageBox(Clone)") != null);
+            if (refuse) Client.Click("Panel_MessageBox(Clone)/Button_No");
+            ChatTests.Joins(other);
             Client.Click("Panel_TeamNormalDungeon(Clone)/ScrollView/Grid/ListItem_DungeonTeam(Clone)/Sprite_Entry");
-            bool asked = Player.ScreenText.Find("Panel_MessageBox(Clone)") != null;
-            if (asked) Client.Click("Panel_MessageBox(Clone)/Button_" + (grade == 23 && !refuse ? "Yes" : "No"));
+            Assert.Equal(refuse, Player.ScreenText.Find("Panel_MessageBox(Clone)") != null);
             if (refuse)
             {
-                Assert.True(asked);
+                Client.Click("Panel_MessageBox(Clone)/Button_No");
                 Client.Frames(10);
                 Assert.Equal(2, Singleton<MapManager>.inst.zoneID);
                 return;
             }
             Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the dungeon");
             inside();
+            Client.Until(() => Client.Screen("Widget_Team").Contains("\"" + other.Name + "\""), 5, "the team in the dungeon");
+            Assert.Null(Player.ScreenText.Find("Panel_MessageBox(Clone)"));
             AttackToResult();
             atResult();
+            Client.Until(() => Player.ScreenText.Find("Widget_Quest/menuGroup/btnGroup/openTeam") != null, 5, "the team tab");
+            ChatTests.SeesBoth(other);
+            other.Send(new PKS_CZ_MAP_LOADING_DONE { mapId = 2 });
+            Assert.Equal(2, other.Get<PKS_ZC_CREATE_TEAM>().memberList.Count);
         }
         finally
         {
@@ -659,6 +668,7 @@ public class QuestTests
             UI.SetVisiblePanel<Panel_TeamDungeon>(false);
             if (TeamManager.InTeam) TeamManager.QuitTeam();
             Client.Until(() => !TeamManager.InTeam, 5, "the team left");
+            other.Send(new PKS_CZ_QUIT_TEAM());
         }
     }
 
