@@ -148,12 +148,13 @@ public class TeamManager
 
     public static void OnCreateTeam(Message.Server.Game.Protocol.ZC.PKS_ZC_CREATE_TEAM msg)
     {
+        if (msg.result != 1) isSingleTeam = false; // a refused create: the next team that comes is no new one of ours
         if (msg.result == 11)
         {
             UI.FloatingBox(TEXT.MESSAGE("LevelNotEnough"), 100, default(Color), 400);
             return;
         }
-        if (msg.result != 1) { isSingleTeam = false; return; }
+        if (msg.result != 1) return;
         InTeam = true;
         var ps = UI.GetPanel<Panel_PlayerInfoSimple>();
         if (msg.captainUid == PLAYER.CurrentActorInfo.uid)
