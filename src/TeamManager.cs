@@ -148,6 +148,7 @@ public class TeamManager
 
     public static void OnCreateTeam(Message.Server.Game.Protocol.ZC.PKS_ZC_CREATE_TEAM msg)
     {
+        if (msg.result != 1) isSingleTeam = false; // a refused create: the next team that comes is no new one of ours
         if (msg.result == 11)
         {
             UI.FloatingBox(TEXT.MESSAGE("LevelNotEnough"), 100, default(Color), 400);
