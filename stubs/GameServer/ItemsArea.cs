@@ -6,6 +6,9 @@
 // InventoryExchangeRate, ConstConfig, Shop_TriggerGift, VipRecharge, CardReinforce, Turntable, TurntableExt).
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 using Message.Server.Game.Protocol.CZ;
 using Message.Server.Game.Protocol.ZC;
 
@@ -27,9 +30,10 @@ namespace GameServer
         };
         // Gear (Card pileMaxNum 1): each piece bought is an entry of its own in the bag.
         static readonly HashSet<int> Unstacked = new HashSet<int> { 1001, 1002, 1003, 1004, 1005 };
-        // Gold a piece fetches when sold (Card Cost); cards not named fetch none.
-        static readonly Dictionary<int, int> SellPrices = new Dictionary<int, int>
-            { { 1001, 50 }, { 1002, 40 }, { 1003, 20 }, { 1004, 200 }, { 2001, 30 }, { 2101, 10 }, { 2102, 2 }, { 2201, 5 }, { 2202, 5 }, { 2203, 5 }, { 3001, 10 }, { 30001, 5 } };
+        // Gold a piece fetches when sold: its Card row's Cost, as the sell screen shows it.
+        static readonly Dictionary<int, int> SellPrices = Rows("Card").ToDictionary(r => r.Key, r => (int)r.Value.Attribute("Cost"));
+        // What a pack holds when used (ItemUse Reward "id:type:min:max:ratio|..."), by its card.
+        static readonly Dictionary<int, XElement> Packs = Rows("ItemUse");
         readonly Dictionary<int, int> Coins = new Dictionary<int, int> { { 1, 0 }, { 3, 10000 }, { 13, 0 }, { 21, 0 }, { 27, 0 }, { 28, 0 } };
         // Diamond cards (VipRecharge Type): days a purchase adds, the currency counting the claims left
         // (27 month, 28 week; 0: the card is for good), diamonds a day (ConstConfig), the claim's ActivityType.
@@ -183,7 +187,12 @@ namespace GameServer
                     r.TypeId = item.type_id; r.InstanceId = instanceId();
                     item.pileNum -= m.Num;
                     if (item.pileNum == 0) Bag.Remove(item);
-                    Update(item);
+                    var got = new List<PKS_ZC_ITEM> { item };
+                    if (Packs.TryGetValue(item.type_id, out var pack))
+                        foreach (int[] g in ((string)pack.Attribute("Reward")).Split('|').Select(e => Array.ConvertAll(e.Split(':'), int.Parse)))
+                            for (int n = 0; n < m.Num; n++)
+                                if (roll.Next(10000) < g[4]) { int num = roll.Next(g[2], g[3] + 1); r.Ids.Add(g[0]); r.Nums.Add(num); got.Add(Give(g[0], num)); }
+                    Update(got.Distinct().ToArray());
                     send(r);
                     return true;
                 }
@@ -526,6 +535,12 @@ namespace GameServer
                 }
             }
             return false;
+        }
+
+        // The rows of a table of Resources/XML/Server, by ID.
+        static Dictionary<int, XElement> Rows(string table)
+        {
+            return XDocument.Load(Path.Combine(Http.FindResources(), "XML/Server", table + ".xml")).Root.Elements("row").ToDictionary(r => (int)r.Attribute("ID"));
         }
 
         PKS_ZC_ITEM Give(int type, int num)

@@ -51,7 +51,7 @@ namespace GameServer
         public QuestArea(Action<object> send, Func<int, object> enterZone, Func<int> startZone)
         {
             this.send = m => send(Wire.Fill(m)); sendAsIs = send; this.enterZone = enterZone; this.startZone = startZone;
-            wonder = new WonderLandArea(this.send, () => wlEnter);
+            wonder = new WonderLandArea(this.send, () => wlEnter) { Earned = n => Earned?.Invoke(n), Earn = (coin, n) => Earn(coin, n) };
         }
 
         static PKS_ZC_QUEST Quest(int id, bool done = false)
@@ -228,7 +228,8 @@ namespace GameServer
                     res.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 1, Number = 100 });
                     res.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 3, Number = 50 });
                     send(res);
-                    Earned?.Invoke(100);
+                    Earned?.Invoke(100); // its exp and gold, as its result shows them
+                    Earn(3, 50);
                     send(States());
                     wonder.Won(m.DungeonId, got);
                     if (m.DungeonId == 1002) // the Bandit Camp holds a jackpot: cards over gold, diamonds, exp
@@ -244,7 +245,7 @@ namespace GameServer
                     foreach (var d in Areas) if (d.Value == m.areaId && stars.TryGetValue(d.Key, out int n)) won += n;
                     if (won < 3) area.Result = PKS_ZC_DUNGEON_AREA_REWARD.RESULT.FAIL_NO_STAR;
                     else if (!boxes.Add(m.areaId)) area.Result = PKS_ZC_DUNGEON_AREA_REWARD.RESULT.FAIL_TAKEN;
-                    else { area.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 1, Number = 200 }); area.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 3, Number = 300 }); }
+                    else { area.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 1, Number = 200 }); area.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 3, Number = 300 }); Earned?.Invoke(200); Earn(3, 300); }
                     send(area);
                     return true;
                 case PKS_CZ_DUNGEON_LOTTERY m:

@@ -19,6 +19,8 @@ namespace GameServer
         readonly Dictionary<int, int> won = new Dictionary<int, int>(); // stage -> its stars
         readonly HashSet<int> opened = new HashSet<int>(); // the maps whose box was opened
         int degree;
+        public Action<int> Earned; // a box's exp, added at the zone (WorldArea.Gain)
+        public Func<int, int, bool> Earn = (coin, n) => true; // its gold, held by ItemsArea
 
         public WonderLandArea(Action<object> send, Func<int> entries) { this.send = send; this.entries = entries; }
 
@@ -51,7 +53,7 @@ namespace GameServer
                     var box = new PKS_ZC_AREA_REWARD { stepId = m.Id, boxIdx = m.IndexNum };
                     if (Stages.Where(s => s.map == m.Id).Sum(s => won.TryGetValue(s.id, out int n) ? n : 0) < BoxStars) box.Result = PKS_ZC_AREA_REWARD.RESULT.FAIL_NO_STAR;
                     else if (!opened.Add(m.Id)) box.Result = PKS_ZC_AREA_REWARD.RESULT.FAIL_TAKEN;
-                    else { box.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 1, Number = 200 }); box.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 3, Number = 300 }); }
+                    else { box.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 1, Number = 200 }); box.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 3, Number = 300 }); Earned?.Invoke(200); Earn(3, 300); }
                     send(box);
                     return true;
                 case PKS_CZ_WONDERLAND_PRAYER _:
@@ -63,7 +65,7 @@ namespace GameServer
                 case PKS_CZ_GET_PRAYER_REWARD _:
                     var got = new PKS_ZC_GET_PRAYER();
                     if (degree == 0) got.Result = PKS_ZC_GET_PRAYER.RESULT.FAIL_NO_PRAYER;
-                    else { got.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 3, Number = PrayGold * degree }); degree = 0; }
+                    else { got.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 3, Number = PrayGold * degree }); Earn(3, PrayGold * degree); degree = 0; }
                     send(got);
                     return true;
                 case PKS_CZ_RESET_PRAYER _: // the prayer dropped, nothing taken

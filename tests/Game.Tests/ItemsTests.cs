@@ -283,6 +283,27 @@ public class ItemsTests
         finally { CloseOperation(); }
     }
 
+    // F4: the Knight Sword and the ruby shards fetch what the sell list shows (Card Cost), on a character of its own (the tester keeps its sword).
+    [Fact]
+    public void F4_the_knight_sword_and_ruby_shards_sell_for_the_price_the_list_shows()
+    {
+        StartTests.NewCharacterAt(1, "Seller");
+        try
+        {
+            OpenBag();
+            Client.Click("Panel_PackageNew(Clone)/Sprite_Sell");
+            int gold = PLAYER.Currrencise[CurrenciesType.GOLD], price = 300 + Held(2102).pileNum * 2;
+            Client.Click(OperationRow(1005));
+            Client.Click(OperationRow(2102));
+            Assert.Contains("\"" + price + "\"", Client.Screen(Operation + "Label_SellGoldValue"));
+            Client.Click(Operation + "Sprite_SellConfirm");
+            Client.Until(() => Held(1005) == null && Held(2102) == null, 10, "the sword and shards sold");
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] == gold + price, 10, "the gold paid");
+            CloseOperation();
+        }
+        finally { StartTests.DeleteAndBackToTester("Seller"); }
+    }
+
     // The world entry's check waits in the queue until the character is there (PLAYER.CheckFastList).
     [Fact]
     public void The_quick_equip_check_queued_at_the_world_entry_prompts_for_unworn_gear()
@@ -791,6 +812,15 @@ public class ItemsTests
             Client.Click("Panel_GiftPack(Clone)/Sprite_Btn");
             Client.Until(() => PLAYER.GetItemNum(8001) == 1, 10, "the pack in the bag");
             Assert.Equal(gold - 200, PLAYER.Currrencise[CurrenciesType.GOLD]);
+            // Opened from its bag cell, it gives what its ItemUse row holds: five potions and a ruby.
+            int potions = PLAYER.GetItemNum(3001), rubies = PLAYER.GetItemNum(2101);
+            if (UI.IsPanelVisible<Panel_GiftPack>()) Client.Click("Panel_GiftPack(Clone)/Sprite_Close");
+            OpenBag();
+            Client.Click(Cell(8001));
+            Client.Click("Panel_ItemDetail(Clone)/Btns/Sprite_Use");
+            Client.Until(() => PLAYER.GetItemNum(3001) == potions + 5 && PLAYER.GetItemNum(2101) == rubies + 1, 10, "the pack's potions and ruby");
+            Assert.Equal(0, PLAYER.GetItemNum(8001));
+            Close(UI.GetPanel<Panel_PackageNew>());
         }
         finally
         {

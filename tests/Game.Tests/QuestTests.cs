@@ -711,7 +711,7 @@ public class QuestTests
         Loaded();
         OpenEntry(id - 1000);
         Assert.Contains(name, Client.Screen("Panel_DungeonEntry(Clone)/Label_Name"));
-        int stars = PLAYER.GetDungeonInfo(id).StarNum;
+        int stars = PLAYER.GetDungeonInfo(id).StarNum, gold = PLAYER.Currrencise[CurrenciesType.GOLD];
         Client.Click("Panel_DungeonEntry(Clone)/Sprite_Enter");
         Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the dungeon");
         Assert.True(PLAYER.IsInDungeonMode());
@@ -719,7 +719,9 @@ public class QuestTests
         if (!leave)
         {
             if (!won) AttackToResult();
+            int drops = PLAYER.PVEGolds; // its monsters' gold, counted apart from the result's
             Result(atResults);
+            Assert.Equal(gold + drops + 50, PLAYER.Currrencise[CurrenciesType.GOLD]);
             return;
         }
         Client.Click("Widget_LeaveDungeon/Grid/Sprite_LeaveDungeon");
@@ -738,6 +740,7 @@ public class QuestTests
     {
         var exp = Client.WaitFor("Panel_DungeonRes(Clone)/Label_ExpVal", 10).GetComponent<UILabel>();
         Client.Until(() => exp.text == TEXT.LABEL("EXP") + "100", 5, "the dungeon's exp reward");
+        Assert.Contains("\"" + TEXT.LABEL("Gold") + "50\"", Client.Screen("Panel_DungeonRes(Clone)/Label_GoldVal"));
         atResults?.Invoke();
         LeaveResult();
         Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null, 20, "the way back");
@@ -867,9 +870,7 @@ public class QuestTests
             FightStage(5001, 3001);
             Assert.Equal(3, PLAYER.GetWLDungeonInfo(5001).StarNum);
             Assert.Equal(5002, PLAYER.ProcessingWLInfo.ID);
-            Client.Click("Panel_WonderLandStage(Clone)/Box");
-            Assert.Contains("\"300\"", Client.Screen("Panel_TreasureReward(Clone)/Grid"));
-            Client.Click("Panel_TreasureReward(Clone)/Confirm");
+            OpenBox("Panel_WonderLandStage(Clone)/Box");
             FightStage(5002, 3002);
             Assert.Equal(3, PLAYER.GetWLDungeonInfo(5002).StarNum);
             Assert.Equal(5003, PLAYER.ProcessingWLInfo.ID); // on the next map
@@ -896,8 +897,10 @@ public class QuestTests
             Client.Until(() => degree.text == string.Empty, 5, "the prayer dropped");
             Client.Click(Pray + "Pray");
             Client.Until(() => degree.text == TEXT.LABEL("PrayDegree1"), 5, "the first degree again");
+            int gold = PLAYER.Currrencise[CurrenciesType.GOLD];
             Client.Click(Pray + "Obtain");
             Assert.Contains("\"100\"", Client.Screen("Panel_TreasureReward(Clone)/Grid"));
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] == gold + 100, 5, "the prayer's gold");
             Assert.Equal(string.Empty, degree.text);
         }
         finally { CloseWonderLand(); }
@@ -914,11 +917,20 @@ public class QuestTests
             Client.Click("Panel_DungeonStage(Clone)/Sprite_Box");
             Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("DungeonBox_FAIL_NO_STAR")), 5, "the refusal");
             Client.Click("Panel_DungeonStage(Clone)/Stages/Grid/ListItem_DungeonStages(Clone)#1");
-            Client.Click("Panel_DungeonStage(Clone)/Sprite_Box");
-            Assert.Contains("\"300\"", Client.Screen("Panel_TreasureReward(Clone)/Grid"));
-            Client.Click("Panel_TreasureReward(Clone)/Confirm");
+            OpenBox("Panel_DungeonStage(Clone)/Sprite_Box");
         }
         finally { Client.Click("Panel_DungeonStage(Clone)/Sprite_Close"); }
+    }
+
+    // A box opened: it shows its 200 exp and 300 gold and raises them by as much.
+    static void OpenBox(string box)
+    {
+        int exp = PLAYER.Currrencise[CurrenciesType.Exp], gold = PLAYER.Currrencise[CurrenciesType.GOLD];
+        Client.Click(box);
+        Assert.Contains("\"200\"", Client.Screen("Panel_TreasureReward(Clone)/Grid"));
+        Assert.Contains("\"300\"", Client.Screen("Panel_TreasureReward(Clone)/Grid"));
+        Client.Until(() => PLAYER.Currrencise[CurrenciesType.Exp] == exp + 200 && PLAYER.Currrencise[CurrenciesType.GOLD] == gold + 300, 5, "the box's exp and gold");
+        Client.Click("Panel_TreasureReward(Clone)/Confirm");
     }
 
     // The stages of a map, from the battle menu's wonderland map.
