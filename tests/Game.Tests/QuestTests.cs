@@ -735,7 +735,7 @@ public class QuestTests
         Assert.Equal(stars, PLAYER.GetDungeonInfo(id).StarNum);
     }
 
-    // The dungeon's result with its exp reward, what atResults does, the result tapped away, and back in town.
+    // The dungeon's result with its exp and gold rewards, what atResults does, the result tapped away, and back in town.
     static void Result(System.Action atResults = null)
     {
         var exp = Client.WaitFor("Panel_DungeonRes(Clone)/Label_ExpVal", 10).GetComponent<UILabel>();
