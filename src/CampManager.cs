@@ -282,14 +282,11 @@ public class CampManager
         PLAYER.campType = campType;
         campAry[0] = new Camp(1);
         campAry[1] = new Camp(2);
+        // Camp type values start at 1 for the first camp, matching the Camp(1) and Camp(2)
+        // entries at index 0 and 1; NONE gives -1, no CurCamp.
+        curCampIdx = (int)campType - 1;
         if (campType != Util.CampType.NONE)
-        {
-            // Camp type values start at 1 for the first camp, matching the Camp(1) and Camp(2)
-            // entries at index 0 and 1. NONE leaves curCampIdx unchanged, so CurCamp keeps
-            // whatever index an earlier Init set.
-            curCampIdx = (int)campType - 1;
             campAry[curCampIdx].SetTotemList(totemCnt);
-        }
 
         Singleton<RedEventManager>.inst.EventDic[RedEventManager.EventType.Charge].Changed = true;
         ChatManager.Inst.UpdateCampChannel();

@@ -32,6 +32,7 @@ namespace GameServer
         readonly Func<int, object> enterZone;
         readonly Func<int> town;
         public Func<int, int, bool> Pay = (coin, n) => false;   // gold and diamonds, held by ItemsArea
+        public Action<int> Earned;   // exp earned, added to the character's at the zone (WorldArea.Gain)
 
         public FamilyArea(Action<object> send, Func<PKS_BC_CHARACTER_INFO> me, Func<int, object> enterZone, Func<int> town = null) { this.send = send; this.me = me; this.enterZone = enterZone; this.town = town; }
 
@@ -352,7 +353,16 @@ namespace GameServer
                     send(done);
                     return true;
                 case PKS_CZ_CHARACTER_COLLECT m when m.TargetId == Crystal && Building.Contains(my):   // the crystal collected: the build task's one gem (Quest 60001 prog_arg1)
+                    Gems.Add(my);
                     send(new PKS_ZC_QUEST { quest_id = 60001, Tag = 6, is_complete = true, complete_count = 1 });
+                    return true;
+                case PKS_CZ_FINISH_ACQUISITION_TASK _:   // the build task handed in, by the build panel's Commit or the tracker: Quest 60001's 300 exp and 100 gold for its white gem
+                case PKS_CZ_QUEST_COMPLETE q when q.quest_id == 60001:
+                    if (!Gems.Remove(my)) return true;
+                    Building.Remove(my);
+                    Pay(3, 100);
+                    Earned?.Invoke(300);
+                    send(new PKS_ZC_ACQUISITION_TASK { AcquisitionCount = Builds[my], IsDeleteTask = 1, Reward = new PKS_ZC_ACQUISITION_TASK_REWARD { Exp1 = 300, GemId = 1 } });
                     return true;
                 case PKS_CZ_GET_ACQUISITION_TASK _:   // a camp build task (Quest 60001) while none is held; six a week
                     int left = Builds.TryGetValue(my, out int bl) ? bl : 6;
@@ -498,6 +508,7 @@ namespace GameServer
 
         static readonly Dictionary<int, int> Builds = new Dictionary<int, int>();   // uid -> camp build tasks left
         static readonly HashSet<int> Building = new HashSet<int>();   // who holds one
+        static readonly HashSet<int> Gems = new HashSet<int>();   // who holds one with its crystal collected
         void SendBuilds(int uid) => send(new PKS_ZC_ACQUISITION_TASK { AcquisitionCount = Builds.TryGetValue(uid, out int left) ? left : 6 });   // the tasks left this week
 
         // uid -> family contribution, frozen contribution, gold and diamond blesses left today

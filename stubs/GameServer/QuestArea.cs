@@ -143,7 +143,7 @@ namespace GameServer
                         if (!q.is_complete && Quests[q.quest_id].trigger == m.targetName)
                             send(held[q.quest_id] = Quest(q.quest_id, true));
                     return false;
-                case PKS_CZ_QUEST_COMPLETE m:
+                case PKS_CZ_QUEST_COMPLETE m when m.quest_id != 60001:   // the camp build task is FamilyArea's
                     if (!held.TryGetValue(m.quest_id, out var done) || !done.is_complete) return true;
                     held.Remove(m.quest_id);
                     var open = new PKS_ZC_INTERACTION_UIOPEN { id = m.quest_id };

@@ -675,6 +675,49 @@ public class FamilyTests
         }
     }
 
+    [Fact]
+    public void P7_a_build_task_is_handed_in_by_the_panels_commit_and_the_next_by_the_tracker()
+    {
+        StartTests.NewCharacterAt(10, "Builder");   // the camp field, where the crystal stands, opens at level 10
+        int town = Singleton<MapManager>.inst.zoneID;
+        try
+        {
+            EnsureCamp();
+            foreach (bool commit in new[] { true, false })
+            {
+                int left = CampManager.AcquisitionCount, gold = PLAYER.Currrencise[CurrenciesType.Gold];
+                JoinActivity("Camp build");
+                Client.Click("Panel_CampBuild(Clone)/Accept");
+                Client.Until(() => QuestManager.campBuildQuest != null && CampManager.AcquisitionCount == left - 1);
+                Client.Click("Panel_ActivityEntry(Clone)/Sprite_Close");
+                Client.Click("Panel_MiniMap(Clone)/Sprite_WorldMap");
+                Client.Tap(WorldMap + "Map_8");
+                Client.Click(WorldMap + "SubMenu/Grid/Map2");
+                Client.Until(() => Singleton<MapManager>.inst.zoneID == DEF_PVP.ZONE1 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
+                Client.Until(() => { Client.Click("Widget_LeaveDungeon/Grid/Sprite_Crystal"); Client.Frames(10); return QuestManager.campBuildQuest.IsComplete; }, 10, "the crystal collected");
+                BackTo(town);
+                if (commit)
+                {
+                    JoinActivity("Camp build");
+                    Client.Click("Panel_CampBuild(Clone)/Commit");
+                    Client.Click("Panel_ActivityEntry(Clone)/Sprite_Close");
+                }
+                else Client.Click("Grid/Widget_QuestItem(Clone)#" + (Array.FindIndex(Client.WaitFor("Widget_Quest").GetComponentsInChildren<Widget_QuestItem>(), i => i.quest.ID == 60001) + 1));
+                Client.Until(() => QuestManager.campBuildQuest == null && PLAYER.Currrencise[CurrenciesType.Gold] == gold + 100, 10, "the task handed in");
+                Assert.Contains("EXPAll: label \"+300\"", Client.Screen("Panel_CampBuildRes(Clone)"));
+                Client.Click("Panel_CampBuildRes(Clone)/Sprite_Close");
+                Assert.Equal(left - 1, CampManager.AcquisitionCount);
+            }
+        }
+        finally
+        {
+            foreach (var p in new IPanel[] { UI.GetPanelExist<Panel_CampBuild>(), UI.GetPanelExist<Panel_ActivityEntry>(), UI.GetPanelExist<Panel_WorldMap>(), UI.GetPanelExist<Panel_CampBuildRes>() })
+                if (p != null && p.IsVisible()) { p.OnCloseEvent = null; p.SetVisible(false, false); }
+            BackTo(town);
+            StartTests.DeleteAndBackToTester("Builder");
+        }
+    }
+
     const string WorldMap = "Panel_WorldMap(Clone)/";
 
     [Fact]
