@@ -67,6 +67,7 @@ public class Panel_LuckyDraw : IPanel
 		mTable = transform.Find("Reward/ScrollView/Grid").GetComponent<UITable>();
 		mManager = LuckDraw.Inst;
 		mWheel = mArrow.GetComponent<SpinWheel>();
+		mWheel.animationCurves = new List<AnimationCurve> { new AnimationCurve(), new AnimationCurve() };   // its fast and slow-down curves, as the prefab held them
 	}
 
 	protected override void OnUpdate ()

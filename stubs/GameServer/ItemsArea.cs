@@ -89,6 +89,7 @@ namespace GameServer
         readonly Random roll = new Random();
         bool entered, loaded, mapped;
         int recharged, wheelSpins;
+        readonly int[] turned = new int[3];   // the gold wheel's spins taken, by group (1 normal, 2 advanced)
         ulong nextUid = 200;
 
         public ItemsArea(Action<object> send, Func<int> instanceId, Func<int> level)
@@ -547,7 +548,17 @@ namespace GameServer
             vip.recharge13 = cardsBought[0]; vip.recharge1 = cardsBought[1]; vip.recharge14 = cardsBought[2];
             vip.recharge13_reward = Claimed(0); vip.recharge1_reward = Claimed(1); vip.recharge14_reward = Claimed(2);
             vip.daily_turntable3 = wheelSpins;
+            vip.accumulate_turntable1 = recharged - 100 * turned[1]; vip.accumulate_turntable2 = recharged - 1000 * turned[2];   // the top-up toward the gold wheel's spins (Turntable NormalCost, AdvancedCost), less the spins taken
             return vip;
+        }
+
+        /// <summary>A gold wheel spin of the group taken, if the top-up holds one.</summary>
+        public bool Turn(int group)
+        {
+            if (recharged < (group == 1 ? 100 : 1000) * (turned[group] + 1)) return false;
+            turned[group]++;
+            send(Vip());
+            return true;
         }
 
         bool Pay(int coin, int cost)

@@ -2,8 +2,9 @@
 // (activity quests, 7-day gifts, sign-in, level and online rewards, Christmas days, red-packet wall, gift codes,
 // recharge dividend, lucky wheels, offline experience, goddess pools, honour, couple and family dungeon ranks (first clears, single hits, total damage),
 // the PVE exp stage's drops).
-// Rows mirror Resources/XML/Server (Welfare*, WelfareConfig, GoddessPool, Quest 40001). Nothing here pays:
-// whatever needs a top-up or diamonds (the dividend, the wheels but the diamond wheel's single spin, ItemsArea's) is refused; the goddess pool takes no coin.
+// Rows mirror Resources/XML/Server (Welfare*, WelfareConfig, GoddessPool, Quest 40001, TurntableExt). Nothing here pays:
+// whatever needs a top-up or diamonds (the dividend, the diamond wheel but its single spin, ItemsArea's) is refused; the gold wheel spins
+// what ItemsArea's top-up holds; the goddess pool takes no coin.
 using System;
 using System.Collections.Generic;
 using Message.Server.Barrack.Protocol.Client;
@@ -43,12 +44,15 @@ namespace GameServer
         readonly PKS_ZC_CHRISTMAS_SEVEN_DAILY christmas = new PKS_ZC_CHRISTMAS_SEVEN_DAILY { MaxDay = 1 };
         readonly int[] stars = new int[RedPacks];
         int offline;   // offline pieces not yet taken
-        int redDaily, redHistory, redReset, pool = 1, poolBack, raidTaken;
+        int redDaily, redHistory, redReset, pool = 1, poolBack, raidTaken, turns;
         readonly string poolOpen = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
         bool loaded, codeUsed, activities;
 
         readonly Func<int, int, bool> earn;   // (coin, count): a prize paid into the currencies, a cost taken (false: too few held)
         public Action<int> Earned;   // exp earned, added to the character's at the zone (WorldArea.Gain)
+        public Func<int, bool> Turn = g => false;   // a gold wheel spin of the group taken from the top-up (ItemsArea's), if held
+        // The gold wheel's prizes by group (TurntableExt rows 1-3, 5-7): gold, diamonds, gold.
+        static readonly int[][] GoldWheel = { new[] { 1000, 10, 5000 }, new[] { 2000, 20, 10000 } };
         // The red-packet wall's prizes by star (RedPacket rows 1-3): 100 gold, 10 diamonds, 50 diamonds.
         static readonly int[][] RedPrizes = { null, new[] { 3, 100 }, new[] { 1, 10 }, new[] { 1, 50 } };
 
@@ -168,8 +172,11 @@ namespace GameServer
                     send(code); return true;
                 case PKS_CZ_GET_TURNTABLE_HISTORY m:
                     send(new PKS_ZC_TURNTABLE_HISTORY { Group = m.Group }); return true;
-                case PKS_CZ_GET_TURNTABLE_REWARD m:
-                    send(new PKS_ZC_GET_TURNTABLE_REWARD { Result = 1, Group = m.Group }); return true;
+                case PKS_CZ_GET_TURNTABLE_REWARD m:   // the gold wheel: a spin held taken, its prize its group's TurntableExt rows in turn (gold, diamonds, gold)
+                    if (!Turn(m.Group)) { send(new PKS_ZC_GET_TURNTABLE_REWARD { Result = 1, Group = m.Group }); return true; }
+                    int prize = turns++ % 3;
+                    earn?.Invoke(prize == 1 ? 1 : 3, GoldWheel[m.Group - 1][prize]);
+                    send(new PKS_ZC_GET_TURNTABLE_REWARD { Group = m.Group, Id = 4 * m.Group - 3 + prize }); return true;
                 case PKS_CZ_GET_DIAMOND_TURNTABLE_REWARD m when m.IsTen || m.Group != 3:   // the single normal spin is ItemsArea's
                     send(new PKS_ZC_GET_TURNTABLE_REWARD { Result = 1, Group = m.Group }); return true;
                 case PKS_CZ_GET_OFFLINE_REWARD m:

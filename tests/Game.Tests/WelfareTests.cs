@@ -159,14 +159,25 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S10_lucky_wheel_refuses_a_spin_without_draws_and_the_diamond_wheels_first_spin_is_free_the_second_priced()
+    public void S10_lucky_wheel_spins_what_a_paid_top_up_holds_then_says_none_are_left_and_the_diamond_wheels_first_spin_is_free_the_second_priced()
     {
         Ready();
         Client.Click("Widget_Function/Sprite_LuckyDraw");
         Client.Until(() => UI.IsPanelVisible<Panel_LuckyDraw>(), 10, "the lucky wheel");
-        Assert.True(LuckDraw.Inst.NormalRestTime <= 0);
+        // A top-up, paid by the test's own call, holds a spin (Turntable NormalCost 100); the wheel turns while spins are held.
+        int orders = PlatformSDK.PlatformSdk.Orders.Count;
+        Client.Click("Panel_LuckyDraw(Clone)/Sprite_Recharge");
+        ClickOn(Client.WaitFor("Panel_VIP(Clone)/Content/ScrollView/Grid").GetComponentsInChildren<ListItem_VIPItem>().First(i => i.Info.Tag == 1).transform.Find("bg").gameObject);
+        PlatformSDK.PlatformSdk.SetPaidForTest(PlatformSDK.PlatformSdk.Orders[orders].OrderId);
+        Client.Until(() => LuckDraw.Inst.NormalRestTime > 0, 10, "the spin held");
+        Client.Click("Panel_VIP(Clone)/Sprite_Close");
+        int gold = PLAYER.Currrencise[CurrenciesType.Gold], ruby = PLAYER.Currrencise[CurrenciesType.Diamond];
         Client.Click("Panel_LuckyDraw(Clone)/Sprite_Start");
-        Client.Frames(30);
+        Client.Until(() => LuckDraw.Inst.NormalRestTime == 0 && Client.Screen().Contains("You won"), 30, "the spins");
+        Client.Until(() => Client.Screen("Panel_LuckyDraw(Clone)").Contains("Label_Start: label \"Auto spin ("), 5, "the auto spin ended");
+        Assert.True(PLAYER.Currrencise[CurrenciesType.Gold] > gold || PLAYER.Currrencise[CurrenciesType.Diamond] > ruby);
+        Client.Click("Panel_LuckyDraw(Clone)/Sprite_Start");
+        Assert.Contains(TEXT.MESSAGE("LuckyRewardNotEnough"), Client.Screen());
         Assert.True(UI.IsPanelVisible<Panel_LuckyDraw>());
         Client.Click("Panel_LuckyDraw(Clone)/Sprite_Switch");
         Client.Click("Panel_LuckyDraw(Clone)/Sprite_Close");
