@@ -695,7 +695,8 @@ public class FamilyTests
                 Client.Click(WorldMap + "SubMenu/Grid/Map2");
                 Client.Until(() => Singleton<MapManager>.inst.zoneID == DEF_PVP.ZONE1 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
                 Client.Until(() => { Client.Click("Widget_LeaveDungeon/Grid/Sprite_Crystal"); Client.Frames(10); return QuestManager.campBuildQuest.IsComplete; }, 10, "the crystal collected");
-                BackTo(town);
+                Client.Click("Widget_LeaveDungeon/Grid/Sprite_Crystal");   // collected: back to a town
+                Client.Until(() => Singleton<MapManager>.inst.zoneID != DEF_PVP.ZONE1 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
                 if (commit)
                 {
                     JoinActivity("Camp build");
