@@ -265,8 +265,10 @@ public class ItemsTests
         Client.Click("Panel_PackageNew(Clone)/Sprite_Sell");
         try
         {
-            // The first row comes picked; a tap on it in the sell list puts it back, and nothing is sold.
-            Client.Click(Operation + "Sell/ScrollView/Grid/ListItem_ItemNew(Clone)");
+            // A row picked (gear not worn may come picked too): a tap on each in the sell list puts it back, and nothing is sold.
+            Client.Click(OperationRow(2001));
+            while (Player.ScreenText.Find(Operation + "Sell/ScrollView/Grid/ListItem_ItemNew(Clone)") != null)
+                Client.Click(Operation + "Sell/ScrollView/Grid/ListItem_ItemNew(Clone)");
             int held = PLAYER.GetPackgeItemCnt();
             Client.Click(Operation + "Sprite_SellConfirm");
             Client.Frames(10);

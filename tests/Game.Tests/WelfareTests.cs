@@ -661,7 +661,8 @@ public class WelfareTests
     public void S15_in_the_PVE_exp_stage_the_reward_view_lists_the_stages_drops_with_their_exp_and_gold_credited()
     {
         Ready();
-        int exp = PLAYER.Currrencise[CurrenciesType.Exp], gold = PLAYER.Currrencise[CurrenciesType.GOLD];
+        // The exp from the stand-in's own count, which a test before may have set back by hand.
+        int exp = Client.Server.Accounts["tester"].Characters.Find(c => c.uid == PLAYER.current_character_uid).exp, gold = PLAYER.Currrencise[CurrenciesType.GOLD];
         QuestTests.OpenEntry(1);   // the Wolf Den's row in the battle menu's single dungeons
         Client.Click("Panel_DungeonEntry(Clone)/Sprite_Enter");
         Client.Until(() => Singleton<MapManager>.inst.zoneID == 2001 && PLAYER.CurrentActor != null, 20, "the dungeon");
