@@ -127,6 +127,9 @@ namespace UnityEngine.Internal
             Broadcast("LateUpdate");
             RunCoroutines(true);
             RunDestroys();
+            // The destroyed leave the registry once a frame: a removal each, in lists this long, would cost a scan each.
+            objects.RemoveAll(g => g.destroyed);
+            behaviours.RemoveAll(mb => mb.destroyed);
             Input.EndFrame();
         }
 

@@ -142,7 +142,6 @@ namespace UnityEngine.Internal
                 {
                     o.destroyed = true;
                     foreach (var c in o.comps) Forget(c);
-                    objects.Remove(o);
                 }
             }
             else if (obj is Component c)
@@ -164,7 +163,6 @@ namespace UnityEngine.Internal
             c.destroyed = true;
             if (c is MonoBehaviour mb)
             {
-                behaviours.Remove(mb);
                 StopCoroutines(mb, x => true);
                 CancelInvoke(mb, null);
             }
