@@ -274,15 +274,20 @@ public class ItemsTests
             Client.Frames(10);
             Assert.Equal(held, PLAYER.GetPackgeItemCnt());
 
-            int gold = PLAYER.Currrencise[CurrenciesType.GOLD], price = Held(2001).pileNum * 30 + Held(30001).pileNum * 5;
-            Client.Click(OperationRow(2001));
-            Client.Click(OperationRow(30001));
-            Assert.Contains("\"" + price + "\"", Client.Screen(Operation + "Label_SellGoldValue"));
-            Client.Click(Operation + "Sprite_SellConfirm");
-            Client.Until(() => Held(2001) == null && Held(30001) == null, 10, "the stones and pelts sold");
-            Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] == gold + price, 10, "the gold paid");
+            SellFor(Held(2001).pileNum * 30 + Held(30001).pileNum * 5, 2001, 30001);
         }
         finally { CloseOperation(); }
+    }
+
+    // The rows of these items picked in the open sell list: its total shows the price, and once confirmed they are gone and it is paid.
+    static void SellFor(int price, params int[] typeIds)
+    {
+        int gold = PLAYER.Currrencise[CurrenciesType.GOLD];
+        foreach (int typeId in typeIds) Client.Click(OperationRow(typeId));
+        Assert.Contains("\"" + price + "\"", Client.Screen(Operation + "Label_SellGoldValue"));
+        Client.Click(Operation + "Sprite_SellConfirm");
+        Client.Until(() => typeIds.All(typeId => Held(typeId) == null), 10, "the rows sold");
+        Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] == gold + price, 10, "the gold paid");
     }
 
     // F4: the Knight Sword and the ruby shards fetch what the sell list shows (Card Cost), on a character of its own (the tester keeps its sword).
@@ -294,13 +299,7 @@ public class ItemsTests
         {
             OpenBag();
             Client.Click("Panel_PackageNew(Clone)/Sprite_Sell");
-            int gold = PLAYER.Currrencise[CurrenciesType.GOLD], price = 300 + Held(2102).pileNum * 2;
-            Client.Click(OperationRow(1005));
-            Client.Click(OperationRow(2102));
-            Assert.Contains("\"" + price + "\"", Client.Screen(Operation + "Label_SellGoldValue"));
-            Client.Click(Operation + "Sprite_SellConfirm");
-            Client.Until(() => Held(1005) == null && Held(2102) == null, 10, "the sword and shards sold");
-            Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] == gold + price, 10, "the gold paid");
+            SellFor(300 + Held(2102).pileNum * 2, 1005, 2102);
             CloseOperation();
         }
         finally { StartTests.DeleteAndBackToTester("Seller"); }
