@@ -12,6 +12,8 @@ public class GuideUI : MonoBehaviour
     GameObject mBox;
     UILabel mBoxTitle;
     UILabel mBoxText;
+    UILabel mBoxYes;
+    UILabel mBoxNo;
     Action mYes;
     Action mNo;
 
@@ -26,8 +28,10 @@ public class GuideUI : MonoBehaviour
         mBox = Child(mRoot.transform, "MessageBox");
         mBoxTitle = Label(mBox.transform, "Label_Title");
         mBoxText = Label(mBox.transform, "Label_Message");
-        UIEventListener.Get(Label(mBox.transform, "Button_Yes").gameObject).onClick = delegate(GameObject go) { Answer(mYes); };
-        UIEventListener.Get(Label(mBox.transform, "Button_No").gameObject).onClick = delegate(GameObject go) { Answer(mNo); };
+        mBoxYes = Label(mBox.transform, "Button_Yes");
+        mBoxNo = Label(mBox.transform, "Button_No");
+        UIEventListener.Get(mBoxYes.gameObject).onClick = delegate(GameObject go) { Answer(mYes); };
+        UIEventListener.Get(mBoxNo.gameObject).onClick = delegate(GameObject go) { Answer(mNo); };
         mBox.SetActive(false);
     }
 
@@ -63,6 +67,8 @@ public class GuideUI : MonoBehaviour
         mNo = no;
         mBoxTitle.text = title;
         mBoxText.text = message;
+        mBoxYes.text = Config.GetUdpateLangage(type == 2 ? "Yes" : "Retry");
+        mBoxNo.text = Config.GetUdpateLangage(type == 2 ? "No" : "Quit");
         mBox.SetActive(true);
     }
 

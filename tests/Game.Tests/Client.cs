@@ -15,6 +15,7 @@ static class Client
 {
     public static readonly GameServer.World Server = new GameServer.World();
     static bool started, inZone;
+    public static string UpdateBox;   // what the start's update box showed
 
     public static void Start()
     {
@@ -86,6 +87,7 @@ static class Client
             return;
         }
         Start();
+        UpdateBox = Screen("GuideUI/MessageBox");
         Click("GuideUI/MessageBox/Button_Yes");
         Type("Input_Id", "tester");
         Type("Input_Password", "secret1");

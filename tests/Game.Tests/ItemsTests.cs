@@ -645,6 +645,8 @@ public class ItemsTests
             PickGoods("Blue Cape");
             Client.Click(Preview + "Sprite_Buy");
             Assert.Contains("Not enough", Client.Screen("Panel_MessageBox(Clone)/Label_Message"));
+            Assert.Contains("label \"Yes\"", Client.Screen("Panel_MessageBox(Clone)/Button_Yes"));
+            Assert.Contains("label \"No\"", Client.Screen("Panel_MessageBox(Clone)/Button_No"));
             Client.Click("Panel_MessageBox(Clone)/Button_No");
             Assert.Equal(0, PLAYER.GetItemNum(7002));
         }

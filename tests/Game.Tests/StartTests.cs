@@ -10,6 +10,8 @@ public class StartTests
     public void A_new_user_goes_from_the_first_scene_through_login_and_creation_into_the_zone()
     {
         Client.InZone();
+        // The update box named its buttons (a yes/no box); Yes downloaded, and the login followed.
+        Assert.Matches("Button_Yes: label \"Yes\"\\s+Button_No: label \"No\"", Client.UpdateBox);
 
         var account = Client.Server.Accounts["tester"];
         Assert.Equal("Tester", account.Characters.First().charName);

@@ -164,6 +164,7 @@ public class WelfareTests
         Ready();
         Client.Click("Widget_Function/Sprite_LuckyDraw");
         Client.Until(() => UI.IsPanelVisible<Panel_LuckyDraw>(), 10, "the lucky wheel");
+        Assert.Contains("Label_Dec: label \"Each 100 topped up gives one spin\"", Client.Screen("Panel_LuckyDraw(Clone)"));
         // A top-up, paid by the test's own call, holds a spin (Turntable NormalCost 100); the wheel turns while spins are held.
         int orders = PlatformSDK.PlatformSdk.Orders.Count;
         Client.Click("Panel_LuckyDraw(Clone)/Sprite_Recharge");
@@ -177,7 +178,7 @@ public class WelfareTests
         Client.Until(() => Client.Screen("Panel_LuckyDraw(Clone)").Contains("Label_Start: label \"Auto spin ("), 5, "the auto spin ended");
         Assert.True(PLAYER.Currrencise[CurrenciesType.Gold] > gold || PLAYER.Currrencise[CurrenciesType.Diamond] > ruby);
         Client.Click("Panel_LuckyDraw(Clone)/Sprite_Start");
-        Assert.Contains(TEXT.MESSAGE("LuckyRewardNotEnough"), Client.Screen());
+        Assert.Contains("No spins left. Top up to earn one.", Client.Screen());
         Assert.True(UI.IsPanelVisible<Panel_LuckyDraw>());
         Client.Click("Panel_LuckyDraw(Clone)/Sprite_Switch");
         Client.Click("Panel_LuckyDraw(Clone)/Sprite_Close");
