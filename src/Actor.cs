@@ -687,8 +687,8 @@ public class Actor : UnityEngine.MonoBehaviour, Util.Conditions
                     PLAYER.MoveToTarget(info, target);
                 }
             }
-            SetTarget(target.Info);
         }
+        SetTarget(target.Info);   // a skill's cast (SetAutoSkill) aims at it too
     }
 
     /// <summary>

@@ -39,10 +39,12 @@ public class HonorBattleManager : Singleton<HonorBattleManager>
     {
         var data = DataProperty.DataListManager.inst.GetData("CampConfig", 1);
         DateTime now = Singleton<RefreshTimer>.inst.GetSyncTime();
-        DateTime t;
+        DateTime t, end;
         if (data == null || !DateTime.TryParse(data.GetString(key), out t))
             return DateTime.MinValue;
-        return new DateTime(now.Year, now.Month, now.Day, t.Hour, t.Minute, t.Second);
+        // Once today's battle has ended, its times are the next day's.
+        bool ended = DateTime.TryParse(data.GetString("HonorBattleEndTime"), out end) && now.TimeOfDay >= end.TimeOfDay;
+        return now.Date.AddDays(ended ? 1 : 0) + t.TimeOfDay;
     }
 
     public DateTime CleanTime { get { return ConfigTime("HonorBattleCleanTime"); } }

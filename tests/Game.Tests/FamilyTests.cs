@@ -409,6 +409,10 @@ public class FamilyTests
             Assert.True(UICamera.Click(action.transform.Find("Sprite_HonorBattle").gameObject));
             Client.WaitFor("Panel_HonorBattle(Clone)");
             Assert.Matches("20:00|" + TEXT.LABEL("HonorInBattle"), Client.Screen("Panel_HonorBattle(Clone)/Time"));   // CampConfig's start time, or the battle is on
+            var left = Client.WaitFor("Widget_Action/Sprite_HonorBattle/Label").GetComponent<UILabel>().text;   // the HUD's countdown
+            var now = DateTime.Now;   // to today's start, or once today's battle is over (20:30) to the next day's
+            if (left != TEXT.LABEL("HonorInBattle"))
+                Assert.InRange((now.Date.AddHours(now.TimeOfDay < new TimeSpan(20, 30, 0) ? 20 : 44) - now - TimeSpan.Parse(left)).TotalSeconds, -2, 2);
             Client.Click("Panel_HonorBattle(Clone)/Reward");
             Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("HonorRewardNorank")));
         }

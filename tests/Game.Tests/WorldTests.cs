@@ -677,9 +677,7 @@ public class WorldTests
         try
         {
             ToZone(Field);
-            // The monster is picked first (a tap on it is a raycast; the attack button picks it too).
-            Client.Click("Panel_Attack(Clone)/Button_Attack");
-            Client.Until(() => PLAYER.CurrentActor.TargetActor, 10, "the target");
+            Assert.Null(PLAYER.CurrentActor.TargetActor);   // nothing picked: auto-hunt finds the monster itself
             Client.Click(toggle);
             Assert.Contains("toggle on", Client.Screen(toggle));
             Assert.True(PLAYER.auto_hunt);
