@@ -136,7 +136,7 @@ namespace GameServer
             var fam = FamilyOf(my);
             if (first && fam != null) Notify(my);   // a family kept from an earlier session
             if (first && CampOf(my) != 0) SendBuilds(my);
-            if (first && Building.Contains(my)) send(new PKS_ZC_QUEST { quest_id = 60001, Tag = 6 });   // the camp build task held, after the world entry's quests
+            if (first && Building.Contains(my)) send(new PKS_ZC_QUEST { quest_id = 60001, Tag = 6, is_complete = Gems.Contains(my), complete_count = Gems.Contains(my) ? 1 : 0 });   // the camp build task held, after the world entry's quests; done once its crystal is collected
             if (first) Party(my);
             switch (req)
             {
@@ -355,6 +355,11 @@ namespace GameServer
                 case PKS_CZ_CHARACTER_COLLECT m when m.TargetId == Crystal && Building.Contains(my):   // the crystal collected: the build task's one gem (Quest 60001 prog_arg1)
                     Gems.Add(my);
                     send(new PKS_ZC_QUEST { quest_id = 60001, Tag = 6, is_complete = true, complete_count = 1 });
+                    return true;
+                case PKS_CZ_CHARACTER_AUTOPATHFINDING m when m.targetName == "Gem" && Building.Contains(my):   // the tracker (hidden in the camp field) to the build task's crystal (ZoneGoods Gem): into the field beside it
+                    var toCrystal = (PKS_ZC_ENTER_ZONE)enterZone(1101);
+                    toCrystal.myself.info.posX = CrystalGoods.X - 1; toCrystal.myself.info.posY = CrystalGoods.Y;
+                    send(toCrystal);
                     return true;
                 case PKS_CZ_FINISH_ACQUISITION_TASK _:   // the build task handed in, by the build panel's Commit or the tracker: Quest 60001's 300 exp and 100 gold for its white gem
                 case PKS_CZ_QUEST_COMPLETE q when q.quest_id == 60001:

@@ -676,8 +676,9 @@ public class FamilyTests
     }
 
     [Fact]
-    public void P7_a_build_task_is_handed_in_by_the_panels_commit_and_the_next_by_the_tracker()
+    public void P7_a_build_task_is_handed_in_by_the_panels_commit_after_a_new_entry_and_the_next_found_and_handed_in_by_the_tracker()
     {
+        void Tracker() => Client.Click("Grid/Widget_QuestItem(Clone)#" + (Array.FindIndex(Client.WaitFor("Widget_Quest").GetComponentsInChildren<Widget_QuestItem>(), i => i.quest.ID == 60001) + 1));
         StartTests.NewCharacterAt(10, "Builder");   // the camp field, where the crystal stands, opens at level 10
         int town = Singleton<MapManager>.inst.zoneID;
         try
@@ -690,20 +691,26 @@ public class FamilyTests
                 Client.Click("Panel_CampBuild(Clone)/Accept");
                 Client.Until(() => QuestManager.campBuildQuest != null && CampManager.AcquisitionCount == left - 1);
                 Client.Click("Panel_ActivityEntry(Clone)/Sprite_Close");
-                Client.Click("Panel_MiniMap(Clone)/Sprite_WorldMap");
-                Client.Tap(WorldMap + "Map_8");
-                Client.Click(WorldMap + "SubMenu/Grid/Map2");
-                Client.Until(() => Singleton<MapManager>.inst.zoneID == DEF_PVP.ZONE1 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
+                if (commit)
+                {
+                    Client.Click("Panel_MiniMap(Clone)/Sprite_WorldMap");
+                    Client.Tap(WorldMap + "Map_8");
+                    Client.Click(WorldMap + "SubMenu/Grid/Map2");
+                }
+                else Tracker();   // before the crystal: into the camp field, by the crystal (ZoneGoods Gem)
+                Client.Until(() => Singleton<MapManager>.inst.zoneID == DEF_PVP.ZONE1 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null && (commit || PLAYER.CurrentActor.Pos.IsInSquareRange(new Util.Vec2(14, 12), 2d, 2d)), 30, "the camp field, by the crystal for the tracker");
                 Client.Until(() => { Client.Click("Widget_LeaveDungeon/Grid/Sprite_Crystal"); Client.Frames(10); return QuestManager.campBuildQuest.IsComplete; }, 10, "the crystal collected");
                 Client.Click("Widget_LeaveDungeon/Grid/Sprite_Crystal");   // collected: back to a town
                 Client.Until(() => Singleton<MapManager>.inst.zoneID != DEF_PVP.ZONE1 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
                 if (commit)
                 {
+                    StartTests.BackToBarrack();   // a new entry: the task comes done, its crystal held
+                    StartTests.EnterSelected();
                     JoinActivity("Camp build");
                     Client.Click("Panel_CampBuild(Clone)/Commit");
                     Client.Click("Panel_ActivityEntry(Clone)/Sprite_Close");
                 }
-                else Client.Click("Grid/Widget_QuestItem(Clone)#" + (Array.FindIndex(Client.WaitFor("Widget_Quest").GetComponentsInChildren<Widget_QuestItem>(), i => i.quest.ID == 60001) + 1));
+                else Tracker();
                 Client.Until(() => QuestManager.campBuildQuest == null && PLAYER.Currrencise[CurrenciesType.Gold] == gold + 100, 10, "the task handed in");
                 Assert.Contains("EXPAll: label \"+300\"", Client.Screen("Panel_CampBuildRes(Clone)"));
                 Client.Click("Panel_CampBuildRes(Clone)/Sprite_Close");
