@@ -17,14 +17,20 @@ namespace GameServer
         // dungeon id -> its zone (Stage Scene)
         static readonly Dictionary<int, int> Scenes = new Dictionary<int, int>
         {
-            { 1001, 2001 }, { 1002, 2002 }, { 1003, 2003 }, { 2001, 2001 }, { 2002, 2002 }, { 6001, 2101 }, { 7001, 2102 },
-            { 8001, 2103 }, { 9001, 2201 }, { 23001, 2301 }, { 22001, 3 }, { 5001, 3001 }, { 5002, 3002 }, { 5003, 3003 },
+            { 1001, 2001 }, { 1002, 2002 }, { 1003, 2003 }, { 2001, 2001 }, { 2002, 2002 }, { 6001, 2101 }, { 6002, 2101 }, { 6003, 2101 },
+            { 7001, 2102 }, { 7002, 2102 }, { 7003, 2102 }, { 8001, 2103 }, { 8002, 2103 }, { 8003, 2103 }, { 9001, 2201 }, { 23001, 2301 },
+            { 22001, 3 }, { 5001, 3001 }, { 5002, 3002 }, { 5003, 3003 },
         };
 
         // monster name -> its zone and spot (ZoneMonster), where auto-pathing to a kill target leads
         static readonly Dictionary<string, (int zone, float x, float y)> Monsters = new Dictionary<string, (int, float, float)> { { "Wolf", (4, 3, 6) } };
-        // bonus dungeon -> the currency counting its day's entries (32 gold, 31 exp, 33 treasure)
-        static readonly Dictionary<int, int> BonusCoins = new Dictionary<int, int> { { 6001, 32 }, { 7001, 31 }, { 8001, 33 } };
+        // bonus dungeon -> the currency counting its type's day entries (32 gold, 31 exp, 33 treasure)
+        static readonly Dictionary<int, int> BonusCoins = new Dictionary<int, int>
+        {
+            { 6001, 32 }, { 6002, 32 }, { 6003, 32 }, { 7001, 31 }, { 7002, 31 }, { 7003, 31 }, { 8001, 33 }, { 8002, 33 }, { 8003, 33 },
+        };
+        // normal team dungeon -> the currency counting its type's day entries (57-59 for types 9-11), spent by its win
+        static readonly Dictionary<int, int> TeamCoins = new Dictionary<int, int> { { 9001, 57 } };
         static readonly int[] Jackpot = { 3, 4, 1 };
         // single dungeon -> its area (Stage Map), whose box its stars open
         static readonly Dictionary<int, int> Areas = new Dictionary<int, int> { { 1001, 1 }, { 1002, 1 }, { 1003, 2 } };
@@ -38,7 +44,7 @@ namespace GameServer
         readonly Func<int, object> enterZone;
         readonly Func<int> startZone;
         readonly Dictionary<int, PKS_ZC_QUEST> held = new Dictionary<int, PKS_ZC_QUEST>();
-        readonly Dictionary<int, int> bonusLeft = new Dictionary<int, int> { { 32, 2 }, { 31, 2 }, { 33, 2 } }; // Stage MaxNumber
+        readonly Dictionary<int, int> bonusLeft = new Dictionary<int, int> { { 32, 2 }, { 31, 2 }, { 33, 2 }, { 57, 3 }, { 58, 3 }, { 59, 3 } }; // Stage MaxNumber; the normal team dungeons' 3
         readonly Dictionary<int, int> stars = new Dictionary<int, int> { { 6001, 3 } }; // the Gold Vault's boss beaten on an earlier day
         bool loaded;
         int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3, wlEnter = 5, zone, tower = 1, wave, fought; // tower: the day's tower entries (ConstConfig TowerRewardCount); wave: the tower's; fought: the day's arena challenges
@@ -104,7 +110,7 @@ namespace GameServer
                 case PKS_CZ_MAP_LOADING_DONE loadingDone:
                     zone = loadingDone.mapId;
                     if (walkTo != null && Monsters[walkTo].zone == zone) Walk(walkTo);
-                    var counts = new PKS_ZC_Currencies(); // the day's world boss and tower entries: the zone entry's currencies don't hold them
+                    var counts = new PKS_ZC_Currencies(); // the day's world boss, tower, bonus and normal team dungeon entries: the zone entry's currencies don't hold them
                     counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = 39, Count = 1 });
                     counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = 37, Count = tower });
                     foreach (var left in bonusLeft) counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = left.Key, Count = left.Value });
@@ -224,6 +230,7 @@ namespace GameServer
                     stars[m.DungeonId] = Math.Max(got, stars.TryGetValue(m.DungeonId, out int had) ? had : 0);
                     used[m.DungeonId] = Used(m.DungeonId) + 1;
                     if (m.DungeonId == 23001 && tower > 0) tower--; // the day's tower entry is spent once won, so inside it the count still holds it; with none left the tower is still entered, for no reward
+                    if (TeamCoins.TryGetValue(m.DungeonId, out int team) && bonusLeft[team] > 0) bonusLeft[team]--; // so is a normal team dungeon's
                     var res = new PKS_ZC_DUNGEON_REWARD { DungeonId = m.DungeonId, StarCount = got };
                     res.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 1, Number = 100 });
                     res.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 3, Number = 50 });

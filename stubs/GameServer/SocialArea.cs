@@ -65,11 +65,11 @@ namespace GameServer
             return m;
         }
 
-        // The day's team dungeon entries (normal 1-3, guard): nothing here spends them. The tower's are the quest area's.
+        // The day's guard team dungeon entries: nothing here spends them. The normal team dungeons' and the tower's are the quest area's, spent by their wins.
         static PKS_ZC_Currencies Entries()
         {
             var counts = new PKS_ZC_Currencies();
-            foreach (int coin in new[] { 57, 58, 59, 38 }) counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = coin, Count = 3 });
+            counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = 38, Count = 3 });
             return counts;
         }
 

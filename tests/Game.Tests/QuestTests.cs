@@ -588,13 +588,42 @@ public class QuestTests
     }
 
     [Fact]
-    public void U6_a_team_dungeon_is_entered_by_the_captain_of_its_team_and_fought_to_its_result()
+    public void U5_at_level_20_the_proving_grounds_and_the_gilded_hall_are_entered_and_won()
     {
-        TeamDungeon(9, "Goblin Fort", 2201, () => Assert.Equal(9001, PLAYER.CurDungeonInfo.ID), () => Result(), "3");
-        Assert.False(PLAYER.IsInDungeonMode());
-        // Out of the team, the quest tracker drops its team tab and shows the quests again.
-        Assert.Null(Player.ScreenText.Find("Widget_Quest/menuGroup/btnGroup/openTeam"));
-        Assert.Equal(0, PLAYER.hideQuestPanel);
+        StartTests.NewCharacterAt(20, "Delver");
+        try
+        {
+            Client.Until(() => UI.IsPanelVisible<Panel_GiftPack>(), 10, "the level's pack");
+            Client.Click("Panel_GiftPack(Clone)/Sprite_Close");
+            EnterDungeon("Exp", 2102); // the Training Grounds won opens the Proving Grounds, and the Gold Vault's boss beaten before the Gilded Hall
+            AttackToResult();
+            Result();
+            foreach (var (mode, zone, id) in new[] { ("Exp", 2102, 7002), ("Gold", 2101, 6002) })
+            {
+                EnterDungeon(mode, zone, 2);
+                Assert.Equal(id, PLAYER.CurDungeonInfo.ID);
+                AttackToResult();
+                Result();
+            }
+        }
+        finally { StartTests.DeleteAndBackToTester("Delver"); }
+    }
+
+    [Fact]
+    public void U6_a_team_dungeon_is_entered_by_the_captain_of_its_team_and_fought_to_its_result_each_win_spending_an_entry_until_the_fourth_asks_to_buy_one()
+    {
+        StartTests.NewCharacterAt(1, "Raider"); // its own day's entries, which the team dungeon tests after it find unspent
+        try
+        {
+            // Each win spends one of the day's three entries: with none left the fourth entry asks to buy one, and its No enters all the same.
+            foreach (string left in new[] { "3", "2", "1", "0" })
+                TeamDungeon(9, "Goblin Fort", 2201, () => Assert.Equal(9001, PLAYER.CurDungeonInfo.ID), () => Result(), left, left == "0" ? "TeamCntNotEnough" : null);
+            Assert.False(PLAYER.IsInDungeonMode());
+            // Out of the team, the quest tracker drops its team tab and shows the quests again.
+            Assert.Null(Player.ScreenText.Find("Widget_Quest/menuGroup/btnGroup/openTeam"));
+            Assert.Equal(0, PLAYER.hideQuestPanel);
+        }
+        finally { StartTests.DeleteAndBackToTester("Raider"); }
     }
 
     [Fact]
@@ -616,13 +645,13 @@ public class QuestTests
         }, "1");
         Assert.False(UI.IsPanelVisible<Panel_Tower>());
         // The day's one entry spent: the captain is asked first, and a No keeps the team in town.
-        TeamDungeon(23, "Tower of Trials", 0, null, null, "0", refuse: true);
+        TeamDungeon(23, "Tower of Trials", 0, null, null, "0", "TowerTeamCntIsZero");
     }
 
     // A team dungeon of a grade from the battle menu: its dungeon's team list, a team created that a second player joins, its
-    // captain's entry (or, refused, the No to its question), and its fight to the result, from which atResult leaves.
-    // With entries left no box asks, neither on creating nor in the dungeon; back in town both members are in the team.
-    static void TeamDungeon(int grade, string name, int zone, System.Action inside, System.Action atResult, string entriesLeft = null, bool refuse = false)
+    // captain's entry, and its fight to the result, from which atResult leaves. With entries left no box asks, neither on creating,
+    // nor on entering, nor in the dungeon; back in town both members are in the team.
+    static void TeamDungeon(int grade, string name, int zone, System.Action inside, System.Action atResult, string entriesLeft = null, string asked = null)
     {
         Loaded();
         using var other = new ChatTests.Other();
@@ -637,27 +666,19 @@ public class QuestTests
             Client.Click("Panel_TeamNormalDungeon(Clone)/Create");
             Client.Until(() => TeamManager.IsCaptain, 5, "the own team");
             Assert.NotNull(Player.ScreenText.Find("Widget_Quest/menuGroup/btnGroup/openTeam"));
-            // With the day's entries used up a notice comes on creating and a question on entering, whose No keeps the team in town.
-            Assert.Equal(refuse, Player.ScreenText.Find("Panel_MessageBox(Clone)") != null);
-            if (refuse) Client.Click("Panel_MessageBox(Clone)/Button_No");
+            Asked();
             ChatTests.Joins(other);
             Client.Click("Panel_TeamNormalDungeon(Clone)/ScrollView/Grid/ListItem_DungeonTeam(Clone)/Sprite_Entry");
-            Assert.Equal(refuse, Player.ScreenText.Find("Panel_MessageBox(Clone)") != null);
-            if (refuse)
-            {
-                Client.Click("Panel_MessageBox(Clone)/Button_No");
-                Client.Frames(10);
-                Assert.Equal(2, Singleton<MapManager>.inst.zoneID);
-                return;
-            }
+            Asked();
+            if (zone == 0) { Client.Frames(10); Assert.Equal(2, Singleton<MapManager>.inst.zoneID); return; }
             Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the dungeon");
             inside();
             Client.Until(() => Client.Screen("Widget_Team").Contains("\"" + other.Name + "\""), 5, "the team in the dungeon");
-            Assert.Null(Player.ScreenText.Find("Panel_MessageBox(Clone)"));
+            Asked();
             AttackToResult();
             atResult();
             Client.Until(() => Player.ScreenText.Find("Widget_Quest/menuGroup/btnGroup/openTeam") != null, 5, "the team tab");
-            ChatTests.SeesBoth(other);
+            Client.Until(() => Client.Screen("Widget_Team").Contains("\"" + PLAYER.CurrentActorInfo.name + "\"") && Client.Screen("Widget_Team").Contains("\"" + other.Name + "\""), 10, "both names");
             other.Send(new PKS_CZ_MAP_LOADING_DONE { mapId = 2 });
             Assert.Equal(2, other.Get<PKS_ZC_CREATE_TEAM>().memberList.Count);
         }
@@ -669,6 +690,16 @@ public class QuestTests
             if (TeamManager.InTeam) TeamManager.QuitTeam();
             Client.Until(() => !TeamManager.InTeam, 5, "the team left");
             other.Send(new PKS_CZ_QUIT_TEAM());
+        }
+
+        // With the day's entries used up the question asked comes on creating, on entering and in the dungeon: its No keeps the team
+        // in town (the tower, zone 0) or, at a normal team dungeon, enters all the same.
+        void Asked()
+        {
+            Assert.Equal(asked != null, Player.ScreenText.Find("Panel_MessageBox(Clone)") != null);
+            if (asked == null) return;
+            Assert.Contains(TEXT.MESSAGE(asked), Client.Screen("Panel_MessageBox(Clone)"));
+            Client.Click("Panel_MessageBox(Clone)/Button_No");
         }
     }
 
@@ -702,14 +733,14 @@ public class QuestTests
         });
     }
 
-    // A bonus dungeon from its mode's tile in the battle menu's bonus dungeons, with an entry of the day left.
-    static void EnterDungeon(string mode, int zone)
+    // A bonus dungeon, the row of its mode's tile in the battle menu's bonus dungeons, with an entry of the day left.
+    static void EnterDungeon(string mode, int zone, int row = 1)
     {
         BattleMenu("Benefit");
         Client.Click("Panel_BenefitDungeon(Clone)/" + mode);
         var grid = Client.WaitFor("Panel_BenefitDungeonItem(Clone)/ScrollView/Grid").transform; // its carousel centred within its edges
         Client.Until(() => grid.GetComponent<UICenterOnChild>().centeredObject == grid.GetChild(1).gameObject, 5, "the second dungeon centred");
-        Client.Click("Panel_BenefitDungeonItem(Clone)/ScrollView/Grid/ListItem_BenefitDungeonItem(Clone)");
+        Client.Click("Panel_BenefitDungeonItem(Clone)/ScrollView/Grid/ListItem_BenefitDungeonItem(Clone)#" + row);
         Client.Click("Panel_DungeonEntry(Clone)/Sprite_Enter");
         Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the dungeon");
     }
