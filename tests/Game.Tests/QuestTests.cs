@@ -669,7 +669,7 @@ public class QuestTests
             Asked();
             ChatTests.Joins(other);
             Client.Click("Panel_TeamNormalDungeon(Clone)/ScrollView/Grid/ListItem_DungeonTeam(Clone)/Sprite_Entry");
-            Asked();
+            Asked(true);
             if (zone == 0) { Client.Frames(10); Assert.Equal(2, Singleton<MapManager>.inst.zoneID); return; }
             Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the dungeon");
             inside();
@@ -692,12 +692,14 @@ public class QuestTests
             other.Send(new PKS_CZ_QUIT_TEAM());
         }
 
-        // With the day's entries used up the question asked comes on creating, on entering and in the dungeon: its No keeps the team
-        // in town (the tower, zone 0) or, at a normal team dungeon, enters all the same.
-        void Asked()
+        // With the day's entries used up the question asked comes on entering, and on creating and in the dungeon too unless the client's
+        // last join was a help call's (TeamManager's helpFlag stays set): its No keeps the team in town (the tower, zone 0) or, at a
+        // normal team dungeon, enters all the same.
+        void Asked(bool entering = false)
         {
-            Assert.Equal(asked != null, Player.ScreenText.Find("Panel_MessageBox(Clone)") != null);
-            if (asked == null) return;
+            bool box = Player.ScreenText.Find("Panel_MessageBox(Clone)") != null;
+            Assert.True(asked == null ? !box : box || !entering);
+            if (!box) return;
             Assert.Contains(TEXT.MESSAGE(asked), Client.Screen("Panel_MessageBox(Clone)"));
             Client.Click("Panel_MessageBox(Clone)/Button_No");
         }
