@@ -787,6 +787,7 @@ public class QuestTests
         atResults?.Invoke();
         LeaveResult();
         Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null, 20, "the way back");
+        Client.Until(() => PLAYER.Currrencise.ContainKey((int)CurrenciesType.GOLD), 10, "the currencies that follow the entry");
     }
 
     // The attack button pressed again and again (each press a hit on the nearest monster, a new wave's too) until the result shows.
