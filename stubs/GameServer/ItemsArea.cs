@@ -1,7 +1,7 @@
 // Stand-in for the game server's bag, shop, currencies and mail: the answers that keep state between
 // requests (the bag and what is worn, used, sold, bought and expanded; gold and diamonds; notice
 // mails, read and picked up; reward mails, claimed), and the recharge state that the world entry carries (none recharged;
-// a paid order raises the VIP exp or gives the diamond card it paid for, whose diamonds are claimed once a day; the diamond wheel's single spins;
+// a paid order credits its diamonds and raises the VIP exp, or gives the diamond card it paid for, whose diamonds are claimed once a day; the diamond wheel's single spins;
 // a pack offered at a level; the enchant slots of the always-worn gear). Rows mirror Resources/XML/Server (Card, Shop_Items,
 // InventoryExchangeRate, ConstConfig, Shop_TriggerGift, VipRecharge, CardReinforce, Turntable, TurntableExt).
 using System;
@@ -34,6 +34,8 @@ namespace GameServer
         static readonly Dictionary<int, int> SellPrices = Rows("Card").ToDictionary(r => r.Key, r => (int)r.Value.Attribute("Cost"));
         // What a pack holds when used (ItemUse Reward "id:type:min:max:ratio|..."), by its card.
         static readonly Dictionary<int, XElement> Packs = Rows("ItemUse");
+        // What a top-up gives (VipRecharge: Type, Diamond, ExtDiamond, Money), by its product.
+        static readonly Dictionary<int, XElement> Recharges = Rows("VipRecharge");
         readonly Dictionary<int, int> Coins = new Dictionary<int, int> { { 1, 0 }, { 3, 10000 }, { 13, 0 }, { 21, 0 }, { 27, 0 }, { 28, 0 } };
         // Diamond cards (VipRecharge Type): days a purchase adds, the currency counting the claims left
         // (27 month, 28 week; 0: the card is for good), diamonds a day (ConstConfig), the claim's ActivityType.
@@ -238,12 +240,14 @@ namespace GameServer
                 }
                 case PKS_CZ_SAVE_ORDER m:
                 {
-                    // The order id ends with its product (as the platform's server tells it). A card adds its days and
-                    // no VIP exp; any other paid order counts 100 toward it (the stand-in knows no prices): a VIP level each.
-                    int card = Array.FindIndex(Cards, c => m.OrderId.EndsWith("-" + c[0]));
-                    if (card < 0) recharged += 100;
-                    else { cardsBought[card]++; if (Cards[card][2] > 0) Coins[Cards[card][2]] += Cards[card][1]; SendCoins(); }
-                    Orders.Add(new PKS_ZC_RECHARGE_INFO { OrderId = m.OrderId, Money = 100, Time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") });
+                    // The order id ends with its product, a VipRecharge Type (as the platform's server tells it). A card adds its days and
+                    // no VIP exp; any other paid order credits its Diamond and ExtDiamond and counts its Diamond toward the VIP exp.
+                    var row = Recharges.Values.FirstOrDefault(r => m.OrderId.EndsWith("-" + (string)r.Attribute("Type")));
+                    int card = Array.FindIndex(Cards, c => m.OrderId.EndsWith("-" + c[0])), diamonds = (int?)row?.Attribute("Diamond") ?? 0;
+                    if (card < 0) { recharged += diamonds; Coins[1] += diamonds + ((int?)row?.Attribute("ExtDiamond") ?? 0); }
+                    else { cardsBought[card]++; if (Cards[card][2] > 0) Coins[Cards[card][2]] += Cards[card][1]; }
+                    SendCoins();
+                    Orders.Add(new PKS_ZC_RECHARGE_INFO { OrderId = m.OrderId, Money = (int?)row?.Attribute("Money") ?? 0, Time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") });
                     send(Vip());
                     return true;
                 }
@@ -587,6 +591,7 @@ namespace GameServer
         /// <summary>What another part of the server pays out (a prize it announced) or charges reaches the currencies; false where too few are held.</summary>
         public bool Earn(int coin, int num)
         {
+            if (coin > 1000) { Update(Give(coin, num)); return true; } // a card (ids above 1000, as a reward mail's TypeId)
             if (Coins[coin] + num < 0) return false;
             Coins[coin] += num;
             SendCoins();

@@ -42,11 +42,13 @@ namespace GameServer
         readonly Dictionary<int, int> stars = new Dictionary<int, int> { { 6001, 3 } }; // the Gold Vault's boss beaten on an earlier day
         bool loaded;
         int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3, wlEnter = 5, zone, tower = 1, wave, fought; // tower: the day's tower entries (ConstConfig TowerRewardCount); wave: the tower's; fought: the day's arena challenges
+        static readonly int[] TavernBox = { 3001, 2001, 2101 }; // the tavern box's cards, all back on a refresh
+        List<int> tavern = new List<int>(TavernBox); // its cards left
         readonly List<PKS_ZC_JJC_SHOW_VS_RECORD.Record> fights = new List<PKS_ZC_JJC_SHOW_VS_RECORD.Record>(); // the arena fights, newest first
         string walkTo; // a monster auto-pathed to in another zone: the walk starts once that zone has loaded
         readonly WonderLandArea wonder;
         public Action<int> Earned; // a dungeon result's exp, added to the character's at the zone (WorldArea.Gain)
-        public Func<int, int, bool> Earn = (coin, n) => true;   // gold and diamonds, held by ItemsArea
+        public Func<int, int, bool> Earn = (coin, n) => true;   // gold, diamonds and cards, held by ItemsArea
 
         public QuestArea(Action<object> send, Func<int, object> enterZone, Func<int> startZone)
         {
@@ -174,9 +176,15 @@ namespace GameServer
                     return true;
                 case PKS_CZ_OPEN_TAVERN_BOX _:
                 case PKS_CZ_REFRESH_TAVERN_BOX _:
+                    if (req is PKS_CZ_REFRESH_TAVERN_BOX) tavern = new List<int>(TavernBox);
                     var box = new PKS_ZC_TAVERN_BOX_INFO();
-                    box.Cards.AddRange(new[] { 3001, 2001, 2101 });
+                    box.Cards.AddRange(tavern);
                     send(box);
+                    return true;
+                case PKS_CZ_GET_TAVERN_BOX _: // its first card, out of the box into the bag; an emptied box waits for a refresh
+                    if (tavern.Count == 0) { send(new PKS_ZC_GET_TAVERN_BOX { Result = PKS_ZC_GET_TAVERN_BOX.RESULT.FAIL_NO_TIMES }); return true; }
+                    send(new PKS_ZC_GET_TAVERN_BOX { CardId = tavern[0] });
+                    Earn(tavern[0], 1); tavern.RemoveAt(0);
                     return true;
                 case PKS_CZ_INVITE_HUNTER _:
                     send(new PKS_ZC_INVITE_HUNTER { HunterId = hunter = 1 });

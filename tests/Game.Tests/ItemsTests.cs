@@ -110,6 +110,9 @@ public class ItemsTests
         return id;
     }
 
+    // A paid top-up's diamonds and VIP exp go with the zone connection: Tester enters again, for the tests that count on no diamonds.
+    internal static void DropTopUps() { StartTests.BackToBarrack(); StartTests.EnterSelected(); }
+
     const string Mail = "Panel_Email(Clone)/";
 
     static void OpenMailbox()
@@ -656,19 +659,26 @@ public class ItemsTests
     }
 
     [Fact]
-    public void A_recharge_stays_unpaid_until_the_platform_says_paid()
+    public void Q5_a_60_diamond_top_up_stays_unpaid_until_the_platform_says_paid_then_shows_its_diamonds()
     {
         Client.InZone();
-        int exp = VIPManager.Inst.VIPExp;
+        int exp = VIPManager.Inst.VIPExp, diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
         int orders = PlatformSDK.PlatformSdk.Orders.Count;
-        VIPManager.Inst.PayForProduct("1002", "Diamonds", 6, PLAYER.PayServerID.ToString(), 0);
-        Client.Frames(10);
-        var order = PlatformSDK.PlatformSdk.Orders[orders];
-        Assert.Equal(PlatformSDK.PayState.Unpaid, order.State);
-        Assert.Equal(exp, VIPManager.Inst.VIPExp);
+        try
+        {
+            Client.Click("Widget_Function/Sprite_VIP");
+            Client.Click(Row<ListItem_VIPItem>(Vip + "Content/ScrollView/Grid", i => i.Info.Type == 1002) + "/bg");
+            Client.Frames(10);
+            var order = PlatformSDK.PlatformSdk.Orders[orders];
+            Assert.Equal(PlatformSDK.PayState.Unpaid, order.State);
+            Assert.Equal(exp, VIPManager.Inst.VIPExp);
 
-        PlatformSDK.PlatformSdk.SetPaidForTest(order.OrderId);
-        Client.Until(() => VIPManager.Inst.VIPExp > exp, 10, "the recharge credited");
+            PlatformSDK.PlatformSdk.SetPaidForTest(order.OrderId);
+            // VipRecharge's 60 and 6 extra show over the VIP screen; its 60 count toward the VIP exp.
+            Client.Until(() => Client.Screen("Panel_Resources(Clone)/Label_Diamond").Contains("\"" + (diamonds + 66) + "\""), 10, "the diamonds shown");
+            Assert.Equal(exp + 60, VIPManager.Inst.VIPExp);
+        }
+        finally { Client.Click(Vip + "Sprite_Close"); DropTopUps(); }
     }
 
 
@@ -704,15 +714,14 @@ public class ItemsTests
             Assert.Contains(TEXT.MESSAGE("VIPLevelNotEnough"), Client.Screen());
             Assert.False(VIPManager.Inst.VIP[next].Obtain);
 
-            PaidTopUp();
-            Assert.Equal(next, VIPManager.Inst.VIPLevel);
+            while (VIPManager.Inst.VIPLevel < next) PaidTopUp();
             Client.Click(Vip + "VIPPreview/Sprite_Get");
             Client.Until(() => VIPManager.Inst.VIP[next].Obtain, 10, "the reward claimed");
             Assert.Contains("grayBtn", Client.Screen(Vip + "VIPPreview/Sprite_Get"));
             Client.Click(Vip + "VIPPreview/Sprite_Get");
             Assert.Contains(TEXT.MESSAGE("VIPRewardObtained"), Client.Screen());
         }
-        finally { Client.Click(Vip + "Sprite_Close"); }
+        finally { Client.Click(Vip + "Sprite_Close"); DropTopUps(); }
     }
 
     [Fact]
@@ -730,7 +739,7 @@ public class ItemsTests
             Client.Click(Vip + "Record/Sprite_Next");
             Assert.Contains(TEXT.LABEL("IsLastPage"), Client.Screen());
         }
-        finally { Client.Click(Vip + "Sprite_Close"); }
+        finally { Client.Click(Vip + "Sprite_Close"); DropTopUps(); }
     }
 
     static GiftPack7 Cards() { return (GiftPack7)GiftPackManager.GetGiftByName("Permanent"); }

@@ -629,7 +629,7 @@ public class PetTests
     }
 
     [Fact]
-    public void I5_the_hunter_tavern_deals_a_card_only_once_a_hunter_is_invited()
+    public void I5_the_hunter_tavern_deals_a_card_only_once_a_hunter_is_invited_and_its_box_gives_its_cards_into_the_bag_until_it_is_empty()
     {
         InZone();
         var book = HandBook();
@@ -662,6 +662,21 @@ public class PetTests
             Client.Until(() => hunters.DealNum == deals - 1);
             Assert.NotEqual(0, hunters.CardId);
             Assert.Equal((deals - 1).ToString(), Under(tavern, "Label_DealNum").GetComponent<UILabel>().text);
+            // Each box card bought leaves the box for the bag; the emptied box refuses the next until a refresh fills it.
+            Press(tavern, "Refresh");
+            Client.Until(() => hunters.BoxCards.Count == 3);
+            while (hunters.BoxCards.Count > 0)
+            {
+                int card = hunters.BoxCards[0], left = hunters.BoxCards.Count, held = Pieces(card);
+                Press(tavern, "BuyBox");
+                Client.Until(() => hunters.BoxCards.Count == left - 1 && Pieces(card) == held + 1);
+                Assert.DoesNotContain("sprite item" + card, Client.Screen("Panel_Hunter(Clone)/Box/Grid"));
+            }
+            Press(tavern, "BuyBox");
+            Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("Hunter_FAIL_NO_TIMES")));
+            Assert.Empty(hunters.BoxCards);
+            Press(tavern, "Refresh");
+            Client.Until(() => hunters.BoxCards.Count == 3);
         }
         finally
         {
@@ -669,6 +684,8 @@ public class PetTests
             Assert.True(UI.GetPanel<Panel_PlayerInfoSimple>().function.gameObject.activeInHierarchy);
         }
     }
+
+    static int Pieces(int card) { return PLAYER.inven.Values.Where(c => c.type_id == card).Sum(c => c.pileNum); }
 
     static IMonsterCard_ItemInfo Card(int uid)
     {

@@ -566,7 +566,7 @@ public class QuestTests
         if (VIPManager.Inst.VIPLevel < 2)
         {
             Client.Click("Widget_Function/Sprite_VIP");
-            while (VIPManager.Inst.VIPLevel < 2) // top-ups of the 60 diamonds, each paid by the test's own call: each counts a VIP level
+            while (VIPManager.Inst.VIPLevel < 2) // top-ups of the 60 diamonds, each paid by the test's own call: each counts its 60
             {
                 int orders = PlatformSDK.PlatformSdk.Orders.Count, had = VIPManager.Inst.VIPExp;
                 Client.Click("Panel_VIP(Clone)/Content/ScrollView/Grid/Child_3/bg");
@@ -585,6 +585,7 @@ public class QuestTests
         EnterDungeon("Gold", 2101);
         Client.Click(Pass);
         Result();
+        ItemsTests.DropTopUps();
     }
 
     [Fact]

@@ -164,12 +164,15 @@ public class WelfareTests
         Ready();
         Client.Click("Widget_Function/Sprite_LuckyDraw");
         Client.Until(() => UI.IsPanelVisible<Panel_LuckyDraw>(), 10, "the lucky wheel");
-        // A top-up, paid by the test's own call, holds a spin (Turntable NormalCost 100); the wheel turns while spins are held.
-        int orders = PlatformSDK.PlatformSdk.Orders.Count;
+        // Top-ups of 60 diamonds, each paid by the test's own call, until they hold a spin (Turntable NormalCost 100); the wheel turns while spins are held.
         Client.Click("Panel_LuckyDraw(Clone)/Sprite_Recharge");
-        ClickOn(Client.WaitFor("Panel_VIP(Clone)/Content/ScrollView/Grid").GetComponentsInChildren<ListItem_VIPItem>().First(i => i.Info.Tag == 1).transform.Find("bg").gameObject);
-        PlatformSDK.PlatformSdk.SetPaidForTest(PlatformSDK.PlatformSdk.Orders[orders].OrderId);
-        Client.Until(() => LuckDraw.Inst.NormalRestTime > 0, 10, "the spin held");
+        while (LuckDraw.Inst.NormalRestTime == 0)
+        {
+            int orders = PlatformSDK.PlatformSdk.Orders.Count, had = VIPManager.Inst.VIPExp;
+            ClickOn(Client.WaitFor("Panel_VIP(Clone)/Content/ScrollView/Grid").GetComponentsInChildren<ListItem_VIPItem>().First(i => i.Info.Tag == 1).transform.Find("bg").gameObject);
+            PlatformSDK.PlatformSdk.SetPaidForTest(PlatformSDK.PlatformSdk.Orders[orders].OrderId);
+            Client.Until(() => VIPManager.Inst.VIPExp > had, 10, "the top-up credited");
+        }
         Client.Click("Panel_VIP(Clone)/Sprite_Close");
         int gold = PLAYER.Currrencise[CurrenciesType.Gold], ruby = PLAYER.Currrencise[CurrenciesType.Diamond];
         Client.Click("Panel_LuckyDraw(Clone)/Sprite_Start");
@@ -192,6 +195,7 @@ public class WelfareTests
         Assert.Equal(diamonds, PLAYER.Currrencise[CurrenciesType.Diamond]);
         Assert.Contains("Label_Single: label \"98\"", Client.Screen("Panel_DiamondLuckyDraw(Clone)"));
         UI.GetPanel<Panel_DiamondLuckyDraw>().SetVisible(false);
+        ItemsTests.DropTopUps();
     }
 
     [Fact]
@@ -731,6 +735,7 @@ public class WelfareTests
             UI.SetVisiblePanel<Panel_WelfareActivity>(false, false);
         }
         Assert.False(UI.IsPanelVisible<Panel_WelfareActivity>());
+        ItemsTests.DropTopUps();
     }
 
     // A recharge pack's tab, shown afresh: the tab last shown is still on when the panel opens again.
