@@ -543,7 +543,7 @@ namespace GameServer
         }
 
         // The rows of a table of Resources/XML/Server, by ID.
-        static Dictionary<int, XElement> Rows(string table)
+        internal static Dictionary<int, XElement> Rows(string table)
         {
             return XDocument.Load(Path.Combine(Http.FindResources(), "XML/Server", table + ".xml")).Root.Elements("row").ToDictionary(r => (int)r.Attribute("ID"));
         }

@@ -31,6 +31,8 @@ namespace GameServer
         };
         // normal team dungeon -> the currency counting its type's day entries (57-59 for types 9-11), spent by its win
         static readonly Dictionary<int, int> TeamCoins = new Dictionary<int, int> { { 9001, 57 } };
+        // the diamonds of the day's n-th bought normal team dungeon entry (DungeonCost TeamNormal_1-3), by n
+        static readonly Dictionary<int, System.Xml.Linq.XElement> TeamCosts = ItemsArea.Rows("DungeonCost");
         static readonly int[] Jackpot = { 3, 4, 1 };
         // single dungeon -> its area (Stage Map), whose box its stars open
         static readonly Dictionary<int, int> Areas = new Dictionary<int, int> { { 1001, 1 }, { 1002, 1 }, { 1003, 2 } };
@@ -47,6 +49,7 @@ namespace GameServer
         readonly Dictionary<int, int> bonusLeft = new Dictionary<int, int> { { 32, 2 }, { 31, 2 }, { 33, 2 }, { 57, 3 }, { 58, 3 }, { 59, 3 } }; // Stage MaxNumber; the normal team dungeons' 3
         readonly Dictionary<int, int> stars = new Dictionary<int, int> { { 6001, 3 } }; // the Gold Vault's boss beaten on an earlier day
         bool loaded;
+        readonly int[] teamBought = new int[3]; // the day's bought entries of the normal team dungeons (types 9-11; currencies 60-62)
         int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3, wlEnter = 5, zone, tower = 1, wave, fought; // tower: the day's tower entries (ConstConfig TowerRewardCount); wave: the tower's; fought: the day's arena challenges
         static readonly int[] TavernBox = { 3001, 2001, 2101 }; // the tavern box's cards, all back on a refresh
         List<int> tavern = new List<int>(TavernBox); // its cards left
@@ -192,6 +195,18 @@ namespace GameServer
                     send(new PKS_ZC_GET_TAVERN_BOX { CardId = tavern[0] });
                     Earn(tavern[0], 1); tavern.RemoveAt(0);
                     return true;
+                case PKS_CZ_BUY_TEAM_DUNGEON_COUNT m: // a normal team dungeon's entry, at the price of the day's next purchase; none past DungeonCost's rows
+                {
+                    int n = m.dungeonType - 9;
+                    if (!TeamCosts.TryGetValue(teamBought[n] + 1, out var cost)) { send(new PKS_ZC_BUY_TEAM_DUNGEON_COUNT { Result = PKS_ZC_BUY_TEAM_DUNGEON_COUNT.RESULT.FAIL_BUY_LIMIT }); return true; }
+                    if (!Earn(1, -(int)cost.Attribute("TeamNormal_" + (n + 1)))) { send(new PKS_ZC_BUY_TEAM_DUNGEON_COUNT { Result = PKS_ZC_BUY_TEAM_DUNGEON_COUNT.RESULT.FAIL_NO_DIAMOND }); return true; }
+                    var bought = new PKS_ZC_Currencies();
+                    bought.Currencies.Add(new PKS_ZC_Coin { CoinNum = 57 + n, Count = ++bonusLeft[57 + n] });
+                    bought.Currencies.Add(new PKS_ZC_Coin { CoinNum = 60 + n, Count = ++teamBought[n] });
+                    send(bought);
+                    send(new PKS_ZC_BUY_TEAM_DUNGEON_COUNT { type = m.dungeonType });
+                    return true;
+                }
                 case PKS_CZ_INVITE_HUNTER _:
                     send(new PKS_ZC_INVITE_HUNTER { HunterId = hunter = 1 });
                     return true;

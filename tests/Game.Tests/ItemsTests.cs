@@ -99,7 +99,7 @@ public class ItemsTests
     const string Vip = "Panel_VIP(Clone)/";
 
     // A top-up that the test itself marks paid at the platform stand-in.
-    static string PaidTopUp()
+    internal static string PaidTopUp()
     {
         int orders = PlatformSDK.PlatformSdk.Orders.Count, exp = VIPManager.Inst.VIPExp;
         VIPManager.Inst.PayForProduct("1002", "Diamonds", 6, PLAYER.PayServerID.ToString(), 0);

@@ -611,7 +611,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U6_a_team_dungeon_is_entered_by_the_captain_of_its_team_and_fought_to_its_result_each_win_spending_an_entry_until_the_fourth_asks_to_buy_one()
+    public void U6_a_team_dungeon_is_entered_by_the_captain_of_its_team_and_fought_to_its_result_each_win_spending_an_entry_until_the_fourth_asks_to_buy_one_which_the_lists_plus_sells_for_diamonds()
     {
         StartTests.NewCharacterAt(1, "Raider"); // its own day's entries, which the team dungeon tests after it find unspent
         try
@@ -623,8 +623,31 @@ public class QuestTests
             // Out of the team, the quest tracker drops its team tab and shows the quests again.
             Assert.Null(Player.ScreenText.Find("Widget_Quest/menuGroup/btnGroup/openTeam"));
             Assert.Equal(0, PLAYER.hideQuestPanel);
+            // An entry bought at the list's +: without diamonds the top-up is offered; after a paid one it costs DungeonCost's 20, and
+            // VIP0's one a day is then used up.
+            BattleMenu("Team");
+            Client.Click("Panel_TeamDungeon(Clone)/9");
+            Client.Click("Panel_TeamDungeonItem(Clone)/Sprite_Add");
+            Assert.Contains(string.Format(TEXT.MESSAGE("TeamNormalDungeonBuy"), 20), Client.Screen("Panel_MessageBoxInfo1(Clone)"));
+            Client.Click("Panel_MessageBoxInfo1(Clone)/Button_Yes");
+            Assert.Contains(TEXT.LABEL("BuyDiamond"), Client.Screen("Panel_MessageBox(Clone)"));
+            Client.Click("Panel_MessageBox(Clone)/Button_No");
+            ItemsTests.PaidTopUp();
+            int diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
+            Client.Click("Panel_TeamDungeonItem(Clone)/Sprite_Add");
+            Client.Click("Panel_MessageBoxInfo1(Clone)/Button_Yes");
+            Client.Until(() => Client.Screen("Panel_TeamDungeonItem(Clone)/Label_Rest").Trim().EndsWith("1\""), 5, "the entry bought");
+            Assert.Equal(diamonds - 20, PLAYER.Currrencise[CurrenciesType.Diamond]);
+            Client.Click("Panel_TeamDungeonItem(Clone)/Sprite_Add");
+            Assert.Contains(TEXT.LABEL("WonderLandTimeNotEnough"), Client.Screen("Panel_MessageBox(Clone)"));
+            Client.Click("Panel_MessageBox(Clone)/Button_No");
         }
-        finally { StartTests.DeleteAndBackToTester("Raider"); }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_TeamDungeonItem>(false);
+            UI.SetVisiblePanel<Panel_TeamDungeon>(false);
+            StartTests.DeleteAndBackToTester("Raider");
+        }
     }
 
     [Fact]
