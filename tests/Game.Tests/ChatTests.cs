@@ -582,7 +582,7 @@ public class ChatTests
 
     // Both names in the HUD's team list.
     internal static void SeesBoth(Other o) =>
-        Client.Until(() => Client.Screen("Widget_Team").Contains("\"Tester\"") && Client.Screen("Widget_Team").Contains("\"" + o.Name + "\""), 10, "both names");
+        Client.Until(() => Client.Screen("Widget_Team").Contains("\"" + PLAYER.CurrentActorInfo.name + "\"") && Client.Screen("Widget_Team").Contains("\"" + o.Name + "\""), 10, "both names");
 
     [Fact]
     public void A_teams_call_for_help_is_ignored_then_answered_and_the_team_lists_both_of_us_also_back_from_the_barrack()

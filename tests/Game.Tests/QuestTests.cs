@@ -702,7 +702,7 @@ public class QuestTests
             AttackToResult();
             atResult();
             Client.Until(() => Player.ScreenText.Find("Widget_Quest/menuGroup/btnGroup/openTeam") != null, 5, "the team tab");
-            Client.Until(() => Client.Screen("Widget_Team").Contains("\"" + PLAYER.CurrentActorInfo.name + "\"") && Client.Screen("Widget_Team").Contains("\"" + other.Name + "\""), 10, "both names");
+            ChatTests.SeesBoth(other);
             other.Send(new PKS_CZ_MAP_LOADING_DONE { mapId = 2 });
             Assert.Equal(2, other.Get<PKS_ZC_CREATE_TEAM>().memberList.Count);
         }
