@@ -300,7 +300,7 @@ public class QuestTests
         OpenArena();
         int had = PLAYER.GetItemNum(3001);
         Client.Click("Panel_Arena(Clone)/AllWidgets/Texture_Shop");
-        Assert.Contains("Refine Stone", Client.Screen("Panel_ShopSystem(Clone)/ScrollView/Grid"));
+        Client.Until(() => Client.Screen("Panel_ShopSystem(Clone)/ScrollView/Grid").Contains("Refine Stone"), 10, "the arena shop's goods");
         Client.Click("Panel_ShopSystem(Clone)/ScrollView/Grid/ListItem_Shop(Clone)#1/Sprite_Bg");
         Client.Click("Panel_ShopChildren(Clone)/Panel_ShopDetail/Sprite_Buy");
         Client.Frames(10);

@@ -868,7 +868,7 @@ public class WelfareTests
             Client.Click("Panel_Popup(Clone)/PageRoot/4/Texture");
             Assert.False(UI.IsPanelVisible<Panel_Popup>());
             Assert.Equal(15, Panel_ShopSystem.curShop.ID);
-            Assert.Contains("Label_Price1: label \"300\"", Client.Screen("Panel_ShopSystem(Clone)/ScrollView/Grid"));
+            Client.Until(() => Client.Screen("Panel_ShopSystem(Clone)/ScrollView/Grid").Contains("Label_Price1: label \"300\""), 10, "the gift shop's goods");
         }
         finally
         {
