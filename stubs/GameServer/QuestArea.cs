@@ -56,6 +56,10 @@ namespace GameServer
         readonly List<PKS_ZC_JJC_SHOW_VS_RECORD.Record> fights = new List<PKS_ZC_JJC_SHOW_VS_RECORD.Record>(); // the arena fights, newest first
         string walkTo; // a monster auto-pathed to in another zone: the walk starts once that zone has loaded
         readonly WonderLandArea wonder;
+        // Each character's quest area by uid, from its world entry (all sessions answer under one lock); the team members a captain brought into his team dungeon, whose win is theirs.
+        static readonly Dictionary<int, QuestArea> Players = new Dictionary<int, QuestArea>();
+        int uid;
+        readonly List<QuestArea> brought = new List<QuestArea>();
         public Action<int> Earned; // a dungeon result's exp, added to the character's at the zone (WorldArea.Gain)
         public Func<int, int, bool> Earn = (coin, n) => true;   // gold, diamonds and cards, held by ItemsArea
 
@@ -100,7 +104,8 @@ namespace GameServer
             if (wonder.Handle(req)) return true;
             switch (req)
             {
-                case PKS_CZ_ENTER_WORLD _:
+                case PKS_CZ_ENTER_WORLD m:
+                    Players[uid = m.character_uid] = this;
                     if (loaded) return false;
                     loaded = true;
                     var list = new PKS_ZC_QUEST_LIST();
@@ -228,6 +233,10 @@ namespace GameServer
                     if (BonusCoins.TryGetValue(dungeon, out int coin) && bonusLeft[coin] > 0) bonusLeft[coin]--;
                     if (wl) { wlEnter--; send(wonder.State()); } // a wonderland entry of the day spent
                     send(enterZone(Scenes[m.DungeonId]));
+                    brought.Clear(); // a team dungeon entered by its captain: each member online enters with him
+                    if (TeamCoins.ContainsKey(dungeon) || dungeon == 23001)
+                        foreach (int o in SocialArea.Led(uid))
+                            if (Players.TryGetValue(o, out var p)) try { p.Handle(m); brought.Add(p); } catch (Exception) { } // a connection gone meanwhile
                     return true;
                 case PKS_CZ_ADD_WONDERLAND_C_NUMBER m:
                     send(new PKS_ZC_ADD_WONDERLAND_C_NUMBER { Number = wlEnter += m.Number });
@@ -262,6 +271,8 @@ namespace GameServer
                     Earn(3, 50);
                     send(States());
                     wonder.Won(m.DungeonId, got);
+                    foreach (var p in brought) // the members still in it win with him
+                        if (p.dungeon == m.DungeonId && !p.cleared) try { p.cleared = true; p.Handle(new PKS_CZ_DUNGEON_END { DungeonId = m.DungeonId, stars = 7 }); } catch (Exception) { }
                     if (m.DungeonId == 1002) // the Bandit Camp holds a jackpot: cards over gold, diamonds, exp
                     {
                         var lottery = new PKS_ZC_DUNGEON_LOTTERY_LIST();

@@ -43,6 +43,8 @@ namespace GameServer
         static Team TeamOf(int uid) { foreach (var t in Teams.Values) if (t.Members.Contains(uid)) return t; return null; }
         public static bool InTeam(int uid) => TeamOf(uid) != null;
         public static IEnumerable<int> Friends(int uid) => Set<int>(FriendsOf, uid);
+        // The other members of the team a captain leads who are online (a team dungeon's entry brings them in); none for anyone else.
+        public static List<int> Led(int uid) { var t = TeamOf(uid); return t != null && t.Captain == uid ? t.Members.FindAll(o => o != uid && Online.ContainsKey(o)) : new List<int>(); }
 
         static PKS_BC_CHARACTER_INFO Info(World w, int uid)
         {

@@ -611,7 +611,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U6_a_team_dungeon_is_entered_by_the_captain_of_its_team_and_fought_to_its_result_each_win_spending_an_entry_until_the_fourth_asks_to_buy_one_which_the_lists_plus_sells_for_diamonds()
+    public void U6_a_team_dungeon_is_entered_by_the_captain_of_its_team_with_its_member_and_fought_to_its_result_each_win_spending_an_entry_of_each_until_the_fourth_asks_to_buy_one_which_the_lists_plus_sells_for_diamonds()
     {
         StartTests.NewCharacterAt(1, "Raider"); // its own day's entries, which the team dungeon tests after it find unspent
         try
@@ -673,8 +673,9 @@ public class QuestTests
     }
 
     // A team dungeon of a grade from the battle menu: its dungeon's team list, a team created that a second player joins, its
-    // captain's entry, and its fight to the result, from which atResult leaves. With entries left no box asks, neither on creating,
-    // nor on entering, nor in the dungeon; back in town both members are in the team.
+    // captain's entry, which brings the member in too, and its fight to the result, from which atResult leaves: the member wins with
+    // him and her day's entry is spent. With entries left no box asks, neither on creating, nor on entering, nor in the dungeon; back
+    // in town both members are in the team.
     static void TeamDungeon(int grade, string name, int zone, System.Action inside, System.Action atResult, string entriesLeft = null, string asked = null)
     {
         Loaded();
@@ -696,15 +697,20 @@ public class QuestTests
             Asked(true);
             if (zone == 0) { Client.Frames(10); Assert.Equal(2, Singleton<MapManager>.inst.zoneID); return; }
             Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the dungeon");
+            Assert.Equal(PLAYER.CurDungeonInfo.ID, other.Get<PKS_ZC_ENTER_DUNGEON>().DungeonId);
+            Assert.Equal(zone, other.Get<PKS_ZC_ENTER_ZONE>().zoneID);
             inside();
             Client.Until(() => Client.Screen("Widget_Team").Contains("\"" + other.Name + "\""), 5, "the team in the dungeon");
             Asked();
             AttackToResult();
+            Assert.Equal(3, other.Get<PKS_ZC_DUNGEON_REWARD>().StarCount);
             atResult();
             Client.Until(() => Player.ScreenText.Find("Widget_Quest/menuGroup/btnGroup/openTeam") != null, 5, "the team tab");
             ChatTests.SeesBoth(other);
             other.Send(new PKS_CZ_MAP_LOADING_DONE { mapId = 2 });
             Assert.Equal(2, other.Get<PKS_ZC_CREATE_TEAM>().memberList.Count);
+            var (coin, left) = grade == 9 ? (57, 2) : (37, 0); // her day's 3 normal team entries or 1 tower entry, less the win's
+            Assert.Equal(left, Client.Until(() => other.Get<PKS_ZC_Currencies>().Currencies.Find(c => c.CoinNum == coin), 10, "her entries").Count);
         }
         finally
         {
