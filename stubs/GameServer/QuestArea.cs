@@ -57,6 +57,7 @@ namespace GameServer
         string walkTo; // a monster auto-pathed to in another zone: the walk starts once that zone has loaded
         readonly WonderLandArea wonder;
         public Action<int> Earned; // a dungeon result's exp, added to the character's at the zone (WorldArea.Gain)
+        public Action Won; // a dungeon won (the journal's task, WelfareArea.Done)
         public Func<int, int, bool> Earn = (coin, n) => true;   // gold, diamonds and cards, held by ItemsArea
 
         public QuestArea(Action<object> send, Func<int, object> enterZone, Func<int> startZone)
@@ -260,6 +261,7 @@ namespace GameServer
                     send(res);
                     Earned?.Invoke(100); // its exp and gold, as its result shows them
                     Earn(3, 50);
+                    Won?.Invoke();
                     send(States());
                     wonder.Won(m.DungeonId, got);
                     if (m.DungeonId == 1002) // the Bandit Camp holds a jackpot: cards over gold, diamonds, exp

@@ -2,11 +2,13 @@
 // (activity quests, 7-day gifts, sign-in, level and online rewards, Christmas days, red-packet wall, gift codes,
 // recharge dividend, lucky wheels, offline experience, goddess pools, honour, couple and family dungeon ranks (first clears, single hits, total damage),
 // the PVE exp stage's drops).
-// Rows mirror Resources/XML/Server (Welfare*, WelfareConfig, GoddessPool, Quest 40001, TurntableExt). Nothing here pays:
+// Rows mirror Resources/XML/Server (Welfare*, WelfareConfig, GoddessPool, Quest 40001-40003, ActivityReward, TurntableExt). Nothing here pays:
 // whatever needs a top-up or diamonds (the dividend, the diamond wheel but its single spin, ItemsArea's) is refused; the gold wheel spins
 // what ItemsArea's top-up holds; the goddess pool takes no coin.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
 using Message.Server.Barrack.Protocol.Client;
 using Message.Server.Game.Protocol.CZ;
 using Message.Server.Game.Protocol.ZC;
@@ -25,6 +27,13 @@ namespace GameServer
         static readonly string[][] HonorTop = { new[] { "Aldo", "Rinne", "Mara" }, new[] { "Boris", "Ceda", "Tove" } };
         // The activity quest of the free raid tickets (Quest 40001, Tag 4), taken once a day.
         const int RaidQuest = 40001, RaidTickets = 2;
+        // The journal's tasks done by use (Quest ActivityType 0: 40002 a monster killed, 40003 a dungeon won), each done at its prog_arg1,
+        // its ActivityValue then added to the points; the boxes (the level's ActivityReward row) are claimed in turn once their ActivityNode is reached.
+        public const int HuntQuest = 40002, DungeonQuest = 40003;
+        static readonly Dictionary<int, XElement> QuestRows = ItemsArea.Rows("Quest"), Boxes = ItemsArea.Rows("ActivityReward");
+        readonly Dictionary<int, int> tasks = new Dictionary<int, int> { { HuntQuest, 0 }, { DungeonQuest, 0 } };   // task -> its count done
+        readonly char[] boxState = "00000".ToCharArray();
+        int points;
         // The happiest couples (the happiness ranking); this player's is not among them.
         static readonly string[][] Couples = { new[] { "Aldo", "Rinne", "520" }, new[] { "Boris", "Ceda", "300" } };
 
@@ -63,6 +72,19 @@ namespace GameServer
 
         int level() => character().level;
 
+        PKS_ZC_QUEST Task(int id) => new PKS_ZC_QUEST { quest_id = id, Tag = 4, complete_count = tasks[id], is_complete = tasks[id] == (int)QuestRows[id].Attribute("prog_arg1") };
+
+        PKS_ZC_ACTIVITY_VALUE Points() => new PKS_ZC_ACTIVITY_VALUE { ActivityValue = points, BoxState = new string(boxState) };
+
+        /// <summary>A journal task's use (a monster killed, a dungeon won) counted; once done its points are added.</summary>
+        public void Done(int id)
+        {
+            if (Task(id).is_complete) return;
+            tasks[id]++;
+            send(Task(id));
+            if (Task(id).is_complete) { points += (int)QuestRows[id].Attribute("ActivityValue"); send(Points()); }
+        }
+
         PKS_ZC_REDPACKET_WALL Wall()
         {
             return new PKS_ZC_REDPACKET_WALL { HistoryCount = redHistory, DaylyCount = redDaily, ResetCount = redReset, OpenInfo = string.Join(",", stars) };
@@ -100,7 +122,7 @@ namespace GameServer
         public bool Handle(object req)
         {
             // The activity quests follow the quest list (the next request after the map is loaded).
-            if (loaded && !activities) { activities = true; send(new PKS_ZC_QUEST { quest_id = RaidQuest, Tag = 4, complete_count = raidTaken }); }
+            if (loaded && !activities) { activities = true; send(new PKS_ZC_QUEST { quest_id = RaidQuest, Tag = 4, complete_count = raidTaken }); foreach (int id in tasks.Keys) send(Task(id)); }
             switch (req)
             {
                 case PKS_CZ_MAP_LOADING_DONE m:
@@ -108,7 +130,7 @@ namespace GameServer
                     if (loaded) return false;
                     loaded = true;
                     send(Welfare());
-                    send(new PKS_ZC_ACTIVITY_VALUE { ActivityValue = 0, BoxState = "00000" });
+                    send(Points());
                     // Back after an absence: one piece of offline experience per started hour, counted up to 6 hours.
                     if (world.LeftAt.Remove(character().uid, out DateTime left))
                     {
@@ -201,7 +223,21 @@ namespace GameServer
                     for (int i = 0; i < Couples.Length; i++) lovers.rank_info_list.Add(Couple(Couples[i][0], Couples[i][1], int.Parse(Couples[i][2]), i + 1));
                     send(lovers); return true;
                 case PKS_CZ_GET_ACTIVITY_REWARD m when m.Type == PKS_CZ_GET_ACTIVITY_REWARD.ActivityType.Box:
-                    return true;   // no activity points are earned here, so no box is reached: the claim goes unanswered
+                    // The first box not yet claimed, once its points are reached: its rewards into the bag, then the boxes again.
+                    // One not reached goes unanswered (the client reads no result: an empty reply would show its success).
+                    var row = Boxes.Values.First(r => level() >= (int)r.Attribute("MinLv") && level() <= (int)r.Attribute("MaxLv"));
+                    int at = Array.IndexOf(boxState, '0');
+                    if (at < 0 || points < (int)row.Attribute("ActivityNode" + (at + 1))) return true;
+                    boxState[at] = '1';
+                    var got = new PKS_ZC_GET_ACTIVITY_REWARD { Type = PKS_ZC_GET_ACTIVITY_REWARD.ActivityType.Box };
+                    foreach (var r in ((string)row.Attribute("Reward" + (at + 1))).Split('|').Select(x => x.Split(':').Select(int.Parse).ToArray()))
+                    {
+                        got.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = r[0], Number = r[1] });
+                        earn?.Invoke(r[0], r[1]);
+                    }
+                    send(got);
+                    send(Points());
+                    return true;
                 case PKS_CZ_GET_ACTIVITY_REWARD m when m.Type == PKS_CZ_GET_ACTIVITY_REWARD.ActivityType.WipeOut:
                     var raid = new PKS_ZC_GET_ACTIVITY_REWARD { Type = PKS_ZC_GET_ACTIVITY_REWARD.ActivityType.WipeOut };
                     if (raidTaken == 0)

@@ -23,6 +23,7 @@ namespace GameServer
         readonly int[] slots = (int[])FirstSkills.Clone();
         readonly Dictionary<int, int> levels = new Dictionary<int, int>();
         public Func<int, int, bool> Earn = (coin, n) => true;   // gold and diamonds, held by ItemsArea
+        public Action Killed;   // a monster killed (the journal's task, WelfareArea.Done)
         readonly HashSet<int> titles = new HashSet<int> { 1 };
         int worn = -1, zone, channel, power = 1000, poringHp, hp = World.MaxHp, poring = Poring; // poring: its instance id, one more for each wave of the tower
         // The players in the world by instance id, for the field's player kills (all sessions answer under one lock).
@@ -58,6 +59,7 @@ namespace GameServer
         {
             if (!killed) return;
             killed = false;
+            Killed?.Invoke();
             bool wave = zone != Field && cleared(); // the dungeon's one monster was its last, or its wave's: the next one comes
             var r = new PKS_ZC_REWARD { OwnerId = instanceId(), TargetId = poring };
             r.RewardId.Add(Exp); r.RewardNum.Add(PoringExp);

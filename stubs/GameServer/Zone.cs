@@ -25,7 +25,7 @@ namespace GameServer
         public Zone(TcpClient c, World w) : base(c, w, "zone") { }
 
         QuestArea quests;
-        QuestArea Quests => quests ??= new QuestArea(Send, EnterZone, () => World.StartZone) { Earned = n => world?.Gain(n), Earn = (coin, n) => items?.Earn(coin, n) ?? false };
+        QuestArea Quests => quests ??= new QuestArea(Send, EnterZone, () => World.StartZone) { Earned = n => world?.Gain(n), Earn = (coin, n) => items?.Earn(coin, n) ?? false, Won = () => welfare?.Done(WelfareArea.DungeonQuest) };
         WorldArea world;
         WelfareArea welfare;
         PetArea pets;
@@ -44,7 +44,7 @@ namespace GameServer
             if (character != null && req is PKS_CZ_DUNGEON_RAIDS raid && Quests.Refused(raid)) return; // a sweep refused costs no stamina
             if (character != null && (stamina ??= new StaminaArea(Send, (coin, n) => items?.Earn(coin, n) ?? false)).Handle(req)) return;
             if (character != null && Quests.Handle(req)) return;
-            if (character != null && (world ??= new WorldArea(m => { Send(m); Shown(m); }, () => instanceId, EnterZone, j => character.jobID = j, () => character, () => Quests.Cleared()) { Earn = (coin, n) => items?.Earn(coin, n) ?? false }).Handle(req)) return;
+            if (character != null && (world ??= new WorldArea(m => { Send(m); Shown(m); }, () => instanceId, EnterZone, j => character.jobID = j, () => character, () => Quests.Cleared()) { Earn = (coin, n) => items?.Earn(coin, n) ?? false, Killed = () => welfare?.Done(WelfareArea.HuntQuest) }).Handle(req)) return;
             if (character != null && (welfare ??= new WelfareArea(Send, () => character, World, (coin, n) => items?.Earn(coin, n) ?? false) { Earned = n => world?.Gain(n), Turn = g => items?.Turn(g) ?? false }).Handle(req)) return;
             if (character != null && (pets ??= new PetArea(Send, () => Math.Max(1, character.level), () => EnterZone(World.StartZone).myself.info, (coin, n) => items?.Earn(coin, n) ?? false)).Handle(req)) return;
             if ((items ??= new ItemsArea(Send, () => instanceId, () => character?.level ?? 0)).Handle(req)) return;

@@ -200,19 +200,34 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S1_activity_journal_shows_the_points_and_keeps_an_unreached_box_locked()
+    public void S1_activity_journal_refuses_an_unreached_box_then_a_monster_killed_and_a_dungeon_won_reach_it_and_it_is_claimed_into_the_bag()
     {
-        Ready();
-        Client.Click("Widget_Function/Sprite_Journal");
-        Assert.True(UI.IsPanelVisible<Panel_Activity>());
-        Assert.Equal(0, ActivityManager.curActivityValue);
-        Assert.Equal(ActivityBoxState.Unlock, ActivityManager.CurBox.MyState);
-        var get = Client.WaitFor("Panel_Activity(Clone)/Sprite_GetReward");
-        UICamera.Click(get);
-        Client.Frames(20);
-        Assert.Equal(ActivityBoxState.Unlock, ActivityManager.CurBox.MyState);
-        Client.Click("Panel_Activity(Clone)/Sprite_Close");
-        Assert.False(UI.IsPanelVisible<Panel_Activity>());
+        StartTests.NewCharacterAt(1, "Diarist");   // its own points and boxes
+        try
+        {
+            Client.Until(() => ActivityManager.questList.Count == 3, 30, "the journal's tasks");
+            Client.Click("Widget_Function/Sprite_Journal");
+            Assert.Contains("\"0/100\"", Client.Screen("Panel_Activity(Clone)/Label_TodayActivityValue"));
+            Client.Click("Panel_Activity(Clone)/Sprite_GetReward");
+            Client.Frames(20);
+            Assert.Equal(ActivityBoxState.Unlock, ActivityManager.CurBox.MyState);
+            // The dungeon task's Go opens the battle menu; a dungeon run from there kills its monster and wins it.
+            ClickOn(Client.WaitFor("Panel_Activity(Clone)/ScrollView/grid").transform.Cast<Transform>().First(r => r.Find("Label_Name").GetComponent<UILabel>().text == "Dungeon run").Find("Sprite_Func").gameObject);
+            Assert.True(UI.IsPanelVisible<Panel_Battle>());
+            QuestTests.RunDungeon();
+            Client.Until(() => ActivityManager.curActivityValue == 20, 10, "the tasks' points");
+            if (!UI.IsPanelVisible<Panel_Activity>()) Client.Click("Widget_Function/Sprite_Journal");
+            Assert.Contains("\"20/100\"", Client.Screen("Panel_Activity(Clone)/Label_TodayActivityValue"));
+            int swords = PLAYER.inven.Values.Where(c => c.type_id == 1001).Sum(c => c.pileNum);
+            Client.Click("Panel_Activity(Clone)/Sprite_GetReward");
+            Client.Until(() => ActivityManager.boxList[0].MyState == ActivityBoxState.Received, 10, "the first box claimed");
+            Client.Until(() => PLAYER.inven.Values.Where(c => c.type_id == 1001).Sum(c => c.pileNum) == swords + 1, 10, "its Iron Sword in the bag");
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_Activity>(false, false);
+            StartTests.DeleteAndBackToTester("Diarist");
+        }
     }
 
     [Fact]
