@@ -225,17 +225,17 @@ namespace GameServer
                 case PKS_CZ_GET_ACTIVITY_REWARD m when m.Type == PKS_CZ_GET_ACTIVITY_REWARD.ActivityType.Box:
                     // The first box not yet claimed, once its points are reached: its rewards into the bag, then the boxes again.
                     // One not reached goes unanswered (the client reads no result: an empty reply would show its success).
-                    var row = Boxes.Values.First(r => level() >= (int)r.Attribute("MinLv") && level() <= (int)r.Attribute("MaxLv"));
-                    int at = Array.IndexOf(boxState, '0');
-                    if (at < 0 || points < (int)row.Attribute("ActivityNode" + (at + 1))) return true;
-                    boxState[at] = '1';
-                    var got = new PKS_ZC_GET_ACTIVITY_REWARD { Type = PKS_ZC_GET_ACTIVITY_REWARD.ActivityType.Box };
-                    foreach (var r in ((string)row.Attribute("Reward" + (at + 1))).Split('|').Select(x => x.Split(':').Select(int.Parse).ToArray()))
+                    var boxRow = Boxes.Values.First(r => level() >= (int)r.Attribute("MinLv") && level() <= (int)r.Attribute("MaxLv"));
+                    int nextBox = Array.IndexOf(boxState, '0');
+                    if (nextBox < 0 || points < (int)boxRow.Attribute("ActivityNode" + (nextBox + 1))) return true;
+                    boxState[nextBox] = '1';
+                    var boxPaid = new PKS_ZC_GET_ACTIVITY_REWARD { Type = PKS_ZC_GET_ACTIVITY_REWARD.ActivityType.Box };
+                    foreach (var reward in ((string)boxRow.Attribute("Reward" + (nextBox + 1))).Split('|').Select(x => x.Split(':').Select(int.Parse).ToArray()))
                     {
-                        got.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = r[0], Number = r[1] });
-                        earn?.Invoke(r[0], r[1]);
+                        boxPaid.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = reward[0], Number = reward[1] });
+                        earn?.Invoke(reward[0], reward[1]);
                     }
-                    send(got);
+                    send(boxPaid);
                     send(Points());
                     return true;
                 case PKS_CZ_GET_ACTIVITY_REWARD m when m.Type == PKS_CZ_GET_ACTIVITY_REWARD.ActivityType.WipeOut:
