@@ -61,6 +61,7 @@ namespace GameServer
         int uid;
         readonly List<QuestArea> brought = new List<QuestArea>();
         public Action<int> Earned; // a dungeon result's exp, added to the character's at the zone (WorldArea.Gain)
+        public Action Won; // a dungeon won (the journal's task, WelfareArea.Done)
         public Func<int, int, bool> Earn = (coin, n) => true;   // gold, diamonds and cards, held by ItemsArea
 
         public QuestArea(Action<object> send, Func<int, object> enterZone, Func<int> startZone)
@@ -269,6 +270,7 @@ namespace GameServer
                     send(res);
                     Earned?.Invoke(100); // its exp and gold, as its result shows them
                     Earn(3, 50);
+                    Won?.Invoke();
                     send(States());
                     wonder.Won(m.DungeonId, got);
                     foreach (var p in brought) // the members still in it win with him
