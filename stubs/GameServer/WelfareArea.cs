@@ -3,7 +3,7 @@
 // recharge dividend, lucky wheels, offline experience, goddess pools, honour, couple and family dungeon ranks (first clears, single hits, total damage),
 // the PVE exp stage's drops).
 // Rows mirror Resources/XML/Server (Welfare*, WelfareConfig, GoddessPool, Quest 40001, TurntableExt). Nothing here pays:
-// whatever needs a top-up or diamonds (the dividend, the diamond wheel but its single spin, ItemsArea's) is refused; the gold wheel spins
+// whatever needs a top-up (the dividend) is refused; the diamond wheel's spins and the offline experience's diamond claim take diamonds held; the gold wheel spins
 // what ItemsArea's top-up holds; the goddess pool takes no coin.
 using System;
 using System.Collections.Generic;
@@ -53,6 +53,13 @@ namespace GameServer
         public Func<int, bool> Turn = g => false;   // a gold wheel spin of the group taken from the top-up (ItemsArea's), if held
         // The gold wheel's prizes by group (TurntableExt rows 1-3, 5-7): gold, diamonds, gold.
         static readonly int[][] GoldWheel = { new[] { 1000, 10, 5000 }, new[] { 2000, 20, 10000 } };
+        // The diamond wheel (Turntable row 1; ItemsArea spins its single normal spin): a ten spin's price a spin (NormalDiamondDiscount,
+        // AdvancedDiamondDiscount), the advanced single's (AdvancedDiamondCost); the prizes, TurntableExt rows.
+        static readonly System.Xml.Linq.XElement DiamondWheel = ItemsArea.Rows("Turntable")[1];
+        static readonly Dictionary<int, System.Xml.Linq.XElement> WheelPrizes = ItemsArea.Rows("TurntableExt");
+        readonly int[] tenLeft = new int[5], diamondTurns = new int[5];   // by pool (3 normal, 4 advanced): a ten spin's spins not yet taken, the spins taken
+        // The offline experience's diamond claim: diamonds a piece (VIP OfflineRewardDiamond, the same at every VIP level).
+        static readonly int OfflineDiamonds = (int)ItemsArea.Rows("VIP")[0].Attribute("OfflineRewardDiamond");
         // The red-packet wall's prizes by star (RedPacket rows 1-3): 100 gold, 10 diamonds, 50 diamonds.
         static readonly int[][] RedPrizes = { null, new[] { 3, 100 }, new[] { 1, 10 }, new[] { 1, 50 } };
 
@@ -178,10 +185,17 @@ namespace GameServer
                     earn?.Invoke(prize == 1 ? 1 : 3, GoldWheel[m.Group - 1][prize]);
                     send(new PKS_ZC_GET_TURNTABLE_REWARD { Group = m.Group, Id = 4 * m.Group - 3 + prize }); return true;
                 case PKS_CZ_GET_DIAMOND_TURNTABLE_REWARD m when m.IsTen || m.Group != 3:   // the single normal spin is ItemsArea's
-                    send(new PKS_ZC_GET_TURNTABLE_REWARD { Result = 1, Group = m.Group }); return true;
-                case PKS_CZ_GET_OFFLINE_REWARD m:
-                    send(new PKS_ZC_GET_OFFLINE_REWARD { result = offline == 0 ? 63 : m.free ? 1 : 25 });
-                    if (m.free) offline = 0;
+                    // A ten spin comes as ten requests, the first paying the ten; its prize a TurntableExt row of the pool in turn (gold, diamonds, gold).
+                    int price = m.IsTen ? 10 * (int)DiamondWheel.Attribute(m.Group == 3 ? "NormalDiamondDiscount" : "AdvancedDiamondDiscount") : (int)DiamondWheel.Attribute("AdvancedDiamondCost");
+                    if ((!m.IsTen || tenLeft[m.Group] == 0) && !(earn == null || earn(1, -price))) { send(new PKS_ZC_GET_TURNTABLE_REWARD { Result = 1, Group = m.Group }); return true; }
+                    if (m.IsTen) tenLeft[m.Group] = (tenLeft[m.Group] == 0 ? 10 : tenLeft[m.Group]) - 1;
+                    var won = WheelPrizes[4 * m.Group - 3 + diamondTurns[m.Group]++ % 3];
+                    earn?.Invoke((int)won.Attribute("ItemsID"), (int)won.Attribute("Num"));
+                    send(new PKS_ZC_GET_TURNTABLE_REWARD { Group = m.Group, Id = (int)won.Attribute("ID") }); return true;
+                case PKS_CZ_GET_OFFLINE_REWARD m:   // the diamond claim pays OfflineDiamonds a piece
+                    int got = offline == 0 ? 63 : m.free || earn == null || earn(1, -OfflineDiamonds * offline) ? 1 : 25;
+                    send(new PKS_ZC_GET_OFFLINE_REWARD { result = got });
+                    if (got == 1) offline = 0;
                     return true;
                 case PKS_CZ_GET_GODDESS_POOL _:
                     var get = new PKS_ZC_GET_GODDESS_POOL { Result = pool > GoddessPools ? PKS_ZC_GET_GODDESS_POOL.RESULT.ERROR : PKS_ZC_GET_GODDESS_POOL.RESULT.SUCCESS };

@@ -200,6 +200,40 @@ public class WelfareTests
     }
 
     [Fact]
+    public void S10_the_diamond_wheels_ten_spin_asks_a_top_up_with_too_few_then_takes_980_for_ten_prizes()
+    {
+        StartTests.NewCharacterAt(1, "Spinner");   // a character of its own: no diamonds held, top-ups of its own
+        try
+        {
+            Ready();
+            Client.Click("Widget_Function/Sprite_DiamondLuckyDraw");
+            Client.Until(() => UI.IsPanelVisible<Panel_DiamondLuckyDraw>(), 10, "the diamond wheel");
+            Assert.Contains("Label_Ten: label \"980\"", Client.Screen("Panel_DiamondLuckyDraw(Clone)"));
+            Client.Click("Panel_DiamondLuckyDraw(Clone)/Sprite_Ten");
+            ClickOn(BoxWith("Not enough diamonds. Recharge?").Find("Button_Yes").gameObject);
+            // Top-ups of 60 diamonds and 6 extra, each paid by the test's own call, until they hold the ten spin's 980.
+            Client.Click("Panel_VIP(Clone)/Sprite_Return");
+            while (PLAYER.Currrencise[CurrenciesType.Diamond] < 980)
+            {
+                int orders = PlatformSDK.PlatformSdk.Orders.Count, had = PLAYER.Currrencise[CurrenciesType.Diamond];
+                ClickOn(Client.WaitFor("Panel_VIP(Clone)/Content/ScrollView/Grid").GetComponentsInChildren<ListItem_VIPItem>().First(i => i.Info.Type == 1002).transform.Find("bg").gameObject);
+                PlatformSDK.PlatformSdk.SetPaidForTest(PlatformSDK.PlatformSdk.Orders[orders].OrderId);
+                Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] > had, 10, "the top-up credited");
+            }
+            Client.Click("Panel_VIP(Clone)/Sprite_Close");
+            // Its ten prizes are TurntableExt 9-11 in turn: 4 x 3000 gold, 3 x 30 diamonds, 3 x 15000 gold.
+            int gold = PLAYER.Currrencise[CurrenciesType.Gold], diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
+            Client.Click("Panel_DiamondLuckyDraw(Clone)/Sprite_Ten");
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Gold] == gold + 57000 && PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds - 980 + 90, 60, "the ten prizes");
+        }
+        finally
+        {
+            UI.GetPanel<Panel_DiamondLuckyDraw>().SetVisible(false);
+            StartTests.DeleteAndBackToTester("Spinner");
+        }
+    }
+
+    [Fact]
     public void S1_activity_journal_shows_the_points_and_keeps_an_unreached_box_locked()
     {
         Ready();
@@ -321,7 +355,7 @@ public class WelfareTests
     [Fact]
     public void S7_back_from_the_barrack_the_offline_reward_shows_and_is_taken_once()
     {
-        Ready();
+        StartTests.NewCharacterAt(1, "Idler");   // a character of its own: no diamonds held, a top-up of its own
         int uid = PLAYER.current_character_uid;
         Client.Click("Widget_Action/Sprite_System");
         Client.Click("Panel_Option(Clone)/_Group_Menu/Sprite_ReplaceChar");
@@ -337,18 +371,19 @@ public class WelfareTests
             Client.Until(() => UI.IsPanelVisible<Panel_OfflineExp>(), 30, "the offline reward");
             Assert.Contains("Away 0 min", Client.Screen(Offline));
             Assert.Equal(1, UI.GetPanel<Panel_OfflineExp>().Piece);
-            // The double reward costs 5 diamonds a piece: without them the top-up is offered and nothing is taken.
+            // The double reward costs 5 diamonds a piece: without them the top-up is offered (paid by the test's own call), then it takes 5 of the 66.
             Assert.Contains("Label_Diamond: label \"5\"", Client.Screen(Offline));
-            var restore = Balance(PLAYER.Currrencise[CurrenciesType.Gold], 0);
-            try
-            {
-                Client.Click(Offline + "/Sprite_DiamondBtn");
-                ClickOn(BoxWith("Not enough diamonds").Find("Button_No").gameObject);
-            }
-            finally { restore(); }
+            Client.Click(Offline + "/Sprite_DiamondBtn");
+            ClickOn(BoxWith("Not enough diamonds").Find("Button_Yes").gameObject);
+            Client.Click("Panel_VIP(Clone)/Sprite_Return");
+            int orders = PlatformSDK.PlatformSdk.Orders.Count;
+            ClickOn(Client.WaitFor("Panel_VIP(Clone)/Content/ScrollView/Grid").GetComponentsInChildren<ListItem_VIPItem>().First(i => i.Info.Type == 1002).transform.Find("bg").gameObject);
+            PlatformSDK.PlatformSdk.SetPaidForTest(PlatformSDK.PlatformSdk.Orders[orders].OrderId);
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == 66, 10, "the top-up credited");
+            Client.Click("Panel_VIP(Clone)/Sprite_Close");
             Assert.True(UI.IsPanelVisible<Panel_OfflineExp>());
-            Client.Click(Offline + "/Sprite_FreeBtn");
-            Client.Until(() => !UI.IsPanelVisible<Panel_OfflineExp>(), 10, "the reward taken");
+            Client.Click(Offline + "/Sprite_DiamondBtn");
+            Client.Until(() => !UI.IsPanelVisible<Panel_OfflineExp>() && PLAYER.Currrencise[CurrenciesType.Diamond] == 61, 10, "the reward taken");
             // A second claim from the panel is refused.
             UI.SetVisiblePanel<Panel_OfflineExp>(true);
             Client.Click(Offline + "/Sprite_FreeBtn");
@@ -357,6 +392,7 @@ public class WelfareTests
         finally
         {
             UI.SetVisiblePanel<Panel_OfflineExp>(false, false);
+            StartTests.DeleteAndBackToTester("Idler");
         }
         Client.Frames(10);
     }
