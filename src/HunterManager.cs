@@ -56,6 +56,7 @@ public class HunterManager : Singleton<HunterManager>
 
     public void OnBox(PKS_ZC_TAVERN_BOX_INFO msg)
     {
+        UI.ReleaseWait();
         BoxCards = new List<int>(msg.Cards);
         if (mIniting)
         {

@@ -57,6 +57,9 @@ namespace GameServer
         };
         // Card id: exp to grow (GrowExp), the next stage (Next, 0 at the last).
         static readonly Dictionary<int, int[]> CardStages = new Dictionary<int, int[]> { { 1000, new[] { 100, 1001 } }, { 1001, new[] { 100, 1002 } }, { 1002, new[] { 0, 0 } }, { 1003, new[] { 100, 0 } } };
+        // The cards of MonsterCard (its rows of a Grade), one of which a hunter's deal gives.
+        static readonly List<int> HunterCards = new List<System.Xml.Linq.XElement>(ItemsArea.Rows("MonsterCard").Values).FindAll(r => (int)r.Attribute("Grade") > 0).ConvertAll(r => (int)r.Attribute("ID"));
+        readonly Random dealing = new Random();
         readonly PKS_ZC_PET_MOUNTS_STRENGTHEN strengthen = new PKS_ZC_PET_MOUNTS_STRENGTHEN();
         const int ImmuneLevels = 3;
         // PetMountImmune: the gold, Saddles (3104) and Star Stones (3102) that each immune level takes.
@@ -418,6 +421,17 @@ namespace GameServer
                 }
             }
             return false;
+        }
+
+        /// <summary>A hunter's deal (QuestArea): one of the cards, into the card list; its id.</summary>
+        public int Deal()
+        {
+            var card = new PKS_ZC_MONSTERCARD_ITEM { CardUid = (int)nextUid++, CardId = HunterCards[dealing.Next(HunterCards.Count)], CardSlot = -1 };
+            cards.Add(card);
+            var update = new PKS_ZC_MONSTERCARD_UPDATE();
+            update.CardList.Add(card);
+            send(update);
+            return card.CardId;
         }
 
         void SendWisdom()

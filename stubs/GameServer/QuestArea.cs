@@ -58,6 +58,7 @@ namespace GameServer
         readonly WonderLandArea wonder;
         public Action<int> Earned; // a dungeon result's exp, added to the character's at the zone (WorldArea.Gain)
         public Func<int, int, bool> Earn = (coin, n) => true;   // gold, diamonds and cards, held by ItemsArea
+        public Func<int> Dealt = () => 0;   // the hunter's deal: a monster card into the card list, held by PetArea
 
         public QuestArea(Action<object> send, Func<int, object> enterZone, Func<int> startZone)
         {
@@ -212,7 +213,7 @@ namespace GameServer
                     return true;
                 case PKS_CZ_CARD_DEAL _:
                     if (hunter == 0 || deals == 0) send(new PKS_ZC_CARD_DEAL { Result = PKS_ZC_CARD_DEAL.RESULT.FAIL_NO_TIMES });
-                    else { deals--; send(new PKS_ZC_CARD_DEAL { CardId = 3001 }); }
+                    else { deals--; send(new PKS_ZC_CARD_DEAL { CardId = Dealt() }); }
                     return true;
                 case PKS_CZ_ADD_DEALNUM _:
                     send(new PKS_ZC_ADD_DEALNUM { DealNum = ++deals });

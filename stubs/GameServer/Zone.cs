@@ -25,7 +25,7 @@ namespace GameServer
         public Zone(TcpClient c, World w) : base(c, w, "zone") { }
 
         QuestArea quests;
-        QuestArea Quests => quests ??= new QuestArea(Send, EnterZone, () => World.StartZone) { Earned = n => world?.Gain(n), Earn = (coin, n) => items?.Earn(coin, n) ?? false };
+        QuestArea Quests => quests ??= new QuestArea(Send, EnterZone, () => World.StartZone) { Earned = n => world?.Gain(n), Earn = (coin, n) => items?.Earn(coin, n) ?? false, Dealt = () => pets?.Deal() ?? 0 };
         WorldArea world;
         WelfareArea welfare;
         PetArea pets;

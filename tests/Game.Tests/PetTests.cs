@@ -629,10 +629,12 @@ public class PetTests
     }
 
     [Fact]
-    public void I5_the_hunter_tavern_deals_a_card_only_once_a_hunter_is_invited_and_its_box_gives_its_cards_into_the_bag_until_it_is_empty()
+    public void I5_the_hunter_tavern_deals_cards_into_the_card_list_only_once_a_hunter_is_invited_and_its_box_gives_its_cards_into_the_bag_until_it_is_empty()
     {
         InZone();
         var book = HandBook();
+        var had = MonsterCardControl.monsterCardDic.Keys.ToList();
+        var dealt = new System.Collections.Generic.List<int>();
         Press(book, "Sprite_HunterBtn", 20);
         var tavern = UI.GetPanel<Panel_Hunter>();
         var hunters = Singleton<HunterManager>.inst;
@@ -652,16 +654,19 @@ public class PetTests
                 Press(tavern, "Invite");
                 Client.Until(() => hunters.HunterId > 0);
             }
-            if (deals == 0)
+            for (; deals < 2; deals++)
             {
                 Press(tavern, "BuyDeal");
-                Client.Until(() => hunters.DealNum == 1);
-                deals = 1;
+                Client.Until(() => hunters.DealNum == deals + 1);
             }
-            Press(tavern, "Deal");
-            Client.Until(() => hunters.DealNum == deals - 1);
-            Assert.NotEqual(0, hunters.CardId);
-            Assert.Equal((deals - 1).ToString(), Under(tavern, "Label_DealNum").GetComponent<UILabel>().text);
+            // Two deals, each a card of the hunter's.
+            for (int i = 1; i <= 2; i++)
+            {
+                Press(tavern, "Deal");
+                Client.Until(() => hunters.DealNum == deals - i);
+                dealt.Add(hunters.CardId);
+            }
+            Assert.Equal((deals - 2).ToString(), Under(tavern, "Label_DealNum").GetComponent<UILabel>().text);
             // Each box card bought leaves the box for the bag; the emptied box refuses the next until a refresh fills it.
             Press(tavern, "Refresh");
             Client.Until(() => hunters.BoxCards.Count == 3);
@@ -677,12 +682,18 @@ public class PetTests
             Assert.Empty(hunters.BoxCards);
             Press(tavern, "Refresh");
             Client.Until(() => hunters.BoxCards.Count == 3);
+            Assert.DoesNotContain(Object.FindObjectsOfType(typeof(Panel_Wait)).Cast<Panel_Wait>(), p => p.IsVisible());   // the refreshed box answers at once
         }
         finally
         {
             Press(tavern, "Close");
             Assert.True(UI.GetPanel<Panel_PlayerInfoSimple>().function.gameObject.activeInHierarchy);
         }
+        // The dealt cards are in the card list.
+        Menu("Sprite_MonsterList");
+        var added = UI.GetPanel<Panel_MonsterCardMain>().OgreList.Where(r => !had.Contains(r.mOgreCard.Uid)).Select(r => r.mOgreCard.ID);
+        Assert.Equal(dealt.OrderBy(c => c), added.OrderBy(c => c));
+        Client.Click("Panel_MonsterCardMain(Clone)/Sprite_BackBtn");
     }
 
     static int Pieces(int card) { return PLAYER.inven.Values.Where(c => c.type_id == card).Sum(c => c.pileNum); }
