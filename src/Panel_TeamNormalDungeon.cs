@@ -12,7 +12,7 @@ public class Panel_TeamNormalDungeon : IPanel
         UI.AddPanel<Panel_TeamNormalDungeon>(this);
         mGrid = transform.Find("ScrollView/Grid");
         UIEventListener.Get(transform.Find("Close").gameObject).onClick = go => SetVisible(false);
-        UIEventListener.Get(transform.Find("Create").gameObject).onClick = go => TeamManager.CreateTeam(TeamManager.TeamType, TeamManager.TeamType);
+        UIEventListener.Get(transform.Find("Create").gameObject).onClick = go => TeamManager.CreateTeam(TeamManager.TeamType, TeamManager.NewTeamType);
         UIEventListener.Get(transform.Find("Publish").gameObject).onClick = go => TeamManager.PublishTeam();
         UIEventListener.Get(transform.Find("Unpublish").gameObject).onClick = go => TeamManager.UnpublishTeam();
         UIEventListener.Get(transform.Find("Help").gameObject).onClick = go => TeamManager.NeedHelp();

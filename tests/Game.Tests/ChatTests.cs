@@ -524,7 +524,7 @@ public class ChatTests
     }
 
     [Fact]
-    public void A_team_is_created_for_a_team_dungeon_and_left_from_its_row_in_the_list()
+    public void A_team_is_created_for_a_team_dungeon_and_left_from_its_row_in_the_list_and_its_create_makes_the_lists_dungeons_team_again()
     {
         try
         {
@@ -534,11 +534,24 @@ public class ChatTests
             Assert.Equal(Me, TeamManager.teamList[0].captainUid);
             Assert.True(UI.GetPanel<Panel_PlayerInfoSimple>().IsTeamVisible());
 
+            int type = TeamManager.myTeam.teamType;
             Client.Click(TeamRow + "/Sprite_Leave");
             Client.Until(() => !TeamManager.InTeam, 10, "leaving");
             Assert.Null(TeamManager.myTeam);
             Assert.False(UI.GetPanel<Panel_PlayerInfoSimple>().IsTeamVisible());
             Assert.DoesNotContain(TeamManager.teamList, t => t.captainUid == Me);
+            // Create after leaving makes the list's dungeon's team again, and so after a barrack return that brings the team back.
+            Client.Click("Panel_TeamNormalDungeon(Clone)/Create");
+            Client.Until(() => TeamManager.InTeam, 10, "the team made again");
+            Assert.Equal(type, TeamManager.myTeam.teamType);
+            StartTests.BackToBarrack();
+            StartTests.EnterSelected();
+            OpenTeamDungeon();
+            Client.Click(TeamRow + "/Sprite_Leave");
+            Client.Until(() => !TeamManager.InTeam, 10, "leaving after the barrack");
+            Client.Click("Panel_TeamNormalDungeon(Clone)/Create");
+            Client.Until(() => TeamManager.InTeam, 10, "the team made after the barrack");
+            Assert.Equal(type, TeamManager.myTeam.teamType);
         }
         finally { LeaveTeam(); }
     }
