@@ -630,7 +630,7 @@ public class ItemsTests
     }
 
     [Fact]
-    public void A_robe_is_bought_from_the_fashion_preview_and_a_cape_for_diamonds_is_refused()
+    public void A_robe_is_bought_from_the_fashion_preview_and_a_cape_for_diamonds_is_refused_whose_yes_shows_the_ways_to_get_diamonds()
     {
         Client.InZone();
         const string Preview = "Panel_ShopChildren(Clone)/Panel_ShopPreview/";
@@ -650,11 +650,15 @@ public class ItemsTests
             Assert.Contains("Not enough", Client.Screen("Panel_MessageBox(Clone)/Label_Message"));
             Assert.Contains("label \"Yes\"", Client.Screen("Panel_MessageBox(Clone)/Button_Yes"));
             Assert.Contains("label \"No\"", Client.Screen("Panel_MessageBox(Clone)/Button_No"));
-            Client.Click("Panel_MessageBox(Clone)/Button_No");
+            // Its Yes opens the ways of getting diamonds (Card's Diamond row: the gem shop).
+            Client.Click("Panel_MessageBox(Clone)/Button_Yes");
+            Assert.Null(Player.ScreenText.Find("Panel_MessageBox(Clone)"));
+            Assert.Contains("Gem shop", Client.Screen("Panel_GetMaterialNew(Clone)"));
             Assert.Equal(0, PLAYER.GetItemNum(7002));
         }
         finally
         {
+            UI.SetVisiblePanel<Panel_GetMaterialNew>(false);
             if (UI.IsPanelVisible<Panel_ShopChildren>()) UI.GetPanel<Panel_ShopChildren>().Close();
             if (UI.IsPanelVisible<Panel_ShopSystem>()) Client.Click(Shop + "Sprite_Close");
         }
