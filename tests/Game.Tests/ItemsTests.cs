@@ -665,7 +665,7 @@ public class ItemsTests
     }
 
     [Fact]
-    public void Q5_a_60_diamond_top_up_stays_unpaid_until_the_platform_says_paid_then_shows_its_diamonds()
+    public void Q5_a_60_diamond_top_up_stays_unpaid_until_the_platform_says_paid_then_shows_its_diamonds_and_the_300_opens_its_own_order()
     {
         Client.InZone();
         int exp = VIPManager.Inst.VIPExp, diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
@@ -683,6 +683,11 @@ public class ItemsTests
             // VipRecharge's 60 and 6 extra show over the VIP screen; its 60 count toward the VIP exp.
             Client.Until(() => Client.Screen("Panel_Resources(Clone)/Label_Diamond").Contains("\"" + (diamonds + 66) + "\""), 10, "the diamonds shown");
             Assert.Equal(exp + 60, VIPManager.Inst.VIPExp);
+            // The "300 Diamonds" row, a top-up as the 60's, opens its own order, unpaid.
+            Client.Click(Row<ListItem_VIPItem>(Vip + "Content/ScrollView/Grid", i => i.Info.Type == 1010) + "/bg");
+            var more = Client.Until(() => PlatformSDK.PlatformSdk.Orders.Count > orders + 1 ? PlatformSDK.PlatformSdk.Orders[orders + 1] : null, 5, "the 300's order");
+            Assert.Equal("1010", more.ProductId);
+            Assert.Equal(PlatformSDK.PayState.Unpaid, more.State);
         }
         finally { Client.Click(Vip + "Sprite_Close"); DropTopUps(); }
     }
