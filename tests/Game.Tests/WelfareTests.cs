@@ -164,7 +164,8 @@ public class WelfareTests
         Ready();
         Client.Click("Widget_Function/Sprite_LuckyDraw");
         Client.Until(() => UI.IsPanelVisible<Panel_LuckyDraw>(), 10, "the lucky wheel");
-        Assert.Contains("Label_Dec: label \"Each 100 topped up gives one spin\"", Client.Screen("Panel_LuckyDraw(Clone)"));
+        Assert.Contains("Label_Dec: label \"Each 100 diamonds topped up gives one spin\"", Client.Screen("Panel_LuckyDraw(Clone)"));
+        Assert.Contains(" more diamonds to the next spin\"", Client.Screen("Panel_LuckyDraw(Clone)/Label_Diff"));
         // Top-ups of 60 diamonds, each paid by the test's own call, until they hold a spin (Turntable NormalCost 100); the wheel turns while spins are held.
         Client.Click("Panel_LuckyDraw(Clone)/Sprite_Recharge");
         while (LuckDraw.Inst.NormalRestTime == 0)
