@@ -264,7 +264,7 @@ namespace GameServer
                     foreach (var x in Families.Values)
                     {
                         var sx = Simple(x, my);
-                        if (m.camp > 2 || CampOf(sx.chiefUid) == m.camp) rank.list.Add(sx);
+                        if (CampOf(sx.chiefUid) == (m.camp > 2 ? m.camp - 2 : m.camp)) rank.list.Add(sx);   // the weekly boards (3, 4) by camp as 1, 2
                     }
                     send(rank);
                     return true;

@@ -544,9 +544,13 @@ public class WelfareTests
     }
 
     [Fact]
-    public void V3_the_family_war_entry_ranks_the_camps_families_of_the_week()
+    public void V3_the_family_war_entry_ranks_the_camps_families_of_the_week_each_weekly_board_its_own_camps()
     {
         JoinCamp();
+        using var other = new ChatTests.Other();   // a family of the other camp
+        other.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_JOININ_CAMP { CampId = PLAYER.campType == Util.CampType.ROYAL ? 1 : 2 });
+        other.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_CREATE_FAMILY { name = "Elms" + other.Uid, declaration = "" });
+        other.Get<Message.Server.Game.Protocol.ZC.PKS_ZC_CREATE_FAMILY>();
         var restore = Balance(1000, PLAYER.Currrencise[CurrenciesType.Diamond]);   // the creation's price
         try
         {
@@ -568,6 +572,11 @@ public class WelfareTests
             Assert.Contains("Weekly war", Client.Screen(Ranks + "/Tree"));
             Assert.DoesNotContain("Honor", Client.Screen(Ranks + "/Tree"));
             Assert.Equal(PLAYER.campType == Util.CampType.ROYAL ? 4 : 3, FamilyBattleManager.inst.RankType);
+            Assert.DoesNotContain("Elms", Client.Screen(Ranks + "/Content/Week/Grid"));
+            // The other camp's weekly board lists its families only.
+            Client.Click(Ranks + "/Tree/Grid/ListItem_RankTop(Clone)/Grid/ListItem_RankChild(Clone)#" + (PLAYER.campType == Util.CampType.ROYAL ? 1 : 2) + "/Sprite_BG");
+            Client.Until(() => Client.Screen(Ranks + "/Content/Week/Grid").Contains("Elms" + other.Uid), 10, "the other camp's week");
+            Assert.DoesNotContain(mine, Client.Screen(Ranks + "/Content/Week/Grid"));
         }
         finally
         {
