@@ -630,7 +630,7 @@ public class ItemsTests
     }
 
     [Fact]
-    public void A_robe_is_bought_from_the_fashion_preview_and_a_cape_for_diamonds_is_refused()
+    public void A_robe_is_bought_from_the_fashion_preview_and_a_cape_for_diamonds_is_refused_whose_yes_shows_the_ways_to_get_diamonds()
     {
         Client.InZone();
         const string Preview = "Panel_ShopChildren(Clone)/Panel_ShopPreview/";
@@ -650,18 +650,22 @@ public class ItemsTests
             Assert.Contains("Not enough", Client.Screen("Panel_MessageBox(Clone)/Label_Message"));
             Assert.Contains("label \"Yes\"", Client.Screen("Panel_MessageBox(Clone)/Button_Yes"));
             Assert.Contains("label \"No\"", Client.Screen("Panel_MessageBox(Clone)/Button_No"));
-            Client.Click("Panel_MessageBox(Clone)/Button_No");
+            // Its Yes opens the ways of getting diamonds (Card's Diamond row: the gem shop).
+            Client.Click("Panel_MessageBox(Clone)/Button_Yes");
+            Assert.Null(Player.ScreenText.Find("Panel_MessageBox(Clone)"));
+            Assert.Contains("Gem shop", Client.Screen("Panel_GetMaterialNew(Clone)"));
             Assert.Equal(0, PLAYER.GetItemNum(7002));
         }
         finally
         {
+            UI.SetVisiblePanel<Panel_GetMaterialNew>(false);
             if (UI.IsPanelVisible<Panel_ShopChildren>()) UI.GetPanel<Panel_ShopChildren>().Close();
             if (UI.IsPanelVisible<Panel_ShopSystem>()) Client.Click(Shop + "Sprite_Close");
         }
     }
 
     [Fact]
-    public void Q5_a_60_diamond_top_up_stays_unpaid_until_the_platform_says_paid_then_shows_its_diamonds()
+    public void Q5_a_60_diamond_top_up_stays_unpaid_until_the_platform_says_paid_then_shows_its_diamonds_and_the_300_opens_its_own_order()
     {
         Client.InZone();
         int exp = VIPManager.Inst.VIPExp, diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
@@ -679,6 +683,11 @@ public class ItemsTests
             // VipRecharge's 60 and 6 extra show over the VIP screen; its 60 count toward the VIP exp.
             Client.Until(() => Client.Screen("Panel_Resources(Clone)/Label_Diamond").Contains("\"" + (diamonds + 66) + "\""), 10, "the diamonds shown");
             Assert.Equal(exp + 60, VIPManager.Inst.VIPExp);
+            // The "300 Diamonds" row, a top-up as the 60's, opens its own order, unpaid.
+            Client.Click(Row<ListItem_VIPItem>(Vip + "Content/ScrollView/Grid", i => i.Info.Type == 1010) + "/bg");
+            var more = Client.Until(() => PlatformSDK.PlatformSdk.Orders.Count > orders + 1 ? PlatformSDK.PlatformSdk.Orders[orders + 1] : null, 5, "the 300's order");
+            Assert.Equal("1010", more.ProductId);
+            Assert.Equal(PlatformSDK.PayState.Unpaid, more.State);
         }
         finally { Client.Click(Vip + "Sprite_Close"); DropTopUps(); }
     }
