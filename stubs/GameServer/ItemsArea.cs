@@ -1,9 +1,10 @@
 // Stand-in for the game server's bag, shop, currencies and mail: the answers that keep state between
 // requests (the bag and what is worn, used, sold, bought and expanded; gold and diamonds; notice
 // mails, read and picked up; reward mails, claimed), and the recharge state that the world entry carries (none recharged;
-// a paid order credits its diamonds and raises the VIP exp, or gives the diamond card it paid for, whose diamonds are claimed once a day; the diamond wheel's single spins;
+// a paid order credits its diamonds and raises the VIP exp, or gives the diamond card it paid for with its diamonds, whose diamonds are claimed once a day, or buys a fund;
+// the recharge packs' rows claimed once reached by the orders, the top-up or the diamonds spent; the dividend; the diamond wheel's single spins;
 // a pack offered at a level; the enchant slots of the always-worn gear). Rows mirror Resources/XML/Server (Card, Shop_Items,
-// InventoryExchangeRate, ConstConfig, Shop_TriggerGift, VipRecharge, CardReinforce, Turntable, TurntableExt).
+// InventoryExchangeRate, ConstConfig, Shop_TriggerGift, VipRecharge, CardReinforce, Turntable, TurntableExt, the packs' *Ext, BonusTreasure).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -36,7 +37,7 @@ namespace GameServer
         static readonly Dictionary<int, XElement> Packs = Rows("ItemUse");
         // What a top-up gives (VipRecharge: Type, Diamond, ExtDiamond, Money), by its product.
         static readonly Dictionary<int, XElement> Recharges = Rows("VipRecharge");
-        readonly Dictionary<int, int> Coins = new Dictionary<int, int> { { 1, 0 }, { 3, 10000 }, { 13, 0 }, { 21, 0 }, { 27, 0 }, { 28, 0 } };
+        readonly Dictionary<int, int> Coins = new Dictionary<int, int> { { 1, 0 }, { 3, 10000 }, { 13, 0 }, { 21, 0 }, { 27, 0 }, { 28, 0 }, { 29, 0 }, { 30, 0 } };   // 29, 30: the diamonds spent today and in all
         // Diamond cards (VipRecharge Type): days a purchase adds, the currency counting the claims left
         // (27 month, 28 week; 0: the card is for good), diamonds a day (ConstConfig), the claim's ActivityType.
         static readonly int[][] Cards = { new[] { 5001, 7, 28, 50, 4 }, new[] { 5005, 30, 27, 100, 3 }, new[] { 5010, 0, 0, 150, 5 } };
@@ -48,6 +49,26 @@ namespace GameServer
         // Packs offered at a level (Shop_TriggerGift): card, LevelMix, HoldTime (hours), Price2, Currency.
         static readonly int[][] Gifts = { new[] { 8001, 20, 24, 200, 3 }, new[] { 28, 25, 24, 100, 3 } };
         readonly List<int> offered = new List<int>(), giftsBought = new List<int>();
+        // The recharge packs' claims (GiftPack2-11): the request, its field naming a row of the table by the column, the recharge
+        // state's field listing the claims ("key|..", or "key:times|.." where the row has a Num), the row's price column if any.
+        static readonly string[][] Claims =
+        {
+            new[] { "PKS_CZ_GET_GROWTH_FUND", "Level", "GrowthFundExt", "Level", "growth_fund_reward", "" },
+            new[] { "PKS_CZ_GET_SANTO_FUND", "RechargeType", "SantoFundExt", "Type", "santo_fund_reward", "" },
+            new[] { "PKS_CZ_ACCUMULATE_REWARD", "Money", "AccumulateRechargeExt", "Money", "accumulate_reward", "" },
+            new[] { "PKS_CZ_DAILY_REWARD", "RechargeType", "DailyRechargeExt", "Type", "daily_reward", "" },
+            new[] { "PKS_CZ_DAILY_COST", "Money", "DailyCostExt", "Money", "daily_cost_reward", "" },
+            new[] { "PKS_CZ_DAILY_COST_DIAMOND", "Diamond", "DailyCostDiamondExt", "Diamond", "daily_cost_diamond_reward", "" },
+            new[] { "PKS_CZ_ACCUMULATE_DIAMOND_REWARD", "Diamond", "AccumulateCostDiamondExt", "Diamond", "accumulate_diamond_reward", "" },
+            new[] { "PKS_CZ_GET_PRIVILEGE_GIFT_REWARD", "VipLevel", "PrivilegeGiftExt", "Level", "privilege_gift_reward", "Diamond" },
+            new[] { "PKS_CZ_GET_RECHARGE_TREASURE_DAYS", "Days", "RechargeTreasureExt", "Num", "recharge_treasure_reward", "Diamond" },
+        };
+        readonly Dictionary<(string, int), int> claimed = new Dictionary<(string, int), int>();   // the times a row was claimed, by table and key
+        readonly Dictionary<DateTime, int> toppedUp = new Dictionary<DateTime, int>();   // the diamonds topped up, by day
+        // The dividend (BonusTreasure): its steps, and the day it was last claimed.
+        static readonly XElement[] Treasure = Rows("BonusTreasure").Values.ToArray();
+        DateTime treasureTaken;
+        int treasureClaims;
 
         readonly Action<object> send;
         readonly Func<int> instanceId, level;
@@ -231,7 +252,7 @@ namespace GameServer
                     if (Coins[1] < diamonds) r.Result = PKS_ZC_ADD_INVENTORY_COUNT.RESULT.NO_DIAMOND;
                     else
                     {
-                        Coins[1] -= diamonds; Coins[21]++;
+                        Coins[21]++; Pay(1, diamonds);
                         if (cert != null) { cert.pileNum -= Math.Min(need, held); if (cert.pileNum == 0) Bag.Remove(cert); Update(cert); }
                         SendCoins();
                     }
@@ -240,12 +261,13 @@ namespace GameServer
                 }
                 case PKS_CZ_SAVE_ORDER m:
                 {
-                    // The order id ends with its product, a VipRecharge Type (as the platform's server tells it). A card adds its days and
-                    // no VIP exp; any other paid order credits its Diamond and ExtDiamond and counts its Diamond toward the VIP exp.
+                    // The order id ends with its product, a VipRecharge Type (as the platform's server tells it), or a fund's (GrowthFund
+                    // Type, SantoFundExt Type), which the order's record holds for the packs. A card credits its Diamond and adds its days,
+                    // no VIP exp; any other VipRecharge order credits its Diamond and ExtDiamond and counts its Diamond toward the VIP exp.
                     var row = Recharges.Values.FirstOrDefault(r => m.OrderId.EndsWith("-" + (string)r.Attribute("Type")));
                     int card = Array.FindIndex(Cards, c => m.OrderId.EndsWith("-" + c[0])), diamonds = (int?)row?.Attribute("Diamond") ?? 0;
-                    if (card < 0) { recharged += diamonds; Coins[1] += diamonds + ((int?)row?.Attribute("ExtDiamond") ?? 0); }
-                    else { cardsBought[card]++; if (Cards[card][2] > 0) Coins[Cards[card][2]] += Cards[card][1]; }
+                    if (card < 0) { recharged += diamonds; Coins[1] += diamonds + ((int?)row?.Attribute("ExtDiamond") ?? 0); toppedUp[DateTime.Today] = toppedUp.GetValueOrDefault(DateTime.Today) + diamonds; }
+                    else { cardsBought[card]++; Coins[1] += diamonds; if (Cards[card][2] > 0) Coins[Cards[card][2]] += Cards[card][1]; }
                     SendCoins();
                     Orders.Add(new PKS_ZC_RECHARGE_INFO { OrderId = m.OrderId, Money = (int?)row?.Attribute("Money") ?? 0, Time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") });
                     send(Vip());
@@ -510,7 +532,7 @@ namespace GameServer
                     else if (Coins[g[2]] < g[1] * m.num) r.result = PKS_CC_CARD_BUY.RESULT.FAILED_NOTENOUGH_GOLD;
                     else
                     {
-                        Coins[g[2]] -= g[1] * m.num;
+                        Pay(g[2], g[1] * m.num);
                         var item = Bag.Find(i => i.type_id == g[0]);
                         if (Unstacked.Contains(g[0]))
                             for (int n = 0; n < m.num; n++) { Bag.Add(item = new PKS_ZC_ITEM { uid = nextUid++, type_id = g[0], pileNum = 1, equip_index = -1, Strengthen = Gear() }); r.itemsadd.Add(item); }
@@ -538,6 +560,40 @@ namespace GameServer
                     send(r);
                     return true;
                 }
+                case PKS_CZ_GET_BONUS_TREASURE _:
+                {
+                    // The dividend, once a day: the Diamond of the highest step that the top-up reached; refused below the first.
+                    var step = Treasure.LastOrDefault(t => recharged >= (int)t.Attribute("Money"));
+                    if (step == null || treasureTaken == DateTime.Today) { send(new PKS_ZC_GET_BONUS_TREASURE { Result = 1 }); return true; }
+                    treasureTaken = DateTime.Today; treasureClaims++;
+                    Earn(1, (int)step.Attribute("Diamond"));
+                    send(new PKS_ZC_GET_BONUS_TREASURE());
+                    return true;
+                }
+                case object m when Array.Exists(Claims, c => c[0] == m.GetType().Name):
+                {
+                    // A pack's row (the one the request names) claimed: refused before it is reached, once claimed as often as it
+                    // may be, or without its price; else its Reward is credited.
+                    string[] c = Array.Find(Claims, x => x[0] == m.GetType().Name);
+                    int key = (int)m.GetType().GetProperty(c[1]).GetValue(m);
+                    var row = Rows(c[2]).Values.FirstOrDefault(x => (int)x.Attribute(c[3]) == key);
+                    object r = Wire.New(Wire.ByName[c[0].Replace("PKS_CZ_", "PKS_ZC_")]);
+                    claimed.TryGetValue((c[2], key), out int times);
+                    if (row == null || times >= Due(c[2], row) || !Pay(1, c[5] == "" ? 0 : (int)row.Attribute(c[5]))) Wire.Set(r, "Result", 1);
+                    else
+                    {
+                        claimed[(c[2], key)] = times + 1;
+                        foreach (int[] g in ((string)row.Attribute("Reward")).Split('|').Select(e => Array.ConvertAll(e.Split(':'), int.Parse)))
+                        {
+                            Earn(g[0], g[2]);
+                            (r.GetType().GetProperty("Ids")?.GetValue(r) as List<int>)?.Add(g[0]);
+                            (r.GetType().GetProperty("Nums")?.GetValue(r) as List<int>)?.Add(g[2]);
+                        }
+                        send(Vip());
+                    }
+                    send(r);
+                    return true;
+                }
             }
             return false;
         }
@@ -558,6 +614,27 @@ namespace GameServer
 
         int Claimed(int card) { return cardClaimed[card] == DateTime.Today ? 1 : 0; }
 
+        // The paid orders of a product (the order id's end), all or today's.
+        int Paid(object product, bool today = false) { return Orders.Count(o => o.OrderId.EndsWith("-" + product) && (!today || DateTime.Parse(o.Time).Date == DateTime.Today)); }
+
+        // The times a pack's row may be claimed by now, from what was bought, topped up or spent against its column.
+        int Due(string table, XElement r)
+        {
+            int At(string col) => (int)r.Attribute(col);
+            switch (table)
+            {
+                case "GrowthFundExt": return Paid("growth_fund") > 0 && level() >= At("Level") ? 1 : 0;
+                case "SantoFundExt": return Math.Min(Paid(At("Type")), At("Num"));
+                case "DailyRechargeExt": return Math.Min(Paid(At("Type"), true), At("Num"));
+                case "AccumulateRechargeExt": return recharged >= At("Money") ? 1 : 0;
+                case "DailyCostExt": return toppedUp.GetValueOrDefault(DateTime.Today) >= At("Money") ? 1 : 0;
+                case "DailyCostDiamondExt": return Coins[29] >= At("Diamond") ? 1 : 0;
+                case "AccumulateCostDiamondExt": return Coins[30] >= At("Diamond") ? 1 : 0;
+                case "PrivilegeGiftExt": return recharged / 100 >= At("Level") ? At("Num") : 0;
+                default: return toppedUp.Count >= At("Num") ? 1 : 0;   // RechargeTreasureExt: the days with a top-up
+            }
+        }
+
         PKS_ZC_VIP_RECHARGE Vip()
         {
             var vip = (PKS_ZC_VIP_RECHARGE)Wire.New(typeof(PKS_ZC_VIP_RECHARGE));
@@ -568,6 +645,15 @@ namespace GameServer
             vip.recharge13_reward = Claimed(0); vip.recharge1_reward = Claimed(1); vip.recharge14_reward = Claimed(2);
             vip.daily_turntable3 = wheelSpins;
             vip.accumulate_turntable1 = recharged - 100 * turned[1]; vip.accumulate_turntable2 = recharged - 1000 * turned[2];   // the top-up toward the gold wheel's spins (Turntable NormalCost, AdvancedCost), less the spins taken
+            // What the packs count: the funds bought (Santo's by Type 1-4), the day's top-ups of DailyRechargeExt's tiers that VipRecharge sells,
+            // the top-up (in all, today's, its days; the dividend's too) and the rows claimed.
+            vip.recharge9 = Paid("growth_fund");
+            vip.recharge10_reward = Paid(1); vip.recharge11_reward = Paid(2); vip.recharge12_reward = Paid(3); vip.recharge17_reward = Paid(4);
+            vip.recharge2_reward = Paid(1002, true); vip.recharge5_reward = Paid(1010, true);
+            vip.accumulate_current = vip.current_treasure = recharged; vip.current_treasure_receive = treasureClaims;
+            vip.accumulate_daily = toppedUp.GetValueOrDefault(DateTime.Today); vip.recharge_treasure_days = toppedUp.Count;
+            foreach (string[] c in Claims)
+                Wire.Set(vip, c[4], string.Join("|", claimed.Where(p => p.Key.Item1 == c[2]).Select(p => p.Key.Item2 + (Rows(c[2]).Values.First().Attribute("Num") == null ? "" : ":" + p.Value))));
             return vip;
         }
 
@@ -584,6 +670,7 @@ namespace GameServer
         {
             if (Coins[coin] < cost) return false;
             Coins[coin] -= cost;
+            if (coin == 1) { Coins[29] += cost; Coins[30] += cost; }
             SendCoins();
             return true;
         }
@@ -592,7 +679,7 @@ namespace GameServer
         public bool Earn(int coin, int num)
         {
             if (coin > 1000) { Update(Give(coin, num)); return true; } // a card (ids above 1000, as a reward mail's TypeId)
-            if (Coins[coin] + num < 0) return false;
+            if (num < 0) return Pay(coin, -num);
             Coins[coin] += num;
             SendCoins();
             return true;

@@ -1,9 +1,9 @@
 // Stand-in for the game server's welfare and activities: the answers that keep state between requests
 // (activity quests, 7-day gifts, sign-in, level and online rewards, Christmas days, red-packet wall, gift codes,
-// recharge dividend, lucky wheels, offline experience, goddess pools, honour, couple and family dungeon ranks (first clears, single hits, total damage),
+// lucky wheels, offline experience, goddess pools, honour, couple and family dungeon ranks (first clears, single hits, total damage),
 // the PVE exp stage's drops).
 // Rows mirror Resources/XML/Server (Welfare*, WelfareConfig, GoddessPool, Quest 40001, TurntableExt). Nothing here pays:
-// whatever needs a top-up or diamonds (the dividend, the diamond wheel but its single spin, ItemsArea's) is refused; the gold wheel spins
+// whatever needs a top-up or diamonds (the diamond wheel but its single spin, ItemsArea's) is refused; the gold wheel spins
 // what ItemsArea's top-up holds; the goddess pool takes no coin.
 using System;
 using System.Collections.Generic;
@@ -227,8 +227,6 @@ namespace GameServer
                     damage.Infos.Add(new PKS_ZC_FAMILY_ACCUMULATE_DAMAGE { uid = 901, name = "Ceda", job = 2, accumulateDamage = 184000 });
                     damage.Infos.Add(new PKS_ZC_FAMILY_ACCUMULATE_DAMAGE { uid = 900, name = "Aldo", job = 1, accumulateDamage = 96000 });
                     send(damage); return true;
-                case PKS_CZ_GET_BONUS_TREASURE _:
-                    send(new PKS_ZC_GET_BONUS_TREASURE { Result = 1 }); return true;
             }
             return false;
         }

@@ -122,7 +122,7 @@ namespace GameServer
         public static void Set(object o, string name, object v)
         {
             PropertyInfo p = o.GetType().GetProperty(name);
-            if (p != null && p.CanWrite) p.SetValue(o, Convert.ChangeType(v, p.PropertyType));
+            if (p != null && p.CanWrite) p.SetValue(o, p.PropertyType.IsEnum ? Enum.ToObject(p.PropertyType, v) : Convert.ChangeType(v, p.PropertyType));
         }
 
         public static string Show(object msg)

@@ -746,65 +746,47 @@ public class ItemsTests
 
     static GiftPack7 Cards() { return (GiftPack7)GiftPackManager.GetGiftByName("Permanent"); }
 
-    // The server keeps a bought card for the character: a run before may have bought and claimed it today.
+    // On a character of its own: the card's diamonds come with the paid order (VipRecharge Diamond), the day's (ConstConfig) once a day.
     [Fact]
-    public void A_week_card_is_held_only_once_paid_and_its_diamonds_are_claimed_once_a_day()
+    public void A_week_card_is_held_only_once_paid_with_its_diamonds_and_the_days_diamonds_are_claimed_once_a_day()
     {
-        Ready();
-        int diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
+        StartTests.NewCharacterAt(1, "Carded");
         try
         {
+            Ready();
+            int diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
             Client.Click("Widget_Function/Sprite_VIP");
             var week = Client.WaitFor(Vip + "Content/ScrollView/Grid").GetComponentsInChildren<ListItem_VIPItem>()
                 .First(i => i.Info.Type == 5001).transform.Find("bg").gameObject;
-            if (PLAYER.Currrencise[CurrenciesType.WeekDiamondObtainFreq] == 0)
-            {
-                int orders = PlatformSDK.PlatformSdk.Orders.Count;
-                Assert.True(UICamera.Click(week));
-                Client.Frames(10);
-                var order = PlatformSDK.PlatformSdk.Orders[orders];
-                Assert.Equal(PlatformSDK.PayState.Unpaid, order.State);
-                Assert.Equal(0, Cards().stateList[0]);
-                PlatformSDK.PlatformSdk.SetPaidForTest(order.OrderId);
-                Client.Until(() => Cards().stateList[0] == 1, 10, "the card held");
-                Client.Frames(10);   // the next tap comes later: the welfare screen made meanwhile picks its first pack
-            }
-            if (Cards().stateList[0] == 1)
-            {
-                Assert.True(UICamera.Click(week));
-                Client.Frames(2);
-                Assert.Contains("\"" + TEXT.LABEL("BtnObtain") + "\"", Client.Screen(Vip + "MsgPanel/Sprite_OK"));
-                Client.Click(Vip + "MsgPanel/Sprite_OK");
-                Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + 50, 10, "the day's diamonds");
-                Client.Until(() => Cards().stateList[0] == 2, 10, "the card claimed");
-            }
+            int orders = PlatformSDK.PlatformSdk.Orders.Count;
+            Assert.True(UICamera.Click(week));
+            Client.Frames(10);
+            var order = PlatformSDK.PlatformSdk.Orders[orders];
+            Assert.Equal(PlatformSDK.PayState.Unpaid, order.State);
+            Assert.Equal(0, Cards().stateList[0]);
+            Assert.Equal(diamonds, PLAYER.Currrencise[CurrenciesType.Diamond]);
+            PlatformSDK.PlatformSdk.SetPaidForTest(order.OrderId);
+            Client.Until(() => Cards().stateList[0] == 1 && PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + 60, 10, "the card held with its 60 diamonds");
+            Client.Frames(10);   // the next tap comes later: the welfare screen made meanwhile picks its first pack
+            Assert.True(UICamera.Click(week));
+            Client.Frames(2);
+            Assert.Contains("\"" + TEXT.LABEL("BtnObtain") + "\"", Client.Screen(Vip + "MsgPanel/Sprite_OK"));
+            Client.Click(Vip + "MsgPanel/Sprite_OK");
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + 110, 10, "the day's diamonds");
+            Client.Until(() => Cards().stateList[0] == 2, 10, "the card claimed");
             Assert.True(UICamera.Click(week));
             Client.Frames(2);
             Assert.Contains("\"" + TEXT.LABEL("OK") + "\"", Client.Screen(Vip + "MsgPanel/Sprite_OK"));
-            int held = PLAYER.Currrencise[CurrenciesType.Diamond];
             Cards().GetReward(1);   // a second claim today, as the claim button sent the first
             Client.Frames(10);
-            Assert.Equal(held, PLAYER.Currrencise[CurrenciesType.Diamond]);
+            Assert.Equal(diamonds + 110, PLAYER.Currrencise[CurrenciesType.Diamond]);
             Client.Click(Vip + "MsgPanel/Sprite_OK");
         }
         finally
         {
-            Client.Click(Vip + "Sprite_Close");
-            // The day's diamonds are spent again (a cape, then sold) for the tests that count on none.
-            if (PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + 50)
-            {
-                Client.Click("Widget_Function/Sprite_Shop");
-                Client.Click(Shop + "BtmGrid/10");
-                PickGoods("Blue Cape");
-                Client.Click("Panel_ShopChildren(Clone)/Panel_ShopPreview/Sprite_Buy");
-                var cape = Client.Until(() => Held(7002), 10, "the cape");
-                Client.Until(() => !UI.IsPanelVisible<Panel_ShopChildren>(), 10, "the preview closed");
-                Client.Click(Shop + "Sprite_Close");
-                cape.Sell();
-                Client.Until(() => Held(7002) == null, 10, "the cape sold");
-            }
+            UI.SetVisiblePanel<Panel_VIP>(false, false);
+            StartTests.DeleteAndBackToTester("Carded");
         }
-        Assert.Equal(diamonds, PLAYER.Currrencise[CurrenciesType.Diamond]);
     }
 
     // A character made at level 20 (GAME_START_LEVEL): once its map has loaded, its level-20 pack pops up with both rows.

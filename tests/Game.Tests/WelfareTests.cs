@@ -143,19 +143,37 @@ public class WelfareTests
         Close();
     }
 
+    // S9 in the dividend period, on a character of its own: nothing is offered below the first step (BonusTreasure Money 100); two
+    // 60-diamond top-ups, paid by the test's own calls, reach it, and the day's dividend (its Diamond, 10) is paid once.
     [Fact]
-    public void S9_recharge_dividend_without_a_top_up_offers_the_top_up_and_pays_nothing()
+    public void S9_recharge_dividend_is_paid_once_a_day_after_enough_top_up()
     {
-        Ready();
-        Client.Click("Widget_Function/Sprite_BonusTreasure");
-        Assert.True(UI.IsPanelVisible<Panel_BonusTreasure>());
-        Assert.Equal(0, BonusTreasure.currentTreasure);
-        Client.Click("Panel_BonusTreasure(Clone)/Sprite_Btn");
-        Assert.True(UI.IsPanelVisible<Panel_VIP>());
-        Assert.Equal(0, BonusTreasure.currentTreasureReceive);
-        UI.GetPanel<Panel_VIP>().SetVisible(false);
-        Client.Click("Panel_BonusTreasure(Clone)/Sprite_Close");
-        Assert.False(UI.IsPanelVisible<Panel_BonusTreasure>());
+        StartTests.NewCharacterAt(1, "Investor");
+        const string Bonus = "Panel_BonusTreasure(Clone)";
+        try
+        {
+            Client.Click("Widget_Function/Sprite_BonusTreasure");
+            Assert.Equal(0, BonusTreasure.currentTreasure);
+            Assert.Null(Player.ScreenText.Find(Bonus + "/Sprite_Btn"));
+            Client.Click(Bonus + "/Sprite_Close");
+            ItemsTests.PaidTopUp();
+            ItemsTests.PaidTopUp();
+            Client.Click("Widget_Function/Sprite_BonusTreasure");
+            Assert.Equal(120, BonusTreasure.currentTreasure);
+            int diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
+            Client.Click(Bonus + "/Sprite_Btn");
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + 10, 10, "the dividend");
+            Client.Click(Bonus + "/Sprite_Btn");
+            Client.Until(() => Client.Screen().Contains(TEXT.LABEL("GetRewardFail")), 10, "the second claim refused");
+            Assert.Equal(diamonds + 10, PLAYER.Currrencise[CurrenciesType.Diamond]);
+            Assert.Equal(1, BonusTreasure.currentTreasureReceive);
+            Client.Click(Bonus + "/Sprite_Close");
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_BonusTreasure>(false, false);
+            StartTests.DeleteAndBackToTester("Investor");
+        }
     }
 
     [Fact]
@@ -808,6 +826,75 @@ public class WelfareTests
             days["DailyCostDiamond"] = System.DateTime.Today;
             PLAYER.Currrencise[CurrenciesType.DailyUsedDiamond] = spent;
             UI.SetVisiblePanel<Panel_WelfareActivity>(false, false);
+        }
+    }
+
+    // S8 on a character of its own at level 10, by the test's own paid orders: the growth fund bought opens its level-10 row, claimed
+    // for its diamonds (GrowthFundExt Reward); two 60-diamond top-ups reach the cumulative pack's 100 row, claimed for its diamonds.
+    [Fact]
+    public void S8_the_growth_funds_first_row_and_a_cumulative_top_up_row_are_claimed_once_paid()
+    {
+        StartTests.NewCharacterAt(10, "Funder");
+        const string Recharge = "Panel_WelfareActivity(Clone)", Grid = Recharge + "/PageOther/ScrollView2/";
+        try
+        {
+            var fund = (GiftPack2)GiftPackManager.GetGiftByName("GrowthFund");
+            Client.Click("Widget_Function/Sprite_Recharge");
+            RechargeTab(2);
+            int orders = PlatformSDK.PlatformSdk.Orders.Count, diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
+            Client.Click(Recharge + "/PageOther/btmbg/1/Sprite_Gift2Pay");
+            PlatformSDK.PlatformSdk.SetPaidForTest(PlatformSDK.PlatformSdk.Orders[orders].OrderId);
+            Client.Until(() => fund.IsPay && fund.stateList[0] == 1, 10, "the fund bought");
+            Assert.Equal(0, fund.stateList[1]);   // level 20's
+            RechargeTab(2);
+            Client.Click(Grid + "gift2/ListItem_WelfareActivity(Clone)#2/Sprite_Btn");
+            Client.Until(() => fund.stateList[0] == 2 && PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + 100, 10, "the level-10 row claimed");
+
+            var accumulate = (GiftPack4)GiftPackManager.GetGiftByName("AccumulateReward");
+            ItemsTests.PaidTopUp();
+            ItemsTests.PaidTopUp();
+            Client.Until(() => accumulate.AlreadyPay == 120 && accumulate.stateList[0] == 1, 10, "the 100 row reached");
+            RechargeTab(5);
+            diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
+            Client.Click(Grid + "gift4/ListItem_WelfareActivity(Clone)#1/Sprite_Btn");
+            Client.Until(() => accumulate.stateList[0] == 2 && PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + 100, 10, "the 100 row claimed");
+            Assert.Equal(0, accumulate.stateList[1]);
+            Client.Click(Recharge + "/Sprite_Close");
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_WelfareActivity>(false, false);
+            StartTests.DeleteAndBackToTester("Funder");
+        }
+    }
+
+    // S8 by use, on a character of its own: the red packet wall's second packet spends 10 diamonds (its first prize), which the
+    // diamond-spend packs count (currencies 29, 30): the day's first row shows 90 to go.
+    [Fact]
+    public void S8_diamonds_spent_on_a_red_packet_move_the_diamond_spend_packs()
+    {
+        StartTests.NewCharacterAt(1, "Spendthrift");
+        try
+        {
+            OpenTab(5, "RedPackView/Grid");
+            ClickOn(Pack(0));
+            ClickOn(BoxWith("for free").Find("Button_Yes").gameObject);
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == 10, 10, "the first packet's diamonds");
+            ClickOn(Pack(1));
+            ClickOn(BoxWith("for 10 Diamond").Find("Button_Yes").gameObject);
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.DailyUsedDiamond] == 10 && PLAYER.Currrencise[CurrenciesType.CurrentUsedDiamond] == 10, 10, "the diamonds spent");
+            Close();
+            Client.Click("Widget_Function/Sprite_Recharge");
+            RechargeTab(8);
+            Assert.Equal(10, ((GiftPack8)GiftPackManager.GetGiftByName("DailyCostDiamond")).AlreadyPay);
+            Assert.Contains("\"90 diamonds to go\"", Client.Screen("Panel_WelfareActivity(Clone)/PageOther/ScrollView2/gift8"));
+            Client.Click("Panel_WelfareActivity(Clone)/Sprite_Close");
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_WelfareActivity>(false, false);
+            UI.SetVisiblePanel<Panel_Welfare>(false, false);
+            StartTests.DeleteAndBackToTester("Spendthrift");
         }
     }
 
