@@ -37,9 +37,10 @@ public class FamilyTests
         Client.Click("Panel_MessageBox(Clone)/Button_No");
         CloseCamp();
         QuestTests.MonthCardDiamonds();
+        int diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
         SwitchCamp();
         Client.Until(() => FamilyArea.CampOf(Me) == 3 - camp);
-        Assert.Equal(0, PLAYER.Currrencise[CurrenciesType.Diamond]);
+        Assert.Equal(diamonds - 100, PLAYER.Currrencise[CurrenciesType.Diamond]);
         Assert.Equal(3 - camp, (int)PLAYER.campType);
         CloseCamp();
 
@@ -48,6 +49,7 @@ public class FamilyTests
         Client.Frames(20);
         Assert.Equal(3 - camp, FamilyArea.CampOf(Me));
         LeaveFamily();
+        ItemsTests.DropTopUps();
     }
 
     [Fact]
@@ -932,7 +934,7 @@ public class FamilyTests
     [Fact]
     public void W2_W6_in_the_hall_invitations_go_out_and_the_trumpet_needs_its_diamonds()
     {
-        QuestTests.MonthCardDiamonds(claim: false);   // held, its diamonds claimed in the hall
+        QuestTests.MonthCardDiamonds(buy: false);   // none held, to be bought in the hall
         using var bride = EnterHall("Bride");
         int held = PLAYER.Currrencise[CurrenciesType.Diamond];   // none: the stand-in's account holds none
         try
@@ -950,11 +952,11 @@ public class FamilyTests
             QuestTests.MonthCardDiamonds();
             Client.Click("Panel_WeddingTrumpet(Clone)/Sprite_SendTrumpet");
             Assert.Null(Player.ScreenText.Find("Panel_WeddingTrumpet(Clone)"));
-            Client.Click("Panel_Wedding(Clone)/Trumpet");   // and again: the card's 100 diamonds are spent
+            Client.Click("Panel_Wedding(Clone)/Trumpet");   // and again: the card's day's 100 diamonds are spent, its own 300 left
             Client.Click("Panel_WeddingTrumpet(Clone)/Sprite_SendTrumpet");
-            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == held, 10, "the diamonds spent");
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == held + 300, 10, "the diamonds spent");
         }
-        finally { LeaveHall(); }
+        finally { LeaveHall(); ItemsTests.DropTopUps(); }
     }
 
     // A tap on the town's priest (NPC Priest) opens his registry panel.
@@ -967,7 +969,7 @@ public class FamilyTests
     [Fact]
     public void W4_when_the_ceremony_begins_the_host_picks_a_gift_his_diamonds_pay_for()
     {
-        QuestTests.MonthCardDiamonds(claim: false);   // held, its diamonds claimed in the hall
+        QuestTests.MonthCardDiamonds(buy: false);   // none held, to be bought in the hall
         using var spouse = EnterHall("Spouse");
         int held = PLAYER.Currrencise[CurrenciesType.Diamond];   // none: the stand-in's account holds none
         try
@@ -986,11 +988,11 @@ public class FamilyTests
             Assert.Equal(2, spouse.Read<PKS_ZC_LOVER_SELECT>().SelectIndex);
             Client.Until(() => WeddingManager.inst.rewardDiamond == 50);
             Assert.False(UI.IsPanelVisible<Panel_WeddingSelectHostItem>());
-            Client.Click("Panel_Wedding(Clone)/Trumpet");   // the card's other 50 diamonds
+            Client.Click("Panel_Wedding(Clone)/Trumpet");   // the day's other 50 diamonds, the card's own 300 left
             Client.Click("Panel_WeddingTrumpet(Clone)/Sprite_SendTrumpet");
-            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == held, 10, "the diamonds spent");
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == held + 300, 10, "the diamonds spent");
         }
-        finally { LeaveHall(); }
+        finally { LeaveHall(); ItemsTests.DropTopUps(); }
     }
 
     // The other player proposes, the player says yes, and the engaged player enters the wedding hall.

@@ -453,7 +453,7 @@ public class QuestTests
             Assert.Equal(2, Singleton<MapManager>.inst.zoneID);
             Client.Click(Entry + "Sprite_Close");
             Client.Click("Panel_DungeonStage(Clone)/Sprite_Close");
-            MonthCardDiamonds();   // they buy 60 stamina at each place
+            MonthCardDiamonds();   // its day's 100 buy 60 stamina at each place
             OpenEntry(1);
             stamina = Stamina;
             Client.Click(Entry + "Sprite_Stamina");
@@ -467,37 +467,33 @@ public class QuestTests
             if (UI.GetPanel<Panel_DungeonStage>().IsVisible()) Client.Click("Panel_DungeonStage(Clone)/Sprite_Close");
         }
         BonusStamina(() => Client.Click("Panel_MessageBoxInfo(Clone)/Button_Yes"));
-        Assert.Equal(diamonds, PLAYER.Currrencise[CurrenciesType.Diamond]);
+        Assert.Equal(diamonds + 300, PLAYER.Currrencise[CurrenciesType.Diamond]);   // the card's own 300 left
         Assert.Equal(stamina + 120, Stamina);
         RunDungeon(leave: true); // entered again for its stamina
+        ItemsTests.DropTopUps();
     }
 
-    // A month card, paid by the test's own call, gives its day's 100 diamonds; the stand-in keeps a card a connection:
-    // claimed today, the character enters again first (or buys it only, to claim it later).
-    internal static void MonthCardDiamonds(bool claim = true)
+    // A month card, paid by the test's own call, gives its 300 diamonds (VipRecharge Diamond) and its day's 100; the stand-in keeps a
+    // card a connection: held already, the character enters again first (or only that, to buy it later where that can't be done).
+    internal static void MonthCardDiamonds(bool buy = true)
     {
         const string Month = "Panel_VIP(Clone)/Content/ScrollView/Grid/Child_1/bg";
         System.Func<GiftPack7> card = () => (GiftPack7)GiftPackManager.GetGiftByName("Permanent");
         Client.InZone();
         Client.Until(() => GiftPackManager.IsInited, 10, "the packs");
-        if (card().stateList[1] == 2) { StartTests.BackToBarrack(); StartTests.EnterSelected(); Client.Until(() => GiftPackManager.IsInited && card().stateList[1] == 0, 10, "the packs"); }
+        if (card().stateList[1] != 0) { StartTests.BackToBarrack(); StartTests.EnterSelected(); Client.Until(() => GiftPackManager.IsInited && card().stateList[1] == 0, 10, "the packs"); }
+        if (!buy) return;
         int diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
         Client.Click("Widget_Function/Sprite_VIP");
-        if (card().stateList[1] == 0)
-        {
-            int orders = PlatformSDK.PlatformSdk.Orders.Count;
-            Client.Click(Month);
-            Client.Until(() => PlatformSDK.PlatformSdk.Orders.Count > orders, 10, "the order");
-            PlatformSDK.PlatformSdk.SetPaidForTest(PlatformSDK.PlatformSdk.Orders[orders].OrderId);
-            Client.Until(() => card().stateList[1] == 1, 10, "the card held");
-            Client.Frames(10);
-        }
-        if (claim)
-        {
-            Client.Click(Month);
-            Client.Click("Panel_VIP(Clone)/MsgPanel/Sprite_OK");
-            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + 100, 10, "the day's diamonds");
-        }
+        int orders = PlatformSDK.PlatformSdk.Orders.Count;
+        Client.Click(Month);
+        Client.Until(() => PlatformSDK.PlatformSdk.Orders.Count > orders, 10, "the order");
+        PlatformSDK.PlatformSdk.SetPaidForTest(PlatformSDK.PlatformSdk.Orders[orders].OrderId);
+        Client.Until(() => card().stateList[1] == 1 && PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + 300, 10, "the card held with its diamonds");
+        Client.Frames(10);
+        Client.Click(Month);
+        Client.Click("Panel_VIP(Clone)/MsgPanel/Sprite_OK");
+        Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + 400, 10, "the day's diamonds");
         Client.Click("Panel_VIP(Clone)/Sprite_Close");
     }
 
