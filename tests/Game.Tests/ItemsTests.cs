@@ -682,7 +682,7 @@ public class ItemsTests
             PlatformSDK.PlatformSdk.SetPaidForTest(order.OrderId);
             // VipRecharge's 60 and 6 extra show over the VIP screen; its 60 count toward the VIP exp.
             Client.Until(() => Client.Screen("Panel_Resources(Clone)/Label_Diamond").Contains("\"" + (diamonds + 66) + "\""), 10, "the diamonds shown");
-            Assert.Equal(exp + 60, VIPManager.Inst.VIPExp);
+            Client.Until(() => VIPManager.Inst.VIPExp == exp + 60, 10, "the VIP exp");
             // The "300 Diamonds" row, a top-up as the 60's, opens its own order, unpaid.
             Client.Click(Row<ListItem_VIPItem>(Vip + "Content/ScrollView/Grid", i => i.Info.Type == 1010) + "/bg");
             var more = Client.Until(() => PlatformSDK.PlatformSdk.Orders.Count > orders + 1 ? PlatformSDK.PlatformSdk.Orders[orders + 1] : null, 5, "the 300's order");
