@@ -1282,6 +1282,7 @@ public static class UI
     /// 대기 창 닫기 콜백
     /// </summary>
     static private MessageCallback m_callback_wait = null;
+    static private Coroutine m_wait_timeout = null;
 
     /// <summary>
     /// 대기 메시지
@@ -1348,11 +1349,11 @@ public static class UI
         m_panel_wait.transform.localPosition = new Vector3(m_panel_wait.transform.localPosition.x, m_panel_wait.transform.localPosition.y, -500);
 
         // 자동 종료의 경우
+        // A newer wait stops the older one's 5 s timeout, which would close it early.
+        if (m_wait_timeout != null) Singleton<GameManager>.inst.StopCoroutine(m_wait_timeout);
         if (autoRelease)
         {
-            // The timeout is not cancelled by a later Wait or ReleaseWait. A stale 5 s timer can
-            // therefore close a newer wait box early.
-            Singleton<GameManager>.inst.StartCoroutine(ReleaseWait_ForOver());
+            m_wait_timeout = Singleton<GameManager>.inst.StartCoroutine(ReleaseWait_ForOver());
         }
     }
     static IEnumerator ReleaseWait_ForOver()
