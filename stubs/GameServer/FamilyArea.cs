@@ -34,6 +34,7 @@ namespace GameServer
         public Func<int, int, bool> Pay = (coin, n) => false;   // gold and diamonds, held by ItemsArea
         public Action<int> Earned;   // exp earned, added to the character's at the zone (WorldArea.Gain)
 
+        public void SignedIn() => Online.Remove(me().uid);   // a new sign-in: the family and the tasks held go again
         public FamilyArea(Action<object> send, Func<PKS_BC_CHARACTER_INFO> me, Func<int, object> enterZone, Func<int> town = null) { this.send = send; this.me = me; this.enterZone = enterZone; this.town = town; }
 
         public static int CampOf(int uid) => Camps.TryGetValue(uid, out int c) ? c : 0;

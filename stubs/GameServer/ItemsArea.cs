@@ -94,6 +94,7 @@ namespace GameServer
         readonly List<int> VipRewards = new List<int>();
         readonly Random roll = new Random();
         bool entered, loaded, mapped;
+        public void SignedIn() => entered = loaded = mapped = false;   // a new sign-in: the bag goes again after its world entry
         int recharged, wheelSpins;
         readonly int[] turned = new int[3];   // the gold wheel's spins taken, by group (1 normal, 2 advanced)
         ulong nextUid = 200;

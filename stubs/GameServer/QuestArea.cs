@@ -49,6 +49,7 @@ namespace GameServer
         readonly Dictionary<int, int> bonusLeft = new Dictionary<int, int> { { 32, 2 }, { 31, 2 }, { 33, 2 }, { 57, 3 }, { 58, 3 }, { 59, 3 } }; // Stage MaxNumber; the normal team dungeons' 3
         readonly Dictionary<int, int> stars = new Dictionary<int, int> { { 6001, 3 } }; // the Gold Vault's boss beaten on an earlier day
         bool loaded;
+        public void SignedIn() => loaded = false;   // a new sign-in: the quest list goes again
         readonly int[] teamBought = new int[3]; // the day's bought entries of the normal team dungeons (types 9-11; currencies 60-62)
         int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3, wlEnter = 5, zone, tower = 1, wave, fought; // tower: the day's tower entries (ConstConfig TowerRewardCount); wave: the tower's; fought: the day's arena challenges
         static readonly int[] TavernBox = { 3001, 2001, 2101 }; // the tavern box's cards, all back on a refresh

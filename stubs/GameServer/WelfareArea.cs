@@ -47,6 +47,7 @@ namespace GameServer
         int redDaily, redHistory, redReset, pool = 1, poolBack, raidTaken, turns;
         readonly string poolOpen = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
         bool loaded, codeUsed, activities;
+        public void SignedIn() => loaded = activities = false;   // a new sign-in: the snapshot and the activity quests go again
 
         readonly Func<int, int, bool> earn;   // (coin, count): a prize paid into the currencies, a cost taken (false: too few held)
         public Action<int> Earned;   // exp earned, added to the character's at the zone (WorldArea.Gain)

@@ -21,7 +21,7 @@ namespace GameServer
         public readonly Dictionary<int, Account> Tokens = new Dictionary<int, Account>();
         public readonly Dictionary<int, PKS_CB_CREATE_CHARACTER> Looks = new Dictionary<int, PKS_CB_CREATE_CHARACTER>();
         public readonly Dictionary<int, System.DateTime> LeftAt = new Dictionary<int, System.DateTime>();   // when each character last left the world
-        public readonly Dictionary<int, Zone> Zones = new Dictionary<int, Zone>();   // the zone connection that entered each character, with its areas
+        public readonly Dictionary<int, Zone> Zones = new Dictionary<int, Zone>();   // the zone that answers for each character, with its areas, kept for its next sign-in
         public readonly Dictionary<int, int> Guides = new Dictionary<int, int>();   // each character's last saved guide step
         // How many characters the zone takes (GAME_ZONE_CAPACITY; no limit by default); those past it wait in the queue.
         public int ZoneCapacity = int.TryParse(System.Environment.GetEnvironmentVariable("GAME_ZONE_CAPACITY"), out int n) ? n : int.MaxValue;

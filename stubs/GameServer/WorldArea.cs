@@ -28,6 +28,7 @@ namespace GameServer
         // The players in the world by instance id, for the field's player kills (all sessions answer under one lock).
         static readonly Dictionary<int, WorldArea> Players = new Dictionary<int, WorldArea>();
         bool loaded, killed;
+        public void SignedIn() => loaded = false;   // a new sign-in: the character's own data is pushed again
         const int Field = 4, Poring = 90001, PoringExp = 10, Exp = 4, Town = 2, Crate = 7201;
         const int BossMap = 3, OrcWarlord = 2003; // the world boss's dungeon is on its map: its one monster is the boss
 

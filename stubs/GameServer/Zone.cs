@@ -52,7 +52,16 @@ namespace GameServer
             if (character != null && (social ??= new SocialArea(Send, World, () => character)).Handle(req)) return;
             switch (req)
             {
-                case PKS_CZ_ENTER_WORLD m: EnterWorld(m); return;
+                case PKS_CZ_ENTER_WORLD m:
+                    // A character kept from an earlier sign-in: the areas it entered with answer on this connection and push their first data again; the older connection is told.
+                    if (World.Zones.TryGetValue(m.character_uid, out var kept) && kept != this && World.Tokens.TryGetValue(m.CAPTCHA, out var a) && a.Characters.Exists(c => c.uid == m.character_uid))
+                    {
+                        try { (kept.Via as Zone ?? kept).Send(new PKS_ZC_AnotherSiteLogin()); } catch (Exception) { }
+                        owner = kept; kept.Via = this;
+                        kept.quests?.SignedIn(); kept.world?.SignedIn(); kept.welfare?.SignedIn(); kept.pets?.SignedIn(); kept.family?.SignedIn(); kept.items.SignedIn();
+                        kept.items.Handle(m); kept.EnterWorld(m); return;
+                    }
+                    EnterWorld(m); return;
                 case PKS_CZ_OFFLINE_LOGIN m:
                     if (World.Tokens.TryGetValue(m.token, out account)) character = account.Characters.Find(c => c.uid == m.uid);
                     if (character == null) break;
@@ -153,9 +162,6 @@ namespace GameServer
             }
             instanceId = character.uid;
             NoticeArea.Join(character.uid, Send);
-            // Entered from another place while in the world here: the older connection is told.
-            if (World.Zones.TryGetValue(character.uid, out var was) && was != this)
-                try { was.Send(new PKS_ZC_AnotherSiteLogin()); } catch (Exception) { }
             World.Zones[character.uid] = this;
             Send(w);
             Quests.Handle(m);
