@@ -20,34 +20,39 @@ public class FamilyTests
     [Fact]
     public void P1_join_a_camp_and_switch_it_for_its_diamonds_refused_without_them_or_while_in_a_family()
     {
-        Client.InZone();
-        LeaveFamily();
-        if (!PLAYER.IsAlreadyJoin)
+        StartTests.NewCharacterAt(1, "Switcher");   // the month card's diamonds of the day are its own
+        try
         {
-            OpenGuild();
-            Client.Click("Panel_CampSelect(Clone)/Sprite_selectL");
-            Client.Click(Box);
-            Client.Until(() => PLAYER.IsAlreadyJoin);
-            Assert.Equal(1, FamilyArea.CampOf(Me));
+            Client.InZone();
+            LeaveFamily();
+            if (!PLAYER.IsAlreadyJoin)
+            {
+                OpenGuild();
+                Client.Click("Panel_CampSelect(Clone)/Sprite_selectL");
+                Client.Click(Box);
+                Client.Until(() => PLAYER.IsAlreadyJoin);
+                Assert.Equal(1, FamilyArea.CampOf(Me));
+                CloseCamp();
+            }
+            int camp = FamilyArea.CampOf(Me);
+            SwitchCamp();   // CampConfig's ReplaceCost, 100 diamonds: refused without them
+            Assert.Contains(TEXT.MESSAGE("NOTENOUGH_DIAMOND"), Client.Screen("Panel_MessageBox(Clone)"));
+            Client.Click("Panel_MessageBox(Clone)/Button_No");
             CloseCamp();
-        }
-        int camp = FamilyArea.CampOf(Me);
-        SwitchCamp();   // CampConfig's ReplaceCost, 100 diamonds: refused without them
-        Assert.Contains(TEXT.MESSAGE("NOTENOUGH_DIAMOND"), Client.Screen("Panel_MessageBox(Clone)"));
-        Client.Click("Panel_MessageBox(Clone)/Button_No");
-        CloseCamp();
-        QuestTests.MonthCardDiamonds();
-        SwitchCamp();
-        Client.Until(() => FamilyArea.CampOf(Me) == 3 - camp);
-        Assert.Equal(0, PLAYER.Currrencise[CurrenciesType.Diamond]);
-        Assert.Equal(3 - camp, (int)PLAYER.campType);
-        CloseCamp();
+            QuestTests.MonthCardDiamonds();
+            SwitchCamp();
+            Client.Until(() => FamilyArea.CampOf(Me) == 3 - camp);
+            Assert.Equal(0, PLAYER.Currrencise[CurrenciesType.Diamond]);
+            Assert.Equal(3 - camp, (int)PLAYER.campType);
+            CloseCamp();
 
-        CreateFamily("Refusers");
-        SwitchCamp();
-        Client.Frames(20);
-        Assert.Equal(3 - camp, FamilyArea.CampOf(Me));
-        LeaveFamily();
+            CreateFamily("Refusers");
+            SwitchCamp();
+            Client.Frames(20);
+            Assert.Equal(3 - camp, FamilyArea.CampOf(Me));
+            LeaveFamily();
+        }
+        finally { StartTests.DeleteAndBackToTester("Switcher"); }
     }
 
     [Fact]
@@ -200,7 +205,8 @@ public class FamilyTests
         Client.Click("Panel_Camp(Clone)/Camp/Vote");
         Client.WaitFor("Panel_CampVote(Clone)");
         Assert.Contains("Candidate", Client.Screen("Panel_CampVote(Clone)"));
-        string item = "Panel_CampVote(Clone)/Scroll View/Grid/ListItem_CampVote(Clone)/Sprite_Vote";
+        var rows = Client.WaitFor("Panel_CampVote(Clone)/Scroll View/Grid").GetComponentsInChildren<ListItem_CampVote>();   // the camp may hold another test's candidate too
+        string item = "Panel_CampVote(Clone)/Scroll View/Grid/ListItem_CampVote(Clone)#" + (Array.FindIndex(rows, r => r.GetComponentsInChildren<UILabel>().Any(l => l.text == other.Name)) + 1) + "/Sprite_Vote";
         Client.Click(item);
         Client.Until(() => CampManager.Candidates[other.Uid].VoteCnt == 1);
         Client.Click(item);
@@ -720,6 +726,10 @@ public class FamilyTests
                 Client.Click("Panel_CampBuildRes(Clone)/Sprite_Close");
                 Assert.Equal(left - 1, CampManager.AcquisitionCount);
             }
+            int earned = PLAYER.Currrencise[CurrenciesType.Gold];
+            StartTests.BackToBarrack();   // signed in again: the tasks' gold is held
+            StartTests.EnterSelected();
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Gold] == earned, 10, "the gold held");
         }
         finally
         {
@@ -932,29 +942,34 @@ public class FamilyTests
     [Fact]
     public void W2_W6_in_the_hall_invitations_go_out_and_the_trumpet_needs_its_diamonds()
     {
-        QuestTests.MonthCardDiamonds(claim: false);   // held, its diamonds claimed in the hall
-        using var bride = EnterHall("Bride");
-        int held = PLAYER.Currrencise[CurrenciesType.Diamond];   // none: the stand-in's account holds none
+        StartTests.NewCharacterAt(1, "Herald");   // the month card's diamonds of the day are its own
         try
         {
-            Client.Click("Panel_Wedding(Clone)/Invite");
-            Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("InvitationSendSuccess")));
-            Assert.False(WeddingManager.inst.weddingInfo.canInvite);
+            QuestTests.MonthCardDiamonds(claim: false);   // held, its diamonds claimed in the hall
+            using var bride = EnterHall("Bride");
+            int held = PLAYER.Currrencise[CurrenciesType.Diamond];   // none: the stand-in's account holds none
+            try
+            {
+                Client.Click("Panel_Wedding(Clone)/Invite");
+                Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("InvitationSendSuccess")));
+                Assert.False(WeddingManager.inst.weddingInfo.canInvite);
 
-            Client.Click("Panel_Wedding(Clone)/Trumpet");
-            Assert.Contains("label \"50\"", Client.Screen("Panel_WeddingTrumpet(Clone)/Label_Money"));   // WeddingConfig's TrumpetCost
-            Assert.True(held < 50);
-            Client.Click("Panel_WeddingTrumpet(Clone)/Sprite_SendTrumpet");   // refused: the pay prompt, the window stays
-            Client.Click("Panel_MessageBox(Clone)/Button_No");
-            Assert.True(UI.IsPanelVisible<Panel_WeddingTrumpet>());
-            QuestTests.MonthCardDiamonds();
-            Client.Click("Panel_WeddingTrumpet(Clone)/Sprite_SendTrumpet");
-            Assert.Null(Player.ScreenText.Find("Panel_WeddingTrumpet(Clone)"));
-            Client.Click("Panel_Wedding(Clone)/Trumpet");   // and again: the card's 100 diamonds are spent
-            Client.Click("Panel_WeddingTrumpet(Clone)/Sprite_SendTrumpet");
-            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == held, 10, "the diamonds spent");
+                Client.Click("Panel_Wedding(Clone)/Trumpet");
+                Assert.Contains("label \"50\"", Client.Screen("Panel_WeddingTrumpet(Clone)/Label_Money"));   // WeddingConfig's TrumpetCost
+                Assert.True(held < 50);
+                Client.Click("Panel_WeddingTrumpet(Clone)/Sprite_SendTrumpet");   // refused: the pay prompt, the window stays
+                Client.Click("Panel_MessageBox(Clone)/Button_No");
+                Assert.True(UI.IsPanelVisible<Panel_WeddingTrumpet>());
+                QuestTests.MonthCardDiamonds();
+                Client.Click("Panel_WeddingTrumpet(Clone)/Sprite_SendTrumpet");
+                Assert.Null(Player.ScreenText.Find("Panel_WeddingTrumpet(Clone)"));
+                Client.Click("Panel_Wedding(Clone)/Trumpet");   // and again: the card's 100 diamonds are spent
+                Client.Click("Panel_WeddingTrumpet(Clone)/Sprite_SendTrumpet");
+                Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == held, 10, "the diamonds spent");
+            }
+            finally { LeaveHall(); }
         }
-        finally { LeaveHall(); }
+        finally { StartTests.DeleteAndBackToTester("Herald"); }
     }
 
     // A tap on the town's priest (NPC Priest) opens his registry panel.
@@ -967,30 +982,35 @@ public class FamilyTests
     [Fact]
     public void W4_when_the_ceremony_begins_the_host_picks_a_gift_his_diamonds_pay_for()
     {
-        QuestTests.MonthCardDiamonds(claim: false);   // held, its diamonds claimed in the hall
-        using var spouse = EnterHall("Spouse");
-        int held = PLAYER.Currrencise[CurrenciesType.Diamond];   // none: the stand-in's account holds none
+        StartTests.NewCharacterAt(1, "Giver");   // the month card's diamonds of the day are its own
         try
         {
-            const string P = "Panel_WeddingSelectHostItem(Clone)/";
-            var me = PLAYER.CurrentActorInfo;
-            var gifts = me.GetSex(me.jobID) == "M" ? WeddingManager.inst.GetGroomGiftList(1) : WeddingManager.inst.GetBrideGiftList(1);
-            Assert.Contains("\"" + gifts[0] + "\"", Client.Screen(P + "Label_Name1"));
-            Assert.Contains("50", Client.Screen(P + "Label_Cost2"));   // WeddingConfig's HostGiftCost1 (red where the diamonds fall short)
-            Assert.True(held < 50);
-            Client.Click(P + "Sprite_bg0/3");   // the third gift
-            Client.Click(P + "Sprite_Sure");   // refused: the window stays
-            Assert.Contains(TEXT.LABEL("DiamondNotEnough"), Client.Screen());
-            QuestTests.MonthCardDiamonds();
-            Client.Click(P + "Sprite_Sure");
-            Assert.Equal(2, spouse.Read<PKS_ZC_LOVER_SELECT>().SelectIndex);
-            Client.Until(() => WeddingManager.inst.rewardDiamond == 50);
-            Assert.False(UI.IsPanelVisible<Panel_WeddingSelectHostItem>());
-            Client.Click("Panel_Wedding(Clone)/Trumpet");   // the card's other 50 diamonds
-            Client.Click("Panel_WeddingTrumpet(Clone)/Sprite_SendTrumpet");
-            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == held, 10, "the diamonds spent");
+            QuestTests.MonthCardDiamonds(claim: false);   // held, its diamonds claimed in the hall
+            using var spouse = EnterHall("Spouse");
+            int held = PLAYER.Currrencise[CurrenciesType.Diamond];   // none: the stand-in's account holds none
+            try
+            {
+                const string P = "Panel_WeddingSelectHostItem(Clone)/";
+                var me = PLAYER.CurrentActorInfo;
+                var gifts = me.GetSex(me.jobID) == "M" ? WeddingManager.inst.GetGroomGiftList(1) : WeddingManager.inst.GetBrideGiftList(1);
+                Assert.Contains("\"" + gifts[0] + "\"", Client.Screen(P + "Label_Name1"));
+                Assert.Contains("50", Client.Screen(P + "Label_Cost2"));   // WeddingConfig's HostGiftCost1 (red where the diamonds fall short)
+                Assert.True(held < 50);
+                Client.Click(P + "Sprite_bg0/3");   // the third gift
+                Client.Click(P + "Sprite_Sure");   // refused: the window stays
+                Assert.Contains(TEXT.LABEL("DiamondNotEnough"), Client.Screen());
+                QuestTests.MonthCardDiamonds();
+                Client.Click(P + "Sprite_Sure");
+                Assert.Equal(2, spouse.Read<PKS_ZC_LOVER_SELECT>().SelectIndex);
+                Client.Until(() => WeddingManager.inst.rewardDiamond == 50);
+                Assert.False(UI.IsPanelVisible<Panel_WeddingSelectHostItem>());
+                Client.Click("Panel_Wedding(Clone)/Trumpet");   // the card's other 50 diamonds
+                Client.Click("Panel_WeddingTrumpet(Clone)/Sprite_SendTrumpet");
+                Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == held, 10, "the diamonds spent");
+            }
+            finally { LeaveHall(); }
         }
-        finally { LeaveHall(); }
+        finally { StartTests.DeleteAndBackToTester("Giver"); }
     }
 
     // The other player proposes, the player says yes, and the engaged player enters the wedding hall.

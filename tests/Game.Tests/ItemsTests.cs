@@ -110,8 +110,10 @@ public class ItemsTests
         return id;
     }
 
-    // A paid top-up's diamonds and VIP exp go with the zone connection: Tester enters again, for the tests that count on no diamonds.
-    internal static void DropTopUps() { StartTests.BackToBarrack(); StartTests.EnterSelected(); }
+    // A paid top-up's diamonds and VIP exp are kept with the character: the tests that pay do it on a character of their own, deleted after,
+    // for the tests that count on no diamonds.
+    internal static void NewPayer() { StartTests.NewCharacterAt(1, "Payer"); }
+    internal static void DropTopUps() { StartTests.DeleteAndBackToTester("Payer"); }
 
     const string Mail = "Panel_Email(Clone)/";
 
@@ -607,7 +609,7 @@ public class ItemsTests
         }
     }
 
-    // A character of its own (the stand-in keeps the gold a connection) spends its gold in the shop: the refusal names gold.
+    // A character of its own (the stand-in keeps the gold with the character) spends its gold in the shop: the refusal names gold.
     [Fact]
     public void Q1_spent_down_a_shop_refusal_names_gold()
     {
@@ -663,7 +665,7 @@ public class ItemsTests
     [Fact]
     public void Q5_a_60_diamond_top_up_stays_unpaid_until_the_platform_says_paid_then_shows_its_diamonds()
     {
-        Client.InZone();
+        NewPayer();
         int exp = VIPManager.Inst.VIPExp, diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
         int orders = PlatformSDK.PlatformSdk.Orders.Count;
         try
@@ -704,7 +706,7 @@ public class ItemsTests
     [Fact]
     public void A_VIP_level_reward_is_refused_below_the_level_and_claimed_once_after_a_paid_top_up()
     {
-        Client.InZone();
+        NewPayer();
         try
         {
             Client.Click("Widget_Function/Sprite_VIP");
@@ -729,7 +731,7 @@ public class ItemsTests
     [Fact]
     public void A_paid_top_up_shows_in_the_recharge_history_which_has_one_page()
     {
-        Client.InZone();
+        NewPayer();
         string order = PaidTopUp();
         try
         {

@@ -423,64 +423,68 @@ public class QuestTests
     [Fact]
     public void U4_stamina_runs_out_on_sweeps_refusing_the_entry_and_is_bought_with_a_paid_cards_diamonds_at_the_entry_and_the_bonus_dungeons()
     {
-        const string Entry = "Panel_DungeonEntry(Clone)/";
-        RunDungeon(); // three stars on this connection, which the sweeps need (the stand-in keeps them a connection)
-        int stamina = Stamina, diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
-        // Without diamonds none is sold: the bonus dungeons' + prices the day's first 60 and asks for a top-up, the entry's button is refused.
-        BonusStamina(() =>
-        {
-            Assert.Contains("\"50\"", Client.Screen("Panel_MessageBoxInfo(Clone)"));
-            Client.Click("Panel_MessageBoxInfo(Clone)/Button_Yes");
-            Assert.Contains(TEXT.LABEL("BuyDiamond"), Client.Screen("Panel_MessageBox(Clone)"));
-            Client.Click("Panel_MessageBox(Clone)/Button_No");
-        });
-        OpenEntry(1);
+        StartTests.NewCharacterAt(1, "Sweeper");   // the month card's diamonds of the day are its own
         try
         {
-            Client.Click(Entry + "Sprite_Stamina");
-            Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("BuyStamina_FAIL_NO_DIAMOND")), 5, "the refusal");
-            Assert.Equal(stamina, Stamina);
-            while (Stamina >= 6) // each run of a sweep spends 6 and an entry, the day's entries bought back as the sweeps use them
+            const string Entry = "Panel_DungeonEntry(Clone)/";
+            RunDungeon(); // three stars, which the sweeps need
+            int stamina = Stamina, diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
+            // Without diamonds none is sold: the bonus dungeons' + prices the day's first 60 and asks for a top-up, the entry's button is refused.
+            BonusStamina(() =>
             {
-                Sweep();
-                Client.Click(Entry + "Sprite_Reset");
-                Client.Until(() => Client.WaitFor(Entry + "Label_Count").GetComponent<UILabel>().text == "5/5", 5, "the entries back");
-            }
-            Client.Click(Entry + "Sprite_Raid1");
-            Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("DungeonRaids_FAIL_NO_STAMINA")), 5, "the sweep refused");
-            Client.Click(Entry + "Sprite_Enter");
-            Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("EnterDungeon_FAIL_NO_STAMINA")), 5, "the entry refused");
-            Assert.Equal(2, Singleton<MapManager>.inst.zoneID);
-            Client.Click(Entry + "Sprite_Close");
-            Client.Click("Panel_DungeonStage(Clone)/Sprite_Close");
-            MonthCardDiamonds();   // they buy 60 stamina at each place
+                Assert.Contains("\"50\"", Client.Screen("Panel_MessageBoxInfo(Clone)"));
+                Client.Click("Panel_MessageBoxInfo(Clone)/Button_Yes");
+                Assert.Contains(TEXT.LABEL("BuyDiamond"), Client.Screen("Panel_MessageBox(Clone)"));
+                Client.Click("Panel_MessageBox(Clone)/Button_No");
+            });
             OpenEntry(1);
-            stamina = Stamina;
-            Client.Click(Entry + "Sprite_Stamina");
-            Client.Until(() => Stamina == stamina + 60, 5, "the stamina bought");
-            Assert.Contains(TEXT.MESSAGE("BuyStaminaSuccess"), Client.Screen());
+            try
+            {
+                Client.Click(Entry + "Sprite_Stamina");
+                Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("BuyStamina_FAIL_NO_DIAMOND")), 5, "the refusal");
+                Assert.Equal(stamina, Stamina);
+                while (Stamina >= 6) // each run of a sweep spends 6 and an entry, the day's entries bought back as the sweeps use them
+                {
+                    Sweep();
+                    Client.Click(Entry + "Sprite_Reset");
+                    Client.Until(() => Client.WaitFor(Entry + "Label_Count").GetComponent<UILabel>().text == "5/5", 5, "the entries back");
+                }
+                Client.Click(Entry + "Sprite_Raid1");
+                Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("DungeonRaids_FAIL_NO_STAMINA")), 5, "the sweep refused");
+                Client.Click(Entry + "Sprite_Enter");
+                Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("EnterDungeon_FAIL_NO_STAMINA")), 5, "the entry refused");
+                Assert.Equal(2, Singleton<MapManager>.inst.zoneID);
+                Client.Click(Entry + "Sprite_Close");
+                Client.Click("Panel_DungeonStage(Clone)/Sprite_Close");
+                MonthCardDiamonds();   // they buy 60 stamina at each place
+                OpenEntry(1);
+                stamina = Stamina;
+                Client.Click(Entry + "Sprite_Stamina");
+                Client.Until(() => Stamina == stamina + 60, 5, "the stamina bought");
+                Assert.Contains(TEXT.MESSAGE("BuyStaminaSuccess"), Client.Screen());
+            }
+            finally
+            {
+                if (UI.IsPanelVisible<Panel_VIP>()) Client.Click("Panel_VIP(Clone)/Sprite_Close");
+                if (UI.GetPanel<Panel_DungeonEntry>().IsVisible()) Client.Click(Entry + "Sprite_Close");
+                if (UI.GetPanel<Panel_DungeonStage>().IsVisible()) Client.Click("Panel_DungeonStage(Clone)/Sprite_Close");
+            }
+            BonusStamina(() => Client.Click("Panel_MessageBoxInfo(Clone)/Button_Yes"));
+            Assert.Equal(diamonds, PLAYER.Currrencise[CurrenciesType.Diamond]);
+            Assert.Equal(stamina + 120, Stamina);
+            RunDungeon(leave: true); // entered again for its stamina
         }
-        finally
-        {
-            if (UI.IsPanelVisible<Panel_VIP>()) Client.Click("Panel_VIP(Clone)/Sprite_Close");
-            if (UI.GetPanel<Panel_DungeonEntry>().IsVisible()) Client.Click(Entry + "Sprite_Close");
-            if (UI.GetPanel<Panel_DungeonStage>().IsVisible()) Client.Click("Panel_DungeonStage(Clone)/Sprite_Close");
-        }
-        BonusStamina(() => Client.Click("Panel_MessageBoxInfo(Clone)/Button_Yes"));
-        Assert.Equal(diamonds, PLAYER.Currrencise[CurrenciesType.Diamond]);
-        Assert.Equal(stamina + 120, Stamina);
-        RunDungeon(leave: true); // entered again for its stamina
+        finally { StartTests.DeleteAndBackToTester("Sweeper"); }
     }
 
-    // A month card, paid by the test's own call, gives its day's 100 diamonds; the stand-in keeps a card a connection:
-    // claimed today, the character enters again first (or buys it only, to claim it later).
+    // A month card, paid by the test's own call, gives its day's 100 diamonds, once a day a character: the tests that take them
+    // do it on a character of their own (or buy it only, to claim it later).
     internal static void MonthCardDiamonds(bool claim = true)
     {
         const string Month = "Panel_VIP(Clone)/Content/ScrollView/Grid/Child_1/bg";
         System.Func<GiftPack7> card = () => (GiftPack7)GiftPackManager.GetGiftByName("Permanent");
         Client.InZone();
         Client.Until(() => GiftPackManager.IsInited, 10, "the packs");
-        if (card().stateList[1] == 2) { StartTests.BackToBarrack(); StartTests.EnterSelected(); Client.Until(() => GiftPackManager.IsInited && card().stateList[1] == 0, 10, "the packs"); }
         int diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
         Client.Click("Widget_Function/Sprite_VIP");
         if (card().stateList[1] == 0)
@@ -562,6 +566,7 @@ public class QuestTests
     [Fact]
     public void U5_a_bonus_dungeon_is_fought_to_its_result_and_a_vip2_clears_one_at_once_once_its_boss_was_beaten()
     {
+        ItemsTests.NewPayer();
         Loaded();
         if (VIPManager.Inst.VIPLevel < 2)
         {
@@ -872,7 +877,7 @@ public class QuestTests
     [Fact]
     public void U3_U4_a_dungeon_cleared_with_three_stars_is_swept_for_its_rewards_with_an_entry_until_none_is_left_and_they_are_bought_back()
     {
-        RunDungeon(); // three stars on this connection, which the sweeps need (the stand-in keeps them a connection)
+        RunDungeon(); // three stars, which the sweeps need
         OpenEntry(1);
         try
         {
@@ -977,7 +982,7 @@ public class QuestTests
     [Fact]
     public void U11_a_dungeon_areas_box_opens_once_with_its_stars_and_not_in_an_area_without_them()
     {
-        RunDungeon(); // the Forest's stars won on this connection (the stand-in keeps them a connection; the client keeps an earlier one's)
+        RunDungeon(); // the Forest's stars won (the stand-in keeps them with the character; the client keeps an earlier one's)
         BattleMenu("Single");
         try
         {

@@ -161,6 +161,7 @@ public class WelfareTests
     [Fact]
     public void S10_lucky_wheel_spins_what_a_paid_top_up_holds_then_says_none_are_left_and_the_diamond_wheels_first_spin_is_free_the_second_priced()
     {
+        ItemsTests.NewPayer();
         Ready();
         Client.Click("Widget_Function/Sprite_LuckyDraw");
         Client.Until(() => UI.IsPanelVisible<Panel_LuckyDraw>(), 10, "the lucky wheel");
@@ -699,6 +700,7 @@ public class WelfareTests
     [Fact]
     public void S8_first_recharge_pack_stays_locked_while_unpaid_then_is_claimed_once_the_top_up_is_paid()
     {
+        ItemsTests.NewPayer();
         Ready();
         var gift = (GiftPack1)GiftPackManager.GetGiftByName("FirReward");
         const string Recharge = "Panel_WelfareActivity(Clone)";
@@ -877,5 +879,47 @@ public class WelfareTests
             if (UI.IsPanelVisible<Panel_ShopSystem>()) Client.Click("Panel_ShopSystem(Clone)/Sprite_Close");
         }
         Assert.False(UI.IsPanelVisible<Panel_ShopSystem>());
+    }
+
+    // A new sign-in finds the character as it was left: a red packet's diamonds still held, Day 1 of the 7-day gifts and the gift code WELCOME refused the second time.
+    [Fact]
+    public void After_a_new_sign_in_a_red_packets_diamonds_are_held_and_day_1_and_the_gift_code_are_refused()
+    {
+        void Code(string text)
+        {
+            Client.Click("Widget_Action/Sprite_System");
+            Client.Click("Panel_Option(Clone)/_Group_Menu/Sprite_Gift");
+            Client.Type("Panel_Option(Clone)/GiftsPackage", "WELCOME");
+            Client.Click("Panel_Option(Clone)/GiftsPackage/Sprite_Ok");
+            Client.Until(() => Client.Screen().Contains(text), 10, text);
+            UI.GetPanel<Panel_Option>().OnClose();
+        }
+        StartTests.NewCharacterAt(1, "Holder");
+        try
+        {
+            Client.Until(() => PLAYER.ReceiveDaySeven == 0, 10, "its own gifts");
+            OpenTab(1, "ScrollView/Grid");
+            ClickRow("ScrollView/Grid", 0, "Sprite_GetBtn");
+            Client.Until(() => PLAYER.ReceiveDaySeven == 1, 10, "Day 1");
+            Client.Click(Welfare + "/Tabs/Sprite_Tab5");
+            int diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
+            ClickOn(Pack(0));
+            ClickOn(BoxWith("for free").Find("Button_Yes").gameObject);
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + 10, 10, "the packet's diamonds");
+            Close();
+            Code("Gift code accepted.");
+
+            StartTests.BackToBarrack();
+            StartTests.EnterSelected();
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + 10, 10, "the packet's diamonds held");
+            Assert.Equal(1, PLAYER.ReceiveDaySeven);   // the welfare snapshot comes before the coins
+            var days = OpenTab(1, "ScrollView/Grid");
+            Assert.False(UICamera.Click(days[0].Find("Sprite_GetBtn").gameObject));
+            Client.Frames(20);
+            Assert.Equal(1, PLAYER.ReceiveDaySeven);
+            Close();
+            Code("This gift code has been used.");
+        }
+        finally { StartTests.DeleteAndBackToTester("Holder"); }
     }
 }
