@@ -1,6 +1,6 @@
 // Stand-in for the game server's bag, shop, currencies and mail: the answers that keep state between
 // requests (the bag and what is worn, used, sold, bought and expanded; gold and diamonds; notice
-// mails, read and picked up; reward mails, claimed), and the recharge state that the world entry carries (none recharged;
+// mails, read and picked up; reward mails, claimed), and the recharge state that the world entry carries (none recharged at first;
 // a paid order credits its diamonds and raises the VIP exp, or gives the diamond card it paid for, whose diamonds are claimed once a day; the diamond wheel's single spins;
 // a pack offered at a level; the enchant slots of the always-worn gear). Rows mirror Resources/XML/Server (Card, Shop_Items,
 // InventoryExchangeRate, ConstConfig, Shop_TriggerGift, VipRecharge, CardReinforce, Turntable, TurntableExt).
@@ -154,9 +154,7 @@ namespace GameServer
                     return false;
                 }
                 case PKS_CZ_ENTER_WORLD _:
-                    var unpaid = (PKS_ZC_VIP_RECHARGE)Wire.New(typeof(PKS_ZC_VIP_RECHARGE));
-                    unpaid.firstRechage = -1; // -1: no top-up yet, so the first-recharge pack stays locked
-                    send(unpaid);
+                    send(Vip()); // the character's, kept from an earlier sign-in (at first -1: no top-up yet, so the first-recharge pack stays locked)
                     entered = true;
                     return false;
                 case PKS_CZ_CARD_EQUIP m:

@@ -881,9 +881,9 @@ public class WelfareTests
         Assert.False(UI.IsPanelVisible<Panel_ShopSystem>());
     }
 
-    // A new sign-in finds the character as it was left: a red packet's diamonds still held, Day 1 of the 7-day gifts and the gift code WELCOME refused the second time.
+    // A new sign-in finds the character as it was left: a red packet's diamonds and the VIP total still held, Day 1 of the 7-day gifts and the gift code WELCOME refused the second time.
     [Fact]
-    public void After_a_new_sign_in_a_red_packets_diamonds_are_held_and_day_1_and_the_gift_code_are_refused()
+    public void After_a_new_sign_in_a_red_packets_diamonds_and_the_vip_total_are_held_and_day_1_and_the_gift_code_are_refused()
     {
         void Code(string text)
         {
@@ -898,6 +898,8 @@ public class WelfareTests
         try
         {
             Client.Until(() => PLAYER.ReceiveDaySeven == 0, 10, "its own gifts");
+            int exp = VIPManager.Inst.VIPExp + 60;
+            ItemsTests.PaidTopUp();
             OpenTab(1, "ScrollView/Grid");
             ClickRow("ScrollView/Grid", 0, "Sprite_GetBtn");
             Client.Until(() => PLAYER.ReceiveDaySeven == 1, 10, "Day 1");
@@ -912,6 +914,7 @@ public class WelfareTests
             StartTests.BackToBarrack();
             StartTests.EnterSelected();
             Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + 10, 10, "the packet's diamonds held");
+            Assert.Equal(exp, VIPManager.Inst.VIPExp);   // and the VIP total, which the world entry brought
             Assert.Equal(1, PLAYER.ReceiveDaySeven);   // the welfare snapshot comes before the coins
             var days = OpenTab(1, "ScrollView/Grid");
             Assert.False(UICamera.Click(days[0].Find("Sprite_GetBtn").gameObject));
