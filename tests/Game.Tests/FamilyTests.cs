@@ -341,18 +341,20 @@ public class FamilyTests
                 Client.Click(Detail + "Sprite_Buy");
                 Client.Until(() => PLAYER.GetItemNum(card.type_id) == held + 2, 10, "two bought");
             }
-            while (UI.IsPanelVisible<Panel_GetMaterialNew>())
+            for (int charged = 1; charged <= 2; charged++)   // the bag is kept between tests: the second charge may lack one that it held only one of
             {
-                var card = totem.NeedMaterial.First(m => m.CurrentCount < m.CombineNeedCnt);
-                Client.Click("Panel_GetMaterialNew(Clone)/ScrollView/grid/ListItem_GetMaterial(Clone)/Sprite_Button");
-                BuyTwo(card);
-                if (card.type_id == 2901) BuyTwo(totem.NeedMaterial.First(m => m.type_id == 3001));
-                Client.Click("Panel_ShopSystem(Clone)/Sprite_Close");
-                Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
+                while (UI.IsPanelVisible<Panel_GetMaterialNew>())
+                {
+                    var card = totem.NeedMaterial.First(m => m.CurrentCount < m.CombineNeedCnt);
+                    Client.Click("Panel_GetMaterialNew(Clone)/ScrollView/grid/ListItem_GetMaterial(Clone)/Sprite_Button");
+                    BuyTwo(card);
+                    if (card.type_id == 2901) BuyTwo(totem.NeedMaterial.First(m => m.type_id == 3001));
+                    Client.Click("Panel_ShopSystem(Clone)/Sprite_Close");
+                    Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
+                }
+                Client.Until(() => totem.EnergyCnt == before + charged);
+                if (charged == 1) Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
             }
-            Client.Until(() => totem.EnergyCnt == before + 1);
-            Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
-            Client.Until(() => totem.EnergyCnt == before + 2);
             Assert.Contains(":" + totem.EnergyCnt, Client.Screen("Panel_CampEnergy(Clone)/Label_EnergyCnt"));
             Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");   // the bought shards are used up
             Assert.True(UI.IsPanelVisible<Panel_GetMaterialNew>());
