@@ -1,6 +1,6 @@
 // Stand-in for the game server's bag, shop, currencies and mail: the answers that keep state between
 // requests (the bag and what is worn, used, sold, bought and expanded; gold and diamonds; notice
-// mails, read and picked up; reward mails, claimed), and the recharge state that the world entry carries (none recharged;
+// mails, read and picked up; reward mails, claimed), and the recharge state that the world entry carries (none recharged at first;
 // a paid order credits its diamonds and raises the VIP exp, or gives the diamond card it paid for with its diamonds, whose diamonds are claimed once a day, or buys a fund;
 // the recharge packs' rows claimed once reached by the orders, the top-up or the diamonds spent; the dividend; the diamond wheel's single spins;
 // a pack offered at a level; the enchant slots of the always-worn gear). Rows mirror Resources/XML/Server (Card, Shop_Items,
@@ -115,6 +115,7 @@ namespace GameServer
         readonly List<int> VipRewards = new List<int>();
         readonly Random roll = new Random();
         bool entered, loaded, mapped;
+        public void SignedIn() => entered = loaded = mapped = false;   // a new sign-in: the bag goes again after its world entry
         int recharged, wheelSpins;
         readonly int[] turned = new int[3];   // the gold wheel's spins taken, by group (1 normal, 2 advanced)
         ulong nextUid = 200;
@@ -174,9 +175,7 @@ namespace GameServer
                     return false;
                 }
                 case PKS_CZ_ENTER_WORLD _:
-                    var unpaid = (PKS_ZC_VIP_RECHARGE)Wire.New(typeof(PKS_ZC_VIP_RECHARGE));
-                    unpaid.firstRechage = -1; // -1: no top-up yet, so the first-recharge pack stays locked
-                    send(unpaid);
+                    send(Vip()); // the character's, kept from an earlier sign-in (at first -1: no top-up yet, so the first-recharge pack stays locked)
                     entered = true;
                     return false;
                 case PKS_CZ_CARD_EQUIP m:
