@@ -63,6 +63,7 @@ namespace GameServer
             new[] { "PKS_CZ_GET_PRIVILEGE_GIFT_REWARD", "VipLevel", "PrivilegeGiftExt", "Level", "privilege_gift_reward", "Diamond" },
             new[] { "PKS_CZ_GET_RECHARGE_TREASURE_DAYS", "Days", "RechargeTreasureExt", "Num", "recharge_treasure_reward", "Diamond" },
         };
+        static readonly Dictionary<string, Dictionary<int, XElement>> ClaimRows = Claims.ToDictionary(c => c[2], c => Rows(c[2]));   // their tables' rows
         readonly Dictionary<(string, int), int> claimed = new Dictionary<(string, int), int>();   // the times a row was claimed, by table and key
         readonly Dictionary<DateTime, int> toppedUp = new Dictionary<DateTime, int>();   // the diamonds topped up, by day
         // The dividend (BonusTreasure): its steps, and the day it was last claimed.
@@ -575,7 +576,7 @@ namespace GameServer
                     // may be, or without its price; else its Reward is credited.
                     string[] c = Array.Find(Claims, x => x[0] == m.GetType().Name);
                     int key = (int)m.GetType().GetProperty(c[1]).GetValue(m);
-                    var row = Rows(c[2]).Values.FirstOrDefault(x => (int)x.Attribute(c[3]) == key);
+                    var row = ClaimRows[c[2]].Values.FirstOrDefault(x => (int)x.Attribute(c[3]) == key);
                     object r = Wire.New(Wire.ByName[c[0].Replace("PKS_CZ_", "PKS_ZC_")]);
                     claimed.TryGetValue((c[2], key), out int times);
                     if (row == null || times >= Due(c[2], row) || !Pay(1, c[5] == "" ? 0 : (int)row.Attribute(c[5]))) Wire.Set(r, "Result", 1);
@@ -652,7 +653,7 @@ namespace GameServer
             vip.accumulate_current = vip.current_treasure = recharged; vip.current_treasure_receive = treasureClaims;
             vip.accumulate_daily = toppedUp.GetValueOrDefault(DateTime.Today); vip.recharge_treasure_days = toppedUp.Count;
             foreach (string[] c in Claims)
-                Wire.Set(vip, c[4], string.Join("|", claimed.Where(p => p.Key.Item1 == c[2]).Select(p => p.Key.Item2 + (Rows(c[2]).Values.First().Attribute("Num") == null ? "" : ":" + p.Value))));
+                Wire.Set(vip, c[4], string.Join("|", claimed.Where(p => p.Key.Item1 == c[2]).Select(p => p.Key.Item2 + (ClaimRows[c[2]].Values.First().Attribute("Num") == null ? "" : ":" + p.Value))));
             return vip;
         }
 

@@ -65,8 +65,8 @@ namespace GameServer
         static readonly int[][] GoldWheel = { new[] { 1000, 10, 5000 }, new[] { 2000, 20, 10000 } };
         // The diamond wheel (Turntable row 1; ItemsArea spins its single normal spin): a ten spin's price a spin (NormalDiamondDiscount,
         // AdvancedDiamondDiscount), the advanced single's (AdvancedDiamondCost); the prizes, TurntableExt rows.
-        static readonly System.Xml.Linq.XElement DiamondWheel = ItemsArea.Rows("Turntable")[1];
-        static readonly Dictionary<int, System.Xml.Linq.XElement> WheelPrizes = ItemsArea.Rows("TurntableExt");
+        static readonly XElement DiamondWheel = ItemsArea.Rows("Turntable")[1];
+        static readonly Dictionary<int, XElement> WheelPrizes = ItemsArea.Rows("TurntableExt");
         readonly int[] tenLeft = new int[5], diamondTurns = new int[5];   // by pool (3 normal, 4 advanced): a ten spin's spins not yet taken, the spins taken
         // The offline experience's diamond claim: diamonds a piece (VIP OfflineRewardDiamond, the same at every VIP level).
         static readonly int OfflineDiamonds = (int)ItemsArea.Rows("VIP")[0].Attribute("OfflineRewardDiamond");
