@@ -139,6 +139,7 @@ namespace GameServer
             if (first && CampOf(my) != 0) SendBuilds(my);
             if (first && Building.Contains(my)) send(new PKS_ZC_QUEST { quest_id = 60001, Tag = 6, is_complete = Gems.Contains(my), complete_count = Gems.Contains(my) ? 1 : 0 });   // the camp build task held, after the world entry's quests; done once its crystal is collected
             if (first) Party(my);
+            if (first) send(Engaged.TryGetValue(my, out int loved) ? Lover(loved) : new PKS_ZC_LOVER_CHAR_INFO { charName = "", jobId = "" });   // the lover, or none (the client keeps an earlier character's)
             switch (req)
             {
                 case PKS_CZ_JOININ_CAMP m:
@@ -262,10 +263,15 @@ namespace GameServer
                     return true;
                 case PKS_CZ_FAMILY_RANK m:
                     var rank = new PKS_ZC_FAMILY_RANK { type = m.camp, myFamily = fam != null ? Simple(fam, my) : new PKS_ZC_FAMILY_SIMPLE_INFO { level = 1, familyName = "", declaration = "", chiefName = "" } };
-                    foreach (var x in Families.Values)
+                    var ranked = new List<Family>(Families.Values);
+                    ranked.Sort((a, z) => m.camp > 2 || a.Contribution == z.Contribution ? a.Id - z.Id : z.Contribution - a.Contribution);   // as the client orders the board: by contribution (the weekly boards by the week's, none counted here), then by founding
+                    foreach (var x in ranked)
                     {
                         var sx = Simple(x, my);
-                        if (CampOf(sx.chiefUid) == (m.camp > 2 ? m.camp - 2 : m.camp)) rank.list.Add(sx);   // the weekly boards (3, 4) by camp as 1, 2
+                        if (CampOf(sx.chiefUid) != (m.camp > 2 ? m.camp - 2 : m.camp)) continue;   // the weekly boards (3, 4) by camp as 1, 2
+                        rank.list.Add(sx);
+                        sx.rank = rank.list.Count;   // its place
+                        if (x == fam) rank.myFamily.rank = sx.rank;
                     }
                     send(rank);
                     return true;
@@ -439,10 +445,35 @@ namespace GameServer
                     foreach (var kv in Camps) if (kv.Value == m.CampId) board.Ranking.PcList.Add(Candidate(kv.Key));
                     send(board);
                     return true;
-                case PKS_CZ_CAMP_WORSHIP m:   // CampConfig's DiamondCost or GoldCost
-                    send(new PKS_ZC_CAMP_WORSHIP { IsDiamond = m.IsDiamond, Result = Pay(m.IsDiamond ? 1 : 3, m.IsDiamond ? -20 : -1000) ? PKS_ZC_CAMP_WORSHIP.RESULT.OK : PKS_ZC_CAMP_WORSHIP.RESULT.NO_DIAMOND });
+                case PKS_CZ_CAMP_WORSHIP m:   // CampConfig's DiamondCost or GoldCost, up to its CampDiamondWorshipCount or CampWorshipCount (coin 49, 48)
+                    k = CoinsOf(my);
+                    int times = m.IsDiamond ? 5 : 4;
+                    var homage = new PKS_ZC_CAMP_WORSHIP { IsDiamond = m.IsDiamond };
+                    if (k[times] >= (int)CampConfig.Attribute(m.IsDiamond ? "CampDiamondWorshipCount" : "CampWorshipCount")) homage.Result = PKS_ZC_CAMP_WORSHIP.RESULT.NO_TIMES;
+                    else if (!Pay(m.IsDiamond ? 1 : 3, m.IsDiamond ? -20 : -1000)) homage.Result = PKS_ZC_CAMP_WORSHIP.RESULT.NO_DIAMOND;
+                    else k[times]++;
+                    SendCoins(my);
+                    send(homage);
+                    return true;
+                case PKS_CZ_OPEN_CAMP_CELEBRITY _:   // the player's place on the camp's leaderboard (0 without a camp), the claims counted (coin 51)
+                    SendCoins(my);
+                    send(new PKS_ZC_OPEN_CAMP_CELEBRITY { Rank = CampRank(my) });
+                    return true;
+                case PKS_CZ_CAMP_CELEBRITY _:   // CampConfig's FamousReward for a place under its CelebrityRank, CampCelebrityCount times
+                    k = CoinsOf(my);
+                    var fame = new PKS_ZC_CAMP_CELEBRITY { Result = PKS_ZC_CAMP_CELEBRITY.RESULT.FAIL };
+                    if (k[6] >= (int)CampConfig.Attribute("CampCelebrityCount")) fame.Result = PKS_ZC_CAMP_CELEBRITY.RESULT.NO_TIMES;
+                    else if (CampRank(my) > 0 && CampRank(my) < (int)CampConfig.Attribute("CelebrityRank"))
+                    {
+                        k[6]++;
+                        foreach (string g in ((string)CampConfig.Attribute("FamousReward")).Split('|')) Pay(int.Parse(g.Split(':')[0]), int.Parse(g.Split(':')[2]));
+                        fame.Result = PKS_ZC_CAMP_CELEBRITY.RESULT.SUCCESS;
+                    }
+                    SendCoins(my);
+                    send(fame);
                     return true;
                 case PKS_CZ_OPEN_CAMP_WORSHIP _:
+                    SendCoins(my);   // the homages paid (coin 48, 49), which the panel reads
                     int lead = 0;   // the camp's leader: its candidate with the most votes
                     foreach (var kv in Votes) if (kv.Value > 0 && CampOf(kv.Key) == CampOf(my) && (lead == 0 || kv.Value > Votes[lead])) lead = kv.Key;
                     var li = Info(lead);
@@ -487,6 +518,16 @@ namespace GameServer
         static readonly Dictionary<Tuple<int, int>, int> Totems = new Dictionary<Tuple<int, int>, int>();
         static readonly Dictionary<Tuple<int, int>, int> Practice = new Dictionary<Tuple<int, int>, int>();   // (uid, practice) -> exp
 
+        static readonly System.Xml.Linq.XElement CampConfig = ItemsArea.Rows("CampConfig")[1];
+        // The player's place on the camp's leaderboard (its order), 0 without a camp.
+        static int CampRank(int uid)
+        {
+            int place = 0;
+            foreach (var kv in Camps)
+                if (kv.Value == CampOf(uid)) { place++; if (kv.Key == uid) return place; }
+            return 0;
+        }
+
         static PKS_ZC_CAMP_CANDIDATES Candidate(int uid)
         {
             var c = Info(uid);
@@ -517,14 +558,14 @@ namespace GameServer
         static readonly HashSet<int> Gems = new HashSet<int>();   // who holds one with its crystal collected
         void SendBuilds(int uid) => send(new PKS_ZC_ACQUISITION_TASK { AcquisitionCount = Builds.TryGetValue(uid, out int left) ? left : 6 });   // the tasks left this week
 
-        // uid -> family contribution, frozen contribution, gold and diamond blesses left today
+        // uid -> family contribution, frozen contribution, gold and diamond blesses left today, gold and diamond homages paid, fame rewards claimed
         static readonly Dictionary<int, int[]> Coins = new Dictionary<int, int[]>();
-        static int[] CoinsOf(int uid) => Coins.TryGetValue(uid, out var k) ? k : Coins[uid] = new[] { 0, 0, 3, 3 };
+        static int[] CoinsOf(int uid) => Coins.TryGetValue(uid, out var k) ? k : Coins[uid] = new[] { 0, 0, 3, 3, 0, 0, 0 };
         void SendCoins(int uid)
         {
             var c = new PKS_ZC_Currencies();
-            int[] k = CoinsOf(uid), ids = { 8, 43, 44, 45 };
-            for (int i = 0; i < 4; i++) c.Currencies.Add(new PKS_ZC_Coin { CoinNum = ids[i], Count = k[i] });
+            int[] k = CoinsOf(uid), ids = { 8, 43, 44, 45, 48, 49, 51 };
+            for (int i = 0; i < ids.Length; i++) c.Currencies.Add(new PKS_ZC_Coin { CoinNum = ids[i], Count = k[i] });
             send(c);
         }
 

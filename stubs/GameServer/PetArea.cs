@@ -57,8 +57,8 @@ namespace GameServer
         };
         // Card id: exp to grow (GrowExp), the next stage (Next, 0 at the last).
         static readonly Dictionary<int, int[]> CardStages = new Dictionary<int, int[]> { { 1000, new[] { 100, 1001 } }, { 1001, new[] { 100, 1002 } }, { 1002, new[] { 0, 0 } }, { 1003, new[] { 100, 0 } } };
-        // The cards of MonsterCard (its rows of a Grade), one of which a hunter's deal gives.
-        static readonly List<int> HunterCards = new List<System.Xml.Linq.XElement>(ItemsArea.Rows("MonsterCard").Values).FindAll(r => (int)r.Attribute("Grade") > 0).ConvertAll(r => (int)r.Attribute("ID"));
+        // The cards of MonsterCard of 1 to 6 stars (Grade; the client stages no further), one of which a hunter's deal gives.
+        static readonly List<int> HunterCards = new List<System.Xml.Linq.XElement>(ItemsArea.Rows("MonsterCard").Values).FindAll(r => (int)r.Attribute("Grade") > 0 && (int)r.Attribute("Grade") <= 6).ConvertAll(r => (int)r.Attribute("ID"));
         readonly Random dealing = new Random();
         readonly PKS_ZC_PET_MOUNTS_STRENGTHEN strengthen = new PKS_ZC_PET_MOUNTS_STRENGTHEN();
         const int ImmuneLevels = 3;

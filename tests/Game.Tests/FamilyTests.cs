@@ -243,7 +243,18 @@ public class FamilyTests
         Client.Click("Panel_Worship(Clone)/Sprite_MemberGold");
         Client.Until(() => !Client.WaitFor("Panel_Worship(Clone)").transform.Find("Sprite_MemberGold").gameObject.activeSelf);
         Client.Click("Panel_Worship(Clone)/Sprite_Mask");
+        Client.Until(() => !UI.IsPanelVisible<Panel_Worship>());
+        Client.Click("Panel_Camp(Clone)/Camp/Worship");   // opened again: CampWorshipCount's one gold homage paid, none offered
+        Client.Until(() => UI.IsPanelVisible<Panel_Worship>());
+        Assert.Equal(1, PLAYER.Currrencise[CurrenciesType.CampWorship]);
+        Assert.False(Client.WaitFor("Panel_Worship(Clone)").transform.Find("Sprite_MemberGold").gameObject.activeSelf);
+        Assert.True(Client.WaitFor("Panel_Worship(Clone)/Sprite_MemberDiamond").activeSelf);
+        Client.Click("Panel_Worship(Clone)/Sprite_Mask");
         CloseCamp();
+        voter.Send(new PKS_CZ_CAMP_WORSHIP());   // a second gold homage is refused
+        Assert.Equal(PKS_ZC_CAMP_WORSHIP.RESULT.OK, voter.Read<PKS_ZC_CAMP_WORSHIP>().Result);
+        voter.Send(new PKS_CZ_CAMP_WORSHIP());
+        Assert.Equal(PKS_ZC_CAMP_WORSHIP.RESULT.NO_TIMES, voter.Read<PKS_ZC_CAMP_WORSHIP>().Result);
     }
 
     [Fact]
@@ -251,12 +262,35 @@ public class FamilyTests
     {
         EnsureCamp();
         OpenGuild();
+        int potions = PLAYER.GetItemNum(3001);   // CampConfig's FamousReward
         Client.Click("Panel_Camp(Clone)/Camp/Celebrity");
+        Client.Until(() => UI.IsPanelVisible<Panel_CampCelebrity>());
+        Assert.InRange(CampManager.celebrityRank, 1, 49);   // a place on the camp's leaderboard, under CelebrityRank
+        Assert.Contains("NO." + CampManager.celebrityRank, Client.Screen("Panel_CampCelebrity(Clone)"));
         Client.Click("Panel_CampCelebrity(Clone)/Sprite_Get");
         Client.Until(() => CampManager.isGetCelebrityReward);
+        Client.Until(() => PLAYER.GetItemNum(3001) == potions + 1 && PLAYER.Currrencise[CurrenciesType.CampCelebrity] == 1, 10, "the reward paid");
+        Assert.Equal("ranktex_bg", Client.WaitFor("Panel_CampCelebrity(Clone)/Sprite_Get").GetComponent<UISprite>().spriteName);
+        Client.Click("Panel_CampCelebrity(Clone)/Sprite_Mask");
+        Client.Until(() => !UI.IsPanelVisible<Panel_CampCelebrity>());
+        Client.Click("Panel_Camp(Clone)/Camp/Celebrity");   // opened again: claimed, not offered again
+        Client.Until(() => UI.IsPanelVisible<Panel_CampCelebrity>());
         Assert.Equal("ranktex_bg", Client.WaitFor("Panel_CampCelebrity(Clone)/Sprite_Get").GetComponent<UISprite>().spriteName);
         Client.Click("Panel_CampCelebrity(Clone)/Sprite_Mask");
         CloseCamp();
+        Assert.Equal(potions + 1, PLAYER.GetItemNum(3001));
+        using var fan = new Other("Fan");   // no camp: unranked, refused; in one, paid once, then refused
+        fan.Send(new PKS_CZ_OPEN_CAMP_CELEBRITY());
+        Assert.Equal(0, fan.Read<PKS_ZC_OPEN_CAMP_CELEBRITY>().Rank);
+        fan.Send(new PKS_CZ_CAMP_CELEBRITY());
+        Assert.Equal(PKS_ZC_CAMP_CELEBRITY.RESULT.FAIL, fan.Read<PKS_ZC_CAMP_CELEBRITY>().Result);
+        fan.Send(new PKS_CZ_JOININ_CAMP { CampId = FamilyArea.CampOf(Me) });
+        fan.Read<PKS_ZC_JOININ_CAMP>();
+        foreach (var result in new[] { PKS_ZC_CAMP_CELEBRITY.RESULT.SUCCESS, PKS_ZC_CAMP_CELEBRITY.RESULT.NO_TIMES })
+        {
+            fan.Send(new PKS_CZ_CAMP_CELEBRITY());
+            Assert.Equal(result, fan.Read<PKS_ZC_CAMP_CELEBRITY>().Result);
+        }
     }
 
     [Fact]
@@ -1321,6 +1355,39 @@ public class FamilyTests
             UI.ReleaseWait();
             BackTo(town);
             LeaveFamily();
+        }
+    }
+
+    [Fact]
+    public void W7_the_lover_is_known_again_at_the_next_entry_into_the_world()
+    {
+        StartTests.NewCharacterAt(1, "Fiance");
+        using var other = new Other("Betrothed");
+        try
+        {
+            other.Send(new PKS_CZ_LOVER_GET_MARRIED_REQUSET { loverUid = Me, weddingTime = "21:00" });
+            Client.Click(Box);
+            Client.Until(() => WeddingManager.inst.GetLoverInfo().loverUid == other.Uid);
+            Client.Click(NotNow);
+            StartTests.BackToBarrack();   // another character: its own lover or none
+            Client.Click("Panel_Barracks(Clone)/Grid/Char_Tester/Sprite_UnSelect");
+            StartTests.EnterSelected();
+            Client.Until(() => WeddingManager.inst.GetLoverInfo().loverUid != other.Uid, 10, "the Tester's lover");
+            StartTests.BackToBarrack();
+            Client.Click("Panel_Barracks(Clone)/Grid/Char_Fiance/Sprite_UnSelect");
+            StartTests.EnterSelected();
+            Client.Until(() => WeddingManager.inst.GetLoverInfo().loverUid == other.Uid, 10, "the lover again");
+            Assert.Equal(other.Name, WeddingManager.inst.GetLoverInfo().name);
+        }
+        finally
+        {
+            if (PLAYER.CurrentActorInfo.name != "Fiance")
+            {
+                StartTests.BackToBarrack();
+                Client.Click("Panel_Barracks(Clone)/Grid/Char_Fiance/Sprite_UnSelect");
+                StartTests.EnterSelected();
+            }
+            StartTests.DeleteAndBackToTester("Fiance");
         }
     }
 }

@@ -639,6 +639,9 @@ public class WelfareTests
             Client.Click("Panel_FamilyDetail(Clone)/Sprite_Battle");
             Client.Click("Panel_FamilyBattleEntry(Clone)/Sprite_Rank");
             Client.Until(() => Client.Screen(Ranks + "/Content/Week/Grid").Contains(mine), 10, "the week's ranks");
+            int place = FamilyBattleManager.inst.RankList.FindIndex(f => f.Name == mine) + 1;   // its row's number
+            Assert.Equal(place, FamilyBattleManager.inst.RankOwnInfo.Rank);   // the own line: its place, not its id
+            Assert.Equal("Label_Rank: label \"" + place + "\"", Client.Screen(Ranks + "/Content/Week/Label_Rank").Trim());
             Assert.Contains("Weekly war", Client.Screen(Ranks + "/Tree"));
             Assert.DoesNotContain("Honor", Client.Screen(Ranks + "/Tree"));
             Assert.Equal(PLAYER.campType == Util.CampType.ROYAL ? 4 : 3, FamilyBattleManager.inst.RankType);
