@@ -693,7 +693,7 @@ public class PetTests
         Menu("Sprite_MonsterList");
         var added = UI.GetPanel<Panel_MonsterCardMain>().OgreList.Where(r => !had.Contains(r.mOgreCard.Uid)).Select(r => r.mOgreCard.ID);
         Assert.Equal(dealt.OrderBy(c => c), added.OrderBy(c => c));
-        Assert.All(dealt, c => Assert.InRange(new MonsterCard_ItemInfo(0, c).Star, 1, 6));   // the client's stages end at 6 stars
+        Assert.All(UI.GetPanel<Panel_MonsterCardMain>().OgreList.Where(r => !had.Contains(r.mOgreCard.Uid)), r => Assert.InRange(r.mOgreCard.Star, 1, 6));   // the client's stages end at 6 stars
         Client.Click("Panel_MonsterCardMain(Clone)/Sprite_BackBtn");
     }
 
