@@ -219,7 +219,7 @@ public class PetInfoNew : IGoods, PetBoxReward
     {
         return new List<PetMaterial>
         {
-            new PetMaterial(1, data.GetInt("StarGold") * Stars),
+            new PetMaterial(3, data.GetInt("StarGold") * Stars),
             new PetMaterial(data.GetInt("StarItem"), data.GetInt("StarItemNum") * Stars)
         };
     }
@@ -252,7 +252,7 @@ public class PetInfoNew : IGoods, PetBoxReward
     {
         return new List<PetMaterial>
         {
-            new PetMaterial(1, data.GetInt("HatchGold")),
+            new PetMaterial(3, data.GetInt("HatchGold")),
             new PetMaterial(data.GetInt("HatchItem"), data.GetInt("HatchItemNum")),
             new PetMaterial(data.GetInt("HatchPet") == 0 ? ID : data.GetInt("HatchPet"), data.GetInt("HatchPetNum"))
         };

@@ -1,7 +1,7 @@
 using DataProperty;
 
 /// <summary>
-/// One cost of a pet action (gold, an item card or a pet) and how many it takes. Id 1 is gold.
+/// One cost of a pet action (gold, an item card or a pet) and how many it takes. Id 3 is gold.
 /// </summary>
 public class PetMaterial
 {

@@ -632,7 +632,7 @@ public class ItemsTests
     }
 
     [Fact]
-    public void A_robe_is_bought_from_the_fashion_preview_and_a_cape_for_diamonds_is_refused_whose_yes_shows_the_ways_to_get_diamonds()
+    public void Both_robes_are_previewed_and_bought_from_the_fashion_preview_and_a_cape_for_diamonds_is_refused_whose_yes_opens_no_empty_shop()
     {
         Client.InZone();
         const string Preview = "Panel_ShopChildren(Clone)/Panel_ShopPreview/";
@@ -640,22 +640,26 @@ public class ItemsTests
         {
             Client.Click("Widget_Function/Sprite_Shop");
             Client.Click(Shop + "BtmGrid/10");
-            int robes = PLAYER.GetItemNum(7001);
-            PickGoods("Red Robe");
-            Assert.Contains("\"100\"", Client.Screen(Preview + "Label_Cost"));
-            Client.Click(Preview + "Sprite_Buy");
-            Client.Until(() => PLAYER.GetItemNum(7001) == robes + 1, 10, "the robe bought");
-            Client.Until(() => !UI.IsPanelVisible<Panel_ShopChildren>(), 10, "the preview closed");
+            foreach (var (robe, name, price) in new[] { (7001, "Red Robe", "100"), (7004, "Green Robe", "120") })
+            {
+                int robes = PLAYER.GetItemNum(robe);
+                PickGoods(name);
+                Assert.Contains(name + "(Clone)", Client.Screen(Preview + "right/MainModel"));   // the model wears it (Action's row of the robe)
+                Assert.Contains("\"" + price + "\"", Client.Screen(Preview + "Label_Cost"));
+                Client.Click(Preview + "Sprite_Buy");
+                Client.Until(() => PLAYER.GetItemNum(robe) == robes + 1, 10, "the robe bought");
+                Client.Until(() => !UI.IsPanelVisible<Panel_ShopChildren>(), 10, "the preview closed");
+            }
 
             PickGoods("Blue Cape");
             Client.Click(Preview + "Sprite_Buy");
             Assert.Contains("Not enough", Client.Screen("Panel_MessageBox(Clone)/Label_Message"));
             Assert.Contains("label \"Yes\"", Client.Screen("Panel_MessageBox(Clone)/Button_Yes"));
             Assert.Contains("label \"No\"", Client.Screen("Panel_MessageBox(Clone)/Button_No"));
-            // Its Yes opens the ways of getting diamonds (Card's Diamond row: the gem shop).
+            // Its Yes lists no way (Card's Diamond row: no Access, as Gold's), so no Go to a shop of empty slots.
             Client.Click("Panel_MessageBox(Clone)/Button_Yes");
             Assert.Null(Player.ScreenText.Find("Panel_MessageBox(Clone)"));
-            Assert.Contains("Gem shop", Client.Screen("Panel_GetMaterialNew(Clone)"));
+            Assert.Empty(Client.WaitFor("Panel_GetMaterialNew(Clone)/ScrollView/grid").GetComponentsInChildren<ListItem_GetMaterial>());
             Assert.Equal(0, PLAYER.GetItemNum(7002));
         }
         finally

@@ -207,6 +207,7 @@ public class PetTests
         try
         {
             Page(detail, 2);
+            Assert.Equal("Gold", Under(detail, "Label_LSMName1").GetComponent<UILabel>().text);   // the star's gold (item 3), not the Diamond
             Press(detail, "Sprite_LevelStar");
             Client.Until(() => pet.Stars == stars + 1, 10, "a star for gold " + PLAYER.Currrencise[CurrenciesType.GOLD] + " and a stone");
             // The next star takes two stones: the click leads to where they drop instead.
