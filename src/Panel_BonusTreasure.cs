@@ -94,9 +94,9 @@ public class Panel_BonusTreasure : IPanel {
                 mLabels["Text2"].text = TEXT.LABEL("BonusDesc5");
             }
 
-            // Once the claim count is reached the button stays hidden whatever the tier,
+            // Once a tier is reached and its claim count too, the button stays hidden,
             // overriding the branch above.
-            if (BonusTreasure.currentTreasureReceive >= BonusTreasure.CanGetCount)
+            if (BonusTreasure.Step > 0 && BonusTreasure.currentTreasureReceive >= BonusTreasure.CanGetCount)
             {
                 mSprites["Btn"].gameObject.SetActive(false);
                 mLabels["AlreadyGet"].text = TEXT.LABEL("BonusAlreadyGet");

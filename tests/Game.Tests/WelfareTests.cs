@@ -155,6 +155,12 @@ public class WelfareTests
             Client.Click("Widget_Function/Sprite_BonusTreasure");
             Assert.Equal(0, BonusTreasure.currentTreasure);
             Assert.Null(Player.ScreenText.Find(Bonus + "/Sprite_Btn"));
+            // Below the first step it reads neither ended nor claimed; the steps count diamonds, the period no set days.
+            string panel = Client.Screen(Bonus);
+            Assert.Contains("Label_Text1: label \"Recharged 0 diamonds, below the first step: no dividend.\"", panel);
+            Assert.Contains("Label_AlreadyGet: label \"\"", panel);
+            Assert.Contains("Label_Money1: label \"Recharge 100 diamonds\"", panel);
+            Assert.Contains("Label_BonusCycle: label \"Every day of the dividend period\"", panel);
             Client.Click(Bonus + "/Sprite_Close");
             ItemsTests.PaidTopUp();
             ItemsTests.PaidTopUp();
@@ -922,6 +928,7 @@ public class WelfareTests
             Client.Click(Grid + "gift4/ListItem_WelfareActivity(Clone)#1/Sprite_Btn");
             Client.Until(() => accumulate.stateList[0] == 2 && PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + 100, 10, "the 100 row claimed");
             Assert.Equal(0, accumulate.stateList[1]);
+            Assert.Matches("(?s)\"Recharge 500 diamonds\".*\"380 diamonds to go\"", Client.Screen(Grid + "gift4/ListItem_WelfareActivity(Clone)#2"));
             Client.Click(Recharge + "/Sprite_Close");
         }
         finally
@@ -951,6 +958,8 @@ public class WelfareTests
             RechargeTab(8);
             Assert.Equal(10, ((GiftPack8)GiftPackManager.GetGiftByName("DailyCostDiamond")).AlreadyPay);
             Assert.Contains("\"90 diamonds to go\"", Client.Screen("Panel_WelfareActivity(Clone)/PageOther/ScrollView2/gift8"));
+            RechargeTab(9);   // the diamonds spent in all
+            Assert.Contains("\"Spend 500 diamonds in all\"", Client.Screen("Panel_WelfareActivity(Clone)/PageOther/ScrollView2/gift9"));
             Client.Click("Panel_WelfareActivity(Clone)/Sprite_Close");
         }
         finally
