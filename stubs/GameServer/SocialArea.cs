@@ -95,6 +95,15 @@ namespace GameServer
             if (t != null) foreach (int o in t.Members) if (o != uid) To(o, new PKS_ZC_TEAM_MEMBER_HP { memberUid = uid, hp = hp, maxHp = World.MaxHp });
         }
 
+        // A member going back to the barrack or whose connection dropped is offline to the team (the captaincy passes on), once.
+        public void Offline()
+        {
+            var team = TeamOf(me.uid);
+            if (!Online.Remove(me.uid) || team == null) return;
+            if (team.Captain == me.uid) team.Captain = team.Members.Find(Online.ContainsKey);
+            foreach (int o in team.Members) To(o, new PKS_ZC_TEAM_MEMBER_OFFLINE { memberUid = me.uid, captainUid = team.Captain });
+        }
+
         /// <summary>True when the request is answered here.</summary>
         public bool Handle(object req)
         {
@@ -102,21 +111,16 @@ namespace GameServer
             if (me == null) return false;
             int my = me.uid;
             var team = TeamOf(my);
-            // A member going back to the barrack is offline to the team (the captaincy passes on); any later request is back online.
-            if (req is PKS_CZ_BACK_TO_BARRACK)
-            {
-                Online.Remove(my);
-                if (team == null) return false;
-                if (team.Captain == my) team.Captain = team.Members.Find(Online.ContainsKey);
-                foreach (int o in team.Members) To(o, new PKS_ZC_TEAM_MEMBER_OFFLINE { memberUid = my, captainUid = team.Captain });
-                return false;
-            }
+            if (req is PKS_CZ_BACK_TO_BARRACK) { Offline(); return false; }
+            // Any request after is back online: a team led by no one online is hers.
             bool back = team != null && (!Online.TryGetValue(my, out var known) || known != this);
             Online[my] = this;
             if (back)
             {
+                if (!Online.ContainsKey(team.Captain)) team.Captain = my;
                 foreach (int o in team.Members) if (o != my) To(o, new PKS_ZC_TEAM_MEMBER_ONLINE { memberUid = my });
                 send(TeamFor(w, team));   // and the member back gets her team, herself online in it
+                if (team.Captain != my) send(new PKS_ZC_TRANSFER_CAPTAIN { result = 0, newCaptainUid = team.Captain });   // a captaincy passed on meanwhile: her client stops leading
             }
             switch (req)
             {

@@ -187,6 +187,7 @@ namespace GameServer
                     send(pvp);
                     return true;
                 case PKS_CZ_CHANGE_NAME m:
+                    me().charName = m.name;
                     send(new PKS_ZC_CHANGE_NAME { result = 1, name = m.name });
                     return true;
                 case PKS_CZ_EMOTICON m:

@@ -97,7 +97,7 @@ namespace GameServer
         protected override void Closed()
         {
             var o = owner ?? this;
-            if (o.character != null && (o.Via ?? o) == this) { World.LeftAt[o.character.uid] = DateTime.Now; o.Leave(); }
+            if (o.character != null && (o.Via ?? o) == this) { World.LeftAt[o.character.uid] = DateTime.Now; o.Leave(); o.social?.Offline(); }
         }
 
         // The other characters whose loaded map is the same zone and channel.

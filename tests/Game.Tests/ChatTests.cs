@@ -546,6 +546,7 @@ public class ChatTests
             Assert.Equal(type, TeamManager.myTeam.teamType);
             StartTests.BackToBarrack();
             StartTests.EnterSelected();
+            Client.Until(() => TeamManager.myTeam?.captainUid == Me && TeamManager.IsCaptain, 10, "the team back, led by us");
             OpenTeamDungeon();
             Client.Click(TeamRow + "/Sprite_Leave");
             Client.Until(() => !TeamManager.InTeam, 10, "leaving after the barrack");
@@ -835,5 +836,43 @@ public class ChatTests
         Client.Until(() => !Singleton<JJCManager>.inst.isJJC && Application.loadedLevelName == "Zone" && PLAYER.CurrentActor != null, 20, "back in the world");
         Client.Frames(30);
         Assert.False(UI.IsPanelVisible<Panel_PVP>());
+    }
+
+    [Fact]
+    public void N8_a_captain_whose_connection_drops_is_offline_to_the_team_and_her_member_leads_and_cannot_follow()
+    {
+        var other = Captain();
+        try
+        {
+            JoinInvitedBy(other);
+            TeamMember captain = TeamManager.myTeam.memberList.Single(m => m.uid == other.Uid);
+            other.Dispose();   // the captain's connection drops
+            Client.Until(() => TeamManager.IsCaptain, 10, "the captaincy passing on");
+            Assert.Equal(Me, TeamManager.myTeam.captainUid);
+            Assert.False(captain.isOnline);
+            Client.Click("Widget_Team/Button_Follow");
+            Client.Until(() => Toast("TeamFollowFail"), 10, "the refusal");
+        }
+        finally { other.Dispose(); LeaveTeam(); }
+    }
+
+    [Fact]
+    public void N_a_captain_back_from_the_barrack_after_her_captaincy_passed_on_leads_no_more_and_has_no_entry_button()
+    {
+        using var other = new Other();
+        try
+        {
+            CreateTeam();
+            Joins(other);
+            StartTests.BackToBarrack();
+            Assert.Equal(other.Uid, other.Get<PKS_ZC_TEAM_MEMBER_OFFLINE>().captainUid);
+            StartTests.EnterSelected();
+            Client.Until(() => TeamManager.myTeam?.captainUid == other.Uid, 10, "the new captain");
+            Assert.False(TeamManager.IsCaptain);
+            OpenTeamDungeon();
+            Client.Until(() => Client.Screen(TeamRow).Contains("Sprite_Leave"), 10, "our row");
+            Assert.DoesNotContain("Sprite_Entry", Client.Screen(TeamRow));
+        }
+        finally { LeaveTeam(); }
     }
 }

@@ -881,4 +881,37 @@ public class WorldTests
             ToZone(Town);
         }
     }
+
+    [Fact]
+    public void E2_a_new_name_is_kept_after_a_map_change_at_the_barrack_and_after_a_sign_in()
+    {
+        StartTests.NewCharacterAt(1, "Namer");
+        int uid = PLAYER.current_character_uid;
+        try
+        {
+            OpenSheet();
+            Rename("Renamed");
+            Client.Until(() => PLAYER.CurrentActorInfo.name == "Renamed", 10, "the new name");
+            CloseSheet();
+            ToZone(Field);
+            Assert.Equal("Renamed", PLAYER.CurrentActorInfo.name);
+            StartTests.BackToBarrack();
+            Assert.Contains("label \"Renamed\"", Client.Screen("Panel_Barracks(Clone)/Label_Name"));
+            StartTests.EnterSelected();
+            Assert.Equal("Renamed", PLAYER.CurrentActorInfo.name);
+            PlatformSDK.PlatformSdk.Logout();   // a sign-out (SDKUtil.cs:29) and in
+            Client.Until(() => Application.loadedLevelName == "Login", 60, "the login");
+            Client.Type("Input_Id", "tester");
+            Client.Type("Input_Password", "secret1");
+            Client.Click("Button_Login");
+            Client.Click("Panel_Barracks(Clone)/Button_Enter");
+            Client.Until(() => Application.loadedLevelName == "Zone" && PLAYER.CurrentActor != null && PLAYER.CurrentActorInfo.uid == uid, 120, "the zone");
+            Assert.Equal("Renamed", PLAYER.CurrentActorInfo.name);
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_OfflineExp>(false, false);
+            StartTests.DeleteAndBackToTester("Renamed");
+        }
+    }
 }
