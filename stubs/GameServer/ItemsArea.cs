@@ -606,8 +606,8 @@ namespace GameServer
 
         PKS_ZC_ITEM Give(int type, int num)
         {
-            var item = Bag.Find(i => i.type_id == type);
-            if (item == null) Bag.Add(item = new PKS_ZC_ITEM { uid = nextUid++, type_id = type, equip_index = -1 });
+            var item = Unstacked.Contains(type) ? null : Bag.Find(i => i.type_id == type);   // gear: an entry a piece, as bought
+            if (item == null) Bag.Add(item = new PKS_ZC_ITEM { uid = nextUid++, type_id = type, equip_index = -1, Strengthen = Unstacked.Contains(type) ? Gear() : null });
             item.pileNum += num;
             return item;
         }
@@ -656,6 +656,10 @@ namespace GameServer
                 Wire.Set(vip, c[4], string.Join("|", claimed.Where(p => p.Key.Item1 == c[2]).Select(p => p.Key.Item2 + (ClaimRows[c[2]].Values.First().Attribute("Num") == null ? "" : ":" + p.Value))));
             return vip;
         }
+
+        /// <summary>The VIP level that the top-up reached (VIP AccumulateCount).</summary>
+        public int VipLevel() => VipRows.Count(r => (int)r.Attribute("AccumulateCount") <= recharged) - 1;
+        static readonly XElement[] VipRows = Rows("VIP").Values.ToArray();
 
         /// <summary>A gold wheel spin of the group taken, if the top-up holds one.</summary>
         public bool Turn(int group)

@@ -17,8 +17,9 @@ namespace GameServer
 {
     public class WelfareArea
     {
-        static readonly int[] LevelRows = { 10, 20, 30 };
-        static readonly int[] OnlineMinutes = { 5, 15, 30 };
+        // The claims' rows by ID (day, sign-in day, level step, online step, Christmas day), each credited its Reward.
+        static readonly Dictionary<int, XElement> Days = ItemsArea.Rows("Welfare7Days"), Signs = ItemsArea.Rows("WelfareSign"), Levels = ItemsArea.Rows("WelfareLevel"),
+            Onlines = ItemsArea.Rows("WelfareOnline"), XmasDays = ItemsArea.Rows("WelfareChristmas");
         const int RedPackDaily = 3, RedPacks = 9;
         const string GiftCode = "WELCOME";
         // Goddess pools (GoddessPool rows 1, 2): what one deposit pays back; closing one opens the next.
@@ -61,6 +62,7 @@ namespace GameServer
         readonly Func<int, int, bool> earn;   // (coin, count): a prize paid into the currencies, a cost taken (false: too few held)
         public Action<int> Earned;   // exp earned, added to the character's at the zone (WorldArea.Gain)
         public Func<int, bool> Turn = g => false;   // a gold wheel spin of the group taken from the top-up (ItemsArea's), if held
+        public Func<int> Vip = () => 0;   // the VIP level (ItemsArea's top-up)
         // The gold wheel's prizes by group (TurntableExt rows 1-3, 5-7): gold, diamonds, gold.
         static readonly int[][] GoldWheel = { new[] { 1000, 10, 5000 }, new[] { 2000, 20, 10000 } };
         // The diamond wheel (Turntable row 1; ItemsArea spins its single normal spin): a ten spin's price a spin (NormalDiamondDiscount,
@@ -79,6 +81,15 @@ namespace GameServer
         }
 
         int level() => character().level;
+
+        // A claim's row paid: each "id:type:min:max:ratio" of its Reward, times `times`.
+        void Pay(XElement row, int times = 1)
+        {
+            foreach (int[] g in ((string)row.Attribute("Reward")).Split('|').Select(e => Array.ConvertAll(e.Split(':'), int.Parse))) earn?.Invoke(g[0], g[2] * times);
+        }
+
+        // Signing a day: its row's Times over its Reward for a VIP.
+        void Sign() { var row = Signs[++sign.ReceiveDay]; Pay(row, Vip() > 0 && (int)row.Attribute("Times") > 0 ? (int)row.Attribute("Times") : 1); }
 
         PKS_ZC_QUEST Task(int id) => new PKS_ZC_QUEST { quest_id = id, Tag = 4, complete_count = tasks[id], is_complete = tasks[id] == (int)QuestRows[id].Attribute("prog_arg1") };
 
@@ -149,25 +160,25 @@ namespace GameServer
                     return false;
                 case PKS_CZ_GET_WELFARE _: send(Welfare()); return true;
                 case PKS_CZ_GET_FIRST_SEVEN_DAILY _:
-                    if (seven.ReceiveDay < seven.MaxDay) seven.ReceiveDay++;
+                    if (seven.ReceiveDay < seven.MaxDay) Pay(Days[++seven.ReceiveDay]);
                     send(seven); return true;
                 case PKS_CZ_REPARATION_FIRST_SEVEN_DAILY _:
-                    if (seven.ReparationDay > 0) { seven.ReparationDay--; seven.ReceiveDay++; }
+                    if (seven.ReparationDay > 0) { seven.ReparationDay--; Pay(Days[++seven.ReceiveDay]); }
                     send(seven); return true;
                 case PKS_CZ_GET_SIGNING_DAILY _:
-                    if (sign.ReceiveDay < sign.MaxDay) sign.ReceiveDay++;
+                    if (sign.ReceiveDay < sign.MaxDay) Sign();
                     send(sign); return true;
                 case PKS_CZ_REPARATION_SIGNING_DAILY _:
-                    if (sign.ReceiveDay >= sign.MaxDay && sign.ReparationDay > 0) { sign.ReparationDay--; sign.ReceiveDay++; }
+                    if (sign.ReceiveDay >= sign.MaxDay && sign.ReparationDay > 0) { sign.ReparationDay--; Sign(); }
                     send(sign); return true;
                 case PKS_CZ_GET_LEVEL_REWARD _:
-                    foreach (int l in LevelRows)
-                        if (l > lvl.ReceiveLevel) { if (l <= level()) lvl.ReceiveLevel = l; break; }
+                    foreach (var r in Levels.Values)
+                        if ((int)r.Attribute("Level") > lvl.ReceiveLevel) { if ((int)r.Attribute("Level") <= level()) { lvl.ReceiveLevel = (int)r.Attribute("Level"); Pay(r); } break; }
                     send(lvl); return true;
                 case PKS_CZ_GET_ONLINE_REWARD _:
-                    if (online.ReceiveTime < OnlineMinutes.Length && DateTime.Now >= DateTime.Parse(online.GetTime).AddMinutes(OnlineMinutes[online.ReceiveTime]))
+                    if (online.ReceiveTime < Onlines.Count && DateTime.Now >= DateTime.Parse(online.GetTime).AddMinutes((int)Onlines[online.ReceiveTime + 1].Attribute("Time")))
                     {
-                        online.ReceiveTime++;
+                        Pay(Onlines[++online.ReceiveTime]);
                         online.GetTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                     }
                     send(online); return true;
@@ -176,7 +187,7 @@ namespace GameServer
                     shared = DateTime.Today;
                     return true;
                 case PKS_CZ_GET_CHRISMAS_DAILY _:
-                    if (christmas.ReceiveDay < christmas.MaxDay) christmas.ReceiveDay++;
+                    if (christmas.ReceiveDay < christmas.MaxDay) Pay(XmasDays[++christmas.ReceiveDay]);
                     send(christmas); return true;
                 case PKS_CZ_GET_REDPACKET_WALL m:
                     var open = new PKS_ZC_GET_REDPACKET_WALL { Result = PKS_ZC_GET_REDPACKET_WALL.RESULT.ERROR };
@@ -217,8 +228,16 @@ namespace GameServer
                     send(new PKS_ZC_GET_TURNTABLE_REWARD { Group = m.Group, Id = (int)won.Attribute("ID") }); return true;
                 case PKS_CZ_GET_OFFLINE_REWARD m:   // the diamond claim pays OfflineDiamonds a piece
                     int got = offline == 0 ? 63 : m.free || earn == null || earn(1, -OfflineDiamonds * offline) ? 1 : 25;
+                    if (got == 1)
+                    {
+                        // Its exp and gold as the client's formula shows them (IntegrationManager.Offline): level·20 and level·10 a piece, doubled
+                        // with diamonds and 10% more a VIP level.
+                        int rate = m.free ? 100 : 200 + Vip() * 10;
+                        Earned?.Invoke(level() * 20 * offline * rate / 100);
+                        earn?.Invoke(3, level() * 10 * offline * rate / 100);
+                        offline = 0;
+                    }
                     send(new PKS_ZC_GET_OFFLINE_REWARD { result = got });
-                    if (got == 1) offline = 0;
                     return true;
                 case PKS_CZ_GET_GODDESS_POOL _:
                     var get = new PKS_ZC_GET_GODDESS_POOL { Result = pool > GoddessPools ? PKS_ZC_GET_GODDESS_POOL.RESULT.ERROR : PKS_ZC_GET_GODDESS_POOL.RESULT.SUCCESS };

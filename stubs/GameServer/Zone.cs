@@ -45,7 +45,7 @@ namespace GameServer
             if (character != null && (stamina ??= new StaminaArea(Send, (coin, n) => items?.Earn(coin, n) ?? false)).Handle(req)) return;
             if (character != null && Quests.Handle(req)) return;
             if (character != null && (world ??= new WorldArea(m => { Send(m); Shown(m); }, () => instanceId, EnterZone, j => character.jobID = j, () => character, () => Quests.Cleared()) { Earn = (coin, n) => items?.Earn(coin, n) ?? false, Killed = () => welfare?.Done(WelfareArea.HuntQuest) }).Handle(req)) return;
-            if (character != null && (welfare ??= new WelfareArea(Send, () => character, World, (coin, n) => items?.Earn(coin, n) ?? false) { Earned = n => world?.Gain(n), Turn = g => items?.Turn(g) ?? false }).Handle(req)) return;
+            if (character != null && (welfare ??= new WelfareArea(Send, () => character, World, (coin, n) => items?.Earn(coin, n) ?? false) { Earned = n => world?.Gain(n), Turn = g => items?.Turn(g) ?? false, Vip = () => items?.VipLevel() ?? 0 }).Handle(req)) return;
             if (character != null && (pets ??= new PetArea(Send, () => Math.Max(1, character.level), () => EnterZone(World.StartZone).myself.info, (coin, n) => items?.Earn(coin, n) ?? false)).Handle(req)) return;
             if ((items ??= new ItemsArea(Send, () => instanceId, () => character?.level ?? 0)).Handle(req)) return;
             if (character != null && (family ??= new FamilyArea(Send, () => character, EnterZone, () => World.StartZone) { Pay = (coin, n) => items?.Earn(coin, n) ?? false, Earned = n => world?.Gain(n) }).Handle(req)) return;

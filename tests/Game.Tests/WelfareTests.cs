@@ -50,39 +50,69 @@ public class WelfareTests
     [Fact]
     public void S3_seven_day_gifts_are_claimed_day_by_day_and_a_later_day_stays_locked()
     {
-        var days = OpenTab(1, "ScrollView/Grid");
-        Assert.Equal(PLAYER.reward7DaysList.Count, days.Length);
-        int max = PLAYER.MaxDaySeven;
-        for (int i = PLAYER.ReceiveDaySeven; i < max; i++)
+        StartTests.NewCharacterAt(1, "Newcomer");   // a character of its own: the days pay diamonds
+        try
         {
-            ClickRow("ScrollView/Grid", i, "Sprite_GetBtn");
-            Client.Until(() => PLAYER.ReceiveDaySeven == i + 1);
+            var days = OpenTab(1, "ScrollView/Grid");
+            Assert.Equal(PLAYER.reward7DaysList.Count, days.Length);
+            int max = PLAYER.MaxDaySeven;
+            Assert.Equal(2, max);
+            // Day 1 pays its 1000 gold, Day 2 its 20 diamonds (Welfare7Days).
+            int[][] paid = { new[] { 1000, 0 }, new[] { 0, 20 } };
+            for (int i = PLAYER.ReceiveDaySeven; i < max; i++)
+            {
+                int gold = PLAYER.Currrencise[CurrenciesType.Gold], diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
+                ClickRow("ScrollView/Grid", i, "Sprite_GetBtn");
+                Client.Until(() => PLAYER.ReceiveDaySeven == i + 1 && PLAYER.Currrencise[CurrenciesType.Gold] == gold + paid[i][0] && PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + paid[i][1], 10, "day " + (i + 1) + " paid");
+            }
+            Assert.Equal(0, PLAYER.reward7DaysList[0].State);
+            Assert.Equal(2, PLAYER.reward7DaysList[max].State);
+            Assert.False(UICamera.Click(Client.WaitFor(Welfare + "/ScrollView/Grid").transform.GetChild(max).Find("Sprite_GetBtn").gameObject));
+            Client.Frames(20);
+            Assert.Equal(max, PLAYER.ReceiveDaySeven);
+            Assert.Equal(20, PLAYER.Currrencise[CurrenciesType.Diamond]);
+            Close();
         }
-        Assert.Equal(0, PLAYER.reward7DaysList[0].State);
-        Assert.Equal(2, PLAYER.reward7DaysList[max].State);
-        Assert.False(UICamera.Click(Client.WaitFor(Welfare + "/ScrollView/Grid").transform.GetChild(max).Find("Sprite_GetBtn").gameObject));
-        Client.Frames(20);
-        Assert.Equal(max, PLAYER.ReceiveDaySeven);
-        Close();
+        finally
+        {
+            UI.SetVisiblePanel<Panel_Welfare>(false, false);
+            StartTests.DeleteAndBackToTester("Newcomer");
+        }
     }
 
     [Fact]
     public void S4_daily_sign_in_signs_the_days_then_makes_up_one_and_refuses_more()
     {
-        OpenTab(2, "SignView/Grid");
-        int max = PLAYER.MaxDaySign;
-        while (PLAYER.ReceiveDaySign < max + 1 && PLAYER.rewardSignList[PLAYER.ReceiveDaySign].State == 1)
+        ItemsTests.NewPayer();   // a character of its own: the days pay diamonds, and two top-ups (120) make it VIP 1
+        try
         {
-            int before = PLAYER.ReceiveDaySign;
-            ClickRow("SignView/Grid", before, "Sprite_Bg");
-            Client.Until(() => PLAYER.ReceiveDaySign == before + 1);
+            ItemsTests.PaidTopUp();
+            ItemsTests.PaidTopUp();
+            Client.Until(() => VIPManager.Inst.VIPLevel == 1, 10, "VIP 1");
+            OpenTab(2, "SignView/Grid");
+            int max = PLAYER.MaxDaySign;
+            // Day 1 pays 500 gold, Day 2 its 10 diamonds twice (Times 2, for a VIP), the made-up Day 3 800 gold (WelfareSign).
+            int[][] paid = { new[] { 500, 0 }, new[] { 0, 20 }, new[] { 800, 0 } };
+            while (PLAYER.ReceiveDaySign < max + 1 && PLAYER.rewardSignList[PLAYER.ReceiveDaySign].State == 1)
+            {
+                int before = PLAYER.ReceiveDaySign, gold = PLAYER.Currrencise[CurrenciesType.Gold], diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
+                ClickRow("SignView/Grid", before, "Sprite_Bg");
+                Client.Until(() => PLAYER.ReceiveDaySign == before + 1 && PLAYER.Currrencise[CurrenciesType.Gold] == gold + paid[before][0] && PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + paid[before][1], 10, "day " + (before + 1) + " paid");
+            }
+            Assert.Equal(max + 1, PLAYER.ReceiveDaySign);
+            Assert.Equal(0, PLAYER.ReparationDaySign);
+            int held = PLAYER.Currrencise[CurrenciesType.Gold];
+            ClickRow("SignView/Grid", max + 1, "Sprite_Bg");
+            Client.Frames(20);
+            Assert.Equal(max + 1, PLAYER.ReceiveDaySign);
+            Assert.Equal(held, PLAYER.Currrencise[CurrenciesType.Gold]);
+            Close();
         }
-        Assert.Equal(max + 1, PLAYER.ReceiveDaySign);
-        Assert.Equal(0, PLAYER.ReparationDaySign);
-        ClickRow("SignView/Grid", max + 1, "Sprite_Bg");
-        Client.Frames(20);
-        Assert.Equal(max + 1, PLAYER.ReceiveDaySign);
-        Close();
+        finally
+        {
+            UI.SetVisiblePanel<Panel_Welfare>(false, false);
+            ItemsTests.DropTopUps();
+        }
     }
 
     // The message box that asks `text` (another test's leftover box may be open too).
@@ -272,10 +302,12 @@ public class WelfareTests
             Client.Until(() => ActivityManager.curActivityValue == 20, 10, "the tasks' points");
             if (!UI.IsPanelVisible<Panel_Activity>()) Client.Click("Widget_Function/Sprite_Journal");
             Assert.Contains("\"20/100\"", Client.Screen("Panel_Activity(Clone)/Label_TodayActivityValue"));
-            int swords = PLAYER.inven.Values.Where(c => c.type_id == 1001).Sum(c => c.pileNum);
+            Assert.Single(PLAYER.inven.Values, c => c.type_id == 1001);   // the worn Iron Sword
             Client.Click("Panel_Activity(Clone)/Sprite_GetReward");
             Client.Until(() => ActivityManager.boxList[0].MyState == ActivityBoxState.Received, 10, "the first box claimed");
-            Client.Until(() => PLAYER.inven.Values.Where(c => c.type_id == 1001).Sum(c => c.pileNum) == swords + 1, 10, "its Iron Sword in the bag");
+            // Its Iron Sword is a second one in the bag, the worn one still one.
+            Client.Until(() => PLAYER.inven.Values.Count(c => c.type_id == 1001 && !c.IsEquipped && c.pileNum == 1) == 1, 10, "its Iron Sword in the bag");
+            Assert.Equal(1, PLAYER.inven.Values.Single(c => c.type_id == 1001 && c.IsEquipped).pileNum);
         }
         finally
         {
@@ -417,8 +449,11 @@ public class WelfareTests
             Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == 66, 10, "the top-up credited");
             Client.Click("Panel_VIP(Clone)/Sprite_Close");
             Assert.True(UI.IsPanelVisible<Panel_OfflineExp>());
+            int gold = PLAYER.Currrencise[CurrenciesType.Gold], exp = PLAYER.Currrencise[CurrenciesType.Exp];
             Client.Click(Offline + "/Sprite_DiamondBtn");
             Client.Until(() => !UI.IsPanelVisible<Panel_OfflineExp>() && PLAYER.Currrencise[CurrenciesType.Diamond] == 61, 10, "the reward taken");
+            // The piece doubled at level 1, VIP 0: 40 exp and 20 gold, as the panel showed them.
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Gold] == gold + 20 && PLAYER.Currrencise[CurrenciesType.Exp] == exp + 40, 10, "its exp and gold");
             // A second claim from the panel is refused.
             UI.SetVisiblePanel<Panel_OfflineExp>(true);
             Client.Click(Offline + "/Sprite_FreeBtn");
@@ -448,8 +483,11 @@ public class WelfareTests
             Client.Click("Panel_Barracks(Clone)/Button_Enter");
             Client.Until(() => Application.loadedLevelName == "Zone" && PLAYER.CurrentActor != null && PLAYER.CurrentActorInfo.uid == uid, 120, "the zone");
             Client.Until(() => UI.IsPanelVisible<Panel_OfflineExp>(), 30, "the offline reward");
+            // The free claim pays level·20 exp and level·10 gold a piece.
+            int gold = PLAYER.Currrencise[CurrenciesType.Gold], exp = PLAYER.Currrencise[CurrenciesType.Exp], level = PLAYER.CurrentActorInfo.level, pieces = UI.GetPanel<Panel_OfflineExp>().Piece;
             Client.Click("Panel_OfflineExp(Clone)/Sprite_FreeBtn");
             Client.Until(() => !UI.IsPanelVisible<Panel_OfflineExp>(), 10, "the reward taken");
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Gold] == gold + level * 10 * pieces && PLAYER.Currrencise[CurrenciesType.Exp] == exp + level * 20 * pieces, 10, "its exp and gold");
         }
         finally
         {
@@ -472,8 +510,9 @@ public class WelfareTests
             int max = PLAYER.MaxChristmas;
             for (int i = PLAYER.ReceiveChristmas; i < max; i++)
             {
+                int gold = PLAYER.Currrencise[CurrenciesType.Gold];
                 ClickOn(Client.WaitFor(Grid).transform.GetChild(i).Find("Sprite_GetBtn").gameObject);
-                Client.Until(() => PLAYER.ReceiveChristmas == i + 1);
+                Client.Until(() => PLAYER.ReceiveChristmas == i + 1 && PLAYER.Currrencise[CurrenciesType.Gold] == gold + 1000, 10, "Day 1's 1000 gold");   // WelfareChristmas: the one day open pays gold
             }
             Assert.Equal(0, PLAYER.rewardChristmasList[0].State);
             Assert.Equal(2, PLAYER.rewardChristmasList[max].State);
@@ -1072,5 +1111,36 @@ public class WelfareTests
             Code("This gift code has been used.");
         }
         finally { StartTests.DeleteAndBackToTester("Holder"); }
+    }
+
+    [Fact]
+    public void S5_the_level_rewards_reached_pay_their_rows_and_the_next_stays_locked()
+    {
+        StartTests.NewCharacterAt(20, "Climber");   // a character of its own, at level 20: the rewards pay diamonds
+        try
+        {
+            OpenTab(3, "ScrollView/Grid");
+            // Level 10 pays 2000 gold, level 20 its 50 diamonds (WelfareLevel).
+            int[][] paid = { new[] { 2000, 0 }, new[] { 0, 50 } };
+            for (int i = 0; i < 2; i++)
+            {
+                int gold = PLAYER.Currrencise[CurrenciesType.Gold], diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
+                Assert.Equal(1, PLAYER.rewardLevelList[i].State);
+                ClickRow("ScrollView/Grid", i, "Sprite_GetBtn");
+                Client.Until(() => PLAYER.Currrencise[CurrenciesType.Gold] == gold + paid[i][0] && PLAYER.Currrencise[CurrenciesType.Diamond] == diamonds + paid[i][1], 10, "level " + (10 * i + 10) + "'s reward");
+            }
+            Assert.Equal(20, PLAYER.ReceiveLevel);
+            Assert.Equal(2, PLAYER.rewardLevelList[2].State);   // level 30's, not reached
+            Assert.False(UICamera.Click(Client.WaitFor(Welfare + "/ScrollView/Grid").transform.GetChild(2).Find("Sprite_GetBtn").gameObject));
+            Client.Frames(20);
+            Assert.Equal(20, PLAYER.ReceiveLevel);
+            Assert.Equal(50, PLAYER.Currrencise[CurrenciesType.Diamond]);
+            Close();
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_Welfare>(false, false);
+            StartTests.DeleteAndBackToTester("Climber");
+        }
     }
 }
