@@ -232,9 +232,9 @@ namespace GameServer
                     {
                         // Its exp and gold as the client's formula shows them (IntegrationManager.Offline): level·20 and level·10 a piece, doubled
                         // with diamonds and 10% more a VIP level.
-                        int rate = m.free ? 100 : 200 + Vip() * 10;
-                        Earned?.Invoke(level() * 20 * offline * rate / 100);
-                        earn?.Invoke(3, level() * 10 * offline * rate / 100);
+                        int rate = m.free ? 100 : 200 + Vip() * 10, at = level();   // the level claimed at, before the exp raises it
+                        Earned?.Invoke(at * 20 * offline * rate / 100);
+                        earn?.Invoke(3, at * 10 * offline * rate / 100);
                         offline = 0;
                     }
                     send(new PKS_ZC_GET_OFFLINE_REWARD { result = got });
