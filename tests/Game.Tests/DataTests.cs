@@ -124,12 +124,12 @@ public class DataTests
     [Fact]
     public void The_seven_day_badge_shows_while_a_gift_waits_and_goes_once_all_are_claimed()
     {
-        Client.InZone();
-        Client.Until(() => PLAYER.reward7DaysList.Count > 0, 30, "the welfare snapshot");
+        StartTests.NewCharacterAt(1, "Badger");   // a character of its own: the gifts pay diamonds
         const string Welfare = "Panel_Welfare(Clone)";
-        Client.Click("Widget_Function/Sprite_welfare");
         try
         {
+            Client.Until(() => PLAYER.reward7DaysList.Count > 0, 30, "the welfare snapshot");
+            Client.Click("Widget_Function/Sprite_welfare");
             Client.Click(Welfare + "/Tabs/Sprite_Tab1");
             var badge = Client.WaitFor(Welfare + "/Tabs/Sprite_Tab1").transform.Find("event").GetComponent<UISprite>();
             bool waiting = PLAYER.SevenDayIsEnable && PLAYER.reward7DaysList.Any(d => d.State == 1);
@@ -147,6 +147,7 @@ public class DataTests
         {
             Client.Click(Welfare + "/Sprite_Close");
             Client.Frames(10);
+            StartTests.DeleteAndBackToTester("Badger");
         }
     }
 
