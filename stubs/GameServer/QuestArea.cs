@@ -45,13 +45,14 @@ namespace GameServer
         readonly Action<object> send, sendAsIs;
         readonly Func<int, object> enterZone;
         readonly Func<int> startZone;
-        readonly Dictionary<int, PKS_ZC_QUEST> held = new Dictionary<int, PKS_ZC_QUEST>();
+        readonly Dictionary<int, PKS_ZC_QUEST> held = new Dictionary<int, PKS_ZC_QUEST> { { 10001, Quest(10001) }, { 20001, Quest(20001) }, { 20002, Quest(20002) }, { 30001, Quest(30001) } }; // the first quests, made once with the character
         readonly Dictionary<int, int> bonusLeft = new Dictionary<int, int> { { 32, 2 }, { 31, 2 }, { 33, 2 }, { 57, 3 }, { 58, 3 }, { 59, 3 } }; // Stage MaxNumber; the normal team dungeons' 3
         readonly Dictionary<int, int> stars = new Dictionary<int, int> { { 6001, 3 } }; // the Gold Vault's boss beaten on an earlier day
         bool loaded;
-        public void SignedIn() => loaded = false;   // a new sign-in: the quest list goes again
+        public void SignedIn() => loaded = false;   // a new sign-in: the quests held go again
         readonly int[] teamBought = new int[3]; // the day's bought entries of the normal team dungeons (types 9-11; currencies 60-62)
-        int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3, wlEnter = 5, zone, tower = 1, wave, fought; // tower: the day's tower entries (ConstConfig TowerRewardCount); wave: the tower's; fought: the day's arena challenges
+        int dungeon, dungeonUid = 1, rank = 100, hunter, deals = 3, wlEnter = 5, zone, tower = 1, wave, fought, boss = BossCount; // tower: the day's tower entries (ConstConfig TowerRewardCount); wave: the tower's; fought: the day's arena challenges; boss: the day's world boss entries
+        static readonly int BossCount = (int)ItemsArea.Rows("Activity")[5].Attribute("CountMax"); // the world boss's entries a day (Activity WorldBoss)
         static readonly int[] TavernBox = { 3001, 2001, 2101 }; // the tavern box's cards, all back on a refresh
         List<int> tavern = new List<int>(TavernBox); // its cards left
         readonly List<PKS_ZC_JJC_SHOW_VS_RECORD.Record> fights = new List<PKS_ZC_JJC_SHOW_VS_RECORD.Record>(); // the arena fights, newest first
@@ -88,7 +89,7 @@ namespace GameServer
                 send(new PKS_ZC_DUNGEON_COUNT_DOWN { Count = ++wave, Time = wave < TowerWaves ? 10000 : 0, Score = 100 });
                 return true;
             }
-            if (dungeon != 0) { cleared = true; Handle(new PKS_CZ_DUNGEON_END { DungeonId = dungeon, stars = 7 }); }
+            if (dungeon != 0 && !cleared) { cleared = true; Handle(new PKS_CZ_DUNGEON_END { DungeonId = dungeon, stars = 7 }); }
             return false;
         }
 
@@ -112,19 +113,19 @@ namespace GameServer
                     if (loaded) return false;
                     loaded = true;
                     var list = new PKS_ZC_QUEST_LIST();
-                    foreach (int id in new[] { 10001, 20001, 20002, 30001 }) held[id] = Quest(id);
-                    list.MainList.Add(held[10001]); list.BranchList.Add(held[20001]); list.BranchList.Add(held[20002]); list.CampDailyList.Add(held[30001]);
+                    foreach (var q in held.Values)
+                        if (q.Tag == 5) list.Treasure = q; else (q.Tag == 1 ? list.MainList : q.Tag == 7 ? list.CampDailyList : list.BranchList).Add(q);
                     Wire.Fill(list);
                     list.AcquisitionManager = null; // none held: a present one is a camp build task whose reward the client shows
                     sendAsIs(list);
                     send(wonder.State());
-                    send(new PKS_ZC_TAVERN_INFO { DealNum = deals });
+                    send(new PKS_ZC_TAVERN_INFO { DealNum = deals, HunterId = hunter });
                     return false;
                 case PKS_CZ_MAP_LOADING_DONE loadingDone:
                     zone = loadingDone.mapId;
                     if (walkTo != null && Monsters[walkTo].zone == zone) Walk(walkTo);
                     var counts = new PKS_ZC_Currencies(); // the day's world boss, tower, bonus and normal team dungeon entries: the zone entry's currencies don't hold them
-                    counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = 39, Count = 1 });
+                    counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = 39, Count = boss });
                     counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = 37, Count = tower });
                     foreach (var left in bonusLeft) counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = left.Key, Count = left.Value });
                     send(counts);
@@ -236,25 +237,31 @@ namespace GameServer
                     if (BonusCoins.TryGetValue(dungeon, out int coin) && bonusLeft[coin] > 0) bonusLeft[coin]--;
                     if (wl) { wlEnter--; send(wonder.State()); } // a wonderland entry of the day spent
                     send(enterZone(Scenes[m.DungeonId]));
-                    brought.Clear(); // a team dungeon entered by its captain: each member online enters with him
+                    brought.Clear(); // a team dungeon entered by its captain: each member online with an entry left enters with him
                     if (TeamCoins.ContainsKey(dungeon) || dungeon == 23001)
                         foreach (int o in SocialArea.Led(uid))
-                            if (Players.TryGetValue(o, out var p)) try { p.Handle(m); brought.Add(p); } catch (Exception) { } // a connection gone meanwhile
+                            if (Players.TryGetValue(o, out var p) && (TeamCoins.TryGetValue(dungeon, out int its) ? p.bonusLeft[its] : p.tower) > 0) try { p.Handle(m); brought.Add(p); } catch (Exception) { } // a connection gone meanwhile
                     return true;
                 case PKS_CZ_ADD_WONDERLAND_C_NUMBER m:
                     send(new PKS_ZC_ADD_WONDERLAND_C_NUMBER { Number = wlEnter += m.Number });
                     return true;
-                case PKS_CZ_ENTER_TEAM_BOSS_DUNGEON m:
+                case PKS_CZ_ENTER_TEAM_BOSS_DUNGEON m: // the day's entry spent on entry, refused with none left; each member online with one left enters with the captain
+                    if (boss == 0) { send(new PKS_ZC_ENTER_TEAM_BOSS_DUNGEON { result = 32, memberUid = uid }); return true; } // "has already fought today"
                     send(new PKS_ZC_ENTER_TEAM_BOSS_DUNGEON());
-                    dungeon = m.dungeonId;
+                    dungeon = m.dungeonId; cleared = false; boss--;
                     send(enterZone(Scenes.TryGetValue(m.dungeonId, out int bossZone) ? bossZone : startZone()));
+                    brought.Clear();
+                    foreach (int o in SocialArea.Led(uid))
+                        if (Players.TryGetValue(o, out var p) && p.boss > 0) try { p.Handle(m); brought.Add(p); } catch (Exception) { } // a connection gone meanwhile
                     return true;
-                case PKS_CZ_DUNGEON_END m when m.DungeonId == 22001: // the world boss beaten by a team of one: its killer, first of the damage ranks, and the team's camp coins
+                case PKS_CZ_DUNGEON_END m when m.DungeonId == 22001: // the world boss beaten: its killer, first of the damage ranks, and the team's camp coins, to him and each member still in it
                     var me = ((PKS_ZC_ENTER_ZONE)enterZone(zone)).myself.info;
                     var beaten = new PKS_ZC_DUNGEON_REWARD { DungeonId = m.DungeonId, teamBossReward = new PKS_ZC_DUNGEON_REWARD.TeamBossReward { rank = 1, heroName = me.name } };
                     beaten.teamBossReward.rankList.Add(new PKS_ZC_DAMAGE_RANK { rank = 1, uid = me.uid, name = me.name, camp = me.camp, damage = 100 });
                     beaten.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 12, Number = 50 });
                     send(beaten);
+                    foreach (var p in brought)
+                        if (p.dungeon == m.DungeonId && !p.cleared) try { p.cleared = true; p.send(beaten); } catch (Exception) { }
                     return true;
                 case PKS_CZ_DUNGEON_END m when !cleared: // ended before its monster died (a normal dungeon's leave): no stars, no rewards
                     send(new PKS_ZC_DUNGEON_REWARD { DungeonId = m.DungeonId });

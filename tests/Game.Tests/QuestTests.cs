@@ -1041,4 +1041,48 @@ public class QuestTests
         Client.Frames(10);
         Client.Until(() => QuestManager.questDic.Count > 0, 10, "the quest list");
     }
+
+    [Fact]
+    public void K5_H_the_quests_held_and_the_hunter_invited_come_back_as_left_after_the_barrack_and_a_sign_out_and_a_handed_in_quest_is_not_offered_again()
+    {
+        StartTests.NewCharacterAt(1, "Keeper"); // quests of its own to hand in
+        try
+        {
+            Loaded();
+            Client.Click("Grid/Widget_QuestItem(Clone)");
+            Client.Until(() => QuestManager.questDic[10001].IsComplete, 10, "the elder reached");
+            Client.Click("Grid/Widget_QuestItem(Clone)");
+            Client.Until(() => QuestManager.questDic.ContainsKey(10002) && !QuestManager.questDic.ContainsKey(10001), 10, "the turn-in");
+            Client.Click("Panel_TreasureReward(Clone)/Confirm");
+            Client.Click("Widget_Function/Sprite_Recharge"); // the recharge quest done, not handed in
+            Client.Until(() => QuestManager.questDic[20002].IsComplete, 5, "the quest done");
+            Client.Click("Panel_WelfareActivity(Clone)/Sprite_Close");
+            Client.Click("Widget_Action/Sprite_MonsterList"); // the hunter invited at the card handbook's tavern
+            Client.Click("Panel_MonsterCardMain(Clone)/Sprite_HandBook");
+            Client.Click("Sprite_HunterBtn");
+            Client.Click("Panel_Hunter(Clone)/Invite");
+            Client.Until(() => Singleton<HunterManager>.inst.HunterId > 0, 5, "the hunter");
+            Client.Click("Panel_Hunter(Clone)/Close");
+            StartTests.BackToBarrack();
+            StartTests.EnterSelected();
+            Kept();
+            StartTests.SignOut();
+            Client.Type("Input_Id", "tester");
+            Client.Type("Input_Password", "secret1");
+            Client.Click("Button_Login");
+            StartTests.EnterSelected();
+            StartTests.CloseOfflineReward();
+            Kept();
+        }
+        finally { StartTests.DeleteAndBackToTester("Keeper"); }
+
+        // What the sign-in sent (before the zone that InZone waits for): the quests and the hunter as left.
+        static void Kept()
+        {
+            Assert.True(QuestManager.questDic.ContainsKey(10002) && QuestManager.questDic[20002].IsComplete);
+            Assert.Contains("Wolves at the Gate", Client.Screen("Widget_Quest"));
+            Assert.DoesNotContain("The Elder's Call", Client.Screen("Widget_Quest"));
+            Assert.Equal(1, Singleton<HunterManager>.inst.HunterId);
+        }
+    }
 }

@@ -426,7 +426,7 @@ public class StartTests
     }
 
     // The options' "switch account", yes: the login.
-    static void SignOut()
+    internal static void SignOut()
     {
         OpenOptions();
         Client.Click("Panel_Option(Clone)/_Group_Menu/Sprite_ReplaceID");
@@ -436,7 +436,7 @@ public class StartTests
     }
 
     // Back after an absence, the offline reward is offered.
-    static void CloseOfflineReward()
+    internal static void CloseOfflineReward()
     {
         Client.Until(() => UI.IsPanelVisible<Panel_OfflineExp>(), 30, "the offline reward");
         UI.SetVisiblePanel<Panel_OfflineExp>(false, false);
