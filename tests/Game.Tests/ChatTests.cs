@@ -57,6 +57,9 @@ public class ChatTests
         public T Get<T>() where T : class =>
             Client.Until(() => { lock (got) { var m = got.OfType<T>().FirstOrDefault(); got.Remove(m); return m; } }, 10, typeof(T).Name);
 
+        // Those of a type received so far, taken out (a request answered after them makes sure they came).
+        public List<T> Took<T>() where T : class { lock (got) { var all = got.OfType<T>().ToList(); got.RemoveAll(m => m is T); return all; } }
+
         public void Dispose() => tc.Close();
     }
 

@@ -616,8 +616,10 @@ public class QuestTests
         try
         {
             // Each win spends one of the day's three entries: with none left the fourth entry asks to buy one, and its No enters all the same.
+            // The same member each time: each win pays her once, and with her entries spent too she stays out of the fourth.
+            using var member = new ChatTests.Other();
             foreach (string left in new[] { "3", "2", "1", "0" })
-                TeamDungeon(9, "Goblin Fort", 2201, () => Assert.Equal(9001, PLAYER.CurDungeonInfo.ID), () => Result(), left, left == "0" ? "TeamCntNotEnough" : null);
+                TeamDungeon(9, "Goblin Fort", 2201, () => Assert.Equal(9001, PLAYER.CurDungeonInfo.ID), () => Result(), left, left == "0" ? "TeamCntNotEnough" : null, member);
             Assert.False(PLAYER.IsInDungeonMode());
             // Out of the team, the quest tracker drops its team tab and shows the quests again.
             Assert.Null(Player.ScreenText.Find("Widget_Quest/menuGroup/btnGroup/openTeam"));
@@ -675,10 +677,12 @@ public class QuestTests
     // captain's entry, which brings the member in too, and its fight to the result, from which atResult leaves: the member wins with
     // him and her day's entry is spent. With entries left no box asks, neither on creating, nor on entering, nor in the dungeon; back
     // in town both members are in the team.
-    static void TeamDungeon(int grade, string name, int zone, System.Action inside, System.Action atResult, string entriesLeft = null, string asked = null)
+    static void TeamDungeon(int grade, string name, int zone, System.Action inside, System.Action atResult, string entriesLeft = null, string asked = null, ChatTests.Other member = null)
     {
         Loaded();
-        using var other = new ChatTests.Other();
+        using var own = member == null ? new ChatTests.Other() : null;
+        var other = member ?? own;
+        bool stays = member != null && entriesLeft == "0"; // a member kept through the runs spends her entries with the captain's: with none left she stays out
         try
         {
             BattleMenu("Team");
@@ -696,19 +700,36 @@ public class QuestTests
             Asked(true);
             if (zone == 0) { Client.Frames(10); Assert.Equal(2, Singleton<MapManager>.inst.zoneID); return; }
             Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the dungeon");
-            Assert.Equal(PLAYER.CurDungeonInfo.ID, other.Get<PKS_ZC_ENTER_DUNGEON>().DungeonId);
-            Assert.Equal(zone, other.Get<PKS_ZC_ENTER_ZONE>().zoneID);
+            if (!stays)
+            {
+                Assert.Equal(PLAYER.CurDungeonInfo.ID, other.Get<PKS_ZC_ENTER_DUNGEON>().DungeonId);
+                Assert.Equal(zone, other.Get<PKS_ZC_ENTER_ZONE>().zoneID);
+            }
             inside();
             Client.Until(() => Client.Screen("Widget_Team").Contains("\"" + other.Name + "\""), 5, "the team in the dungeon");
             Asked();
             AttackToResult();
-            Assert.Equal(3, other.Get<PKS_ZC_DUNGEON_REWARD>().StarCount);
+            if (stays) { Assert.Empty(other.Took<PKS_ZC_ENTER_DUNGEON>()); Assert.Empty(other.Took<PKS_ZC_DUNGEON_REWARD>()); }
+            else Assert.Equal(3, other.Get<PKS_ZC_DUNGEON_REWARD>().StarCount);
+            if (member != null && !stays) // her own monster fought down after the captain's win: no second result, no second pay
+            {
+                other.Send(new PKS_CZ_MAP_LOADING_DONE { mapId = zone });
+                other.Send(new PKS_CZ_REFRESH_MONSTER());
+                int monster = other.Get<PKS_ZC_MONSTER_INFOList>().monster_list[0].monsterInfo.instance_id;
+                Answered();
+                other.Took<PKS_ZC_Currencies>();
+                for (int i = 0; i < 10; i++) other.Send(new PKS_CZ_CHARACTER_ATTACK { target_instance_id = monster });
+                other.Get<PKS_ZC_REWARD>(); // the kill's exp
+                Answered();
+                Assert.Empty(other.Took<PKS_ZC_DUNGEON_REWARD>());
+                Assert.DoesNotContain(other.Took<PKS_ZC_Currencies>(), c => c.Currencies.Exists(g => g.CoinNum == (int)CurrenciesType.GOLD));
+            }
             atResult();
             Client.Until(() => Player.ScreenText.Find("Widget_Quest/menuGroup/btnGroup/openTeam") != null, 5, "the team tab");
             ChatTests.SeesBoth(other);
             other.Send(new PKS_CZ_MAP_LOADING_DONE { mapId = 2 });
             Assert.Equal(2, other.Get<PKS_ZC_CREATE_TEAM>().memberList.Count);
-            var (coin, left) = grade == 9 ? (57, 2) : (37, 0); // her day's 3 normal team entries or 1 tower entry, less the win's
+            var (coin, left) = grade == 9 ? (57, member == null ? 2 : System.Math.Max(0, int.Parse(entriesLeft) - 1)) : (37, 0); // her day's 3 normal team entries or 1 tower entry, less the wins'
             Assert.Equal(left, Client.Until(() => other.Get<PKS_ZC_Currencies>().Currencies.Find(c => c.CoinNum == coin), 10, "her entries").Count);
         }
         finally
@@ -719,6 +740,13 @@ public class QuestTests
             if (TeamManager.InTeam) TeamManager.QuitTeam();
             Client.Until(() => !TeamManager.InTeam, 5, "the team left");
             other.Send(new PKS_CZ_QUIT_TEAM());
+        }
+
+        // A request's answer after all sent before it.
+        void Answered()
+        {
+            other.Send(new PKS_CZ_FRIEND_LIST());
+            other.Get<PKS_ZC_FRIEND_LIST>();
         }
 
         // With the day's entries used up the question asked comes on entering, and on creating and in the dungeon too unless the client's
