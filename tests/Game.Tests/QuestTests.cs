@@ -128,8 +128,10 @@ public class QuestTests
     }
 
     [Fact]
-    public void U7_at_the_world_boss_the_captain_of_a_team_for_it_takes_the_team_into_its_dungeon_where_the_boss_is_fought_down_to_its_result()
+    public void U7_at_the_world_boss_the_captain_of_a_team_for_it_takes_the_team_into_its_dungeon_where_the_boss_is_fought_down_to_its_result_for_each_and_the_days_entry_is_spent()
     {
+        StartTests.NewCharacterAt(1, "Slayer"); // the day's world boss entry is its own
+        using var other = new ChatTests.Other();
         try
         {
             ToWorldBoss();
@@ -155,11 +157,14 @@ public class QuestTests
             Client.Until(() => UI.IsPanelVisible<Panel_TeamNormalDungeon>(), 5, "the team list");
             Client.Click("Panel_TeamNormalDungeon(Clone)/Create");
             Client.Until(() => TeamManager.IsCaptain, 5, "the own team");
+            ChatTests.Joins(other);
             var before = PLAYER.CurrentActor;
             Client.Click("Panel_TeamNormalDungeon(Clone)/ScrollView/Grid/ListItem_DungeonTeam(Clone)/Sprite_Entry");
-            // The boss's dungeon is on its map: the entry's zone entry makes the player anew there, in the dungeon mode its reply set.
+            // The boss's dungeon is on its map: the entry's zone entry makes the player anew there, in the dungeon mode its reply set. The member comes in with him.
             Client.Until(() => Singleton<MapManager>.inst.zoneID == 3 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null && PLAYER.CurrentActor != before, 20, "the boss's dungeon");
             Assert.Equal(PLAYER.DungeonMode.TeamBoss, PLAYER.DungeonModeInfo);
+            Assert.Equal(0, other.Get<PKS_ZC_ENTER_TEAM_BOSS_DUNGEON>().result);
+            Assert.Equal(3, other.Get<PKS_ZC_ENTER_ZONE>().zoneID);
             // The boss fought down with the attack button: the boss-over panel, its exit, and the boss's result back in town.
             var orc = Client.Until(() => CharacterManager.inst.GetActor(90001), 10, "the boss");
             Assert.Equal("Orc Warlord", orc.Info.name);
@@ -167,7 +172,17 @@ public class QuestTests
             Client.Click("Panel_WorldBossOver(Clone)");
             Client.Until(() => UI.IsPanelVisible<Panel_WorldBossRes>() && Singleton<MapManager>.inst.zoneID == 2, 20, "the boss's result in town");
             Assert.Contains("Orc Warlord was killed by " + PLAYER.CurrentActorInfo.name, Client.Screen("Panel_WorldBossRes(Clone)"));
+            Assert.Equal(PLAYER.CurrentActorInfo.name, other.Get<PKS_ZC_DUNGEON_REWARD>().teamBossReward.heroName); // hers too
             Client.Click("Panel_WorldBossRes(Clone)/Sprite_Close");
+            // The day's one entry spent: the next is refused, and the team stays in town.
+            Assert.Equal(0, PLAYER.Currrencise[CurrenciesType.TeamBossDungeonCount]);
+            BattleMenu("Team");
+            Client.Click("Panel_TeamDungeon(Clone)/12");
+            Client.Click("Panel_TeamDungeonItem(Clone)/ScrollView/Grid/ListItem_TeamDungeonItem(Clone)");
+            Client.Click("Panel_TeamNormalDungeon(Clone)/ScrollView/Grid/ListItem_DungeonTeam(Clone)/Sprite_Entry");
+            Client.Until(() => Client.Screen().Contains(string.Format(TEXT.MESSAGE("TeamBossAlreadyRecord"), PLAYER.CurrentActorInfo.name)), 5, "the refusal");
+            Client.Frames(10);
+            Assert.Equal(2, Singleton<MapManager>.inst.zoneID);
         }
         finally
         {
@@ -178,6 +193,7 @@ public class QuestTests
             if (TeamManager.InTeam) TeamManager.QuitTeam();
             Client.Until(() => !TeamManager.InTeam, 5, "the team left");
             BackToTown();
+            StartTests.DeleteAndBackToTester("Slayer");
         }
     }
 
