@@ -128,8 +128,10 @@ public class QuestTests
     }
 
     [Fact]
-    public void U7_at_the_world_boss_the_captain_of_a_team_for_it_takes_the_team_into_its_dungeon_where_the_boss_is_fought_down_to_its_result()
+    public void U7_at_the_world_boss_the_captain_of_a_team_for_it_takes_the_team_into_its_dungeon_where_the_boss_is_fought_down_to_its_result_for_each_and_the_days_entry_is_spent()
     {
+        StartTests.NewCharacterAt(1, "Slayer"); // the day's world boss entry is its own
+        using var other = new ChatTests.Other();
         try
         {
             ToWorldBoss();
@@ -155,11 +157,14 @@ public class QuestTests
             Client.Until(() => UI.IsPanelVisible<Panel_TeamNormalDungeon>(), 5, "the team list");
             Client.Click("Panel_TeamNormalDungeon(Clone)/Create");
             Client.Until(() => TeamManager.IsCaptain, 5, "the own team");
+            ChatTests.Joins(other);
             var before = PLAYER.CurrentActor;
             Client.Click("Panel_TeamNormalDungeon(Clone)/ScrollView/Grid/ListItem_DungeonTeam(Clone)/Sprite_Entry");
-            // The boss's dungeon is on its map: the entry's zone entry makes the player anew there, in the dungeon mode its reply set.
+            // The boss's dungeon is on its map: the entry's zone entry makes the player anew there, in the dungeon mode its reply set. The member comes in with him.
             Client.Until(() => Singleton<MapManager>.inst.zoneID == 3 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null && PLAYER.CurrentActor != before, 20, "the boss's dungeon");
             Assert.Equal(PLAYER.DungeonMode.TeamBoss, PLAYER.DungeonModeInfo);
+            Assert.Equal(0, other.Get<PKS_ZC_ENTER_TEAM_BOSS_DUNGEON>().result);
+            Assert.Equal(3, other.Get<PKS_ZC_ENTER_ZONE>().zoneID);
             // The boss fought down with the attack button: the boss-over panel, its exit, and the boss's result back in town.
             var orc = Client.Until(() => CharacterManager.inst.GetActor(90001), 10, "the boss");
             Assert.Equal("Orc Warlord", orc.Info.name);
@@ -167,7 +172,17 @@ public class QuestTests
             Client.Click("Panel_WorldBossOver(Clone)");
             Client.Until(() => UI.IsPanelVisible<Panel_WorldBossRes>() && Singleton<MapManager>.inst.zoneID == 2, 20, "the boss's result in town");
             Assert.Contains("Orc Warlord was killed by " + PLAYER.CurrentActorInfo.name, Client.Screen("Panel_WorldBossRes(Clone)"));
+            Assert.Equal(PLAYER.CurrentActorInfo.name, other.Get<PKS_ZC_DUNGEON_REWARD>().teamBossReward.heroName); // hers too
             Client.Click("Panel_WorldBossRes(Clone)/Sprite_Close");
+            // The day's one entry spent: the next is refused, and the team stays in town.
+            Assert.Equal(0, PLAYER.Currrencise[CurrenciesType.TeamBossDungeonCount]);
+            BattleMenu("Team");
+            Client.Click("Panel_TeamDungeon(Clone)/12");
+            Client.Click("Panel_TeamDungeonItem(Clone)/ScrollView/Grid/ListItem_TeamDungeonItem(Clone)");
+            Client.Click("Panel_TeamNormalDungeon(Clone)/ScrollView/Grid/ListItem_DungeonTeam(Clone)/Sprite_Entry");
+            Client.Until(() => Client.Screen().Contains(string.Format(TEXT.MESSAGE("TeamBossAlreadyRecord"), PLAYER.CurrentActorInfo.name)), 5, "the refusal");
+            Client.Frames(10);
+            Assert.Equal(2, Singleton<MapManager>.inst.zoneID);
         }
         finally
         {
@@ -178,6 +193,7 @@ public class QuestTests
             if (TeamManager.InTeam) TeamManager.QuitTeam();
             Client.Until(() => !TeamManager.InTeam, 5, "the team left");
             BackToTown();
+            StartTests.DeleteAndBackToTester("Slayer");
         }
     }
 
@@ -616,8 +632,10 @@ public class QuestTests
         try
         {
             // Each win spends one of the day's three entries: with none left the fourth entry asks to buy one, and its No enters all the same.
+            // The same member each time: each win pays her once, and with her entries spent too she stays out of the fourth.
+            using var member = new ChatTests.Other();
             foreach (string left in new[] { "3", "2", "1", "0" })
-                TeamDungeon(9, "Goblin Fort", 2201, () => Assert.Equal(9001, PLAYER.CurDungeonInfo.ID), () => Result(), left, left == "0" ? "TeamCntNotEnough" : null);
+                TeamDungeon(9, "Goblin Fort", 2201, () => Assert.Equal(9001, PLAYER.CurDungeonInfo.ID), () => Result(), left, left == "0" ? "TeamCntNotEnough" : null, member);
             Assert.False(PLAYER.IsInDungeonMode());
             // Out of the team, the quest tracker drops its team tab and shows the quests again.
             Assert.Null(Player.ScreenText.Find("Widget_Quest/menuGroup/btnGroup/openTeam"));
@@ -675,10 +693,12 @@ public class QuestTests
     // captain's entry, which brings the member in too, and its fight to the result, from which atResult leaves: the member wins with
     // him and her day's entry is spent. With entries left no box asks, neither on creating, nor on entering, nor in the dungeon; back
     // in town both members are in the team.
-    static void TeamDungeon(int grade, string name, int zone, System.Action inside, System.Action atResult, string entriesLeft = null, string asked = null)
+    static void TeamDungeon(int grade, string name, int zone, System.Action inside, System.Action atResult, string entriesLeft = null, string asked = null, ChatTests.Other member = null)
     {
         Loaded();
-        using var other = new ChatTests.Other();
+        using var own = member == null ? new ChatTests.Other() : null;
+        var other = member ?? own;
+        bool stays = member != null && entriesLeft == "0"; // a member kept through the runs spends her entries with the captain's: with none left she stays out
         try
         {
             BattleMenu("Team");
@@ -696,19 +716,36 @@ public class QuestTests
             Asked(true);
             if (zone == 0) { Client.Frames(10); Assert.Equal(2, Singleton<MapManager>.inst.zoneID); return; }
             Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the dungeon");
-            Assert.Equal(PLAYER.CurDungeonInfo.ID, other.Get<PKS_ZC_ENTER_DUNGEON>().DungeonId);
-            Assert.Equal(zone, other.Get<PKS_ZC_ENTER_ZONE>().zoneID);
+            if (!stays)
+            {
+                Assert.Equal(PLAYER.CurDungeonInfo.ID, other.Get<PKS_ZC_ENTER_DUNGEON>().DungeonId);
+                Assert.Equal(zone, other.Get<PKS_ZC_ENTER_ZONE>().zoneID);
+            }
             inside();
             Client.Until(() => Client.Screen("Widget_Team").Contains("\"" + other.Name + "\""), 5, "the team in the dungeon");
             Asked();
             AttackToResult();
-            Assert.Equal(3, other.Get<PKS_ZC_DUNGEON_REWARD>().StarCount);
+            if (stays) { Assert.Empty(other.Took<PKS_ZC_ENTER_DUNGEON>()); Assert.Empty(other.Took<PKS_ZC_DUNGEON_REWARD>()); }
+            else Assert.Equal(3, other.Get<PKS_ZC_DUNGEON_REWARD>().StarCount);
+            if (member != null && !stays) // her own monster fought down after the captain's win: no second result, no second pay
+            {
+                other.Send(new PKS_CZ_MAP_LOADING_DONE { mapId = zone });
+                other.Send(new PKS_CZ_REFRESH_MONSTER());
+                int monster = other.Get<PKS_ZC_MONSTER_INFOList>().monster_list[0].monsterInfo.instance_id;
+                Answered();
+                other.Took<PKS_ZC_Currencies>();
+                for (int i = 0; i < 10; i++) other.Send(new PKS_CZ_CHARACTER_ATTACK { target_instance_id = monster });
+                other.Get<PKS_ZC_REWARD>(); // the kill's exp
+                Answered();
+                Assert.Empty(other.Took<PKS_ZC_DUNGEON_REWARD>());
+                Assert.DoesNotContain(other.Took<PKS_ZC_Currencies>(), c => c.Currencies.Exists(g => g.CoinNum == (int)CurrenciesType.GOLD));
+            }
             atResult();
             Client.Until(() => Player.ScreenText.Find("Widget_Quest/menuGroup/btnGroup/openTeam") != null, 5, "the team tab");
             ChatTests.SeesBoth(other);
             other.Send(new PKS_CZ_MAP_LOADING_DONE { mapId = 2 });
             Assert.Equal(2, other.Get<PKS_ZC_CREATE_TEAM>().memberList.Count);
-            var (coin, left) = grade == 9 ? (57, 2) : (37, 0); // her day's 3 normal team entries or 1 tower entry, less the win's
+            var (coin, left) = grade == 9 ? (57, member == null ? 2 : System.Math.Max(0, int.Parse(entriesLeft) - 1)) : (37, 0); // her day's 3 normal team entries or 1 tower entry, less the wins'
             Assert.Equal(left, Client.Until(() => other.Get<PKS_ZC_Currencies>().Currencies.Find(c => c.CoinNum == coin), 10, "her entries").Count);
         }
         finally
@@ -719,6 +756,13 @@ public class QuestTests
             if (TeamManager.InTeam) TeamManager.QuitTeam();
             Client.Until(() => !TeamManager.InTeam, 5, "the team left");
             other.Send(new PKS_CZ_QUIT_TEAM());
+        }
+
+        // A request's answer after all sent before it.
+        void Answered()
+        {
+            other.Send(new PKS_CZ_FRIEND_LIST());
+            other.Get<PKS_ZC_FRIEND_LIST>();
         }
 
         // With the day's entries used up the question asked comes on entering, and on creating and in the dungeon too unless the client's
@@ -1040,5 +1084,49 @@ public class QuestTests
         Client.InZone();
         Client.Frames(10);
         Client.Until(() => QuestManager.questDic.Count > 0, 10, "the quest list");
+    }
+
+    [Fact]
+    public void K5_H_the_quests_held_and_the_hunter_invited_come_back_as_left_after_the_barrack_and_a_sign_out_and_a_handed_in_quest_is_not_offered_again()
+    {
+        StartTests.NewCharacterAt(1, "Keeper"); // quests of its own to hand in
+        try
+        {
+            Loaded();
+            Client.Click("Grid/Widget_QuestItem(Clone)");
+            Client.Until(() => QuestManager.questDic[10001].IsComplete, 10, "the elder reached");
+            Client.Click("Grid/Widget_QuestItem(Clone)");
+            Client.Until(() => QuestManager.questDic.ContainsKey(10002) && !QuestManager.questDic.ContainsKey(10001), 10, "the turn-in");
+            Client.Click("Panel_TreasureReward(Clone)/Confirm");
+            Client.Click("Widget_Function/Sprite_Recharge"); // the recharge quest done, not handed in
+            Client.Until(() => QuestManager.questDic[20002].IsComplete, 5, "the quest done");
+            Client.Click("Panel_WelfareActivity(Clone)/Sprite_Close");
+            Client.Click("Widget_Action/Sprite_MonsterList"); // the hunter invited at the card handbook's tavern
+            Client.Click("Panel_MonsterCardMain(Clone)/Sprite_HandBook");
+            Client.Click("Sprite_HunterBtn");
+            Client.Click("Panel_Hunter(Clone)/Invite");
+            Client.Until(() => Singleton<HunterManager>.inst.HunterId > 0, 5, "the hunter");
+            Client.Click("Panel_Hunter(Clone)/Close");
+            StartTests.BackToBarrack();
+            StartTests.EnterSelected();
+            Kept();
+            StartTests.SignOut();
+            Client.Type("Input_Id", "tester");
+            Client.Type("Input_Password", "secret1");
+            Client.Click("Button_Login");
+            StartTests.EnterSelected();
+            StartTests.CloseOfflineReward();
+            Kept();
+        }
+        finally { StartTests.DeleteAndBackToTester("Keeper"); }
+
+        // What the sign-in sent (before the zone that InZone waits for): the quests and the hunter as left.
+        static void Kept()
+        {
+            Assert.True(QuestManager.questDic.ContainsKey(10002) && QuestManager.questDic[20002].IsComplete);
+            Assert.Contains("Wolves at the Gate", Client.Screen("Widget_Quest"));
+            Assert.DoesNotContain("The Elder's Call", Client.Screen("Widget_Quest"));
+            Assert.Equal(1, Singleton<HunterManager>.inst.HunterId);
+        }
     }
 }
