@@ -38,6 +38,7 @@ namespace GameServer
         public FamilyArea(Action<object> send, Func<PKS_BC_CHARACTER_INFO> me, Func<int, object> enterZone, Func<int> town = null) { this.send = send; this.me = me; this.enterZone = enterZone; this.town = town; }
 
         public static int CampOf(int uid) => Camps.TryGetValue(uid, out int c) ? c : 0;
+        public static int Totem(int uid, int totem) => Totems.TryGetValue(Tuple.Create(uid, totem), out int e) ? e : 0;   // a totem's energy (the zone entry's Totem1..4)
 
         static void To(int uid, object msg)
         {

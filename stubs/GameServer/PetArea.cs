@@ -81,6 +81,7 @@ namespace GameServer
         DateTime fruitTime = DateTime.Now.AddHours(-1), crystalTime = DateTime.Now.AddHours(-25);   // the last fruit and crystal draws (PetConfig: a free crystal draw a day)
         bool loaded;
         public void SignedIn() => loaded = false;   // a new sign-in: the pet list goes again
+        public int Ridden => mounts.Find(x => x.EquipIndex == 0)?.TypeId ?? 0;   // the mount ridden (the zone entry's dummyMount)
 
         public PetArea(Action<object> send, Func<int> level, Func<PKS_ZC_CHARACTER_INFO> me, Func<int, int, bool> earn)
         {

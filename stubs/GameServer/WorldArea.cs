@@ -43,6 +43,17 @@ namespace GameServer
             return new PKS_ZC_SKILL_LIST { SkillId1 = slots[0], SkillId2 = slots[1], SkillId3 = slots[2], SkillId4 = slots[3], SkillId5 = slots[4], SkillId6 = slots[5] };
         }
 
+        // The skills held with their levels (the world entry's list): those in the slots, then every other one raised.
+        public List<PKS_ZC_SKILL_EW> Skills()
+        {
+            var held = new List<PKS_ZC_SKILL_EW>();
+            foreach (int id in slots) if (id != Empty) held.Add(new PKS_ZC_SKILL_EW { Id = id, Level = levels.TryGetValue(id, out int lv) ? lv : 1 });
+            foreach (var l in levels) if (Array.IndexOf(slots, l.Key) < 0) held.Add(new PKS_ZC_SKILL_EW { Id = l.Key, Level = l.Value });
+            return held;
+        }
+
+        public int Title => worn;   // the title worn (the zone entry's TitleId)
+
         PKS_ZC_UPDATE_TITLE Worn(int id)
         {
             return new PKS_ZC_UPDATE_TITLE { Titles = new PKS_ZC_TITLE_INFO { Id = id, EquipIndex = id == worn ? 0 : -1 }, CoverId = worn };
@@ -100,6 +111,13 @@ namespace GameServer
         void Spawn()
         {
             poringHp = 100;
+            Monsters();
+        }
+
+        // The zone's monster as it stands, if alive: at its spawn, and again after a reconnect (whose client cleared its actors).
+        public void Monsters()
+        {
+            if (poringHp == 0) return;
             float x = myInfo().posX - 1, y = myInfo().posY + 1;
             var mon = new PKS_ZC_MONSTER_INFOList();
             mon.monster_list.Add(new PKS_ZC_MONSTER_SIMPLE_INFO

@@ -26,6 +26,7 @@ namespace GameServer
 
         QuestArea quests;
         QuestArea Quests => quests ??= new QuestArea(Send, EnterZone, () => World.StartZone) { Earned = n => world?.Gain(n), Earn = (coin, n) => items?.Earn(coin, n) ?? false, Won = () => welfare?.Done(WelfareArea.DungeonQuest), Dealt = () => pets?.Deal() ?? 0 };
+        ItemsArea Items => items ??= new ItemsArea(Send, () => instanceId, () => character?.level ?? 0);
         WorldArea world;
         WelfareArea welfare;
         PetArea pets;
@@ -36,10 +37,12 @@ namespace GameServer
 
         Zone owner;   // after a reconnect: the zone the character entered with, which answers for this connection
         int at, atChannel;   // the zone and channel whose map the character has loaded (0: none), where the players there see him
+        int dropped, droppedChannel;   // where he was when his connection closed, where a reconnect puts him again (if the old one is not yet seen closed: where he is)
 
         protected override void Handle(uint id, object req)
         {
             if (owner != null) { owner.Handle(id, req); return; }
+            if (req is PKS_CZ_ENTER_WORLD entry) { EnterWorld(entry); return; }
             if (character != null && req is PKS_CZ_MAP_LOADING_DONE loaded) Arrive(loaded.mapId, loaded.channel);
             if (character != null && req is PKS_CZ_DUNGEON_RAIDS raid && Quests.Refused(raid)) return; // a sweep refused costs no stamina
             if (character != null && (stamina ??= new StaminaArea(Send, (coin, n) => items?.Earn(coin, n) ?? false)).Handle(req)) return;
@@ -47,28 +50,19 @@ namespace GameServer
             if (character != null && (world ??= new WorldArea(m => { Send(m); Shown(m); }, () => instanceId, EnterZone, j => character.jobID = j, () => character, () => Quests.Cleared()) { Earn = (coin, n) => items?.Earn(coin, n) ?? false, Killed = () => welfare?.Done(WelfareArea.HuntQuest) }).Handle(req)) return;
             if (character != null && (welfare ??= new WelfareArea(Send, () => character, World, (coin, n) => items?.Earn(coin, n) ?? false) { Earned = n => world?.Gain(n), Turn = g => items?.Turn(g) ?? false }).Handle(req)) return;
             if (character != null && (pets ??= new PetArea(Send, () => Math.Max(1, character.level), () => EnterZone(World.StartZone).myself.info, (coin, n) => items?.Earn(coin, n) ?? false)).Handle(req)) return;
-            if ((items ??= new ItemsArea(Send, () => instanceId, () => character?.level ?? 0)).Handle(req)) return;
+            if (Items.Handle(req)) return;
             if (character != null && (family ??= new FamilyArea(Send, () => character, EnterZone, () => World.StartZone) { Pay = (coin, n) => items?.Earn(coin, n) ?? false, Earned = n => world?.Gain(n) }).Handle(req)) return;
             if (character != null && (social ??= new SocialArea(Send, World, () => character)).Handle(req)) return;
             switch (req)
             {
-                case PKS_CZ_ENTER_WORLD m:
-                    // A character kept from an earlier sign-in: the areas it entered with answer on this connection and push their first data again; the older connection is told.
-                    if (World.Zones.TryGetValue(m.character_uid, out var kept) && kept != this && World.Tokens.TryGetValue(m.CAPTCHA, out var a) && a.Characters.Exists(c => c.uid == m.character_uid))
-                    {
-                        try { (kept.Via as Zone ?? kept).Send(new PKS_ZC_AnotherSiteLogin()); } catch (Exception) { }
-                        owner = kept; kept.Via = this;
-                        kept.quests?.SignedIn(); kept.world?.SignedIn(); kept.welfare?.SignedIn(); kept.pets?.SignedIn(); kept.family?.SignedIn(); kept.items.SignedIn();
-                        kept.items.Handle(m); kept.EnterWorld(m); return;
-                    }
-                    EnterWorld(m); return;
                 case PKS_CZ_OFFLINE_LOGIN m:
                     if (World.Tokens.TryGetValue(m.token, out account)) character = account.Characters.Find(c => c.uid == m.uid);
                     if (character == null) break;
                     instanceId = character.uid;
                     // The character never left: the areas it entered with answer on this connection.
                     World.LeftAt.Remove(character.uid);
-                    if (World.Zones.TryGetValue(character.uid, out var held) && held != this) { owner = held; held.Via = this; }
+                    // The client cleared its actors for it: the players near and the zone's monster are sent again, as at a map entry.
+                    if (World.Zones.TryGetValue(character.uid, out var held) && held != this) { owner = held; held.Via = this; held.Arrive(held.at == 0 ? held.dropped : held.at, held.at == 0 ? held.droppedChannel : held.atChannel); held.world?.Monsters(); }
                     else World.Zones[character.uid] = this;
                     NoticeArea.Join(character.uid, Send);
                     break;
@@ -97,7 +91,7 @@ namespace GameServer
         protected override void Closed()
         {
             var o = owner ?? this;
-            if (o.character != null && (o.Via ?? o) == this) { World.LeftAt[o.character.uid] = DateTime.Now; o.Leave(); }
+            if (o.character != null && (o.Via ?? o) == this) { World.LeftAt[o.character.uid] = DateTime.Now; o.dropped = o.at; o.droppedChannel = o.atChannel; o.Leave(); }
         }
 
         // The other characters whose loaded map is the same zone and channel.
@@ -149,8 +143,17 @@ namespace GameServer
             Send(r);
         }
 
+        // Taken before any area answers: a character kept from an earlier sign-in has the areas it entered with answer on this connection and push their
+        // first data again (the older connection is told); the recharge state goes once, after the world entry (the zone entry's currencies update its packs).
         void EnterWorld(PKS_CZ_ENTER_WORLD m)
         {
+            if (World.Zones.TryGetValue(m.character_uid, out var kept) && kept != this && World.Tokens.TryGetValue(m.CAPTCHA, out var a) && a.Characters.Exists(c => c.uid == m.character_uid))
+            {
+                try { (kept.Via as Zone ?? kept).Send(new PKS_ZC_AnotherSiteLogin()); } catch (Exception) { }
+                owner = kept; kept.Via = this;
+                kept.quests?.SignedIn(); kept.world?.SignedIn(); kept.welfare?.SignedIn(); kept.pets?.SignedIn(); kept.family?.SignedIn(); kept.items.SignedIn();
+                kept.EnterWorld(m); return;
+            }
             var w = (PKS_ZC_ENTER_WORLD)Wire.New(typeof(PKS_ZC_ENTER_WORLD));
             w.character_uid = m.character_uid;
             World.Tokens.TryGetValue(m.CAPTCHA, out account);
@@ -163,7 +166,9 @@ namespace GameServer
             instanceId = character.uid;
             NoticeArea.Join(character.uid, Send);
             World.Zones[character.uid] = this;
+            if (world != null) w.Skill.AddRange(world.Skills());
             Send(w);
+            Items.Handle(m);
             Quests.Handle(m);
             Send(new PKS_ZC_GUIDE_INFO { GuideId = World.Guides.TryGetValue(character.uid, out int guide) ? guide : 0 });
             Send(EnterZone(World.StartZone));
@@ -178,6 +183,8 @@ namespace GameServer
             info.uid = character.uid; info.id = instanceId; info.name = character.charName; info.jobID = character.jobID;
             info.level = Math.Max(1, character.level); info.zoneID = zoneId; info.channel = 1;
             info.camp = FamilyArea.CampOf(character.uid);
+            info.Totem1 = FamilyArea.Totem(character.uid, 1); info.Totem2 = FamilyArea.Totem(character.uid, 2); info.Totem3 = FamilyArea.Totem(character.uid, 3); info.Totem4 = FamilyArea.Totem(character.uid, 4);
+            info.TitleId = world?.Title ?? -1; info.dummyMount = pets?.Ridden ?? 0;
             info.posX = World.StartX; info.posY = World.StartY;
             z.myself.currencies.Currencies.Add(new PKS_ZC_Coin { CoinNum = 4, Count = character.exp }); // the exp toward the level (CurrenciesType.Exp)
             z.myself.stat.instance_id = instanceId;

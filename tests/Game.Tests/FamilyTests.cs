@@ -322,10 +322,10 @@ public class FamilyTests
     {
         EnsureCamp();
         OpenGuild();
+        var totem = CampManager.CurCamp.totemList[0];
+        int before = totem.EnergyCnt;
         try
         {
-            var totem = CampManager.CurCamp.totemList[0];
-            int before = totem.EnergyCnt;
             Client.Click("Panel_Camp(Clone)/Camp/Energy");
             Assert.Contains(totem.NeedMaterial, m => m.type_id == 2901 && m.CurrentCount == 0);   // no totem shard held: the charge sends the player to get one instead
             Client.Click("Panel_CampEnergy(Clone)/Sprite_Energy");
@@ -372,6 +372,10 @@ public class FamilyTests
                 if (p != null && p.IsVisible()) p.SetVisible(false, false);
             CloseCamp();
         }
+        // The zone entry rebuilds the totems: after a zone change the charged one has its energy.
+        WorldTests.ToZone(4);
+        Assert.Equal(before + 2, CampManager.CurCamp.totemList[0].EnergyCnt);
+        WorldTests.ToZone(2);
     }
 
     [Fact]

@@ -215,6 +215,13 @@ public class StartTests
             byte[] f = GameServer.Wire.Frame(new Message.Server.Game.Protocol.CZ.PKS_CZ_ENTER_WORLD { character_uid = uid, CAPTCHA = token });
             other.GetStream().Write(f, 0, f.Length);
             Assert.Contains("from another device", Client.Screen("Panel_MessageBox(Clone)/Label_Message"));
+            // The other device has the recharge state once, after its world entry (its packs are made before any currency reaches them).
+            var got = new System.Collections.Generic.List<string>();
+            other.ReceiveTimeout = 10000;
+            while (got.LastOrDefault() != "PKS_ZC_ENTER_ZONE" && GameServer.Wire.ReadFrame(other.GetStream(), out uint id, out _))
+                got.Add((GameServer.Wire.Types[id].FirstOrDefault(t => t.Name.StartsWith("PKS_ZC_")) ?? GameServer.Wire.Types[id][0]).Name);
+            Assert.Single(got, "PKS_ZC_VIP_RECHARGE");
+            Assert.True(got.IndexOf("PKS_ZC_ENTER_WORLD") < got.IndexOf("PKS_ZC_VIP_RECHARGE"), string.Join(" ", got));
         }
         Client.Click("Panel_MessageBox(Clone)/Button_Close");
         Client.Until(() => Application.loadedLevelName == "Login", 60, "the login");
@@ -426,7 +433,7 @@ public class StartTests
     }
 
     // The options' "switch account", yes: the login.
-    static void SignOut()
+    internal static void SignOut()
     {
         OpenOptions();
         Client.Click("Panel_Option(Clone)/_Group_Menu/Sprite_ReplaceID");
@@ -436,7 +443,7 @@ public class StartTests
     }
 
     // Back after an absence, the offline reward is offered.
-    static void CloseOfflineReward()
+    internal static void CloseOfflineReward()
     {
         Client.Until(() => UI.IsPanelVisible<Panel_OfflineExp>(), 30, "the offline reward");
         UI.SetVisiblePanel<Panel_OfflineExp>(false, false);
@@ -504,5 +511,22 @@ public class StartTests
         if (Player.ScreenText.Find("Panel_Barracks(Clone)/Grid/Char_Tester/Sprite_UnSelect") != null) Client.Click("Panel_Barracks(Clone)/Grid/Char_Tester/Sprite_UnSelect");
         EnterSelected();
         Assert.Equal("Tester", PLAYER.CurrentActorInfo.name);
+    }
+
+    // A dropped connection inside a dungeon: its monster comes back with the reconnect and is fought on to the result.
+    [Fact]
+    public void D_a_connection_dropped_in_a_dungeon_comes_back_to_its_monster_which_is_fought_to_the_result()
+    {
+        Client.InZone();
+        QuestTests.RunDungeon(inside: () =>
+        {
+            Client.Until(() => CharacterManager.inst.GetActor(90001), 20, "the dungeon's monster");
+            Client.Click("Panel_Attack(Clone)/Button_Attack");
+            NET.Reconnect();
+            var protocol = (Protocol)typeof(NET).GetField("m_protocol", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            Client.Until(() => protocol.OnReconnect != null, 10, "the reconnect begun");
+            Client.Until(() => protocol.OnReconnect == null, 30, "the offline login answered");
+            Client.Until(() => CharacterManager.inst.GetActor(90001), 10, "the monster again");
+        });
     }
 }

@@ -881,4 +881,55 @@ public class WorldTests
             ToZone(Town);
         }
     }
+    // A raised skill, the title worn and the mount ridden are as left after the barrack and back and after a sign-out and in.
+    [Fact]
+    public void J2_E3_H_skill_levels_the_title_and_the_mount_are_kept_after_the_barrack_and_a_new_sign_in()
+    {
+        StartTests.NewCharacterAt(3, "Keeper");
+        try
+        {
+            Client.Until(() => PLAYER.GetEquippedSkill(1) != null, 10, "the skill list");
+            int skill = PLAYER.GetEquippedSkill(1).skillID;
+            SkillDetail(skill);
+            Client.Click("Panel_BasicSkillDetail(Clone)/DetailInfo/Button_upgrade");
+            Client.Until(() => PLAYER.GetSkillInfoByID(skill).Level == 2, 10, "the level up");
+            CloseSkills();
+            OpenSheet();
+            Client.Click("Panel_RoleInfo(Clone)/tabGroup/Tab3");
+            Client.Until(() => PLAYER.titleDic.ContainsKey(1), 10, "the title list");
+            Assert.True(UICamera.Click(UI.GetPanel<Panel_RoleInfo>().transform.Find("Title/ScrollView/Grid/1").gameObject));
+            Client.Until(() => PLAYER.CurrentActorInfo.titleID == 1, 10, "the title worn");
+            CloseSheet();
+            Client.Click(Hud + "Sprite_Mount");
+            var horse = UI.GetPanel<Panel_MountNew>().grid.GetComponentsInChildren<ListItem_MountNew>().First(r => r.petInfo.ID == 50027099);
+            Assert.True(UICamera.Click(horse.gameObject));
+            Client.Click("Panel_MountNew(Clone)/Sprite_GreenBtn");
+            Client.Until(() => PLAYER.CurrentActorInfo.mountId == 50027099, 10, "the mount ridden");
+            Client.Click("Panel_MountNew(Clone)/Sprite_Exit");
+            for (int i = 0; i < 2; i++)
+            {
+                if (i == 0) StartTests.BackToBarrack();
+                else
+                {
+                    StartTests.SignOut();
+                    Client.Type("Input_Id", "tester");
+                    Client.Type("Input_Password", "secret1");
+                    Client.Click("Button_Login");
+                }
+                StartTests.EnterSelected();
+                Assert.Equal("Keeper", PLAYER.CurrentActorInfo.name);
+                Client.Until(() => PLAYER.GetSkillInfoByID(skill)?.Level == 2, 10, "the skill's level");
+                Assert.Equal(1, PLAYER.CurrentActorInfo.titleID);
+                Assert.Equal(50027099, PLAYER.CurrentActorInfo.mountId);
+            }
+            StartTests.CloseOfflineReward();
+            // Raised again from its detail: to level 3, not again to 2.
+            SkillDetail(skill);
+            Client.Click("Panel_BasicSkillDetail(Clone)/DetailInfo/Button_upgrade");
+            Client.Until(() => PLAYER.GetSkillInfoByID(skill).Level == 3, 10, "the next level");
+            Assert.Contains("\"LV 3\"", Client.Screen("Panel_BasicSkillDetail(Clone)"));
+            Assert.False(Client.WaitFor("Panel_BasicSkillDetail(Clone)/DetailInfo/Button_upgrade").GetComponent<UIButton>().isEnabled);   // at the player's level
+        }
+        finally { CloseSkills(); StartTests.DeleteAndBackToTester("Keeper"); }
+    }
 }
