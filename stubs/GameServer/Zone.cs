@@ -42,7 +42,7 @@ namespace GameServer
         protected override void Handle(uint id, object req)
         {
             if (owner != null) { owner.Handle(id, req); return; }
-            if (req is PKS_CZ_ENTER_WORLD entry) { EnterWorld(entry); return; }
+            if (req is PKS_CZ_ENTER_WORLD entry && character == null) { EnterWorld(entry); return; }   // a new connection's: before its areas answer
             if (character != null && req is PKS_CZ_MAP_LOADING_DONE loaded) Arrive(loaded.mapId, loaded.channel);
             if (character != null && req is PKS_CZ_DUNGEON_RAIDS raid && Quests.Refused(raid)) return; // a sweep refused costs no stamina
             if (character != null && (stamina ??= new StaminaArea(Send, (coin, n) => items?.Earn(coin, n) ?? false)).Handle(req)) return;
@@ -50,11 +50,12 @@ namespace GameServer
             if (character != null && (world ??= new WorldArea(m => { Send(m); Shown(m); }, () => instanceId, EnterZone, j => character.jobID = j, () => character, () => Quests.Cleared()) { Earn = (coin, n) => items?.Earn(coin, n) ?? false, Killed = () => welfare?.Done(WelfareArea.HuntQuest) }).Handle(req)) return;
             if (character != null && (welfare ??= new WelfareArea(Send, () => character, World, (coin, n) => items?.Earn(coin, n) ?? false) { Earned = n => world?.Gain(n), Turn = g => items?.Turn(g) ?? false }).Handle(req)) return;
             if (character != null && (pets ??= new PetArea(Send, () => Math.Max(1, character.level), () => EnterZone(World.StartZone).myself.info, (coin, n) => items?.Earn(coin, n) ?? false)).Handle(req)) return;
-            if (Items.Handle(req)) return;
+            if (!(req is PKS_CZ_ENTER_WORLD) && Items.Handle(req)) return;   // the world entry's recharge state goes from EnterWorld
             if (character != null && (family ??= new FamilyArea(Send, () => character, EnterZone, () => World.StartZone) { Pay = (coin, n) => items?.Earn(coin, n) ?? false, Earned = n => world?.Gain(n) }).Handle(req)) return;
             if (character != null && (social ??= new SocialArea(Send, World, () => character)).Handle(req)) return;
             switch (req)
             {
+                case PKS_CZ_ENTER_WORLD m: EnterWorld(m); return;
                 case PKS_CZ_OFFLINE_LOGIN m:
                     if (World.Tokens.TryGetValue(m.token, out account)) character = account.Characters.Find(c => c.uid == m.uid);
                     if (character == null) break;
@@ -143,8 +144,8 @@ namespace GameServer
             Send(r);
         }
 
-        // Taken before any area answers: a character kept from an earlier sign-in has the areas it entered with answer on this connection and push their
-        // first data again (the older connection is told); the recharge state goes once, after the world entry (the zone entry's currencies update its packs).
+        // A character kept from an earlier sign-in: the areas it entered with answer on this connection and push their first data again; the older
+        // connection is told. The recharge state goes once, after the world entry (the zone entry's currencies update its packs).
         void EnterWorld(PKS_CZ_ENTER_WORLD m)
         {
             if (World.Zones.TryGetValue(m.character_uid, out var kept) && kept != this && World.Tokens.TryGetValue(m.CAPTCHA, out var a) && a.Characters.Exists(c => c.uid == m.character_uid))

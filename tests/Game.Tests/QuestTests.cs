@@ -1041,4 +1041,21 @@ public class QuestTests
         Client.Frames(10);
         Client.Until(() => QuestManager.questDic.Count > 0, 10, "the quest list");
     }
+
+    // A dropped connection inside a dungeon: its monster comes back with the reconnect and is fought on to the result.
+    [Fact]
+    public void D_a_connection_dropped_in_a_dungeon_comes_back_to_its_monster_which_is_fought_to_the_result()
+    {
+        Client.InZone();
+        RunDungeon(inside: () =>
+        {
+            Client.Until(() => CharacterManager.inst.GetActor(90001), 20, "the dungeon's monster");
+            Client.Click("Panel_Attack(Clone)/Button_Attack");
+            NET.Reconnect();
+            var protocol = (Protocol)typeof(NET).GetField("m_protocol", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            Client.Until(() => protocol.OnReconnect != null, 10, "the reconnect begun");
+            Client.Until(() => protocol.OnReconnect == null, 30, "the offline login answered");
+            Client.Until(() => CharacterManager.inst.GetActor(90001), 10, "the monster again");
+        });
+    }
 }
