@@ -182,7 +182,7 @@ public class WorldTests
     {
         ToZone(Field);
         Client.Hold("Panel_Attack(Clone)/SkillRoot/ListItem_SkillIcon(Clone)#2", 1);
-        var item = Client.WaitFor("Panel_SkillOP(Clone)").GetComponentsInChildren<ListItem_SkillInventoryItem>().First(i => i.SkillInfo.skillID == skill);
+        var item = Client.Until(() => Client.WaitFor("Panel_SkillOP(Clone)").GetComponentsInChildren<ListItem_SkillInventoryItem>().FirstOrDefault(i => i.SkillInfo.skillID == skill), 5, "skill " + skill);
         Assert.True(UICamera.Click(item.gameObject));
         Client.Frames(2);
         Assert.True(UI.IsPanelVisible<Panel_BasicSkillDetail>());
@@ -881,9 +881,11 @@ public class WorldTests
             ToZone(Town);
         }
     }
-    // A raised skill, the title worn and the mount ridden are as left after the barrack and back and after a sign-out and in.
+
+    // Raised skills (one of them the new job's, raised after a job change), the title worn and the mount ridden are as left
+    // after the barrack and back and after a sign-out and in.
     [Fact]
-    public void J2_E3_H_skill_levels_the_title_and_the_mount_are_kept_after_the_barrack_and_a_new_sign_in()
+    public void J2_E3_H_skill_levels_also_the_new_jobs_the_title_and_the_mount_are_kept_after_the_barrack_and_a_new_sign_in()
     {
         StartTests.NewCharacterAt(3, "Keeper");
         try
@@ -906,6 +908,19 @@ public class WorldTests
             Client.Click("Panel_MountNew(Clone)/Sprite_GreenBtn");
             Client.Until(() => PLAYER.CurrentActorInfo.mountId == 50027099, 10, "the mount ridden");
             Client.Click("Panel_MountNew(Clone)/Sprite_Exit");
+            // The knight's first skill, raised after the job change (its level is known from the next world entry).
+            OpenSheet();
+            Client.Click("Panel_RoleInfo(Clone)/Sprite_JobInfo");
+            Client.Click("Panel_JobChangingNew(Clone)/Button_Change");
+            Client.Click("Panel_JobChangingConfirm(Clone)/Button_Yes");
+            Client.Until(() => PLAYER.CurrentActor.Info.jobID == "QiShi", 10, "the knight");
+            UI.SetVisiblePanel<Panel_JobChangingNew>(false);
+            CloseSheet();
+            int knights = Share.SkillInfo.GetBasicSkillIDsByJob("QiShi")[0];
+            SkillDetail(knights);
+            Client.Click("Panel_BasicSkillDetail(Clone)/DetailInfo/Button_upgrade");
+            Client.Frames(10);
+            CloseSkills();
             for (int i = 0; i < 2; i++)
             {
                 if (i == 0) StartTests.BackToBarrack();
@@ -919,14 +934,15 @@ public class WorldTests
                 StartTests.EnterSelected();
                 Assert.Equal("Keeper", PLAYER.CurrentActorInfo.name);
                 Client.Until(() => PLAYER.GetSkillInfoByID(skill)?.Level == 2, 10, "the skill's level");
+                Assert.Equal(2, PLAYER.GetSkillInfoByID(knights)?.Level);
                 Assert.Equal(1, PLAYER.CurrentActorInfo.titleID);
                 Assert.Equal(50027099, PLAYER.CurrentActorInfo.mountId);
             }
             StartTests.CloseOfflineReward();
-            // Raised again from its detail: to level 3, not again to 2.
-            SkillDetail(skill);
+            // The knight's skill raised again from its detail: to level 3, not again to 2.
+            SkillDetail(knights);
             Client.Click("Panel_BasicSkillDetail(Clone)/DetailInfo/Button_upgrade");
-            Client.Until(() => PLAYER.GetSkillInfoByID(skill).Level == 3, 10, "the next level");
+            Client.Until(() => PLAYER.GetSkillInfoByID(knights).Level == 3, 10, "the next level");
             Assert.Contains("\"LV 3\"", Client.Screen("Panel_BasicSkillDetail(Clone)"));
             Assert.False(Client.WaitFor("Panel_BasicSkillDetail(Clone)/DetailInfo/Button_upgrade").GetComponent<UIButton>().isEnabled);   // at the player's level
         }
