@@ -215,6 +215,13 @@ public class StartTests
             byte[] f = GameServer.Wire.Frame(new Message.Server.Game.Protocol.CZ.PKS_CZ_ENTER_WORLD { character_uid = uid, CAPTCHA = token });
             other.GetStream().Write(f, 0, f.Length);
             Assert.Contains("from another device", Client.Screen("Panel_MessageBox(Clone)/Label_Message"));
+            // The other device has the recharge state once, after its world entry (its packs are made before any currency reaches them).
+            var got = new System.Collections.Generic.List<string>();
+            other.ReceiveTimeout = 10000;
+            while (got.LastOrDefault() != "PKS_ZC_ENTER_ZONE" && GameServer.Wire.ReadFrame(other.GetStream(), out uint id, out _))
+                got.Add((GameServer.Wire.Types[id].FirstOrDefault(t => t.Name.StartsWith("PKS_ZC_")) ?? GameServer.Wire.Types[id][0]).Name);
+            Assert.Single(got, "PKS_ZC_VIP_RECHARGE");
+            Assert.True(got.IndexOf("PKS_ZC_ENTER_WORLD") < got.IndexOf("PKS_ZC_VIP_RECHARGE"), string.Join(" ", got));
         }
         Client.Click("Panel_MessageBox(Clone)/Button_Close");
         Client.Until(() => Application.loadedLevelName == "Login", 60, "the login");
