@@ -899,8 +899,7 @@ public class WorldTests
             Assert.Contains("label \"Renamed\"", Client.Screen("Panel_Barracks(Clone)/Label_Name"));
             StartTests.EnterSelected();
             Assert.Equal("Renamed", PLAYER.CurrentActorInfo.name);
-            PlatformSDK.PlatformSdk.Logout();   // a sign-out (SDKUtil.cs:29) and in
-            Client.Until(() => Application.loadedLevelName == "Login", 60, "the login");
+            StartTests.SignOut();
             Client.Type("Input_Id", "tester");
             Client.Type("Input_Password", "secret1");
             Client.Click("Button_Login");
