@@ -467,7 +467,7 @@ namespace GameServer
                     else if (CampRank(my) > 0 && CampRank(my) < (int)CampConfig.Attribute("CelebrityRank"))
                     {
                         k[6]++;
-                        foreach (string g in ((string)CampConfig.Attribute("FamousReward")).Split('|')) Pay(int.Parse(g.Split(':')[0]), int.Parse(g.Split(':')[2]));
+                        foreach (int[] g in ItemsArea.Goods((string)CampConfig.Attribute("FamousReward"))) Pay(g[0], g[2]);
                         fame.Result = PKS_ZC_CAMP_CELEBRITY.RESULT.SUCCESS;
                     }
                     SendCoins(my);

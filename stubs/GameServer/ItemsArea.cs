@@ -213,7 +213,7 @@ namespace GameServer
                     if (item.pileNum == 0) Bag.Remove(item);
                     var got = new List<PKS_ZC_ITEM> { item };
                     if (Packs.TryGetValue(item.type_id, out var pack))
-                        foreach (int[] g in ((string)pack.Attribute("Reward")).Split('|').Select(e => Array.ConvertAll(e.Split(':'), int.Parse)))
+                        foreach (int[] g in Goods((string)pack.Attribute("Reward")))
                             for (int n = 0; n < m.Num; n++)
                                 if (roll.Next(10000) < g[4]) { int num = roll.Next(g[2], g[3] + 1); r.Ids.Add(g[0]); r.Nums.Add(num); got.Add(Give(g[0], num)); }
                     Update(got.Distinct().ToArray());
@@ -300,7 +300,7 @@ namespace GameServer
                 case PKS_CZ_GET_VIP_REWARD m:
                 {
                     var r = new PKS_ZC_GET_VIP_REWARD();
-                    if (m.VipLevel < 1 || m.VipLevel > recharged / 100 || VipRewards.Contains(m.VipLevel)) r.Result = PKS_ZC_GET_VIP_REWARD.RESULT.ERROR;
+                    if (m.VipLevel < 1 || m.VipLevel > VipLevel() || VipRewards.Contains(m.VipLevel)) r.Result = PKS_ZC_GET_VIP_REWARD.RESULT.ERROR;
                     else VipRewards.Add(m.VipLevel);
                     send(r);
                     return true;
@@ -583,7 +583,7 @@ namespace GameServer
                     else
                     {
                         claimed[(c[2], key)] = times + 1;
-                        foreach (int[] g in ((string)row.Attribute("Reward")).Split('|').Select(e => Array.ConvertAll(e.Split(':'), int.Parse)))
+                        foreach (int[] g in Goods((string)row.Attribute("Reward")))
                         {
                             Earn(g[0], g[2]);
                             (r.GetType().GetProperty("Ids")?.GetValue(r) as List<int>)?.Add(g[0]);
@@ -603,6 +603,9 @@ namespace GameServer
         {
             return XDocument.Load(Path.Combine(Http.FindResources(), "XML/Server", table + ".xml")).Root.Elements("row").ToDictionary(r => (int)r.Attribute("ID"));
         }
+
+        // A row's goods ("id:type:min:max:ratio|..." or "id:num|..."), each as its numbers.
+        internal static IEnumerable<int[]> Goods(string list) => list.Split('|').Select(e => Array.ConvertAll(e.Split(':'), int.Parse));
 
         PKS_ZC_ITEM Give(int type, int num)
         {
@@ -630,7 +633,7 @@ namespace GameServer
                 case "DailyCostExt": return toppedUp.GetValueOrDefault(DateTime.Today) >= At("Money") ? 1 : 0;
                 case "DailyCostDiamondExt": return Coins[29] >= At("Diamond") ? 1 : 0;
                 case "AccumulateCostDiamondExt": return Coins[30] >= At("Diamond") ? 1 : 0;
-                case "PrivilegeGiftExt": return recharged / 100 >= At("Level") ? At("Num") : 0;
+                case "PrivilegeGiftExt": return VipLevel() >= At("Level") ? At("Num") : 0;
                 default: return toppedUp.Count >= At("Num") ? 1 : 0;   // RechargeTreasureExt: the days with a top-up
             }
         }

@@ -85,7 +85,7 @@ namespace GameServer
         // A claim's row paid: each "id:type:min:max:ratio" of its Reward, times `times`.
         void Pay(XElement row, int times = 1)
         {
-            foreach (int[] g in ((string)row.Attribute("Reward")).Split('|').Select(e => Array.ConvertAll(e.Split(':'), int.Parse))) earn?.Invoke(g[0], g[2] * times);
+            foreach (int[] g in ItemsArea.Goods((string)row.Attribute("Reward"))) earn?.Invoke(g[0], g[2] * times);
         }
 
         // Signing a day: its row's Times over its Reward for a VIP.
@@ -230,11 +230,10 @@ namespace GameServer
                     int got = offline == 0 ? 63 : m.free || earn == null || earn(1, -OfflineDiamonds * offline) ? 1 : 25;
                     if (got == 1)
                     {
-                        // Its exp and gold as the client's formula shows them (IntegrationManager.Offline): level·20 and level·10 a piece, doubled
-                        // with diamonds and 10% more a VIP level.
-                        int rate = m.free ? 100 : 200 + Vip() * 10, at = level();   // the level claimed at, before the exp raises it
-                        Earned?.Invoke(at * 20 * offline * rate / 100);
-                        earn?.Invoke(3, at * 10 * offline * rate / 100);
+                        // Its exp and gold by the shared formula that the client shows (at the level claimed at, before the exp raises it).
+                        var paid = MasterServerLib.IntegrationManager.Offline(level(), offline, !m.free, Vip());
+                        Earned?.Invoke(paid[0]);
+                        earn?.Invoke(3, paid[1]);
                         offline = 0;
                     }
                     send(new PKS_ZC_GET_OFFLINE_REWARD { result = got });
@@ -264,7 +263,7 @@ namespace GameServer
                     if (nextBox < 0 || points < (int)boxRow.Attribute("ActivityNode" + (nextBox + 1))) return true;
                     boxState[nextBox] = '1';
                     var boxPaid = new PKS_ZC_GET_ACTIVITY_REWARD { Type = PKS_ZC_GET_ACTIVITY_REWARD.ActivityType.Box };
-                    foreach (var reward in ((string)boxRow.Attribute("Reward" + (nextBox + 1))).Split('|').Select(x => x.Split(':').Select(int.Parse).ToArray()))
+                    foreach (var reward in ItemsArea.Goods((string)boxRow.Attribute("Reward" + (nextBox + 1))))
                     {
                         boxPaid.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = reward[0], Number = reward[1] });
                         earn?.Invoke(reward[0], reward[1]);
