@@ -52,15 +52,26 @@ namespace GameServer
 
         static PKS_ZC_FAMILY_SIMPLE_INFO Simple(Family f, int viewer)
         {
-            int chief = 0;
-            foreach (var kv in f.Titles) if (kv.Value == 1) chief = kv.Key;
+            int chief = Chief(f);
             var c = Info(chief);
             return new PKS_ZC_FAMILY_SIMPLE_INFO
             {
                 fid = f.Id, familyName = f.Name, level = f.Level, mamberCount = f.Titles.Count, applied = f.Applicants.Contains(viewer),
-                declaration = f.Declaration, rank = f.Id, contribution = f.Contribution, weekContribution = 0, chiefUid = chief, chiefName = c.charName,
+                declaration = f.Declaration, rank = Place(f), contribution = f.Contribution, weekContribution = 0, chiefUid = chief, chiefName = c.charName,
                 chiefJob = Job(c), sort = f.Id, uid = chief,
             };
+        }
+
+        static int Chief(Family f) { foreach (var kv in f.Titles) if (kv.Value == 1) return kv.Key; return 0; }
+
+        // A family's place on its camp's board (the weekly board's when weekly), as the client orders it: by contribution
+        // (the weekly boards by the week's, none counted here), then by founding.
+        static int Place(Family f, bool weekly = false)
+        {
+            int place = 1;
+            foreach (var x in Families.Values)
+                if (CampOf(Chief(x)) == CampOf(Chief(f)) && (weekly || x.Contribution == f.Contribution ? x.Id < f.Id : x.Contribution > f.Contribution)) place++;
+            return place;
         }
 
         static PKS_ZC_FAMILY_MEMBER_INFO Member(int uid, int title)
@@ -160,13 +171,15 @@ namespace GameServer
                     SendInfo(my);
                     SendCoins(my);
                     return true;
-                case PKS_CZ_FAMILY_BLESS m:
-                    int[] k = CoinsOf(my), add = { 10, 30 };   // the FamilyBlessRest rows shipped
+                case PKS_CZ_FAMILY_BLESS m:   // the day's n-th bless, the FamilyBlessRest row that the page shows: its contribution; a gold bless takes its gold
+                    int[] k = CoinsOf(my);
                     int b = m.useDiamond ? 3 : 2;
-                    if (fam == null || k[b] == 0) { send(new PKS_ZC_FAMILY_BLESS()); return true; }
-                    k[b]--; k[0] += add[b - 2];
-                    Earn(fam, add[b - 2]);
-                    send(new PKS_ZC_FAMILY_BLESS { result = 1, contribution = add[b - 2] });
+                    var bless = fam == null || k[b] == 0 ? null : Blesses[Blesses.Count + 1 - k[b]];
+                    if (bless == null || !m.useDiamond && !Pay(3, -(int)bless.Attribute("gold"))) { send(new PKS_ZC_FAMILY_BLESS()); return true; }
+                    int add = (int)bless.Attribute(m.useDiamond ? "diamondContributeAdd" : "goldContributeAdd");
+                    k[b]--; k[0] += add;
+                    Earn(fam, add);
+                    send(new PKS_ZC_FAMILY_BLESS { result = 1, contribution = add });
                     SendCoins(my);
                     return true;
                 case PKS_CZ_UNFREEZE_FAMILY_CONTRIBUTION _:
@@ -264,6 +277,7 @@ namespace GameServer
                     return true;
                 case PKS_CZ_FAMILY_RANK m:
                     var rank = new PKS_ZC_FAMILY_RANK { type = m.camp, myFamily = fam != null ? Simple(fam, my) : new PKS_ZC_FAMILY_SIMPLE_INFO { level = 1, familyName = "", declaration = "", chiefName = "" } };
+                    if (fam != null) rank.myFamily.rank = Place(fam, m.camp > 2);   // its place on its camp's board, also below the other camp's
                     var ranked = new List<Family>(Families.Values);
                     ranked.Sort((a, z) => m.camp > 2 || a.Contribution == z.Contribution ? a.Id - z.Id : z.Contribution - a.Contribution);   // as the client orders the board: by contribution (the weekly boards by the week's, none counted here), then by founding
                     foreach (var x in ranked)
@@ -272,7 +286,6 @@ namespace GameServer
                         if (CampOf(sx.chiefUid) != (m.camp > 2 ? m.camp - 2 : m.camp)) continue;   // the weekly boards (3, 4) by camp as 1, 2
                         rank.list.Add(sx);
                         sx.rank = rank.list.Count;   // its place
-                        if (x == fam) rank.myFamily.rank = sx.rank;
                     }
                     send(rank);
                     return true;
@@ -446,13 +459,18 @@ namespace GameServer
                     foreach (var kv in Camps) if (kv.Value == m.CampId) board.Ranking.PcList.Add(Candidate(kv.Key));
                     send(board);
                     return true;
-                case PKS_CZ_CAMP_WORSHIP m:   // CampConfig's DiamondCost or GoldCost, up to its CampDiamondWorshipCount or CampWorshipCount (coin 49, 48)
+                case PKS_CZ_CAMP_WORSHIP m:   // CampConfig's DiamondCost or GoldCost (the leader's own: LeaderCost), up to its CampDiamondWorshipCount or CampWorshipCount (coin 49, 48); its MemberDiamondReward, MemberGoldReward or LeaderReward paid
                     k = CoinsOf(my);
                     int times = m.IsDiamond ? 5 : 4;
+                    bool own = Leader(CampOf(my)) == my;
                     var homage = new PKS_ZC_CAMP_WORSHIP { IsDiamond = m.IsDiamond };
                     if (k[times] >= (int)CampConfig.Attribute(m.IsDiamond ? "CampDiamondWorshipCount" : "CampWorshipCount")) homage.Result = PKS_ZC_CAMP_WORSHIP.RESULT.NO_TIMES;
-                    else if (!Pay(m.IsDiamond ? 1 : 3, m.IsDiamond ? -20 : -1000)) homage.Result = PKS_ZC_CAMP_WORSHIP.RESULT.NO_DIAMOND;
-                    else k[times]++;
+                    else if (!Pay(m.IsDiamond ? 1 : 3, -(int)CampConfig.Attribute(own ? "LeaderCost" : m.IsDiamond ? "DiamondCost" : "GoldCost"))) homage.Result = PKS_ZC_CAMP_WORSHIP.RESULT.NO_DIAMOND;
+                    else
+                    {
+                        k[times]++;
+                        foreach (int[] g in ItemsArea.Goods((string)CampConfig.Attribute(own ? "LeaderReward" : m.IsDiamond ? "MemberDiamondReward" : "MemberGoldReward"))) Pay(g[0], g[2]);
+                    }
                     SendCoins(my);
                     send(homage);
                     return true;
@@ -475,8 +493,7 @@ namespace GameServer
                     return true;
                 case PKS_CZ_OPEN_CAMP_WORSHIP _:
                     SendCoins(my);   // the homages paid (coin 48, 49), which the panel reads
-                    int lead = 0;   // the camp's leader: its candidate with the most votes
-                    foreach (var kv in Votes) if (kv.Value > 0 && CampOf(kv.Key) == CampOf(my) && (lead == 0 || kv.Value > Votes[lead])) lead = kv.Key;
+                    int lead = Leader(CampOf(my));
                     var li = Info(lead);
                     send(new PKS_ZC_OPEN_CAMP_WORSHIP { Info = lead == 0 ? null : new PKS_ZC_OPEN_CAMP_WORSHIP.LeaderInfo { uid = lead, name = li.charName, level = Math.Max(1, li.level), jobId = li.jobID } });
                     return true;
@@ -520,6 +537,14 @@ namespace GameServer
         static readonly Dictionary<Tuple<int, int>, int> Practice = new Dictionary<Tuple<int, int>, int>();   // (uid, practice) -> exp
 
         static readonly System.Xml.Linq.XElement CampConfig = ItemsArea.Rows("CampConfig")[1];
+        static readonly Dictionary<int, System.Xml.Linq.XElement> Blesses = ItemsArea.Rows("FamilyBlessRest");   // the n-th bless of the day
+        // The camp's leader: its candidate with the most votes (0 without one).
+        static int Leader(int camp)
+        {
+            int lead = 0;
+            foreach (var kv in Votes) if (kv.Value > 0 && CampOf(kv.Key) == camp && (lead == 0 || kv.Value > Votes[lead])) lead = kv.Key;
+            return lead;
+        }
         // The player's place on the camp's leaderboard (its order), 0 without a camp.
         static int CampRank(int uid)
         {

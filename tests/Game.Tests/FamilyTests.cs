@@ -121,17 +121,24 @@ public class FamilyTests
     {
         EnsureCamp();
         LeaveFamily();
+        using var rival = new Other("Rival");   // an older family of no camp, as the other's: the other's, once blessed, goes first
+        rival.Send(new PKS_CZ_CREATE_FAMILY { name = "Firs" + rival.Uid, declaration = "" });
+        rival.Read<PKS_ZC_CREATE_FAMILY>();
         using var other = new Other("Chief");
         string name = "Pines" + other.Uid;
         other.Send(new PKS_CZ_CREATE_FAMILY { name = name, declaration = "" });
         int fid = other.Read<PKS_ZC_CREATE_FAMILY>().fid;
+        other.Send(new PKS_CZ_FAMILY_BLESS());
+        other.Read<PKS_ZC_FAMILY_BLESS>();
         OpenFamilyPage();
+        Client.Until(() => FamilyManager.Inst.FamilyList.Exists(f => f.ID == fid && f.Rank == 1), 10, "the list's place");   // its place, not its id
         Client.Type("Panel_Camp(Clone)/Family/List/Search/Input", name);
         Client.Click("Panel_Camp(Clone)/Family/List/Search/Button");
         Client.Until(() => FamilyManager.Inst.FamilyList.Count == 1 && FamilyManager.Inst.FamilyList[0].ID == fid);
         Assert.Contains(name, Client.Screen("Panel_Camp(Clone)/Family/List"));
 
         Client.Click("Panel_Camp(Clone)/Family/List/ScrollView/Grid/ListItem_FamilyItem(Clone)/Sprite_Detail");
+        Assert.Contains("\"Rank 1\"", Client.Screen("Panel_FamilyInfo(Clone)/Label_Rank"));
         Client.Click("Panel_FamilyInfo(Clone)/Sprite_Apply");
         Assert.Equal(Me, other.Read<PKS_ZC_NEW_FAMILY_APPLICANT>().uid);
         Client.Until(() => FamilyManager.Inst.FamilyList[0].Applied);
@@ -220,7 +227,15 @@ public class FamilyTests
     [Fact]
     public void P4_pay_homage_to_the_leader_with_gold()
     {
+        StartTests.NewCharacterAt(1, "Worshipper");   // its gold and homages are its own
+        try { PayHomage(); }
+        finally { CloseCamp(); StartTests.DeleteAndBackToTester("Worshipper"); }
+    }
+
+    static void PayHomage()
+    {
         EnsureCamp();
+        int gold = PLAYER.Currrencise[CurrenciesType.GOLD], potions = PLAYER.GetItemNum(3001);   // CampConfig's MemberGoldReward
         using var leader = new Other("Leader");
         using var voter = new Other("Voter");
         foreach (var o in new[] { leader, voter })
@@ -242,6 +257,7 @@ public class FamilyTests
         PLAYER.CurrentActorInfo.currencies[CurrenciesType.GOLD] = 1000;
         Client.Click("Panel_Worship(Clone)/Sprite_MemberGold");
         Client.Until(() => !Client.WaitFor("Panel_Worship(Clone)").transform.Find("Sprite_MemberGold").gameObject.activeSelf);
+        Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] == gold - 1000 && PLAYER.GetItemNum(3001) == potions + 1, 10, "GoldCost taken, the reward paid");
         Client.Click("Panel_Worship(Clone)/Sprite_Mask");
         Client.Until(() => !UI.IsPanelVisible<Panel_Worship>());
         Client.Click("Panel_Camp(Clone)/Camp/Worship");   // opened again: CampWorshipCount's one gold homage paid, none offered
@@ -311,9 +327,11 @@ public class FamilyTests
     public void O9_bless_with_gold_then_unfreeze_the_contribution_kept_from_a_family_left()
     {
         const string P = "Panel_FamilyBless(Clone)/";
-        CreateFamily("Ashes");
+        StartTests.NewCharacterAt(1, "Blesser");   // its gold and blesses are its own
+        int gold = PLAYER.Currrencise[CurrenciesType.GOLD];
         try
         {
+            CreateFamily("Ashes");
             Client.Click("Panel_FamilyDetail(Clone)/Sprite_Bless");
             Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyBlessGold] > 0);
             int left = PLAYER.Currrencise[CurrenciesType.FamilyBlessGold], cost = 1000 * (4 - left);   // FamilyBlessRest: the n-th bless of the day costs n thousand
@@ -327,6 +345,7 @@ public class FamilyTests
             PLAYER.CurrentActorInfo.currencies[CurrenciesType.GOLD] = cost;
             Client.Click(P + "Sprite_DailyBless");
             Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyBlessGold] == left - 1);
+            Assert.Equal(gold - cost, PLAYER.Currrencise[CurrenciesType.GOLD]);   // the row's gold taken
             int kept = PLAYER.Currrencise[CurrenciesType.FamilyContribution];
             Assert.Equal((cost + 1000).ToString(), Client.Screen(P + "Label_GoldCost").Split('"')[1]);
             Assert.Contains("[ffe238]" + (left - 1) + "[-]/[e7d9c7]3[-] left today", Client.Screen(P + "Label_DailyRest"));
@@ -348,7 +367,7 @@ public class FamilyTests
             Assert.Equal(frozen + kept, PLAYER.Currrencise[CurrenciesType.FamilyContribution]);
             Assert.False(Client.WaitFor(P + "Label_GoldCost").transform.parent.Find("Sprite_Unlock").gameObject.activeSelf);
         }
-        finally { CloseBless(); }
+        finally { CloseBless(); StartTests.DeleteAndBackToTester("Blesser"); }
     }
 
     [Fact]
