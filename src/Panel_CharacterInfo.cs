@@ -48,6 +48,9 @@ public class Panel_CharacterInfo : IPanel
                 slot.GetComponentInChildren<UILabel>().text = PLAYER.invenInvisible[PLAYER.equipSlots[i]].Name;
                 UIEventListener.Get(slot.gameObject).onClick = OnReInforceSlotClick;
             }
+        // A slot whose always-worn piece a fashion piece replaced shows nothing until that is taken off.
+        foreach (Transform slot in transform.FindChild("EquipSlotRoot"))
+            slot.gameObject.SetActive(PLAYER.invenInvisible.ContainsKey(PLAYER.equipSlots[int.Parse(slot.name.Substring(4))]));
         transform.FindChild("Exterior").gameObject.SetActive(mExterior);
     }
 
@@ -64,10 +67,20 @@ public class Panel_CharacterInfo : IPanel
         panel.SetVisible(true);
     }
 
+    // Exterior opens and closes the fashion page (Panel_Package's first tab) beside the sheet; that
+    // page's own close comes back here with go null, and the sheet's close closes it too.
     public void OnClick_Exterior(GameObject go)
     {
         mExterior = !mExterior;
         Invalidate();
+        if (go != null)
+            UI.SetVisiblePanel<Panel_Package>(mExterior).MatchCharacterInfoPos();
+    }
+
+    protected override void OnClose()
+    {
+        if (mExterior)
+            OnClick_Exterior(gameObject);
     }
 
     // The job line panel closes and this panel slides back to where it opened.

@@ -319,6 +319,8 @@ public class Panel_Package : IPanel
             {
                 item.AddItemInAll(its, questCount % 6 + 1);
             }
+            // A tap on the piece wears it, or takes it off when worn, and lists the page again.
+            UIEventListener.Get(item.transform.Find("Spot" + (questCount % 6 + 1)).gameObject).onClick = go => { if (its.IsEquipped) its.Unequip(msg => Init(1)); else its.Equip(msg => Init(1)); };
             questCount++;
         }
     }

@@ -17,8 +17,9 @@ namespace GameServer
 {
     public class ItemsArea
     {
-        // Card id: equip slot (Card ItemType) of the worn kinds.
-        static readonly Dictionary<int, int> Slots = new Dictionary<int, int> { { 1001, 0 }, { 1002, 2 }, { 1003, 5 }, { 1004, 0 }, { 1005, 0 } };
+        // Card id: equip slot (Card ItemType) of the worn kinds: the gear, and the fashion (Type 1) in 6 to 8.
+        static readonly Dictionary<int, int> Slots = new Dictionary<int, int> { { 1001, 0 }, { 1002, 2 }, { 1003, 5 }, { 1004, 0 }, { 1005, 0 } }
+            .Concat(Rows("Card").Where(r => (int)r.Value.Attribute("Type") == 1).Select(r => KeyValuePair.Create(r.Key, (int)r.Value.Attribute("ItemType")))).ToDictionary(p => p.Key, p => p.Value);
         // Goods of shop 1 (Shop_Items) and 10 (Shop_Fashion): card, price, currency (1 diamond, 3 gold).
         static readonly Dictionary<int, Dictionary<int, int[]>> Shops = new Dictionary<int, Dictionary<int, int[]>>
         {
@@ -116,6 +117,7 @@ namespace GameServer
         readonly List<int> VipRewards = new List<int>();
         readonly Random roll = new Random();
         bool entered, loaded, mapped;
+        public int Worn(int slot) => Bag.Find(i => i.equip_index == slot && !enchanted.ContainsKey(i.uid))?.type_id ?? 0;   // the fashion piece that the zone entry dresses (slots 6 to 8)
         public void SignedIn() => entered = loaded = mapped = false;   // a new sign-in: the bag goes again after its world entry
         int recharged, wheelSpins;
         readonly int[] turned = new int[3];   // the gold wheel's spins taken, by group (1 normal, 2 advanced)
@@ -197,10 +199,13 @@ namespace GameServer
                 {
                     var r = (PKS_ZC_CARD_UNEQUIP)Wire.New(typeof(PKS_ZC_CARD_UNEQUIP));
                     var item = Bag.Find(i => i.uid == m.card_uid);
+                    // The always-worn piece (enchanted, not in the bag) that a fashion piece replaced goes back on after it.
+                    var under = item == null ? null : Bag.Find(i => enchanted.ContainsKey(i.uid) && i.equip_index < 0 && Slots[i.type_id] == item.equip_index);
                     r.card_uid = m.card_uid; r.character_uid = instanceId();
                     if (item == null || item.equip_index < 0) r.result = PKS_ZC_CARD_UNEQUIP.RESULT.FAILED_NOTFOUND_CARD;
                     else { r.card_type_id = item.type_id; r.unequip_index = item.equip_index; item.equip_index = -1; }
                     send(r);
+                    if (under != null) { under.equip_index = r.unequip_index; Update(under); }
                     return true;
                 }
                 case PKS_CZ_ITEM_USE m:

@@ -186,6 +186,7 @@ namespace GameServer
             info.camp = FamilyArea.CampOf(character.uid);
             info.Totem1 = FamilyArea.Totem(character.uid, 1); info.Totem2 = FamilyArea.Totem(character.uid, 2); info.Totem3 = FamilyArea.Totem(character.uid, 3); info.Totem4 = FamilyArea.Totem(character.uid, 4);
             info.TitleId = world?.Title ?? -1; info.dummyMount = pets?.Ridden ?? 0;
+            info.dummyHeadTop = Items.Worn(6); info.dummyHeadMiddle = Items.Worn(7); info.dummyHeadBottom = Items.Worn(8);
             info.posX = World.StartX; info.posY = World.StartY;
             z.myself.currencies.Currencies.Add(new PKS_ZC_Coin { CoinNum = 4, Count = character.exp }); // the exp toward the level (CurrenciesType.Exp)
             z.myself.stat.instance_id = instanceId;

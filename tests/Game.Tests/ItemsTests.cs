@@ -651,6 +651,36 @@ public class ItemsTests
                 Client.Until(() => !UI.IsPanelVisible<Panel_ShopChildren>(), 10, "the preview closed");
             }
 
+            // The sheet's Exterior page lists both, the worn first: a tap wears one (the model too, still after the barrack), then the other, then takes it off.
+            const string Page = "Panel_Package(Clone)/Main/Scroll View/Grid/ListItem_ItemAll(Clone)";
+            void Tap(string spot, int robe, bool on)
+            {
+                Client.Click(Page + "/" + spot);
+                Client.Until(() => Held(robe).IsEquipped == on && PLAYER.CurrentActor.Info.headMiddleId == (on ? robe : 0), 10, robe + " worn " + on);
+                Assert.Matches("(?s)Spot1.*item" + (on ? robe : 7001) + ".*Spot2", Client.Screen(Page));
+            }
+            Client.Click(Shop + "Sprite_Close");
+            OpenBag();
+            Client.Click("Panel_CharacterInfo(Clone)/Button_Exterior");
+            Assert.Matches("(?s)Spot1.*item7001.*Spot2.*item7004", Client.Screen(Page));
+            Tap("Spot1", 7001, true);
+            Close(UI.GetPanel<Panel_PackageNew>());
+            Assert.Null(Player.ScreenText.Find("Panel_Package(Clone)"));
+            StartTests.BackToBarrack();
+            StartTests.EnterSelected();
+            Client.Until(() => Held(7001)?.IsEquipped == true, 30, "the robe worn after the barrack");
+            Assert.Equal(7001, PLAYER.CurrentActor.Info.headMiddleId);
+            OpenBag();
+            Client.Click("Panel_CharacterInfo(Clone)/Button_Exterior");
+            Tap("Spot2", 7004, true);
+            Assert.False(Held(7001).IsEquipped);
+            Tap("Spot1", 7004, false);
+            Assert.Contains("\"Squire Mail\"", Client.Screen("Panel_CharacterInfo(Clone)/EquipSlotRoot/Slot7"));   // the always-worn piece it covered is back
+            Client.Click("Panel_Package(Clone)/Sprite_Close");
+            Close(UI.GetPanel<Panel_PackageNew>());
+            Client.Click("Widget_Function/Sprite_Shop");
+            Client.Click(Shop + "BtmGrid/10");
+
             PickGoods("Blue Cape");
             Client.Click(Preview + "Sprite_Buy");
             Assert.Contains("Not enough", Client.Screen("Panel_MessageBox(Clone)/Label_Message"));
