@@ -2,6 +2,7 @@
 // (the quests held and their progress, the dungeon entered, its stars and the day's entries, the wonderland entries, the arena rank, challenges and fights). Rows mirror Resources/XML/Server.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Message.Server.Game.Protocol.CZ;
 using Message.Server.Game.Protocol.ZC;
 
@@ -14,6 +15,12 @@ namespace GameServer
         {
             { 10001, (1, "Elder", 10002) }, { 10002, (1, null, 0) }, { 20001, (2, null, 0) }, { 20002, (2, null, 0) }, { 30001, (7, null, 0) }, { 50001, (5, null, 0) },
         };
+        // quest id -> its row: its goal (prog_type1, prog_id1, prog_arg1: a KILL of a ZoneMonster, a COLLECT of a ZoneGoods, how many), its complete_trigger and reward
+        static readonly Dictionary<int, System.Xml.Linq.XElement> Rows = ItemsArea.Rows("Quest");
+        // ZoneMonster and ZoneGoods rows by Name: a kill in a monster's zone counts toward it; a goods stands in its zone (instance id Goods + its ID) while a quest to collect it is held
+        static readonly Dictionary<string, System.Xml.Linq.XElement> ZoneMonsters = ItemsArea.Rows("ZoneMonster").Values.ToDictionary(r => (string)r.Attribute("Name")),
+            ZoneGoods = ItemsArea.Rows("ZoneGoods").Values.ToDictionary(r => (string)r.Attribute("Name"));
+        const int Goods = 7400;
         // dungeon id -> its zone (Stage Scene)
         static readonly Dictionary<int, int> Scenes = new Dictionary<int, int>
         {
@@ -22,8 +29,8 @@ namespace GameServer
             { 22001, 3 }, { 5001, 3001 }, { 5002, 3002 }, { 5003, 3003 },
         };
 
-        // monster name -> its zone and spot (ZoneMonster), where auto-pathing to a kill target leads
-        static readonly Dictionary<string, (int zone, float x, float y)> Monsters = new Dictionary<string, (int, float, float)> { { "Wolf", (4, 3, 6) } };
+        // monster or goods name -> its zone and spot (ZoneMonster, ZoneGoods), where auto-pathing to a kill or collect target leads
+        static readonly Dictionary<string, (int zone, float x, float y)> Monsters = ZoneMonsters.Values.Concat(ZoneGoods.Values).ToDictionary(r => (string)r.Attribute("Name"), r => ((int)r.Attribute("zone"), (float)r.Attribute("genPosX"), (float)r.Attribute("genPosZ")));
         // bonus dungeon -> the currency counting its type's day entries (32 gold, 31 exp, 33 treasure)
         static readonly Dictionary<int, int> BonusCoins = new Dictionary<int, int>
         {
@@ -73,9 +80,9 @@ namespace GameServer
             wonder = new WonderLandArea(this.send, () => wlEnter) { Earned = n => Earned?.Invoke(n), Earn = (coin, n) => Earn(coin, n) };
         }
 
-        static PKS_ZC_QUEST Quest(int id, bool done = false)
+        static PKS_ZC_QUEST Quest(int id, int count = 0)
         {
-            var q = new PKS_ZC_QUEST { quest_id = id, Tag = Quests[id].tag, is_complete = done, complete_count = done ? 1 : 0 };
+            var q = new PKS_ZC_QUEST { quest_id = id, Tag = Quests[id].tag, is_complete = count >= (int)Rows[id].Attribute("prog_arg1"), complete_count = count };
             if (q.Tag == 7) q.Daily = new PKS_ZC_QUEST_DAILY { Stars = 3 };
             return q;
         }
@@ -92,6 +99,21 @@ namespace GameServer
             if (dungeon != 0 && !cleared) { cleared = true; Handle(new PKS_CZ_DUNGEON_END { DungeonId = dungeon, stars = 7 }); }
             return false;
         }
+
+        // A kill in a zone (WorldArea.Killed), a goods collected: each held quest whose goal it is counts one more, done at prog_arg1. False: none counted.
+        public bool Count(string type, Func<string, bool> goal)
+        {
+            bool any = false;
+            foreach (var q in held.Values)
+                if (!q.is_complete && (string)Rows[q.quest_id].Attribute("prog_type1") == type && goal((string)Rows[q.quest_id].Attribute("prog_id1")))
+                {
+                    q.is_complete = ++q.complete_count >= (int)Rows[q.quest_id].Attribute("prog_arg1");
+                    send(q); any = true;
+                }
+            return any;
+        }
+
+        public void Killed(int zone) => Count("KILL", name => ZoneMonsters.TryGetValue(name, out var at) && (int)at.Attribute("zone") == zone);
 
         // The player runs from where he entered toward the monster's spot.
         void Walk(string monster)
@@ -129,6 +151,11 @@ namespace GameServer
                     counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = 37, Count = tower });
                     foreach (var left in bonusLeft) counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = left.Key, Count = left.Value });
                     send(counts);
+                    var herbs = new PKS_ZC_NPC_INFOList(); // the goods of the collect quests held, in their zone
+                    foreach (var q in held.Values)
+                        if (!q.is_complete && (string)Rows[q.quest_id].Attribute("prog_type1") == "COLLECT" && ZoneGoods.TryGetValue((string)Rows[q.quest_id].Attribute("prog_id1"), out var g) && (int)g.Attribute("zone") == zone)
+                            herbs.goods_list.Add(new PKS_ZC_GOODS_INFO { InstanceId = Goods + (int)g.Attribute("ID"), Name = (string)g.Attribute("Name"), X = (float)g.Attribute("genPosX"), Y = (float)g.Attribute("genPosZ") });
+                    if (herbs.goods_list.Count > 0) send(herbs);
                     if (loadingDone.mapId == Scenes[22001] && dungeon != 22001) // the world boss stands on its map (in its dungeon it is the monster to fight)
                     {
                         var boss = new PKS_ZC_NPC_APPEAR();
@@ -154,26 +181,32 @@ namespace GameServer
                 case PKS_CZ_CHARACTER_TRIGGER m when m.target_instance_id == WorldBoss: // the boss's entry opens
                     send(new PKS_ZC_INTERACTION { sender_instance_id = m.target_instance_id });
                     return true;
-                case PKS_CZ_CHARACTER_AUTOPATHFINDING m when m.targetType == 2 && Monsters.ContainsKey(m.targetName):
+                case PKS_CZ_CHARACTER_AUTOPATHFINDING m when (m.targetType == 2 || m.targetType == 3 && held.Values.Any(q => (string)Rows[q.quest_id].Attribute("prog_id1") == m.targetName)) && Monsters.ContainsKey(m.targetName):
                     if (Monsters[m.targetName].zone == zone) Walk(m.targetName);
                     else { walkTo = m.targetName; send(enterZone(Monsters[m.targetName].zone)); }
                     return true;
-                case PKS_CZ_CHARACTER_AUTOPATHFINDING m:
+                case PKS_CZ_CHARACTER_AUTOPATHFINDING m: // a TRIGGER quest's target reached; a done quest's complete_trigger NPC reached takes it
                     foreach (var q in held.Values)
                         if (!q.is_complete && Quests[q.quest_id].trigger == m.targetName)
-                            send(held[q.quest_id] = Quest(q.quest_id, true));
+                            send(held[q.quest_id] = Quest(q.quest_id, 1));
+                    foreach (var q in held.Values.ToList())
+                        if (q.is_complete && m.targetType == 1 && (string)Rows[q.quest_id].Attribute("complete_trigger") == m.targetName) Handle(new PKS_CZ_QUEST_COMPLETE { quest_id = q.quest_id });
                     return false;
+                case PKS_CZ_CHARACTER_COLLECT m:
+                    return Count("COLLECT", name => ZoneGoods.TryGetValue(name, out var at) && Goods + (int)at.Attribute("ID") == m.TargetId);
                 case PKS_CZ_QUEST_COMPLETE m when m.quest_id != 60001:   // the camp build task is FamilyArea's
                     if (!held.TryGetValue(m.quest_id, out var done) || !done.is_complete) return true;
                     held.Remove(m.quest_id);
                     var open = new PKS_ZC_INTERACTION_UIOPEN { id = m.quest_id };
-                    if (Quests[m.quest_id].tag != 5) { open.RewardIds.Add(1); open.RewardNums.Add(100); open.RewardIds.Add(3); open.RewardNums.Add(50); } // a treasure's reward came with its dig
+                    if (Quests[m.quest_id].tag != 5) // its row's reward, shown and paid (1 exp); a treasure's reward came with its dig
+                        foreach (int[] g in ItemsArea.Goods((string)Rows[m.quest_id].Attribute("reward"))) { open.RewardIds.Add(g[0]); open.RewardNums.Add(g[2]); }
                     send(open);
+                    for (int i = 0; i < open.RewardIds.Count; i++) if (open.RewardIds[i] == 1) Earned?.Invoke(open.RewardNums[i]); else Earn(open.RewardIds[i], open.RewardNums[i]);
                     int next = Quests[m.quest_id].next;
                     if (next > 0) send(held[next] = Quest(next));
                     return true;
                 case PKS_CZ_ADD_OPEN_RECHARGE_TASK _: // the top-up page opened: 20002 (RECHARGE) is done
-                    if (held.TryGetValue(20002, out var look) && !look.is_complete) send(held[20002] = Quest(20002, true));
+                    if (held.TryGetValue(20002, out var look) && !look.is_complete) send(held[20002] = Quest(20002, 1));
                     return true;
                 case PKS_CZ_GET_ACTIVITY_TREASURE_TASK _:
                     if (held.ContainsKey(50001)) return true;
@@ -185,7 +218,7 @@ namespace GameServer
                     var found = new PKS_ZC_TREASURE_EVENT_REWRD { Type = 1 };
                     found.Ids.Add(3); found.Nums.Add(500);
                     send(found);
-                    send(held[50001] = Quest(50001, true));
+                    send(held[50001] = Quest(50001, 1));
                     return true;
                 case PKS_CZ_QUICK_REFRESH_DAILY_QUEST_STARS m:
                     if (!held.TryGetValue(m.TaskId, out var daily) || daily.Daily == null) return false;
@@ -231,6 +264,7 @@ namespace GameServer
                     var enter = new PKS_ZC_ENTER_DUNGEON { DungeonId = m.DungeonId, DungeonUid = ++dungeonUid, Type = wl ? PKS_ZC_ENTER_DUNGEON.DungeonType.Wonderland : PKS_ZC_ENTER_DUNGEON.DungeonType.Dungeon,
                         canQuickFinish = stars.ContainsKey(m.DungeonId) }; // its boss beaten before
                     if (!Scenes.ContainsKey(m.DungeonId)) enter.Result = PKS_ZC_ENTER_DUNGEON.RESULT.FAIL_NO_DUNGEON;
+                    else if (TeamCoins.TryGetValue(m.DungeonId, out int teamLeft) && bonusLeft[teamLeft] == 0) enter.Result = PKS_ZC_ENTER_DUNGEON.RESULT.FAIL_NO_NUMBER; // the captain with none of the day's entries left
                     send(enter);
                     if (enter.Result != PKS_ZC_ENTER_DUNGEON.RESULT.SUCCESS) return true;
                     dungeon = m.DungeonId; cleared = false;

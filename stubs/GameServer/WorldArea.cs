@@ -23,7 +23,7 @@ namespace GameServer
         readonly int[] slots = (int[])FirstSkills.Clone();
         readonly Dictionary<int, int> levels = new Dictionary<int, int>();
         public Func<int, int, bool> Earn = (coin, n) => true;   // gold and diamonds, held by ItemsArea
-        public Action Killed;   // a monster killed (the journal's task, WelfareArea.Done)
+        public Action<int> Killed;   // a monster killed, in the zone given (the journal's task, WelfareArea.Done; the kill quests, QuestArea.Killed)
         readonly HashSet<int> titles = new HashSet<int> { 1 };
         int worn = -1, zone, channel, power = 1000, poringHp, hp = World.MaxHp, poring = Poring; // poring: its instance id, one more for each wave of the tower
         // The players in the world by instance id, for the field's player kills (all sessions answer under one lock).
@@ -71,7 +71,7 @@ namespace GameServer
         {
             if (!killed) return;
             killed = false;
-            Killed?.Invoke();
+            Killed?.Invoke(zone);
             bool wave = zone != Field && cleared(); // the dungeon's one monster was its last, or its wave's: the next one comes
             var r = new PKS_ZC_REWARD { OwnerId = instanceId(), TargetId = poring };
             r.RewardId.Add(Exp); r.RewardNum.Add(PoringExp);
@@ -89,10 +89,17 @@ namespace GameServer
             coins.Currencies.Add(new PKS_ZC_Coin { CoinNum = Exp, Count = c.exp });
             int lv = Math.Max(1, c.level);
             while (lv < 30 && c.exp >= 100 * lv * lv) lv++;
-            if (lv == Math.Max(1, c.level)) { send(coins); return; }
+            if (lv == Math.Max(1, c.level)) { send(coins); send(Natures()); return; } // the natures' update redraws the exp bar (the currencies only store it)
             c.level = lv;
             int id = instanceId();
             send(new PKS_ZC_LEVELUP { instance_id = id, info = myInfo(), stat = new PKS_ZC_CHARACTER_STAT { instance_id = id }, nature = new PKS_ZC_NATURELIST { InstanceId = id }, currencies = coins });
+        }
+
+        PKS_ZC_NATURELIST Natures()
+        {
+            var n = new PKS_ZC_NATURELIST { InstanceId = instanceId() };
+            n.list.Add(new PKS_ZC_NATURE { key = 1, value = World.MaxHp }); // Max HP (an empty list is dropped)
+            return n;
         }
 
         // A hit on another player in the field: at 0 hp each side is told of the kill.

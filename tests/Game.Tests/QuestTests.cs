@@ -12,19 +12,24 @@ public class QuestTests
         Assert.Contains("The Elder's Call", Client.Screen("Widget_Quest"));
         Client.Click("Grid/Widget_QuestItem(Clone)");
         Client.Until(() => QuestManager.questDic[10001].IsComplete, 10, "the elder reached");
+        int gold = PLAYER.Currrencise[CurrenciesType.GOLD];
         Client.Click("Grid/Widget_QuestItem(Clone)");
         Client.Until(() => QuestManager.questDic.ContainsKey(10002) && !QuestManager.questDic.ContainsKey(10001), 10, "the turn-in");
         Assert.Contains("Wolves at the Gate", Client.Screen("Widget_Quest"));
-        Assert.Equal(2, Client.WaitFor("Panel_TreasureReward(Clone)/Grid").transform.childCount);
+        Assert.Contains("\"50\"", Client.Screen("Panel_TreasureReward(Clone)/Grid")); // its row's 100 exp and 50 gold, paid
+        Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] == gold + 50, 5, "the quest's gold");
         Client.Click("Panel_TreasureReward(Clone)/Confirm");
-        // The wolves' quest leads to the field (ZoneMonster); pressed there, up to the wolf, where auto-hunt starts.
+        // The wolves' quest leads to the field (ZoneMonster); pressed there, up to the wolf, where auto-hunt starts; its kill counts and moves the exp bar.
         try
         {
             Client.Click("Grid/Widget_QuestItem(Clone)");
             WorldTests.Loaded(4);
+            float bar = Client.WaitFor("Panel_PlayerInfoSimple(Clone)/Widget_ExpBar").GetComponent<UISlider>().value;
             Client.Click("Grid/Widget_QuestItem(Clone)");
             Client.Until(() => PLAYER.auto_hunt, 30, "the walk's end");
             Assert.True(PLAYER.CurrentActor.Pos.IsInSquareRange(PLAYER.autoDestination, 2d, 2d));
+            Client.Until(() => Client.Screen("Widget_Quest").Contains("(1/3)"), 30, "the wolf's kill counted");
+            Assert.True(Client.WaitFor("Panel_PlayerInfoSimple(Clone)/Widget_ExpBar").GetComponent<UISlider>().value > bar);
         }
         finally
         {
@@ -631,11 +636,12 @@ public class QuestTests
         StartTests.NewCharacterAt(1, "Raider"); // its own day's entries, which the team dungeon tests after it find unspent
         try
         {
-            // Each win spends one of the day's three entries: with none left the fourth entry asks to buy one, and its No enters all the same.
-            // The same member each time: each win pays her once, and with her entries spent too she stays out of the fourth.
+            // Each win spends one of the day's three entries: with none left the fourth entry asks to buy one, and after its No the entry is refused.
+            // The same member each time: each win pays her once.
             using var member = new ChatTests.Other();
-            foreach (string left in new[] { "3", "2", "1", "0" })
-                TeamDungeon(9, "Goblin Fort", 2201, () => Assert.Equal(9001, PLAYER.CurDungeonInfo.ID), () => Result(), left, left == "0" ? "TeamCntNotEnough" : null, member);
+            foreach (string left in new[] { "3", "2", "1" })
+                TeamDungeon(9, "Goblin Fort", 2201, () => Assert.Equal(9001, PLAYER.CurDungeonInfo.ID), () => Result(), left, null, member);
+            TeamDungeon(9, "Goblin Fort", 0, null, null, "0", "TeamCntNotEnough", member, "EnterDungeon_FAIL_NO_NUMBER");
             Assert.False(PLAYER.IsInDungeonMode());
             // Out of the team, the quest tracker drops its team tab and shows the quests again.
             Assert.Null(Player.ScreenText.Find("Widget_Quest/menuGroup/btnGroup/openTeam"));
@@ -692,13 +698,12 @@ public class QuestTests
     // A team dungeon of a grade from the battle menu: its dungeon's team list, a team created that a second player joins, its
     // captain's entry, which brings the member in too, and its fight to the result, from which atResult leaves: the member wins with
     // him and her day's entry is spent. With entries left no box asks, neither on creating, nor on entering, nor in the dungeon; back
-    // in town both members are in the team.
-    static void TeamDungeon(int grade, string name, int zone, System.Action inside, System.Action atResult, string entriesLeft = null, string asked = null, ChatTests.Other member = null)
+    // in town both members are in the team. Zone 0: the entry is not made, and the team stays in town (with the refusal shown).
+    static void TeamDungeon(int grade, string name, int zone, System.Action inside, System.Action atResult, string entriesLeft = null, string asked = null, ChatTests.Other member = null, string refused = null)
     {
         Loaded();
         using var own = member == null ? new ChatTests.Other() : null;
         var other = member ?? own;
-        bool stays = member != null && entriesLeft == "0"; // a member kept through the runs spends her entries with the captain's: with none left she stays out
         try
         {
             BattleMenu("Team");
@@ -714,20 +719,17 @@ public class QuestTests
             ChatTests.Joins(other);
             Client.Click("Panel_TeamNormalDungeon(Clone)/ScrollView/Grid/ListItem_DungeonTeam(Clone)/Sprite_Entry");
             Asked(true);
+            if (refused != null) Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE(refused)), 5, "the refusal");
             if (zone == 0) { Client.Frames(10); Assert.Equal(2, Singleton<MapManager>.inst.zoneID); return; }
             Client.Until(() => Singleton<MapManager>.inst.zoneID == zone && PLAYER.CurrentActor != null, 20, "the dungeon");
-            if (!stays)
-            {
-                Assert.Equal(PLAYER.CurDungeonInfo.ID, other.Get<PKS_ZC_ENTER_DUNGEON>().DungeonId);
-                Assert.Equal(zone, other.Get<PKS_ZC_ENTER_ZONE>().zoneID);
-            }
+            Assert.Equal(PLAYER.CurDungeonInfo.ID, other.Get<PKS_ZC_ENTER_DUNGEON>().DungeonId);
+            Assert.Equal(zone, other.Get<PKS_ZC_ENTER_ZONE>().zoneID);
             inside();
             Client.Until(() => Client.Screen("Widget_Team").Contains("\"" + other.Name + "\""), 5, "the team in the dungeon");
             Asked();
             AttackToResult();
-            if (stays) { Assert.Empty(other.Took<PKS_ZC_ENTER_DUNGEON>()); Assert.Empty(other.Took<PKS_ZC_DUNGEON_REWARD>()); }
-            else Assert.Equal(3, other.Get<PKS_ZC_DUNGEON_REWARD>().StarCount);
-            if (member != null && !stays) // her own monster fought down after the captain's win: no second result, no second pay
+            Assert.Equal(3, other.Get<PKS_ZC_DUNGEON_REWARD>().StarCount);
+            if (member != null) // her own monster fought down after the captain's win: no second result, no second pay
             {
                 other.Send(new PKS_CZ_MAP_LOADING_DONE { mapId = zone });
                 other.Send(new PKS_CZ_REFRESH_MONSTER());
@@ -767,7 +769,7 @@ public class QuestTests
 
         // With the day's entries used up the question asked comes on entering, and on creating and in the dungeon too unless the client's
         // last join was a help call's (TeamManager's helpFlag stays set): its No keeps the team in town (the tower, zone 0) or, at a
-        // normal team dungeon, enters all the same.
+        // normal team dungeon, sends the entry, which is refused.
         void Asked(bool entering = false)
         {
             bool box = Player.ScreenText.Find("Panel_MessageBox(Clone)") != null;
@@ -1145,5 +1147,29 @@ public class QuestTests
             Client.Until(() => protocol.OnReconnect == null, 30, "the offline login answered");
             Client.Until(() => CharacterManager.inst.GetActor(90001), 10, "the monster again");
         });
+    }
+
+    [Fact]
+    public void K2_herbs_are_collected_where_the_tracker_leads_and_handed_in_to_the_healer_for_the_rows_reward()
+    {
+        StartTests.NewCharacterAt(1, "Herbalist");
+        try
+        {
+            Loaded();
+            void Press() => UICamera.Click(System.Array.Find(Client.WaitFor("Widget_Quest").GetComponentsInChildren<Widget_QuestItem>(), i => i.quest?.ID == 20001).gameObject);
+            Press();
+            Client.Until(() => PLAYER.CurrentActor.Pos.IsInSquareRange(new Util.Vec2(10, 12), 2d, 2d), 20, "the walk to the herb"); // ZoneGoods Herb
+            foreach (string n in new[] { "(1/2)", "" })
+            {
+                Client.Tap("7401");
+                Client.Until(() => n == "" ? QuestManager.questDic[20001].IsComplete : Client.Screen("Widget_Quest").Contains(n), 10, "a herb collected");
+            }
+            int gold = PLAYER.Currrencise[CurrenciesType.GOLD];
+            Press();
+            Client.Until(() => !QuestManager.questDic.ContainsKey(20001) && PLAYER.Currrencise[CurrenciesType.GOLD] == gold + 60, 10, "the turn-in");
+            Assert.Contains("\"120\"", Client.Screen("Panel_TreasureReward(Clone)/Grid"));
+            Client.Click("Panel_TreasureReward(Clone)/Confirm");
+        }
+        finally { StartTests.DeleteAndBackToTester("Herbalist"); }
     }
 }
