@@ -101,7 +101,7 @@ namespace GameServer
         }
 
         // A kill in a zone (WorldArea.Killed), a goods collected: each held quest whose goal it is counts one more, done at prog_arg1. False: none counted.
-        public bool Count(string type, Func<string, bool> goal)
+        bool Count(string type, Func<string, bool> goal)
         {
             bool any = false;
             foreach (var q in held.Values)
@@ -151,11 +151,11 @@ namespace GameServer
                     counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = 37, Count = tower });
                     foreach (var left in bonusLeft) counts.Currencies.Add(new PKS_ZC_Coin { CoinNum = left.Key, Count = left.Value });
                     send(counts);
-                    var herbs = new PKS_ZC_NPC_INFOList(); // the goods of the collect quests held, in their zone
+                    var lying = new PKS_ZC_NPC_INFOList(); // the goods of the collect quests held, in their zone
                     foreach (var q in held.Values)
                         if (!q.is_complete && (string)Rows[q.quest_id].Attribute("prog_type1") == "COLLECT" && ZoneGoods.TryGetValue((string)Rows[q.quest_id].Attribute("prog_id1"), out var g) && (int)g.Attribute("zone") == zone)
-                            herbs.goods_list.Add(new PKS_ZC_GOODS_INFO { InstanceId = Goods + (int)g.Attribute("ID"), Name = (string)g.Attribute("Name"), X = (float)g.Attribute("genPosX"), Y = (float)g.Attribute("genPosZ") });
-                    if (herbs.goods_list.Count > 0) send(herbs);
+                            lying.goods_list.Add(new PKS_ZC_GOODS_INFO { InstanceId = Goods + (int)g.Attribute("ID"), Name = (string)g.Attribute("Name"), X = (float)g.Attribute("genPosX"), Y = (float)g.Attribute("genPosZ") });
+                    if (lying.goods_list.Count > 0) send(lying);
                     if (loadingDone.mapId == Scenes[22001] && dungeon != 22001) // the world boss stands on its map (in its dungeon it is the monster to fight)
                     {
                         var boss = new PKS_ZC_NPC_APPEAR();
