@@ -158,19 +158,24 @@ public class WelfareTests
     [Fact]
     public void S5_level_and_online_rewards_stay_locked_below_the_level_and_before_the_time()
     {
-        var rows = OpenTab(3, "ScrollView/Grid");
-        Assert.Equal(PLAYER.rewardLevelList.Count, rows.Length);
-        Assert.Equal(2, PLAYER.rewardLevelList[0].State);
-        Assert.False(UICamera.Click(Client.WaitFor(Welfare + "/ScrollView/Grid").transform.GetChild(0).Find("Sprite_GetBtn").gameObject));
-        Client.Frames(20);
-        Assert.Equal(0, PLAYER.ReceiveLevel);
-        rows = OpenTab(4, "ScrollView/Grid");
-        Assert.Equal(PLAYER.rewardOnlineList.Count, rows.Length);
-        Assert.True(PLAYER.RestOnlineTime.TotalSeconds > 0);
-        Assert.False(UICamera.Click(Client.WaitFor(Welfare + "/ScrollView/Grid").transform.GetChild(0).Find("Sprite_GetBtn").gameObject));
-        Client.Frames(20);
-        Assert.Equal(0, PLAYER.ReceiveTimeOnline);
-        Close();
+        StartTests.NewCharacterAt(1, "Loiterer");   // its online time starts now, not with the run
+        try
+        {
+            var rows = OpenTab(3, "ScrollView/Grid");
+            Assert.Equal(PLAYER.rewardLevelList.Count, rows.Length);
+            Assert.Equal(2, PLAYER.rewardLevelList[0].State);
+            Assert.False(UICamera.Click(Client.WaitFor(Welfare + "/ScrollView/Grid").transform.GetChild(0).Find("Sprite_GetBtn").gameObject));
+            Client.Frames(20);
+            Assert.Equal(0, PLAYER.ReceiveLevel);
+            rows = OpenTab(4, "ScrollView/Grid");
+            Assert.Equal(PLAYER.rewardOnlineList.Count, rows.Length);
+            Assert.True(PLAYER.RestOnlineTime.TotalSeconds > 0);
+            Assert.False(UICamera.Click(Client.WaitFor(Welfare + "/ScrollView/Grid").transform.GetChild(0).Find("Sprite_GetBtn").gameObject));
+            Client.Frames(20);
+            Assert.Equal(0, PLAYER.ReceiveTimeOnline);
+            Close();
+        }
+        finally { StartTests.DeleteAndBackToTester("Loiterer"); }
     }
 
     // S9 in the dividend period, on a character of its own: nothing is offered below the first step (BonusTreasure Money 100); two
