@@ -1,4 +1,4 @@
-// One way of getting an item: a shop (opens the shop panel) or a dungeon (jumps there).
+// One way of getting an item: a shop (opens the shop panel), a dungeon (jumps there) or the top-up (pay).
 using System;
 
 public class AccessNew : IAccessNew
@@ -24,6 +24,8 @@ public class AccessNew : IAccessNew
         {
             if (kind == "shop")
                 return PLAYER.Shoplist.ContainsKey(id) ? PLAYER.Shoplist[id].ShopData.GetString("NameCN") : string.Empty;
+            if (kind == "pay")
+                return TEXT.LABEL("PayMoney");
             return Dungeon != null ? Dungeon.CNName : string.Empty;
         }
     }
@@ -34,7 +36,7 @@ public class AccessNew : IAccessNew
         {
             if (kind == "shop")
                 return PLAYER.Shoplist.ContainsKey(id) && Util.Verification.Verify(PLAYER.GetOpenID(id), PLAYER.CurrentActor);
-            return Dungeon != null && Dungeon.IsOpen;
+            return kind == "pay" || Dungeon != null && Dungeon.IsOpen;
         }
     }
 
@@ -68,6 +70,11 @@ public class AccessNew : IAccessNew
             panel.Init(id);
             panel.SetVisible(true);
             targetPanel = panel;
+        }
+        else if (kind == "pay")
+        {
+            UI.PayBoxCallBack(true); // as the store's "Recharge?" Yes
+            targetPanel = UI.GetPanel<Panel_VIP>();
         }
         else if (Dungeon != null)
         {

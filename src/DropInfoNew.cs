@@ -2,7 +2,7 @@
 using System.Collections.Generic;
 using DataProperty;
 
-// "|"-separated entries "shop:ID" (a shop) or "dungeon:ID" (a dungeon).
+// "|"-separated entries "shop:ID" (a shop), "dungeon:ID" (a dungeon) or "pay:0" (the top-up).
 public class DropInfoNew : IDropInfoNew
 {
     private List<IAccessNew> dropActionList = new List<IAccessNew>();

@@ -310,6 +310,8 @@ public static partial class NET
             if (msg.result == 0)
             {
                 // As an entered dungeon's: the boss's zone that the server sends next is its dungeon, whose leave reads its id.
+                if (PLAYER.curTBDInfo == null) // a member brought in who never picked the boss: her team's (not the zone's, as Panel_WorldBossEntry's: she may be in town)
+                    PLAYER.curTBDInfo = new TeamBossDungeon(PLAYER.GetTeamDungeon(TeamManager.myTeam.teamType).ID, null);
                 PLAYER.CurDungeonInfo = PLAYER.GetDungeonInfo(PLAYER.curTBDInfo.DungeonID);
                 PLAYER.DungeonModeInfo = PLAYER.DungeonResMode = PLAYER.DungeonMode.TeamBoss;
                 PLAYER.SetDungeonInClient(false);

@@ -48,6 +48,8 @@ public class Panel_SkillOP : IPanel
             {
                 info = new Share.SkillInfo(id);
                 info.IsLocked = PLAYER.CurrentActorInfo.level < info.UnLockLevel;
+                if (PLAYER.GetBasicSkillsCnt() < PLAYER.MaxEquipSlots)
+                    PLAYER.SetSkillBySlot(PLAYER.GetBasicSkillsCnt(), info); // kept in the player's skills: a raise updates it (OnSkillUpgrade)
             }
             ListItem_SkillInventoryItem item = UI.CreateListItem<ListItem_SkillInventoryItem>(mListRoot, new Vector3(0f, -100f * n++, 0f));
             item.Bind(info);

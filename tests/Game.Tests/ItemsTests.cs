@@ -632,7 +632,7 @@ public class ItemsTests
     }
 
     [Fact]
-    public void Both_robes_are_previewed_and_bought_from_the_fashion_preview_and_a_cape_for_diamonds_is_refused_whose_yes_opens_no_empty_shop()
+    public void Both_robes_are_previewed_and_bought_from_the_fashion_preview_and_a_cape_for_diamonds_is_refused_whose_yes_leads_to_the_top_up()
     {
         Client.InZone();
         const string Preview = "Panel_ShopChildren(Clone)/Panel_ShopPreview/";
@@ -656,14 +656,18 @@ public class ItemsTests
             Assert.Contains("Not enough", Client.Screen("Panel_MessageBox(Clone)/Label_Message"));
             Assert.Contains("label \"Yes\"", Client.Screen("Panel_MessageBox(Clone)/Button_Yes"));
             Assert.Contains("label \"No\"", Client.Screen("Panel_MessageBox(Clone)/Button_No"));
-            // Its Yes lists no way (Card's Diamond row: no Access, as Gold's), so no Go to a shop of empty slots.
+            // Its Yes lists the top-up (Card's Diamond row, Access pay), whose Go opens it as the store's own "Recharge?" Yes does.
             Client.Click("Panel_MessageBox(Clone)/Button_Yes");
             Assert.Null(Player.ScreenText.Find("Panel_MessageBox(Clone)"));
-            Assert.Empty(Client.WaitFor("Panel_GetMaterialNew(Clone)/ScrollView/grid").GetComponentsInChildren<ListItem_GetMaterial>());
+            const string way = "Panel_GetMaterialNew(Clone)/ScrollView/grid/ListItem_GetMaterial(Clone)";
+            Assert.Contains("\"Top up\"", Client.Screen(way));
+            Client.Click(way + "/Sprite_Button");
+            Client.Until(() => UI.IsPanelVisible<Panel_VIP>(), 5, "the top-up");
             Assert.Equal(0, PLAYER.GetItemNum(7002));
         }
         finally
         {
+            UI.SetVisiblePanel<Panel_VIP>(false);
             UI.SetVisiblePanel<Panel_GetMaterialNew>(false);
             if (UI.IsPanelVisible<Panel_ShopChildren>()) UI.GetPanel<Panel_ShopChildren>().Close();
             if (UI.IsPanelVisible<Panel_ShopSystem>()) Client.Click(Shop + "Sprite_Close");

@@ -1146,4 +1146,33 @@ public class QuestTests
             Client.Until(() => CharacterManager.inst.GetActor(90001), 10, "the monster again");
         });
     }
+
+    // U7's member who never opened the world boss list: invited to the Orc Warlord's team, she is brought in by the captain's entry and gets the result.
+    [Fact]
+    public void U7_a_member_who_never_opened_the_world_boss_list_enters_with_the_captain_and_gets_the_bosss_result()
+    {
+        StartTests.NewCharacterAt(1, "Follower"); // the day's world boss entry is its own
+        using var captain = new ChatTests.Other();
+        try
+        {
+            captain.Send(new PKS_CZ_CREATE_TEAM { teamType = 3 }); // the boss's team (its Stage Scene)
+            captain.Send(new PKS_CZ_INVITE_JOIN_TEAM { inviteUid = PLAYER.CurrentActorInfo.uid });
+            Client.Click("Panel_MessageBoxCheckBox(Clone)/Button_Yes");
+            Client.Until(() => TeamManager.InTeam, 10, "the team");
+            captain.Send(new PKS_CZ_ENTER_TEAM_BOSS_DUNGEON { dungeonId = 22001 });
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == 3 && !PLAYER.MapTransforming && PLAYER.DungeonModeInfo == PLAYER.DungeonMode.TeamBoss, 20, "the boss's dungeon");
+            captain.Send(new PKS_CZ_DUNGEON_END { DungeonId = 22001 }); // the boss beaten by the captain
+            Client.Click("Panel_WorldBossOver(Clone)");
+            Client.Until(() => UI.IsPanelVisible<Panel_WorldBossRes>() && Singleton<MapManager>.inst.zoneID == 2, 20, "the boss's result in town");
+            Assert.Contains("Orc Warlord was killed by " + captain.Name, Client.Screen("Panel_WorldBossRes(Clone)"));
+        }
+        finally
+        {
+            UI.SetVisiblePanel<Panel_WorldBossRes>(false);
+            if (TeamManager.InTeam) TeamManager.QuitTeam();
+            Client.Until(() => !TeamManager.InTeam, 5, "the team left");
+            BackToTown();
+            StartTests.DeleteAndBackToTester("Follower");
+        }
+    }
 }

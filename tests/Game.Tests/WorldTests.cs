@@ -940,7 +940,7 @@ public class WorldTests
             Client.Click("Panel_MountNew(Clone)/Sprite_GreenBtn");
             Client.Until(() => PLAYER.CurrentActorInfo.mountId == 50027099, 10, "the mount ridden");
             Client.Click("Panel_MountNew(Clone)/Sprite_Exit");
-            // The knight's first skill, raised after the job change (its level is known from the next world entry).
+            // The knight's first skill, raised after the job change: its level shows at once, and past the player's level (3) it is refused.
             OpenSheet();
             Client.Click("Panel_RoleInfo(Clone)/Sprite_JobInfo");
             Client.Click("Panel_JobChangingNew(Clone)/Button_Change");
@@ -950,8 +950,12 @@ public class WorldTests
             CloseSheet();
             int knights = Share.SkillInfo.GetBasicSkillIDsByJob("QiShi")[0];
             SkillDetail(knights);
-            Client.Click("Panel_BasicSkillDetail(Clone)/DetailInfo/Button_upgrade");
-            Client.Frames(10);
+            for (int lv = 2; lv <= 3; lv++)
+            {
+                Client.Click("Panel_BasicSkillDetail(Clone)/DetailInfo/Button_upgrade");
+                Client.Until(() => Client.Screen("Panel_BasicSkillDetail(Clone)").Contains("\"LV " + lv + "\""), 10, "LV " + lv);
+            }
+            Assert.False(Client.WaitFor("Panel_BasicSkillDetail(Clone)/DetailInfo/Button_upgrade").GetComponent<UIButton>().isEnabled);
             CloseSkills();
             for (int i = 0; i < 2; i++)
             {
@@ -966,15 +970,13 @@ public class WorldTests
                 StartTests.EnterSelected();
                 Assert.Equal("Keeper", PLAYER.CurrentActorInfo.name);
                 Client.Until(() => PLAYER.GetSkillInfoByID(skill)?.Level == 2, 10, "the skill's level");
-                Assert.Equal(2, PLAYER.GetSkillInfoByID(knights)?.Level);
+                Assert.Equal(3, PLAYER.GetSkillInfoByID(knights)?.Level);
                 Assert.Equal(1, PLAYER.CurrentActorInfo.titleID);
                 Assert.Equal(50027099, PLAYER.CurrentActorInfo.mountId);
             }
             StartTests.CloseOfflineReward();
-            // The knight's skill raised again from its detail: to level 3, not again to 2.
+            // The knight's skill's detail reads the entry's level, still refused at the player's level.
             SkillDetail(knights);
-            Client.Click("Panel_BasicSkillDetail(Clone)/DetailInfo/Button_upgrade");
-            Client.Until(() => PLAYER.GetSkillInfoByID(knights).Level == 3, 10, "the next level");
             Assert.Contains("\"LV 3\"", Client.Screen("Panel_BasicSkillDetail(Clone)"));
             Assert.False(Client.WaitFor("Panel_BasicSkillDetail(Clone)/DetailInfo/Button_upgrade").GetComponent<UIButton>().isEnabled);   // at the player's level
         }
