@@ -661,6 +661,7 @@ public class ItemsTests
             }
             Client.Click(Shop + "Sprite_Close");
             OpenBag();
+            string mail = Client.Screen("Panel_CharacterInfo(Clone)/EquipSlotRoot/Slot7");   // the always-worn piece that a robe covers
             Client.Click("Panel_CharacterInfo(Clone)/Button_Exterior");
             Assert.Matches("(?s)Spot1.*item7001.*Spot2.*item7004", Client.Screen(Page));
             Tap("Spot1", 7001, true);
@@ -675,7 +676,7 @@ public class ItemsTests
             Tap("Spot2", 7004, true);
             Assert.False(Held(7001).IsEquipped);
             Tap("Spot1", 7004, false);
-            Assert.Contains("\"Squire Mail\"", Client.Screen("Panel_CharacterInfo(Clone)/EquipSlotRoot/Slot7"));   // the always-worn piece it covered is back
+            Assert.Equal(mail, Client.Screen("Panel_CharacterInfo(Clone)/EquipSlotRoot/Slot7"));   // back on
             Client.Click("Panel_Package(Clone)/Sprite_Close");
             Close(UI.GetPanel<Panel_PackageNew>());
             Client.Click("Widget_Function/Sprite_Shop");
