@@ -16,6 +16,7 @@ namespace GameServer
         {
             { 40012101, new[] { 5, 40012102, 3, 40012102 } }, { 40012102, new[] { 10, 0, 4, 0 } }, { 40021108, new[] { 5, 0, 2, 40012101 } },
         };
+        static readonly Dictionary<int, System.Xml.Linq.XElement> PetRows = ItemsArea.Rows("Pet");   // a star's gold (StarGold a star held), a rebirth's (HatchGold)
         static readonly int[] LevelExp = { 100, 200, 400, 800, 1600 };
         const int PetExpPerItem = 50;
 
@@ -239,7 +240,8 @@ namespace GameServer
                 case PKS_CZ_PET_RAISE_STAR m:
                 {
                     var pet = Find(m.Uid);
-                    bool ok = pet != null && pet.Stars < Pets[pet.TypeId][0] && Spend(i => i.type_id == 3102, pet.Stars);
+                    bool ok = pet != null && pet.Stars < Pets[pet.TypeId][0] && materials.Exists(i => i.type_id == 3102 && i.pileNum >= pet.Stars)
+                        && earn(3, -(int)PetRows[pet.TypeId].Attribute("StarGold") * pet.Stars) && Spend(i => i.type_id == 3102, pet.Stars);
                     if (ok) pet.Stars++;
                     send(new PKS_ZC_PET_RAISE_STAR { Result = ok ? PKS_ZC_PET_RAISE_STAR.RESULT.SUCCEED : PKS_ZC_PET_RAISE_STAR.RESULT.FAIL, Pet = pet });
                     return true;
@@ -248,7 +250,8 @@ namespace GameServer
                 {
                     var pet = Find(m.Uid);
                     var food = pet == null ? null : pets.FindLast(p => p != pet && p.TypeId == pet.TypeId && p.EquipIndex < 0);
-                    bool ok = food != null && Pets[pet.TypeId][1] != 0 && pet.Stars >= Pets[pet.TypeId][0] && Spend(i => i.type_id == 3103);
+                    bool ok = food != null && Pets[pet.TypeId][1] != 0 && pet.Stars >= Pets[pet.TypeId][0] && materials.Exists(i => i.type_id == 3103 && i.pileNum >= 1)
+                        && earn(3, -(int)PetRows[pet.TypeId].Attribute("HatchGold")) && Spend(i => i.type_id == 3103);
                     if (ok)
                     {
                         pet.TypeId = Pets[pet.TypeId][1]; pet.Stars = 1;

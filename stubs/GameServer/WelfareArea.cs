@@ -4,7 +4,7 @@
 // the PVE exp stage's drops).
 // Rows mirror Resources/XML/Server (Welfare*, WelfareConfig, GoddessPool, Quest 40001-40003, ActivityReward, TurntableExt). Top-ups are ItemsArea's:
 // the diamond wheel's spins and the offline experience's diamond claim take diamonds held; the gold wheel spins
-// what ItemsArea's top-up holds; the goddess pool takes no coin.
+// what ItemsArea's top-up holds; the goddess pool takes its row's coin and pays it back with its gain.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,6 +24,7 @@ namespace GameServer
         const string GiftCode = "WELCOME";
         // Goddess pools (GoddessPool rows 1, 2): what one deposit pays back; closing one opens the next.
         const int GoddessPools = 2, GoddessBack = 1500;
+        static readonly Dictionary<int, XElement> Pools = ItemsArea.Rows("GoddessPool");
         // The last honour battle's top three of each camp (1 freedom, 2 royal); this player is not among them.
         static readonly string[][] HonorTop = { new[] { "Aldo", "Rinne", "Mara" }, new[] { "Boris", "Ceda", "Tove" } };
         // The activity quest of the free raid tickets (Quest 40001, Tag 4), taken once a day.
@@ -239,9 +240,13 @@ namespace GameServer
                     send(new PKS_ZC_GET_OFFLINE_REWARD { result = got });
                     return true;
                 case PKS_CZ_GET_GODDESS_POOL _:
-                    var get = new PKS_ZC_GET_GODDESS_POOL { Result = pool > GoddessPools ? PKS_ZC_GET_GODDESS_POOL.RESULT.ERROR : PKS_ZC_GET_GODDESS_POOL.RESULT.SUCCESS };
+                    // A put takes its row's PutNum of its CurrencyID (refused when too few are held); a collect pays back what it shows.
+                    var get = new PKS_ZC_GET_GODDESS_POOL { Result = PKS_ZC_GET_GODDESS_POOL.RESULT.ERROR };
+                    int poolCoin = pool > GoddessPools ? 0 : (int)Pools[pool].Attribute("CurrencyID");
+                    if (pool > GoddessPools || poolBack == 0 && !(earn == null || earn(poolCoin, -(int)Pools[pool].Attribute("PutNum")))) { send(get); return true; }
+                    get.Result = PKS_ZC_GET_GODDESS_POOL.RESULT.SUCCESS;
                     if (poolBack == 0) { poolBack = GoddessBack; get.Info = Pool(); }
-                    else { poolBack = 0; get.Info = new PKS_ZC_GODDESS_POOL { State = "" }; }
+                    else { earn?.Invoke(poolCoin, poolBack); poolBack = 0; get.Info = new PKS_ZC_GODDESS_POOL { State = "" }; }
                     send(get); return true;
                 case PKS_CZ_CLOSE_GODDESS_POOL _:
                     if (pool <= GoddessPools && poolBack == 0 && ++pool <= GoddessPools) send(new PKS_ZC_OPEN_GODDESS_POOL { State = Pool().State });

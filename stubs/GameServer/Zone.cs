@@ -45,6 +45,7 @@ namespace GameServer
             if (req is PKS_CZ_ENTER_WORLD entry && character == null) { EnterWorld(entry); return; }   // a new connection's: before its areas answer
             if (character != null && req is PKS_CZ_MAP_LOADING_DONE loaded) Arrive(loaded.mapId, loaded.channel);
             if (character != null && req is PKS_CZ_DUNGEON_RAIDS raid && Quests.Refused(raid)) return; // a sweep refused costs no stamina
+            if (character != null && req is PKS_CZ_CHANGE_NAME rename && World.NameTaken(rename.name)) { Send(new PKS_ZC_CHANGE_NAME { result = -2, name = rename.name }); return; }   // a name held, refused as the barrack's creation does
             if (character != null && (stamina ??= new StaminaArea(Send, (coin, n) => items?.Earn(coin, n) ?? false)).Handle(req)) return;
             if (character != null && Quests.Handle(req)) return;
             if (character != null && (world ??= new WorldArea(m => { Send(m); Shown(m); }, () => instanceId, EnterZone, j => character.jobID = j, () => character, () => Quests.Cleared()) { Earn = (coin, n) => items?.Earn(coin, n) ?? false, Killed = () => welfare?.Done(WelfareArea.HuntQuest) }).Handle(req)) return;

@@ -202,14 +202,15 @@ public class PetTests
     {
         InZone();
         PetInfoNew pet = PLAYER.GetPetByUid(3), full = PLAYER.GetPetByUid(6);
-        int stars = pet.Stars;
+        int stars = pet.Stars, gold = PLAYER.Currrencise[CurrenciesType.GOLD];
         var detail = Detail(pet);
         try
         {
             Page(detail, 2);
             Assert.Equal("Gold", Under(detail, "Label_LSMName1").GetComponent<UILabel>().text);   // the star's gold (item 3), not the Diamond
+            int price = int.Parse(Under(detail, "Label_LSCount1").GetComponent<UILabel>().text);
             Press(detail, "Sprite_LevelStar");
-            Client.Until(() => pet.Stars == stars + 1, 10, "a star for gold " + PLAYER.Currrencise[CurrenciesType.GOLD] + " and a stone");
+            Client.Until(() => pet.Stars == stars + 1 && PLAYER.Currrencise[CurrenciesType.GOLD] == gold - price, 10, "a star for gold " + price + " and a stone");
             // The next star takes two stones: the click leads to where they drop instead.
             Press(detail, "Sprite_LevelStar", 20);
             Assert.True(UI.GetPanel<Panel_GetMaterialNew>().IsVisible());
@@ -225,8 +226,9 @@ public class PetTests
             int pets = PLAYER.m_pet_list.Count;
             detail = Detail(full);
             Page(detail, 3);
+            gold = PLAYER.Currrencise[CurrenciesType.GOLD];
             Press(detail, "Sprite_Hatch");
-            Client.Until(() => full.Id == 40012102);
+            Client.Until(() => full.Id == 40012102 && PLAYER.Currrencise[CurrenciesType.GOLD] == gold - 1000);   // its HatchGold
             Assert.Equal(pets - 1, PLAYER.m_pet_list.Count);
         }
         finally { Close("Panel_PetDetail(Clone)/Sprite_Close"); Close("Panel_Pet(Clone)/Sprite_Close"); }

@@ -395,20 +395,20 @@ public class WelfareTests
     [Fact]
     public void S11_goddess_pool_takes_gold_pays_more_back_then_the_diamond_pool_asks_for_a_top_up()
     {
-        Ready();
+        StartTests.NewCharacterAt(1, "Pooler");   // 10000 gold, no diamonds
         const string Pool = "Panel_GoddessPool(Clone)";
-        Client.Until(() => GoddessPool.curData != null, 30, "the goddess pool");
-        Assert.Equal(1, GoddessPool.curData.ID);
-        var restore = Balance(1000, 0);
         try
         {
+            Ready();
+            Client.Until(() => GoddessPool.curData != null, 30, "the goddess pool");
+            Assert.Equal(1, GoddessPool.curData.ID);
             Client.Click("Widget_Function/Sprite_GoddessPool");
             Assert.Contains("Put in 1000 Gold", Client.Screen(Pool + "/Sprite_Btn"));
             Client.Click(Pool + "/Sprite_Btn");
-            Client.Until(() => GoddessPool.state == 1);
+            Client.Until(() => GoddessPool.state == 1 && PLAYER.Currrencise[CurrenciesType.Gold] == 9000, 10, "1000 gold put in");
             Assert.Contains("Collect 1500 Gold", Client.Screen(Pool + "/Sprite_Btn"));
             Client.Click(Pool + "/Sprite_Btn");
-            Client.Until(() => GoddessPool.curData.ID == 2);
+            Client.Until(() => GoddessPool.curData.ID == 2 && PLAYER.Currrencise[CurrenciesType.Gold] == 10500, 10, "1500 collected");
             Assert.Equal(0, GoddessPool.state);
             Client.Click(Pool + "/Sprite_Close");
             Client.Click("Widget_Function/Sprite_GoddessPool");
@@ -419,9 +419,9 @@ public class WelfareTests
         }
         finally
         {
-            restore();
             UI.SetVisiblePanel<Panel_VIP>(false, false);
             UI.SetVisiblePanel<Panel_GoddessPool>(false, false);
+            StartTests.DeleteAndBackToTester("Pooler");
         }
     }
 

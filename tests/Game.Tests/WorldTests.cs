@@ -883,13 +883,16 @@ public class WorldTests
     }
 
     [Fact]
-    public void E2_a_new_name_is_kept_after_a_map_change_at_the_barrack_and_after_a_sign_in()
+    public void E2_a_name_held_by_another_is_refused_and_a_new_name_is_kept_after_a_map_change_at_the_barrack_and_after_a_sign_in()
     {
         StartTests.NewCharacterAt(1, "Namer");
         int uid = PLAYER.current_character_uid;
         try
         {
             OpenSheet();
+            Rename("Tester");   // held by another character
+            Client.Until(() => Client.Screen("Panel_DungeonToast(Clone)").Contains("\"That name is taken.\""), 10, "the refusal");
+            Assert.Equal("Namer", PLAYER.CurrentActorInfo.name);
             Rename("Renamed");
             Client.Until(() => PLAYER.CurrentActorInfo.name == "Renamed", 10, "the new name");
             CloseSheet();
