@@ -279,7 +279,7 @@ namespace GameServer
                     var rank = new PKS_ZC_FAMILY_RANK { type = m.camp, myFamily = fam != null ? Simple(fam, my) : new PKS_ZC_FAMILY_SIMPLE_INFO { level = 1, familyName = "", declaration = "", chiefName = "" } };
                     if (fam != null) rank.myFamily.rank = Place(fam, m.camp > 2);   // its place on its camp's board, also below the other camp's
                     var ranked = new List<Family>(Families.Values);
-                    ranked.Sort((a, z) => m.camp > 2 || a.Contribution == z.Contribution ? a.Id - z.Id : z.Contribution - a.Contribution);   // as the client orders the board: by contribution (the weekly boards by the week's, none counted here), then by founding
+                    ranked.Sort((a, z) => Place(a, m.camp > 2) - Place(z, m.camp > 2));   // by place, as the client orders the board
                     foreach (var x in ranked)
                     {
                         var sx = Simple(x, my);
