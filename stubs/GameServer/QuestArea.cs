@@ -305,14 +305,13 @@ namespace GameServer
                     for (int b = m.stars < 0 ? 7 : m.stars; b != 0; b >>= 1) got += b & 1;
                     stars[m.DungeonId] = Math.Max(got, stars.TryGetValue(m.DungeonId, out int had) ? had : 0);
                     used[m.DungeonId] = Used(m.DungeonId) + 1;
-                    if (m.DungeonId == 23001 && tower > 0) tower--; // the day's tower entry is spent once won, so inside it the count still holds it; with none left the tower is still entered, for no reward
+                    bool paid = m.DungeonId != 23001 || tower > 0; // with none left the tower is still entered, for no reward
+                    if (m.DungeonId == 23001 && paid) tower--; // the day's tower entry is spent once won, so inside it the count still holds it
                     if (TeamCoins.TryGetValue(m.DungeonId, out int team) && bonusLeft[team] > 0) bonusLeft[team]--; // so is a normal team dungeon's
                     var res = new PKS_ZC_DUNGEON_REWARD { DungeonId = m.DungeonId, StarCount = got };
-                    res.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 1, Number = 100 });
-                    res.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 3, Number = 50 });
+                    if (paid) { res.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 1, Number = 100 }); res.Rewards.Add(new PKS_ZC_REWARD_ITEM { RewardId = 3, Number = 50 }); }
                     send(res);
-                    Earned?.Invoke(100); // its exp and gold, as its result shows them
-                    Earn(3, 50);
+                    if (paid) { Earned?.Invoke(100); Earn(3, 50); } // its exp and gold, as its result shows them
                     Won?.Invoke();
                     send(States());
                     wonder.Won(m.DungeonId, got);

@@ -676,8 +676,10 @@ public class QuestTests
     [Fact]
     public void U8_the_tower_shows_its_wave_score_and_countdown_its_last_wave_fought_ends_it_and_once_its_entry_is_used_up_asks_before_entering()
     {
+        int gold = 0;
         TeamDungeon(23, "Tower of Trials", 2301, () =>
         {
+            gold = Gold();
             Client.Until(() => UI.IsPanelVisible<Panel_Tower>(), 5, "the tower's hud");
             Assert.Equal("1/5", Client.WaitFor("Panel_Tower(Clone)/Label_Wave").GetComponent<UILabel>().text);
             Assert.Equal("100/100", Client.WaitFor("Panel_Tower(Clone)/Label_Score").GetComponent<UILabel>().text);
@@ -691,8 +693,19 @@ public class QuestTests
             Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null, 20, "the way back");
         }, "1");
         Assert.False(UI.IsPanelVisible<Panel_Tower>());
-        // The day's one entry spent: the captain is asked first, and a No keeps the team in town.
+        Assert.Equal(gold + 50, Gold()); // the win's gold
+        // The day's one entry spent: the captain is asked first, told that a win pays no reward, and a No keeps the team in town.
         TeamDungeon(23, "Tower of Trials", 0, null, null, "0", "TowerTeamCntIsZero");
+        Assert.Contains("no reward", TEXT.MESSAGE("TowerTeamCntIsZero"));
+        // Its Yes enters all the same, and the win pays the captain nothing (the member with her entry left wins hers).
+        TeamDungeon(23, "Tower of Trials", 2301, () => gold = Gold(), () =>
+        {
+            Client.Click("Panel_TowerResult(Clone)/Leave");
+            Client.Until(() => Singleton<MapManager>.inst.zoneID == 2 && PLAYER.CurrentActor != null, 20, "the way back");
+        }, "0", "TowerTeamCntIsZero");
+        Assert.Equal(gold, Gold());
+
+        static int Gold() => Client.Until(() => PLAYER.Currrencise.ContainKey((int)CurrenciesType.GOLD), 10, "the currencies that follow the entry") ? PLAYER.Currrencise[CurrenciesType.GOLD] : 0;
     }
 
     // A team dungeon of a grade from the battle menu: its dungeon's team list, a team created that a second player joins, its
@@ -769,14 +782,14 @@ public class QuestTests
 
         // With the day's entries used up the question asked comes on entering, and on creating and in the dungeon too unless the client's
         // last join was a help call's (TeamManager's helpFlag stays set): its No keeps the team in town (the tower, zone 0) or, at a
-        // normal team dungeon, sends the entry, which is refused.
+        // normal team dungeon, sends the entry, which is refused. At the tower with a zone the entry's is answered Yes, which enters.
         void Asked(bool entering = false)
         {
             bool box = Player.ScreenText.Find("Panel_MessageBox(Clone)") != null;
             Assert.True(asked == null ? !box : box || !entering);
             if (!box) return;
             Assert.Contains(TEXT.MESSAGE(asked), Client.Screen("Panel_MessageBox(Clone)"));
-            Client.Click("Panel_MessageBox(Clone)/Button_No");
+            Client.Click("Panel_MessageBox(Clone)/" + (entering && zone != 0 ? "Button_Yes" : "Button_No"));
         }
     }
 
