@@ -204,6 +204,7 @@ namespace GameServer
                     bool taken = string.IsNullOrEmpty(m.name) || fam != null;
                     foreach (var x in Families.Values) taken |= x.Name == m.name;
                     if (taken) { send(new PKS_ZC_CREATE_FAMILY { result = 0 }); return true; }
+                    if (!Pay(3, -(int)ItemsArea.Rows("FamilyConfig")[1].Attribute("CreateCost"))) { send(new PKS_ZC_CREATE_FAMILY { result = 25 }); return true; }   // FamilyConfig's CreateCost in gold; 25: too little
                     var nf = new Family { Id = nextFamily++, Name = m.name, Declaration = m.declaration ?? "" };
                     nf.Titles[my] = 1;
                     Families[nf.Id] = nf;

@@ -57,41 +57,61 @@ public class FamilyTests
     }
 
     [Fact]
-    public void O3_create_a_family_edit_its_announcement_and_leave_it()
+    public void O3_create_a_family_for_its_gold_edit_its_announcement_and_leave_it_then_refused_at_50_gold()
     {
-        EnsureCamp();
-        LeaveFamily();
-        OpenFamilyPage();
-        PLAYER.CurrentActorInfo.currencies[CurrenciesType.GOLD] = 0;
-        Client.Click("Panel_Camp(Clone)/Family/List/Create");
-        Client.Type("Panel_FamilyCreate(Clone)/Title/Input", "Oaks");
-        Client.Click("Panel_FamilyCreate(Clone)/Sprite_Create");
-        Client.Frames(10);
-        Assert.Equal(-1, FamilyManager.Inst.RealTimeFamilyId);   // not enough gold: nothing is sent
-        Client.Click("Panel_MessageBox(Clone)/Button_No");
-        PLAYER.CurrentActorInfo.currencies[CurrenciesType.GOLD] = 1000;
-        Client.Type("Panel_FamilyCreate(Clone)/Title/Input", "Oa");
-        Client.Click("Panel_FamilyCreate(Clone)/Sprite_Create");
-        Client.Frames(10);
-        Assert.Equal(-1, FamilyManager.Inst.RealTimeFamilyId);   // name too short
-        Client.Type("Panel_FamilyCreate(Clone)/Title/Input", "Oaks");
-        Client.Click("Panel_FamilyCreate(Clone)/Sprite_Create");
-        Client.Until(() => FamilyManager.Inst.CurInfo != null && UI.IsPanelVisible<Panel_FamilyDetail>());
-        Assert.Equal("Oaks", FamilyManager.Inst.CurInfo.Name);
-        Assert.True(FamilyManager.Inst.PlayerIsTop());
+        StartTests.NewCharacterAt(1, "Founder");   // its gold is its own
+        try
+        {
+            EnsureCamp();
+            LeaveFamily();
+            OpenFamilyPage();
+            int gold = PLAYER.Currrencise[CurrenciesType.GOLD];
+            Client.Click("Panel_Camp(Clone)/Family/List/Create");
+            Assert.Contains("\"100\"", Client.Screen("Panel_FamilyCreate(Clone)/Label_Coin"));   // FamilyConfig's CreateCost
+            Client.Type("Panel_FamilyCreate(Clone)/Title/Input", "Oa");
+            Client.Click("Panel_FamilyCreate(Clone)/Sprite_Create");
+            Client.Frames(10);
+            Assert.Equal(-1, FamilyManager.Inst.RealTimeFamilyId);   // name too short
+            Client.Type("Panel_FamilyCreate(Clone)/Title/Input", "Rowans");
+            Client.Click("Panel_FamilyCreate(Clone)/Sprite_Create");
+            Client.Until(() => FamilyManager.Inst.CurInfo != null && UI.IsPanelVisible<Panel_FamilyDetail>());
+            Assert.Equal("Rowans", FamilyManager.Inst.CurInfo.Name);
+            Assert.True(FamilyManager.Inst.PlayerIsTop());
+            Assert.Equal(gold - 100, PLAYER.Currrencise[CurrenciesType.GOLD]);
 
-        Client.Click("Panel_FamilyDetail(Clone)/Sprite_Word");   // the tab that shows the announcement
-        Client.Click("Panel_FamilyDetail(Clone)/Sprite_Edit");
-        Client.Type("Panel_FamilyDetail(Clone)/Left/Word/Input", "Meet at eight");
-        Client.Click("Panel_FamilyDetail(Clone)/Sprite_Confirm");
-        Client.Until(() => FamilyManager.Inst.CurInfo.Announcement == "Meet at eight");
-        Assert.Contains("Meet at eight", Client.Screen("Panel_FamilyDetail(Clone)"));
+            Client.Click("Panel_FamilyDetail(Clone)/Sprite_Word");   // the tab that shows the announcement
+            Client.Click("Panel_FamilyDetail(Clone)/Sprite_Edit");
+            Client.Type("Panel_FamilyDetail(Clone)/Left/Word/Input", "Meet at eight");
+            Client.Click("Panel_FamilyDetail(Clone)/Sprite_Confirm");
+            Client.Until(() => FamilyManager.Inst.CurInfo.Announcement == "Meet at eight");
+            Assert.Contains("Meet at eight", Client.Screen("Panel_FamilyDetail(Clone)"));
 
-        Client.Click("Panel_FamilyDetail(Clone)/Sprite_Quit");
-        Client.Click(Box);
-        Client.Until(() => FamilyManager.Inst.RealTimeFamilyId == -1);
-        Assert.Null(FamilyManager.Inst.CurInfo);
-        CloseCamp();
+            Client.Click("Panel_FamilyDetail(Clone)/Sprite_Quit");
+            Client.Click(Box);
+            Client.Until(() => FamilyManager.Inst.RealTimeFamilyId == -1);
+            Assert.Null(FamilyManager.Inst.CurInfo);
+            CloseCamp();
+
+            Client.Click("Widget_Function/Sprite_Shop");   // spent down to 50: an ore for 50, then as many potions as 100 each buys
+            ItemsTests.PickGoods("Iron Ore");
+            Client.Click(Detail + "Sprite_Buy");
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] == gold - 150 && !UI.IsPanelVisible<Panel_ShopChildren>(), 10, "the ore bought");
+            ItemsTests.PickGoods("Small Potion");
+            Client.Click(Detail + "Sprite_Max");
+            Client.Click(Detail + "Sprite_Buy");
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] == 50 && !UI.IsPanelVisible<Panel_ShopChildren>(), 10, "the potions bought");
+            Client.Click("Panel_ShopSystem(Clone)/Sprite_Close");
+            OpenFamilyPage();
+            Client.Click("Panel_Camp(Clone)/Family/List/Create");
+            Client.Type("Panel_FamilyCreate(Clone)/Title/Input", "Rowans");
+            Client.Click("Panel_FamilyCreate(Clone)/Sprite_Create");
+            Assert.Contains("\"Not enough gold. Buy more?\"", Client.Screen("Panel_MessageBox(Clone)"));
+            Client.Click("Panel_MessageBox(Clone)/Button_No");
+            Client.Frames(10);
+            Assert.Equal(-1, FamilyManager.Inst.RealTimeFamilyId);
+            Assert.Equal(50, PLAYER.Currrencise[CurrenciesType.GOLD]);
+        }
+        finally { CloseCamp(); StartTests.DeleteAndBackToTester("Founder"); }
     }
 
     [Fact]
@@ -328,10 +348,10 @@ public class FamilyTests
     {
         const string P = "Panel_FamilyBless(Clone)/";
         StartTests.NewCharacterAt(1, "Blesser");   // its gold and blesses are its own
-        int gold = PLAYER.Currrencise[CurrenciesType.GOLD];
         try
         {
             CreateFamily("Ashes");
+            int gold = PLAYER.Currrencise[CurrenciesType.GOLD];   // after the founding's gold
             Client.Click("Panel_FamilyDetail(Clone)/Sprite_Bless");
             Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyBlessGold] > 0);
             int left = PLAYER.Currrencise[CurrenciesType.FamilyBlessGold], cost = 1000 * (4 - left);   // FamilyBlessRest: the n-th bless of the day costs n thousand
