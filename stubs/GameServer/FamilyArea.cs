@@ -157,6 +157,7 @@ namespace GameServer
                 case PKS_CZ_JOININ_CAMP m:
                     int camp = m.CampId == 0 ? new Random().Next(1, 3) : m.CampId;
                     Camps[my] = camp;
+                    if (m.CampId == 0) Pay(1, (int)CampConfig.Attribute("RandomReward"));   // a random join's diamonds, before the reply that names them
                     send(new PKS_ZC_JOININ_CAMP { Result = camp == 1 || camp == 2, CampId = camp });
                     SendBuilds(my);
                     return true;

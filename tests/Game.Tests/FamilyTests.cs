@@ -18,8 +18,20 @@ public class FamilyTests
     const string Detail = "Panel_ShopChildren(Clone)/Panel_ShopDetail/";
 
     [Fact]
-    public void P1_join_a_camp_and_switch_it_for_its_diamonds_refused_without_them_or_while_in_a_family()
+    public void P1_join_a_camp_at_random_for_its_diamonds_and_switch_it_for_its_diamonds_refused_without_them_or_while_in_a_family()
     {
+        StartTests.NewCharacterAt(1, "RandomCamper");
+        try
+        {
+            OpenGuild();
+            Client.Click("Panel_CampSelect(Clone)/Sprite_Random");
+            Client.Click(Box);
+            Client.Until(() => PLAYER.IsAlreadyJoin);
+            Assert.Equal(50, PLAYER.Currrencise[CurrenciesType.Diamond]);   // CampConfig's RandomReward
+            CloseCamp();
+        }
+        finally { StartTests.DeleteAndBackToTester("RandomCamper"); }
+
         StartTests.NewCharacterAt(1, "Switcher");   // the month card's diamonds of the day are its own
         try
         {
@@ -32,6 +44,7 @@ public class FamilyTests
                 Client.Click(Box);
                 Client.Until(() => PLAYER.IsAlreadyJoin);
                 Assert.Equal(1, FamilyArea.CampOf(Me));
+                Assert.Equal(0, PLAYER.Currrencise[CurrenciesType.Diamond]);   // a chosen camp pays nothing
                 CloseCamp();
             }
             int camp = FamilyArea.CampOf(Me);
