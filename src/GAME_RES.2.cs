@@ -689,6 +689,8 @@ public static partial class NET
         private static void CharacterMove(PKS_ZC_FieldObject_MOVE msg)
         {
             var actor = CharacterManager.inst.GetActor(msg.instance_id);
+            if (actor == null && msg.instance_id == PLAYER.current_character_Id) // its own player, bound at the zone entry and made on the next frame: it moves once made
+                CharacterManager.inst.temp[msg.instance_id] = () => CharacterMove(msg);
             if (actor != null)
             {
                 if (actor.IsMyActor)

@@ -19,17 +19,16 @@ public class QuestTests
         Assert.Contains("\"50\"", Client.Screen("Panel_TreasureReward(Clone)/Grid")); // its row's 100 exp and 50 gold, paid
         Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] == gold + 50, 5, "the quest's gold");
         Client.Click("Panel_TreasureReward(Clone)/Confirm");
-        // The wolves' quest leads to the field (ZoneMonster); pressed there, up to the wolf, where auto-hunt starts; its kill counts and moves the exp bar.
+        // The wolves' quest, pressed once in town, leads to the field (ZoneMonster) and on up to the wolf, where auto-hunt starts; its kill counts and moves the exp bar.
+        float bar = Client.WaitFor("Panel_PlayerInfoSimple(Clone)/Widget_ExpBar").GetComponent<UISlider>().value;
         try
         {
             Client.Click("Grid/Widget_QuestItem(Clone)");
             WorldTests.Loaded(4);
-            float bar = Client.WaitFor("Panel_PlayerInfoSimple(Clone)/Widget_ExpBar").GetComponent<UISlider>().value;
-            Client.Click("Grid/Widget_QuestItem(Clone)");
             Client.Until(() => PLAYER.auto_hunt, 30, "the walk's end");
             Assert.True(PLAYER.CurrentActor.Pos.IsInSquareRange(PLAYER.autoDestination, 2d, 2d));
             Client.Until(() => Client.Screen("Widget_Quest").Contains("(1/3)"), 30, "the wolf's kill counted");
-            Assert.True(Client.WaitFor("Panel_PlayerInfoSimple(Clone)/Widget_ExpBar").GetComponent<UISlider>().value > bar);
+            Client.Until(() => Client.WaitFor("Panel_PlayerInfoSimple(Clone)/Widget_ExpBar").GetComponent<UISlider>().value > bar, 5, "the kill's exp"); // the reward follows the quest's count
         }
         finally
         {
