@@ -205,7 +205,7 @@ namespace GameServer
                     bool taken = string.IsNullOrEmpty(m.name) || fam != null;
                     foreach (var x in Families.Values) taken |= x.Name == m.name;
                     if (taken) { send(new PKS_ZC_CREATE_FAMILY { result = 0 }); return true; }
-                    if (!Pay(3, -(int)ItemsArea.Rows("FamilyConfig")[1].Attribute("CreateCost"))) { send(new PKS_ZC_CREATE_FAMILY { result = 25 }); return true; }   // FamilyConfig's CreateCost in gold; 25: too little
+                    if (!Pay(3, -CreateCost)) { send(new PKS_ZC_CREATE_FAMILY { result = 25 }); return true; }   // FamilyConfig's CreateCost in gold; 25: too little
                     var nf = new Family { Id = nextFamily++, Name = m.name, Declaration = m.declaration ?? "" };
                     nf.Titles[my] = 1;
                     Families[nf.Id] = nf;
@@ -539,6 +539,7 @@ namespace GameServer
         static readonly Dictionary<Tuple<int, int>, int> Practice = new Dictionary<Tuple<int, int>, int>();   // (uid, practice) -> exp
 
         static readonly System.Xml.Linq.XElement CampConfig = ItemsArea.Rows("CampConfig")[1];
+        static readonly int CreateCost = (int)ItemsArea.Rows("FamilyConfig")[1].Attribute("CreateCost");
         static readonly Dictionary<int, System.Xml.Linq.XElement> Blesses = ItemsArea.Rows("FamilyBlessRest");   // the n-th bless of the day
         // The camp's leader: its candidate with the most votes (0 without one).
         static int Leader(int camp)
