@@ -870,8 +870,7 @@ public class ChatTests
             StartTests.BackToBarrack();
             Assert.Equal(other.Uid, other.Get<PKS_ZC_TEAM_MEMBER_OFFLINE>().captainUid);
             StartTests.EnterSelected();
-            Client.Until(() => TeamManager.myTeam?.captainUid == other.Uid, 10, "the new captain");
-            Assert.False(TeamManager.IsCaptain);
+            Client.Until(() => TeamManager.myTeam?.captainUid == other.Uid && !TeamManager.IsCaptain, 10, "the new captain, not we");
             OpenTeamDungeon();
             Client.Until(() => Client.Screen(TeamRow).Contains("Sprite_Leave"), 10, "our row");
             Assert.DoesNotContain("Sprite_Entry", Client.Screen(TeamRow));

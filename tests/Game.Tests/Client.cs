@@ -1,12 +1,25 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using System.Threading;
 using Player;
 using UnityEngine;
 using UnityEngine.Internal;
 using Xunit;
+using Xunit.Abstractions;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestCollectionOrderer("ClassesByName", "Game.Tests")]
+
+// The classes share the one client and its characters, so they run in one order, by name, not in a new one each run.
+public class ClassesByName : ITestCollectionOrderer
+{
+    public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> collections)
+    {
+        return collections.OrderBy(c => c.DisplayName, StringComparer.Ordinal);
+    }
+}
 
 // Runs the program as its start does (the player stand-in with the game server stand-in in one
 // process): its frames, and the clicks and typing of the typed lines. The engine is one per process,

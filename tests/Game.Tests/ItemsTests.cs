@@ -390,12 +390,14 @@ public class ItemsTests
     [Fact]
     public void F8_stars_are_raised_on_the_star_tab_up_to_five_for_refine_stones_and_refused_without_them()
     {
+        StartTests.NewCharacterAt(10, "Starrer");   // the stones bought take most of its gold
         Ready();
         var sword = Held(1001);
         var armor = Held(1002);
-        bool worn = Wear(sword), armorWorn = Wear(armor);
         try
         {
+            Wear(sword);
+            Wear(armor);
             OpenEquipScreen(2);
             // A row picked after another is picked at once.
             foreach (var gear in new[] { armor, sword }) Pick(gear);
@@ -409,8 +411,7 @@ public class ItemsTests
         finally
         {
             Client.Click(Equip + "Sprite_Close");
-            if (worn) TakeOff(sword);
-            if (armorWorn) TakeOff(armor);
+            StartTests.DeleteAndBackToTester("Starrer");
         }
     }
 

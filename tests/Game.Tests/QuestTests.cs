@@ -481,7 +481,7 @@ public class QuestTests
                 stamina = Stamina;
                 Client.Click(Entry + "Sprite_Stamina");
                 Client.Until(() => Stamina == stamina + 60, 5, "the stamina bought");
-                Assert.Contains(TEXT.MESSAGE("BuyStaminaSuccess"), Client.Screen());
+                Client.Until(() => Client.Screen().Contains(TEXT.MESSAGE("BuyStaminaSuccess")), 5, "the answer after the stamina");
             }
             finally
             {

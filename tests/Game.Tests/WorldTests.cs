@@ -764,9 +764,8 @@ public class WorldTests
                 Client.Frames(10);
                 return PLAYER.CurrentActorInfo.level == 5;
             }, 30, "the level up");
-            Client.Frames(2);
+            Client.Until(() => Client.Screen("Panel_PlayerInfoSimple(Clone)/Widget_Hud_Player").Contains("Label_level: label \"Lv5\""), 5, "Lv5 on the HUD");
             Assert.Equal(5, me.level);
-            Assert.Contains("Label_level: label \"Lv5\"", Client.Screen("Panel_PlayerInfoSimple(Clone)/Widget_Hud_Player"));
             Assert.True(PLAYER.GetSkillInfoByID(1103).IsLocked);
             Assert.Contains("First Aid", Client.Screen("Panel_SkillUnLock(Clone)"));
             string unlock = Client.Screen("Panel_MenuUnLock(Clone)");
