@@ -25,6 +25,7 @@ namespace GameServer
         readonly World w;
         readonly Func<PKS_BC_CHARACTER_INFO> character;
         PKS_BC_CHARACTER_INFO me;
+        bool captaincyPassed;   // told once her HUD is made, at the map's loading done
 
         public SocialArea(Action<object> send, World world, Func<PKS_BC_CHARACTER_INFO> character)
         {
@@ -120,13 +121,15 @@ namespace GameServer
                 if (!Online.ContainsKey(team.Captain)) team.Captain = my;
                 foreach (int o in team.Members) if (o != my) To(o, new PKS_ZC_TEAM_MEMBER_ONLINE { memberUid = my });
                 send(TeamFor(w, team));   // and the member back gets her team, herself online in it
-                if (team.Captain != my) send(new PKS_ZC_TRANSFER_CAPTAIN { result = 0, newCaptainUid = team.Captain });   // a captaincy passed on meanwhile: her client stops leading
+                captaincyPassed = team.Captain != my;   // a captaincy passed on meanwhile: her client stops leading
             }
             switch (req)
             {
                 case PKS_CZ_MAP_LOADING_DONE _:   // a zone entry's currencies hold no team entries and its HUD no team: the member gets both again (the entries first: the team checks them)
                     send(Entries());
                     if (team != null && !back) send(TeamFor(w, team));
+                    if (team != null && captaincyPassed) send(new PKS_ZC_TRANSFER_CAPTAIN { result = 0, newCaptainUid = team.Captain });
+                    captaincyPassed = false;
                     return false;
                 case PKS_CZ_FRIEND_LIST _:
                     var list = new PKS_ZC_FRIEND_LIST { uid = my };
