@@ -258,7 +258,9 @@ public class WorldTests
 
     internal static void ToZone(int zone)
     {
+        bool held = Singleton<MapManager>.inst.zoneID == zone;
         NET.GAME_REQ.MoveZone(zone, 0);
+        if (held) Client.Until(() => PLAYER.MapTransforming, 10, "the reload begun");   // the zone held already: its reload comes first
         Loaded(zone);
     }
 
