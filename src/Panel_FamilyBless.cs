@@ -116,9 +116,9 @@ public class Panel_FamilyBless : IPanel
 
     void OnUnlockClick(GameObject obj)
     {
-		// The cost is read back from the label text set by UpdateDiamondBless, so that label must
+		// The cost is read back from the label text set by UpdateContributeInfo, so that label must
 		// hold a plain integer with no markup.
-		int diamond = int.Parse(this.mLabels["DiamondCost"].text);
+		int diamond = int.Parse(this.mLabels["UnlockValue"].text);
 		// A true result stops the request here; the check's second argument is passed as true.
 		bool ret = UI.CheckDiamondEnough(diamond, true);
 		if (ret) 

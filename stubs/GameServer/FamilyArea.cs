@@ -172,19 +172,22 @@ namespace GameServer
                     SendInfo(my);
                     SendCoins(my);
                     return true;
-                case PKS_CZ_FAMILY_BLESS m:   // the day's n-th bless, the FamilyBlessRest row that the page shows: its contribution; a gold bless takes its gold
+                case PKS_CZ_FAMILY_BLESS m:   // the day's n-th bless, the FamilyBlessRest row that the page shows: its contribution for its gold or diamonds
                     int[] k = CoinsOf(my);
                     int b = m.useDiamond ? 3 : 2;
                     var bless = fam == null || k[b] == 0 ? null : Blesses[Blesses.Count + 1 - k[b]];
-                    if (bless == null || !m.useDiamond && !Pay(3, -(int)bless.Attribute("gold"))) { send(new PKS_ZC_FAMILY_BLESS()); return true; }
+                    if (bless == null || !Pay(m.useDiamond ? 1 : 3, -(int)bless.Attribute(m.useDiamond ? "diamond" : "gold"))) { send(new PKS_ZC_FAMILY_BLESS()); return true; }
                     int add = (int)bless.Attribute(m.useDiamond ? "diamondContributeAdd" : "goldContributeAdd");
                     k[b]--; k[0] += add;
                     Earn(fam, add);
                     send(new PKS_ZC_FAMILY_BLESS { result = 1, contribution = add });
                     SendCoins(my);
                     return true;
-                case PKS_CZ_UNFREEZE_FAMILY_CONTRIBUTION _:
+                case PKS_CZ_UNFREEZE_FAMILY_CONTRIBUTION _:   // FamilyBlessUnlock's diamonds: the first row whose range passes the frozen amount, else the last; 25: too few
                     k = CoinsOf(my);
+                    var unlock = Unlocks[Unlocks.Count];
+                    foreach (var r in Unlocks.Values) if ((int)r.Attribute("range") > k[1]) { unlock = r; break; }
+                    if (!Pay(1, -(int)unlock.Attribute("cost"))) { send(new PKS_ZC_UNFREEZE_FAMILY_CONTRIBUTION { result = 25 }); return true; }
                     k[0] += k[1]; k[1] = 0;
                     send(new PKS_ZC_UNFREEZE_FAMILY_CONTRIBUTION { result = 1 });
                     SendCoins(my);
@@ -541,6 +544,7 @@ namespace GameServer
         static readonly System.Xml.Linq.XElement CampConfig = ItemsArea.Rows("CampConfig")[1];
         static readonly int CreateCost = (int)ItemsArea.Rows("FamilyConfig")[1].Attribute("CreateCost");
         static readonly Dictionary<int, System.Xml.Linq.XElement> Blesses = ItemsArea.Rows("FamilyBlessRest");   // the n-th bless of the day
+        static readonly Dictionary<int, System.Xml.Linq.XElement> Unlocks = ItemsArea.Rows("FamilyBlessUnlock");   // an unfreeze's cost by the frozen amount
         // The camp's leader: its candidate with the most votes (0 without one).
         static int Leader(int camp)
         {

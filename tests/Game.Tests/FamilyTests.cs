@@ -23,12 +23,8 @@ public class FamilyTests
         StartTests.NewCharacterAt(1, "RandomCamper");
         try
         {
-            OpenGuild();
-            Client.Click("Panel_CampSelect(Clone)/Sprite_Random");
-            Client.Click(Box);
-            Client.Until(() => PLAYER.IsAlreadyJoin);
+            EnsureCamp("Sprite_Random");
             Assert.Equal(50, PLAYER.Currrencise[CurrenciesType.Diamond]);   // CampConfig's RandomReward
-            CloseCamp();
         }
         finally { StartTests.DeleteAndBackToTester("RandomCamper"); }
 
@@ -357,12 +353,13 @@ public class FamilyTests
     }
 
     [Fact]
-    public void O9_bless_with_gold_then_unfreeze_the_contribution_kept_from_a_family_left()
+    public void O9_bless_with_gold_and_diamonds_then_unfreeze_the_contribution_kept_from_a_family_left_for_its_diamonds()
     {
         const string P = "Panel_FamilyBless(Clone)/";
-        StartTests.NewCharacterAt(1, "Blesser");   // its gold and blesses are its own
+        StartTests.NewCharacterAt(1, "Blesser");   // its gold, diamonds and blesses are its own
         try
         {
+            EnsureCamp("Sprite_Random");   // 50 diamonds
             CreateFamily("Ashes");
             int gold = PLAYER.Currrencise[CurrenciesType.GOLD];   // after the founding's gold
             Client.Click("Panel_FamilyDetail(Clone)/Sprite_Bless");
@@ -379,9 +376,10 @@ public class FamilyTests
             Client.Click(P + "Sprite_DailyBless");
             Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyBlessGold] == left - 1);
             Assert.Equal(gold - cost, PLAYER.Currrencise[CurrenciesType.GOLD]);   // the row's gold taken
-            int kept = PLAYER.Currrencise[CurrenciesType.FamilyContribution];
             Assert.Equal((cost + 1000).ToString(), Client.Screen(P + "Label_GoldCost").Split('"')[1]);
             Assert.Contains("[ffe238]" + (left - 1) + "[-]/[e7d9c7]3[-] left today", Client.Screen(P + "Label_DailyRest"));
+            DiamondBless(40);   // the first row's 10 diamonds
+            int kept = PLAYER.Currrencise[CurrenciesType.FamilyContribution];
             Assert.Contains(kept + "[-]", Client.Screen(P + "Label_ContributionValue"));
             CloseBless();
 
@@ -389,18 +387,26 @@ public class FamilyTests
             Client.Click("Panel_FamilyDetail(Clone)/Sprite_Bless");
             Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyFreezeContribution] == frozen + kept);
             Assert.Equal("10", Client.Screen(P + "Label_UnlockValue").Split('"')[1]);
-            PLAYER.CurrentActorInfo.currencies[CurrenciesType.Diamond] = 9;
-            Client.Click(P + "Sprite_Unlock");
-            Client.Click("Panel_MessageBox(Clone)/Button_No");
-            Client.Frames(10);
-            Assert.Equal(frozen + kept, PLAYER.Currrencise[CurrenciesType.FamilyFreezeContribution]);
-            PLAYER.CurrentActorInfo.currencies[CurrenciesType.Diamond] = 10;
-            Client.Click(P + "Sprite_Unlock");
+            DiamondBless(20);   // the second row's 20; the next costs 30
+            int earned = PLAYER.Currrencise[CurrenciesType.FamilyContribution];
+            Client.Click(P + "Sprite_Unlock");   // FamilyBlessUnlock's 10 for less than 100
             Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyFreezeContribution] == 0);
-            Assert.Equal(frozen + kept, PLAYER.Currrencise[CurrenciesType.FamilyContribution]);
+            Assert.Equal(10, PLAYER.Currrencise[CurrenciesType.Diamond]);
+            Assert.Equal(earned + frozen + kept, PLAYER.Currrencise[CurrenciesType.FamilyContribution]);
             Assert.False(Client.WaitFor(P + "Label_GoldCost").transform.parent.Find("Sprite_Unlock").gameObject.activeSelf);
+            Client.Click(P + "Sprite_DiamondBless");   // refused
+            Assert.Contains(TEXT.MESSAGE("NOTENOUGH_DIAMOND"), Client.Screen("Panel_MessageBox(Clone)"));
+            Client.Click("Panel_MessageBox(Clone)/Button_No");
         }
         finally { CloseBless(); StartTests.DeleteAndBackToTester("Blesser"); }
+
+        static void DiamondBless(int after)
+        {
+            int left = PLAYER.Currrencise[CurrenciesType.FamilyBlessDiamond];
+            Client.Click(P + "Sprite_DiamondBless");
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.FamilyBlessDiamond] == left - 1);
+            Assert.Equal(after, PLAYER.Currrencise[CurrenciesType.Diamond]);
+        }
     }
 
     [Fact]
@@ -945,6 +951,7 @@ public class FamilyTests
         int town = Singleton<MapManager>.inst.zoneID;
         try
         {
+            member.Send(new PKS_CZ_JOININ_CAMP());   // a random camp's 50 diamonds for the diamond bless
             foreach (bool diamond in new[] { false, false, false, true })   // 10, 10, 10, 30: FamilyLevel's 20 and 60
                 member.Send(new PKS_CZ_FAMILY_BLESS { useDiamond = diamond });
             Client.Until(() => FamilyManager.Inst.RealTimeLevel == 3);
@@ -1216,12 +1223,12 @@ public class FamilyTests
         LeaveFamily();
     }
 
-    static void EnsureCamp()
+    static void EnsureCamp(string choice = "Sprite_selectR")
     {
         Client.InZone();
         if (PLAYER.IsAlreadyJoin) return;
         OpenGuild();
-        Client.Click("Panel_CampSelect(Clone)/Sprite_selectR");
+        Client.Click("Panel_CampSelect(Clone)/" + choice);
         Client.Click(Box);
         Client.Until(() => PLAYER.IsAlreadyJoin);
         CloseCamp();
