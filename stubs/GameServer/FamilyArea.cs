@@ -435,14 +435,17 @@ namespace GameServer
                         foreach (int f in SocialArea.Friends(my))
                             if (Online.ContainsKey(f) && f != Engaged[my]) { Guests[f] = my; To(f, Parties(my)); }
                     return true;
-                case PKS_CZ_LOVER_USE_WEDDINGSPEAKER _:
-                    send(new PKS_ZC_LOVER_USE_WEDDINGSPEAKER { result = !Engaged.ContainsKey(my) ? 79 : Pay(1, -50) ? 1 : 0 });   // WeddingConfig's TrumpetCost
+                case PKS_CZ_LOVER_USE_WEDDINGSPEAKER _:   // WeddingConfig's TrumpetCost (coin:amount); once paid, the wedding announced to every player online
+                    bool trumpeted = Engaged.ContainsKey(my) && Pay(Trumpet[0], -Trumpet[1]);
+                    send(new PKS_ZC_LOVER_USE_WEDDINGSPEAKER { result = !Engaged.ContainsKey(my) ? 79 : trumpeted ? 1 : 0 });
+                    if (trumpeted) NoticeArea.Announce(109, "%M0" + CampOf(my), c.charName, WeddingAt[my]);   // Announce WeddingTrumpet: camp, name, time
                     return true;
-                case PKS_CZ_LOVER_SELECT m when Engaged.TryGetValue(my, out int host):   // a host gift (WeddingConfig's HostGiftCost1), told to the couple
-                    int[] giftCost = { 10, 20, 50 };
-                    if (!Pay(1, -giftCost[Math.Clamp(m.SelectIndex, 0, 2)])) return true;
-                    Gifts[my] = (Gifts.TryGetValue(my, out int given) ? given : 0) + giftCost[Math.Clamp(m.SelectIndex, 0, 2)];
+                case PKS_CZ_LOVER_SELECT m when Engaged.TryGetValue(my, out int host):   // a host gift of the first stage (WeddingConfig's HostGiftCost1), told to the couple by its name on the gift page
+                    int gift = Math.Clamp(m.SelectIndex, 0, 2), giftCost = int.Parse(HostGift("HostGiftCost1", gift));
+                    if (!Pay(1, -giftCost)) return true;
+                    Gifts[my] = (Gifts.TryGetValue(my, out int given) ? given : 0) + giftCost;
                     var pick = new PKS_ZC_LOVER_SELECT { Uid = my, Name = c.charName, Identity = 1, State = 1, SelectIndex = m.SelectIndex, Camp = CampOf(my), TotalDiamond = Gifts[my] };
+                    pick.Args.Add(HostGift(Jobs.TryGetValue(Job(c), out var job) && (string)job.Attribute("Gender") == "w" ? "BrideGift1" : "GroomGift1", gift));   // as the page picks by the Job's Gender
                     send(pick);
                     To(host, pick);
                     return true;
@@ -525,7 +528,7 @@ namespace GameServer
                     var ans = m.Answer == PKS_CZ_LOVER_GET_MARRIED_ANSWER.ANSWER.AGREE ? PKS_ZC_LOVER_GET_MARRIED_ANSWER.RESULT.AGREE : PKS_ZC_LOVER_GET_MARRIED_ANSWER.RESULT.REFUSE;
                     To(asker, new PKS_ZC_LOVER_GET_MARRIED_ANSWER { Result = ans, name = c.charName, weddingTime = m.weddingTime });
                     send(new PKS_ZC_LOVER_GET_MARRIED_ANSWER { Result = ans, name = Info(asker).charName, weddingTime = m.weddingTime });
-                    if (ans == PKS_ZC_LOVER_GET_MARRIED_ANSWER.RESULT.AGREE) { To(asker, Lover(my)); send(Lover(asker)); Engaged[my] = asker; Engaged[asker] = my; }   // now each other's lover
+                    if (ans == PKS_ZC_LOVER_GET_MARRIED_ANSWER.RESULT.AGREE) { To(asker, Lover(my)); send(Lover(asker)); Engaged[my] = asker; Engaged[asker] = my; WeddingAt[my] = WeddingAt[asker] = m.weddingTime; }   // now each other's lover
                     if (ans == PKS_ZC_LOVER_GET_MARRIED_ANSWER.RESULT.AGREE) { To(asker, Parties(asker)); send(Parties(my)); }   // the wedding begins (the stand-in keeps no clock: at once)
                     return true;
             }
@@ -605,7 +608,12 @@ namespace GameServer
         }
 
         static readonly Dictionary<int, int> Engaged = new Dictionary<int, int>();   // uid -> lover
+        static readonly Dictionary<int, string> WeddingAt = new Dictionary<int, string>();   // uid -> the wedding's time (HH:mm)
         static readonly Dictionary<int, int> Gifts = new Dictionary<int, int>();   // uid -> diamonds of the host gifts chosen
+        static readonly System.Xml.Linq.XElement Wedding = ItemsArea.Rows("WeddingConfig")[1];
+        static readonly int[] Trumpet = Array.ConvertAll(((string)Wedding.Attribute("TrumpetCost")).Split(':'), int.Parse);
+        static readonly Dictionary<int, System.Xml.Linq.XElement> Jobs = ItemsArea.Rows("Job");
+        static string HostGift(string list, int i) => ((string)Wedding.Attribute(list)).Split('|')[i];   // the i-th of a WeddingConfig list
         static readonly Dictionary<int, int> Guests = new Dictionary<int, int>();   // an invited guest -> the lover who invited
         static readonly Dictionary<int, int> InHall = new Dictionary<int, int>();   // who entered the hall -> the lover whose wedding it is
         static PKS_ZC_LOVER_NOTIFY_PARTIES Parties(int uid) => new PKS_ZC_LOVER_NOTIFY_PARTIES { Uid1 = uid, Name1 = Info(uid).charName, Uid2 = Engaged[uid], Name2 = Info(Engaged[uid]).charName };

@@ -1055,6 +1055,10 @@ public class FamilyTests
                 QuestTests.MonthCardDiamonds();
                 Client.Click("Panel_WeddingTrumpet(Clone)/Sprite_SendTrumpet");
                 Assert.Null(Player.ScreenText.Find("Panel_WeddingTrumpet(Clone)"));
+                var me = PLAYER.CurrentActorInfo;   // announced to all: the camp, the name, the wedding's time
+                string camp = PLAYER.campType == Util.CampType.Freedom ? "ZYLM" : "HJWD";
+                Assert.Equal(new[] { "%M0" + (int)PLAYER.campType, me.name, "21:30" }, bride.Read<PKS_ZC_ANNOUNCEMENT>().list);
+                Client.Until(() => Client.Screen("Panel_NoticeAbove(Clone)/Widget/Label_Message").Contains(TEXT.LABEL(camp) + " " + me.name + " holds a wedding at 21:30"), 20, "the announcement");
                 Client.Click("Panel_Wedding(Clone)/Trumpet");   // and again: the card's day's 100 diamonds are spent, its own 300 left
                 Client.Click("Panel_WeddingTrumpet(Clone)/Sprite_SendTrumpet");
                 Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == held + 300, 10, "the diamonds spent");
@@ -1092,7 +1096,8 @@ public class FamilyTests
                 Assert.Contains(TEXT.LABEL("DiamondNotEnough"), Client.Screen());
                 QuestTests.MonthCardDiamonds();
                 Client.Click(P + "Sprite_Sure");
-                Assert.Equal(2, spouse.Read<PKS_ZC_LOVER_SELECT>().SelectIndex);
+                Assert.Equal(gifts[2], spouse.Read<PKS_ZC_LOVER_SELECT>().Args.Single());
+                Client.Until(() => Client.Screen("Panel_Wedding(Clone)/BarrageRoot").Contains(me.name + ": " + string.Format(TEXT.MESSAGE("WeddingItemSelect"), gifts[2])));
                 Client.Until(() => WeddingManager.inst.rewardDiamond == 50);
                 Assert.False(UI.IsPanelVisible<Panel_WeddingSelectHostItem>());
                 Client.Click("Panel_Wedding(Clone)/Trumpet");   // the day's other 50 diamonds, the card's own 300 left
