@@ -24,7 +24,7 @@ namespace GameServer
         readonly Func<int> level;
         readonly Func<int, int, bool> earn;   // gold and diamonds, held by ItemsArea
         readonly Func<PKS_ZC_CHARACTER_INFO> me;   // the character's info, which a ride sends again with its mount
-        PKS_CZ_CHARACTER_MOVE at;                  // where the character last moved to
+        public PKS_CZ_CHARACTER_MOVE At;           // where the character last moved to in the map loaded (null: where he came in)
         readonly List<PKS_ZC_PET> pets = new List<PKS_ZC_PET>
         {
             new PKS_ZC_PET { Uid = 1, TypeId = 40012101, Level = 1, Stars = 1, EquipIndex = 0, DeadTime = "" },
@@ -127,7 +127,7 @@ namespace GameServer
             switch (req)
             {
                 case PKS_CZ_CHARACTER_MOVE m:
-                    at = m;
+                    At = m;
                     return false;
                 case PKS_CZ_MAP_LOADING_DONE _:
                     if (loaded) { SendWisdom(); return false; }   // a zone entry's actor holds no currencies (as ItemsArea's coins)
@@ -362,7 +362,7 @@ namespace GameServer
                         // The rider's info first: the mount list's update redraws the mount panel, which reads the ridden mount.
                         var rider = me();
                         rider.dummyMount = equip == 0 ? m.TypeId : 0;
-                        if (at != null) { rider.posX = at.x; rider.posY = at.y; }
+                        if (At != null) { rider.posX = At.x; rider.posY = At.y; }
                         send(rider);
                         var update = new PKS_ZC_UPDATE_MOUNT_PET_LIST();
                         update.Pets.AddRange(mounts);
@@ -378,7 +378,7 @@ namespace GameServer
                     if (mount == null) return true;
                     mount.IsExist = m.isExist ? 1 : 0;
                     int id = 800000 + (int)mount.Uid;   // the summoned actor's instance id
-                    send(new PKS_ZC_PET_INFO { instance_id = id, pet_uid = mount.Uid, type_id = mount.TypeId, hp = 100, hp_max = 100, level = mount.Level, pos = new PKS_ZC_VEC2 { x = at?.x ?? 0, y = at?.y ?? 0 }, owner_instance_id = m.owner_instance_id, isExist = mount.IsExist, isEquip = mount.EquipIndex == -1 ? 0 : 1 });
+                    send(new PKS_ZC_PET_INFO { instance_id = id, pet_uid = mount.Uid, type_id = mount.TypeId, hp = 100, hp_max = 100, level = mount.Level, pos = new PKS_ZC_VEC2 { x = At?.x ?? 0, y = At?.y ?? 0 }, owner_instance_id = m.owner_instance_id, isExist = mount.IsExist, isEquip = mount.EquipIndex == -1 ? 0 : 1 });
                     if (!m.isExist) { var gone = new PKS_ZC_INSTANCES_REMOVE(); gone.instanceList.Add(id); send(gone); }
                     return true;
                 }

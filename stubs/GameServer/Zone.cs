@@ -43,7 +43,8 @@ namespace GameServer
         {
             if (owner != null) { owner.Handle(id, req); return; }
             if (req is PKS_CZ_ENTER_WORLD entry && character == null) { EnterWorld(entry); return; }   // a new connection's: before its areas answer
-            if (character != null && req is PKS_CZ_MAP_LOADING_DONE loaded) Arrive(loaded.mapId, loaded.channel);
+            if (character != null && req is PKS_CZ_MAP_LOADING_DONE loaded) { pets?.At = null; Arrive(loaded.mapId, loaded.channel); }   // a map loaded puts him where he came in
+            if (character != null && req is PKS_CZ_CHARACTER_MOVE step) ToNear(new PKS_ZC_FieldObject_MOVE { instance_id = instanceId, position = Stood(), destination = new PKS_ZC_VEC2 { x = step.x, y = step.y }, speed_scale = 1 });   // the players there see him walk from where he stood (PetArea keeps the point)
             if (character != null && req is PKS_CZ_DUNGEON_RAIDS raid && Quests.Refused(raid)) return; // a sweep refused costs no stamina
             if (character != null && req is PKS_CZ_CHANGE_NAME rename && World.NameTaken(rename.name)) { Send(new PKS_ZC_CHANGE_NAME { result = -2, name = rename.name }); return; }   // a name held, refused as the barrack's creation does
             if (character != null && (stamina ??= new StaminaArea(Send, (coin, n) => items?.Earn(coin, n) ?? false)).Handle(req)) return;
@@ -109,11 +110,16 @@ namespace GameServer
         {
             var s = (PKS_ZC_CHAR_SIMPLE_INFO)Wire.New(typeof(PKS_ZC_CHAR_SIMPLE_INFO));
             Wire.CopySameNames(EnterZone(at).myself.info, s);
+            var stood = Stood();
+            s.posX = stood.x; s.posY = stood.y;
             s.hp = s.maxHp = World.MaxHp;
             var list = new PKS_ZC_CHARACTER_ENTERList();
             list.character_list.Add(s);
             return list;
         }
+
+        // Where he last stood: the end of his last walk in the map loaded, else where he came in.
+        PKS_ZC_VEC2 Stood() => new PKS_ZC_VEC2 { x = pets?.At?.x ?? World.StartX, y = pets?.At?.y ?? World.StartY };
 
         // His map loaded: he and the players there see each other.
         void Arrive(int zone, int channel)

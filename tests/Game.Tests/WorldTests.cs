@@ -621,16 +621,28 @@ public class WorldTests
         Client.Until(() => ActorOf(7201) == null, 10, "the crate taken");
     }
 
+    // The player as a second player sees him on his arrival in town.
+    static Message.Server.Game.Protocol.ZC.PKS_ZC_CHAR_SIMPLE_INFO SeenBy(ChatTests.Other other)
+    {
+        other.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_MAP_LOADING_DONE { mapId = Town, channel = 1 });
+        return Client.Until(() => other.Took<Message.Server.Game.Protocol.ZC.PKS_ZC_CHARACTER_ENTERList>().SelectMany(l => l.character_list).FirstOrDefault(c => c.id == PLAYER.CurrentActorInfo.id), 10, "the player seen");
+    }
+
     [Fact]
-    public void A_tap_on_the_ground_walks_the_player_to_that_point()
+    public void A_tap_on_the_ground_walks_the_player_to_that_point_and_a_second_player_sees_the_walk()
     {
         Client.InZone();
+        using var other = new ChatTests.Other();
         try
         {
+            SeenBy(other);
             Ray ray = Camera.main.ScreenPointToRay(new Vector3(900, 500, 0));
             Vector3 there = ray.origin + ray.direction * (-ray.origin.y / ray.direction.y);
             Client.Tap("900 500");
             Client.Until(() => Vector3.Distance(PLAYER.CurrentActor.transform.position, there) < 1, 20, "the walk there");
+            var walk = other.Get<Message.Server.Game.Protocol.ZC.PKS_ZC_FieldObject_MOVE>();
+            Assert.Equal(PLAYER.CurrentActorInfo.id, walk.instance_id);
+            Assert.True(Vector3.Distance(new Vector3(walk.destination.x, there.y, walk.destination.y), there) < 1);
         }
         finally { ToZone(Town); }
     }
@@ -653,19 +665,24 @@ public class WorldTests
     }
 
     [Fact]
-    public void The_joystick_runs_the_player_the_way_it_is_pushed_and_letting_go_stops_him()
+    public void The_joystick_runs_the_player_the_way_it_is_pushed_and_letting_go_stops_him_where_a_second_player_arriving_sees_him()
     {
         Client.InZone();
         float x = PLAYER.CurrentActor.transform.position.x, z = PLAYER.CurrentActor.transform.position.z;
         // The VirtualJoystick prefab carries PlayerJoystick; its blank gets it at its first lookup.
         Assert.NotNull(PLAYER.PlayersJoystick);
+        using var other = new ChatTests.Other();
         try
         {
+            SeenBy(other);
             // A finger held on the ground shows the joystick (FrameWork_Zone.ProcessInput); slid to the right, it runs him that way.
             Client.Hold("640 100 840 100", 2);
             Client.Until(() => PLAYER.CurrentActor.State == Util.CharacterState.IDLE, 5, "the stop");
             Assert.True(PLAYER.CurrentActor.transform.position.x > x + 1);
             Assert.Equal(z, PLAYER.CurrentActor.transform.position.z, 2);
+            Assert.Equal(PLAYER.CurrentActorInfo.id, other.Get<Message.Server.Game.Protocol.ZC.PKS_ZC_FieldObject_MOVE>().instance_id);
+            var seen = SeenBy(other);   // he comes in again
+            Assert.True((new Util.Vec2(seen.posX, seen.posY) - PLAYER.CurrentActor.Pos).magnitude < 0.01f);
         }
         finally { ToZone(Town); }
     }
@@ -985,5 +1002,23 @@ public class WorldTests
             Assert.False(Client.WaitFor("Panel_BasicSkillDetail(Clone)/DetailInfo/Button_upgrade").GetComponent<UIButton>().isEnabled);   // at the player's level
         }
         finally { CloseSkills(); StartTests.DeleteAndBackToTester("Keeper"); }
+    }
+
+    [Fact]
+    public void D2_a_second_players_walk_moves_his_figure_and_the_player_arriving_again_sees_him_where_he_stopped()
+    {
+        Client.InZone();
+        using var other = new ChatTests.Other();
+        try
+        {
+            other.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_MAP_LOADING_DONE { mapId = Town, channel = 1 });
+            var him = Client.Until(() => ActorOf(other.Uid), 10, "the other seen");
+            var to = him.Pos + new Util.Vec2(2, 0);
+            other.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_CHARACTER_MOVE { x = to.x, y = to.y });
+            Client.Until(() => (him.Pos - to).magnitude < 0.01f, 10, "his walk there");
+            ToZone(Town);
+            Client.Until(() => ActorOf(other.Uid) != null && (ActorOf(other.Uid).Pos - to).magnitude < 0.01f, 10, "him where he stopped");
+        }
+        finally { ToZone(Town); }
     }
 }
