@@ -82,7 +82,9 @@ namespace Player
 
         static void UIRoot()
         {
-            UnityEngine.Object.Instantiate(Host.BlankPrefab("VirtualJoystick")).name = "VirtualJoystick";
+            GameObject joystick = UnityEngine.Object.Instantiate(Host.BlankPrefab("VirtualJoystick"));
+            joystick.name = "VirtualJoystick";
+            joystick.AddComponent<PlayerJoystick>();   // as its prefab carried it
             if (GameObject.Find("UI Root") != null) return;
             GameObject root = new GameObject("UI Root");
             root.AddComponent<UIRoot>();

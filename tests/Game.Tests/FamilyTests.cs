@@ -1404,7 +1404,6 @@ public class FamilyTests
             Client.Until(() => Singleton<MapManager>.inst.zoneID == 2501 && !PLAYER.MapTransforming && PLAYER.CurrentActor != null, 30);
             Client.WaitFor("Panel_FamilyBattleScoreLoading(Clone)");   // at the centre
             if (!shown) PLAYER.EnableJoystick();
-            Assert.NotNull(PLAYER.PlayersJoystick);   // its first lookup puts it on the joystick (WorldTests' joystick test)
             Func<double> off = () => Util.Vec2.GetRange(mgr.scorePoint, new Util.Vec2(PLAYER.CurrentActor.transform.position.x, PLAYER.CurrentActor.transform.position.z));
             Host.Key(KeyCode.LeftArrow, true);   // the joystick stand-in's axis
             try { Client.Until(() => off() > mgr.radius + 1, 20, "the walk off the centre"); }

@@ -669,8 +669,6 @@ public class WorldTests
     {
         Client.InZone();
         float x = PLAYER.CurrentActor.transform.position.x, z = PLAYER.CurrentActor.transform.position.z;
-        // The VirtualJoystick prefab carries PlayerJoystick; its blank gets it at its first lookup.
-        Assert.NotNull(PLAYER.PlayersJoystick);
         using var other = new ChatTests.Other();
         try
         {
