@@ -1,5 +1,6 @@
 // On the VirtualJoystick object, it turns the joystick's
-// axis (PLAYER.Joystick) into moves of the player a short step ahead.
+// axis (PLAYER.Joystick), turned by the main camera's yaw so it runs the
+// way it is pushed on the screen, into moves of the player a short step ahead.
 using UnityEngine;
 
 public class PlayerJoystick : MonoBehaviour
@@ -13,7 +14,7 @@ public class PlayerJoystick : MonoBehaviour
         if (joy == null || !joy.enable || me == null || me.IsDead || joy.JoystickAxis == Vector2.zero)
             return;
         PLAYER.JoystickTouchMoved = true;
-        Vector3 dir = new Vector3(joy.JoystickAxis.x, 0f, joy.JoystickAxis.y).normalized;
+        Vector3 dir = Quaternion.Euler(0f, Camera.main.transform.eulerAngles.y, 0f) * new Vector3(joy.JoystickAxis.x, 0f, joy.JoystickAxis.y).normalized;
         NET.GAME_REQ.Move(me.View_Pos + dir * StepDistance);
     }
 }

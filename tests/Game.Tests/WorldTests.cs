@@ -668,16 +668,17 @@ public class WorldTests
     public void The_joystick_runs_the_player_the_way_it_is_pushed_and_letting_go_stops_him_where_a_second_player_arriving_sees_him()
     {
         Client.InZone();
-        float x = PLAYER.CurrentActor.transform.position.x, z = PLAYER.CurrentActor.transform.position.z;
+        Vector3 start = PLAYER.CurrentActor.transform.position;
         using var other = new ChatTests.Other();
         try
         {
             SeenBy(other);
-            // A finger held on the ground shows the joystick (FrameWork_Zone.ProcessInput); slid to the right, it runs him that way.
+            // A finger held on the ground shows the joystick (FrameWork_Zone.ProcessInput); slid to the right, it runs him to the right on the screen.
             Client.Hold("640 100 840 100", 2);
             Client.Until(() => PLAYER.CurrentActor.State == Util.CharacterState.IDLE, 5, "the stop");
-            Assert.True(PLAYER.CurrentActor.transform.position.x > x + 1);
-            Assert.Equal(z, PLAYER.CurrentActor.transform.position.z, 2);
+            Vector3 was = Camera.main.WorldToScreenPoint(start), now = Camera.main.WorldToScreenPoint(PLAYER.CurrentActor.transform.position);
+            Assert.True(now.x > was.x + 50);
+            Assert.True(Mathf.Abs(now.y - was.y) < 5);
             Assert.Equal(PLAYER.CurrentActorInfo.id, other.Get<Message.Server.Game.Protocol.ZC.PKS_ZC_FieldObject_MOVE>().instance_id);
             var seen = SeenBy(other);   // he comes in again
             Assert.True((new Util.Vec2(seen.posX, seen.posY) - PLAYER.CurrentActor.Pos).magnitude < 0.01f);
