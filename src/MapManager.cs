@@ -1,5 +1,5 @@
 // The current map (zone id, PVP type from the Zone table), loading a map
-// into the Zone scene, and the ground queries of the map (no navigation mesh here: straight lines, all walkable).
+// into the Zone scene, and the ground queries of the map (no navigation mesh here: straight lines, all walkable but the no-ground mark).
 using System.Collections;
 using System.Collections.Generic;
 using DataProperty;
@@ -75,9 +75,10 @@ public class MapManager : Singleton<MapManager>
         return to;
     }
 
+    // A touch whose ray met no ground carries the point 999,999,999 (GestureInputOnPhone.CheckTouchEvent).
     public bool IsWalkable(Vector3 pos)
     {
-        return true;
+        return pos != new Vector3(999f, 999f, 999f);
     }
 
     public bool PointInTriangles(Vector3 pos)

@@ -1019,4 +1019,23 @@ public class WorldTests
         }
         finally { ToZone(Town); }
     }
+
+    [Fact]
+    public void D2_a_tap_or_hold_whose_ray_meets_no_ground_sends_no_walk_and_the_player_stays()
+    {
+        Client.InZone();
+        using var other = new ChatTests.Other();
+        try
+        {
+            SeenBy(other);
+            Vector3 at = PLAYER.CurrentActor.transform.position;
+            // At the top of the screen the touch's ray ends before the ground: its point is the mark 999,999,999.
+            Client.Tap("640 715");
+            Client.Hold("640 715", 1);
+            Client.Frames(30);
+            Assert.Equal(at, PLAYER.CurrentActor.transform.position);
+            Assert.Empty(other.Took<Message.Server.Game.Protocol.ZC.PKS_ZC_FieldObject_MOVE>());
+        }
+        finally { ToZone(Town); }
+    }
 }
