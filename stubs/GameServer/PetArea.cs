@@ -1,7 +1,7 @@
 // Stand-in for the game server's pets, mounts and monster cards: the answers that keep state between
 // requests (the pet list and its levels, stars, rebirths and slots; owned mounts; cards and their
 // slots; the pet materials in the bag). Rows mirror Resources/XML/Server (Pet, PetLevel, PetMounts,
-// MonsterCard, Card). Draws that cost diamonds are refused; only free draws are given.
+// MonsterCard, Card).
 using System;
 using System.Collections.Generic;
 using Message.Server.Game.Protocol.CZ;
@@ -17,6 +17,9 @@ namespace GameServer
             { 40012101, new[] { 5, 40012102, 3, 40012102 } }, { 40012102, new[] { 10, 0, 4, 0 } }, { 40021108, new[] { 5, 0, 2, 40012101 } },
         };
         static readonly Dictionary<int, System.Xml.Linq.XElement> PetRows = ItemsArea.Rows("Pet");   // a star's gold (StarGold a star held), a rebirth's (HatchGold)
+        static readonly System.Xml.Linq.XElement PetConfig = ItemsArea.Rows("PetConfig")[1], Const = ItemsArea.Rows("ConstConfig")[1];
+        // The ten crystal draw's discount ends at midnight PetTreasureDay days after the open day of the server served (Servers.xml's 1).
+        static readonly DateTime DiscountEnd = DateTime.Parse((string)System.Xml.Linq.XDocument.Load(System.IO.Path.Combine(Http.FindResources(), "XML/Local/Servers.xml")).Root.Element("row").Attribute("openTime")).AddDays((int)Const.Attribute("PetTreasureDay")).Date;
         static readonly int[] LevelExp = { 100, 200, 400, 800, 1600 };
         const int PetExpPerItem = 50;
 
@@ -294,9 +297,12 @@ namespace GameServer
                 case PKS_CZ_PET_TREASURE m:
                 {
                     // A free fruit draw (a fox) or the day's free crystal draw (a dragon): each renews its own time only.
-                    // A fruit draw bought takes its gold (PetConfig FruitCostOne, FruitCostTen) and gives a fox a draw.
-                    bool ok = m.IsFree ? (m.IsDiamond ? crystalTime.AddDays(1) <= DateTime.Now : fruitFree > 0) : !m.IsDiamond && earn(3, m.BuyNum == 10 ? -90000 : -10000 * m.BuyNum);
-                    if (ok && m.IsDiamond) crystalTime = DateTime.Now;
+                    // A fruit draw bought takes its gold (PetConfig FruitCostOne, FruitCostTen) and gives a fox a draw; a crystal draw bought,
+                    // the diamonds that the page shows (CrystalCostOne; CrystalCostTen, times ConstConfig's PetTreasureDiscount until
+                    // midnight PetTreasureDay days after the server's openTime), and gives a dragon a draw.
+                    int crystals = m.BuyNum == 10 ? (int)((int)PetConfig.Attribute("CrystalCostTen") * (DateTime.Now < DiscountEnd ? (float)Const.Attribute("PetTreasureDiscount") : 1f)) : (int)PetConfig.Attribute("CrystalCostOne") * m.BuyNum;
+                    bool ok = m.IsFree ? (m.IsDiamond ? crystalTime.AddDays(1) <= DateTime.Now : fruitFree > 0) : m.IsDiamond ? earn(1, -crystals) : earn(3, m.BuyNum == 10 ? -90000 : -10000 * m.BuyNum);
+                    if (ok && m.IsFree && m.IsDiamond) crystalTime = DateTime.Now;
                     else if (ok && m.IsFree) { fruitFree--; fruitTime = DateTime.Now; }
                     var r = new PKS_ZC_PET_TREASURE { FruitFreeNum = fruitFree, FruitTime = fruitTime.ToString("yyyy-MM-dd HH:mm:ss"), CrystalTime = crystalTime.ToString("yyyy-MM-dd HH:mm:ss") };
                     if (!ok) { r.Result = PKS_ZC_PET_TREASURE.RESULT.FAIL; send(r); return true; }

@@ -819,4 +819,42 @@ public class PetTests
         }
         finally { Close("Panel_PackageNew(Clone)/Sprite_Close"); }
     }
+
+    // 100 diamonds gathered by use (a random camp join's 50, the level-20 reward's 50): after the day's free crystal draw, a bought one takes them for a dragon, the next is refused.
+    [Fact]
+    public void G8_a_bought_crystal_draw_takes_its_diamonds_for_a_pet_and_the_next_is_refused_without_them()
+    {
+        StartTests.NewCharacterAt(20, "CrystalBuyer");
+        try
+        {
+            Menu("Sprite_Guild");
+            Client.Click("Panel_CampSelect(Clone)/Sprite_Random");
+            Client.Click("Panel_MessageBoxInfo1(Clone)/Button_Yes");
+            Client.Click("Panel_Camp(Clone)/Close");
+            Client.Click("Widget_Function/Sprite_welfare");
+            Client.Click("Panel_Welfare(Clone)/Tabs/Sprite_Tab3");
+            for (int i = 1; i <= 2; i++) { Client.Click("Panel_Welfare(Clone)/ScrollView/Grid/ListItem_Welfare(Clone)#" + i + "/Sprite_GetBtn"); Client.Frames(8); }
+            Client.Until(() => PLAYER.Currrencise[CurrenciesType.Diamond] == PLAYER.CrystalCostOne, 10, "100 diamonds");
+            Client.Click("Panel_Welfare(Clone)/Sprite_Close");
+            Page(PetPanel(), 0);
+            int pets = PLAYER.m_pet_list.Count;
+            for (int i = 1; i <= 2; i++)
+            {
+                Client.Click("Panel_Pet(Clone)/Sprite_2Buy1");
+                Client.Until(() => PLAYER.m_pet_list.Count == pets + i && Client.Screen("Panel_PetBoxRes(Clone)/Label_Msg").Contains("\"You got a rare pet!\""), 10, "a dragon drawn");
+                Client.Click("Panel_PetBoxRes(Clone)/Sprite_OK");
+            }
+            Assert.Equal(0, PLAYER.Currrencise[CurrenciesType.Diamond]);
+            Client.Click("Panel_Pet(Clone)/Sprite_2Buy1");
+            Assert.Contains("\"Not enough diamonds.\"", Client.Screen("Panel_MessageBox(Clone)"));
+            Client.Click("Panel_MessageBox(Clone)/Button_No");
+            Client.Frames(30);
+            Assert.Equal(pets + 2, PLAYER.m_pet_list.Count);
+        }
+        finally
+        {
+            Close("Panel_PetBoxRes(Clone)/Sprite_OK", "Panel_Pet(Clone)/Sprite_Close");
+            StartTests.DeleteAndBackToTester("CrystalBuyer");
+        }
+    }
 }
