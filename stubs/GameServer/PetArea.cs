@@ -378,7 +378,7 @@ namespace GameServer
                     if (mount == null) return true;
                     mount.IsExist = m.isExist ? 1 : 0;
                     int id = 800000 + (int)mount.Uid;   // the summoned actor's instance id
-                    send(new PKS_ZC_PET_INFO { instance_id = id, pet_uid = mount.Uid, type_id = mount.TypeId, hp = 100, hp_max = 100, level = mount.Level, pos = new PKS_ZC_VEC2 { x = At?.x ?? 0, y = At?.y ?? 0 }, owner_instance_id = m.owner_instance_id, isExist = mount.IsExist, isEquip = mount.EquipIndex == -1 ? 0 : 1 });
+                    send(new PKS_ZC_PET_INFO { instance_id = id, pet_uid = mount.Uid, type_id = mount.TypeId, hp = 100, hp_max = 100, level = mount.Level, pos = new PKS_ZC_VEC2 { x = At?.x ?? me().posX, y = At?.y ?? me().posY }, owner_instance_id = m.owner_instance_id, isExist = mount.IsExist, isEquip = mount.EquipIndex == -1 ? 0 : 1 });
                     if (!m.isExist) { var gone = new PKS_ZC_INSTANCES_REMOVE(); gone.instanceList.Add(id); send(gone); }
                     return true;
                 }

@@ -44,6 +44,7 @@ namespace GameServer
             if (owner != null) { owner.Handle(id, req); return; }
             if (req is PKS_CZ_ENTER_WORLD entry && character == null) { EnterWorld(entry); return; }   // a new connection's: before its areas answer
             if (character != null && req is PKS_CZ_MAP_LOADING_DONE loaded) { pets?.At = null; Arrive(loaded.mapId, loaded.channel); }   // a map loaded puts him where he came in
+            if (character != null && req is PKS_CZ_REVIVE) pets?.At = null;   // a revive puts him at his character's point, as a map load does
             if (character != null && req is PKS_CZ_CHARACTER_MOVE step) ToNear(new PKS_ZC_FieldObject_MOVE { instance_id = instanceId, position = Stood(), destination = new PKS_ZC_VEC2 { x = step.x, y = step.y }, speed_scale = 1 });   // the players there see him walk from where he stood (PetArea keeps the point)
             if (character != null && req is PKS_CZ_DUNGEON_RAIDS raid && Quests.Refused(raid)) return; // a sweep refused costs no stamina
             if (character != null && req is PKS_CZ_CHANGE_NAME rename && World.NameTaken(rename.name)) { Send(new PKS_ZC_CHANGE_NAME { result = -2, name = rename.name }); return; }   // a name held, refused as the barrack's creation does

@@ -515,7 +515,8 @@ public class PetTests
         {
             Client.Click("Panel_Mount(Clone)/Panel_Main/Sprite_UseBtn");
             ulong uid = Client.Until(() => PLAYER.CurrentActorInfo.fightMountIDList.FirstOrDefault());
-            Client.Until(() => CharacterManager.inst.GetActor(800000 + (int)uid) != null);
+            var mount = Client.Until(() => CharacterManager.inst.GetActor(800000 + (int)uid));
+            Assert.True((mount.Pos - PLAYER.CurrentActor.Pos).magnitude < 1);   // beside him, also before a first walk in the map
             Client.Click("Panel_Mount(Clone)/Panel_Main/Sprite_UseBtn");
             Client.Until(() => PLAYER.CurrentActorInfo.fightMountIDList.Count == 0 && CharacterManager.inst.GetActor(800000 + (int)uid) == null);
         }

@@ -734,6 +734,9 @@ public class WorldTests
             Assert.NotNull(rival.Get<Message.Server.Game.Protocol.ZC.PKS_ZC_PVP_DEAD>());
             rival.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_REVIVE());
             Client.Until(() => !foe.IsDead, 10, "the rival revived");
+            var start = PLAYER.CurrentActor.Pos;
+            Client.Tap("760 400");   // a walk before his death
+            Client.Until(() => PLAYER.CurrentActor.State == Util.CharacterState.IDLE && (PLAYER.CurrentActor.Pos - start).magnitude > 1, 10, "the walk");
             // He hits back ten times: the player dies, told who killed him; without diamonds the paid revive is refused.
             for (int i = 0; i < 10; i++) rival.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_CHARACTER_ATTACK { target_instance_id = PLAYER.CurrentActorInfo.id });
             Client.Until(() => UI.IsPanelVisible<Panel_Dead>(), 10, "the death");
@@ -746,6 +749,10 @@ public class WorldTests
             Client.Click("Panel_Dead(Clone)/Sprite_Recall");
             Client.Until(() => PLAYER.CurrentActor.State == Util.CharacterState.IDLE, 10, "the revive");
             Assert.False(UI.IsPanelVisible<Panel_Dead>());
+            // He comes in again: he sees the player where he revived, not where his walk ended.
+            rival.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_MAP_LOADING_DONE { mapId = Field, channel = 1 });
+            var seen = Client.Until(() => rival.Took<Message.Server.Game.Protocol.ZC.PKS_ZC_CHARACTER_ENTERList>().SelectMany(l => l.character_list).FirstOrDefault(c => c.id == PLAYER.CurrentActorInfo.id), 10, "the player seen");
+            Assert.True((new Util.Vec2(seen.posX, seen.posY) - PLAYER.CurrentActor.Pos).magnitude < 0.01f);
             // He goes to town: gone from the field.
             rival.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_MOVE_ZONE { zone_id = Town });
             rival.Send(new Message.Server.Game.Protocol.CZ.PKS_CZ_MAP_LOADING_DONE { mapId = Town, channel = 1 });
