@@ -169,7 +169,7 @@ public class ActivityManager
         questList.Sort(delegate(IActivityQuest q1, IActivityQuest q2)
         {
             if (q1.FirOrder == 1 && q1.Order == 1)
-                return -1;
+                return (q2.FirOrder == 1 && q2.Order == 1) ? 0 : -1;
             if (q2.FirOrder == 1 && q2.Order == 1)
                 return 1;
 
