@@ -2525,7 +2525,7 @@ public class Actor : UnityEngine.MonoBehaviour, Util.Conditions
 
 		mObject.transform.localPosition = new UnityEngine.Vector3 (0f, objH, 0f);
 
-		if (Info.mountId != 0) {
+		if (Info.mountId != 0 && !isTransformer) {
 
 			// 将角色粗模o的位置 按照坐骑的dummy进行偏移
 			UnityEngine.Transform parentnode = FindTransform (m_mount_object.transform, "Dummy_Mount");
@@ -3074,7 +3074,7 @@ public class Actor : UnityEngine.MonoBehaviour, Util.Conditions
 
 		#region MountProcess
 		
-		if (info.mountId != 0) {
+		if (info.mountId != 0 && !isTransformer) {
 			
 			// 将角色粗模o的位置 按照坐骑的dummy进行偏移
 			UnityEngine.Transform _petBackSlot = FindTransform (m_mount_object.transform, "Dummy_Mount");
@@ -3129,7 +3129,7 @@ public class Actor : UnityEngine.MonoBehaviour, Util.Conditions
 
 
 			// load mountmodel if has
-			if (info.mountId != 0)
+			if (info.mountId != 0 && !isTransformer)
 			{
 
 				mountAnimator = m_mount_object.GetComponent<Animator>();
@@ -5733,7 +5733,7 @@ public class Actor : UnityEngine.MonoBehaviour, Util.Conditions
 				bool is_dead = false;
 				int current_damage = damage_step;
 				
-                if (_curIdx == damageList.Count - 1)
+                if (left_damage <= current_damage)
 				{
 					current_damage = left_damage;
 					is_dead = (damageList[_curIdx].type == Message.Server.Game.Protocol.ZC.PKS_ZC_DAMAGE.RESULT_TYPE.DEAD);					
@@ -5751,9 +5751,12 @@ public class Actor : UnityEngine.MonoBehaviour, Util.Conditions
 				{
 					damage = new KeyValuePair<int, int>(current_damage, (damageList[_curIdx].is_critical) ? 2 : 1);
 				}
-				actor_target.OnHit(0f, this, damage, left_hp, is_dead, "atk_warriorhit2", false);
+				if (actor_target != null)
+				{
+					actor_target.OnHit(0f, this, damage, left_hp, is_dead, "atk_warriorhit2", false);
 				
-				StartCoroutine(DoTargetBuffDamage(actor_target.Info.id));
+					StartCoroutine(DoTargetBuffDamage(actor_target.Info.id));
+				}
 						
 				++_curIdx;
 				_lastTime = 0 ;
@@ -5784,6 +5787,7 @@ public class Actor : UnityEngine.MonoBehaviour, Util.Conditions
         if (State == CharacterState.SKILL)
         {
             Actor _acotr = Singleton<CharacterManager>.inst.GetActor(targetId);
+            skill_info = DataProperty.DataListManager.inst.GetData("Skill", skill_id);
             float _buffTime = skill_info.GetFloat("BuffTime1");
             float _startTime = Time.time;
             float _lastTime = 0;
