@@ -103,7 +103,7 @@ public class Buff
 		if(isVisible)
 		{
 			// Stops a repeated visible call from spawning the set again.
-			if(effectList.Count == effectDic.Count)
+			if(effectList.Count > 0)
 				return;
 
 			foreach(var effect in effectDic)
