@@ -50,9 +50,10 @@ public class ChannelMsgDataManager : ChatSingleton<ChannelMsgDataManager>
     {
         ImChannelMessageNotify im = data as ImChannelMessageNotify;
         YunvaChannelMessageNotify message = YunvaChannelMessageNotify.GetNotifyByMessage(im);
-        // Throws if the type is not Image, Voice or Text, because null comes back and Source is
-        // then set on it.
+        // Null comes back if the type is not Image, Voice or Text; such messages are
+        // not queued.
         MsgBase msgBase = message.GetMsgInfo(true);
+        if (msgBase == null) return;
         msgBase.Source=MsgSouce.Channel_Online;
         QueueNotify(msgBase, true);
     }  
