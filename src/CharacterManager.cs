@@ -524,7 +524,11 @@ public class CharacterManager : Singleton<CharacterManager>
     /// <param name="info"></param>
     public void BindAPC(PKS_ZC_APC_INFO info)
     {
-        Actor_Info actorInfo = new Actor_Info();
+        Actor_Info actorInfo = GetActorInfo(info.info.id);
+        if (actorInfo == null)
+        {
+            actorInfo = new Actor_Info();
+        }
 
         Data jobData = DataListManager.inst.GetData("Job", info.info.jobID);
 
@@ -1323,7 +1327,7 @@ public class CharacterManager : Singleton<CharacterManager>
                 {
                     LogSystem.LogError("Error_cardId: " + id);
                 }
-                int _cardQua = data.GetInt("Quality");
+                int _cardQua = data != null ? data.GetInt("Quality") : int.MinValue;
 
                 string _boxPath = null;
                 // Quality picks the colour of the box effect. Values outside the listed qualities
@@ -1885,8 +1889,11 @@ public class CharacterManager : Singleton<CharacterManager>
         actor_info.level = info.level;
         actor_info.gemId = info.brickId;
         Actor actor = GetActor(actor_info.id);
-        actor.SetActorInfo(actor_info);
-        actor.UpdateObjectTransform();
+        if (actor != null)
+        {
+            actor.SetActorInfo(actor_info);
+            actor.UpdateObjectTransform();
+        }
 
         actor_info.AttackInfo.InitList(actor_info);
     }
