@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 using UnityEngine;
 
@@ -125,12 +126,12 @@ public class ChatCallMsg : MonoBehaviour
 
         // The marker is the "dec" string of the Announce/family_help entry, so a changed table
         // entry changes which lines count as help requests.
-        if (tInfo.text.Contains(f_help))
+        if (tInfo.text.Contains(f_help) && str.Length >= 5
+            && int.TryParse(str[1], out mMapID)
+            && int.TryParse(str[2], out mChannelID)
+            && float.TryParse(str[3], NumberStyles.Float, CultureInfo.InvariantCulture, out mPosX)
+            && float.TryParse(str[4], NumberStyles.Float, CultureInfo.InvariantCulture, out mPosY))
         {
-            mMapID = int.Parse(str[1]);
-            mChannelID = int.Parse(str[2]);
-            mPosX = float.Parse(str[3]);
-            mPosY = float.Parse(str[4]);
 
             mLabels["Content"].text = "[52483c]" + str[0] + "[-]";
             mSprites["Help"].gameObject.SetActive(true);
