@@ -38,6 +38,7 @@ public static class EFF
 			actor.StartInterruptEffect(t, ()=>{
                 if(actorEffDic.ContainsKey(actor))
                 {
+                    actorEffDic[actor].RemoveAll(e => e == null);
                     foreach(Effect effect in actorEffDic[actor])
                     {
                         bool result = false;
@@ -78,6 +79,7 @@ public static class EFF
     {
         if(actorEffDic.ContainsKey(actor))
         {
+            actorEffDic[actor].RemoveAll(e => e == null);
             Effect effect = func(actorEffDic[actor]);
 
             if( effect != null )
@@ -94,6 +96,7 @@ public static class EFF
     {
         if(actorEffDic.ContainsKey(actor))
         {
+            actorEffDic[actor].RemoveAll(e => e == null);
             actorEffDic[actor].Add(effect);
         }
         else
@@ -708,7 +711,7 @@ public static class EFF
 			effect_object.transform.parent = S_Transform; // くっつける
 			// With Attach, TempS_Actor is non-null only when S_Target is "this" or a found target;
 			// the null_Bomb fallback leaves it null.
-			TempS_Actor.sm.addMaterial(effect_object,data.GetFloat("Life"));
+			if(TempS_Actor != null) TempS_Actor.sm.addMaterial(effect_object,data.GetFloat("Life"));
 		}
 
 		if(data.GetString("AffectParentSpeed") == "true")
@@ -909,8 +912,8 @@ public static class EFF
 			GameObject _result = GameObject.Find(_path2+"(Clone)");
 			if(_result == null)
 			{
-				// Returns without destroying the new instance, so with no previous clone it stays
-				// in the scene.
+				// With no previous clone the new instance is removed and nothing is shown.
+				GameObject.Destroy(effect);
 				return;
 			}
 			
@@ -962,7 +965,7 @@ public static class EFF
         else if(data.GetString("Attach") == "true")
         {
             effect.transform.parent = S_Transform; // くっつける
-            TempS_Actor.sm.addMaterial(effect,data.GetFloat("Life"));
+            if(TempS_Actor != null) TempS_Actor.sm.addMaterial(effect,data.GetFloat("Life"));
         }
 		
 		
@@ -1026,7 +1029,7 @@ public static class EFF
 		if(data.GetString("Attach") == "true")
 		{
 			effect.transform.parent = S_Transform;
-			TempS_Actor.sm.addMaterial(effect,data.GetFloat("Life"));
+			if(TempS_Actor != null) TempS_Actor.sm.addMaterial(effect,data.GetFloat("Life"));
 		}
 		
 		float effLife;
