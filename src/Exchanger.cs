@@ -145,8 +145,8 @@ public static class Exchanger
 
         var need = data.GetInt("DiamondCost");
         ask.args.Add(need);
-        // Affordability is checked against every matching row, not the capped batch size.
-        ask.CanBeTrue = PLAYER.Currrencise[CurrenciesType.Diamond] >= need * SeriesDicData.Count();
+        // Affordability is checked against the capped batch size.
+        ask.CanBeTrue = PLAYER.Currrencise[CurrenciesType.Diamond] >= need * (SeriesDicData.Count() <= avalibleTime ? SeriesDicData.Count() : avalibleTime);
         ask.args.Add(data.GetInt(info));
 
         return ask;
