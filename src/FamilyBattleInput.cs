@@ -258,6 +258,7 @@ public class FamilyBattleInput : WinItem
         // normally.
         ChatSingleton<ToastManager>.instance.Show(toastAnchor, Toast.RecordAnim, null, MAX_RECORD_TIME, () =>
         {
+            UnsubscribeEvent();
             StopRecord();    
         });
     }
