@@ -696,12 +696,12 @@ public class FamilyBattleManager
     {
         if (!isSendMemberList)
         {
-            isSendMemberList = true;
             if (curMemberPage == totalMemberPage && totalMemberPage > 0)
             {
                 UI.FloatingBox(TEXT.LABEL("FamilyNoRecord"));
                 return;
             }
+            isSendMemberList = true;
             UI.Wait();
             NET.GAME_REQ.Request_OpenFamilyWarMember(_sortFilter, curMemberPage + 1);
         }
@@ -1083,6 +1083,7 @@ public class FamilyBattleManager
         isSubmitListChanged = false;
         curMemberPage = 0;
         totalMemberPage = 0;
+        isSendMemberList = false;
         _sortFilter = 1;
         winnerList.Clear();
         winnerFamily = string.Empty;
