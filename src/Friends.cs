@@ -42,9 +42,9 @@ public class Friends
 
 	public static bool CanUpdateFriendList
 	{
-		// TimeSpan.Minutes is only the minutes component (0-59), not total minutes, so a gap of 1
-		// hour 5 minutes yields 5.
-		get { return (DateTime.Now - lastOpenTime).Minutes >= UpdateFriendListInterval; }
+		// TimeSpan.TotalMinutes counts the whole elapsed interval, so a gap of 1 hour 5 minutes
+		// yields 65.
+		get { return (DateTime.Now - lastOpenTime).TotalMinutes >= UpdateFriendListInterval; }
 	}
 	public static bool CanSendHeart
 	{ 
@@ -527,9 +527,9 @@ public class Friends
             curFriend.RemoveResult(msg);
 		}
 		
-		if (msg.result == PKS_ZC_REMOVE_FRIEND.Result.SUCCESS)
+		if (msg.result == PKS_ZC_REMOVE_FRIEND.Result.SUCCESS && curFriend != null)
 		{
-			// Runs even when curFriend is null, unlike the guarded call above.
+			// Runs only when a current friend is selected, like the guarded call above.
 			curFriend.IsMyFriend = false;
 			RemoveFriend(curFriend);
 		}
