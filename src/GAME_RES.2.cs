@@ -726,11 +726,11 @@ public static partial class NET
                 {
                     if (actor.IsMyActor)
                     {
-                        // This returns from the whole handler, so every move after the local
-                        // player's entry in the list is dropped, not just the player's own.
+                        // Only the local player's own entry is skipped; moves for the other
+                        // actors in the list are still applied.
                         if (PLAYER.UsingJoystick)         //摇杆操作中,Actor入场不进行移动操作
                         {
-                            return true;
+                            continue;
                         }
                     }
 
