@@ -172,7 +172,8 @@ public class GameDownLoader : MonoBehaviour
         {
             DowloadNode pErrNode = mErrorNode;
             pErrNode.www.Dispose();
-            pErrNode.www = new WWW(pErrNode.vaData.Path);
+            mTaskQueue.Insert(0, pErrNode.vaData);
+            mErrorNode = null;
             mbPause = false;
             mbError = false;
         }
@@ -265,7 +266,10 @@ public class GameDownLoader : MonoBehaviour
                                             mDecompressThread.Priority = System.Threading.ThreadPriority.AboveNormal;
                                             mDecompressThread.Start();
                                         }
-                                        mDecompressQuene.Enqueue(new DecompressStruct(strAssetBundlePath, pNode.www.url, pNode.vaData));
+                                        lock (mDecompressQuene)
+                                        {
+                                            mDecompressQuene.Enqueue(new DecompressStruct(strAssetBundlePath, pNode.www.url, pNode.vaData));
+                                        }
                                     }
                                 }
                             }
@@ -315,6 +319,10 @@ public class GameDownLoader : MonoBehaviour
                 }
                 yield return new WaitForSeconds(0.05f);
             }
+            else
+            {
+                yield return null;
+            }
         }
         System.GC.Collect();
     }
@@ -323,15 +331,27 @@ public class GameDownLoader : MonoBehaviour
     {
         while (true)
         {
-            if (mDecompressQuene.Count > 0)
+            DecompressStruct ds = new DecompressStruct();
+            bool bHasItem = false;
+            lock (mDecompressQuene)
             {
-                DecompressStruct ds = mDecompressQuene.Dequeue();
+                if (mDecompressQuene.Count > 0)
+                {
+                    ds = mDecompressQuene.Dequeue();
+                    bHasItem = true;
+                }
+            }
+            if (bHasItem)
+            {
                 string path = ds.path;
                 LZ4Util.DecompressFile(path, path + ".temp");
                 File.Delete(path);
                 File.Move(path + ".temp", path);
 
-                mGetFileMD5Quene.Enqueue(ds);
+                lock (mGetFileMD5Quene)
+                {
+                    mGetFileMD5Quene.Enqueue(ds);
+                }
 
                 if (mGetMD5Thread == null)
                 {
@@ -359,9 +379,18 @@ public class GameDownLoader : MonoBehaviour
     {
         while (true)
         {
-            if (mGetFileMD5Quene.Count > 0)
+            DecompressStruct ds = new DecompressStruct();
+            bool bHasItem = false;
+            lock (mGetFileMD5Quene)
             {
-                DecompressStruct ds = mGetFileMD5Quene.Dequeue();
+                if (mGetFileMD5Quene.Count > 0)
+                {
+                    ds = mGetFileMD5Quene.Dequeue();
+                    bHasItem = true;
+                }
+            }
+            if (bHasItem)
+            {
                 string path = ds.path;
                 FileStream fs = new FileStream(path, FileMode.Open);
                 if (fs != null)
