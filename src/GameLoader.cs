@@ -44,7 +44,7 @@ public class GameLoader : MonoBehaviour {
         if (mLoadQueue.Count > 0)
         {
             LoadInfo strInfo = mLoadQueue.Dequeue();
-            if (strInfo.strFileInfo.StartsWith(HTTP))
+            if (strInfo.strFileInfo.StartsWith(HTTP) || strInfo.strFileInfo.StartsWith("https:"))
             {
                 strInfo.strFileInfo = strInfo.strFileInfo + "?p=" + getHttpReqPlus();
             }
