@@ -677,11 +677,24 @@ public class GameUpdater : MonoBehaviour
 
                 string strBundlePath = strPersistentDataPath + "/" + item.Path + "/" + item.ID + ".unity3d";
                 
-                // An entry is queued for download only if its file is absent on disk. Entries
-                // whose file already exists are skipped here.
+                // An entry is queued for download if its file is absent on disk. Entries
+                // whose file already exists are queued only if its hash differs.
                 if (!File.Exists(strBundlePath))
                 {
                     mDownloadResList.Add(item);
+                }
+                else
+                {
+                    string md5 = null;
+                    using (FileStream fs = new FileStream(strBundlePath, FileMode.Open))
+                    {
+                        md5 = AssetFileUtils.GetMd5(fs);
+                    }
+                    if ((item.Path.Contains("Resource/XML") && md5 != item.Md5) ||
+                        (!item.Path.Contains("Resource/XML") && md5 != item.DeCompressMd5))
+                    {
+                        mDownloadResList.Add(item);
+                    }
                 }
 
                 yield return 0;
