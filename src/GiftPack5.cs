@@ -224,7 +224,7 @@ public class GiftPack5 : GiftPack
 	{
 		GiftPackManager.curGiftPack = this;
 		curIndex = data.ID - 1 - (data.GetInt("time") - 1) * giftList.Count;
-		var Type = mData.GetInt("Type");
+		var Type = data.GetInt("Type");
 		NET.GAME_REQ.Request_DailyReward(Type);
 	}
 
