@@ -195,8 +195,10 @@ public class GiftPack7 : GiftPack
 	
 	public void OnGetReward(PKS_ZC_GET_ACTIVITY_REWARD msg)
 	{
-		// curIndex is 1-based (the VipRecharge ID), so the list slot is curIndex-1.
-		stateList[curIndex - 1] = 2;
+		// curIndex is 1-based (the VipRecharge ID), so the list slot is the row with that ID.
+		int slot = giftList.FindIndex(d => d.ID == curIndex);
+		if (slot >= 0)
+			stateList[slot] = 2;
 		var panel = UI.GetPanel<Panel_WelfareActivity>();
 		panel.Invalidate();
 		GetEvent();
