@@ -50,7 +50,7 @@ public class IPanel : MonoBehaviour
         OnStart();
     }
 
-    void Destroy()
+    void OnDestroy()
     {
         UI.RemovePanel<IPanel>(this);
     }

@@ -387,13 +387,13 @@ public static class UI
     /// </summary>
     public static void RemovePanel<T>(T panel) where T : IPanel
     {
-        // Removal is keyed by typeof(T), not by the instance. If this instance is cached under
-        // another key, the entry for T is removed instead, or nothing is removed when T has no
-        // entry.
-        if (m_panelList.ContainsValue(panel))
+        // Removal is keyed by the instance's own type, so a panel removing itself through IPanel
+        // removes the entry it was cached under by its type, and only when that entry is this panel.
+        IPanel cached;
+        if (m_panelList.TryGetValue(panel.GetType(), out cached) && (object)cached == (object)panel)
         {
             /// 키 값을 찾아 제거한다
-            m_panelList.Remove(typeof(T));
+            m_panelList.Remove(panel.GetType());
         }
     }
 
