@@ -467,6 +467,7 @@ public class InputModule : WinItem
         // with canceled still false, so the clip is sent.
         ChatSingleton<ToastManager>.instance.Show(toastAnchor, Toast.RecordAnim, null, (float)MAX_RECORD_TIME, () =>
         {
+            UnsubscribeEvent();
             StopRecord();            
         });
     }
