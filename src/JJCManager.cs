@@ -406,7 +406,7 @@ public partial class JJCManager : Singleton<JJCManager>
 					// Lines carrying the same frame number as the line before them are played in
 					// the same pass without waiting, so several actions of one frame fire
 					// together.
-					if(cActionAry[1] == cBeforeActionAry[1])
+					if(cBeforeActionAry.Length > 1 && cActionAry[1] == cBeforeActionAry[1])
 					{
 						Play(cActionAry);
 						playOrderList[i] ++;
