@@ -78,7 +78,7 @@ public class JobChangingCondition
                 break;
             case 5:
                 {
-                    // Starts below any real quality so an empty pet list fails any sp1 of -999 or
+                    // Starts below any real quality so an empty pet list fails any sp2 of -999 or
                     // more.
                     int petQ = -999;
 
@@ -91,8 +91,8 @@ public class JobChangingCondition
                         }
                     }
                     
-                    // Passing compares against sp1, while the text shows sp2.
-                    isPass = (petQ >= sp1);
+                    // Passing compares against sp2, the same value the text shows.
+                    isPass = (petQ >= sp2);
                     detail = string.Format(TEXT.MESSAGE("Condition" + type), sp2);
                 }
                 break;
