@@ -36,8 +36,9 @@ public class LZ4Util {
             // 刷新流,确保文件完整
             lz4Stream.Flush();
         } catch (Exception ex) {
-            // Failures are only logged; the caller gets neither an exception nor a result.
+            // Failures are logged and passed on to the caller.
             Debug.LogError(ex.ToString());
+            throw;
         } finally {
             // The LZ4 stream is closed before the file it writes to, so its last buffered block
             // reaches the file. Closing a stream that is already closed does no harm.
