@@ -19,11 +19,12 @@ public class ListItem_CampRankRes : MonoBehaviour
     Color nameColor = new Color(0.37f, 0.33f, 0.29f);
 
     /// <summary>
-    /// Needs InitWidgets to have run first; this class has no Awake calling it, so the caller must
-    /// arrange that or the dictionaries and texture are null.
+    /// Runs InitWidgets on first use, since this class has no Awake calling it.
     /// </summary>
     public void Init(CampCelebrity celebrityInfo)
     {
+        if (labelDic == null)
+            InitWidgets();
         // The face icon path is built from the "type" column of the Job data row for this job, so
         // a job missing from that table fails here.
         myTexture.material = Singleton<ResManager>.inst.ResLoad("UI/Texture/Hud_Icon/pc/hud_face_" + 
