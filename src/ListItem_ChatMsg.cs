@@ -125,9 +125,6 @@ public class ListItem_ChatMsg : MonoBehaviour
             {
                 num = TEXT.MESSAGE("RecVoiceMsg");
             }
-            // Voice-recognition messages always end up with empty text, whatever the check above
-            // found.
-            num = string.Empty;
         }
         height = num.Length;
         // Text longer than 10 characters is cut to 10 and gets "..." added, so "abcdefghijkl"
