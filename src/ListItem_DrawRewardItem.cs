@@ -101,8 +101,8 @@ public class ListItem_DrawRewardItem : MonoBehaviour
 
     void UpdateTip(GameObject obj)
     {
-        // Centre is taken as a 16:9 screen of manualHeight: 720 gives a centre of (640, 360).
-        Vector2 pos = uicamera.WorldToScreenPoint(transform.position) - new Vector3(uiroot.manualHeight * 16f / 9f * 0.5f, uiroot.manualHeight * 0.5f); //用对象的坐标 - 正中心的坐标 得到相对于正中心的偏移值
+        // Centre is taken in screen pixels: a 1920x1080 screen gives a centre of (960, 540).
+        Vector2 pos = uicamera.WorldToScreenPoint(transform.position) - new Vector3(Screen.width * 0.5f, Screen.height * 0.5f); //用对象的坐标 - 正中心的坐标 得到相对于正中心的偏移值
         // Together with dirY, this makes the tooltip open toward the screen centre.
         int dirX = (pos.x < 0) ? 1 : -1; //判断偏移值的x分量 ， 用以判断对象位于左边 还是右边， 左边为 1， 右边为-1
         int dirY = (pos.y > 0) ? -1 : 1; //判断偏移值的y分量 ， 用以判断对象位于上边 还是下边， 上边为-1， 下边为1
