@@ -47,6 +47,13 @@ public class ListItem_Friends : MonoBehaviour
     {
         myInfo = info;
 
+        Transform oldLoverIcon = transform.Find("loverIcon");
+        if (oldLoverIcon != null)
+        {
+            oldLoverIcon.parent = null;
+            Destroy(oldLoverIcon.gameObject);
+        }
+
         // The portrait material path is built from the job's "type" entry, so each job type needs
         // a matching hud_face_ material.
         this.myTexture.material = Singleton<ResManager>.inst.ResLoad("UI/Texture/Hud_Icon/pc/hud_face_" + DataProperty.DataListManager.inst.GetData("Job", myInfo.JobId).GetString("type"), typeof(Material)) as Material;
