@@ -95,9 +95,8 @@ public class ListItem_GetMaterial : MonoBehaviour
                     accessInfo.TargetPanel.OnCloseEvent = myPanel.Show;
                 }
 
-                // This dereferences prevPanel without the null check used above, so it expects a
-                // previous panel whenever a target exists.
-                if (typeof(Panel_MountLevel) == myPanel.prevPanel.GetType())
+                // The mount level handling below only applies when there is a previous panel.
+                if (myPanel.prevPanel != null && typeof(Panel_MountLevel) == myPanel.prevPanel.GetType())
                 {
                     if (typeof(Panel_ShopSystem) == accessInfo.TargetPanel.GetType()
                         || typeof(Panel_ActivityEntry) == accessInfo.TargetPanel.GetType()
