@@ -79,10 +79,10 @@ public class ListItem_ItemNew : MonoBehaviour
 	{
 		Panel_ItemUnlock panel = UI.GetPanel<Panel_ItemUnlock>();
 		panel.SetVisible(true, false);
-		// This is the cell's screen point minus half of a 16:9 reference screen of manualHeight
-		// rows. The sign of each part shows which half of the screen the cell sits in. Example:
-		// manualHeight 720 subtracts (640, 360).
-		Vector2 vector = this.uicamera.WorldToScreenPoint(base.transform.position) - new Vector3(this.uiroot.manualHeight * 16f / 9f * 0.5f, (float)this.uiroot.manualHeight * 0.5f, 0f);
+		// This is the cell's screen point minus the screen's centre in pixels. The sign of each
+		// part shows which half of the screen the cell sits in. Example: a 1920x1080 screen
+		// subtracts (960, 540).
+		Vector2 vector = this.uicamera.WorldToScreenPoint(base.transform.position) - new Vector3((float)Screen.width * 0.5f, (float)Screen.height * 0.5f, 0f);
 		int num = 0;
 		if (this.inPackage)
 		{
@@ -234,7 +234,7 @@ public class ListItem_ItemNew : MonoBehaviour
 					}
 					UIAdapterUtil.SetParticleEffectAdapter(gameObject);
 				}
-				else
+				else if (this.mCardInfo.Quality > 3)
 				{
 					GameObject gameObject2 = null;
 					switch (this.mCardInfo.Quality)
@@ -378,7 +378,7 @@ public class ListItem_ItemNew : MonoBehaviour
 		this.UpdateBorder(this.mPetInfo);
 		// SubType 3 pets keep the Bg. Other pets resize the border to the icon and give it depth
 		// 7.
-		if (petInfo.SubType == 3)
+		if (petInfo != null && petInfo.SubType == 3)
 		{
 			this.mSprites["Icon"].SetDimensions(110, 110);
 			this.mSprites["Bg"].enabled = true;
@@ -735,7 +735,7 @@ public class ListItem_ItemNew : MonoBehaviour
 			// Christmas gift mode skips all placement and opens the gift panel with the card.
 			if (!this.ChristmasGiftMode)
 			{
-				Vector2 vector = this.uicamera.WorldToScreenPoint(base.transform.position) - new Vector3(this.uiroot.manualHeight * 16f / 9f * 0.5f, (float)this.uiroot.manualHeight * 0.5f, 0f);
+				Vector2 vector = this.uicamera.WorldToScreenPoint(base.transform.position) - new Vector3((float)Screen.width * 0.5f, (float)Screen.height * 0.5f, 0f);
 				int num = 0;
 				if (this.inPackage)
 				{
@@ -825,6 +825,7 @@ public class ListItem_ItemNew : MonoBehaviour
 		this.mSprites["ResIcon"].enabled = false;
 		this.mSprites["Unlock"].enabled = true;
 		this.mSprites["Border"].spriteName = "white";
+		base.transform.collider.enabled = true;
 		this.mCardInfo = null;
 		this.mPetInfo = null;
 		this.inPackage = false;
