@@ -80,6 +80,7 @@ public class ListItem_Shop15 : MonoBehaviour {
                 mSprites["Edge"].enabled = false;
             }
             mLabels["Name"].color = qcolor;
+            mSprites["Price1"].alpha = mSprites["Price2"].alpha = 1;
             mLabels["Price1"].text = myGoods.Price1.ToString();
             // A limit of zero or less means unlimited, so the plain second price is shown without
             // ratio scaling.
