@@ -93,6 +93,7 @@ public class ListItem_SkillDragIcon : MonoBehaviour
     public void OnInvalidate(Share.SkillInfo skillInfo, string secSkillName)
     {
         mSkillInfo = skillInfo;
+        mState = ICONSTATE.BASIC_UNEQUIPPED;
 
         OnInvalidateUnEquippedState();
 
