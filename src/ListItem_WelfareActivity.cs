@@ -68,6 +68,7 @@ public class ListItem_WelfareActivity : MonoBehaviour
             // Both the title and the progress text use the row's "Level" column.
             mLabels["Title"].text = string.Format(TEXT.LABEL("RoleLevelCondi"), data.GetInt("Level"));
             mSprites["Red"].enabled = false;
+            mSprites["Btn"].gameObject.SetActive(true);
             if (state == 0)
             {
                 mSprites["Get"].enabled = false;
@@ -745,6 +746,7 @@ public class ListItem_WelfareActivity : MonoBehaviour
             rewardList.Add(info);
         }
         InitReward(rewardList,isPop,mData);
+        mSprites["Btn"].GetComponent<BoxCollider>().enabled = true;
 
         if (state == 0)
         {
