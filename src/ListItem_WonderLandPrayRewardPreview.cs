@@ -99,7 +99,8 @@ public class ListItem_WonderLandPrayRewardPreview : MonoBehaviour
             // The sprite is resized to its atlas size so that icons of different sizes are not
             // stretched to the previous icon's dimensions.
             UISpriteData sp = mSprites[str].atlas.GetSprite(mSprites[str].spriteName);
-            mSprites[str].SetDimensions(sp.width, sp.height);
+            if (sp != null)
+                mSprites[str].SetDimensions(sp.width, sp.height);
         }
     }
 
