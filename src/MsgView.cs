@@ -138,10 +138,10 @@ public class MsgView : WinItem {
                     return;
                 }
                 if (item != null) {
-                    voiceItem.Text = string.Empty;
+                    voiceItem.Text = ChatManager.GetTitle(vrResult.ChatType) + "[52483C]" + vrResult.recognizeText + "[-]";
                     var childTransform = voiceItem.transform.FindChild("Chanel_Bg");
                     UISprite textBg = childTransform.GetComponent<UISprite>();
-                    textBg.spriteName = string.Empty;
+                    textBg.spriteName = "chanel_bg_" + vrResult.ChatType;
                     mTable.Reposition();
                 }
 
@@ -186,20 +186,24 @@ public class MsgView : WinItem {
             return null;
         }
         // 如果层数未达到最大消息数 则加一层,否则直接加载新消息
+        bool countedDelete = mMsgCount >= ChatManager.Inst.CurChannel.MaxShowCnt;
         if (mMsgCount < ChatManager.Inst.CurChannel.MaxShowCnt) {
             mMsgCount++;
         } else {
             deletedCount++;
         }
         // An explicit index below deletedCount points at a row already removed, so nothing is
-        // shown. An index equal to deletedCount becomes 0, and a larger one is kept. With
-        // deletedCount 3, index 2 gives null, index 3 gives 0 and index 5 stays 5.
+        // shown. A larger one is shifted down by deletedCount. With deletedCount 3, index 2 gives
+        // null, index 3 gives 0 and index 5 gives 2.
         if (deletedCount > 0 && index >= 0) {
             if (index < deletedCount) {
+                if (countedDelete) {
+                    deletedCount--;
+                }
                 return null;
             }
-            if (deletedCount >= index) {
-                index = deletedCount - index;
+            if (index >= deletedCount) {
+                index = index - deletedCount;
             }
         }
         GameObject msgGo = Instantiate(go) as GameObject;
