@@ -53,12 +53,13 @@ public static partial class NET
 		            if (item.ID== server.mainid)
 		            {
 			            item.StateInfo = (ServerItem.State)server.state;
+			            item.Hide = false;
 			            onlinedService = item;
 			            break;
 		            }
 	            }
-	            // Servers in the group that the reply does not list are hidden, and nothing here
-	            // un-hides them later.
+	            // Servers in the group that the reply does not list are hidden until a later reply
+	            // lists them again.
 	            if (onlinedService==null)
 	            {
 		            item.Hide = true;
