@@ -321,9 +321,17 @@ public static partial class NET
 				pks.password = pwd;
 			
 			// SDKUtil 에서 IDFA 가져오게 처리
-			AndroidJavaObject cls = new AndroidJavaObject("android.telephony.TelephonyManager");
+			string imei = string.Empty;
+			try
+			{
+				AndroidJavaObject cls = new AndroidJavaObject("android.telephony.TelephonyManager");
 			
-			string imei = cls.Call<string>("getDeviceId");
+				imei = cls.Call<string>("getDeviceId");
+			}
+			catch (System.Exception e)
+			{
+				Debug.Log("IMei unavailable " + e.Message);
+			}
 			pks.device_id = Singleton<SDKUtil>.inst.GetAdTrackDeviceId();
 			Debug.Log("IMei " + imei + " adTrack " + pks.device_id);
 			
@@ -397,8 +405,8 @@ public static partial class NET
 				}
 			}
 
-			// This wait is released in OnConnectToZone on OK, ALREADY_LOGIN and FULL, but not on
-			// SERVER_CLOSE or WAIT.
+			// This wait is released in OnConnectToZone on OK, ALREADY_LOGIN, SERVER_CLOSE and FULL,
+			// but not on WAIT.
 			UI.Wait("LOGIN_ENTER_WORLD");
 			PKS_CB_TO_ZONE pks = new PKS_CB_TO_ZONE();
 			pks.character_uid = character_uid;
@@ -497,8 +505,8 @@ public static partial class NET
 				{
 					
 					DataProperty.Data data = DataProperty.DataListManager.inst.GetData("Channel", Singleton<SDKUtil>.inst.Channel);
-					string uri = data.GetString("market");
-					string urlLink = data.GetString("uri");
+					string uri = data != null ? data.GetString("market") : null;
+					string urlLink = data != null ? data.GetString("uri") : null;
 			
 					Debug.Log("Check btn Clicked");
 					
@@ -690,6 +698,7 @@ public static partial class NET
 			}
 			else if (response.result == PKS_BC_TO_ZONE.RESULT.SERVER_CLOSE)
 			{
+				UI.ReleaseWait();
 				UI.MessageBox("SERVER_CLOSE");
 			}
 			else if (response.result == PKS_BC_TO_ZONE.RESULT.FULL)
