@@ -482,14 +482,14 @@ public class NoticeManager
                 }
             case NoticeInfo.Type.EncounterBoss: 
                 {
-                    // The pet name is looked up but never used; the raw param[3] goes into the
+                    // The pet id in param[3] is replaced by the quality-coloured pet name in the
                     // text.
                     int id = int.Parse(param[3]);
                     Data d = DataListManager.inst.GetData("Pet", id);
                     string name = d.GetString("PetName");
                     string color = COLOR_CARD.NQualityColor(d.GetInt("Quality"));
                     string petName = color + name;
-                    info.text = string.Format(info.text, param[0], param[1], param[2], param[3]);
+                    info.text = string.Format(info.text, param[0], param[1], param[2], petName);
                     break;
                 }
             case NoticeInfo.Type.KillBoss: 
