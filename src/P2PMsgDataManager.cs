@@ -53,7 +53,7 @@ public class P2PMsgDataManager : ChatSingleton<P2PMsgDataManager> {
         YunvaChatFriendNotify friend= YunvaChatFriendNotify.GetChatFriendNotify(im.chatMsg);
         // Unsupported message types give null, which IsHideMsg does not check.
         MsgBase msg = friend.GetMsgInfo();
-        if (IsHideMsg(msg))
+        if (msg == null || IsHideMsg(msg))
         {
             return;
         }
