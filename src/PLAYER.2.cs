@@ -44,8 +44,7 @@ public static partial class PLAYER {
 	}
 
 	/// <summary>
-	/// One index covers both inventories, but the hidden inventory is reached only for indexes at
-	/// or past inven.Count that are still below invenInvisible.Count. It restarts at element 0, not
+	/// One index covers both inventories. Indexes at or past inven.Count reach the hidden inventory
 	/// at index minus inven.Count. Order follows Dictionary enumeration.
 	/// </summary>
 	public static CardInfo GetCardByIndex(int index)
@@ -53,8 +52,8 @@ public static partial class PLAYER {
 		if (index >= 0 && index < inven.Count)
 			return inven.Values.ElementAt(index);
 		
-		if (index >= 0 && index < invenInvisible.Count)
-			return invenInvisible.Values.ElementAt(index);
+		if (index >= inven.Count && index - inven.Count < invenInvisible.Count)
+			return invenInvisible.Values.ElementAt(index - inven.Count);
 		
 
 		return null;
@@ -377,6 +376,8 @@ public static partial class PLAYER {
     #region chat
 
     #region define
+    private static ChannelMsg sRetryChannelMsg;
+
     //日志频道队列处理
     public static void ProcessLogChannelQue()
     {
@@ -452,6 +453,8 @@ public static partial class PLAYER {
             if (ChatReLogin < MaxTryLogin)
             {
                 ChannelMsg channelMsg = new ChannelMsg(type);
+                if (sRetryChannelMsg != null && sRetryChannelMsg.Type == type)
+                    channelMsg.Param = sRetryChannelMsg.Param;
                 UpdateLogChannelQue(channelMsg);
             }
             else
@@ -510,7 +513,7 @@ public static partial class PLAYER {
 
     public static void AccountInCB(ImThirdLoginResp param)
     {
-        ChangeChannelCB(param, null, null, ChannelType.AccountIn);
+        ChangeChannelCB(param, null, null, ChannelType.AllIn);
     }
     #endregion
 
@@ -522,6 +525,7 @@ public static partial class PLAYER {
         try
         {
             LogChannelStateInfo = LogChannelState.Processing;
+            sRetryChannelMsg = msg;
             Debug.Log("Process log channel que " + msg.Type + " channel " + msg.Param);
 
             switch (msg.Type)
