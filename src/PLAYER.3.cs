@@ -91,8 +91,8 @@ public static partial class PLAYER
 
         //主线任务检查
         bool isFinished = true;
-        // Requires the current main quest to be at or past TaskReq and also complete.
-        isFinished = ((info.TaskReq <= QuestManager.curMainQuest.ID) && QuestManager.curMainQuest.IsComplete);
+        // Passes when the current main quest is past TaskReq, or is TaskReq and complete.
+        isFinished = (info.TaskReq < QuestManager.curMainQuest.ID) || ((info.TaskReq == QuestManager.curMainQuest.ID) && QuestManager.curMainQuest.IsComplete);
         if (!isFinished)
         {
             Data questData = DataListManager.inst.GetData("Quest", info.TaskReq);
@@ -379,10 +379,9 @@ public static partial class PLAYER
         List<int[]> nextList = GetNeedItemList(tempData);
         if (nextList.Count <= 0) return false;
 
-        // Post-decrement, so currentCheck keeps the old value and children are passed the same
-        // depth as this call. The recursion still ends when a stock check returns early or a
-        // recipe is missing.
-        int currentCheck = checkCount--;
+        // Children are passed one less depth than this call, so the recursion ends once the
+        // budget runs out.
+        int currentCheck = checkCount - 1;
         bool retCheck = false;
 
         foreach (var tempItem in nextList)
