@@ -635,14 +635,14 @@ public static partial class PLAYER
         {
             return;
         }
-        // The pet gift unlocks on the calendar day after the mount gift was claimed. Only the day
-        // of the month is compared. For example, a claim on the 31st sets the target to the 1st.
+        // The pet gift unlocks on the calendar day after the mount gift was claimed, or on any
+        // later day. For example, a claim on the 31st sets the target to the 1st.
         DateTime giftMountDay = giftMountTime.Date;
         giftMountDay = giftMountDay.AddDays(1);
         if (GiftMountGot == GiftMountMode.Got)
         {
             DateTime crtTime = Singleton<RefreshTimer>.inst.GetSyncTime();
-            if (crtTime.Day == giftMountDay.Day)
+            if (crtTime.Date >= giftMountDay)
             {
                 PLAYER.GiftPetGot = GiftMountMode.Unlock;
                 UI.GetPanel<Panel_PlayerInfoSimple>().function.UpdateGiftMount();
