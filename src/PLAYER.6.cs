@@ -810,9 +810,9 @@ public static partial class PLAYER
 
     public static bool JudgeSkillUpgradeMoney(int restMoney, int skillLevel)
     {
-        // Unlike GetSkillUpgradeNeededMoney, this uses the current level as the SkillCost row, not
-        // level + 1. A missing row throws.
-        var id = skillLevel;
+        // Like GetSkillUpgradeNeededMoney, this uses level + 1 as the SkillCost row. A missing row
+        // throws.
+        var id = skillLevel + 1;
         var data = DataListManager.inst.GetData("SkillCost", id);
         var needMoney = data.GetInt("cost");
         if (restMoney >= needMoney)
