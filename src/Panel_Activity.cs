@@ -144,8 +144,7 @@ public class Panel_Activity : IPanel
         else
         {
             SetBoxStatus(true);
-            // The loop count comes from PreBox, but the icons come from CurBox.RewardList, so
-            // CurBox needs at least as many rewards as PreBox has.
+            // The loop count, icons, counts and borders all come from PreBox.RewardList.
             for (i = 0; i < ActivityManager.PreBox.RewardList.Count; i++)
             {
                 Share.CardInfo reward = ActivityManager.PreBox.RewardList[i];
@@ -156,8 +155,8 @@ public class Panel_Activity : IPanel
                 else
                     mSprites["CurBorder" + i].spriteName = "item_border0";
                 UI.UpdateItemIconSprite(mSprites["CurReward" + i],
-                    ActivityManager.CurBox.RewardList[i].AtlasName,
-                    ActivityManager.CurBox.RewardList[i].IconName);
+                    reward.AtlasName,
+                    reward.IconName);
             }
             for (; i < 3; i++)
             {
@@ -325,7 +324,7 @@ public class Panel_Activity : IPanel
         // Only the last character of the slot name is used, so this supports at most ten slots.
         int index = ZALVEROUtil.ToInt( go.name.Substring(go.name.Length - 1, 1));
         Panel_ActivityRewardInfo panel = UI.GetPanel<Panel_ActivityRewardInfo>();
-        panel.Init(ActivityManager.CurBox.RewardList[index]);
+        panel.Init(ActivityManager.PreBox.RewardList[index]);
         panel.SetVisible(true);
         panel.transform.position = go.transform.position + new Vector3(-0.1f, -.1f);
         panel.SetDepth(grid.parent.GetComponent<UIPanel>().depth + 2);
