@@ -16,6 +16,8 @@ public class Panel_ActivityDetail : IPanel
     {
         get
         {
+            if (grid == null)
+                return this.GetComponent<UIPanel>().depth + 2;
             return grid.parent.GetComponent<UIPanel>().depth;
         }
     }
@@ -74,7 +76,8 @@ public class Panel_ActivityDetail : IPanel
 
     protected override void OnSetDepth()
     {
-        grid.parent.GetComponent<UIPanel>().depth = this.GetComponent<UIPanel>().depth + 2;
+        if (grid != null)
+            grid.parent.GetComponent<UIPanel>().depth = this.GetComponent<UIPanel>().depth + 2;
     }
 
     protected override void OnInvalidate()
