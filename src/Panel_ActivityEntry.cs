@@ -117,7 +117,7 @@ public class Panel_ActivityEntry : IPanel
                 // The clone is created at world origin; the grid reposition call below lays it
                 // out.
                 GameObject clone = (GameObject)Instantiate(tabGroup.GetChild(0).gameObject, Vector3.zero, Quaternion.identity);
-                clone.transform.parent = tabGroup;
+                clone.transform.SetParent(tabGroup, false);
                 clone.name = tab.ToString();
                 tog = clone.transform.GetComponent<UIToggle>();
                 UILabel topLb = clone.transform.Find("Background/Label").GetComponent<UILabel>();
@@ -172,10 +172,9 @@ public class Panel_ActivityEntry : IPanel
                         offset = item.offset + 54;
                         foreach (var subChild in child.Value)
                         {
-                            // Entries are parented to grid, which is hidden in this branch, not to
-                            // tab3Grid.
-                            ListItem_ActivityEntry subItem = UI.CreateListItem<ListItem_ActivityEntry>(grid, Vector3.zero);
-                            subItem.Init(dataInfo);
+                            // Entries are parented to tab3Grid alongside their holiday headers.
+                            ListItem_ActivityEntry subItem = UI.CreateListItem<ListItem_ActivityEntry>(tab3Grid, Vector3.zero);
+                            subItem.Init(subChild);
                             subItem.transform.localPosition = loc - Vector3.up * offset;
                             loc = subItem.transform.localPosition;
                             offset = 54;
