@@ -65,6 +65,7 @@ public class Panel_ActivityReward : IPanel
         if (myInfo.ActiveType == 1)
         {
             mLabels["Already"].gameObject.SetActive(false);
+            UIEventListener.Get(mSprites["Btn"].gameObject).onClick = OnBtnClick;
             mSprites["Icon"].spriteName = "m004";
             mSprites["Bg"].spriteName = "bg_blue";
             mLabels["Title"].text = TEXT.LABEL("ActivityDPWC");
@@ -101,6 +102,7 @@ public class Panel_ActivityReward : IPanel
         else if (myInfo.ActiveType == 2)
         {
             mLabels["Already"].gameObject.SetActive(false);
+            UIEventListener.Get(mSprites["Btn"].gameObject).onClick = OnBtnClick;
             mSprites["Bg"].spriteName = "bg2";
             mSprites["Icon"].spriteName = "wipe";
             mLabels["Title"].text = TEXT.LABEL("ReceiveReward");
