@@ -92,8 +92,8 @@ public class Panel_BenefitDungeonItem : IPanel
 
             if (index >= mItemCnt - 2)
             {
-                // mItemCnt counts inactive children too, so if the mode has fewer entries than
-                // existing children this clamp can target a hidden item.
+                // mItemCnt counts only the active entries of this mode, so this clamp targets a
+                // visible item.
                 mCenter.CenterOn(mGrid.transform.GetChild(mItemCnt - 2));
                 mSprites["Right"].gameObject.SetActive(false);
             }
@@ -160,9 +160,8 @@ public class Panel_BenefitDungeonItem : IPanel
             mGrid.transform.GetChild(i).gameObject.SetActive(false);
         }
         mGrid.Reposition();
-        // Read after creation so it includes newly added items; hidden leftovers are counted as
-        // well.
-        mItemCnt = mGrid.transform.childCount;
+        // Counts only the entries of this mode; hidden leftovers are not counted.
+        mItemCnt = PLAYER.DungeonList[mode].List.Count;
         UpdateRestTime(mode);
         UpdateEnergy();
     }
@@ -205,9 +204,8 @@ public class Panel_BenefitDungeonItem : IPanel
             if (PLAYER.Currrencise[CurrenciesType.CoinDungeonCount] == 0
                     && count > 0)
             {
-                // effObj is overwritten without destroying an existing effect, so repeated
-                // refreshes can stack glows.
-                effObj = CreateEff("Effect/Guide/UI_effect_Circle_100", mSprites["Add"].transform);
+                // An existing effect is kept, so repeated refreshes show a single glow.
+                if (!effObj) effObj = CreateEff("Effect/Guide/UI_effect_Circle_100", mSprites["Add"].transform);
             }
             else if (effObj)
             {
@@ -220,7 +218,7 @@ public class Panel_BenefitDungeonItem : IPanel
             if (PLAYER.Currrencise[CurrenciesType.ExpDungeonCount] == 0
                 && count > 0)
             {
-                effObj = CreateEff("Effect/Guide/UI_effect_Circle_100", mSprites["Add"].transform);
+                if (!effObj) effObj = CreateEff("Effect/Guide/UI_effect_Circle_100", mSprites["Add"].transform);
             }
             else if (effObj)
             {
@@ -233,7 +231,7 @@ public class Panel_BenefitDungeonItem : IPanel
             if (PLAYER.Currrencise[CurrenciesType.TreasureDungeonCount] == 0
                 && count > 0)
             {
-                effObj = CreateEff("Effect/Guide/UI_effect_Circle_100", mSprites["Add"].transform);
+                if (!effObj) effObj = CreateEff("Effect/Guide/UI_effect_Circle_100", mSprites["Add"].transform);
             }
             else if (effObj)
             {
