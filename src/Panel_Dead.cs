@@ -127,10 +127,9 @@ public class Panel_Dead : IPanel
     IEnumerator DoTimer(int seconds, UILabel label, string finishCall)
     {
         float lastTime = Time.time;
-        int hour = 0;
-        // Minutes are not capped at 59: a count of 3600 seconds or more gives 60+ minutes and
-        // DateTime throws.
-        int minute = seconds / 60;
+        // The count is split into hours, minutes and seconds so that minutes stay below 60.
+        int hour = seconds / 3600;
+        int minute = (seconds % 3600) / 60;
         int second = seconds % 60;
         DateTime dt = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, hour, minute, second);
         string str = string.Format("{0:mm : ss}", dt);
