@@ -23,16 +23,19 @@ public class Panel_Discount : IPanel
 
 		//第一行奖励
 		Transform grid = pageRoot.Find("1/grid1");
-		ListItem_ItemNew itemNew = UI.CreateListItem<ListItem_ItemNew>(grid, Vector3.zero);
-		itemNew.inPackage = false;
-		itemNew.Init(4, 0, false);
+		if (grid.childCount == 0)
+		{
+			ListItem_ItemNew itemNew = UI.CreateListItem<ListItem_ItemNew>(grid, Vector3.zero);
+			itemNew.inPackage = false;
+			itemNew.Init(4, 0, false);
+		}
 
 		grid.GetComponent<UIGrid>().Reposition();
 
 		//第二行奖励
 		grid = pageRoot.Find("1/grid2");
 		// Rows 2 and 3 are built only while the grid is empty, so a reopened page keeps its old
-		// items; row 1 is added again on every call.
+		// items; row 1 is likewise built only once.
 		if (grid.childCount == 0)
 		{
 			CreateRewardList(grid, VIPManager.Inst.VIP[1].Rewards);
