@@ -430,6 +430,7 @@ public class Panel_DungeonMap : IPanel {
 			cnt = PLAYER.GetPassedMapCnt( 2 );
 		}
 		
+		cnt = ( cnt > 3 ) ? 3 : cnt;
 		if(cnt<=1)
 		{
 			mPageLeft.gameObject.SetActive(false);
