@@ -80,6 +80,7 @@ public class Panel_DungeonRes : IPanel {
 		    PLAYER.CurDungeonInfo.DungeonType == 19 )	// 武斗
 		{
 			transform.Find( "Confirm" ).gameObject.SetActive(true);
+			UIEventListener.Get(mSprites["Confirm"].gameObject).onClick -= OnConfirmClick;
 			UIEventListener.Get(mSprites["Confirm"].gameObject).onClick += OnConfirmClick;
 		}
 		else
