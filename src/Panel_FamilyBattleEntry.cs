@@ -288,16 +288,16 @@ public class Panel_FamilyBattleEntry : IPanel
                 {
                     mSprites["Option"].spriteName = GreenBtnName1;
                     mLabels["Option"].text = TEXT.LABEL("SetFamilyTeam");
-                    // This uses +=, so each refresh adds one more handler to the same button, and
-                    // a click then runs OpenOptMember once per refresh that passed through here.
-                    // The Entry handlers use = and are replaced instead.
-                    UIEventListener.Get(mSprites["Option"].gameObject).onClick += OnSetTeamClick;
+                    // This uses =, so each refresh replaces the handler on the same button, and
+                    // a click runs OpenOptMember once.
+                    // The Entry handlers use = and are replaced likewise.
+                    UIEventListener.Get(mSprites["Option"].gameObject).onClick = OnSetTeamClick;
                 }
                 else
                 {
                     mSprites["Option"].spriteName = YellowBtnName;
                     mLabels["Option"].text = TEXT.LABEL("CheckFamilyTeam");
-                    UIEventListener.Get(mSprites["Option"].gameObject).onClick += OnCheckTeamClick;
+                    UIEventListener.Get(mSprites["Option"].gameObject).onClick = OnCheckTeamClick;
                 }
             }
             else
@@ -315,13 +315,13 @@ public class Panel_FamilyBattleEntry : IPanel
                 {
                     mSprites["Option"].spriteName = GreenBtnName1;
                     mLabels["Option"].text = TEXT.LABEL("SetFamilyTeam");
-                    UIEventListener.Get(mSprites["Option"].gameObject).onClick += OnSetTeamClick;
+                    UIEventListener.Get(mSprites["Option"].gameObject).onClick = OnSetTeamClick;
                 }
                 else
                 {
                     mSprites["Option"].spriteName = YellowBtnName;
                     mLabels["Option"].text = TEXT.LABEL("CheckFamilyTeam");
-                    UIEventListener.Get(mSprites["Option"].gameObject).onClick += OnCheckTeamClick;
+                    UIEventListener.Get(mSprites["Option"].gameObject).onClick = OnCheckTeamClick;
                 }
             }
             else
