@@ -32,6 +32,7 @@ public class Panel_FamilyDungeonRewardReceive : IPanel
         else
         {
             harf1.enabled = true;
+            ClearGrid(transform.Find("Sprite_Item1/Grid1"));
         }
 
         if (list2.Count > 0)
@@ -43,6 +44,7 @@ public class Panel_FamilyDungeonRewardReceive : IPanel
         else
         {
             harf2.enabled = true;
+            ClearGrid(transform.Find("Sprite_Item2/Grid2"));
         }
 
         if (list3.Count > 0)
@@ -54,6 +56,7 @@ public class Panel_FamilyDungeonRewardReceive : IPanel
         else
         {
             harf3.enabled = true;
+            ClearGrid(transform.Find("Sprite_Item3/Grid3"));
         }
     }
 
