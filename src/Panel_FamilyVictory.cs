@@ -69,11 +69,12 @@ public class Panel_FamilyVictory : IPanel
     }
 
     /// <summary>
-    /// Adds one list item per reward and never clears the grid first, so calling Init twice stacks
-    /// the rewards.
+    /// Clears the grid, then adds one list item per reward, so calling Init again replaces the
+    /// earlier rewards.
     /// </summary>
     void InitReward(List<PLAYER.RewardInfo> rewardList, Transform grid)
     {
+        ClearGrid(grid);
         for (int i = 0; i < rewardList.Count; ++i)
         {
             ListItem_ItemNew newInfo = UI.CreateListItem<ListItem_ItemNew>(grid, Vector3.zero);
