@@ -189,6 +189,7 @@ public class Panel_ItemOperation : IPanel
 
     public void UpdateCoin()
     {
+        if (curCard == null) return;
         if (type == OptType.Combine)
         {
             mLabels["Cost"].color = PLAYER.Currrencise[CurrenciesType.GOLD, null] >= curCard.CombineCost ? COLOR.Coin_GlodColor : COLOR.PaleRedColor;
@@ -755,8 +756,8 @@ public class Panel_ItemOperation : IPanel
                     UI.MessageBox_YesNo(msg, CheckDecomposeMsg, "UI");
                 }
                 isShow = true;
-                // Stops at the first high-quality card. The strengthened branch below does not
-                // break, so several items can each open a box.
+                // Stops at the first high-quality card. The strengthened branch below also
+                // stops, so only one box opens.
                 break;
             }
             else if (card.Type == 4 && card.IsStrengthened)
@@ -773,6 +774,7 @@ public class Panel_ItemOperation : IPanel
                 }
 
                 isShow = true;
+                break;
             }
         }
 
@@ -1436,9 +1438,9 @@ public class Panel_ItemOperation : IPanel
             }
             if (!isHavTarget)
             {
-                // The saved index is used only when it still exists in the grid; otherwise the
+                // The saved index is used only when it still exists in the list; otherwise the
                 // first row is toggled on.
-                if (p != -1 && p < grid.childCount)
+                if (p != -1 && p < mItemList.Count)
                 {
                     grid.GetChild(p).GetComponent<UIToggle>().value = true;
                     curIdx = p;
