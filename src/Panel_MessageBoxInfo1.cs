@@ -28,7 +28,7 @@ public class Panel_MessageBoxInfo1 : IPanel
     Vector3 spaceSize;
 
     /// <summary>
-    /// Keyed by sprite name, so the same icon appearing twice in one message throws on Add.
+    /// Keyed by the 4-character sprite name; InitLayout1 appends the marker index so repeated icons stay distinct.
     /// </summary>
     Dictionary<string, Vector3> icoPosList = new Dictionary<string, Vector3>();
     int icoWidth = 30;
@@ -242,7 +242,7 @@ public class Panel_MessageBoxInfo1 : IPanel
             }
 
             Vector3 icoPos = new Vector3(offsetX, offsetY, 0);
-            icoPosList.Add(key, icoPos);
+            icoPosList.Add(key + i, icoPos);
         }
 
         rtnStr += splits[splits.Length - 1];
@@ -345,8 +345,8 @@ public class Panel_MessageBoxInfo1 : IPanel
         {
             GameObject icoObj = (GameObject)GameObject.Instantiate(icoPrefab.gameObject);
             UISprite ico = icoObj.GetComponent<UISprite>();
-            ico.spriteName = icoPosPair.Key;
-            UISpriteData icoData = ico.atlas.GetSprite(icoPosPair.Key);
+            ico.spriteName = icoPosPair.Key.Substring(0, 4);
+            UISpriteData icoData = ico.atlas.GetSprite(icoPosPair.Key.Substring(0, 4));
             ico.SetDimensions(icoData.width, icoData.height);
             icoObj.transform.parent = transform;
 			icoObj.transform.localScale = Vector3.one;
