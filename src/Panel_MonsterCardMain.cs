@@ -30,6 +30,8 @@ public class Panel_MonsterCardMain : IPanel
 
     public int mPressNum;
 
+    private bool mPressApplied;
+
     /// <summary>
     /// Index k holds the card shown in slot "Equip(k+1)"; the size 6 matches the six Equip sprites
     /// and the loops that run to 6.
@@ -359,6 +361,7 @@ public class Panel_MonsterCardMain : IPanel
     {
         if (state)
         {
+            mPressApplied = GuideDoneList.Done == null;
             if (GuideDoneList.Done == null)
             {
                 StartCoroutine("HoldCard2", go);
@@ -381,22 +384,25 @@ public class Panel_MonsterCardMain : IPanel
             }
             return;
         }
-        // On release these run even if the press was ignored during a guide, so mPressNum then
-        // refers to whatever card was pressed last.
-        mOgreList[mPressNum].transform.localScale = Vector3.one;
-        mOgreList[mPressNum].AddDepth(-20);
-        mOgreList[mPressNum].transform.localPosition += new Vector3(0f - pos1, 0f, 0f);
-        if (mPressNum != 0)
+        // On release these run only if the matching press applied its offsets.
+        if (mPressApplied)
         {
-            mOgreList[mPressNum - 1].transform.localScale = Vector3.one;
-            mOgreList[mPressNum - 1].AddDepth(-10);
-            mOgreList[mPressNum - 1].transform.localPosition += new Vector3(0f - pos2, 0f, 0f);
-        }
-        if (mPressNum != mOgreList.Count - 1)
-        {
-            mOgreList[mPressNum + 1].transform.localScale = Vector3.one;
-            mOgreList[mPressNum + 1].AddDepth(-10);
-            mOgreList[mPressNum + 1].transform.localPosition += new Vector3(0f - pos2, 0f, 0f);
+            mPressApplied = false;
+            mOgreList[mPressNum].transform.localScale = Vector3.one;
+            mOgreList[mPressNum].AddDepth(-20);
+            mOgreList[mPressNum].transform.localPosition += new Vector3(0f - pos1, 0f, 0f);
+            if (mPressNum != 0)
+            {
+                mOgreList[mPressNum - 1].transform.localScale = Vector3.one;
+                mOgreList[mPressNum - 1].AddDepth(-10);
+                mOgreList[mPressNum - 1].transform.localPosition += new Vector3(0f - pos2, 0f, 0f);
+            }
+            if (mPressNum != mOgreList.Count - 1)
+            {
+                mOgreList[mPressNum + 1].transform.localScale = Vector3.one;
+                mOgreList[mPressNum + 1].AddDepth(-10);
+                mOgreList[mPressNum + 1].transform.localPosition += new Vector3(0f - pos2, 0f, 0f);
+            }
         }
         StopCoroutine("HoldCard2");
         mScrollView.enabled = true;
