@@ -250,10 +250,10 @@ public class Panel_MonsterList : IPanel
 	private void OnClick(GameObject go)
 	{
 		//打开showmoninfo
-        if (curDataIdx > 1)
+        if (curDataIdx > 0)
         {
-			// The index refers to the unfiltered monInfo list, not to the filtered type list.
-			UI.GetPanel<Panel_MonsterCard>().ShowMonster(this.monInfo[curDataIdx-1], curDataIdx);
+			// The index refers to the filtered type list.
+			UI.GetPanel<Panel_MonsterCard>().ShowMonster(curTypeDataList.GetItemAt(curDataIdx-1), curDataIdx);
 			UI.SetVisiblePanel<Panel_MonsterCard>(true, false);
 		}
 	}
@@ -351,9 +351,8 @@ public class Panel_MonsterList : IPanel
 
 		if(curDataIdx != 0)
 		{
-			// The name is taken from the unfiltered list, so with a type filter it can name a
-			// different monster from the card shown.
-			MonsterInfo temp = new MonsterInfo(monster_list.GetByIndex(curDataIdx - 1));
+			// The name is taken from the filtered type list, so it matches the card shown.
+			MonsterInfo temp = curTypeDataList.GetItemAt(curDataIdx - 1);
 		
 			curMonsterNameLabel.text = temp.monster_name;
 		}
