@@ -322,6 +322,7 @@ public class Panel_Mount : IPanel
         if (curTypeCardList[0].PetInfo.ID == PLAYER.CurrentActor.Info.mountId || PLAYER.CurrentActorInfo.fightMountIDList.Contains(curTypeCardList[0].PetInfo.Pet_uid))
         {
             UpdateRideMount();
+            isCallMount = PLAYER.CurrentActorInfo.fightMountIDList.Contains(curTypeCardList[0].PetInfo.Pet_uid);
         }
         else
         {
