@@ -21,6 +21,7 @@ public class Panel_NoticeAbove:IPanel
 	NoticeInfo curNotice;
 
     List<GameObject> mCachedCamp = new List<GameObject>();
+    bool mMoving;
 
 
     protected override void OnAwake() 
@@ -139,8 +140,11 @@ public class Panel_NoticeAbove:IPanel
 		    }
 		    else if(curNotice.status == NoticeInfo.State.Start)
 		        InitPos();
-		    else if(curNotice.status == NoticeInfo.State.Process)
+		    else if(curNotice.status == NoticeInfo.State.Process && !mMoving)
+		    {
+		        mMoving = true;
 		        StartCoroutine(MoveToLeft());
+		    }
 		}
 		else if(IsVisible())
 		{
@@ -157,18 +161,31 @@ public class Panel_NoticeAbove:IPanel
 		InitLayout();
 		curNotice.status = NoticeInfo.State.Process;
 	}
+
+	void OnDisable()
+	{
+		// Hiding stops MoveToLeft, so the next Update starts it again.
+		mMoving = false;
+	}
 	
 	IEnumerator MoveToLeft()
 	{
-		// Each step waits 15 seconds, then moves the widget left by the notice's speed; the notice
+		// Waits 15 seconds, then moves the widget left by the notice's speed each frame; the notice
 		// is Done once it has moved past the label and background widths plus a 20-unit margin.
 		yield return new WaitForSeconds(15);
 		mBG.alpha = 1;
-		mWidget.localPosition -= new Vector3(curNotice.speed,0,0); 
-		int width = mLabel.width;
-		float moveLen = Mathf.Abs(mWidget.localPosition.x - WidgetStartPos.x);
-		if(moveLen > (mLabel.width + mBG.width + 20))
-			curNotice.status = NoticeInfo.State.Done;
+		NoticeInfo notice = curNotice;
+		while(notice.status == NoticeInfo.State.Process)
+		{
+			mWidget.localPosition -= new Vector3(notice.speed,0,0); 
+			int width = mLabel.width;
+			float moveLen = Mathf.Abs(mWidget.localPosition.x - WidgetStartPos.x);
+			if(moveLen > (mLabel.width + mBG.width + 20))
+				notice.status = NoticeInfo.State.Done;
+			else
+				yield return null;
+		}
+		mMoving = false;
 		
 	}
 } 
