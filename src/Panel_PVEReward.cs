@@ -34,7 +34,7 @@ public class Panel_PVEReward : IPanel
             Data data_2 = DataListManager.inst.GetData("Card", reward2.ID);
 
             if (null == data_1){
-                return 1;
+                return null == data_2 ? 0 : 1;
             }
             if (null == data_2){
                 return -1;
@@ -71,6 +71,7 @@ public class Panel_PVEReward : IPanel
             if (i < count)
             {
                 item = grid.transform.GetChild(i).GetComponent<ListItem_ItemNew>();
+                item.gameObject.SetActive(true);
             }
             else
             {
@@ -128,6 +129,11 @@ public class Panel_PVEReward : IPanel
                 item.EnableDrag();
                 item.SetCount(reward.Num.ToInt());
             }
+        }
+
+        for (int i = rewardList.Count; i < count; ++i)
+        {
+            grid.transform.GetChild(i).gameObject.SetActive(false);
         }
 
         grid.GetComponent<UITable>().Reposition();
