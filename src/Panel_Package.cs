@@ -52,7 +52,7 @@ public class Panel_Package : IPanel
     {
         mScrollView.ResetPosition ();
         
-        for (int i = 0; i < mGrid.transform.childCount; i++)
+        for (int i = mGrid.transform.childCount - 1; i >= 0; i--)
         {
             GameObject del = mGrid.transform.GetChild (i).gameObject;
             DestroyImmediate (del);
