@@ -984,10 +984,13 @@ public class Panel_Pet : IPanel
 
                 cDic.Remove(1);
             }
-            // Restarted on every non-free redraw. With a zero or negative span, the loop body is
-            // skipped and the finish call runs at once.
-            Coroutine coroutine = StartCoroutine(DoTimer(crystalTS, mLabels["FreeCnt2"], "ShowCrystalBuy"));
-            cDic.Add(1, coroutine);
+            // Restarted on every non-free redraw while the span is positive. With a zero or
+            // negative span, no countdown is started.
+            if (crystalTS.Ticks > 0)
+            {
+                Coroutine coroutine = StartCoroutine(DoTimer(crystalTS, mLabels["FreeCnt2"], "ShowCrystalBuy"));
+                cDic.Add(1, coroutine);
+            }
         }
 
         // The ten-draw caption differs until the first diamond ten-draw is made.
