@@ -28,6 +28,7 @@ public class Panel_PetBookShelf : MonoBehaviour
         // and the toggles set their values on the spawned children.
         gameObject.SetActive(true);
         this.bookDic = bookDic;
+        curPageIdx = 0;
         Clear();
         InitItems();    //初始化图鉴列表
         //开场动画
