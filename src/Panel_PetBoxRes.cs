@@ -499,6 +499,7 @@ public class Panel_PetBoxRes : IPanel
     {
         ListItem_PetBoxReward item = table.transform.GetChild(curIdx).GetComponent<ListItem_PetBoxReward>();
 		TweenAlpha.Begin(petItem,0.2f,1);
+		petItem = null;
 
 		SOUND.PlaySound("Sound/system/button_click_skill_up_ok");
         
@@ -511,7 +512,7 @@ public class Panel_PetBoxRes : IPanel
         {
             yield return new WaitForSeconds(0.5f);
         }
-        TweenPosition.Begin(petItem, duration, posAry[curIdx]);
+        TweenPosition.Begin(item.gameObject, duration, posAry[curIdx]);
         TweenScale.Begin(item.gameObject, duration, Vector3.one);
         yield return new WaitForSeconds(duration);
         item.setLabel();
