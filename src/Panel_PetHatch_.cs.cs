@@ -118,8 +118,8 @@ public class Panel_PetHatch : MonoBehaviour
 
         UILabel FitValuelabel = petInfoRoot.transform.Find("Label_FitValue").GetComponent<UILabel>();
         UILabel ExtraDamageValue = petInfoRoot.transform.Find("Label_ExtraDamageValue").GetComponent<UILabel>();
-        // Unlike the other lookups, which use Type_id, this one reads the pet table by ID.
-        var controlData = DataListManager.inst.GetData("Pet", curPet.ID);
+        // Like the other lookups, this one reads the pet table by Type_id.
+        var controlData = DataListManager.inst.GetData("Pet", curPet.Type_id);
         ExtraDamageValue.text = TEXT.LABEL("PetExtraDamage") + "+" + controlData.GetInt("SPDRatio") + "%";
 
         Transform starRoot = petInfoRoot.transform.Find("StarRoot");
