@@ -86,12 +86,15 @@ public class Panel_Popup : IPanel
 		mLabels["TitleP13Value"].text = data.GetString("TotalValue");
 		mLabels["OriginCostValue"].text = data.GetString("OriginPrice");
 		Transform transform = pageRoot.Find("1/grid1");
-		ListItem_ItemNew listItem_ItemNew = UI.CreateListItem<ListItem_ItemNew>(transform);
-		listItem_ItemNew.inPackage = false;
-		// Shows a single fixed item (id 4) in grid1; it is created on every call, so repeated Init
-		// calls add one more item each time.
-		listItem_ItemNew.Init(4, 0, false);
-		transform.GetComponent<UIGrid>().Reposition();
+		if (transform.childCount == 0)
+		{
+			ListItem_ItemNew listItem_ItemNew = UI.CreateListItem<ListItem_ItemNew>(transform);
+			listItem_ItemNew.inPackage = false;
+			// Shows a single fixed item (id 4) in grid1; it is created only once and kept on
+			// later Init calls.
+			listItem_ItemNew.Init(4, 0, false);
+			transform.GetComponent<UIGrid>().Reposition();
+		}
 		transform = pageRoot.Find("1/grid2");
 		// The VIP reward list is built only once; later calls keep the existing children and skip
 		// the rebuild.
