@@ -161,9 +161,12 @@ public class Panel_QuestDetail : IPanel
 			ListItem_QuestNew listItem_QuestNew = UI.CreateListItem<ListItem_QuestNew>(grid1);
 			listItem_QuestNew.OnInit(value, new EventDelegate(OnItemChange));
 		}
-		// Assumes at least one main quest is shown; an empty grid1 makes GetChild(0) throw.
-		curItem = grid1.GetChild(0).GetComponent<ListItem_QuestNew>();
-		curItem.Select(true);
+		// The first main quest is selected when at least one is shown.
+		if (grid1.childCount > 0)
+		{
+			curItem = grid1.GetChild(0).GetComponent<ListItem_QuestNew>();
+			curItem.Select(true);
+		}
 		grid1.GetComponent<UIGrid>().Reposition();
 		mLabels["stab1"].alpha = 0f;
 		mLabels["stab3"].alpha = 1f;
