@@ -81,14 +81,16 @@ public class Panel_RankList : IPanel
 	private void OnClickClose(GameObject go)
 	{
 		SOUND.PlaySound(SOUND_PATH.BtnClick1);
-		// The current toggle is turned off using the same briefly allowed none-state, so setting
+		// The selected tab toggle is turned off using the same briefly allowed none-state, so setting
 		// tab 0 again on reopen raises the change event.
-		UIToggle current = UIToggle.current;
-		if ((bool)current)
+		foreach (UIToggle current in togAry)
 		{
-			current.optionCanBeNone = true;
-			current.value = false;
-			current.optionCanBeNone = false;
+			if ((bool)current && current.value)
+			{
+				current.optionCanBeNone = true;
+				current.value = false;
+				current.optionCanBeNone = false;
+			}
 		}
 		// Clearing the list means a reopen shows nothing stale until the new leaderboard request
 		// returns.
