@@ -228,10 +228,14 @@ public class Panel_RoleInfo : IPanel
             else if (Sepcified == Mode.SkillPreview)
             {
                 target = mTabSkill;
-            }          
+            }
+            else if (Sepcified == Mode.Title)
+            {
+                target = transform.FindChild("tabGroup/Tab3").GetComponent<UIToggle>();
+            }
             Sepcified = Mode.None;
             // Delayed a frame so the toggle change lands after the panel's own open-time toggle
-            // setup. Mode.Title leaves target null.
+            // setup. Mode.Title selects tab 3.
             StartCoroutine(DelayChangeTab(target));
         }
         else
