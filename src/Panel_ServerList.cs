@@ -99,6 +99,11 @@ public class Panel_ServerList : IPanel
             toSelect = GetRecommandGroup();
         }
             
+        if (toSelect == null)
+        {
+            SetRecommand(string.Empty, false);
+            return;
+        }
         GroupChanged(toSelect.Name);
 
         // Group ID 9999 hides the recommended line.
@@ -109,7 +114,7 @@ public class Panel_ServerList : IPanel
         else
         {
             ServerItem item = ServerManager.Instance.GetRecommand();
-            SetRecommand(item.Name);
+            SetRecommand(item != null ? item.Name : string.Empty, item != null);
         }
     }
 
