@@ -63,7 +63,7 @@ public class Panel_TeamDungeonItem : IPanel
     protected override void OnUpdate()
     {
         // 解决没有副本数量为4个时按钮激活状态问题.
-        if (mGrid.transform.childCount < 4)
+        if (mItemCnt < 4)
         {
             mSprites["Left"].gameObject.SetActive(false);
             mSprites["Right"].gameObject.SetActive(false);
@@ -98,7 +98,7 @@ public class Panel_TeamDungeonItem : IPanel
 
     /// <summary>
     /// Reuses existing grid children and creates only the missing ones; surplus children are hidden
-    /// rather than destroyed, so mItemCnt counts hidden ones too.
+    /// rather than destroyed, and mItemCnt counts only the shown ones.
     /// </summary>
     public void Init(int mode)
     {
@@ -163,8 +163,8 @@ public class Panel_TeamDungeonItem : IPanel
             ++i;
         }
         mGrid.Reposition();
-        // Read after Reposition so it includes the newly created items.
-        mItemCnt = mGrid.transform.childCount;
+        // Counts only the items shown for this mode, not hidden children.
+        mItemCnt = PLAYER.DungeonList[mode].List.Count;
 
         UpdateRestTime(mode);                   // 直接刷新剩余次数.
     }
@@ -316,11 +316,10 @@ public class Panel_TeamDungeonItem : IPanel
 		{
 			int has = PLAYER.CurrentActorInfo.VIPData.GetInt("TeamNormalDungeonBuyFreq_1") - PLAYER.Currrencise[CurrenciesType.TeamNormalDungeonBuyFreq_1];
 			// Pulses the Add button only when no entries are left and purchases remain, drawing
-			// the player to buy. An existing effect is not reused, so repeated calls while the
-			// condition holds add more effects.
+			// the player to buy. An existing effect is kept, so repeated calls show a single glow.
 			if (PLAYER.Currrencise[CurrenciesType.TeamNormalDungeonCount_1] == 0 && has > 0)
 			{
-				effObj = IPanel.CreateEff("Effect/Guide/UI_effect_Circle_100", mSprites["Add"].transform);
+				if (!effObj) effObj = IPanel.CreateEff("Effect/Guide/UI_effect_Circle_100", mSprites["Add"].transform);
 			}
 			else if (effObj)
 			{
@@ -332,7 +331,7 @@ public class Panel_TeamDungeonItem : IPanel
 			int has = PLAYER.CurrentActorInfo.VIPData.GetInt("TeamNormalDungeonBuyFreq_2") - PLAYER.Currrencise[CurrenciesType.TeamNormalDungeonBuyFreq_2];
 			if (PLAYER.Currrencise[CurrenciesType.TeamNormalDungeonCount_2] == 0 && has > 0)
 			{
-				effObj = IPanel.CreateEff("Effect/Guide/UI_effect_Circle_100", mSprites["Add"].transform);
+				if (!effObj) effObj = IPanel.CreateEff("Effect/Guide/UI_effect_Circle_100", mSprites["Add"].transform);
 			}
 			else if (effObj)
 			{
@@ -344,7 +343,7 @@ public class Panel_TeamDungeonItem : IPanel
 			int has = PLAYER.CurrentActorInfo.VIPData.GetInt("TeamNormalDungeonBuyFreq_3") - PLAYER.Currrencise[CurrenciesType.TeamNormalDungeonBuyFreq_3];
 			if (PLAYER.Currrencise[CurrenciesType.TeamNormalDungeonCount_3] == 0 && has > 0)
 			{
-				effObj = IPanel.CreateEff("Effect/Guide/UI_effect_Circle_100", mSprites["Add"].transform);
+				if (!effObj) effObj = IPanel.CreateEff("Effect/Guide/UI_effect_Circle_100", mSprites["Add"].transform);
 			}
 			else if (effObj)
 			{
