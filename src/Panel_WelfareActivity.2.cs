@@ -1666,9 +1666,9 @@ public class Panel_WelfareActivity : IPanel
         for (int i = 0; i < gp.giftList.Count; i++)
         {
             // GetChild(i) here counts inactive rows too, unlike the other Refresh methods. That
-            // fits this pack, which hides rows instead of dropping them. It needs at least as many
-            // children as the loop reaches.
-            ListItem_WelfareActivity item = grid.transform.GetChild(i).GetComponent<ListItem_WelfareActivity>();
+            // fits this pack, which hides rows instead of dropping them. Rows the loop reaches
+            // beyond those already built are created here.
+            ListItem_WelfareActivity item = i < grid.transform.childCount ? grid.transform.GetChild(i).GetComponent<ListItem_WelfareActivity>() : UI.CreateListItem<ListItem_WelfareActivity>(grid.transform, Vector3.zero);
             if (lockState)
             {
                 item.gameObject.SetActive(false);
@@ -1690,6 +1690,7 @@ public class Panel_WelfareActivity : IPanel
             }
 
         }
+        grid.Reposition();
 
         UpdateBottomGift10(gp);
     }
@@ -1756,10 +1757,9 @@ public class Panel_WelfareActivity : IPanel
         yield return new WaitForEndOfFrame();
         UpdateItemList();
         yield return new WaitForEndOfFrame();
-        // TargetName starts null, not empty, so on a first open without a target this branch runs
-        // and SwitchGrid finds no matching key. No tab becomes selected in that case. After one
-        // use it is reset to empty, so later opens fall back to the first open pack.
-        if (TargetName != string.Empty)
+        // A null or empty TargetName falls back to the first open pack. After one use it is reset
+        // to empty, so later opens without a target also fall back to the first open pack.
+        if (!string.IsNullOrEmpty(TargetName))
         {
             SwitchGrid(TargetName, true);
             TargetName = string.Empty;
