@@ -66,8 +66,18 @@ public class Panel_WorldBoss : IPanel
     {
         mLabels["Timer"].text = string.Empty;
         Widget_WorldBoss.OnRefreshTimer = UpdateTimer;
-        togAry[0].value = true;
         InitDungeonInfo();
+        if (togAry[0].value)
+        {
+            var prevToggle = UIToggle.current;
+            UIToggle.current = togAry[0];
+            OnTogValueChanged();
+            UIToggle.current = prevToggle;
+        }
+        else
+        {
+            togAry[0].value = true;
+        }
 
         OnInvalidate();
     }
