@@ -262,6 +262,8 @@ public class Panel_WorldBossRes : IPanel
         // The panel always opens on the reward view. OnRankBtnClick switches between it and the
         // ranking.
         rank.gameObject.SetActive(false);
+        all.gameObject.SetActive(true);
+        mLabels["BRank"].text = TEXT.LABEL("CheckRank");
     }
 
     IEnumerator Open_delaytime(float delaytime)
