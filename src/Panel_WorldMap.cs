@@ -284,10 +284,13 @@ public class Panel_WorldMap : IPanel
     {
         icon.material = Singleton<ResManager>.inst.ResLoad("UI/Texture/Hud_Icon/pc/" + PLAYER.CurrentActorInfo.hudIcon, typeof(Material)) as Material;
         int mapIdx = GetCurMapIdx();
-        // Area ids are 1-based, and the marker for area n sits at checkMarkAry[n - 1].
-        icon.transform.parent = checkMarkAry[mapIdx - 1].GetComponentInChildren<UILabel>().transform;
-        icon.transform.localPosition = new Vector3(0f, 50f, 0f);
-        checkMarkAry[mapIdx - 1].enabled = true;
+        if (mapIdx > 0)
+        {
+            // Area ids are 1-based, and the marker for area n sits at checkMarkAry[n - 1].
+            icon.transform.parent = checkMarkAry[mapIdx - 1].GetComponentInChildren<UILabel>().transform;
+            icon.transform.localPosition = new Vector3(0f, 50f, 0f);
+            checkMarkAry[mapIdx - 1].enabled = true;
+        }
         // Area 8 is the only region that shows the camp or honor battle countdown.
         int pvp2MapID = 8;
         foreach (UITexture item in checkMarkAry)
