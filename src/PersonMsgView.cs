@@ -190,7 +190,7 @@ public class PersonMsgView : WinItem
                 // not a PersonVoiceItem.
                 if (item != null)
                 {
-                    voiceItem.Text = string.Empty;
+                    voiceItem.Text = vrResult.recognizeText;
                     ChatManager.Inst.CurPerson.ChatTable.Reposition();
                 }
                 // Stopping the timer makes its coroutine quit without running the timeout send.
@@ -344,9 +344,9 @@ public class PersonMsgView : WinItem
         { //说明有内存清理操作，重新定位
             if (index < deletedCount)//不显示
                 return null;
-            else if (deletedCount >= index)
+            else if (index >= deletedCount)
             {
-                index = deletedCount - index;
+                index = index - deletedCount;
             }
         }
         GameObject item = GameObject.Instantiate(youPrefab) as GameObject;
@@ -496,7 +496,7 @@ public class PersonMsgView : WinItem
     }
     /// <summary>
     /// Detach the children first so the table stops counting them, then destroy them at once.
-    /// mMsgCount starts again at 0, but deletedCount is left as it was.
+    /// mMsgCount and deletedCount both start again at 0.
     /// </summary>
     protected void clearList()
     {
@@ -513,6 +513,7 @@ public class PersonMsgView : WinItem
             GameObject.DestroyImmediate(trans.gameObject);
         }
         mMsgCount = 0;
+        deletedCount = 0;
     }
     #endregion
     protected virtual bool OnVoiceEnable() { return true; }
