@@ -135,7 +135,7 @@ public class Protocol
                 }
                 else
                 {
-                    this.disconnecttime += deltaTime;
+                    this.disconnecttime += deltaTime * 1000;
                 }
             }
             #endregion
@@ -321,7 +321,8 @@ public class Protocol
     {
         lock (this)
         {
-            tcp.Disconnect();
+            if (tcp != null)
+                tcp.Disconnect();
         }
     }
 
@@ -364,6 +365,7 @@ public class Protocol
         if (ret)
         {
             m_tryConnectTime = 0;
+            this.disconnecttime = 0;
             is_wait_changescene = true;
         }
         if (host == HOST_TYPE.BARRACK)
