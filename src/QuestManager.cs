@@ -393,10 +393,10 @@ public class QuestManager
             {
                 break;
             }
-            // curMainQuest must be set once the actor info exists, or this dereference throws.
+            // A tip applies only while a main quest is held.
             if (PLAYER.CurrentActorInfo.level >= conditionMin &&
                 PLAYER.CurrentActorInfo.level <= conditionMax &&
-                curMainQuest.ID <= task)
+                curMainQuest != null && curMainQuest.ID <= task)
             {
                 LimitIcon = card.Value.GetString("icon");
                 return card.Value.GetString("text");
