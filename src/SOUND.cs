@@ -67,7 +67,11 @@ public static class SOUND
         {
             // The BGM source is destroyed only when stopped; other sources are also destroyed when
             // sound is disabled.
-            if (m_soundList[i].isPlaying == false || (m_soundList[i] != m_bgmSource && !CFG.isEnableSound))
+            if (m_soundList[i] == null)
+            {
+                m_soundList.RemoveAt(i);
+            }
+            else if (m_soundList[i].isPlaying == false || (m_soundList[i] != m_bgmSource && !CFG.isEnableSound))
             {
                 GameObject.Destroy(m_soundList[i]);
                 m_soundList.RemoveAt(i);
@@ -287,9 +291,11 @@ public static class SOUND
             return 0;
 
         AudioClip soundClip = Singleton<ResManager>.inst.ResLoad(soundPath, typeof(AudioClip)) as AudioClip;
-        // The volume is scaled by 0.7 in PlaySound: 100/7 * 0.7 = 10. Throws if the clip is
+        // The volume is scaled by 0.7 in PlaySound: 100/7 * 0.7 = 10. Returns 0 if the clip is
         // missing, since s is null then.
         AudioSource s = PlaySound(soundClip, false, null, 100.0f / 7.0f);
+        if (s == null)
+            return 0;
         s.minDistance = 10;
         return soundClip.length;
     }
