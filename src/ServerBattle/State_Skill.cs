@@ -57,6 +57,7 @@ namespace ServerBattle
             {
                 mHasSendCharge = false;
                 GetWaitTime(out charge_wait_time, skillId);
+                target = null;
                 SkillTargetInfo targetInfo = character.GetSkillTargetId(skill);
                 if (targetInfo != null && targetInfo.targetUid != 0)
                 {
@@ -66,6 +67,7 @@ namespace ServerBattle
                 // once.
                 if (target == null)
                 {
+                    mHasSendCharge = true;
                     character.ChangeState(CharacterState.MOVE, false);
                     return;
                 }
