@@ -53,10 +53,9 @@ public class ShakeCamera : MonoBehaviour
         // Distance is restored from the current mode's table value, not the saved one, so a shake
         // never leaves a stale distance behind.
         Singleton<ZooGameCamera>.inst.distance = Singleton<ZooGameCamera>.inst[Singleton<ZooGameCamera>.inst.cameraMode];
-        // Height and width are reset to fixed defaults rather than the saved values; a Fixed mode
-        // camera loses its -1.5 and -0.3 offsets here.
-        Singleton<ZooGameCamera>.inst.heightOffset = 0.5f;
-        Singleton<ZooGameCamera>.inst.widthOffset = 0f;
+        // Height and width are restored from the saved values.
+        Singleton<ZooGameCamera>.inst.heightOffset = mM3CameraInfo.heightOffset;
+        Singleton<ZooGameCamera>.inst.widthOffset = mM3CameraInfo.widthOffset;
         mMainCameraTrans.localPosition = new Vector3(0, 0, -1);
     }
 
