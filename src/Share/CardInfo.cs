@@ -378,7 +378,7 @@ namespace Share
                 }
             }
 
-            if (ItemType == 4)
+            if (IsJewel)
             {
                 if (!PLAYER.JewelList.ContainsKey(this.uid))
                 {
@@ -670,7 +670,7 @@ namespace Share
             string[] ranges = natures.Split( ':' );
             int maxValue = int.Parse( ranges[ranges.Length - 1] );
             int minValue = int.Parse( ranges[0] );
-            int ind = -1;
+            int ind = 0;
             for (int i = 0; i < ranges.Length - 1; i++)
             {
                 if (value > int.Parse( ranges[i] ) && value <= int.Parse( ranges[i + 1] ))
@@ -1785,10 +1785,14 @@ namespace Share
             //打开该combine的界面的时候就已经拿到了combine的表格，由于下面的combine,yoositing 的类都和表中的字符有关系，取得自己的需求，
 
             DataProperty.Data _data = GetCombineData();
+            if (_data == null)
+            {
+                return;
+            }
 
             int combined_cnt = combineAll ? Mathf.CeilToInt(this.CurrentCount / _data.GetInt("count1")) : 1;
 
-            int can_combine_cnt = PLAYER.Currrencise[CurrenciesType.GOLD] / this.CombineCost;
+            int can_combine_cnt = this.CombineCost > 0 ? PLAYER.Currrencise[CurrenciesType.GOLD] / this.CombineCost : combined_cnt;
 
             int need_combine = combined_cnt < can_combine_cnt ? combined_cnt : can_combine_cnt;
 
@@ -1849,7 +1853,7 @@ namespace Share
         {
             PLAYER.curCard = this;
             int dec_cnt = decompAll ? this.CurrentCount : 1;
-            int can_dec_cnt = PLAYER.Currrencise[CurrenciesType.GOLD] / this.DecomCost;
+            int can_dec_cnt = this.DecomCost > 0 ? PLAYER.Currrencise[CurrenciesType.GOLD] / this.DecomCost : dec_cnt;
             int need_dec = dec_cnt < can_dec_cnt ? dec_cnt : can_dec_cnt;
 
             if (need_dec > 0)
@@ -2284,8 +2288,8 @@ namespace Share
                 if (typeid > 0)
                 {
                     jewel = new CardInfo(DataProperty.DataListManager.inst.GetData("Card", typeid));
-                    this.jewelList.Add(jewel);
                 }
+                this.jewelList.Add(jewel);
             }
 
             foreach (int typeid in list2)
@@ -2294,6 +2298,9 @@ namespace Share
                 if (typeid > 0)
                 {
                     jewel = new CardInfo(DataProperty.DataListManager.inst.GetData("Card", typeid));
+                }
+                if (typeid >= 0)
+                {
                     this.jewelVIPList.Add(jewel);
                 }
             }
