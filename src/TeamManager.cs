@@ -385,10 +385,14 @@ public class TeamManager
         // The dictionaries hold one prompt per applicant uid. An older prompt is destroyed and its
         // entries removed first, because Dictionary.Add throws on a duplicate key.
         var box = applyPDic.ContainsKey(msg.applyUid) ? applyPDic[msg.applyUid] : null;
-        if (box)
+        if (applyPDic.ContainsKey(msg.applyUid))
         {
             //被上一次弹框阻挡,先销毁，再弹新的，并去掉自动逻辑
-            GameObject.DestroyImmediate(box.gameObject);
+            if (box)
+                GameObject.DestroyImmediate(box.gameObject);
+            Coroutine oldCoroutine;
+            if (applyCDic.TryGetValue(msg.applyUid, out oldCoroutine) && oldCoroutine != null)
+                UI.GetPanel<Panel_PlayerInfoSimple>().StopCoroutine(oldCoroutine);
             RemoveApplyUid(msg.applyUid);
         }
         var content = string.Format(TEXT.MESSAGE("JoinTeam"), string.Format("{0}{1}", msg.applyName, string.Format(TEXT.MESSAGE("LevelIs"), msg.applyLevel)));
@@ -419,7 +423,7 @@ public class TeamManager
     {
         // When the team is full the answer is not sent, and the countdown and prompt entries stay
         // until the timer ends and refuses.
-        if (myTeam.IsFull)
+        if (myTeam != null && myTeam.IsFull)
         {
             UI.FloatingBox(TEXT.MESSAGE("TeamFull"), 100, default(Color), 400);
             return;
@@ -429,7 +433,9 @@ public class TeamManager
         var panel = UI.GetPanel<Panel_PlayerInfoSimple>();
         // Stopping the countdown here stops the timer from also sending an automatic answer after
         // a manual one.
-        panel.StopCoroutine(applyCDic[param]);
+        Coroutine applyCoroutine;
+        if (applyCDic.TryGetValue(param, out applyCoroutine) && applyCoroutine != null)
+            panel.StopCoroutine(applyCoroutine);
         RemoveApplyUid(param);
     }
 
@@ -835,7 +841,9 @@ public class TeamManager
         // The answer always carries the player's own uid. The param is only the dictionary key.
         NET.GAME_REQ.Request_AnswerTransferCaptain(isYes, PLAYER.CurrentActorInfo.uid);
         var panel = UI.GetPanel<Panel_PlayerInfoSimple>();
-        panel.StopCoroutine(applyCDic[param]);
+        Coroutine transferCoroutine;
+        if (applyCDic.TryGetValue(param, out transferCoroutine) && transferCoroutine != null)
+            panel.StopCoroutine(transferCoroutine);
         RemoveApplyUid(PLAYER.CurrentActorInfo.uid);
     }
 
