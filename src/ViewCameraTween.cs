@@ -141,6 +141,8 @@ public class ViewCameraTween : MonoBehaviour
 	{
 		yield return new WaitForSeconds(delaytime);
 		
+		TweenPosition tp = GetComponent<TweenPosition>();
+		if(tp != null) transform.localPosition = tp.to;
 		lastPoint = transform.localPosition;
 		curIdx = GetIndex(lastPoint);
         curIdx = Mathf.Clamp(curIdx, 0, pointList.Count - 1);
