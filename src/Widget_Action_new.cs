@@ -340,9 +340,8 @@ public class Widget_Action_new : UnityEngine.MonoBehaviour {
 	
     void InitSlotPosition()
     {
-        // Uses world position while the slot positions are later applied as localPosition. The two
-        // only agree while the widget's parents add no offset or scale.
-        mStartPos = this.transform.Find("Sprite_Char").position;
+        // Uses local position, matching how the slot positions are later applied as localPosition.
+        mStartPos = this.transform.Find("Sprite_Char").localPosition;
         for(var i = 0; i < MaxItemCnt; ++i)
         {
             mMenuInfo[i].Slot = i;
