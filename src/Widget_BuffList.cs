@@ -31,6 +31,7 @@ public class Widget_BuffList:UnityEngine.MonoBehaviour
         Clear();
         if (actor != null)
         {
+            m_isRight = isRight;
             // Rebinding clears the old icons first, so the list only ever shows the buffs of the
             // actor just bound.
             for (int i = 0; i < actor.Info.GetBuffCount(); i++)
@@ -48,9 +49,6 @@ public class Widget_BuffList:UnityEngine.MonoBehaviour
                     UpdateBuff(buff);
                 }   
             }
-            // m_isRight is set only after the buffs have been added, so those icons use the side
-            // from the previous Bind.
-            m_isRight = isRight;
         }
     }
 
