@@ -262,10 +262,10 @@ public class Widget_Function : MonoBehaviour
 
     private bool CheckMenuItems()
     {
-        UISprite[] children = menuGO.GetComponentsInChildren<UISprite>();
+        UISprite[] children = menuGO.GetComponentsInChildren<UISprite>(true);
         foreach (UISprite sprite in children)
         {
-            if (sprite != null && sprite.gameObject.name == "event" && sprite.enabled)
+            if (sprite != null && sprite.gameObject.name == "event" && sprite.enabled && sprite.transform.parent.gameObject.activeSelf)
             {
                 return true;
             }
