@@ -29,8 +29,7 @@ public class Widget_HonorBattleInfo : MonoBehaviour
     }
     void OnEnable()
     {
-        // An empty ranking leaves the rows as they were; a ranking with one or two entries still
-        // makes UpdatePlayerInfo index past its end.
+        // An empty ranking leaves the rows as they were; places without an entry are hidden.
         if (mManager == null || mManager.RankInfos.Count <= 0)
             return;
 
@@ -45,13 +44,20 @@ public class Widget_HonorBattleInfo : MonoBehaviour
         info.Parent = parent.gameObject;
     }
     /// <summary>
-    /// Expects RankInfos to hold at least three entries; index 0 is first place.
+    /// Expects RankInfos to hold at least one entry; index 0 is first place. Places without an
+    /// entry are hidden.
     /// </summary>
     public void UpdatePlayerInfo()
     {
         UpdateSingleInfo(mFir,mManager.RankInfos[0]);
-        UpdateSingleInfo(mSec,mManager.RankInfos[1]);
-        UpdateSingleInfo(mThird,mManager.RankInfos[2]);
+        if (mManager.RankInfos.Count > 1)
+            UpdateSingleInfo(mSec,mManager.RankInfos[1]);
+        else
+            mSec.Parent.gameObject.SetActive(false);
+        if (mManager.RankInfos.Count > 2)
+            UpdateSingleInfo(mThird,mManager.RankInfos[2]);
+        else
+            mThird.Parent.gameObject.SetActive(false);
     }
     void UpdateSingleInfo(Info info,HonorBattleManager.RankInfo rank)
     {
