@@ -87,7 +87,7 @@ public class Widget_PartyTimer : MonoBehaviour {
 		// The remaining time is put into a DateTime only for formatting; hours must stay under 24
 		// or the constructor throws.
 		DateTime dt = new DateTime(time.Year, DateTime.Now.Month, DateTime.Now.Day, hour, minute, second);
-		string str = string.Format("{0: mm : ss}", dt);
+		string str = string.Format("{0: HH : mm : ss}", dt);
 		label.text = TEXT.LABEL("LimitSurvive") + ":" + PLAYER.PROPADD_Color + str + "[-]";
 		while(hour > 0 || minute > 0 || second > 0) {
 			if(Time.time - lastTime >= 1) {
@@ -107,7 +107,7 @@ public class Widget_PartyTimer : MonoBehaviour {
 				lastTime = Time.time;
 				DateTime time1 = DateTime.Now;
 				dt = new DateTime(time1.Year, DateTime.Now.Month, DateTime.Now.Day, hour, minute, second);
-				str = string.Format("{0: mm : ss}", dt);
+				str = string.Format("{0: HH : mm : ss}", dt);
 				label.text = TEXT.LABEL("LimitSurvive") + ":" + PLAYER.PROPADD_Color + str + "[-]";
 			}
 			yield return new WaitForEndOfFrame();
