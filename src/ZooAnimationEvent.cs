@@ -68,11 +68,11 @@ public class ZooAnimationEvent : MonoBehaviour
             {
                 // Rebuilds the name with "m" or "w" at index 12 to pick the voice matching the
                 // actor's sex.
-                data = data.Substring(0, 12) + "m" + data.Substring(data.Length - 11, data.Length - 13);
+                data = data.Substring(0, 12) + "m" + data.Substring(13);
             }
             else
             {
-                data = data.Substring(0, 12) + "w" + data.Substring(data.Length - 11, data.Length - 13);
+                data = data.Substring(0, 12) + "w" + data.Substring(13);
             }
         }
         string soundPath = "Sound/" + data;
@@ -312,7 +312,8 @@ public class ZooAnimationEvent : MonoBehaviour
         // Removes the last spawned effect at once, before damage is applied to the skill target.
         DestroyImmediate(instPrefab);
         actor.DamageSkillTarget();
-        tt.RemoveOnFinished(ed);
+        if (tt != null)
+            tt.RemoveOnFinished(ed);
     }
 
     #endregion
