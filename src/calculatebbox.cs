@@ -39,13 +39,17 @@ public class calculatebbox : MonoBehaviour
 
 			Bounds bounds = meshInChildren[i].sharedMesh.bounds;
 
-			// This uses the scale of the root object, not the scale of each child, and then
-			// rotates only by the child's rotation. Bounds min/max are scaled per axis, e.g. min
-			// (-1,0,-2) with scale (2,1,3) gives (-2,0,-6).
-			Vector3 minp = VectorMultiply(bounds.min, go.transform.localScale);
-			Vector3 maxp = VectorMultiply(bounds.max, go.transform.localScale);
-			Vector3 minpw = meshInChildren[i].transform.position + meshInChildren[i].transform.TransformDirection(minp);
-			Vector3 maxpw = meshInChildren[i].transform.position + meshInChildren[i].transform.TransformDirection(maxp);
+			// Every corner of the bounds is taken to world space with the child's own transform
+			// (scale, rotation and position), and the extent of those corners is kept.
+			Vector3 minpw = Vector3.one * float.MaxValue;
+			Vector3 maxpw = Vector3.one * float.MinValue;
+			for (int c = 0; c < 8; c++)
+			{
+				Vector3 corner = new Vector3((c & 1) == 0 ? bounds.min.x : bounds.max.x, (c & 2) == 0 ? bounds.min.y : bounds.max.y, (c & 4) == 0 ? bounds.min.z : bounds.max.z);
+				Vector3 p = meshInChildren[i].transform.TransformPoint(corner);
+				minpw = Vector3.Min(minpw, p);
+				maxpw = Vector3.Max(maxpw, p);
+			}
 
 			if (leftTop.x > minpw.x)
 			{
@@ -53,18 +57,18 @@ public class calculatebbox : MonoBehaviour
 			}
 
 			// Top keeps the largest Z, so the "top" edge lies toward +Z.
-			if (leftTop.y < minpw.z)
+			if (leftTop.y < maxpw.z)
 			{
-				leftTop.y = minpw.z;
+				leftTop.y = maxpw.z;
 			}
 
 			if (bottomRight.x < maxpw.x)
 			{
 				bottomRight.x = maxpw.x;
 			}
-			if (bottomRight.y > maxpw.z)
+			if (bottomRight.y > minpw.z)
 			{
-				bottomRight.y = maxpw.z;
+				bottomRight.y = minpw.z;
 			}
 		}
 
