@@ -110,11 +110,11 @@ public class shader_mananger : MonoBehaviour
 		m_axis.position = m_transform.position;
 		m_axis.parent = m_transform;
 
-		// pixelWidth and pixelHeight are ints, so the division truncates. For example, 1920/1080
-		// gives 1, not 1.78.
-		float aspect = lookCamera.pixelWidth / lookCamera.pixelHeight;
+		// pixelWidth and pixelHeight are ints, so they are cast to float before dividing. For
+		// example, 1920/1080 gives 1.78.
+		float aspect = (float)lookCamera.pixelWidth / lookCamera.pixelHeight;
 
-		// With aspect 1 this gives a local scale of (0.85, 0.85, 0.85).
+		// This gives a local scale of (0.85 * aspect, 0.85, 0.85).
 		m_axis.localScale = new Vector3(0.5f * aspect, 0.5f, 0.5f) * 1.7f;
 	}
 
@@ -161,9 +161,9 @@ public class shader_mananger : MonoBehaviour
 				mats.ForEach(m =>
 				{
 					// Head materials are switched to the GPU-specific variant, and preview actors
-					// get the preview variant. Checking for the variant name keeps the same
+					// get the preview variant. Checking for the variant names keeps the same
 					// materials matched when setShader runs again.
-					if (m.shader.name == "M3HeadTopShader" || m.shader.name == "Adaptation/M3HeadPreview" + GpuName)
+					if (m.shader.name == "M3HeadTopShader" || m.shader.name == "Adaptation/M3HeadTopShader" + GpuName || m.shader.name == "Adaptation/M3HeadPreview" + GpuName)
 					{
 						m.shader = Shader.Find("Adaptation/M3HeadTopShader" + GpuName);
 						if (myActor && myActor.isPreviewModel)
@@ -274,8 +274,8 @@ public class shader_mananger : MonoBehaviour
 		if (m_axis != null)
 		{
 			// Recomputes the scale on re-enable in case the screen size changed, using the same
-			// integer division as set2DCamera.
-			float aspect = lookCamera.pixelWidth / lookCamera.pixelHeight;
+			// float division as set2DCamera.
+			float aspect = (float)lookCamera.pixelWidth / lookCamera.pixelHeight;
 			m_axis.localScale = new Vector3(0.5f * aspect, 0.5f, 0.5f) * 1.7f;
 		}
 	}
