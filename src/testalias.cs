@@ -52,6 +52,14 @@ public class testalias : MonoBehaviour
 		// saved value.
 		Singleton<ZooGameCamera>.inst.mainCamera.cullingMask = l.value;
 	}
+	void OnDestroy()
+	{
+		if (TargetTexture != null)
+		{
+			RenderTexture.ReleaseTemporary(TargetTexture);
+			TargetTexture = null;
+		}
+	}
 	// Update is called once per frame
 	void Update()
 	{
