@@ -401,8 +401,8 @@ public class Widget_LeaveDungeon : MonoBehaviour
         // Text is "dec:zone:channel:x:y", colon separated, so receivers can locate the sender.
         msgData.text = data.GetString("dec") + ":"
             + Singleton<MapManager>.inst.zoneID
-            + ":" + PLAYER.Channel + ":" + PLAYER.CurrentActor.Pos.x
-            + ":" + PLAYER.CurrentActor.Pos.y;
+            + ":" + PLAYER.Channel + ":" + PLAYER.CurrentActor.Pos.x.ToString(System.Globalization.CultureInfo.InvariantCulture)
+            + ":" + PLAYER.CurrentActor.Pos.y.ToString(System.Globalization.CultureInfo.InvariantCulture);
         // Queued locally first so the sender's own chat shows the message alongside the send.
         ChatManager.Inst.ChannelDataManager.QueueNotify(msgData, true);
         ChatManager.Inst.SendMessage(msgData);
