@@ -877,4 +877,31 @@ public class ChatTests
         }
         finally { LeaveTeam(); }
     }
+
+    [Fact]
+    public void A_family_line_holding_the_help_call_words_without_a_place_shows_as_plain_text()
+    {
+        Client.InZone();
+        using var other = new Other();
+        NET.GAME_REQ.FamilyCreate("Talkers" + other.Uid, "");
+        try
+        {
+            string family = Client.Until(() => ChatManager.Inst.GetWildCardArray()[3] is string w && w.EndsWith(FamilyManager.Inst.RealTimeFamilyId.ToString()) && FamilyManager.Inst.RealTimeFamilyId > 0
+                && PLAYER.LogChannelQue.Count == 0 && PLAYER.LogChannelStateInfo == PLAYER.LogChannelState.Done ? w : null, 10, "the family channel");
+            using var peer = new ImPeer(other, family);
+            peer.Send(YunvaIM.ProtocolEnum.IM_CHANNEL_TEXTMSG_REQ, 1, "[Family call] Help needed? Not yet", 3, family, 4, "10::" + other.Uid + ":0:" + (int)DEF_CHAT.Type.Family, 5, "x4");
+            Client.Click("Widget_Chat/ScrollView");
+            Client.Click("Panel_ChatAbove(Clone)/Tabs/Family");
+            ChatCallMsg line = Client.Until(() => UI.GetPanel<Panel_ChatAbove>().transform.Find("Channel_Family").GetComponentsInChildren<ChatCallMsg>()
+                .FirstOrDefault(c => c.Info.playerInfo.NickName == other.Name), 10, "their line");
+            Assert.Equal("[Family call] Help needed? Not yet", line.transform.Find("Label_Content").GetComponent<UILabel>().text);
+            Assert.False(line.transform.Find("Sprite_Help").gameObject.activeSelf);
+        }
+        finally
+        {
+            UI.GetPanel<Panel_ChatAbove>().SetVisible(false);
+            if (FamilyManager.Inst.RealTimeFamilyId != -1) { FamilyManager.Inst.Quit(); Client.Click("Panel_MessageBoxInfo1(Clone)/Button_Yes"); }
+            Client.Until(() => FamilyManager.Inst.RealTimeFamilyId == -1, 10, "leaving the family");
+        }
+    }
 }
