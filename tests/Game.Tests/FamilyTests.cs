@@ -1457,4 +1457,42 @@ public class FamilyTests
             StartTests.DeleteAndBackToTester("Fiance");
         }
     }
+
+    [Fact]
+    public void O13_the_roster_opens_again_after_more_was_asked_on_its_last_page()
+    {
+        CreateFamily("Cedars");
+        var mgr = FamilyBattleManager.inst;
+        mgr.InitFromXML();
+        var week = typeof(FamilyBattleManager).GetFields().Where(f => f.FieldType == typeof(KeyValuePair<int, DateTime>)).ToArray();
+        var saved = week.Select(f => f.GetValue(mgr)).ToArray();
+        var state = mgr.myState;
+        try
+        {
+            var today = (int)DateTime.Now.DayOfWeek;   // the semi-final's prepare phase, as in the roster case above
+            foreach (var f in week) f.SetValue(mgr, new KeyValuePair<int, DateTime>(today, DateTime.Today.AddSeconds(86399)));
+            mgr.selectStart = mgr.selectEnd = mgr.semiPrepareStart = new KeyValuePair<int, DateTime>(today, DateTime.Today);
+            Client.Click("Panel_FamilyDetail(Clone)/Sprite_Battle");
+            Client.Until(() => mgr.myState == FamilyBattleManager.State.SemiPrepare && Client.WaitFor("Panel_FamilyBattleEntry(Clone)/Sprite_Option").activeSelf);
+            Client.Click("Panel_FamilyBattleEntry(Clone)/Sprite_Option");
+            Client.WaitFor("Panel_FamilyBattleMember(Clone)/List/0");
+            Client.Click("Panel_FamilyBattleMember(Clone)/More");   // one member, one page: nothing more
+            Client.Until(() => Client.Screen().Contains(TEXT.LABEL("FamilyNoRecord")), 10, "no more members");
+            Client.Click("Panel_FamilyBattleMember(Clone)/Close");
+            Assert.False(UI.GetPanel<Panel_FamilyBattleMember>().IsVisible());
+            Client.Click("Panel_FamilyBattleEntry(Clone)/Sprite_Option");
+            Client.Until(() => UI.GetPanel<Panel_FamilyBattleMember>().IsVisible(), 10, "the roster again");
+        }
+        finally
+        {
+            for (int i = 0; i < week.Length; i++) week[i].SetValue(mgr, saved[i]);
+            mgr.myState = state;
+            var roster = UI.GetPanelExist<Panel_FamilyBattleMember>();
+            if (roster != null && roster.IsVisible()) roster.SetVisible(false, false);
+            var p = UI.GetPanelExist<Panel_FamilyBattleEntry>();
+            if (p != null && p.IsVisible()) p.SetVisible(false, false);
+            UI.ReleaseWait();
+            LeaveFamily();
+        }
+    }
 }
