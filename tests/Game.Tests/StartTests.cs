@@ -512,4 +512,29 @@ public class StartTests
         EnterSelected();
         Assert.Equal("Tester", PLAYER.CurrentActorInfo.name);
     }
+
+    // A character deleted on another device while this client waits at the barrack: entering it is refused as a closed
+    // server (the barrack holds no such character), and the "entering the world" wait goes with the refusal.
+    [Fact]
+    public void X7_entering_a_character_deleted_on_another_device_is_refused_and_the_wait_goes()
+    {
+        NewCharacterAt(1, "Elsewhere");
+        BackToBarrack();
+        System.Func<string, bool> shown = text => Object.FindObjectsOfType(typeof(Panel_MessageBox)).Cast<Panel_MessageBox>()
+            .Any(b => b.IsVisible() && Player.ScreenText.Show(b.gameObject).Contains(text));
+        try
+        {
+            lock (Client.Server) Characters().RemoveAll(c => c.charName == "Elsewhere");
+            Client.Click("Panel_Barracks(Clone)/Button_Enter");
+            Client.Until(() => shown(TEXT.MESSAGE("SERVER_CLOSE")), 10, "the refusal");
+            Assert.False(shown(TEXT.MESSAGE("LOGIN_ENTER_WORLD")));
+        }
+        finally
+        {
+            UI.ReleaseWait();
+            foreach (Panel_MessageBox b in Object.FindObjectsOfType(typeof(Panel_MessageBox))) if (b.IsVisible()) b.SetVisible(false, false);
+            Client.Click("Panel_Barracks(Clone)/Grid/Char_Tester/Sprite_UnSelect");
+            EnterSelected();
+        }
+    }
 }
