@@ -858,4 +858,26 @@ public class PetTests
             StartTests.DeleteAndBackToTester("CrystalBuyer");
         }
     }
+
+    [Fact]
+    public void G2_a_summoned_mount_is_recalled_by_the_use_button_when_the_pet_tree_is_opened_again()
+    {
+        InZone();
+        PetPanel();
+        Client.Click("Panel_Pet(Clone)/Sprite_Handbook");
+        try
+        {
+            Client.Click("Panel_Mount(Clone)/Panel_Main/Sprite_UseBtn");
+            ulong uid = Client.Until(() => PLAYER.CurrentActorInfo.fightMountIDList.FirstOrDefault());
+            Client.Until(() => CharacterManager.inst.GetActor(800000 + (int)uid));
+            CloseTree();
+            PetPanel();
+            Client.Click("Panel_Pet(Clone)/Sprite_Handbook");
+            Client.Click("Panel_Mount(Clone)/Panel_Main/Sprite_UseBtn");
+            Client.Frames(60);
+            Assert.Empty(PLAYER.CurrentActorInfo.fightMountIDList);
+            Assert.Null(CharacterManager.inst.GetActor(800000 + (int)uid));
+        }
+        finally { CloseTree(); }
+    }
 }
