@@ -202,4 +202,18 @@ public class DataTests
                       select m.Groups[1].Value + " " + k.Value + " in " + Path.GetFileName(file);
         Assert.Empty(missing);
     }
+
+    // A marquee holds at its start before it scrolls; the next one does the same, not scrolled off by the first's steps.
+    [Fact]
+    public void A_second_marquee_holds_at_its_start_as_the_first_did()
+    {
+        Client.InZone();
+        NoticeArea.Broadcast(NoticeArea.Line(25, "Marquee", "One", "Elm"), NoticeArea.Line(25, "Marquee", "Two", "Oak"));
+        Client.Until(() => Client.Screen("Panel_NoticeAbove(Clone)/Widget/Label_Message").Contains("Marquee Two founded the family Oak!"), 60, "the second marquee");
+        var above = UI.GetPanel<Panel_NoticeAbove>();
+        Client.Frames(150);
+        Assert.Contains("Marquee Two founded the family Oak!", Client.Screen("Panel_NoticeAbove(Clone)/Widget/Label_Message"));
+        Assert.Equal(above.WidgetStartPos.x, above.transform.Find("Widget").localPosition.x);
+        Client.Until(() => Player.ScreenText.Find("Panel_NoticeAbove(Clone)") == null, 60, "the marquees gone");
+    }
 }
