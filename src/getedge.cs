@@ -15,6 +15,7 @@ public class getedge : MonoBehaviour
 
 	public static Shader shaderforfilter;
 	private Material m_Material;
+	private bool m_Temporary;
 	public string textureName = "NdotV";
 
 	/// <summary>
@@ -60,8 +61,9 @@ public class getedge : MonoBehaviour
 		if (depthNormalTexture == null)
 		{
 			// A 128x128 texture with a 24-bit depth buffer. It is taken from the temporary pool
-			// and is never released here.
+			// and released at OnDestroy.
 			depthNormalTexture = RenderTexture.GetTemporary(128, 128, 24);
+			m_Temporary = true;
 			depthNormalTexture.filterMode = FilterMode.Bilinear;
 		}
 
@@ -91,6 +93,14 @@ public class getedge : MonoBehaviour
 		if (m_Material)
 		{
 			DestroyImmediate(m_Material);
+		}
+	}
+	void OnDestroy()
+	{
+		if (m_Temporary && depthNormalTexture != null)
+		{
+			RenderTexture.ReleaseTemporary(depthNormalTexture);
+			depthNormalTexture = null;
 		}
 	}
 }
