@@ -904,4 +904,21 @@ public class ChatTests
             Client.Until(() => FamilyManager.Inst.RealTimeFamilyId == -1, 10, "leaving the family");
         }
     }
+
+    [Fact]
+    public void A_join_request_answered_after_we_left_our_team_closes_its_prompt()
+    {
+        using var other = new Other();
+        try
+        {
+            CreateTeam();
+            other.Send(new PKS_CZ_JOIN_TEAM { memberUid = Me });
+            Client.WaitFor("Panel_MessageBox(Clone)/Button_Yes");
+            Client.Click(TeamRow + "/Sprite_Leave");
+            Client.Until(() => !TeamManager.InTeam, 10, "leaving");
+            Client.Click("Panel_MessageBox(Clone)/Button_Yes");
+            Assert.Null(Player.ScreenText.Find("Panel_MessageBox(Clone)"));
+        }
+        finally { LeaveTeam(); }
+    }
 }
