@@ -921,4 +921,33 @@ public class ChatTests
         }
         finally { LeaveTeam(); }
     }
+
+    [Fact]
+    public void A_join_request_refused_for_a_full_team_and_made_again_after_a_member_left_gets_a_prompt_that_times_out()
+    {
+        using var first = new Other();
+        using var second = new Other();
+        using var third = new Other();
+        using var applicant = new Other();
+        try
+        {
+            CreateTeam();
+            Joins(first);
+            Joins(second);
+            applicant.Send(new PKS_CZ_JOIN_TEAM { memberUid = Me });
+            Client.WaitFor("Panel_MessageBox(Clone)/Button_Yes");
+            third.Send(new PKS_CZ_ANSWER_INVITE_JOIN_TEAM { captainUid = Me, agree = true });
+            Client.Until(() => TeamManager.myTeam.IsFull, 10, "a full team");
+            Client.Click("Panel_TeamFull(Clone)/Sprite_Cancel");
+            Client.Click("Panel_MessageBox(Clone)/Button_Yes");
+            Assert.True(Toast("TeamFull"));
+            third.Send(new PKS_CZ_QUIT_TEAM());
+            Client.Until(() => !TeamManager.myTeam.IsFull, 10, "a free place");
+            applicant.Send(new PKS_CZ_JOIN_TEAM { memberUid = Me });
+            Client.WaitFor("Panel_MessageBox(Clone)/Button_Yes");
+            Client.Frames(31 * 30);
+            Assert.Null(Player.ScreenText.Find("Panel_MessageBox(Clone)"));
+        }
+        finally { LeaveTeam(); }
+    }
 }
