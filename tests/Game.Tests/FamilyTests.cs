@@ -1495,4 +1495,32 @@ public class FamilyTests
             LeaveFamily();
         }
     }
+
+    [Fact]
+    public void P6_the_leaderboard_closed_by_its_button_asks_for_the_board_again_when_opened_again()
+    {
+        EnsureCamp();
+        OpenGuild();
+        try
+        {
+            Client.Click("Panel_Camp(Clone)/Camp/Celebrity");
+            Client.Click("Panel_CampCelebrity(Clone)/Sprite_Rank");
+            var first = Client.WaitFor("Panel_RankList(Clone)/TabGroup").GetComponentsInChildren<UIToggle>()[0];
+            Assert.True(first.value);   // the board opens on its first tab
+            Client.Frames(10);
+            Client.Click("Panel_RankList(Clone)/Sprite_Close");
+            Assert.False(UI.IsPanelVisible<Panel_RankList>());
+            using var other = new Other("Newcomer");   // joins the first tab's camp while the board is shut
+            other.Send(new PKS_CZ_JOININ_CAMP { CampId = int.Parse(first.name) });
+            other.Read<PKS_ZC_JOININ_CAMP>();
+            Client.Click("Panel_CampCelebrity(Clone)/Sprite_Rank");
+            Client.Until(() => Client.Screen("Panel_RankList(Clone)/ScrollView/Grid").Contains(other.Name), 10, "the board asked for again, with the newcomer");
+        }
+        finally
+        {
+            foreach (var p in new IPanel[] { UI.GetPanelExist<Panel_RankList>(), UI.GetPanelExist<Panel_CampCelebrity>() })
+                if (p != null && p.IsVisible()) p.SetVisible(false, false);
+            CloseCamp();
+        }
+    }
 }
