@@ -842,7 +842,7 @@ public class ChatTests
     }
 
     [Fact]
-    public void N8_a_captain_whose_connection_drops_is_offline_to_the_team_and_her_member_leads_and_cannot_follow()
+    public void A_captain_whose_connection_drops_is_offline_to_the_team_and_her_member_leads_and_cannot_follow()
     {
         var other = Captain();
         try
