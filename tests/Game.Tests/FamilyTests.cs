@@ -18,7 +18,7 @@ public class FamilyTests
     const string Detail = "Panel_ShopChildren(Clone)/Panel_ShopDetail/";
 
     [Fact]
-    public void P1_join_a_camp_at_random_for_its_diamonds_and_switch_it_for_its_diamonds_refused_without_them_or_while_in_a_family()
+    public void Join_a_camp_at_random_for_its_diamonds_and_switch_it_for_its_diamonds_refused_without_them_or_while_in_a_family()
     {
         StartTests.NewCharacterAt(1, "RandomCamper");
         try
@@ -66,7 +66,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void O3_create_a_family_for_its_gold_edit_its_announcement_and_leave_it_then_refused_at_50_gold()
+    public void Create_a_family_for_its_gold_edit_its_announcement_and_leave_it_then_refused_at_50_gold()
     {
         StartTests.NewCharacterAt(1, "Founder");   // its gold is its own
         try
@@ -124,7 +124,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void O2_O4_another_player_applies_and_the_leader_accepts()
+    public void Another_player_applies_and_the_leader_accepts()
     {
         CreateFamily("Elms");
         int fid = FamilyManager.Inst.RealTimeFamilyId;
@@ -146,7 +146,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void O1_find_another_players_family_and_apply_to_it()
+    public void Find_another_players_family_and_apply_to_it()
     {
         EnsureCamp();
         LeaveFamily();
@@ -176,7 +176,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void O5_the_leader_makes_one_member_second_and_another_elite()
+    public void The_leader_makes_one_member_second_and_another_elite()
     {
         using var other = Recruit("Helper");
         using var third = Join(new Other("Keeper"));
@@ -194,7 +194,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void O6_the_leader_removes_a_member()
+    public void The_leader_removes_a_member()
     {
         using var other = Recruit("Idler");
         OpenMember(other.Name);
@@ -207,7 +207,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void O10_practise_a_family_skill_with_contribution()
+    public void Practise_a_family_skill_with_contribution()
     {
         CreateFamily("Yews");
         Client.Click("Panel_FamilyDetail(Clone)/Sprite_Practice");
@@ -229,7 +229,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void P3_vote_for_a_candidate_once()
+    public void Vote_for_a_candidate_once()
     {
         EnsureCamp();
         using var other = new Other("Candidate");
@@ -254,7 +254,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void P4_pay_homage_to_the_leader_with_gold()
+    public void Pay_homage_to_the_leader_with_gold()
     {
         StartTests.NewCharacterAt(1, "Worshipper");   // its gold and homages are its own
         try { PayHomage(); }
@@ -303,7 +303,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void P5_claim_the_fame_reward()
+    public void Claim_the_fame_reward()
     {
         EnsureCamp();
         OpenGuild();
@@ -339,7 +339,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void W1_a_proposal_is_answered_yes()
+    public void A_proposal_is_answered_yes()
     {
         EnsureCamp();
         using var other = new Other("Suitor");
@@ -353,7 +353,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void O9_bless_with_gold_and_diamonds_then_unfreeze_the_contribution_kept_from_a_family_left_for_its_diamonds()
+    public void Bless_with_gold_and_diamonds_then_unfreeze_the_contribution_kept_from_a_family_left_for_its_diamonds()
     {
         const string P = "Panel_FamilyBless(Clone)/";
         StartTests.NewCharacterAt(1, "Blesser");   // its gold, diamonds and blesses are its own
@@ -410,7 +410,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void P2_a_totem_is_refused_without_shards_charged_twice_with_two_bought_in_the_shop_and_refused_again()
+    public void A_totem_is_refused_without_shards_charged_twice_with_two_bought_in_the_shop_and_refused_again()
     {
         EnsureCamp();
         OpenGuild();
@@ -471,7 +471,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void P6_the_leaderboard_of_each_camp_lists_its_players()
+    public void The_leaderboard_of_each_camp_lists_its_players()
     {
         EnsureCamp();
         int camp = FamilyArea.CampOf(Me);
@@ -504,7 +504,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void P10_the_honour_battle_button_opens_its_window_and_an_unranked_player_gets_no_reward()
+    public void The_honour_battle_button_opens_its_window_and_an_unranked_player_gets_no_reward()
     {
         EnsureCamp();
         var action = UI.GetPanel<Panel_PlayerInfoSimple>().action;
@@ -531,7 +531,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void W1_a_couple_in_a_team_registers_with_the_priest_once_a_time_is_chosen()
+    public void A_couple_in_a_team_registers_with_the_priest_once_a_time_is_chosen()
     {
         EnsureCamp();
         var me = PLAYER.CurrentActorInfo;
@@ -571,7 +571,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void O13_the_family_war_entry_shows_the_contesting_families()
+    public void The_family_war_entry_shows_the_contesting_families()
     {
         CreateFamily("Firs");
         using var other = new Other("Rival");
@@ -594,7 +594,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void O13_the_weeks_phase_decides_whether_the_leader_sets_the_roster_or_starts_the_war()
+    public void The_weeks_phase_decides_whether_the_leader_sets_the_roster_or_starts_the_war()
     {
         CreateFamily("Cedars");
         using var other = new Other("Foe");
@@ -644,7 +644,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void O13_the_leader_picks_the_war_roster_and_submits_it()
+    public void The_leader_picks_the_war_roster_and_submits_it()
     {
         CreateFamily("Pines");
         var mgr = FamilyBattleManager.inst;
@@ -682,7 +682,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void O13_at_the_war_centre_the_score_bar_fills_and_scores()
+    public void At_the_war_centre_the_score_bar_fills_and_scores()
     {
         CreateFamily("Yews");
         int town = Singleton<MapManager>.inst.zoneID;
@@ -715,7 +715,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void O13_a_family_outside_the_contest_watches_the_final_once_it_is_under_way()
+    public void A_family_outside_the_contest_watches_the_final_once_it_is_under_way()
     {
         CreateFamily("Watchers");
         var rivals = Enumerable.Range(0, 4).Select(i => new Other("Fighter")).ToList();   // four newer families contest
@@ -754,7 +754,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void P7_accept_a_camp_build_task_once()
+    public void Accept_a_camp_build_task_once()
     {
         EnsureCamp();
         try
@@ -785,7 +785,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void P7_a_build_task_is_handed_in_by_the_panels_commit_after_a_new_entry_and_the_next_found_and_handed_in_by_the_tracker()
+    public void A_build_task_is_handed_in_by_the_panels_commit_after_a_new_entry_and_the_next_found_and_handed_in_by_the_tracker()
     {
         void Tracker() => Client.Click("Grid/Widget_QuestItem(Clone)#" + (Array.FindIndex(Client.WaitFor("Widget_Quest").GetComponentsInChildren<Widget_QuestItem>(), i => i.quest.ID == 60001) + 1));
         StartTests.NewCharacterAt(10, "Builder");   // the camp field, where the crystal stands, opens at level 10
@@ -842,7 +842,7 @@ public class FamilyTests
     const string WorldMap = "Panel_WorldMap(Clone)/";
 
     [Fact]
-    public void P8_the_camp_field_opens_on_the_world_map_at_level_10_its_flag_button_plants_the_days_flag_and_its_crystal_button_collects_the_crystal()
+    public void The_camp_field_opens_on_the_world_map_at_level_10_its_flag_button_plants_the_days_flag_and_its_crystal_button_collects_the_crystal()
     {
         EnsureCamp();
         int town = Singleton<MapManager>.inst.zoneID;
@@ -888,7 +888,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void W7_after_a_yes_the_lover_shows_first_among_friends_with_the_lover_mark()
+    public void After_a_yes_the_lover_shows_first_among_friends_with_the_lover_mark()
     {
         EnsureCamp();
         using var other = new Other("Beloved");
@@ -932,7 +932,7 @@ public class FamilyTests
         Client.Until(() => System.Linq.Enumerable.FirstOrDefault(UI.GetPanel<Panel_Friends>().transform.Find("Grid").GetComponentsInChildren<UILabel>(), l => l.text == name)?.transform.parent.gameObject);
 
     [Fact]
-    public void O12_a_new_family_is_refused_the_family_dungeon_until_its_level_opens_it()
+    public void A_new_family_is_refused_the_family_dungeon_until_its_level_opens_it()
     {
         CreateFamily("Alders");
         try
@@ -945,7 +945,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void O12_a_level_three_family_enters_the_open_stage_of_its_dungeon_and_leaves()
+    public void A_level_three_family_enters_the_open_stage_of_its_dungeon_and_leaves()
     {
         using var member = Recruit("Hazel");
         int town = Singleton<MapManager>.inst.zoneID;
@@ -983,7 +983,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void P9_the_camp_battle_entry_warps_to_the_battlefield_and_leave_goes_back_to_town()
+    public void The_camp_battle_entry_warps_to_the_battlefield_and_leave_goes_back_to_town()
     {
         EnsureCamp();
         int town = Singleton<MapManager>.inst.zoneID;
@@ -1016,7 +1016,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void W3_W5_the_engaged_enter_the_wedding_hall_see_the_couple_and_send_a_barrage_and_fireworks()
+    public void The_engaged_enter_the_wedding_hall_see_the_couple_and_send_a_barrage_and_fireworks()
     {
         using var groom = EnterHall("Groom");
         try
@@ -1040,7 +1040,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void W2_W6_in_the_hall_invitations_go_out_and_the_trumpet_needs_its_diamonds()
+    public void In_the_hall_invitations_go_out_and_the_trumpet_needs_its_diamonds()
     {
         StartTests.NewCharacterAt(1, "Herald");   // the month card's diamonds of the day are its own
         try
@@ -1083,7 +1083,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void W4_when_the_ceremony_begins_the_host_picks_a_gift_his_diamonds_pay_for()
+    public void When_the_ceremony_begins_the_host_picks_a_gift_his_diamonds_pay_for()
     {
         StartTests.NewCharacterAt(1, "Giver");   // the month card's diamonds of the day are its own
         try
@@ -1133,7 +1133,7 @@ public class FamilyTests
     const string NotNow = "Panel_MessageBox(Clone)/Button_No";
 
     [Fact]
-    public void W2_W3_invited_guests_enter_the_hall_one_leaving_his_team_first()
+    public void Invited_guests_enter_the_hall_one_leaving_his_team_first()
     {
         EnsureCamp();
         using var groom = new Other("Host");
@@ -1349,7 +1349,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void O11_the_family_party_is_announced_in_the_family_chat_and_a_tap_on_its_line_enters_the_bar()
+    public void The_family_party_is_announced_in_the_family_chat_and_a_tap_on_its_line_enters_the_bar()
     {
         CreateFamily("Revels");
         int town = Singleton<MapManager>.inst.zoneID;
@@ -1385,7 +1385,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void O14_walked_off_the_war_centre_the_score_bar_comes_no_more()
+    public void Walked_off_the_war_centre_the_score_bar_comes_no_more()
     {
         CreateFamily("Roams");
         int town = Singleton<MapManager>.inst.zoneID;
@@ -1426,7 +1426,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void W7_the_lover_is_known_again_at_the_next_entry_into_the_world()
+    public void The_lover_is_known_again_at_the_next_entry_into_the_world()
     {
         StartTests.NewCharacterAt(1, "Fiance");
         using var other = new Other("Betrothed");
