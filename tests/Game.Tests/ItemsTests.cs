@@ -297,7 +297,7 @@ public class ItemsTests
 
     // F4: the Knight Sword and the ruby shards fetch what the sell list shows (Card Cost), on a character of its own (the tester keeps its sword).
     [Fact]
-    public void F4_the_knight_sword_and_ruby_shards_sell_for_the_price_the_list_shows()
+    public void The_knight_sword_and_ruby_shards_sell_for_the_price_the_list_shows()
     {
         StartTests.NewCharacterAt(1, "Seller");
         try
@@ -388,7 +388,7 @@ public class ItemsTests
     }
 
     [Fact]
-    public void F8_stars_are_raised_on_the_star_tab_up_to_five_for_refine_stones_and_refused_without_them()
+    public void Stars_are_raised_on_the_star_tab_up_to_five_for_refine_stones_and_refused_without_them()
     {
         StartTests.NewCharacterAt(10, "Starrer");   // the stones bought take most of its gold
         Ready();
@@ -612,7 +612,7 @@ public class ItemsTests
 
     // A character of its own (the stand-in keeps the gold with the character) spends its gold in the shop: the refusal names gold.
     [Fact]
-    public void Q1_spent_down_a_shop_refusal_names_gold()
+    public void Spent_down_a_shop_refusal_names_gold()
     {
         StartTests.NewCharacterAt(10, "Spender");
         try
@@ -707,7 +707,7 @@ public class ItemsTests
     }
 
     [Fact]
-    public void Q5_a_60_diamond_top_up_stays_unpaid_until_the_platform_says_paid_then_shows_its_diamonds_and_the_300_opens_its_own_order()
+    public void A_60_diamond_top_up_stays_unpaid_until_the_platform_says_paid_then_shows_its_diamonds_and_the_300_opens_its_own_order()
     {
         NewPayer();
         int exp = VIPManager.Inst.VIPExp, diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
@@ -926,7 +926,7 @@ public class ItemsTests
     // F6: a new character's boots are offered for their empty slot at the world entry; the Steel Sword (Card Score 40)
     // forged from the smith's mail is offered over the worn Iron Sword (20), and again when the Iron Sword is taken off.
     [Fact]
-    public void F6_the_boots_and_a_forged_steel_sword_are_offered_over_the_empty_and_the_worn_iron_sword_slot()
+    public void The_boots_and_a_forged_steel_sword_are_offered_over_the_empty_and_the_worn_iron_sword_slot()
     {
         const string Fast = "Panel_EquipFast(Clone)/";
         StartTests.NewCharacterAt(1, "Smith");
