@@ -77,7 +77,7 @@ public class PetTests
     }
 
     [Fact]
-    public void G1_G2_pet_list_detail_and_deploy_or_rest()
+    public void Pet_list_detail_and_deploy_or_rest()
     {
         InZone();
         var list = PetPanel();
@@ -100,7 +100,7 @@ public class PetTests
     }
 
     [Fact]
-    public void I1_I2_monster_cards_equip_all_and_unequip()
+    public void Monster_cards_equip_all_and_unequip()
     {
         InZone();
         Menu("Sprite_MonsterList");
@@ -119,7 +119,7 @@ public class PetTests
 
     // A server opened today (its open day is the server list's): the ten-crystal draw shows its discount for PetTreasureDay days, an older one the full price.
     [Fact]
-    public void G8_the_ten_crystal_draw_is_discounted_on_a_new_server_only()
+    public void The_ten_crystal_draw_is_discounted_on_a_new_server_only()
     {
         InZone();
         ServerItem server = ServerManager.Instance.CurServer;
@@ -150,7 +150,7 @@ public class PetTests
     }
 
     [Fact]
-    public void G8_the_ten_fruit_draw_is_refused_one_gold_short_and_goes_through_with_exactly_its_price()
+    public void The_ten_fruit_draw_is_refused_one_gold_short_and_goes_through_with_exactly_its_price()
     {
         InZone();
         int gold = PLAYER.Currrencise[CurrenciesType.GOLD], pets = PLAYER.m_pet_list.Count;
@@ -169,7 +169,7 @@ public class PetTests
     }
 
     [Fact]
-    public void G8_G2_the_free_fruit_and_crystal_draws_give_a_pet_each_and_a_fourth_pet_is_not_deployed()
+    public void The_free_fruit_and_crystal_draws_give_a_pet_each_and_a_fourth_pet_is_not_deployed()
     {
         InZone();
         var list = PetPanel();
@@ -198,7 +198,7 @@ public class PetTests
     }
 
     [Fact]
-    public void G5_G6_a_star_stone_raises_a_star_the_next_waits_for_two_and_a_full_star_pet_is_reborn_but_not_one_below()
+    public void A_star_stone_raises_a_star_the_next_waits_for_two_and_a_full_star_pet_is_reborn_but_not_one_below()
     {
         InZone();
         PetInfoNew pet = PLAYER.GetPetByUid(3), full = PLAYER.GetPetByUid(6);
@@ -247,7 +247,7 @@ public class PetTests
     }
 
     [Fact]
-    public void G11_the_two_books_held_are_on_the_shelf_and_each_opens_a_closed_row()
+    public void The_two_books_held_are_on_the_shelf_and_each_opens_a_closed_row()
     {
         InZone();
         try
@@ -269,7 +269,7 @@ public class PetTests
     }
 
     [Fact]
-    public void G11_ten_recasts_cost_ten_times_and_the_result_chosen_becomes_the_book_until_intelligence_runs_short()
+    public void Ten_recasts_cost_ten_times_and_the_result_chosen_becomes_the_book_until_intelligence_runs_short()
     {
         InZone();
         var panel = Book(1);
@@ -306,7 +306,7 @@ public class PetTests
     // The next day is made by putting the day of the claim flag that RefreshTimer keeps back a day; the
     // game server stand-in, whose day has not turned, answers the second claim with no resources.
     [Fact]
-    public void G10_pet_tree_daily_resources_are_claimed_once_a_day_and_again_the_next_day()
+    public void Pet_tree_daily_resources_are_claimed_once_a_day_and_again_the_next_day()
     {
         InZone();
         var panel = UI.GetPanel<Panel_GetMaterial>();
@@ -360,7 +360,7 @@ public class PetTests
     }
 
     [Fact]
-    public void H1_two_mounts_are_picked_back_and_forth_and_each_ridden_then_dismounted()
+    public void Two_mounts_are_picked_back_and_forth_and_each_ridden_then_dismounted()
     {
         InZone();
         var panel = Mounts();
@@ -382,7 +382,7 @@ public class PetTests
     }
 
     [Fact]
-    public void G3_pet_biscuits_level_a_pet_up_but_not_past_the_character()
+    public void Pet_biscuits_level_a_pet_up_but_not_past_the_character()
     {
         InZone();
         PetInfoNew pet = PLAYER.GetPetByUid(2);
@@ -421,7 +421,7 @@ public class PetTests
     }
 
     [Fact]
-    public void G3_the_pet_level_panel_opened_again_for_another_pet_levels_it_with_biscuits_too()
+    public void The_pet_level_panel_opened_again_for_another_pet_levels_it_with_biscuits_too()
     {
         StartTests.NewCharacterAt(5, "Feeder");
         try
@@ -441,7 +441,7 @@ public class PetTests
     }
 
     [Fact]
-    public void G4_refining_feeds_a_pet_of_the_same_quality_and_makes_the_next_form_but_not_with_none_fed()
+    public void Refining_feeds_a_pet_of_the_same_quality_and_makes_the_next_form_but_not_with_none_fed()
     {
         InZone();
         PetInfoNew fox = PLAYER.GetPetByUid(2);
@@ -474,7 +474,7 @@ public class PetTests
     }
 
     [Fact]
-    public void H3_saddles_strengthen_the_ridden_mounts_level_until_none_is_left()
+    public void Saddles_strengthen_the_ridden_mounts_level_until_none_is_left()
     {
         InZone();
         var panel = Mounts();
@@ -506,7 +506,7 @@ public class PetTests
     }
 
     [Fact]
-    public void G2_the_pet_trees_use_button_summons_the_mount_beside_the_player_and_recalls_it()
+    public void The_pet_trees_use_button_summons_the_mount_beside_the_player_and_recalls_it()
     {
         InZone();
         PetPanel();
@@ -524,7 +524,7 @@ public class PetTests
     }
 
     [Fact]
-    public void H4_the_legendary_gift_mount_is_claimed_from_the_function_bar_once()
+    public void The_legendary_gift_mount_is_claimed_from_the_function_bar_once()
     {
         InZone();
         Widget_Function bar = UI.GetPanel<Panel_PlayerInfoSimple>().function;
@@ -546,7 +546,7 @@ public class PetTests
     }
 
     [Fact]
-    public void G9_a_dead_pet_opens_no_detail_but_is_revived_from_the_pet_list()
+    public void A_dead_pet_opens_no_detail_but_is_revived_from_the_pet_list()
     {
         InZone();
         PetInfoNew dead = PLAYER.GetPetByUid(5);
@@ -576,7 +576,7 @@ public class PetTests
     }
 
     [Fact]
-    public void H5_the_quest_list_s_pet_tip_previews_the_pet()
+    public void The_quest_list_s_pet_tip_previews_the_pet()
     {
         // Levels 21-30 bring the pet's tip (QuestLevelTip): a character that starts at level 21.
         StartTests.NewCharacterAt(21, "Tamer");
@@ -613,7 +613,7 @@ public class PetTests
     }
 
     [Fact]
-    public void I4_the_card_handbook_shows_its_page_of_cards_and_a_card_s_detail()
+    public void The_card_handbook_shows_its_page_of_cards_and_a_card_s_detail()
     {
         InZone();
         var book = HandBook();
@@ -633,7 +633,7 @@ public class PetTests
     }
 
     [Fact]
-    public void I5_the_hunter_tavern_deals_cards_into_the_card_list_only_once_a_hunter_is_invited_and_its_box_gives_its_cards_into_the_bag_until_it_is_empty()
+    public void The_hunter_tavern_deals_cards_into_the_card_list_only_once_a_hunter_is_invited_and_its_box_gives_its_cards_into_the_bag_until_it_is_empty()
     {
         InZone();
         var book = HandBook();
@@ -729,7 +729,7 @@ public class PetTests
     }
 
     [Fact]
-    public void I3_a_card_with_full_exp_grows_into_its_next_stage_and_the_handbook_stage_goes_no_further()
+    public void A_card_with_full_exp_grows_into_its_next_stage_and_the_handbook_stage_goes_no_further()
     {
         InZone();
         var upgrade = Upgrade(3);
@@ -756,7 +756,7 @@ public class PetTests
     // pony's node waits for the VIP wolf; the pony, free from the mount panel (H2), opens the
     // griffin's, got for gold; the griffin opens the sea colt's, whose next form comes by illusion.
     [Fact]
-    public void H2_G7_a_free_mount_opens_the_next_node_whose_pet_is_got_for_gold_and_opens_the_next_for_an_illusion()
+    public void A_free_mount_opens_the_next_node_whose_pet_is_got_for_gold_and_opens_the_next_for_an_illusion()
     {
         InZone();
         IPetInfo pony = PetTree.Pets[50027300], griffin = PetTree.Pets[50027400], steed = PetTree.Pets[50027501];
@@ -823,7 +823,7 @@ public class PetTests
 
     // 100 diamonds gathered by use (a random camp join's 50, the level-20 reward's 50): after the day's free crystal draw, a bought one takes them for a dragon, the next is refused.
     [Fact]
-    public void G8_a_bought_crystal_draw_takes_its_diamonds_for_a_pet_and_the_next_is_refused_without_them()
+    public void A_bought_crystal_draw_takes_its_diamonds_for_a_pet_and_the_next_is_refused_without_them()
     {
         StartTests.NewCharacterAt(20, "CrystalBuyer");
         try
