@@ -6,7 +6,7 @@ using Xunit;
 public class QuestTests
 {
     [Fact]
-    public void K1_K2_D6_a_tapped_quest_is_reached_then_turned_in_and_the_next_one_a_wolf_hunt_leads_to_the_wolf()
+    public void A_tapped_quest_is_reached_then_turned_in_and_the_next_one_a_wolf_hunt_leads_to_the_wolf()
     {
         Loaded();
         Assert.Contains("The Elder's Call", Client.Screen("Widget_Quest"));
@@ -38,7 +38,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void K7_a_recharge_quest_is_done_by_opening_the_top_up_page_then_turned_in()
+    public void A_recharge_quest_is_done_by_opening_the_top_up_page_then_turned_in()
     {
         Loaded();
         try
@@ -56,7 +56,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void K3_the_quest_log_lists_the_quests_and_shows_the_chosen_ones_details()
+    public void The_quest_log_lists_the_quests_and_shows_the_chosen_ones_details()
     {
         OpenQuestLog();
         try
@@ -73,7 +73,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void K4_a_camp_daily_quests_stars_are_drawn_again()
+    public void A_camp_daily_quests_stars_are_drawn_again()
     {
         OpenQuestLog();
         try
@@ -90,7 +90,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void K6_K5_the_treasure_hunt_joined_from_the_calendar_walks_to_the_spot_digs_and_shows_the_find()
+    public void The_treasure_hunt_joined_from_the_calendar_walks_to_the_spot_digs_and_shows_the_find()
     {
         OpenCalendarDaily();
         try
@@ -114,7 +114,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U9_the_world_boss_list_from_the_calendar_takes_the_player_to_the_bosss_map_where_a_tap_on_it_opens_its_entry()
+    public void The_world_boss_list_from_the_calendar_takes_the_player_to_the_bosss_map_where_a_tap_on_it_opens_its_entry()
     {
         try
         {
@@ -132,7 +132,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U7_at_the_world_boss_the_captain_of_a_team_for_it_takes_the_team_into_its_dungeon_where_the_boss_is_fought_down_to_its_result_for_each_and_the_days_entry_is_spent()
+    public void At_the_world_boss_the_captain_of_a_team_for_it_takes_the_team_into_its_dungeon_where_the_boss_is_fought_down_to_its_result_for_each_and_the_days_entry_is_spent()
     {
         StartTests.NewCharacterAt(1, "Slayer"); // the day's world boss entry is its own
         using var other = new ChatTests.Other();
@@ -246,7 +246,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void T1_the_arena_opens_with_the_players_rank()
+    public void The_arena_opens_with_the_players_rank()
     {
         OpenArena();
         Assert.InRange(PLAYER.rank, 90, 100);
@@ -255,7 +255,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void T2_T3_the_days_challenges_are_fought_each_replayed_to_its_result_then_one_more_is_priced_and_refused_without_the_diamonds()
+    public void The_days_challenges_are_fought_each_replayed_to_its_result_then_one_more_is_priced_and_refused_without_the_diamonds()
     {
         OpenArena();
         Assert.True(PLAYER.challengeCnt > 0);
@@ -271,7 +271,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void T3_the_opponents_are_changed_for_others()
+    public void The_opponents_are_changed_for_others()
     {
         OpenArena();
         int rank = PLAYER.rank;
@@ -283,7 +283,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void T4_the_arena_ranking_lists_the_top_fighters()
+    public void The_arena_ranking_lists_the_top_fighters()
     {
         OpenArena();
         Client.Click("Panel_Arena(Clone)/Sprite_ShowRank");
@@ -298,7 +298,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void T4_the_fight_records_list_the_players_fights_and_one_is_replayed_to_its_result()
+    public void The_fight_records_list_the_players_fights_and_one_is_replayed_to_its_result()
     {
         OpenArena();
         if (PLAYER.challengeCnt > 0) Fight(); // else the day's fights were fought already
@@ -315,7 +315,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void T3_the_arena_shop_sells_its_goods_for_challenge_coins_and_refuses_without_them()
+    public void The_arena_shop_sells_its_goods_for_challenge_coins_and_refuses_without_them()
     {
         OpenArena();
         int had = PLAYER.GetItemNum(3001);
@@ -331,7 +331,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void T5_the_battle_entry_asks_for_the_rank_and_opens_the_arena()
+    public void The_battle_entry_asks_for_the_rank_and_opens_the_arena()
     {
         Loaded();
         BattleMenu("Arena");
@@ -349,7 +349,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void T6_a_ticket_bought_in_the_shop_takes_the_player_into_the_exp_field_which_shows_its_exp()
+    public void A_ticket_bought_in_the_shop_takes_the_player_into_the_exp_field_which_shows_its_exp()
     {
         Loaded();
         try
@@ -398,7 +398,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void T6_without_a_ticket_the_exp_field_is_refused_from_the_calendar()
+    public void Without_a_ticket_the_exp_field_is_refused_from_the_calendar()
     {
         try
         {
@@ -429,7 +429,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U1_U2_a_dungeon_left_before_its_monster_dies_ends_without_stars_or_rewards_and_one_fought_down_ends_with_its_stars()
+    public void A_dungeon_left_before_its_monster_dies_ends_without_stars_or_rewards_and_one_fought_down_ends_with_its_stars()
     {
         RunDungeon(leave: true);
         int exp = PLAYER.Currrencise[CurrenciesType.Exp];
@@ -441,7 +441,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U4_stamina_runs_out_on_sweeps_refusing_the_entry_and_is_bought_with_a_paid_cards_diamonds_at_the_entry_and_the_bonus_dungeons()
+    public void Stamina_runs_out_on_sweeps_refusing_the_entry_and_is_bought_with_a_paid_cards_diamonds_at_the_entry_and_the_bonus_dungeons()
     {
         StartTests.NewCharacterAt(1, "Sweeper");   // the month card's diamonds of the day are its own
         try
@@ -553,7 +553,7 @@ public class QuestTests
     static int Stamina => PLAYER.Currrencise[CurrenciesType.Physical];
 
     [Fact]
-    public void U5_a_bonus_dungeons_extra_entry_is_priced_then_refused_without_the_diamonds()
+    public void A_bonus_dungeons_extra_entry_is_priced_then_refused_without_the_diamonds()
     {
         Loaded();
         BattleMenu("Benefit");
@@ -578,7 +578,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U5_a_bonus_dungeon_is_fought_to_its_result_and_a_vip2_clears_one_at_once_once_its_boss_was_beaten()
+    public void A_bonus_dungeon_is_fought_to_its_result_and_a_vip2_clears_one_at_once_once_its_boss_was_beaten()
     {
         ItemsTests.NewPayer();
         Loaded();
@@ -608,7 +608,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U5_at_level_20_the_proving_grounds_and_the_gilded_hall_are_entered_and_won()
+    public void At_level_20_the_proving_grounds_and_the_gilded_hall_are_entered_and_won()
     {
         StartTests.NewCharacterAt(20, "Delver");
         try
@@ -630,7 +630,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U6_a_team_dungeon_is_entered_by_the_captain_of_its_team_with_its_member_and_fought_to_its_result_each_win_spending_an_entry_of_each_until_the_fourth_asks_to_buy_one_which_the_lists_plus_sells_for_diamonds()
+    public void A_team_dungeon_is_entered_by_the_captain_of_its_team_with_its_member_and_fought_to_its_result_each_win_spending_an_entry_of_each_until_the_fourth_asks_to_buy_one_which_the_lists_plus_sells_for_diamonds()
     {
         StartTests.NewCharacterAt(1, "Raider"); // its own day's entries, which the team dungeon tests after it find unspent
         try
@@ -673,7 +673,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U8_the_tower_shows_its_wave_score_and_countdown_its_last_wave_fought_ends_it_and_once_its_entry_is_used_up_asks_before_entering()
+    public void The_tower_shows_its_wave_score_and_countdown_its_last_wave_fought_ends_it_and_once_its_entry_is_used_up_asks_before_entering()
     {
         int gold = 0;
         TeamDungeon(23, "Tower of Trials", 2301, () =>
@@ -793,7 +793,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U10_in_a_normal_dungeon_the_on_hook_button_calls_the_stage_boss()
+    public void In_a_normal_dungeon_the_on_hook_button_calls_the_stage_boss()
     {
         RunDungeon(inside: () =>
         {
@@ -804,7 +804,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U12_the_jackpot_after_a_dungeon_turns_a_card_into_its_prize()
+    public void The_jackpot_after_a_dungeon_turns_a_card_into_its_prize()
     {
         Loaded();
         if (!PLAYER.GetDungeonInfo(1002).CanEnter) RunDungeon(); // the Bandit Camp opens once the Wolf Den is cleared
@@ -914,7 +914,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U1_U3_a_stage_above_the_level_lists_no_dungeons_nor_is_one_without_three_stars_swept()
+    public void A_stage_above_the_level_lists_no_dungeons_nor_is_one_without_three_stars_swept()
     {
         Loaded();
         if (!PLAYER.GetDungeonInfo(1002).CanEnter) RunDungeon(); // the Bandit Camp opens once the Wolf Den is cleared
@@ -933,7 +933,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U3_U4_a_dungeon_cleared_with_three_stars_is_swept_for_its_rewards_with_an_entry_until_none_is_left_and_they_are_bought_back()
+    public void A_dungeon_cleared_with_three_stars_is_swept_for_its_rewards_with_an_entry_until_none_is_left_and_they_are_bought_back()
     {
         RunDungeon(); // three stars, which the sweeps need
         OpenEntry(1);
@@ -968,7 +968,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U11_a_wonderland_stage_opens_from_the_map_buys_more_entries_and_is_entered_for_one()
+    public void A_wonderland_stage_opens_from_the_map_buys_more_entries_and_is_entered_for_one()
     {
         OpenWonderLand();
         Assert.Contains("Sunny Meadow", Client.Screen("Panel_WonderLandStage(Clone)/Label_Title"));
@@ -991,7 +991,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U11_wonderland_stages_are_fought_to_their_results_each_opening_the_next_and_the_maps_box_opens_once_its_stars_are_won()
+    public void Wonderland_stages_are_fought_to_their_results_each_opening_the_next_and_the_maps_box_opens_once_its_stars_are_won()
     {
         OpenWonderLand();
         try
@@ -1010,7 +1010,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U11_a_wonderland_prayer_is_made_for_free_raised_only_for_diamonds_dropped_and_made_again_for_its_reward()
+    public void A_wonderland_prayer_is_made_for_free_raised_only_for_diamonds_dropped_and_made_again_for_its_reward()
     {
         OpenWonderLand();
         const string Pray = "Panel_WonderLandPray(Clone)/";
@@ -1038,7 +1038,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void U11_a_dungeon_areas_box_opens_once_with_its_stars_and_not_in_an_area_without_them()
+    public void A_dungeon_areas_box_opens_once_with_its_stars_and_not_in_an_area_without_them()
     {
         RunDungeon(); // the Forest's stars won (the stand-in keeps them with the character; the client keeps an earlier one's)
         BattleMenu("Single");
@@ -1101,7 +1101,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void K5_H_the_quests_held_and_the_hunter_invited_come_back_as_left_after_the_barrack_and_a_sign_out_and_a_handed_in_quest_is_not_offered_again()
+    public void The_quests_held_and_the_hunter_invited_come_back_as_left_after_the_barrack_and_a_sign_out_and_a_handed_in_quest_is_not_offered_again()
     {
         StartTests.NewCharacterAt(1, "Keeper"); // quests of its own to hand in
         try
@@ -1162,7 +1162,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void K2_herbs_are_collected_where_the_tracker_leads_and_handed_in_to_the_healer_for_the_rows_reward()
+    public void Herbs_are_collected_where_the_tracker_leads_and_handed_in_to_the_healer_for_the_rows_reward()
     {
         StartTests.NewCharacterAt(1, "Herbalist");
         try
@@ -1187,7 +1187,7 @@ public class QuestTests
 
     // U7's member who never opened the world boss list: invited to the Orc Warlord's team, she is brought in by the captain's entry and gets the result.
     [Fact]
-    public void U7_a_member_who_never_opened_the_world_boss_list_enters_with_the_captain_and_gets_the_bosss_result()
+    public void A_member_who_never_opened_the_world_boss_list_enters_with_the_captain_and_gets_the_bosss_result()
     {
         StartTests.NewCharacterAt(1, "Follower"); // the day's world boss entry is its own
         using var captain = new ChatTests.Other();
