@@ -279,7 +279,7 @@ public class StartTests
     }
 
     [Fact]
-    public void B2_with_a_platform_channel_the_login_goes_through_its_sign_in_screen_without_a_typed_password()
+    public void With_a_platform_channel_the_login_goes_through_its_sign_in_screen_without_a_typed_password()
     {
         Client.InZone();
         int uid = PLAYER.current_character_uid;
@@ -303,7 +303,7 @@ public class StartTests
     }
 
     [Fact]
-    public void B5_a_full_zone_queues_the_character_with_its_place_which_moves_up_when_one_ahead_gives_up()
+    public void A_full_zone_queues_the_character_with_its_place_which_moves_up_when_one_ahead_gives_up()
     {
         Client.InZone();
         BackToBarrack();
@@ -344,7 +344,7 @@ public class StartTests
     }
 
     [Fact]
-    public void C6_the_back_key_in_the_world_offers_to_quit_and_quitting_leaves_the_world_and_ends_the_program()
+    public void The_back_key_in_the_world_offers_to_quit_and_quitting_leaves_the_world_and_ends_the_program()
     {
         Client.InZone();
         Host.Key(KeyCode.Escape, true);
@@ -358,7 +358,7 @@ public class StartTests
     }
 
     [Fact]
-    public void X3_signing_out_goes_back_to_the_login_where_a_short_password_is_refused()
+    public void Signing_out_goes_back_to_the_login_where_a_short_password_is_refused()
     {
         Client.InZone();
         int uid = PLAYER.current_character_uid;
@@ -376,7 +376,7 @@ public class StartTests
     }
 
     [Fact]
-    public void B2_a_wrong_typed_password_is_refused_and_the_right_one_opens_the_barrack()
+    public void A_wrong_typed_password_is_refused_and_the_right_one_opens_the_barrack()
     {
         Client.InZone();
         int uid = PLAYER.current_character_uid;
@@ -395,7 +395,7 @@ public class StartTests
     }
 
     [Fact]
-    public void X4_the_user_centre_of_the_options_opens_the_platforms_for_the_character()
+    public void The_user_centre_of_the_options_opens_the_platforms_for_the_character()
     {
         Client.InZone();
         OpenOptions();
@@ -406,7 +406,7 @@ public class StartTests
     }
 
     [Fact]
-    public void X6_a_gift_code_typed_in_the_options_popup_is_sent_and_an_empty_one_is_refused()
+    public void A_gift_code_typed_in_the_options_popup_is_sent_and_an_empty_one_is_refused()
     {
         Client.InZone();
         OpenOptions();
