@@ -48,7 +48,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S3_seven_day_gifts_are_claimed_day_by_day_and_a_later_day_stays_locked()
+    public void Seven_day_gifts_are_claimed_day_by_day_and_a_later_day_stays_locked()
     {
         StartTests.NewCharacterAt(1, "Newcomer");   // a character of its own: the days pay diamonds
         try
@@ -81,7 +81,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S4_daily_sign_in_signs_the_days_then_makes_up_one_and_refuses_more()
+    public void Daily_sign_in_signs_the_days_then_makes_up_one_and_refuses_more()
     {
         ItemsTests.NewPayer();   // a character of its own: the days pay diamonds, and two top-ups (120) make it VIP 1
         try
@@ -123,7 +123,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S12_red_packet_wall_opens_the_first_packet_free_refuses_a_paid_one_without_diamonds_and_resets()
+    public void Red_packet_wall_opens_the_first_packet_free_refuses_a_paid_one_without_diamonds_and_resets()
     {
         var packs = OpenTab(5, "RedPackView/Grid");
         Assert.Equal(RedPackManager.PackCount, packs.Length);
@@ -156,7 +156,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S5_level_and_online_rewards_stay_locked_below_the_level_and_before_the_time()
+    public void Level_and_online_rewards_stay_locked_below_the_level_and_before_the_time()
     {
         StartTests.NewCharacterAt(1, "Loiterer");   // its online time starts now, not with the run
         try
@@ -181,7 +181,7 @@ public class WelfareTests
     // S9 in the dividend period, on a character of its own: nothing is offered below the first step (BonusTreasure Money 100); two
     // 60-diamond top-ups, paid by the test's own calls, reach it, and the day's dividend (its Diamond, 10) is paid once.
     [Fact]
-    public void S9_recharge_dividend_is_paid_once_a_day_after_enough_top_up()
+    public void Recharge_dividend_is_paid_once_a_day_after_enough_top_up()
     {
         StartTests.NewCharacterAt(1, "Investor");
         const string Bonus = "Panel_BonusTreasure(Clone)";
@@ -218,7 +218,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S10_lucky_wheel_spins_what_a_paid_top_up_holds_then_says_none_are_left_and_the_diamond_wheels_first_spin_is_free_the_second_priced()
+    public void Lucky_wheel_spins_what_a_paid_top_up_holds_then_says_none_are_left_and_the_diamond_wheels_first_spin_is_free_the_second_priced()
     {
         ItemsTests.NewPayer();
         Ready();
@@ -261,7 +261,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S10_the_diamond_wheels_ten_spin_asks_a_top_up_with_too_few_then_takes_980_for_ten_prizes()
+    public void The_diamond_wheels_ten_spin_asks_a_top_up_with_too_few_then_takes_980_for_ten_prizes()
     {
         StartTests.NewCharacterAt(1, "Spinner");   // a character of its own: no diamonds held, top-ups of its own
         try
@@ -295,7 +295,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S1_activity_journal_refuses_an_unreached_box_then_a_monster_killed_and_a_dungeon_won_reach_it_and_it_is_claimed_into_the_bag()
+    public void Activity_journal_refuses_an_unreached_box_then_a_monster_killed_and_a_dungeon_won_reach_it_and_it_is_claimed_into_the_bag()
     {
         StartTests.NewCharacterAt(1, "Diarist");   // its own points and boxes
         try
@@ -328,7 +328,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S13_gift_code_is_taken_once_and_a_used_code_is_refused()
+    public void Gift_code_is_taken_once_and_a_used_code_is_refused()
     {
         Ready();
         Client.Click("Widget_Action/Sprite_System");
@@ -358,7 +358,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S2_activity_calendar_joins_the_team_tower_from_the_details_and_comes_back_after()
+    public void Activity_calendar_joins_the_team_tower_from_the_details_and_comes_back_after()
     {
         OpenCalendar();
         Assert.Contains("Team tower", Client.Screen(Entry + "/ScrollView/grid"));
@@ -374,7 +374,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S2_activity_calendar_keeps_a_level_locked_row_shut_and_refuses_the_exp_field_without_a_ticket()
+    public void Activity_calendar_keeps_a_level_locked_row_shut_and_refuses_the_exp_field_without_a_ticket()
     {
         var rows = OpenCalendar();
         try
@@ -398,7 +398,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S11_goddess_pool_takes_gold_pays_more_back_then_the_diamond_pool_asks_for_a_top_up()
+    public void Goddess_pool_takes_gold_pays_more_back_then_the_diamond_pool_asks_for_a_top_up()
     {
         StartTests.NewCharacterAt(1, "Pooler");   // 10000 gold, no diamonds
         const string Pool = "Panel_GoddessPool(Clone)";
@@ -431,7 +431,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S7_back_from_the_barrack_the_offline_reward_shows_and_is_taken_once()
+    public void Back_from_the_barrack_the_offline_reward_shows_and_is_taken_once()
     {
         StartTests.NewCharacterAt(1, "Idler");   // a character of its own: no diamonds held, a top-up of its own
         int uid = PLAYER.current_character_uid;
@@ -479,7 +479,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S7_an_absence_begun_by_a_log_out_that_just_drops_the_connection_brings_the_offline_reward_too()
+    public void An_absence_begun_by_a_log_out_that_just_drops_the_connection_brings_the_offline_reward_too()
     {
         Ready();
         int uid = PLAYER.current_character_uid;
@@ -508,7 +508,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S6_christmas_days_are_claimed_from_the_hud_window_and_a_later_day_stays_locked()
+    public void Christmas_days_are_claimed_from_the_hud_window_and_a_later_day_stays_locked()
     {
         Ready();
         const string Xmas = "Panel_ChristmasActivity(Clone)", Grid = Xmas + "/Page1/ScrollView/Grid";
@@ -540,7 +540,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S6_the_holiday_exchange_without_the_materials_shows_where_to_get_the_first_one()
+    public void The_holiday_exchange_without_the_materials_shows_where_to_get_the_first_one()
     {
         Ready();
         const string Xmas = "Panel_ChristmasActivity(Clone)";
@@ -566,7 +566,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S14_the_share_reward_is_taken_once_a_day()
+    public void The_share_reward_is_taken_once_a_day()
     {
         Ready();
         const string Share = "Panel_FBShare(Clone)";
@@ -624,7 +624,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void V1_honour_ranks_show_the_top_three_of_the_players_camp_only()
+    public void Honour_ranks_show_the_top_three_of_the_players_camp_only()
     {
         try
         {
@@ -646,7 +646,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void V2_family_ranks_of_a_camp_come_with_the_players_own_family_bar()
+    public void Family_ranks_of_a_camp_come_with_the_players_own_family_bar()
     {
         try
         {
@@ -664,7 +664,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void V3_the_family_war_entry_ranks_the_camps_families_of_the_week_each_weekly_board_its_own_camps()
+    public void The_family_war_entry_ranks_the_camps_families_of_the_week_each_weekly_board_its_own_camps()
     {
         JoinCamp();
         using var other = new ChatTests.Other();   // a family of the other camp
@@ -719,7 +719,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void V4_family_dungeon_ranks_list_the_first_clears_the_best_single_hits_and_the_total_damage()
+    public void Family_dungeon_ranks_list_the_first_clears_the_best_single_hits_and_the_total_damage()
     {
         try
         {
@@ -747,7 +747,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void V6_couples_rank_lists_the_happiest_couples_without_the_players_bar()
+    public void Couples_rank_lists_the_happiest_couples_without_the_players_bar()
     {
         try
         {
@@ -767,7 +767,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S16_free_raid_tickets_are_taken_once_from_the_activity_popup_then_the_row_is_ticked()
+    public void Free_raid_tickets_are_taken_once_from_the_activity_popup_then_the_row_is_ticked()
     {
         Ready();
         Client.Until(() => ActivityManager.questList.Exists(q => q.Name == "Free raid tickets"), 30, "the activity quests");
@@ -796,7 +796,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S15_in_the_PVE_exp_stage_the_reward_view_lists_the_stages_drops_with_their_exp_and_gold_credited()
+    public void In_the_PVE_exp_stage_the_reward_view_lists_the_stages_drops_with_their_exp_and_gold_credited()
     {
         Ready();
         // The exp from the stand-in's own count, which a test before may have set back by hand.
@@ -830,7 +830,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S8_first_recharge_pack_stays_locked_while_unpaid_then_is_claimed_once_the_top_up_is_paid()
+    public void First_recharge_pack_stays_locked_while_unpaid_then_is_claimed_once_the_top_up_is_paid()
     {
         ItemsTests.NewPayer();
         Ready();
@@ -884,7 +884,7 @@ public class WelfareTests
     // S8: each page's bottom button acts on its own page only; the growth fund and a Santo fund offer
     // reach the platform SDK, which leaves them unpaid.
     [Fact]
-    public void S8_the_funds_purchases_are_refused_unpaid_and_a_page_shows_no_other_pages_button()
+    public void The_funds_purchases_are_refused_unpaid_and_a_page_shows_no_other_pages_button()
     {
         Ready();
         const string Recharge = "Panel_WelfareActivity(Clone)", Btm = Recharge + "/PageOther/btmbg/";
@@ -917,7 +917,7 @@ public class WelfareTests
     // S8: the diamond spend page's count of the day's diamonds (what the server last sent) is cleared when
     // the page is first shown on a new day, made by putting back a day the day RefreshTimer holds for the pack.
     [Fact]
-    public void S8_the_diamond_spend_page_counts_the_days_diamonds_afresh_on_a_new_day()
+    public void The_diamond_spend_page_counts_the_days_diamonds_afresh_on_a_new_day()
     {
         Ready();
         var gift = (GiftPack8)GiftPackManager.GetGiftByName("DailyCostDiamond");
@@ -948,7 +948,7 @@ public class WelfareTests
     // S8 on a character of its own at level 10, by the test's own paid orders: the growth fund bought opens its level-10 row, claimed
     // for its diamonds (GrowthFundExt Reward); two 60-diamond top-ups reach the cumulative pack's 100 row, claimed for its diamonds.
     [Fact]
-    public void S8_the_growth_funds_first_row_and_a_cumulative_top_up_row_are_claimed_once_paid()
+    public void The_growth_funds_first_row_and_a_cumulative_top_up_row_are_claimed_once_paid()
     {
         StartTests.NewCharacterAt(10, "Funder");
         const string Recharge = "Panel_WelfareActivity(Clone)", Grid = Recharge + "/PageOther/ScrollView2/";
@@ -988,7 +988,7 @@ public class WelfareTests
     // S8 by use, on a character of its own: the red packet wall's second packet spends 10 diamonds (its first prize), which the
     // diamond-spend packs count (currencies 29, 30): the day's first row shows 90 to go.
     [Fact]
-    public void S8_diamonds_spent_on_a_red_packet_move_the_diamond_spend_packs()
+    public void Diamonds_spent_on_a_red_packet_move_the_diamond_spend_packs()
     {
         StartTests.NewCharacterAt(1, "Spendthrift");
         try
@@ -1021,7 +1021,7 @@ public class WelfareTests
     // that is page 1, whose button goes to the top-ups; once S8 has paid it, the Santo fund page, whose
     // offer goes to its welfare tab.
     [Fact]
-    public void Q9_the_discount_button_opens_the_first_offer_left_and_its_button_goes_where_to_take_it()
+    public void The_discount_button_opens_the_first_offer_left_and_its_button_goes_where_to_take_it()
     {
         Ready();
         const string Page = "Panel_Discount(Clone)/PageRoot/";
@@ -1060,7 +1060,7 @@ public class WelfareTests
     // Q9: a pushed pack that doesn't pop (Shop_TriggerGift 28, TruggerType 4) brings the pop-up's page 4,
     // whose banner opens the gift shop (15) with it. Level 25 on both sides: the server offers it with the next request.
     [Fact]
-    public void Q9_a_pushed_pack_that_does_not_pop_shows_the_popup_whose_banner_opens_the_gift_shop()
+    public void A_pushed_pack_that_does_not_pop_shows_the_popup_whose_banner_opens_the_gift_shop()
     {
         Ready();
         Client.Server.FindByCharacter(PLAYER.current_character_uid, out var me);
@@ -1131,7 +1131,7 @@ public class WelfareTests
     }
 
     [Fact]
-    public void S5_the_level_rewards_reached_pay_their_rows_and_the_next_stays_locked()
+    public void The_level_rewards_reached_pay_their_rows_and_the_next_stays_locked()
     {
         StartTests.NewCharacterAt(20, "Climber");   // a character of its own, at level 20: the rewards pay diamonds
         try
