@@ -407,7 +407,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void E5_become_strongers_equipment_go_button_opens_the_equipment_screen_on_a_new_character()
+    public void Become_strongers_equipment_go_button_opens_the_equipment_screen_on_a_new_character()
     {
         StartTests.NewCharacterAt(1, "Newbie");
         try
@@ -430,7 +430,7 @@ public class WorldTests
     // A star raised on the sword and a ruby set in it: the stars row counts the pieces at their stars, the jewels row the
     // pieces with a gem, and the details show each piece's stars and highest gem.
     [Fact]
-    public void E5_become_strongers_equipment_rows_count_a_raised_star_and_a_set_gem()
+    public void Become_strongers_equipment_rows_count_a_raised_star_and_a_set_gem()
     {
         StartTests.NewCharacterAt(1, "Striver");
         const string Grid = "Panel_StrongerEquip(Clone)/Grid/ListItem_StrongerEquip(Clone)#";
@@ -877,7 +877,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void D10_a_skill_cast_just_before_a_channel_change_is_cast_again_by_auto_hunt_in_the_new_channel()
+    public void A_skill_cast_just_before_a_channel_change_is_cast_again_by_auto_hunt_in_the_new_channel()
     {
         Client.InZone();
         const string menu = "Panel_PlayerInfoSimple(Clone)/Widget_Menu/";
@@ -907,7 +907,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void E2_a_name_held_by_another_is_refused_and_a_new_name_is_kept_after_a_map_change_at_the_barrack_and_after_a_sign_in()
+    public void A_name_held_by_another_is_refused_and_a_new_name_is_kept_after_a_map_change_at_the_barrack_and_after_a_sign_in()
     {
         StartTests.NewCharacterAt(1, "Namer");
         int uid = PLAYER.current_character_uid;
@@ -944,7 +944,7 @@ public class WorldTests
     // Raised skills (one of them the new job's, raised after a job change), the title worn and the mount ridden are as left
     // after the barrack and back and after a sign-out and in.
     [Fact]
-    public void J2_E3_H_skill_levels_also_the_new_jobs_the_title_and_the_mount_are_kept_after_the_barrack_and_a_new_sign_in()
+    public void Skill_levels_also_the_new_jobs_the_title_and_the_mount_are_kept_after_the_barrack_and_a_new_sign_in()
     {
         StartTests.NewCharacterAt(3, "Keeper");
         try
@@ -1011,7 +1011,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void D2_a_second_players_walk_moves_his_figure_and_the_player_arriving_again_sees_him_where_he_stopped()
+    public void A_second_players_walk_moves_his_figure_and_the_player_arriving_again_sees_him_where_he_stopped()
     {
         Client.InZone();
         using var other = new ChatTests.Other();
@@ -1029,7 +1029,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void D2_a_tap_or_hold_whose_ray_meets_no_ground_sends_no_walk_and_the_player_stays()
+    public void A_tap_or_hold_whose_ray_meets_no_ground_sends_no_walk_and_the_player_stays()
     {
         Client.InZone();
         using var other = new ChatTests.Other();
