@@ -7,7 +7,7 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-// The table rules that the jobs rest on, the loading path, and the jobs of the options, notices and badges (X, Y).
+// The table rules that the jobs rest on, the loading path, and the jobs of the options, notices and badges.
 public class DataTests
 {
     [Fact]

@@ -10,7 +10,7 @@ using UnityEngine;
 using UnityEngine.Internal;
 using Xunit;
 
-// Sections O (family), P (camp), W (wedding) and the honour battle. A second player is a raw
+// The family, the camp, the wedding and the honour battle. A second player is a raw
 // connection to the zone stand-in speaking the Protocol assembly's messages.
 public class FamilyTests
 {

@@ -3,7 +3,7 @@ using Message.Server.Game.Protocol.ZC;
 using Share;
 using Xunit;
 
-// Section F (bag and equipment), Q (shop, recharge, VIP) and R (mail) of the jobs.
+// The bag and equipment, the shop, recharge and VIP, and the mail.
 public class ItemsTests
 {
     static void Ready()

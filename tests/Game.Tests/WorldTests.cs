@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.Internal;
 using Xunit;
 
-// Jobs of jobs.md sections D (world, movement, combat), E (character sheet, job, titles) and J (skills).
+// The world, movement and combat, the character sheet, job and titles, and the skills.
 public class WorldTests
 {
     const string Hud = "Panel_PlayerInfoSimple(Clone)/Widget_Action/";
