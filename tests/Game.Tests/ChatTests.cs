@@ -442,7 +442,7 @@ public class ChatTests
         Client.InZone();
         using var other = new Other();
         PlayerPrefs.DeleteKey("LastHelpTime");
-        NET.GAME_REQ.FamilyCreate("Callers" + other.Uid, ""); // a family of our own, as Panel_FamilyCreate asks for it (FamilyTests O3)
+        NET.GAME_REQ.FamilyCreate("Callers" + other.Uid, ""); // a family of our own, as Panel_FamilyCreate asks for it (the way FamilyTests creates one)
         try
         {
             // The family's channel name is set at once; the client joins it once the channel changes queued before are through.

@@ -1396,7 +1396,7 @@ public class FamilyTests
         bool shown = PLAYER.Joystick.enable;
         try
         {
-            int today = (int)DateTime.Now.DayOfWeek;   // the final under way, as in O13
+            int today = (int)DateTime.Now.DayOfWeek;   // the final under way, as in the test of the war centre's score bar
             foreach (var f in week) f.SetValue(mgr, new KeyValuePair<int, DateTime>(today, DateTime.Today));
             mgr.finalEnd = new KeyValuePair<int, DateTime>(today, DateTime.Today.AddSeconds(86399));
             Client.Click("Panel_FamilyDetail(Clone)/Sprite_Battle");

@@ -295,7 +295,7 @@ public class ItemsTests
         Client.Until(() => PLAYER.Currrencise[CurrenciesType.GOLD] == gold + price, 10, "the gold paid");
     }
 
-    // F4: the Knight Sword and the ruby shards fetch what the sell list shows (Card Cost), on a character of its own (the tester keeps its sword).
+    // The Knight Sword and the ruby shards fetch what the sell list shows (Card Cost), on a character of its own (the tester keeps its sword).
     [Fact]
     public void The_knight_sword_and_ruby_shards_sell_for_the_price_the_list_shows()
     {
@@ -923,7 +923,7 @@ public class ItemsTests
         }
     }
 
-    // F6: a new character's boots are offered for their empty slot at the world entry; the Steel Sword (Card Score 40)
+    // A new character's boots are offered for their empty slot at the world entry; the Steel Sword (Card Score 40)
     // forged from the smith's mail is offered over the worn Iron Sword (20), and again when the Iron Sword is taken off.
     [Fact]
     public void The_boots_and_a_forged_steel_sword_are_offered_over_the_empty_and_the_worn_iron_sword_slot()

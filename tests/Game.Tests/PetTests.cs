@@ -753,7 +753,7 @@ public class PetTests
     }
 
     // The pet tree's nodes open in turn: each is shaded until the node before it holds its pet. The
-    // pony's node waits for the VIP wolf; the pony, free from the mount panel (H2), opens the
+    // pony's node waits for the VIP wolf; the pony, free from the mount panel, opens the
     // griffin's, got for gold; the griffin opens the sea colt's, whose next form comes by illusion.
     [Fact]
     public void A_free_mount_opens_the_next_node_whose_pet_is_got_for_gold_and_opens_the_next_for_an_illusion()

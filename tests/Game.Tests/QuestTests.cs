@@ -139,7 +139,7 @@ public class QuestTests
         try
         {
             ToWorldBoss();
-            if (!PLAYER.IsAlreadyJoin) // the boss lets in no team without a camp: one joined from the HUD's guild button (P1)
+            if (!PLAYER.IsAlreadyJoin) // the boss lets in no team without a camp: one joined from the HUD's guild button
             {
                 Client.Click("Widget_Action/Sprite_Guild");
                 Client.Click("Panel_CampSelect(Clone)/Sprite_selectL");
@@ -201,7 +201,7 @@ public class QuestTests
         }
     }
 
-    // The world boss list from the calendar, its boss chosen and the way to its map (U9).
+    // The world boss list from the calendar, its boss chosen and the way to its map.
     static void ToWorldBoss()
     {
         OpenCalendarDaily();
@@ -403,7 +403,7 @@ public class QuestTests
         try
         {
             OpenCalendarDaily();
-            Assert.Equal(0, PLAYER.GetItemNum(54001)); // bought and used up within the other T6 test only
+            Assert.Equal(0, PLAYER.GetItemNum(54001)); // bought and used up only within the other exp field test, the one with a ticket
             Client.Click("Panel_ActivityEntry(Clone)/TabGroup/2");
             var row = Client.Until(() => System.Array.Find(Client.WaitFor("Panel_ActivityEntry(Clone)/ScrollView/grid").GetComponentsInChildren<ListItem_ActivityEntry>(),
                 r => r.transform.Find("Label_Name").GetComponent<UILabel>().text == "Exp field"), 5, "the exp field's row");
@@ -1185,7 +1185,7 @@ public class QuestTests
         finally { StartTests.DeleteAndBackToTester("Herbalist"); }
     }
 
-    // U7's member who never opened the world boss list: invited to the Orc Warlord's team, she is brought in by the captain's entry and gets the result.
+    // The world boss team's member who never opened the world boss list: invited to the Orc Warlord's team, she is brought in by the captain's entry and gets the result.
     [Fact]
     public void A_member_who_never_opened_the_world_boss_list_enters_with_the_captain_and_gets_the_bosss_result()
     {

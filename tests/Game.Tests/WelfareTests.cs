@@ -178,7 +178,7 @@ public class WelfareTests
         finally { StartTests.DeleteAndBackToTester("Loiterer"); }
     }
 
-    // S9 in the dividend period, on a character of its own: nothing is offered below the first step (BonusTreasure Money 100); two
+    // In the dividend period, on a character of its own: nothing is offered below the first step (BonusTreasure Money 100); two
     // 60-diamond top-ups, paid by the test's own calls, reach it, and the day's dividend (its Diamond, 10) is paid once.
     [Fact]
     public void Recharge_dividend_is_paid_once_a_day_after_enough_top_up()
@@ -881,7 +881,7 @@ public class WelfareTests
         Client.Click(Tabs + n);
     }
 
-    // S8: each page's bottom button acts on its own page only; the growth fund and a Santo fund offer
+    // Each page's bottom button acts on its own page only; the growth fund and a Santo fund offer
     // reach the platform SDK, which leaves them unpaid.
     [Fact]
     public void The_funds_purchases_are_refused_unpaid_and_a_page_shows_no_other_pages_button()
@@ -914,7 +914,7 @@ public class WelfareTests
         }
     }
 
-    // S8: the diamond spend page's count of the day's diamonds (what the server last sent) is cleared when
+    // The diamond spend page's count of the day's diamonds (what the server last sent) is cleared when
     // the page is first shown on a new day, made by putting back a day the day RefreshTimer holds for the pack.
     [Fact]
     public void The_diamond_spend_page_counts_the_days_diamonds_afresh_on_a_new_day()
@@ -945,7 +945,7 @@ public class WelfareTests
         }
     }
 
-    // S8 on a character of its own at level 10, by the test's own paid orders: the growth fund bought opens its level-10 row, claimed
+    // On a character of its own at level 10, by the test's own paid orders: the growth fund bought opens its level-10 row, claimed
     // for its diamonds (GrowthFundExt Reward); two 60-diamond top-ups reach the cumulative pack's 100 row, claimed for its diamonds.
     [Fact]
     public void The_growth_funds_first_row_and_a_cumulative_top_up_row_are_claimed_once_paid()
@@ -985,7 +985,7 @@ public class WelfareTests
         }
     }
 
-    // S8 by use, on a character of its own: the red packet wall's second packet spends 10 diamonds (its first prize), which the
+    // By use, on a character of its own: the red packet wall's second packet spends 10 diamonds (its first prize), which the
     // diamond-spend packs count (currencies 29, 30): the day's first row shows 90 to go.
     [Fact]
     public void Diamonds_spent_on_a_red_packet_move_the_diamond_spend_packs()
@@ -1017,8 +1017,8 @@ public class WelfareTests
         }
     }
 
-    // Q9: the HUD's discount button opens the first page still offering something. Before a first top-up
-    // that is page 1, whose button goes to the top-ups; once S8 has paid it, the Santo fund page, whose
+    // The HUD's discount button opens the first page still offering something. Before a first top-up
+    // that is page 1, whose button goes to the top-ups; once the first recharge pack's test has paid it, the Santo fund page, whose
     // offer goes to its welfare tab.
     [Fact]
     public void The_discount_button_opens_the_first_offer_left_and_its_button_goes_where_to_take_it()
@@ -1057,7 +1057,7 @@ public class WelfareTests
         }
     }
 
-    // Q9: a pushed pack that doesn't pop (Shop_TriggerGift 28, TruggerType 4) brings the pop-up's page 4,
+    // A pushed pack that doesn't pop (Shop_TriggerGift 28, TruggerType 4) brings the pop-up's page 4,
     // whose banner opens the gift shop (15) with it. Level 25 on both sides: the server offers it with the next request.
     [Fact]
     public void A_pushed_pack_that_does_not_pop_shows_the_popup_whose_banner_opens_the_gift_shop()
