@@ -46,7 +46,7 @@ public class FamilyTests
             int camp = FamilyArea.CampOf(Me);
             SwitchCamp();   // CampConfig's ReplaceCost, 100 diamonds: refused without them
             Assert.Contains(TEXT.MESSAGE("NOTENOUGH_DIAMOND"), Client.Screen("Panel_MessageBox(Clone)"));
-            Client.Click("Panel_MessageBox(Clone)/Button_No");
+            Client.Click(NotNow);
             CloseCamp();
             QuestTests.MonthCardDiamonds();
             int diamonds = PLAYER.Currrencise[CurrenciesType.Diamond];
@@ -115,7 +115,7 @@ public class FamilyTests
             Client.Type("Panel_FamilyCreate(Clone)/Title/Input", "Rowans");
             Client.Click("Panel_FamilyCreate(Clone)/Sprite_Create");
             Assert.Contains("\"Not enough gold. Buy more?\"", Client.Screen("Panel_MessageBox(Clone)"));
-            Client.Click("Panel_MessageBox(Clone)/Button_No");
+            Client.Click(NotNow);
             Client.Frames(10);
             Assert.Equal(-1, FamilyManager.Inst.RealTimeFamilyId);
             Assert.Equal(50, PLAYER.Currrencise[CurrenciesType.GOLD]);
@@ -281,7 +281,7 @@ public class FamilyTests
         PLAYER.CurrentActorInfo.currencies[CurrenciesType.GOLD] = 999;
         Assert.NotEqual("", Client.WaitFor("Panel_Worship(Clone)/Label_Name").GetComponent<UILabel>().text);
         Client.Click("Panel_Worship(Clone)/Sprite_MemberGold");   // the cost is 1000: refused, the coin shop is offered
-        Client.Click("Panel_MessageBox(Clone)/Button_No");
+        Client.Click(NotNow);
         Assert.True(Client.WaitFor("Panel_Worship(Clone)/Sprite_MemberGold").activeSelf);
         PLAYER.CurrentActorInfo.currencies[CurrenciesType.GOLD] = 1000;
         Client.Click("Panel_Worship(Clone)/Sprite_MemberGold");
@@ -369,7 +369,7 @@ public class FamilyTests
             Assert.Equal(cost.ToString(), Client.Screen(P + "Label_GoldCost").Split('"')[1]);
             PLAYER.CurrentActorInfo.currencies[CurrenciesType.GOLD] = cost - 1;
             Client.Click(P + "Sprite_DailyBless");   // refused
-            Client.Click("Panel_MessageBox(Clone)/Button_No");
+            Client.Click(NotNow);
             Client.Frames(10);
             Assert.Equal(left, PLAYER.Currrencise[CurrenciesType.FamilyBlessGold]);
             PLAYER.CurrentActorInfo.currencies[CurrenciesType.GOLD] = cost;
@@ -396,7 +396,7 @@ public class FamilyTests
             Assert.False(Client.WaitFor(P + "Label_GoldCost").transform.parent.Find("Sprite_Unlock").gameObject.activeSelf);
             Client.Click(P + "Sprite_DiamondBless");   // refused
             Assert.Contains(TEXT.MESSAGE("NOTENOUGH_DIAMOND"), Client.Screen("Panel_MessageBox(Clone)"));
-            Client.Click("Panel_MessageBox(Clone)/Button_No");
+            Client.Click(NotNow);
         }
         finally { CloseBless(); StartTests.DeleteAndBackToTester("Blesser"); }
 
@@ -554,7 +554,7 @@ public class FamilyTests
 
             TalkToPriest();
             Client.Click("Panel_WeddingPriestCheck(Clone)/Sprite_ChooseDate");
-            Client.Click("Panel_MessageBoxInfo1(Clone)/Button_Yes");   // the first free time, 20:00
+            Client.Click(Box);   // the first free time, 20:00
             Client.Until(() => Client.Screen("Panel_WeddingPriestCheck(Clone)/Label_Time").Contains("20:00"));
             Client.Click("Panel_WeddingPriestCheck(Clone)/Sprite_Registry");
             var asked = partner.Read<PKS_ZC_LOVER_GET_MARRIED_REQUSET>();
@@ -1057,7 +1057,7 @@ public class FamilyTests
                 Assert.Contains("label \"50\"", Client.Screen("Panel_WeddingTrumpet(Clone)/Label_Money"));   // WeddingConfig's TrumpetCost
                 Assert.True(held < 50);
                 Client.Click("Panel_WeddingTrumpet(Clone)/Sprite_SendTrumpet");   // refused: the pay prompt, the window stays
-                Client.Click("Panel_MessageBox(Clone)/Button_No");
+                Client.Click(NotNow);
                 Assert.True(UI.IsPanelVisible<Panel_WeddingTrumpet>());
                 QuestTests.MonthCardDiamonds();
                 Client.Click("Panel_WeddingTrumpet(Clone)/Sprite_SendTrumpet");
