@@ -472,7 +472,7 @@ public class WorldTests
         PLAYER.RequestSkillLevelUp(1103, null);
         Client.Until(() => PLAYER.Power == before + 10, 10, "the new power");
         Client.Frames(2);
-        Assert.Contains("\"Power:" + (before + 10) + "\"", Client.Screen("Panel_PlayerInfoSimple(Clone)/Widget_Hud_Player/Label_power"));
+        Assert.Contains("\"Power:" + (before + 10) + "\"", Client.Screen(Power));
         Assert.NotNull(PLAYER.BeforePowerTip);
         Assert.Contains("\"+10\"", Client.Screen("Widget_CalPower(Clone)/Up"));
     }
