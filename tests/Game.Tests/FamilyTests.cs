@@ -785,7 +785,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void A_build_task_is_handed_in_by_the_panels_commit_after_a_new_entry_and_the_next_found_and_handed_in_by_the_tracker()
+    public void A_build_task_is_handed_in_by_the_panels_commit_after_a_new_entry_and_the_next_is_found_and_handed_in_by_the_tracker()
     {
         void Tracker() => Client.Click("Grid/Widget_QuestItem(Clone)#" + (Array.FindIndex(Client.WaitFor("Widget_Quest").GetComponentsInChildren<Widget_QuestItem>(), i => i.quest.ID == 60001) + 1));
         StartTests.NewCharacterAt(10, "Builder");   // the camp field, where the crystal stands, opens at level 10
