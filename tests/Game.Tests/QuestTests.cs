@@ -914,7 +914,7 @@ public class QuestTests
     }
 
     [Fact]
-    public void A_stage_above_the_level_lists_no_dungeons_nor_is_one_without_three_stars_swept()
+    public void A_stage_above_the_players_level_lists_no_dungeons_nor_is_one_without_three_stars_swept()
     {
         Loaded();
         if (!PLAYER.GetDungeonInfo(1002).CanEnter) RunDungeon(); // the Bandit Camp opens once the Wolf Den is cleared
