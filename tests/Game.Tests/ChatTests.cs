@@ -860,7 +860,7 @@ public class ChatTests
     }
 
     [Fact]
-    public void N_a_captain_back_from_the_barrack_after_her_captaincy_passed_on_leads_no_more_and_has_no_entry_button()
+    public void A_captain_back_from_the_barrack_after_her_captaincy_passed_on_leads_no_more_and_has_no_entry_button()
     {
         using var other = new Other();
         try

@@ -1146,7 +1146,7 @@ public class QuestTests
 
     // A dropped connection inside a dungeon: its monster comes back with the reconnect and is fought on to the result.
     [Fact]
-    public void D_a_connection_dropped_in_a_dungeon_comes_back_to_its_monster_which_is_fought_to_the_result()
+    public void A_connection_dropped_in_a_dungeon_comes_back_to_its_monster_which_is_fought_to_the_result()
     {
         Client.InZone();
         RunDungeon(inside: () =>
