@@ -199,7 +199,7 @@ namespace GameServer
             z.myself.currencies.Currencies.Add(new PKS_ZC_Coin { CoinNum = 4, Count = character.exp }); // the exp toward the level (CurrenciesType.Exp)
             z.myself.stat.instance_id = instanceId;
             z.myself.nature.InstanceId = instanceId;
-            // Max HP and HP under the nature keys 1 and 32 (GAME_RES.2.cs GetCharNature).
+            // Max HP and HP under the nature keys 1 and 32 (NET_GameRes_ZoneActors.cs GetCharNature).
             foreach (int key in new[] { 1, 32 }) z.myself.nature.list.Add(new PKS_ZC_NATURE { key = key, value = World.MaxHp });
             return z;
         }
