@@ -1459,7 +1459,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void O13_the_roster_opens_again_after_more_was_asked_on_its_last_page()
+    public void The_roster_opens_again_after_more_was_asked_on_its_last_page()
     {
         CreateFamily("Cedars");
         var mgr = FamilyBattleManager.inst;
@@ -1497,7 +1497,7 @@ public class FamilyTests
     }
 
     [Fact]
-    public void P6_the_leaderboard_closed_by_its_button_asks_for_the_board_again_when_opened_again()
+    public void The_leaderboard_closed_by_its_button_asks_for_the_board_again_when_opened_again()
     {
         EnsureCamp();
         OpenGuild();

@@ -860,7 +860,7 @@ public class PetTests
     }
 
     [Fact]
-    public void G2_a_summoned_mount_is_recalled_by_the_use_button_when_the_pet_tree_is_opened_again()
+    public void A_summoned_mount_is_recalled_by_the_use_button_when_the_pet_tree_is_opened_again()
     {
         InZone();
         PetPanel();
