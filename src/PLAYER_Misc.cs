@@ -5,7 +5,7 @@ using Share;
 
 public static partial class PLAYER
 {
-    private static Action xj;
+    private static Action coinChanged;
 
     /// <summary>The highest-scoring card of one slot's candidates, null when the worn item scores as well.</summary>
     private static CardInfo GetBest(List<CardInfo> cards)

@@ -850,12 +850,12 @@ public static partial class PLAYER {
     #region 货币变动通知
     public static void ResetCallBack()
     {
-        xj = null;
+        coinChanged = null;
     }
 
     public static void RefreshCoinEvent()
     {
-        if (xj != null)
+        if (coinChanged != null)
         {
         }
     }
