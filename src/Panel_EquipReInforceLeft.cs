@@ -102,7 +102,7 @@ public class Panel_EquipReInforceLeft : IPanel
 
 	public static GuideCallBackWrapper GuideDoneList = new GuideCallBackWrapper();
 
-	private static Action acs;
+	private static Action closeEvent;
 
 	public static event Action CloseEvent
 	{
@@ -111,12 +111,12 @@ public class Panel_EquipReInforceLeft : IPanel
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		add
 		{
-			Panel_EquipReInforceLeft.acs += value;
+			Panel_EquipReInforceLeft.closeEvent += value;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		remove
 		{
-			Panel_EquipReInforceLeft.acs -= value;
+			Panel_EquipReInforceLeft.closeEvent -= value;
 		}
 	}
 
@@ -397,9 +397,9 @@ public class Panel_EquipReInforceLeft : IPanel
 		UI.GetPanel<Panel_CharacterInfo>().Invalidate();
 		// CloseEvent subscribers are notified only after the panels behind have been restored and
 		// refreshed.
-		if (Panel_EquipReInforceLeft.acs != null)
+		if (Panel_EquipReInforceLeft.closeEvent != null)
 		{
-			Panel_EquipReInforceLeft.acs();
+			Panel_EquipReInforceLeft.closeEvent();
 		}
 	}
 
