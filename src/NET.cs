@@ -455,7 +455,7 @@ public static partial class NET
 			m_protocol.AddResponser(Id<PKS_BC_WAIT_QUEUE>.Value, OnReflushWaitPage);
 		}
 		
-		static VersionCallback vp;
+		static VersionCallback openMarketAndQuit;
 		public static bool OnRecVersionInfo(System.IO.MemoryStream stream)
 		{
 			PKS_BC_CHECK_VERSION pks = m_protocol.OnMessageParse<PKS_BC_CHECK_VERSION>(stream);
@@ -499,9 +499,9 @@ public static partial class NET
 
 			// The delegate is built once and reused. It reads the channel row each time it runs,
 			// so channel data changes are picked up.
-			if(vp == null)
+			if(openMarketAndQuit == null)
 			{
-				vp = delegate() 
+				openMarketAndQuit = delegate() 
 				{
 					
 					DataProperty.Data data = DataProperty.DataListManager.inst.GetData("Channel", Singleton<SDKUtil>.inst.Channel);
@@ -525,7 +525,7 @@ public static partial class NET
 				};
 
 			}	
-			panel.BindCallback(vp);
+			panel.BindCallback(openMarketAndQuit);
 		}
 
 		public static bool OnLogin(System.IO.MemoryStream stream)
