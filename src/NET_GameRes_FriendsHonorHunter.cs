@@ -17,7 +17,7 @@ public static partial class NET
 		/// </summary>
 		public static bool OnFamilyDungeonReward(MemoryStream stream)
 		{
-			PKS_ZC_FAMILY_DUNGEON_REWARD msg = (PKS_ZC_FAMILY_DUNGEON_REWARD)NET.m_protocol.OnMessageParse<PKS_ZC_FAMILY_DUNGEON_REWARD>(stream);
+			PKS_ZC_FAMILY_DUNGEON_REWARD msg = NET.m_protocol.OnMessageParse<PKS_ZC_FAMILY_DUNGEON_REWARD>(stream);
 
 			FamilyDungeonManager dungeonMgr = FamilyDungeonManager.Inst;
 			List<PLAYER.RewardInfo> fistRewards = new List<PLAYER.RewardInfo>();
@@ -51,7 +51,7 @@ public static partial class NET
 
 		public static bool OnFamilyDungeonKillReward(MemoryStream stream)
 		{
-			PKS_ZC_FAMILY_DUNGEON_KILL_REWARD msg = (PKS_ZC_FAMILY_DUNGEON_KILL_REWARD)NET.m_protocol.OnMessageParse<PKS_ZC_FAMILY_DUNGEON_KILL_REWARD>(stream);
+			PKS_ZC_FAMILY_DUNGEON_KILL_REWARD msg = NET.m_protocol.OnMessageParse<PKS_ZC_FAMILY_DUNGEON_KILL_REWARD>(stream);
 			FamilyDungeonManager dungeonMgr = FamilyDungeonManager.Inst;
 			int killExp = 0;
 			int killGold = 0;
@@ -91,7 +91,7 @@ public static partial class NET
 		/// </summary>
 		public static bool OnFamilyDungeonLeaveReward(MemoryStream stream)
 		{
-			PKS_ZC_FAMILY_DUNGEON_LEAVE_REWARD msg = (PKS_ZC_FAMILY_DUNGEON_LEAVE_REWARD)NET.m_protocol.OnMessageParse<PKS_ZC_FAMILY_DUNGEON_LEAVE_REWARD>(stream);
+			PKS_ZC_FAMILY_DUNGEON_LEAVE_REWARD msg = NET.m_protocol.OnMessageParse<PKS_ZC_FAMILY_DUNGEON_LEAVE_REWARD>(stream);
 			FamilyDungeonManager dungeonMgr = FamilyDungeonManager.Inst;
 			UI.ReleaseWait();
 			if (msg.Info == null)
@@ -135,7 +135,7 @@ public static partial class NET
 		/// </summary>
 		public static bool OnFamilyDungeonBattleInfo(MemoryStream stream)
 		{
-			PKS_ZC_FAMILY_DUNGEON_VIEW msg = (PKS_ZC_FAMILY_DUNGEON_VIEW)NET.m_protocol.OnMessageParse<PKS_ZC_FAMILY_DUNGEON_VIEW>(stream);
+			PKS_ZC_FAMILY_DUNGEON_VIEW msg = NET.m_protocol.OnMessageParse<PKS_ZC_FAMILY_DUNGEON_VIEW>(stream);
 			FamilyDungeonManager dungeonMgr = FamilyDungeonManager.Inst;
 			dungeonMgr.BattleMemHis.Clear();
 			for (int i = 0; i < msg.Single.Count; i++)
@@ -188,7 +188,7 @@ public static partial class NET
 		/// </summary>
 		public static bool OnRecFamilyDungeonBuy(MemoryStream stream)
 		{
-			PKS_ZC_BUY_FAMILY_DUNGEON_COUNT res = (PKS_ZC_BUY_FAMILY_DUNGEON_COUNT)NET.m_protocol.OnMessageParse<PKS_ZC_BUY_FAMILY_DUNGEON_COUNT>(stream);
+			PKS_ZC_BUY_FAMILY_DUNGEON_COUNT res = NET.m_protocol.OnMessageParse<PKS_ZC_BUY_FAMILY_DUNGEON_COUNT>(stream);
 			if (res.result == PKS_ZC_BUY_FAMILY_DUNGEON_COUNT.RESULT.SUCCESS)
 			{
 				UI.TradeCompleteBox(TRADE_TYPE.BuySuccess, 100, COLOR.LightGreenColor, "img_01", SOUND_PATH.BuySuccess);
@@ -208,7 +208,7 @@ public static partial class NET
 
 		public static bool OnFriendListResult(MemoryStream stream)
 		{
-			PKS_ZC_FRIEND_LIST msg = (PKS_ZC_FRIEND_LIST)NET.m_protocol.OnMessageParse<PKS_ZC_FRIEND_LIST>(stream);
+			PKS_ZC_FRIEND_LIST msg = NET.m_protocol.OnMessageParse<PKS_ZC_FRIEND_LIST>(stream);
 			Friends.FriendListResult(msg);
 			return true;
 		}
@@ -216,73 +216,73 @@ public static partial class NET
 
 		public static bool OnNearByResult(MemoryStream stream)
 		{
-			PKS_ZC_PLAYER_NEARBY msg = (PKS_ZC_PLAYER_NEARBY)NET.m_protocol.OnMessageParse<PKS_ZC_PLAYER_NEARBY>(stream);
+			PKS_ZC_PLAYER_NEARBY msg = NET.m_protocol.OnMessageParse<PKS_ZC_PLAYER_NEARBY>(stream);
 			Friends.NearByResult(msg);
 			return true;
 		}
 
 		public static bool OnHeartListResult(MemoryStream stream)
 		{
-			PKS_ZC_HEART_LIST msg = (PKS_ZC_HEART_LIST)NET.m_protocol.OnMessageParse<PKS_ZC_HEART_LIST>(stream);
+			PKS_ZC_HEART_LIST msg = NET.m_protocol.OnMessageParse<PKS_ZC_HEART_LIST>(stream);
 			Friends.HeartListResult(msg);
 			return true;
 		}
 
 		public static bool OnFindFriendResult(MemoryStream stream)
 		{
-			PKS_ZC_SEARCH_FRIEND_INFO msg = (PKS_ZC_SEARCH_FRIEND_INFO)NET.m_protocol.OnMessageParse<PKS_ZC_SEARCH_FRIEND_INFO>(stream);
+			PKS_ZC_SEARCH_FRIEND_INFO msg = NET.m_protocol.OnMessageParse<PKS_ZC_SEARCH_FRIEND_INFO>(stream);
 			Friends.FindResult(msg);
 			return true;
 		}
 
 		public static bool OnFriendDetail(MemoryStream stream)
 		{
-			PKS_ZC_PLAYER_DETAIL_INFO msg = (PKS_ZC_PLAYER_DETAIL_INFO)NET.m_protocol.OnMessageParse<PKS_ZC_PLAYER_DETAIL_INFO>(stream);
+			PKS_ZC_PLAYER_DETAIL_INFO msg = NET.m_protocol.OnMessageParse<PKS_ZC_PLAYER_DETAIL_INFO>(stream);
 			Friends.DetailResult(msg);
 			return true;
 		}
 
 		public static bool OnAddFriend(MemoryStream stream)
 		{
-			PKS_ZC_ADD_FRIEND msg = (PKS_ZC_ADD_FRIEND)NET.m_protocol.OnMessageParse<PKS_ZC_ADD_FRIEND>(stream);
+			PKS_ZC_ADD_FRIEND msg = NET.m_protocol.OnMessageParse<PKS_ZC_ADD_FRIEND>(stream);
 			Friends.OnAddFriend(msg);
 			return true;
 		}
 		public static bool OnRemoveFriend(MemoryStream stream)
 		{
-			PKS_ZC_REMOVE_FRIEND msg = (PKS_ZC_REMOVE_FRIEND)NET.m_protocol.OnMessageParse<PKS_ZC_REMOVE_FRIEND>(stream);
+			PKS_ZC_REMOVE_FRIEND msg = NET.m_protocol.OnMessageParse<PKS_ZC_REMOVE_FRIEND>(stream);
 			Friends.OnRemoveFriend(msg);
 			return true;
 		}
 		public static bool OnSendHeart(MemoryStream stream)
 		{
-			PKS_ZC_SEND_HEART msg = (PKS_ZC_SEND_HEART)NET.m_protocol.OnMessageParse<PKS_ZC_SEND_HEART>(stream);
+			PKS_ZC_SEND_HEART msg = NET.m_protocol.OnMessageParse<PKS_ZC_SEND_HEART>(stream);
 			Friends.OnSendHeart(msg);
 			return true;
 		}
 		public static bool OnReceiveHeart(MemoryStream stream)
 		{
-			PKS_ZC_RECEIVE_HEART msg = (PKS_ZC_RECEIVE_HEART)NET.m_protocol.OnMessageParse<PKS_ZC_RECEIVE_HEART>(stream);
+			PKS_ZC_RECEIVE_HEART msg = NET.m_protocol.OnMessageParse<PKS_ZC_RECEIVE_HEART>(stream);
 			Friends.OnReceiveHeart(msg);
 			return true;
 		}
 
 		public static bool OnNotiFyHeart(MemoryStream stream)
 		{
-			PKS_ZC_NOTIFY_HEART msg = (PKS_ZC_NOTIFY_HEART)NET.m_protocol.OnMessageParse<PKS_ZC_NOTIFY_HEART>(stream);
+			PKS_ZC_NOTIFY_HEART msg = NET.m_protocol.OnMessageParse<PKS_ZC_NOTIFY_HEART>(stream);
 			Friends.OnNotifyHeart(msg);
 			return true;
 		}
 		public static bool OnNewHeart(MemoryStream stream)
 		{
-			PKS_ZC_HAS_NEW_HEART msg = (PKS_ZC_HAS_NEW_HEART)NET.m_protocol.OnMessageParse<PKS_ZC_HAS_NEW_HEART>(stream);
+			PKS_ZC_HAS_NEW_HEART msg = NET.m_protocol.OnMessageParse<PKS_ZC_HAS_NEW_HEART>(stream);
 			Friends.OnNewHeart(msg);
 			return true;
 		}
 
 		public static bool OnFriendChallenge(MemoryStream stream)
 		{
-			PKS_ZC_FRIEND_CHALLENGE msg = (PKS_ZC_FRIEND_CHALLENGE)NET.m_protocol.OnMessageParse<PKS_ZC_FRIEND_CHALLENGE>(stream);
+			PKS_ZC_FRIEND_CHALLENGE msg = NET.m_protocol.OnMessageParse<PKS_ZC_FRIEND_CHALLENGE>(stream);
 			Panel_Friends friend = UI.GetPanel<Panel_Friends>();
 			friend.SetVisible(false, false);
 
@@ -322,14 +322,14 @@ public static partial class NET
 
 		public static bool OnAskPVPChallenge(MemoryStream stream)
 		{
-			PKS_ZC_ASK_PVP_CHALLENGE msg = (PKS_ZC_ASK_PVP_CHALLENGE)NET.m_protocol.OnMessageParse<PKS_ZC_ASK_PVP_CHALLENGE>(stream);
+			PKS_ZC_ASK_PVP_CHALLENGE msg = NET.m_protocol.OnMessageParse<PKS_ZC_ASK_PVP_CHALLENGE>(stream);
 			Friends.OnAskPVPChallenge(msg);
 			return true;
 		}
 
 		public static bool OnPVPChallenge(MemoryStream stream)
 		{
-			PKS_ZC_PVP_CHALLENGE msg = (PKS_ZC_PVP_CHALLENGE)NET.m_protocol.OnMessageParse<PKS_ZC_PVP_CHALLENGE>(stream);
+			PKS_ZC_PVP_CHALLENGE msg = NET.m_protocol.OnMessageParse<PKS_ZC_PVP_CHALLENGE>(stream);
 			Friends.OnPVPChallenge(msg);
 			return true;
 		}
@@ -338,7 +338,7 @@ public static partial class NET
 
 		public static bool OnReflushOnLine(MemoryStream stream)
 		{
-			PKS_ZC_STREANGER_LIST msg = (PKS_ZC_STREANGER_LIST)NET.m_protocol.OnMessageParse<PKS_ZC_STREANGER_LIST>(stream);
+			PKS_ZC_STREANGER_LIST msg = NET.m_protocol.OnMessageParse<PKS_ZC_STREANGER_LIST>(stream);
 			for (int i = 0; i < msg.strangerList.Count; i++)
 			{
 				PKS_ZC_STREANGER_LIST.STRANGER_INFO info = msg.strangerList[i];
@@ -348,7 +348,7 @@ public static partial class NET
 		}
 		public static bool OnNotifyPeeded(MemoryStream stream)
 		{
-			PKS_ZC_NOTIFY_PEEPED msg = (PKS_ZC_NOTIFY_PEEPED)NET.m_protocol.OnMessageParse<PKS_ZC_NOTIFY_PEEPED>(stream);
+			PKS_ZC_NOTIFY_PEEPED msg = NET.m_protocol.OnMessageParse<PKS_ZC_NOTIFY_PEEPED>(stream);
 			UI.FloatingBox(string.Format(TEXT.MESSAGE("Peeded"), msg.name), 100, new Color(), 400, "UI", "Sound/system/button_click_2");
 			return true;
 		}
@@ -359,7 +359,7 @@ public static partial class NET
 		/// </summary>
 		private static bool HonorBattleInfo(MemoryStream stream)
 		{
-			var msg = (PKS_ZC_CAMP_HONOR_BATTLE_NOTIFY)NET.m_protocol.OnMessageParse<PKS_ZC_CAMP_HONOR_BATTLE_NOTIFY>(stream);
+			var msg = NET.m_protocol.OnMessageParse<PKS_ZC_CAMP_HONOR_BATTLE_NOTIFY>(stream);
 			UpdateRankInfo(msg);
 			var honorBattleMgr = Singleton<HonorBattleManager>.inst;
 
@@ -402,7 +402,7 @@ public static partial class NET
 		/// </summary>
 		private static bool HonorBattleAllInfo(MemoryStream stream)
 		{
-			var msg = (PKS_ZC_CAMP_HONOR_BATTLE_ALL_INFO)NET.m_protocol.OnMessageParse<PKS_ZC_CAMP_HONOR_BATTLE_ALL_INFO>(stream);
+			var msg = NET.m_protocol.OnMessageParse<PKS_ZC_CAMP_HONOR_BATTLE_ALL_INFO>(stream);
 			var honorBattleMgr = Singleton<HonorBattleManager>.inst;
 
 			honorBattleMgr.OwnScore = msg.score;
@@ -418,7 +418,7 @@ public static partial class NET
 		/// </summary>
 		private static bool HonorBattleEnd(MemoryStream stream)
 		{
-			var msg = (PKS_ZC_CAMP_HONOR_BATTLE_END)NET.m_protocol.OnMessageParse<PKS_ZC_CAMP_HONOR_BATTLE_END>(stream);
+			var msg = NET.m_protocol.OnMessageParse<PKS_ZC_CAMP_HONOR_BATTLE_END>(stream);
 			var honorBattleMgr = Singleton<HonorBattleManager>.inst;
 
 			honorBattleMgr.FreedomScore = msg.freedomScore;
@@ -580,7 +580,7 @@ public static partial class NET
 		/// </summary>
 		private static bool HonorBattleReward(MemoryStream stream)
 		{
-			var msg = (PKS_ZC_CAMP_HONOR_BATTLE_REWARD)NET.m_protocol.OnMessageParse<PKS_ZC_CAMP_HONOR_BATTLE_REWARD>(stream);
+			var msg = NET.m_protocol.OnMessageParse<PKS_ZC_CAMP_HONOR_BATTLE_REWARD>(stream);
 			UI.ReleaseWait();
 			if (msg.result == (int)PKS_ZC_CAMP_HONOR_BATTLE_REWARD.RESULT.SUCCESS)
 			{
@@ -613,7 +613,7 @@ public static partial class NET
 		/// </summary>
 		private static bool HonorBattleRank(MemoryStream stream)
 		{
-			var msg = (PKS_ZC_CAMP_HONOR_BATTLE_RANK)NET.m_protocol.OnMessageParse<PKS_ZC_CAMP_HONOR_BATTLE_RANK>(stream);
+			var msg = NET.m_protocol.OnMessageParse<PKS_ZC_CAMP_HONOR_BATTLE_RANK>(stream);
 			UI.ReleaseWait();
 			var honorBattleMgr = Singleton<HonorBattleManager>.inst;
 			var rankInfo = msg.myRank;
@@ -662,7 +662,7 @@ public static partial class NET
 
         private static bool OnHunterTradeCnt(MemoryStream stream)
         {
-            var msg = (PKS_ZC_TAVERN_INFO)NET.m_protocol.OnMessageParse<PKS_ZC_TAVERN_INFO>(stream);
+            var msg = NET.m_protocol.OnMessageParse<PKS_ZC_TAVERN_INFO>(stream);
 
             var hunterMgr = Singleton<HunterManager>.inst;
             hunterMgr.SetInfo(msg);
@@ -672,7 +672,7 @@ public static partial class NET
 
         private static bool OnHunterBuyCnt(MemoryStream stream)
         {
-            var msg = (PKS_ZC_ADD_DEALNUM)NET.m_protocol.OnMessageParse<PKS_ZC_ADD_DEALNUM>(stream);
+            var msg = NET.m_protocol.OnMessageParse<PKS_ZC_ADD_DEALNUM>(stream);
 
             var hunterMgr = Singleton<HunterManager>.inst;
             hunterMgr.OnBuyTradeCnt(msg);
@@ -682,7 +682,7 @@ public static partial class NET
 
         private static bool OnHunterBuyMonsterCard(MemoryStream stream)
         {
-            var msg = (PKS_ZC_CARD_DEAL)NET.m_protocol.OnMessageParse<PKS_ZC_CARD_DEAL>(stream);
+            var msg = NET.m_protocol.OnMessageParse<PKS_ZC_CARD_DEAL>(stream);
 
             var hunterMgr = Singleton<HunterManager>.inst;
             hunterMgr.OnBuyMonsterCard(msg);
@@ -692,7 +692,7 @@ public static partial class NET
 
         private static bool OnHunterInvite(MemoryStream stream)
         {
-            var msg = (PKS_ZC_INVITE_HUNTER)NET.m_protocol.OnMessageParse<PKS_ZC_INVITE_HUNTER>(stream);
+            var msg = NET.m_protocol.OnMessageParse<PKS_ZC_INVITE_HUNTER>(stream);
 
             var hunterMgr = Singleton<HunterManager>.inst;
             hunterMgr.OnInvitateHunter(msg);
@@ -702,7 +702,7 @@ public static partial class NET
 
         private static bool OnHunterBox(MemoryStream stream)
         {
-            var msg = (PKS_ZC_TAVERN_BOX_INFO)NET.m_protocol.OnMessageParse<PKS_ZC_TAVERN_BOX_INFO>(stream);
+            var msg = NET.m_protocol.OnMessageParse<PKS_ZC_TAVERN_BOX_INFO>(stream);
             var hunterMgr = Singleton<HunterManager>.inst;
             hunterMgr.OnBox(msg);
             return true;
@@ -710,7 +710,7 @@ public static partial class NET
 
         private static bool OnHunterBoxCard(MemoryStream stream)
         {
-            var msg = (PKS_ZC_GET_TAVERN_BOX)NET.m_protocol.OnMessageParse<PKS_ZC_GET_TAVERN_BOX>(stream);
+            var msg = NET.m_protocol.OnMessageParse<PKS_ZC_GET_TAVERN_BOX>(stream);
             var hunterMgr = Singleton<HunterManager>.inst;
             hunterMgr.OnBuyBoxCard(msg);
             return true;
@@ -718,7 +718,7 @@ public static partial class NET
         #endregion
         private static bool OnInteraction(MemoryStream stream)
         {
-            var msg = (PKS_ZC_INTERACTION)NET.m_protocol.OnMessageParse<PKS_ZC_INTERACTION>(stream);
+            var msg = NET.m_protocol.OnMessageParse<PKS_ZC_INTERACTION>(stream);
             // The sender is looked up by instance id and may not exist on this client; whatever
             // GetActor returns, null included, is passed on unchanged.
             var interactor = Singleton<CharacterManager>.inst.GetActor(msg.sender_instance_id);
@@ -729,7 +729,7 @@ public static partial class NET
 
         private static bool OnInteractionBroadCast(MemoryStream stream)
         {
-            var msg = (PKS_ZC_INTERACTION_BROADCAST)NET.m_protocol.OnMessageParse<PKS_ZC_INTERACTION_BROADCAST>(stream);
+            var msg = NET.m_protocol.OnMessageParse<PKS_ZC_INTERACTION_BROADCAST>(stream);
             var interactor = Singleton<CharacterManager>.inst.GetActor(msg.interaction.sender_instance_id);
 
             INTERACTION.OnInteractionBroadCast(interactor, msg.interaction.message, msg.interaction.argString, msg.interaction.argInt, msg.interaction.argFloat);
