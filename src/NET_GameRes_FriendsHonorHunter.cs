@@ -489,7 +489,7 @@ public static partial class NET
 				if (id >= 1000 && id <= 40000000)
 				{
 					DataProperty.Data data = DataProperty.DataListManager.inst.GetData("Card", id);
-					colorIndex = (int)data.GetInt("Quality");
+					colorIndex = data.GetInt("Quality");
 					switch (colorIndex)
 					{
 						case 1:
@@ -529,7 +529,7 @@ public static partial class NET
 				else if (id > 40000000)
 				{
 					DataProperty.Data data = DataProperty.DataListManager.inst.GetData("Pet", id);
-					colorIndex = (int)data.GetInt("Quality");
+					colorIndex = data.GetInt("Quality");
 					switch (colorIndex)
 					{
 						case 1:
