@@ -578,7 +578,7 @@ public class Widget_Action_new : UnityEngine.MonoBehaviour {
 	
         if (go.name == "Sprite_Inventory")
         {
-            Panel_PackageNew panel = UI.GetPanel<Panel_PackageNew>() as Panel_PackageNew;
+            Panel_PackageNew panel = UI.GetPanel<Panel_PackageNew>();
             panel.SetVisible(true);
         }
         else if (go.name == "Sprite_Pet")
@@ -592,7 +592,7 @@ public class Widget_Action_new : UnityEngine.MonoBehaviour {
             bool showPet = Util.Verification.Verify(80, PLAYER.CurrentActor);
             bool showBaby = Util.Verification.Verify(78, PLAYER.CurrentActor);
 
-            Panel_Pet panel = UI.GetPanel<Panel_Pet>() as Panel_Pet;
+            Panel_Pet panel = UI.GetPanel<Panel_Pet>();
             // If only one of the two unlocks passes, the panel opens on that page. If both or
             // neither pass, PLAYER.ShowPetTreasure decides the page.
             if (showPet && !showBaby)
@@ -661,7 +661,7 @@ public class Widget_Action_new : UnityEngine.MonoBehaviour {
 			
 			if(ishaveEquip)
 			{
-				Panel_EquipOperation panel = UI.GetPanel<Panel_EquipOperation>() as Panel_EquipOperation;
+				Panel_EquipOperation panel = UI.GetPanel<Panel_EquipOperation>();
 				panel.Init();
 				panel.EnterFromEquipUI();
 				panel.SetVisible(true);
@@ -678,20 +678,20 @@ public class Widget_Action_new : UnityEngine.MonoBehaviour {
         }
 		else if (go.name == "Sprite_Firends")
         {
-            Panel_Friends panel = UI.GetPanel<Panel_Friends>() as Panel_Friends;
+            Panel_Friends panel = UI.GetPanel<Panel_Friends>();
             panel.SetVisible(true);
 		}
 		else if (go.name == "Sprite_Guild")
         {
             if (PLAYER.IsAlreadyJoin)
             {
-                Panel_Camp panel = UI.GetPanel<Panel_Camp>() as Panel_Camp;
+                Panel_Camp panel = UI.GetPanel<Panel_Camp>();
                 panel.Init(0);
                 panel.SetVisible(true);
             }
             else
             {
-                Panel_CampSelect panelselect = UI.GetPanel<Panel_CampSelect>() as Panel_CampSelect;
+                Panel_CampSelect panelselect = UI.GetPanel<Panel_CampSelect>();
                 panelselect.Init(false);
                 panelselect.SetVisible(true);
             }
@@ -703,7 +703,7 @@ public class Widget_Action_new : UnityEngine.MonoBehaviour {
 		}
 		else if (go.name == "Sprite_Mount")
         {
-			Panel_MountNew panel = UI.GetPanel<Panel_MountNew>() as Panel_MountNew;
+			Panel_MountNew panel = UI.GetPanel<Panel_MountNew>();
 			panel.SetVisible(true);
 
             if (GuideDoneList.Done != null)
@@ -717,12 +717,12 @@ public class Widget_Action_new : UnityEngine.MonoBehaviour {
         }
 		else if (go.name == "Sprite_System")
         {
-            Panel_Option panel = UI.GetPanel<Panel_Option>() as Panel_Option;
+            Panel_Option panel = UI.GetPanel<Panel_Option>();
             panel.SetVisible(true);
         }
 		else if (go.name == "Sprite_Welfare")
         {
-            Panel_Welfare panel = UI.GetPanel<Panel_Welfare>() as Panel_Welfare;
+            Panel_Welfare panel = UI.GetPanel<Panel_Welfare>();
             panel.SetVisible(true);
 			panel.ShowOnline();
         }
@@ -883,7 +883,7 @@ public class Widget_Action_new : UnityEngine.MonoBehaviour {
 			UI.FloatingBox(TEXT.MESSAGE("HonorNotOpen"));
 			return;
 		}
-		Panel_HonorBattle panel = UI.GetPanel<Panel_HonorBattle>() as Panel_HonorBattle;
+		Panel_HonorBattle panel = UI.GetPanel<Panel_HonorBattle>();
 		panel.SetVisible(true);
 	}
 
@@ -981,7 +981,7 @@ public class Widget_Action_new : UnityEngine.MonoBehaviour {
 	void OnFBClick(UnityEngine.GameObject obj)
 	{
 		UnityEngine.Debug.Log("OnFBClick");
-		Panel_FBShare panel = UI.GetPanel<Panel_FBShare>() as Panel_FBShare;
+		Panel_FBShare panel = UI.GetPanel<Panel_FBShare>();
 		panel.SetVisible(true);
 	}
 }
