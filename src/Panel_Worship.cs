@@ -187,7 +187,7 @@ public class Panel_Worship : IPanel
             rewardItemType = int.Parse(rewardList[i].ID);
             if (rewardItemType < 1000)
             {
-                item.Init((int)int.Parse(rewardList[i].ID), ZALVEROUtil.ToInt(rewardList[i].Num), true);
+                item.Init(int.Parse(rewardList[i].ID), ZALVEROUtil.ToInt(rewardList[i].Num), true);
             }
             else if (rewardItemType > 40000000 && rewardItemType < 50000000)
             {
