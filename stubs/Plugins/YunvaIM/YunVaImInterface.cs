@@ -111,7 +111,7 @@ namespace YunvaIM
             });
             t.IsBackground = true;
             t.Start();
-            LocalReply(ProtocolEnum.IM_NET_STATE_NOTIFY, ImService.F(1, (int)1));
+            LocalReply(ProtocolEnum.IM_NET_STATE_NOTIFY, ImService.F(1, 1));
         }
 
         /// <summary>Runs on the main thread: turns the service's replies into typed events and hands them to the listeners.</summary>
