@@ -329,8 +329,7 @@ public class FamilyDungeonManager
 	{
 		get{
 			Data d = DataListManager.inst.GetData("FamilyDungeonConfig",1);
-			int cnt = d.GetInt("FirstWinViewNum");
-			return cnt;
+			return d.GetInt("FirstWinViewNum");
 		}
 	}
 
@@ -338,8 +337,7 @@ public class FamilyDungeonManager
 	{
 		get{
 			Data d = DataListManager.inst.GetData("FamilyDungeonConfig",1);
-			int cnt = d.GetInt("SingleDamageViewNum");
-			return cnt;
+			return d.GetInt("SingleDamageViewNum");
 		}
 	}
 
@@ -347,8 +345,7 @@ public class FamilyDungeonManager
 	{
 		get{
 			Data d = DataListManager.inst.GetData("FamilyDungeonConfig",1);
-			int cnt = d.GetInt("AccumulateDamageViewNum");
-			return cnt;
+			return d.GetInt("AccumulateDamageViewNum");
 		}
 	}
 
