@@ -834,8 +834,7 @@ public static partial class PLAYER
     {
         var id = skillLevel + 1;
         var data = DataListManager.inst.GetData("SkillCost", id);
-        var needMoney = data.GetInt("cost");
-        return needMoney;
+        return data.GetInt("cost");
     }
 
     /// <summary>

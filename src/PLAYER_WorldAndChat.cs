@@ -268,8 +268,7 @@ public static partial class PLAYER {
 	/// </summary>
 	public static Actor CheckOnTriggerWarp(Vector3 pos){
 
-		Actor actor = Singleton<CharacterManager>.inst.GetNearestTriggerWarpInRange(CurrentActor.Pos, 0.5f);
-		return actor;
+		return Singleton<CharacterManager>.inst.GetNearestTriggerWarpInRange(CurrentActor.Pos, 0.5f);
 	}
     #endregion
 
