@@ -337,8 +337,7 @@ public static class EFF
             // Callers get an Effect only if OBJ.CreateObject returns an object; a null object
             // would throw on AddComponent.
             GameObject o = OBJ.CreateObject(path,null,false);
-            Effect effect = o.AddComponent<Effect>();
-            return effect;
+            return o.AddComponent<Effect>();
         }
 
         return null;

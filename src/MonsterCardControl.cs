@@ -207,8 +207,7 @@ public static class MonsterCardControl
 
             mdata = DataProperty.DataListManager.inst.GetData("MonsterCard", mdata.GetInt("Next"));
         }
-        MonsterCard_ItemInfo result = new MonsterCard_ItemInfo(mdata);
-        return result;
+        return new MonsterCard_ItemInfo(mdata);
     }
 
     /// <summary>
