@@ -407,8 +407,8 @@ public class Panel_MonsterCardMain : IPanel
         StopCoroutine("HoldCard2");
         mScrollView.enabled = true;
         mScrollCenter.Recenter();
-        // -7 is the same sentinel as errorNum and means "no slot hit".
-        int num = -7;
+        // errorNum means "no slot hit".
+        int num = errorNum;
         if (o != null)
         {
             for (int i = 1; i <= 6; i++)
@@ -423,7 +423,7 @@ public class Panel_MonsterCardMain : IPanel
             }
             // Drops on locked slots are ignored. For an occupied slot, the player confirms a
             // replacement first and the target is kept in equipIdx for EquipCallback.
-            if (num != -7 && num < MonsterCardControl.EnabledCount)
+            if (num != errorNum && num < MonsterCardControl.EnabledCount)
             {
                 if (MonsterCardControl.equipedList[num] == null)
                 {
