@@ -50,7 +50,7 @@ public class Panel_EquipReInforceLeft : IPanel
 
 	public ListItem_EquipReInforceSlot.STATUS Status;
 
-	private ListItem_EquipReInforceSlot[] mSlots = new ListItem_EquipReInforceSlot[6];
+	private ListItem_EquipReInforceSlot[] mSlots = new ListItem_EquipReInforceSlot[MaxMatSlot];
 
 	private Panel_EquipReInforceLeft.ActionCallback confirmCallBack;
 
@@ -127,7 +127,7 @@ public class Panel_EquipReInforceLeft : IPanel
 		this.mSprites = UI.GetUIElement<UISprite>(base.transform);
 		this.mGrid = base.transform.FindChild("Left/Property").FindChild("Grid");
 		this.mNatureDataList = DataProperty.DataListManager.inst.GetDataList("NatureORM");
-		for (int i = 0; i < 6; i++)
+		for (int i = 0; i < MaxMatSlot; i++)
 		{
 			this.mSlots[i] = base.transform.FindChild("Right/Slot").FindChild("ListItem_EquipReInforce" + (i + 1)).GetComponent<ListItem_EquipReInforceSlot>();
 			this.mSlots[i].SlotID = i + 1;
@@ -184,7 +184,7 @@ public class Panel_EquipReInforceLeft : IPanel
 		this.UpdateReInforceBtn(cost);
 		// Each slot is given the current item and slot before it refreshes itself, so it reads the
 		// item's data and not an earlier one.
-		for (int i = 0; i < 6; i++)
+		for (int i = 0; i < MaxMatSlot; i++)
 		{
 			this.mSlots[i].EquipID = type_id;
 			this.mSlots[i].EquipSlotID = this.SelectedIndexID;
@@ -204,7 +204,7 @@ public class Panel_EquipReInforceLeft : IPanel
 	public void PlayItemReinforceEFF()
 	{
 		SOUND.PlaySound(SOUND_PATH.EquipReinforce_JinJie, false, null, 1f);
-		for (int i = 0; i < 6; i++)
+		for (int i = 0; i < MaxMatSlot; i++)
 		{
 			this.mSlots[i].PlayFireEFF();
 		}
