@@ -311,7 +311,7 @@ public class Panel_EquipReInforceLeft : IPanel
 		}
 		// Nature rows 8 through 20 are the stat attributes shown here; the base item only
 		// contributes a stat when its value is above zero.
-		for (int j = 8; j <= 20; j++)
+		for (int j = mMinProPos; j <= mMaxProPos; j++)
 		{
 			DataProperty.Data data = this.mNatureDataList.Get(j);
 			int value = this.mEquipData.GetInt(data.Name);
@@ -324,7 +324,7 @@ public class Panel_EquipReInforceLeft : IPanel
 		// stay packed with no gaps. It ends at one past the last used row, and DisableUnusedProp
 		// relies on that.
 		int propPos = 1;
-		for (int k = 8; k <= 20; k++)
+		for (int k = mMinProPos; k <= mMaxProPos; k++)
 		{
 			// There are three cases. A stat with both base and bonus shows "base+bonus". A stat
 			// with only a base value shows it in beige. A stat with only a bonus shows it in
