@@ -276,7 +276,7 @@ namespace Share
                     return true;
                 }
 
-                if (type_id >= 71000 && type_id <= 72030)
+                if (type_id >= SUBTYPE_CARD.MinInForgeRange && type_id <= SUBTYPE_CARD.MaxInForgeRange)
                 {
                     return true;
                 }
