@@ -52,7 +52,7 @@ public class ListItem_ActivityEntry : MonoBehaviour {
                 break;
             case 6:
                 // Type 6 counts tickets held. With no card, the count is 0.
-                var ticket = PLAYER.GetCardByID(54001);
+                var ticket = PLAYER.GetCardByID(DEF.PVPExpTicket);
                 if (ticket != null)
                 {
                     curCount = ticket.pileNum;

@@ -926,7 +926,7 @@ public static partial class PLAYER
                 }
             }
             else if (card.Type == 3 && card.IsConsumableCanUse && card.ItemType != 6 && card.NeedUnlock == false
-                     && card.ID != 54001 && card.ItemType != 7 && card.ItemType != 8
+                     && card.ID != DEF.PVPExpTicket && card.ItemType != 7 && card.ItemType != 8
                 || card.Type == 1) {
                 if (card.LevelCondition)
                 {
