@@ -69,7 +69,7 @@ namespace GameServer
         // PetMountImmune: the gold, Saddles (3104) and Star Stones (3102) that each immune level takes.
         static readonly int[][] ImmuneCost = { new[] { 1000, 1, 1 }, new[] { 2000, 2, 2 }, new[] { 4000, 3, 3 } };
         // PetMounts Condition 3|N: the gold that a mount's activation takes.
-        static readonly Dictionary<int, int> ActivateGold = new Dictionary<int, int> { { 50027100, 100 }, { 50027400, 500 } };
+        static readonly Dictionary<int, int> ActivateGold = new Dictionary<int, int> { { LegendMount, 100 }, { TreePet, 500 } };
         const int LegendMount = 50027100; // PetConfig LegendMounts
         const int TreePet = 50027400, TreePetGold = 500;     // the pet tree's pet got for gold (PetMounts Coin)
         const int IllusionFrom = 50027500, IllusionPet = 50027501, Mirror = 3106; // PetMounts: the next form of a held pet, for its IllusionMaterial
