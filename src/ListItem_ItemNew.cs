@@ -21,8 +21,6 @@ public class ListItem_ItemNew : MonoBehaviour
 
 	protected Camera uicamera;
 
-	protected UIRoot uiroot;
-
 	protected bool isResource;
 
 	protected bool isPet;
@@ -592,8 +590,7 @@ public class ListItem_ItemNew : MonoBehaviour
 		this.mLabels = UI.GetUIElement<UILabel>(base.transform);
 		this.mSprites = UI.GetUIElement<UISprite>(base.transform);
 		this.myTog = base.GetComponent<UIToggle>();
-		// This needs scene objects named "UI Root" and "UI Root/Camera" when Awake runs.
-		this.uiroot = GameObject.Find("UI Root").GetComponent<UIRoot>();
+		// This needs a scene object at "UI Root/Camera" when Awake runs.
 		this.uicamera = GameObject.Find("UI Root/Camera").GetComponent<Camera>();
 		// The toggle is allowed to turn off with nothing selected, so Unselect can clear it.
 		this.myTog.optionCanBeNone = true;
