@@ -516,7 +516,7 @@ public class StartTests
     // A character deleted on another device while this client waits at the barrack: entering it is refused as a closed
     // server (the barrack holds no such character), and the "entering the world" wait goes with the refusal.
     [Fact]
-    public void Entering_a_character_deleted_on_another_device_is_refused_and_the_wait_goes()
+    public void Entering_a_character_deleted_elsewhere_is_refused_and_the_wait_goes()
     {
         NewCharacterAt(1, "Elsewhere");
         BackToBarrack();
