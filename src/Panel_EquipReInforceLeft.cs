@@ -50,7 +50,7 @@ public class Panel_EquipReInforceLeft : IPanel
 
 	public ListItem_EquipReInforceSlot.STATUS Status;
 
-	private ListItem_EquipReInforceSlot[] mSlots = new ListItem_EquipReInforceSlot[6];
+	private ListItem_EquipReInforceSlot[] mSlots = new ListItem_EquipReInforceSlot[MaxMatSlot];
 
 	private Panel_EquipReInforceLeft.ActionCallback confirmCallBack;
 
@@ -102,7 +102,7 @@ public class Panel_EquipReInforceLeft : IPanel
 
 	public static GuideCallBackWrapper GuideDoneList = new GuideCallBackWrapper();
 
-	private static Action acs;
+	private static Action closeEvent;
 
 	public static event Action CloseEvent
 	{
@@ -111,12 +111,12 @@ public class Panel_EquipReInforceLeft : IPanel
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		add
 		{
-			Panel_EquipReInforceLeft.acs += value;
+			Panel_EquipReInforceLeft.closeEvent += value;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		remove
 		{
-			Panel_EquipReInforceLeft.acs -= value;
+			Panel_EquipReInforceLeft.closeEvent -= value;
 		}
 	}
 
@@ -127,7 +127,7 @@ public class Panel_EquipReInforceLeft : IPanel
 		this.mSprites = UI.GetUIElement<UISprite>(base.transform);
 		this.mGrid = base.transform.FindChild("Left/Property").FindChild("Grid");
 		this.mNatureDataList = DataProperty.DataListManager.inst.GetDataList("NatureORM");
-		for (int i = 0; i < 6; i++)
+		for (int i = 0; i < MaxMatSlot; i++)
 		{
 			this.mSlots[i] = base.transform.FindChild("Right/Slot").FindChild("ListItem_EquipReInforce" + (i + 1)).GetComponent<ListItem_EquipReInforceSlot>();
 			this.mSlots[i].SlotID = i + 1;
@@ -184,7 +184,7 @@ public class Panel_EquipReInforceLeft : IPanel
 		this.UpdateReInforceBtn(cost);
 		// Each slot is given the current item and slot before it refreshes itself, so it reads the
 		// item's data and not an earlier one.
-		for (int i = 0; i < 6; i++)
+		for (int i = 0; i < MaxMatSlot; i++)
 		{
 			this.mSlots[i].EquipID = type_id;
 			this.mSlots[i].EquipSlotID = this.SelectedIndexID;
@@ -204,7 +204,7 @@ public class Panel_EquipReInforceLeft : IPanel
 	public void PlayItemReinforceEFF()
 	{
 		SOUND.PlaySound(SOUND_PATH.EquipReinforce_JinJie, false, null, 1f);
-		for (int i = 0; i < 6; i++)
+		for (int i = 0; i < MaxMatSlot; i++)
 		{
 			this.mSlots[i].PlayFireEFF();
 		}
@@ -311,7 +311,7 @@ public class Panel_EquipReInforceLeft : IPanel
 		}
 		// Nature rows 8 through 20 are the stat attributes shown here; the base item only
 		// contributes a stat when its value is above zero.
-		for (int j = 8; j <= 20; j++)
+		for (int j = mMinProPos; j <= mMaxProPos; j++)
 		{
 			DataProperty.Data data = this.mNatureDataList.Get(j);
 			int value = this.mEquipData.GetInt(data.Name);
@@ -324,7 +324,7 @@ public class Panel_EquipReInforceLeft : IPanel
 		// stay packed with no gaps. It ends at one past the last used row, and DisableUnusedProp
 		// relies on that.
 		int propPos = 1;
-		for (int k = 8; k <= 20; k++)
+		for (int k = mMinProPos; k <= mMaxProPos; k++)
 		{
 			// There are three cases. A stat with both base and bonus shows "base+bonus". A stat
 			// with only a base value shows it in beige. A stat with only a bonus shows it in
@@ -397,9 +397,9 @@ public class Panel_EquipReInforceLeft : IPanel
 		UI.GetPanel<Panel_CharacterInfo>().Invalidate();
 		// CloseEvent subscribers are notified only after the panels behind have been restored and
 		// refreshed.
-		if (Panel_EquipReInforceLeft.acs != null)
+		if (Panel_EquipReInforceLeft.closeEvent != null)
 		{
-			Panel_EquipReInforceLeft.acs();
+			Panel_EquipReInforceLeft.closeEvent();
 		}
 	}
 

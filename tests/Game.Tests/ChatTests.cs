@@ -442,7 +442,7 @@ public class ChatTests
         Client.InZone();
         using var other = new Other();
         PlayerPrefs.DeleteKey("LastHelpTime");
-        NET.GAME_REQ.FamilyCreate("Callers" + other.Uid, ""); // a family of our own, as Panel_FamilyCreate asks for it (FamilyTests O3)
+        NET.GAME_REQ.FamilyCreate("Callers" + other.Uid, ""); // a family of our own, as Panel_FamilyCreate asks for it (the way FamilyTests creates one)
         try
         {
             // The family's channel name is set at once; the client joins it once the channel changes queued before are through.
@@ -842,7 +842,7 @@ public class ChatTests
     }
 
     [Fact]
-    public void N8_a_captain_whose_connection_drops_is_offline_to_the_team_and_her_member_leads_and_cannot_follow()
+    public void A_captain_whose_connection_drops_is_offline_to_the_team_and_her_member_leads_and_cannot_follow()
     {
         var other = Captain();
         try
@@ -860,7 +860,7 @@ public class ChatTests
     }
 
     [Fact]
-    public void N_a_captain_back_from_the_barrack_after_her_captaincy_passed_on_leads_no_more_and_has_no_entry_button()
+    public void A_captain_back_from_the_barrack_after_her_captaincy_passed_on_leads_no_more_and_has_no_entry_button()
     {
         using var other = new Other();
         try

@@ -268,8 +268,7 @@ public static partial class PLAYER {
 	/// </summary>
 	public static Actor CheckOnTriggerWarp(Vector3 pos){
 
-		Actor actor = Singleton<CharacterManager>.inst.GetNearestTriggerWarpInRange(CurrentActor.Pos, 0.5f);
-		return actor;
+		return Singleton<CharacterManager>.inst.GetNearestTriggerWarpInRange(CurrentActor.Pos, 0.5f);
 	}
     #endregion
 
@@ -850,12 +849,12 @@ public static partial class PLAYER {
     #region 货币变动通知
     public static void ResetCallBack()
     {
-        xj = null;
+        coinChanged = null;
     }
 
     public static void RefreshCoinEvent()
     {
-        if (xj != null)
+        if (coinChanged != null)
         {
         }
     }
