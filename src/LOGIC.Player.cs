@@ -566,9 +566,8 @@ public static partial class PLAYER
             for (int i = 0; i < 6; i++)
             {
                 // The loop condition does not depend on i, so count is 6 when a reinforce entry
-                // exists and all six Active flags are set. This dereferences confirm_card_info
-                // without a null check.
-                if (ReInforceInven.ContainsKey(confirm_card_info.uid))
+                // exists and all six Active flags are set. A card id with no owned card counts 0.
+                if (confirm_card_info != null && ReInforceInven.ContainsKey(confirm_card_info.uid))
                 {
                     if (ReInforceInven[confirm_card_info.uid].Active[i])
                     {
