@@ -1211,11 +1211,12 @@ public static partial class PLAYER
             if (card != null)
             {
                 // When the card being equipped sits in another slot, that slot is cleared so one
-                // uid never occupies two slots. The count is not decremented here, so moving an
-                // equipped card to a new slot raises currEquipCount by one.
+                // uid never occupies two slots, and its count is taken back before the new slot
+                // adds one, so moving an equipped card leaves currEquipCount unchanged.
                 if (card.IsEquipped)
                 {
                     equipSlots[card.equip_index] = 0;
+                    --currEquipCount;
                 }
 
                 card.equip_index = equip_index;
