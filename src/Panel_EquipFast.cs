@@ -221,9 +221,9 @@ public class Panel_EquipFast : IPanel
             yield return new WaitForEndOfFrame();
         }
 
-        // When the countdown ends, equips and then closes as two separate steps.
+        // When the countdown ends, equips; the equip moves on to the next item itself (at once or
+        // on its success).
         OnEquipClick(null);
-        OnCloseClick(null);
     }
 
     /// <summary>
