@@ -452,6 +452,7 @@ public class Panel_EquipOperation : IPanel
             {
                 slot = UI.CreateListItem<ListItem_ItemDetail>(mEquipGrid, Vector3.zero);
                 slot.SetSellMode(false); // the prefab's toggle group: one row picked at a time
+                count++;
             }
 
             Share.CardInfo card = PLAYER.GetCardByUID(PLAYER.equipSlots[i]);

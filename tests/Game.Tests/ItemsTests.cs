@@ -1046,4 +1046,24 @@ public class ItemsTests
         }
         finally { CloseMailbox(); }
     }
+
+    // The equipment list's first build with the first slot empty (the sword off) picks the armor it was opened for.
+    [Fact]
+    public void Armor_strengthened_from_the_bag_with_the_sword_off_is_the_picked_row_of_the_equipment_list()
+    {
+        StartTests.NewCharacterAt(1, "Strong");
+        try
+        {
+            Ready();
+            TakeOff(Held(1001));
+            OpenBag();
+            Client.Click(SheetCell(Held(1002)));
+            Client.Click("Panel_EquipDetail(Clone)/Sprite_Strengthen");
+            string list = Client.Screen(Equip + "ScrollView/Grid");   // the armor its only row
+            Assert.Contains("ListItem_ItemDetail(Clone): toggle on", list);
+            Assert.Contains("\"Leather Armor\"", list);
+            Client.Click(Equip + "Sprite_Close");
+        }
+        finally { StartTests.DeleteAndBackToTester("Strong"); }
+    }
 }
