@@ -123,14 +123,14 @@ using System.Collections;using System.Collections.Generic;using UnityEngine;usin
     // 전투 속성
     var reInforceOpen = CheckReInforceOpen(); 
     mLabels["MaxHPVal"].text = GetBattlePropVal(reInforceOpen, 1);
-    mLabels["PhyAtkVal"].text = GetBattlePropVal(reInforceOpen, 32);
-    mLabels["PhyDefVal"].text = GetBattlePropVal(reInforceOpen, 32);
+    mLabels["PhyAtkVal"].text = GetBattlePropVal(reInforceOpen, 2);
+    mLabels["PhyDefVal"].text = GetBattlePropVal(reInforceOpen, 3);
     mLabels["MgcAtkVal"].text = GetBattlePropVal(reInforceOpen, 32);
     mLabels["MgcDefVal"].text = GetBattlePropVal(reInforceOpen, 32);
     mLabels["PhyPureAtkVal"].text = GetBattlePropVal(reInforceOpen, 32);
     mLabels["MgcPureAtkVal"].text = GetBattlePropVal(reInforceOpen, 32);
-    mLabels["PhyHitVal"].text = GetBattlePropVal(reInforceOpen, 32);
-    mLabels["PhyDodgeVal"].text = GetBattlePropVal(reInforceOpen, 32);
+    mLabels["PhyHitVal"].text = GetBattlePropVal(reInforceOpen, 4);
+    mLabels["PhyDodgeVal"].text = GetBattlePropVal(reInforceOpen, 5);
     mLabels["MgcHitVal"].text = GetBattlePropVal(reInforceOpen, 32);
     mLabels["MgcDodgeVal"].text = GetBattlePropVal(reInforceOpen, 32);
     mLabels["CritVal"].text = GetBattlePropVal(reInforceOpen, 6);
