@@ -24,8 +24,8 @@ public class Panel_DungeonDetailInfo : IPanel
 
 
 	/// <summary>
-	/// Invalidate runs before data is loaded, so OnInvalidate must not see a null data on the first
-	/// open.
+	/// Invalidation also runs on the panel's first frame, before any open has loaded data, so
+	/// OnInvalidate skips a null data.
 	/// </summary>
 	protected override void OnOpen()
 	{
@@ -46,6 +46,8 @@ public class Panel_DungeonDetailInfo : IPanel
 
 	protected override void OnInvalidate()
 	{
+		if (data == null)
+			return;
 		string text = data.GetString("RuleDescriptionCHS");
 		mLabels["Detail"].text = text;
 	}
