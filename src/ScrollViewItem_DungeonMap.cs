@@ -238,15 +238,15 @@ public class ScrollViewItem_DungeonMap : MonoBehaviour
                 // Effect_UI_2 Dungeon Processing Effect
                 if (mMode == Panel_DungeonMap.Mode.Normal)
                 {
-                    // The local position is copied before re-parenting, so it is read in the same
-                    // parent space the effect ends up in.
-                    EffProcessing.transform.localPosition = mNormalTrans.FindChild("NormalStage" + index).transform.localPosition;
+                    // The effect is re-parented before the stage's local position is copied, so the
+                    // position is applied in the same parent space the stage's is read in.
                     EffProcessing.transform.parent = mNormalTrans;
+                    EffProcessing.transform.localPosition = mNormalTrans.FindChild("NormalStage" + index).transform.localPosition;
                 }
                 else if (mMode == Panel_DungeonMap.Mode.Elite)
                 {
-                    EffProcessing.transform.localPosition = mEliteTrans.FindChild("EliteStage" + index).transform.localPosition;
                     EffProcessing.transform.parent = mEliteTrans;
+                    EffProcessing.transform.localPosition = mEliteTrans.FindChild("EliteStage" + index).transform.localPosition;
                 }
 
                 
