@@ -97,9 +97,9 @@ public class Panel_DungeonMap : IPanel {
 	void UpdateDungeonMap( int mode )
 	{
 		// The passed count is capped at 3 pages because only three page types exist. For example,
-		// 4 passed maps gives 3 pages.
+		// 4 or more passed maps give 3 pages.
 		int passCnt = PLAYER.GetPassedMapCnt(mode);
-		passCnt = (passCnt == 4) ? passCnt - 1 : passCnt;
+		passCnt = (passCnt > 3) ? 3 : passCnt;
 		
 		if( passCnt > mMap.Count )		// 添加
 		{
@@ -386,6 +386,7 @@ public class Panel_DungeonMap : IPanel {
 			cnt = PLAYER.GetPassedMapCnt( 2 );
 		}
 		
+		cnt = ( cnt > 3 ) ? 3 : cnt;
 		for( int i = 0; i < mPageIndicate.Count; i++ )
 		{
 			if( i >= cnt )	// 不显示
