@@ -154,6 +154,8 @@ public class Panel_FamilyBattleSettleAccounts : IPanel
 
     private void UpdateFamilyReward()
     {
+        // Score rewards are filled whether or not family rewards exist; an empty list clears the grid.
+        InitReward(base.transform.Find("ChampionFamilyReward/Grid"), FamilyBattleManager.inst.Result.ScoreReward);
         if (mManager.Result.FamilyReward.Count == 0)
         {
             base.transform.Find("FamilyReward").gameObject.SetActive(false);
@@ -188,9 +190,6 @@ public class Panel_FamilyBattleSettleAccounts : IPanel
                 }
             }
 
-            // Score rewards are filled only when family rewards exist, since both calls sit inside
-            // this branch.
-            InitReward(base.transform.Find("ChampionFamilyReward/Grid"), FamilyBattleManager.inst.Result.ScoreReward);
             InitReward(base.transform.Find("FamilyReward/Grid"), FamilyBattleManager.inst.Result.FamilyReward);
         }
     }
@@ -327,9 +326,8 @@ public class Panel_FamilyBattleSettleAccounts : IPanel
             mLabels["Rank"].text = TEXT.LABEL("ShowRank");//查看排行
             mRank.SetActive(false);
             mScoreReward.SetActive(true);
-            // Family rewards reappear only when score rewards exist, which need not match how
-            // UpdateFamilyReward decided their visibility.
-            if (mManager.Result.ScoreReward.Count > 0)
+            // Family rewards reappear only when they exist, as UpdateFamilyReward decided.
+            if (mManager.Result.FamilyReward.Count > 0)
             {
                 mFamilyReward.SetActive(true);
             }
