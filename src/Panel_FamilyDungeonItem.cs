@@ -67,19 +67,20 @@ public class Panel_FamilyDungeonItem : IPanel
     /// <summary>
     /// The first and last grid children are kept as end padding. Centering is clamped to indices
     /// 1..mItemCnt-2, so a swipe can never leave a padding child in the middle. For example, with 6
-    /// children the centered index stays between 1 and 4.
+    /// children the centered index stays between 1 and 4; with one or two children it stays at 0.
     /// </summary>
     protected override void OnUpdate()
     {
         if (mCenter.centeredObject != null)
         {
             int index = mCenter.centeredObject.GetComponent<ListItem_FamilyDungeonItem>().Index;
+            int last = Mathf.Max(mItemCnt - 2, 0);
             // At index 1 or below the Left arrow is hidden, because OnLeftClick would otherwise
             // centre child index-1 and could reach the padding or go below zero.
             if (index <= 1)
             {
                 mSprites["Left"].gameObject.SetActive(false);
-                mCenter.CenterOn(mGrid.transform.GetChild(1));
+                mCenter.CenterOn(mGrid.transform.GetChild(Mathf.Min(1, last)));
             }
             else
             {
@@ -89,7 +90,7 @@ public class Panel_FamilyDungeonItem : IPanel
             // right-hand clamp therefore counts every pooled child, not only the active stages.
             if (index >= mItemCnt - 2)
             {
-                mCenter.CenterOn(mGrid.transform.GetChild(mItemCnt - 2));
+                mCenter.CenterOn(mGrid.transform.GetChild(last));
                 mSprites["Right"].gameObject.SetActive(false);
             }
             else
@@ -115,10 +116,10 @@ public class Panel_FamilyDungeonItem : IPanel
                 if (item.Info.DungeonStat == DungeonInfo.Stat.Processing)
                 {
                     check = true;
-                    // A Processing stage at child 0 is moved to child 1 so that the left padding
-                    // slot is never centered.
+                    // A Processing stage at child 0 is moved to child 1, when there is one, so that
+                    // the left padding slot is never centered.
                     if (i == 0)
-                        mCenter.CenterOn(mGrid.transform.GetChild(1));
+                        mCenter.CenterOn(mGrid.transform.GetChild(Mathf.Min(1, mGrid.transform.childCount - 1)));
                     else if (i < PLAYER.DungeonList[(int)DungeonInfo.Type.FamilyDungeon].List.Count - 1)
                         mCenter.CenterOn(item.transform);
                     else if (i >= PLAYER.DungeonList[(int)DungeonInfo.Type.FamilyDungeon].List.Count - 1)
