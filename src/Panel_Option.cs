@@ -161,7 +161,9 @@ public class Panel_Option : IPanel
     {
         if (isYes)
         {
-            Singleton<SDKUtil>.inst.Logout();
+            // When the SDK reports no logout of its own, the game returns to the login itself.
+            if (!Singleton<SDKUtil>.inst.Logout())
+                NET.GAME_REQ.RequestConnectToLogin();
         }
     }
     //点击公告
