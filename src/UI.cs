@@ -1707,7 +1707,7 @@ public static class UI
         Panel_PlayerInfoSimple panel = GetPanelExist<Panel_PlayerInfoSimple>();
         if (panel != null && panel.IsVisible())
         {
-            panel.ShowMessage_Delay(delaytime,message, 0.4f, soundpath, ico);
+            panel.ShowMessage_Delay(delaytime,message_key_result, 0.4f, soundpath, ico);
         }
     }
 
